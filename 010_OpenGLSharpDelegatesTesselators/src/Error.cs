@@ -1,0 +1,7 @@
+namespace OpenGLSharp.Delegates.Tesselators
+{
+    /// <summary>
+    /// Receives a tessellator error code when tessellation fails.
+    /// </summary>
+    public delegate void Error(uint error);
+}

@@ -1,0 +1,6 @@
+namespace DRATAVAN
+{
+    public partial class Drehfutter
+    {
+    }
+}
