@@ -20,7 +20,6 @@ using INI_FILE_HANDLING;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
-using KOSY_UTIL;
 
 using FileIO = Microsoft.VisualBasic.FileIO;
 using Strings = Microsoft.VisualBasic.Strings;

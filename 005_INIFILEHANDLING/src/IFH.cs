@@ -8,9 +8,6 @@ using System.Text;
 
 using STRUDAT;
 using DEV_UTILS;
-using KOSY_UTIL;
-using KT = KOSY_UTIL.TOOLS;
-using KAPI = KOSY_UTIL.API;
 using System.Globalization;
 
 namespace INI_FILE_HANDLING

@@ -2,7 +2,6 @@ namespace INTERPRETER
 {
     using DATA;
     using KOSY_MOVE;
-    using KOSY_UTIL;
     using MAGL;
     using MISC;
     using OUTM;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DEV_UTILS;
 using OUTM;
 using DAT;
-using KOSY_UTIL;
 
 namespace KOSY_MOVE
 {

@@ -3,7 +3,6 @@ using DAT;
 using DEV_UTILS;
 using CrossThreadControlHandler;
 using OUTM;
-using KOSY_UTIL;
 using System.Windows.Forms;
 using MagLib;
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DAT;
 using OUTM;
 using DEV_UTILS;
-using KOSY_UTIL;
 using MAGL;
 using MISC;
 namespace KOSY_MOVE

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using KOSY_UTIL;
 using DEV_UTILS;
 using OUTM;
 using STRUDAT;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DATA;
 using DEV_UTILS;
 using GlobalTypes;
-using KOSY_UTIL;
 using OUTM;
 using STRUDAT;
 

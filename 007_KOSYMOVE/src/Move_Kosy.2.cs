@@ -5,7 +5,6 @@ namespace KOSY_MOVE {
   using DATA;
   using DEV_UTILS;
   using OUTM;
-  using KOSY_UTIL;
 
 
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using MAGL;
 using STRUDAT;
 using DAT;
-using KOSY_UTIL;
 using WZD;
 using OUTM;
 using MISC;

@@ -3,7 +3,6 @@ using DEV_UTILS;
 using STRUDAT;
 using OUTM;
 using DATA;
-using KOSY_UTIL;
 using MAGL;
 
 namespace KOSY_MOVE

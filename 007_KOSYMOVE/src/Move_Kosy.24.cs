@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DEV_UTILS;
 using KOSY_MOVE;
-using KOSY_UTIL;
 using MAGL;
 using STRUDAT;
 using DATA;

@@ -2,7 +2,6 @@ using System;
 
 using KOSY_OUTM;
 using KOSY_DATA;
-using KOSY_UTIL;
 
 namespace KOSY_MOVE
 {

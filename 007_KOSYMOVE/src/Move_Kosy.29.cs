@@ -5,7 +5,6 @@ using global::STRUDAT;
 using global::OUTM;
 using global::MAGL;
 using global::MISC;
-using global::KOSY_UTIL;
 
 namespace KOSY_MOVE
 {

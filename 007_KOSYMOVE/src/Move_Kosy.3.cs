@@ -7,7 +7,6 @@ using STR_CHARAKT;
 using DATA;
 using MISC;
 using OUTM;
-using KOSY_UTIL;
 using CUTTER;
 
 namespace KOSY_MOVE

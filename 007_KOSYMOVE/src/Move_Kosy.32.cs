@@ -3,7 +3,6 @@ using System.Resources;
 using DAT;
 using DEV_UTILS;
 using OUTM;
-using KOSY_UTIL;
 
 namespace KOSY_MOVE
 {

@@ -2,7 +2,6 @@ using System;
 using STRUDAT;
 using DEV_UTILS;
 using OUTM;
-using KOSY_UTIL;
 using MISC;
 using MAGL;
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DEV_UTILS;
 using DAT;
 using OUTM;
-using KOSY_UTIL;
 using MAGL;
 
 namespace KOSY_MOVE

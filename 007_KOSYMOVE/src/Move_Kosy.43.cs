@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using OUTM;
 using DAT;
 using DEV_UTILS;
-using KOSY_UTIL;
 
 namespace KOSY_MOVE
 {

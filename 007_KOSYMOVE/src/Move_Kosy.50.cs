@@ -6,7 +6,6 @@ using STRUDAT;
 using System.Windows.Forms;
 using OUTM;
 using MISC;
-using KOSY_UTIL;
 
 namespace KOSY_MOVE
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using TELLERIO_TIF.DEV;
 using TELLERIO_TIF.DATEN;
-using KOSY_UTIL;
 using System.Windows.Forms;
 
 namespace KOSY_MOVE

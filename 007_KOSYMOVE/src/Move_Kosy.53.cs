@@ -2,7 +2,6 @@ namespace KOSY_MOVE
 {
 	using System;
 	using DEV_UTILS;
-	using KOSY_UTIL;
 	using MAGL;
 	
 	public partial class Move_Kosy

@@ -4,7 +4,6 @@ using DEV_UTILS;
 using STRUDAT;
 using DATA;
 using OUTM;
-using KOSY_UTIL;
 using MAGL;
 using MISC;
 

@@ -9,10 +9,6 @@ using System.Xml;
 using STR;
 
 using UTIL;
-using UTIL.GeoWerte;
-using UTIL.MathExtensions;
-using UTIL.Zeichnung;
-using UTIL.ExtensionMethods;
 
 using DAT;
 using DAT.blk;

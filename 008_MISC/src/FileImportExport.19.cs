@@ -5,7 +5,6 @@ using MISC;
 using DAT;
 using INI_FILE_HANDLING;
 using STRUDAT;
-using KOSY_UTIL;
 namespace MISC
 {
     public partial class FileImportExport

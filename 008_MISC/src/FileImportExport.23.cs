@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using WinApi = KOSY_UTIL.WinKernel;
-using KOSY_UTIL;
 using DAT;
 using DATA;
 using PLTDAT;

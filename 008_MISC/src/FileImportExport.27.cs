@@ -15,17 +15,6 @@ using KP;
 
 using static CNCDEV_V._2.DevInO;
 using static DEV_CODES.Mschine;
-using static KOSY_UTIL.BasicFileHandling;
-using static KOSY_UTIL.BasicFunctions;
-using static KOSY_UTIL.FilePublicFunctions;
-using static KOSY_UTIL.FlagArrayFunctions;
-using static KOSY_UTIL.IoPara;
-using static KOSY_UTIL.IoVersion;
-using static KOSY_UTIL.KG;
-using static KOSY_UTIL.MathTu;
-using static KOSY_UTIL.PublicFunctions;
-using static KOSY_UTIL.Reg;
-using static KOSY_UTIL.RenderUtils;
 using static KP.KPublic;
 
 namespace MISC

@@ -4,7 +4,6 @@ using DEV_UTILS.COMP;
 using DEV_UTILS.TYP;
 using STRUDAT;
 using DEV_UTILS.DB;
-using KOSY_UTIL;
 
 
 

@@ -1,14 +1,7 @@
 using DEV_UTILS;
 using ResNccad;
-using KOSY_UTIL;
-using KOSY_UTIL.D2;
-using KOSY_UTIL.D3;
-using KOSY_UTIL.Geometry;
 using STRUDAT;
-using KOSY_UTIL.Number;
 using DATA;
-using KOSY_UTIL.Math_functions;
-using KOSY_UTIL.Time;
 
 using System.Windows.Forms;
 using System.IO.Compression;

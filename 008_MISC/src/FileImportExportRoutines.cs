@@ -6,8 +6,6 @@ using STRUDAT;
 using CO = STRUDAT.Strukturen.CUSTOMSETTINGS;
 using DB = DEV_UTILS.DebugRoutines;
 using FRM = STRUDAT.Strukturen.FRAMEINDATEN;
-using KOSY_UTIL;
-using DateiRoutinen = KOSY_UTIL.DateiRoutinen;
 using System.Globalization;
 using STRU = STRUDAT.Strukturen;
 using StrukturSubs = STRUDAT.Subs;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using DAT;
-using LIC;  // CHECK_LICENCE
 
 
 namespace MISC
@@ -397,7 +396,7 @@ namespace MISC
         {
           try
           {
-            keyVerifyDecypt = LIC.Krypto.Decrypt(DAT.A.LicenceVerifyValue, "PasswortErstellt20090727");
+            keyVerifyDecypt = Krypto.Decrypt(DAT.A.LicenceVerifyValue, "PasswortErstellt20090727");
           }
           catch { keyVerifyDecypt = ""; }
         }

@@ -1,7 +1,6 @@
 using HandlerCommunication;
 using InitDll;
 using KosyAutomaticPilotAddOn;
-using KOSY_UTIL;
 using LayoutKontrolle;
 using MessageBoxUtilities;
 using ModNcProg;

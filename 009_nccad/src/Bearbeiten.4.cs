@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using STRUDAT;
 using DEV_UTILS;
 using INI_FILE_HANDLING;
-using KOSY_UTIL;
 using MISC;
 using OUTM;
 using STRUDAT.Strukturen;

@@ -2,7 +2,6 @@ using System;
 
 using STRUDAT;
 using MAGL;
-using KOSY_UTIL;
 
 using STRUDAT.Strukturen;
 

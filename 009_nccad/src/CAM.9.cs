@@ -1,6 +1,5 @@
 using System;
 using DEV_UTILS;
-using KOSY_UTIL;
 using MAGL;
 using MISC;
 using MISC.MemBlockSystem;

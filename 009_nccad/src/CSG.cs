@@ -3,7 +3,6 @@
 
 using System.Windows.Forms;
 using OpenGLSharp.SceneGraph;
-using KOSY_UTIL;
 using DRATAVAN;
 
 #endregion

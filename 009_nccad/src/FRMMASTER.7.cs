@@ -6,7 +6,6 @@ using STRUDAT;
 using STRUDAT.Strukturen;
 using DAT;
 using OpenGLSharp.SceneGraph;
-using KOSY_UTIL;
 using OUTM;
 using System.Xml.Linq;
 using System.Runtime.ExceptionServices;

@@ -4,7 +4,6 @@ using DEV_UTILS.BasicMethods;
 using MISC.BasicItemsMethods;
 using OpenGLSharp.SceneGraph;
 using KOSY_MOVE.Basic;
-using KOSY_UTIL;
 using MISC;
 
 namespace nccad

@@ -8,8 +8,6 @@ using System.Web;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using AForge.Video.DirectShow;
-using CodeConverter.VB6Library;
-using CodeConverter.Win32;
 using CM_M;
 using CmodSTL;
 using DllImport;

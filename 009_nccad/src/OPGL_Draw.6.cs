@@ -11,7 +11,6 @@ using MAGL;
 using nccad;
 using nccad.Extensions;
 using nccad.My.Resources;
-using CodeConverter.VisualBasic;
 using DRATAVAN;
 using opg = OpenGLSharp.SceneGraph;
 

@@ -1,4 +1,3 @@
-using CodeConverter.VisualBasic.Helpers;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using static MATH.VB_mathematics;

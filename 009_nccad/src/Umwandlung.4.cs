@@ -1,6 +1,5 @@
 using Sprache_nccad;
 using DEV_UTILS;
-using KOSY_UTIL;
 using DAT;
 using KOSY_MOVE;
 

@@ -8,7 +8,6 @@ using System.Data.OleDb;
 using myODBCFunk;
 using STRUDAT;
 using Sprache_nccad;
-using KOSY_UTIL;
 using System.Globalization;
 using Tao.OpenGl;
 using RichTextBoxExtended;

@@ -10,7 +10,6 @@ using Sprache_nccad;
 using MAGL;
 using CodeConverter;
 using KOSY_MOVE;
-using KOSY_UTIL;
 using MWBridge;
 
 namespace nccad

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using STRUDAT;
-using KOSY_UTIL;
 using KOSY_MOVE;
 using DEV_UTILS;
 using MISC;

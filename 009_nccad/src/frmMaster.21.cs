@@ -29,7 +29,6 @@ using IniParser.Parser;
 
 using KOSY_MOVE;
 
-using KOSY_UTIL;
 
 using magl;
 

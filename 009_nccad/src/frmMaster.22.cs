@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using System.Net.Sockets;
 using UTIL;
-using KOSY_UTIL;
 
 using nccad;
 using DEV_UTILS;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using AForge;
 using AForge.Video;
 using AForge.Video.DirectShow;
-using KOSY_UTIL;
 using MwDxf;
 using Microsoft.VisualBasic;
 using mwInterop;

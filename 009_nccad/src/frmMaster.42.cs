@@ -17,7 +17,6 @@ using DATA;
 using DEV_UTILS;
 using INI_FILE_HANDLING;
 using KOSY_MOVE;
-using KOSY_UTIL;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;

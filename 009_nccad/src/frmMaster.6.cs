@@ -8,7 +8,6 @@ using KOSY_MOVE;
 using TECHDAT;
 using VECTOR;
 using KOSYDAT;
-using KOSY_UTIL;
 using GDIXFORM;
 using TOOLDAT;
 

@@ -14,7 +14,6 @@ namespace nccad {
     using INI_FILE_HANDLING;
     using INTERPRETER;
     using KOSY_MOVE;
-    using KOSY_UTIL;
     using MISC;
     using MWBridge;
     using DRATAVAN;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 
-using KOSY_UTIL;
 using MISC;
 using OpenGL;
 

@@ -1,7 +1,6 @@
 using System;
 using Microsoft.VisualBasic.FileIO;
 using STRUDAT;
-using KOSY_UTIL;
 using DllImport;
 using MWBridge;
 using TUM;

@@ -1,7 +1,5 @@
 using AForge.Video;
 using AForge.Video.DirectShow;
-using CodeConverter.VB6Library;
-using CodeConverter.Support;
 using Microsoft.VisualBasic;
 using System.IO.Ports;
 using System;

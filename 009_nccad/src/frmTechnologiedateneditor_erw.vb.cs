@@ -6,7 +6,6 @@ using DATA;
 using DEV_UTILS;
 using INI_FILE_HANDLING;
 using KOSY_MOVE;
-using KOSY_UTIL;
 using mwEntities;
 using MWBridge;
 using mwInterop;

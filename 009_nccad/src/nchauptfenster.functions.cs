@@ -11,7 +11,6 @@ using AForge.Video.DirectShow;
 using System.Collections.Generic;
 using Sprache_nccad;
 using System.Collections;
-using CodeConverter.Sprache_nccad;
 
 using Axmw6mwsimcontrol;
 using mwcom;

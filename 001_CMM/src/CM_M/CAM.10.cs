@@ -1,5 +1,4 @@
 using DAT;
-using KOSY_UTIL;
 using MAGL;
 using STRUDAT.Strukturen;
 using System;

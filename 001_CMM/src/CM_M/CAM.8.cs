@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.IO;
 using DATA;
 using STRUDAT;
-using KOSY_UTIL;
 using STRUDAT.Strukturen;
 using KOSY_UTILS;
 using DllImport;

@@ -5,7 +5,6 @@ using STRUDAT;
 using STRUDAT.Strukturen;
 using DAT;
 using MAGL;
-using KOSY_UTIL;
 using System.Windows.Forms;
 
 namespace CM_M

@@ -1,7 +1,6 @@
 using STRUDAT.Strukturen;
 using System;
 using System.IO;
-using KOSY_UTIL;
 using System.Linq;
 
 namespace CM_M
