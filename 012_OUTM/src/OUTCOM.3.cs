@@ -1,5 +1,4 @@
 using DEV_UTILS;
-using KOSY_UTIL;
 using MISC;
 using System;
 using System.Windows.Forms;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using KOSY_UTILS;
 using DEV_UTILS;
-using LOG_UTILS;
 using DATA;
 
 namespace OUTM

@@ -6,7 +6,6 @@ using System.Threading;
 using DAT;
 using SteuerDaten;
 using Sprache_nccad;
-using KOSY_UTIL;
 using DEV_UTILS;
 using LOG_UTIL;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Sprache_nccad;
 using DAT;
-using KOSY_UTIL;
 using MISC;
 using System.IO.Ports;
 using System.IO;

@@ -9,7 +9,6 @@ namespace OUTM
 	using DAT;
 	using LOG_UTIL;
 	using MISC;
-	using KOSY_UTIL;
     
 	public partial class OutCOM 
     {

@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
 using System.Diagnostics;
-using KOSY_UTIL;
 using DEV_UTILS;
 using DAT;
 using LOG;
