@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.IO.Ports;
 
-using MiscUtils;
 
 namespace nccad
 {
