@@ -1,0 +1,42 @@
+namespace DEV_UTILS
+{
+    /// <summary>
+    /// Bits of DAT.COMD.ControlProps, the properties that the machine controller reports (012
+    /// OutCOM/OutComKS set them from the controller version). The values are those that 007 and
+    /// 012 test as plain numbers for the same property.
+    /// </summary>
+    public enum DEVICECONTROLFLAGS : uint
+    {
+        /// <summary>After an error byte the controller sends a second byte (OutCOM.4, OutCommunication: bit 3).</summary>
+        USE_2ANSWERS_ON_ERROR = 0x0008,
+        /// <summary>
+        /// Coordinates come as 3 bytes for each of X, Y, Z and U, then the two flag bytes, with
+        /// the real spool steps (OutCOM.3 ReceiveKoordinaten). No caller tests this property as
+        /// a number; bit 8 is the bit of the controller version table (OutComKS, version 112)
+        /// that no other property uses.
+        /// </summary>
+        USE_6BYTECOORDINATES = 0x0100,
+        /// <summary>
+        /// Coordinates come as the summed steps of X, Y, Z, U and C, 15 bytes, more with rotary
+        /// axes (OutCOM.3 ReceiveKoordinaten). No caller tests this property as a number; bit 9
+        /// is the bit that all IF4/IF5/IF6 controllers report ("nur IF4/5", OutCOM.15).
+        /// </summary>
+        USE_SUMSCHRITTE = 0x0200,
+        /// <summary>The controller sends its own error bytes (OutCommunication, OutCOM.4: bit 13).</summary>
+        USE_Errorbytes = 0x2000,
+        /// <summary>Rotary axes A, B and W (IF6; Move_Kosy.37: bit 16384).</summary>
+        USE_ROTARY = 0x4000,
+        /// <summary>The rotary axis V as well (Move_Kosy.37: bit 65536).</summary>
+        USE_V_ROTARY = 0x10000,
+    }
+
+    /// <summary>Bits of the status byte that the controller sends after an error (ESC).</summary>
+    public enum DEV_ERROR_BITS : uint
+    {
+        /// <summary>
+        /// Set: the error lies in a slave (an axis), its number in the low three bits; clear: an
+        /// emergency stop at the master (OutCommunication HandleStepError: status bit 3).
+        /// </summary>
+        NOTHALT = 0x08,
+    }
+}
