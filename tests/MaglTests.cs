@@ -1,0 +1,135 @@
+using System;
+using System.Runtime.InteropServices;
+using Xunit;
+
+namespace CadCam.Tests
+{
+    /// <summary>
+    /// The path library of DllImport.DLL_Import as the CAM code calls it (BZCODEB, ausr, getresanz,
+    /// getreskont, 36-byte records), and the program's native helpers.
+    /// </summary>
+    public class MaglTests
+    {
+        static byte[] Records(params double[][] r)
+        {
+            byte[] b = new byte[36 * r.Length];
+            for (int i = 0; i < r.Length; i++)
+            {
+                BitConverter.GetBytes((int)r[i][0]).CopyTo(b, 36 * i);
+                for (int j = 0; j < 4; j++) BitConverter.GetBytes(r[i][j + 1]).CopyTo(b, 36 * i + 4 + 8 * j);
+            }
+            return b;
+        }
+
+        static double[][] Result()
+        {
+            int n = DllImport.DLL_Import.getresanz();
+            byte[] b = new byte[36 * n];
+            Assert.Equal(0, DllImport.DLL_Import.getreskont(b));
+            double[][] r = new double[n][];
+            for (int i = 0; i < n; i++)
+                r[i] = new double[] { BitConverter.ToInt32(b, 36 * i), BitConverter.ToDouble(b, 36 * i + 4), BitConverter.ToDouble(b, 36 * i + 12), BitConverter.ToDouble(b, 36 * i + 20), BitConverter.ToDouble(b, 36 * i + 28) };
+            return r;
+        }
+
+        static int Ausr(byte[] kontur, string tech)
+        {
+            byte[] block = new byte[16];
+            DllImport.DLL_Import.BZCODEB(block);
+            return DllImport.DLL_Import.ausr(kontur.Length / 36, kontur, tech, block);
+        }
+
+        // The square (0,0) (10,0) (10,10) (0,10), counter-clockwise, as CAM packs it.
+        static readonly byte[] Quadrat = Records(new double[] { 0, 0, 0, 0, 1 }, new double[] { 1, 10, 0, 0, 0 }, new double[] { 1, 10, 10, 0, 0 },
+            new double[] { 1, 0, 10, 0, 0 }, new double[] { 1, 0, 0, 0, 0 }, new double[] { 4, 0, 0, 0, 0 });
+
+        [Fact]
+        public void ToolRadiusLeftOfACounterClockwiseSquareRunsInsideByTheRadius()
+        {
+            // tool diameter 4: the centre path is the square (2,2)-(8,8)
+            Assert.Equal(0, Ausr(Quadrat, "TECH_TYP,TCD;WDRM,4;WZLAGE,LKS;BA,0;EV,0;START_KONTURINDEX=1;"));
+            double[][] r = Result();
+            double[][] erwartet = { new double[] { 0, 2, 2 }, new double[] { 1, 8, 2 }, new double[] { 1, 8, 8 }, new double[] { 1, 2, 8 }, new double[] { 1, 2, 2 }, new double[] { 4, 0, 0 } };
+            Assert.Equal(erwartet.Length, r.Length);
+            for (int i = 0; i < r.Length; i++)
+            {
+                Assert.Equal(erwartet[i][0], r[i][0]);
+                Assert.Equal(erwartet[i][1], r[i][1], 9);
+                Assert.Equal(erwartet[i][2], r[i][2], 9);
+            }
+        }
+
+        [Fact]
+        public void ToolRadiusRightOfTheSquareGoesRoundEachCornerOnAnArcAboutIt()
+        {
+            // diameter 2 plus allowance 0.5: distance 1.5 outside; corner (10,0) from (10,-1.5) to (11.5,0)
+            Assert.Equal(0, Ausr(Quadrat, "TECH_TYP,TCD;WDRM,2;WZLAGE,RTS;BA,0.5;"));
+            double[][] r = Result();
+            Assert.Equal(10, r.Length);
+            Assert.Equal(new double[] { 1, 10, -1.5, 0, 0 }, r[1]);
+            Assert.Equal(new double[] { 3, 11.5, 0, 10, 0 }, r[2]);
+            Assert.Equal(new double[] { 3, 0, -1.5, 0, 0 }, r[8]);
+        }
+
+        [Fact]
+        public void LineIntoAClockwiseArcIsCutAtTheIntersectionOfTheMovedElements()
+        {
+            // line (0,0)-(10,0), then G02 to (20,0) about (15,0); 1 to the left: the line y = 1
+            // meets the arc of radius 6 at x = 15 - sqrt(35)
+            byte[] k = Records(new double[] { 0, 0, 0, 0, 1 }, new double[] { 1, 10, 0, 0, 0 }, new double[] { 2, 20, 0, 15, 0 }, new double[] { 4, 0, 0, 0, 0 });
+            Assert.Equal(0, Ausr(k, "TECH_TYP,TCD;WDRM,2;WZLAGE,LKS;"));
+            double[][] r = Result();
+            Assert.Equal(4, r.Length);
+            Assert.Equal(15 - Math.Sqrt(35), r[1][1], 9);
+            Assert.Equal(1, r[1][2], 9);
+            Assert.Equal(new double[] { 2, 21, 0, 15, 0 }, r[2]);
+        }
+
+        [Fact]
+        public void AnArcSmallerThanTheToolRadiusOnItsInsideIsAnError()
+        {
+            byte[] k = Records(new double[] { 0, 0, 0, 0, 1 }, new double[] { 3, 2, 0, 1, 0 }, new double[] { 4, 0, 0, 0, 0 });
+            int fehler = Ausr(k, "TECH_TYP,TCD;WDRM,4;WZLAGE,LKS;");
+            Assert.NotEqual(0, fehler);
+            Assert.Equal(0, DllImport.DLL_Import.getresanz());
+            byte[] text = new byte[8];
+            DllImport.DLL_Import.geterrmsg(0, fehler, text);
+            Assert.Equal(fehler.ToString(), System.Text.Encoding.ASCII.GetString(text).TrimEnd('\0'));
+        }
+
+        [Fact]
+        public void APocketTooNarrowForTheToolIsAnError()
+        {
+            Assert.NotEqual(0, Ausr(Quadrat, "TECH_TYP,TCA;AVAR,12;WDRM,12;ULF,50;ETV,0;UML,1;"));
+        }
+
+        [Fact]
+        public void NoDongleIsFound()
+        {
+            byte[] wort = { 1, 2, 3 };
+            Assert.NotEqual(0, DllImport.DLL_Import.GetDongleWord(wort));
+            Assert.Equal(new byte[3], wort);
+        }
+
+        [DllImport("pythagswap", EntryPoint = "PythagLong")]
+        static extern int PythagLong(ref int dx, ref int dy);
+
+        [DllImport("pythagswap", EntryPoint = "PythagSngL")]
+        static extern float PythagSngL(ref int dx, ref int dy);
+
+        [Fact]
+        public void PythagorasOfTheNativeHelperCutsTheLengthToAnInteger()
+        {
+            int a = 3, b = 4, c = 1;
+            Assert.Equal(5, PythagLong(ref a, ref b));
+            Assert.Equal(1, PythagLong(ref c, ref c));
+            Assert.Equal((float)Math.Sqrt(2), PythagSngL(ref c, ref c));
+        }
+
+        [Fact]
+        public void TheMathLibraryIsFoundUnderItsWindowsName()
+        {
+            Assert.Equal(1.0, DRATAVAN.Imports.sinus(Math.PI / 2), 12);
+        }
+    }
+}
