@@ -12,6 +12,7 @@
  *   motion            cmd -> 16, parameters -> 06, then 16 keep-alives (echoed by the host),
  *                     20, host 16 -> coordinate record, host 06 -> 05
  *   error in motion   1B, host 16 -> 16 error bytes, then 20 and the coordinates as above
+ *   spool run         E9 -> 16, then blocks of commands without handshakes (see cmd_spool)
  *
  * It keeps the axis positions from the steps it is sent (moves, homing, set-position), the
  * limits, relays, outputs and its EEPROM values, and reports what follows from them. The line
@@ -487,6 +488,196 @@ static void cmd_z_to_switch(void)
     run_motion(target, 1 << AZ, abs(pos[AZ]), speed > 0 ? speed * 10.0 : 1000.0);
 }
 
+/* ---------------------------------------------------------------- spool run */
+
+/* After 0xE9 the host sends the program as blocks: a header byte (data length, bit 7 on the block
+   that fills the controller's RAM and on the last block), then the data, a stream of commands
+   with their parameters and no handshakes, ended by a 0. The controller runs the commands once
+   its RAM is filled (or the last block came), pauses the host with XOFF while it holds more than
+   its RAM and releases it with XON. 0xC0 from the host stops the run. At the end, and after a
+   stop, it reports the coordinates; a command it cannot run ends the run with an error report. */
+#define SPOOL_RAM 14335
+static int relay_word(int v);
+static void log_relays(void);
+static unsigned char q[1 << 20];
+static int qlen, qpos, q_started, q_stop, q_xoff;
+
+/* Takes what the host sent: blocks into the queue, 0xC0 as stop, 0x16 echoes ignored. */
+static void spool_pump(int timeout_ms)
+{
+    int c = rd(timeout_ms);
+    if (c < 0)
+        return;
+    if (c == 0xC0) {
+        q_stop = 1;
+        return;
+    }
+    if (c == 0x16)
+        return;
+    int n = c & 0x7F;
+    if (qlen + n > (int)sizeof q) {
+        memmove(q, q + qpos, qlen - qpos);
+        qlen -= qpos;
+        qpos = 0;
+    }
+    for (int i = 0; i < n; i++)
+        q[qlen++] = (unsigned char)rb();
+    if (c & 0x80)
+        q_started = 1;
+    if (q_started && !q_xoff && qlen - qpos > SPOOL_RAM) {
+        wb(0x13);
+        q_xoff = 1;
+    }
+}
+
+static int q_b(void)
+{
+    while (qpos >= qlen && !q_stop)
+        spool_pump(TMO);
+    if (qpos >= qlen)
+        longjmp(abort_jb, 2);
+    return q[qpos++];
+}
+static int q_w(void) { int h = q_b(); return h * 256 + q_b(); }
+static int32_t q_l(void) { int h = q_b(); int m = q_b(); return (h << 16) | (m << 8) | q_b(); }
+
+/* A spooled move takes its time while the host keeps sending. */
+static void spool_wait(double s)
+{
+    struct timespec t0, t;
+    clock_gettime(CLOCK_MONOTONIC, &t0);
+    for (;;) {
+        clock_gettime(CLOCK_MONOTONIC, &t);
+        double left = s * tscale - ((t.tv_sec - t0.tv_sec) + (t.tv_nsec - t0.tv_nsec) / 1e9);
+        if (left <= 0 || q_stop)
+            break;
+        spool_pump(left > 0.05 ? 50 : (int)(left * 1000) + 1);
+    }
+    moving_time += s;
+    if (q_xoff && qlen - qpos < SPOOL_RAM / 2) {
+        wb(0x11);
+        q_xoff = 0;
+    }
+}
+
+/* Error report in a spool run: 1B, host 16 and feed hold (05), 16 error bytes (see
+   report_limit_error), coordinates, 05. The run ends. */
+static void spool_error(void)
+{
+    unsigned char eb[16];
+    memset(eb, 0xFF, sizeof eb);
+    eb[0] = 0x01;
+    wb(0x1B);
+    expect(0x16);                       /* host: still listening, */
+    expect(0x05);                       /* then feed hold; it clears its input after that */
+    sleep_s(0.05);
+    wbytes(eb, 16);
+    report_coords();
+    longjmp(abort_jb, 3);
+}
+
+/* Runs a spooled move; one that leaves the travel stops at the limit and ends the run with an
+   error report. */
+static void spool_apply(const int32_t *target, double s)
+{
+    int hit = 0;
+    for (int i = 0; i < NAX; i++) {
+        pos[i] = target[i];
+        if (lim[i] > 0 && i != AC && (pos[i] < 0 || pos[i] > lim[i])) {
+            pos[i] = pos[i] < 0 ? 0 : lim[i];
+            hit = 1;
+        }
+    }
+    spool_wait(s);
+    if (hit)
+        spool_error();
+}
+
+static void spool_move_lead(int four)
+{
+    int n = four ? 4 : 3, order[4], k = 1;
+    int32_t d[4];
+    int mode = q_b(), mask = q_b();
+    q_l(); q_w(); q_w();
+    int timer = q_w(), dir = q_b();
+    for (int i = 0; i < n; i++)
+        d[i] = q_l();
+    int lead = four ? lead_of(mode, 32) : lead_of(mode, 3);
+    if (lead < 0 || lead >= n)
+        lead = 0;
+    order[0] = lead;
+    for (int i = 0; i < n; i++)
+        if (i != lead)
+            order[k++] = i;
+    int32_t target[NAX];
+    memcpy(target, pos, sizeof pos);
+    for (int i = 0; i < n; i++)
+        if (mask & (1 << order[i]))
+            target[order[i]] += (dir & (1 << order[i])) ? -d[i] : d[i];
+    spool_apply(target, d[0] / timer_freq(timer));
+}
+
+static void spool_move8(void)
+{
+    static const int slot[8] = { AX, AY, AZ, AU, AC, AB, AA, AV };
+    int32_t target[NAX];
+    int mask = q_b(), lead = 0;
+    q_l(); q_w(); q_w();
+    int timer = q_w(), dir = q_b();
+    memcpy(target, pos, sizeof pos);
+    for (int i = 0; i < 8; i++) {
+        if (!(mask & (1 << i)))
+            continue;
+        int32_t s = q_l();
+        target[slot[i]] += (dir & (1 << i)) ? -s : s;
+        if (s > lead)
+            lead = s;
+    }
+    spool_apply(target, lead / timer_freq(timer));
+}
+
+static void cmd_spool(void)
+{
+    qlen = qpos = q_started = q_stop = q_xoff = 0;
+    wb(0x16);
+    int r = setjmp(abort_jb);
+    if (r == 0) {
+        for (;;) {
+            while (!q_started && !q_stop)
+                spool_pump(TMO);
+            if (q_stop)
+                break;
+            int c = q_b();
+            logf_("spool %02X\n", c);
+            if (c == 0x00)
+                break;
+            switch (c) {
+            case 0x21: spool_move_lead(0); break;
+            case 0x41: spool_move_lead(1); break;
+            case 0xF4: spool_move8(); break;
+            case 0xD1: q_b(); q_b(); q_l(); q_w(); q_w(); { int t = q_w(); q_b();
+                       int32_t a = q_l(), b = q_l(), cc = q_l();
+                       spool_wait((a > b ? (a > cc ? a : cc) : (b > cc ? b : cc)) / timer_freq(t)); }
+                       break;
+            case 0x28: relays = relay_word(q_b()); log_relays(); break;
+            case 0x6D: dout = ~q_b() & 0xFF; break;
+            case 0x84: servo_c = q_b(); break;
+            case 0x8B: servo_u = q_b(); break;
+            case 0x64: spool_wait(q_w() / 55000.0); break;      /* pause, ms * 55 */
+            case 0x29: spool_wait(q_l() / 1000.0); break;       /* pause, ms */
+            default:
+                logf_("  cannot run spooled command %02X\n", c);
+                spool_error();
+            }
+        }
+    } else if (r != 2) {
+        return;                         /* the host stopped answering, or an error ended it */
+    }
+    if (q_xoff)
+        wb(0x11);
+    report_coords();
+}
+
 /* ---------------------------------------------------------------- commands */
 
 /* Relay byte of a bus controller (OutCOM.MakeRelais): the relay word's bits permuted, then
@@ -737,6 +928,7 @@ static void dispatch(int c)
         break;
     }
 
+    case 0xE9: cmd_spool(); break;
     case 0x21: cmd_move_lead(0); break;
     case 0x41: cmd_move_lead(1); break;
     case 0xF4: cmd_move8(); break;
