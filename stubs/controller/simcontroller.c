@@ -44,7 +44,6 @@
 #define VER_INTERFACE 6
 #define VER_FIRMWARE 60
 #define PROPS 0xFFEC3u
-#define P_ERRORBYTES 0x2000u    /* bus controller: 16 error bytes */
 #define P_ROTARY 0x4000u        /* A, B, W axes */
 #define P_V 0x10000u            /* V axis */
 #define CHIP_ID 0x270C0740u     /* master chip (128 KB RAM) */
@@ -69,9 +68,6 @@ static int32_t pos[NAX];                /* axis positions in steps */
 static int32_t lim[NAX];                /* travel in steps (0 = not set) */
 static int endswitchdir;
 static int relays = 0xFF;               /* relay word, bit = 0: relay on */
-static int relay7_ext, dout = 0xFF, dout_axes, dout_axes_mask, run_mode;
-static int servo_c, servo_u, direction_inv, bae_index;
-static int eeprom_download;
 static struct {
     uint8_t feature_flag;
     uint8_t hash[16];
@@ -200,6 +196,19 @@ static void skip(int n)
 {
     while (n-- > 0)
         rb();
+}
+
+/* A parameter command whose values the controller takes as they are: cmd -> 16, n bytes ->
+   06 05. The values are logged. */
+static void params(const char *what, int n)
+{
+    wb(0x16);
+    logf_("  %s:", what);
+    while (n-- > 0)
+        logf_(" %02X", rb());
+    logf_("\n");
+    wb(0x06);
+    wb(0x05);
 }
 
 static void sleep_s(double s)
@@ -660,9 +669,7 @@ static void cmd_spool(void)
                        spool_wait((a > b ? (a > cc ? a : cc) : (b > cc ? b : cc)) / timer_freq(t)); }
                        break;
             case 0x28: relays = relay_word(q_b()); log_relays(); break;
-            case 0x6D: dout = ~q_b() & 0xFF; break;
-            case 0x84: servo_c = q_b(); break;
-            case 0x8B: servo_u = q_b(); break;
+            case 0x6D: case 0x84: case 0x8B: logf_("  output %02X: %02X\n", c, q_b()); break;
             case 0x64: spool_wait(q_w() / 55000.0); break;      /* pause, ms * 55 */
             case 0x29: spool_wait(q_l() / 1000.0); break;       /* pause, ms */
             default:
@@ -813,37 +820,14 @@ static void dispatch(int c)
         par_end();
         log_relays();
         break;
-    case 0xEC:                          /* download settings / extra relay 7 */
-        par_begin();
-        relay7_ext = eeprom_download = rb();
-        par_end();
-        break;
-    case 0x6D:
-        par_begin();
-        dout = ~rb() & 0xFF;
-        par_end();
-        break;
-    case 0x83:
-        par_begin();
-        dout_axes_mask = rb();
-        dout_axes = rb();
-        par_end();
-        break;
-    case 0xF5:
-        par_begin(); run_mode = rb(); par_end();
-        break;
-    case 0x84:
-        par_begin(); servo_c = rb(); par_end();
-        break;
-    case 0x8B:
-        par_begin(); servo_u = rb(); par_end();
-        break;
-    case 0x67:
-        par_begin(); direction_inv = rb(); par_end();
-        break;
-    case 0x6B:
-        par_begin(); bae_index = rb(); skip(2); par_end();
-        break;
+    case 0xEC: params("download settings / relay 7", 1); break;
+    case 0x6D: params("output word (inverted)", 1); break;
+    case 0x83: params("axis outputs (mask, pattern)", 2); break;
+    case 0xF5: params("run mode", 1); break;
+    case 0x84: params("servo C on/off", 1); break;
+    case 0x8B: params("servo U on/off", 1); break;
+    case 0x67: params("direction inversion", 1); break;
+    case 0x6B: params("drive index, pause", 3); break;
     case 0x4D: {                        /* set the operating time */
         par_begin();
         uint32_t t = (uint32_t)rb() << 24;
@@ -902,15 +886,16 @@ static void dispatch(int c)
         par_end();
         break;
     }
-    case 0xDC: par_begin(); skip(15); par_end(); break;    /* slave addresses */
-    case 0xF1: par_begin(); skip(4 + naxes()); par_end(); break;   /* v.ref, parallel axes */
-    case 0xE2: par_begin(); skip(8); par_end(); break;     /* C-axis parameters */
-    case 0xE3: par_begin(); skip(5 * naxes()); par_end(); break;   /* end switches */
-    case 0xE4: par_begin(); skip(naxes()); par_end(); break;       /* pulse lengths */
-    case 0xD8: par_begin(); skip(9); par_end(); break;     /* security settings */
-    case 0x50: par_begin(); skip(1); par_end(); break;     /* servo C-axis type */
-    case 0x77: case 0xBD: par_begin(); skip(6); par_end(); break;
-    case 0xBB: par_begin(); skip(1); par_end(); break;
+    case 0xDC: params("slave addresses", 15); break;
+    case 0xF1: params("v.ref, parallel axes", 4 + naxes()); break;
+    case 0xE2: params("C-axis parameters", 8); break;
+    case 0xE3: params("end switches", 5 * naxes()); break;
+    case 0xE4: params("pulse lengths", naxes()); break;
+    case 0xD8: params("security settings", 9); break;
+    case 0x50: params("servo C-axis type", 1); break;
+    case 0x77: params("TMRa parameters", 6); break;
+    case 0xBD: params("heating parameters", 6); break;
+    case 0xBB: params("heating off", 1); break;
     case 0xED: cmd_ramp(4); break;
     case 0xDB: case 0xD9: case 0x9D: cmd_ramp(1); break;
     case 0x8C: {                        /* encoder: 1 set (address, pulses, interval), 2/3 */
