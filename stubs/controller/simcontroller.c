@@ -202,10 +202,13 @@ static void skip(int n)
    06 05. The values are logged. */
 static void params(const char *what, int n)
 {
+    int v[64];
     wb(0x16);
+    for (int i = 0; i < n; i++)
+        v[i] = rb();
     logf_("  %s:", what);
-    while (n-- > 0)
-        logf_(" %02X", rb());
+    for (int i = 0; i < n; i++)
+        logf_(" %02X", v[i]);
     logf_("\n");
     wb(0x06);
     wb(0x05);
