@@ -1,7 +1,6 @@
 using STRUDAT;
 using OpenGLSharp;
 using OpenGLSharp.SceneGraph;
-using DATA;
 using CmodSTL;
 
 namespace DRATAVAN

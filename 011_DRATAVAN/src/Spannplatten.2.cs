@@ -9,7 +9,7 @@ namespace DRATAVAN
 	/// Static drawing helpers for clamping plates; they draw straight into the current OpenGL
 	/// matrix and leave it as they found it.
 	/// </summary>
-	public class Spannplatten {
+	public partial class Spannplatten {
 
 		/// <summary>
 		/// Funktion    : Arbeitsplatte zeichnen

@@ -4,7 +4,7 @@ namespace DRATAVAN
     /// Builds the preview geometry of a segmented plate with T-slots in immediate-mode OpenGL. It
     /// works directly on the caller's current matrix, with no push or pop.
     /// </summary>
-    public class Spannplatten
+    public partial class Spannplatten
     {
         /// <summary>
         /// Draws Segmentanzahl segments side by side along local X. Each is Segmentbreite wide,

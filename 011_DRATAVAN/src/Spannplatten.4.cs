@@ -1,5 +1,4 @@
 using STRUDAT;
-using OpenGL;
 
 namespace DRATAVAN
 {

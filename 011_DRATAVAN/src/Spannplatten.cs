@@ -7,7 +7,7 @@ namespace DRATAVAN
     /// takes no parameters, so every dimension of the plate is fixed in the literal coordinates
     /// below.
     /// </summary>
-    public class Spannplatten
+    public partial class Spannplatten
     {
         public static void OPGL_T_Nut_Platte_1_zeichnen()
         {
