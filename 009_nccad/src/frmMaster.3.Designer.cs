@@ -118,9 +118,9 @@ namespace nccad
 
                 OpenGL.glColor3f(0.3f, 0.3f, 0.7f);
 
-                Spannplatten.OPGL_Arbeitsplatte_parametrisch_zeichnen(ArbeitsplattenNr: 1, Fahne_einzeichnen: false, FahneHoehe: 35F,
-                    FahneBreite: 20F, LaengeInnen: 120F, DicksteSteg: 12F, FahneBohrung: 8F, FahneDurchkontaktierungInnendurchmesser: 4F, Tiefstes: 5F,
-                    Corner_x: 0F, Corner_y: 0F, Drehwinkel: 0F);
+                Spannplatten.OPGL_Arbeitsplatte_parametrisch_zeichnen(Segmentanzahl: 1, Segment_drehen: false, Segmentbreite: 35F,
+                    Segmenthoehe: 20F, Segmenttiefe: 120F, T_Nut_Grundbreite: 12F, T_Nut_Kopfbreite: 8F, T_Nut_Grundhoehe: 4F, T_Nut_Kopfhoehe: 5F,
+                    OPGL_X_Offset_Arbeitsplatte: 0F, OPGL_Y_Offset_Arbeitsplatte: 0F, OPGL_Z_Offset_Arbeitsplatte: 0F);
             }
             else if (Obj == 15)
             {

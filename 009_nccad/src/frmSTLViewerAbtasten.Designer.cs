@@ -262,7 +262,7 @@ namespace nccad
             OpenGLSharp.SceneGraph.OpenGL.glColor3f(1, 1, 1);
 
             DRATAVAN.Basics.Koordinatenkreuz_OPGL_zeichnen(0, 0, 0, 1500, 1500, 1500, true);
-            DRATAVAN.Basics.OPGL_Nullpunktscheibe_zeichnen(0, 0, 0, 3, 1f, true);
+            DRATAVAN.Basics.OPGL_Nullpunktscheibe_zeichnen(0, 0, 0, 3, 1f, true, false, true, false, false);
 
 			OpenGLSharp.SceneGraph.OpenGL.glBlendFunc(OpenGLSharp.SceneGraph.OpenGL.GL_SRC_ALPHA, OpenGLSharp.SceneGraph.OpenGL.GL_ONE_MINUS_SRC_ALPHA);
 			OpenGLSharp.SceneGraph.OpenGL.glEnable(OpenGLSharp.SceneGraph.OpenGL.GL_BLEND);
