@@ -1,4 +1,5 @@
 using CmodSTL;
+using STL = CmodSTL.STL;
 using MAGL;
 using STRUDAT.Strukturen;
 using OpenGLSharp.SceneGraph;
