@@ -8,7 +8,7 @@ using STRUDAT;
 using OUTM;
 using SpoolerHeader;
 using static PRJ.Projekt;
-using static STRUDAT.Strukturen;
+using STRUDAT.Strukturen;
 using static KOSY80.FEINK.Konstanten;
 using static Zerspanparameter.Deklarationen;
 using PRJ;

@@ -3,7 +3,7 @@ using MAGL;
 using MAGL.LowLevelHelper;
 using KOSY_Move;
 using STRUDAT;
-using static STRUDAT.Strukturen;
+using STRUDAT.Strukturen;
 using static MAGL.LowLevelHelper.Helper;
 
 namespace nccad

@@ -3,7 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using KOSY_MOVE;
 using KOSY_UTILS;
-using static STRUDAT.Strukturen;
+using STRUDAT.Strukturen;
 using MISC;
 using MAGL;
 using Sprache_nccad;

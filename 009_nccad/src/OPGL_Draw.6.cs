@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using L = System.Linq.Enumerable;
 using System.Linq;
 using STRUDAT;
-using static STRUDAT.Strukturen;
+using STRUDAT.Strukturen;
 using KOSY;
 using DEV_UTILS;
 using DATA;

@@ -3,7 +3,7 @@ using System;
 using DAT;
 using MAGL;
 using STRUDAT;
-using static STRUDAT.Strukturen;
+using STRUDAT.Strukturen;
 using static frmMaster;
 
 namespace nccad {

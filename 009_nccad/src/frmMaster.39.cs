@@ -17,7 +17,7 @@ using System.Windows.Forms;
 using static CmodKOSY_Move;
 using static Encodings_unicode;
 using static KOSY_UTILS.StringUtils;
-using static STRUDAT.Strukturen;
+using STRUDAT.Strukturen;
 
 namespace nccad
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 
-using static STRUDAT.Strukturen;
+using STRUDAT.Strukturen;
 
 namespace CYSARIA
 {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using MAGL;
 using DATA;
 using DllImport;
-using static STRUDAT.Strukturen;
+using STRUDAT.Strukturen;
 
 namespace CYSARIA
 {

@@ -1,0 +1,249 @@
+// Type codes of the drawing objects (CAD_DATEN.Typ) under the names the parts use for them.
+// Every part stores the code as a plain int in CAD_DATEN.Typ; the numbers are the codes that the
+// file writer (008 FileImportExport: 2 LINE, 3 RECTANGLE, 4 CIRCLE, 5 ARC, 6 POLYLINE, 12 POINT,
+// 13 POINTLIST, 14/15 curves, 17 OBLONGHOLE, 18 ELLIPSE, 25 workpiece changing position,
+// 31 SYMBOL, 51 parting off/grooving, 52 3D polygon) and the editing code (009 Bearbeiten,
+// Zeichnungsteile_Count_Typ) use as literals.
+
+namespace STRUDAT
+{
+    /// <summary>Object kinds that the NC generation (009 CAM) tells apart.</summary>
+    public enum CAD_TYPEN
+    {
+        GERADE = 2,
+        RECHTECK = 3,
+        KREIS = 4,
+        BOGEN = 5,
+        POLYGON = 6,
+        TEXTGRAVUR_MAXIMAL_EZ = 7,
+        TEXTGRAVUR_MAXIMAL_MZ = 8,
+        TEXTGRAVUR = 9,
+        PUNKT = 12,
+        POLYLINE = 13,
+        INTERPOLATION = 14,
+        SPLINE = 15,
+        LANGLOCH = 17,
+        ELLIPSE = 18,
+        THREAD_GEOMETRY = 49,
+        NC_PUNKT = 200,
+        // No other code in the tree names these two; their numbers are kept apart from every
+        // code that is in use.
+        OLD5AX_ZTIEFE = 26,
+        FIVE_AXIS_LINE = 27,
+    }
+}
+
+namespace STRUDAT.Enumeratoren
+{
+    /// <summary>Object kinds as the rotation of drawing objects (009 Bearbeiten) names them.</summary>
+    public enum ENUM_CAD_DATEN
+    {
+        GERADE = 2,
+        RECHTECK_SYMBOL = 3,
+        BLOCK_SYMBOL = 4,
+        KREISBOGENSYMBOL = 5,
+        MEHRFACH_SYMBOL = 6,
+        LANGLOCH_SYMBOL = 7,
+        RECHTECKSYMBOL = 8,
+        SYMBOLRECHTECK = 9,
+        SYMBOLKREISBOGEN = 10,
+        SYMBOLKREISSTRICH = 11,
+        PUNKTSYMBOL = 12,
+        PUNKTELISTESYMBOL = 13,
+        POLYQUADSYMBOL = 14,
+        N_POLYQUADSYMBOL = 15,
+        LANGLOCH = 17,
+        ELLIPSE = 18,
+        BEMASSUNG_X = 19,
+        BEMASSUNG_Y = 20,
+        BEMASSUNG_XY = 21,
+        SCHNELLTEXT_XY = 22,
+        BEMASSUNG_LINIENZUG = 23,
+        GRAVUR_PUNKT = 28,
+        SCHRAFFUR_SYMBOL = 30,
+        GRAVURTEXT_SYMBOL = 33,
+        BOHRUNG_KREIS = 49,
+        MEHRLAGENSYMBOL = 52,
+        N_PUNKT = 200,
+        // Holes have no code of their own elsewhere; this one is kept apart from the codes in use.
+        BOHRUNG_SYMBOL = 29,
+    }
+
+    /// <summary>Reference point of a rectangle (Flag_BP): M is its centre.</summary>
+    public enum ENUM_BP
+    {
+        M = 5,
+    }
+
+    /// <summary>Reference point of a line (Flag_BP): M is its midpoint.</summary>
+    public enum ENUM_BP_GERADE
+    {
+        M = 3,
+    }
+}
+
+namespace STRUDAT.Strukturen
+{
+    /// <summary>Object kinds as the drawing of the elements (009 OPGL_Draw) names them.</summary>
+    public enum TELEM_TYP
+    {
+        TEL_NIX = 0,
+        TEL_GERADE = 2,
+        TEL_RECHTECK = 3,
+        TEL_KREIS = 4,
+        TEL_BOGEN = 5,
+        TEL_POLYGON = 6,
+        TEL_TEXT = 7,
+        TEL_TEXTBLOC = 8,
+        TEL_AUTOCAD_TEXT = 9,
+        TEL_GEN_GRAVURTEXT_ARC = 10,
+        TEL_OLD_GRAVURTEXT_ARC = 11,
+        TEL_POINT = 12,
+        TEL_POINTLIST = 13,
+        TEL_INTERPOLATIONSKURVE_NBSPLINE = 14,
+        TEL_NC_INTERPOLATIONSKURVE_NBSPLINE = 15,
+        TEL_LANGLOCH = 17,
+        TEL_CLOCK = 18,
+        TEL_BEMASSUNGHORIZONTAL = 19,
+        TEL_BEMASSUNGVERTIKAL = 20,
+        TEL_BEMASSUNG = 21,
+        TEL_BEMASSUNGRADIUS = 22,
+        TEL_HOEHENPUNKT = 23,
+        TEL_AUSSPANNUNG = 25,
+        TEL_PUNKT = 28,
+        TEL_GEWINDELEITLINIE = 30,
+        TEL_TEXT_MULTILINE = 33,
+        TEL_KONSTRUKTIONSRECHTECK = 48,
+        TEL_THREAD = 49,
+        TEL_EINABSTACH = 51,
+        TEL_POLYGON3D = 52,
+        TEL_BITMAP3D = 101,
+        TEL_KONSTRUKTIONSGERADE = 103,
+        TEL_GEOMETRIEGERADE = 104,
+        TEL_CNCPUNKT = 200,
+    }
+
+    /// <summary>
+    /// Object kinds as the picking of objects (009 frmMaster) names them; compared directly with
+    /// the int in CAD_DATEN.Typ.
+    /// </summary>
+    public static class enObjekttype
+    {
+        public const int Gerade = 2;
+        public const int Rechteck = 3;
+        public const int Kreis = 4;
+        public const int Bogen = 5;
+        public const int Polygon = 6;
+        public const int Text = 7;
+        public const int Quadrat = 8;
+        public const int Linear = 9;
+        public const int Punkt = 12;
+        public const int Punkte = 13;
+        public const int EinseitigeBemassungLinks = 14;
+        public const int EinseitigeBemassungRechts = 15;
+        public const int Langloch = 17;
+        public const int Ellipse = 18;
+        public const int Bemassung_in_X_Richtung = 19;
+        public const int Bemassung_in_Y_Richtung = 20;
+        public const int Bemassung_in_X_und_Y_Richtung = 21;
+        public const int Bemassung_in_Polar_Richtung = 22;
+        public const int Bemassung_in__Delta_Richtung = 23;
+        public const int NullPunkt = 25;
+        public const int Nesting = 28;
+        public const int Text_Feld = 30;
+        public const int Rechteck_Abgerundet = 33;
+        public const int Rechtteck90Grad = 51;
+        public const int DrahtModel = 52;
+        public const int Geometrisches_Element = 200;
+    }
+
+    /// <summary>Object kinds as the symbol import (008 FileImportExport) stores them.</summary>
+    public static class SHAPES
+    {
+        public const int Ti_Rechteck = 3;
+        public const int Ti_Kreis = 4;
+        public const int Ti_Bogen = 5;
+        public const int Ti_Punkt = 12;
+        public const int Ti_Langloch = 17;
+        public const int Ti_Ellipse = 18;
+        public const int Ti_Symbol = 31;
+        public const int Ti_Schnitt_1_Abstechen = 51;
+    }
+
+    /// <summary>Object kinds as the scaling of drawing objects (009 Bearbeiten) names them.</summary>
+    public static class CAD_TYPEN
+    {
+        public enum ENUM_CAD
+        {
+            CAD_GERADE = 2,
+            CAD_RECHTECK = 3,
+            CAD_KREIS = 4,
+            CAD_BOGEN = 5,
+            CAD_PLINIE = 6,
+            CAD_POCKET = 9,
+            CAD_PUNKT = 12,
+            CAD_KONTUR = 13,
+            CAD_NCTEILKONTUR = 14,
+            CAD_PARALLELST = 15,
+            CAD_LANGLOCH = 17,
+            CAD_ELLIPSE = 18,
+            CAD_NCLASERLEISTE = 51,
+        }
+    }
+
+    /// <summary>Reference points of the objects (Flag_BP) as the scaling names them.</summary>
+    public static class LEISTE_TYPEN
+    {
+        public enum ENUM_SP_KE
+        {
+            BP_SPIEGEL = 3,
+            BP_MITTE = 5,
+        }
+    }
+
+    /// <summary>
+    /// Machining direction (TECHNOLOGIE.Bearbeitungsrichtung), in the order of the file codes CW,
+    /// CCW, RL, LR, OUTIN, INOUT, R, L; 0 is clockwise (arc code 2), as the NC generation reads it.
+    /// </summary>
+    public enum ENUM_BEARBRICHTUNG
+    {
+        Rechts_Gleich = 0,
+        Links_Gleich = 1,
+        Rechts_Gegen = 2,
+        Links_Gegen = 3,
+        Aussen_Nach_Innen = 4,
+        Innen_Nach_Aussen = 5,
+        Rechts = 6,
+        Links = 7,
+    }
+
+    /// <summary>Kind of a 3D scan project (A.M3DCABprojekt[].Projekttyp).</summary>
+    public enum ProjektTyp
+    {
+        Include = 1,
+    }
+
+    /// <summary>Option of a technology (TECHNOLOGIE.Option); ETool is the easy-run tool option.</summary>
+    public enum OptionNccAD
+    {
+        ETool = 1,
+    }
+
+    public static class LOCALCONSTANTS
+    {
+        /// <summary>Step error commands for the controller (012 OutCommunication.HandleStepError).</summary>
+        public enum eFehler : byte
+        {
+            // The same stop that manual control sends as 39 when an axis is still moving.
+            FAULT_MODE4 = 39,
+        }
+
+        /// <summary>Section bits of HSF.ShowCurrentValues.</summary>
+        public enum eCurrentValuesRepaints
+        {
+            // 0xD00 switches the manual-control buttons off for a running cycle, 0xB00 on again.
+            SHOW_CURRENT_VALUE_WIDGETS = 0xD00,
+            SHOW_CURRENT_VALUE_SPECIAL_CYCLES = 0xB00,
+        }
+    }
+}
