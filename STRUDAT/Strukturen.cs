@@ -1278,6 +1278,9 @@ namespace STRUDAT.Strukturen
 
     public partial struct IMPULSE_RELAIS
     {
+        public int ImpRelaisDuration;
+        public string ImpRelaisMeldung;
+        public string ImpRelaisText;
     }
 
     public partial struct IMP_RELAIS_ARRAY
@@ -1362,6 +1365,7 @@ namespace STRUDAT.Strukturen
         public double C;
         public double U;
         public double V;
+        public int VerkettungMitIndex;
         public double W;
         public double X;
         public double Y;
@@ -1668,5 +1672,11 @@ namespace STRUDAT.Strukturen
 
     public partial struct STL_TECHNOLOGIE_DEF
     {
+        public bool Bahn_Abstand;
+        public bool Bahn_Abstand_Index;
+        public bool Bahn_Schrittweite;
+        public bool Bahn_Schrittweite_Index;
+        public bool Graben;
+        public bool Haut;
     }
 }
