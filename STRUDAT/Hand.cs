@@ -2,31 +2,30 @@ namespace STRUDAT.Strukturen
 {
     /// <summary>
     /// The points of a polygon or point list. P is allocated by the caller
-    /// (Points.P = new PUNKT[LastIndex + 1]); the indexer reads and writes P.
+    /// (Points.P = new PUNKT[LastIndex + 1]); the indexer hands out the element of P itself, so
+    /// Points[i] = p and Points[i].X = x both write into P.
     /// </summary>
     public struct PUNKTE
     {
         public PUNKT[] P;
 
-        public PUNKT this[int index]
+        public ref PUNKT this[int index]
         {
-            get { return P[index]; }
-            set { P[index] = value; }
+            get { return ref P[index]; }
         }
     }
 
     /// <summary>
     /// The object numbers that make up a symbol. S is allocated by the caller
-    /// (SymbolArray.S = new int[LastIndex + 1]); the indexer reads and writes S.
+    /// (SymbolArray.S = new int[LastIndex + 1]); the indexer hands out the element of S itself.
     /// </summary>
     public struct SYMBOL_INDIZES
     {
         public int[] S;
 
-        public int this[int index]
+        public ref int this[int index]
         {
-            get { return S[index]; }
-            set { S[index] = value; }
+            get { return ref S[index]; }
         }
     }
 

@@ -14,7 +14,7 @@ namespace STRUDAT.Strukturen
         public double W;
         public double X;
         public double Y;
-        public float Z;
+        public double Z;
     }
 
     public partial struct CAD_DATEN
@@ -28,7 +28,7 @@ namespace STRUDAT.Strukturen
         public int CAD_Linienart;
         public int CAD_Linienbreite;
         public bool Collapsed;
-        public double Color;
+        public int Color;
         public bool Dokumentation;
         public int EbeneNr;
         public ELLIPSE Ellipse;
@@ -73,7 +73,7 @@ namespace STRUDAT.Strukturen
         public PUNKT P3;
         public PUNKT P4;
         public double Winkel1;
-        public float Winkel2;
+        public double Winkel2;
     }
 
     public partial struct KREISUNDBOGEN
@@ -94,9 +94,9 @@ namespace STRUDAT.Strukturen
         public double FontAngle;
         public double FontHeight;
         public string FontName;
-        public int FontNo;
+        public short FontNo;
         public bool GravurtextMitZaehler;
-        public int HSpacing;
+        public short HSpacing;
         public int LetzteNumSim;
         public int LetztGraviert;
         public double LineHeight;
@@ -105,13 +105,13 @@ namespace STRUDAT.Strukturen
         public double SchriftSichAbstand;
         public double SchriftTiefe;
         public int Schrittweite;
-        public int SelAlignment;
+        public short SelAlignment;
         public bool Sondergravur;
         public int Sonderzahl;
         public int Startzahl;
         public double TeilSchriftTiefe;
         public string Text;
-        public int TextAlign;
+        public short TextAlign;
         public bool TextDirection;
         public double TextHeight;
         public double Winkel;
@@ -718,12 +718,12 @@ namespace STRUDAT.Strukturen
         public double Height;
         public double Left;
         public double Right;
-        public int SBottom;
+        public double SBottom;
         public double ScaleX;
         public double ScaleY;
-        public int SLeft;
-        public int SRight;
-        public int STop;
+        public double SLeft;
+        public double SRight;
+        public double STop;
         public double Top;
         public double Width;
     }

@@ -86,7 +86,7 @@ namespace STRUDAT
             public int MachDirForOneWay;
             public bool MachineFlatlandsFlg;
             public int MachiningAreaMode;
-            public int MaxStepoverDistance;
+            public double MaxStepoverDistance;
             public int MaxWidth;
             public double MinWidth;
             public int NumberOfIntermediateSlices;
@@ -173,7 +173,7 @@ namespace STRUDAT
         {
             public bool ChangeToolDir2ClearanceDirFlg;
             public int ClearanceAxis;
-            public int ClearancePlaneHeight;
+            public double ClearancePlaneHeight;
             public int ClearancePlaneIncrementalHeight;
             public bool LinkSmoothingFlg;
         }
