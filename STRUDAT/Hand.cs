@@ -29,6 +29,15 @@ namespace STRUDAT.Strukturen
         }
     }
 
+    public partial struct CAD_DATEN
+    {
+        /// <summary>The object kind (Typ) under its command name.</summary>
+        public CAD_CODES CADCode()
+        {
+            return (CAD_CODES)Typ;
+        }
+    }
+
     public partial struct FILE_DATA
     {
         /// <summary>

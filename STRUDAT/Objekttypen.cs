@@ -33,6 +33,34 @@ namespace STRUDAT
     }
 }
 
+namespace STRUDAT
+{
+    /// <summary>
+    /// Object kinds under their old command names, as moving a construction point (009
+    /// Bearbeiten) switches over them through CAD_DATEN.CADCode().
+    /// </summary>
+    public enum CAD_CODES
+    {
+        M_CAD_G1 = 2,
+        M_CAD_R1 = 3,
+        M_CAD_KB = 4,
+        M_CAD_BOG = 5,
+        M_CAD_DXF_POLY = 6,
+        M_CAD_RM = 8,
+        M_CAD_RG = 9,
+        M_CAD_EZBOG = 10,
+        M_CAD_EZBOG_MAX = 11,
+        M_CAD_DXF_POLY1 = 14,
+        M_CAD_POLY = 15,
+        M_CAD_R1_FREI = 17,
+        M_CAD_ELLIPSE = 18,
+        M_CAD_R_DREH = 51,
+        M_CAD_POLY_OPEN = 52,
+        M_CAD_SEHNE_TAN2 = 103,
+        M_CAD_SEHNE_TAN1 = 104,
+    }
+}
+
 namespace STRUDAT.Enumeratoren
 {
     /// <summary>Object kinds as the rotation of drawing objects (009 Bearbeiten) names them.</summary>

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.IO;
 
-using DAT = DATA.DataSTL;
 
 using Sprache_nccad;
 using STRUDAT.Strukturen;

@@ -1,7 +1,6 @@
 using System;
 using System.IO.Ports;
 using STRUDAT.Strukturen;
-using Strukturen = STRUDAT.Strukturen;
 
 using System.IO;
 using System.Windows.Forms;

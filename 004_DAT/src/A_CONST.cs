@@ -262,7 +262,19 @@ namespace DAT
             B,
             A,
             V,
-            W
+            W,
+            // Axis names of the configurable coordinate display (009 frmHandsteuerung), shown
+            // as their own names; each has a value of its own.
+            X1,
+            Y1,
+            Z1,
+            UR,
+            MI,
+            QR,
+            MO,
+            QZ,
+            ST,
+            UZ
         }
 
         public const int Xaxis = (1 << 0);
@@ -322,7 +334,41 @@ namespace DAT
             SectionToolHandling = (1 << 6),//64
             SectionMachines = (1 << 7),    //128
             SectionElectronics = (1 << 8), //256
-            SectionMiscellaneous = (1 << 11)   //2048
+            SectionMiscellaneous = (1 << 11),   //2048
+
+            // The names the callers use. 0 restricts nothing: the whole file is written.
+            nichts = AllSection,
+            All = AllSection,
+            ALL = AllSection,
+            AllSections = AllSection,
+            allSections = AllSection,
+            AlleSektionen = AllSection,
+            Complete = AllSection,
+            COMPLETE = AllSection,
+            SaveAll = AllSection,
+            SAVE_ALL = AllSection,
+            NCCAD = AllSection,
+            iniFile = AllSection,
+            nurNeu = AllSection,
+            ErsterNCADStart = AllSection,
+            SaveSec_COM = AllSection,
+            spStandardwerte = AllSection,
+            SAVE_VIEWINI = AllSection,
+            InitPfade = AllSection,
+            Tisch = SectionSizes,
+            Ref = SectionPositions,
+            Werkstuecknullpunkt = SectionPositions,
+            Save21List = SectionPositions,
+            SaveREFList = SectionPositions,
+            Werkstueck = SectionWorkPiece,
+            Relays = SectionLabels,
+            Misc_Ausgabe = SectionPrinting,
+            DRUCKKONFIGURATION = SectionPrinting,
+            SaveToolListe = SectionToolHandling,
+            MaschineBAE = SectionMachines,
+            Printer3D = SectionMachines,
+            Externe_Hardware = SectionElectronics,
+            Misc = SectionMiscellaneous
         }
 
 
@@ -358,7 +404,26 @@ namespace DAT
             TempPosRef = 6,
             PosRef = 7,
             AchsFaktor = 8,
-            BremsFaktor = 9
+            BremsFaktor = 9,
+
+            // The names the callers use for the same kinds.
+            Ist = StepsIst,
+            istSchritte = StepsIst,
+            Soll = StepsSoll,
+            sollSchritte = StepsSoll,
+            IstPos = PosIst,
+            istMM = PosIst,
+            SollPos = PosSoll,
+            sollMM = PosSoll,
+            MaxSteps = StepsMax,
+            MaxSchritte = StepsMax,
+            TempRef = TempPosRef,
+            tempRef = TempPosRef,
+            Refpos = PosRef,
+            RefPos = PosRef,
+            achsFaktor = AchsFaktor,
+            Bremsfaktor = BremsFaktor,
+            bremsFaktor = BremsFaktor
         }
 
         public enum M600_Features : int

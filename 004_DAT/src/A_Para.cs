@@ -5,7 +5,6 @@ using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
 using STRUDAT.Strukturen;
-using Strukturen = STRUDAT.Strukturen;
 
 namespace DAT
 {
@@ -885,6 +884,9 @@ namespace DAT
             public int intSchwellwert;
             public int intDifferenzwert;
             public int intReduktionsFaktor;
+            public float AchsAbstand;
+            public float FahrtDrehhAngZuBlickRichtKamera;
+            public float FahrtDrehhAngZuBlickRichtKamera45grad;
         }
         static public M3DCAB_PROJECT[] M3DCABprojekt = new M3DCAB_PROJECT[FileNrCountMaximum + 1];
         static public int M3DCABendcode = 0;

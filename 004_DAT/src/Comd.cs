@@ -42,5 +42,17 @@ namespace DAT
 		/// It starts at 0, which means no option is present until the ini data sets bits.
 		/// </summary>
 		public static uint	ControlProps			= 0; // in IniDat-Datei übernommene und ggf. gespeicherte Daten
+
+		/// <summary>
+		/// Capabilities the configurable coordinate display requires in ControlProps: none, so
+		/// every axis that passes its other checks is shown.
+		/// </summary>
+		public const uint CONTROLPROPS = 0;
+
+		/// <summary>
+		/// Bit of a slave module's version word (A.ControlVersionSlaves) that the coordinate
+		/// display tests; it shows modules with and without it.
+		/// </summary>
+		public const int LGF_REG = 0x8000;
 	}
 }

@@ -1,6 +1,5 @@
 using STRUDAT.Strukturen;
 using System.Windows.Forms;
-using DAT = DATA.Data;
 using System;
 using Sprache_nccad;
 using MISC;

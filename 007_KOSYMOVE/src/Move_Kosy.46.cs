@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DAT = DATA.Allgemein;
 using DATSTR = STRUDAT.Allgemein;
 using Konst = STRUKONST.Allgemein;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using DAT = DATA.GlobalDataMembers;
 using HPDAT = DATA.HPLASER;
 using KOSY_UTILS;
 using System.Windows.Forms;

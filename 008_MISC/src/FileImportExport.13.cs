@@ -16,7 +16,6 @@ namespace MISC
   using STRUDAT;
   using STRUDAT.Globals;
   using DEV_UTILS;
-  using DAT = STRUDAT.Globals.VC_VB_6_Core;
   using MAGL;
   using CM_M;
 

@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using INI_FILE_HANDLING;
 using ResNccad;
 using STRUDAT;
-using DAT = DATA.NC_CAD_IMPORT;
-using Strukturen = STRUDAT.Strukturen;
 
 namespace MISC
 {
@@ -61,7 +59,7 @@ namespace MISC
                 // Readers must look it up by exactly this name.
                 writer.WriteStartElement("nccad8.ini");
                 // Write the Header data...
-                Xml.WriteElementWithSimpleAttribute(writer, "IniFileVersion", DAT.IniFileVersion);
+                Xml.WriteElementWithSimpleAttribute(writer, "IniFileVersion", DAT.A.IniFileVersion);
                 writer.WriteStartElement("MachineType");
                 SaveMachinetypeUsingParamStruct(writer, prmtr);
                 writer.WriteEndElement();
@@ -390,7 +388,7 @@ namespace MISC
                 Xml.WriteElementWithSimpleAttribute(writer, "UseVGZActive", prmtr.UseVGZActive);
                 // This value comes from DAT's initial correction factor, not from prmtr. Whatever
                 // the loaded parameters hold, the saved value is the value from DAT.
-                Xml.WriteElementWithSimpleAttribute(writer, "CorrFactorCursorZ", DAT.InitKorrFaktorCursorBetriebZ);
+                Xml.WriteElementWithSimpleAttribute(writer, "CorrFactorCursorZ", DAT.A.InitKorrFaktorCursorBetriebZ);
 
                 writer.WriteStartElement("G00Max");
                 Xml.WriteElementWithSimpleAttribute(writer, "Axis1", prmtr.VG00Max1Achs);
@@ -513,9 +511,9 @@ namespace MISC
                 writer.WriteEndElement();
 
                 // The BAEMAKRO element and the BASICMAKROS section appear only when
-                // DAT.NCCADVERSION is above 2. Readers must tolerate files that do not contain
+                // DAT.A.NCCADVERSION is above 2. Readers must tolerate files that do not contain
                 // them.
-                if (DAT.NCCADVERSION > 2) Xml.WriteElementWithSimpleAttribute(writer, "BAEMAKRO", prmtr.BAEmakroAktiv);
+                if (DAT.A.NCCADVERSION > 2) Xml.WriteElementWithSimpleAttribute(writer, "BAEMAKRO", prmtr.BAEmakroAktiv);
 
                 writer.WriteEndElement();
 
@@ -677,12 +675,12 @@ namespace MISC
                 // This string is built with Convert.ToString, which uses the current culture,
                 // unlike MasterVersion below. Application.ProductVersion supplies the last part of
                 // the string.
-                strVersion = Convert.ToString(DAT.OEMmajNccad) + "." + Convert.ToString(DAT.OEMminNccad) + "." + Application.ProductVersion;
+                strVersion = Convert.ToString(DAT.A.OEMmajNccad) + "." + Convert.ToString(DAT.A.OEMminNccad) + "." + Application.ProductVersion;
                 Xml.WriteTextElement(writer, "NccadVersion", strVersion);
                 // Controller details and the access timestamp are written only when an interface
                 // version has been detected. Otherwise VERSIONS holds just NccadVersion, and the
                 // cached SlaveInfo entries are left as they were.
-                if (DAT.VerInterface > 0)
+                if (DAT.A.VerInterface > 0)
                 {
                     // The current local time is stored on each save, so this value changes every
                     // time the file is written, even when no setting has changed.
@@ -701,9 +699,9 @@ namespace MISC
                     // A control word of zero is written as an empty text instead of "0.0". This
                     // keeps the element present, so all eight SlaveVersionAddress entries are
                     // always written in the same order.
-                    if (DAT.ControlVersionSlaveAddr0 == 0)
+                    if (DAT.A.ControlVersionSlaveAddr0 == 0)
                     {
-                        DAT.SlaveInfo[0] = "";
+                        DAT.A.SlaveInfo[0] = "";
                     }
                     else
                     {
@@ -712,112 +710,112 @@ namespace MISC
                         // 15). For example, 0x1305 gives nByte0 = 5, nByte1 = 3 and nByte2 = 1, so
                         // the text is "5.3" followed by the label in strMessageUAxis[1]. Any bits
                         // above 15 are dropped by the masks.
-                        nByte0 = (DAT.ControlVersionSlaveAddr0 & 0xFF);
+                        nByte0 = (DAT.A.ControlVersionSlaveAddr0 & 0xFF);
                         // Masking with 0xF00 and then dividing by 0x100 does the same as a right
                         // shift by 8. The result is always in the range 0 to 15.
-                        nByte1 = (DAT.ControlVersionSlaveAddr0 & 0xF00) / 0x100;
+                        nByte1 = (DAT.A.ControlVersionSlaveAddr0 & 0xF00) / 0x100;
                         // nByte2 picks the label that is appended after the version number. It
                         // comes from a 4-bit field, so it can be anywhere from 0 to 15.
-                        nByte2 = (DAT.ControlVersionSlaveAddr0 & 0xF000) / 0x1000;
-                        // DAT.SlaveInfo is shared state outside this method. Saving the file
+                        nByte2 = (DAT.A.ControlVersionSlaveAddr0 & 0xF000) / 0x1000;
+                        // DAT.A.SlaveInfo is shared state outside this method. Saving the file
                         // therefore also refreshes the cached slave descriptions that other code
                         // may read.
-                        DAT.SlaveInfo[0] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
+                        DAT.A.SlaveInfo[0] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
                     }
-                    if (DAT.ControlVersionSlaveAddr1 == 0)
+                    if (DAT.A.ControlVersionSlaveAddr1 == 0)
                     {
-                        DAT.SlaveInfo[1] = "";
-                    }
-                    else
-                    {
-                        nByte0 = (DAT.ControlVersionSlaveAddr1 & 0xFF);
-                        nByte1 = (DAT.ControlVersionSlaveAddr1 & 0xF00) / 0x100;
-                        nByte2 = (DAT.ControlVersionSlaveAddr1 & 0xF000) / 0x1000;
-                        DAT.SlaveInfo[1] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
-                    }
-                    if (DAT.ControlVersionSlaveAddr2 == 0)
-                    {
-                        DAT.SlaveInfo[2] = "";
+                        DAT.A.SlaveInfo[1] = "";
                     }
                     else
                     {
-                        nByte0 = (DAT.ControlVersionSlaveAddr2 & 0xFF);
-                        nByte1 = (DAT.ControlVersionSlaveAddr2 & 0xF00) / 0x100;
-                        nByte2 = (DAT.ControlVersionSlaveAddr2 & 0xF000) / 0x1000;
-                        DAT.SlaveInfo[2] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
+                        nByte0 = (DAT.A.ControlVersionSlaveAddr1 & 0xFF);
+                        nByte1 = (DAT.A.ControlVersionSlaveAddr1 & 0xF00) / 0x100;
+                        nByte2 = (DAT.A.ControlVersionSlaveAddr1 & 0xF000) / 0x1000;
+                        DAT.A.SlaveInfo[1] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
                     }
-                    if (DAT.ControlVersionSlaveAddr3 == 0)
+                    if (DAT.A.ControlVersionSlaveAddr2 == 0)
                     {
-                        DAT.SlaveInfo[3] = "";
-                    }
-                    else
-                    {
-                        nByte0 = (DAT.ControlVersionSlaveAddr3 & 0xFF);
-                        nByte1 = (DAT.ControlVersionSlaveAddr3 & 0xF00) / 0x100;
-                        nByte2 = (DAT.ControlVersionSlaveAddr3 & 0xF000) / 0x1000;
-                        DAT.SlaveInfo[3] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
-                    }
-                    if (DAT.ControlVersionSlaveAddr4 == 0)
-                    {
-                        DAT.SlaveInfo[4] = "";
+                        DAT.A.SlaveInfo[2] = "";
                     }
                     else
                     {
-                        nByte0 = (DAT.ControlVersionSlaveAddr4 & 0xFF);
-                        nByte1 = (DAT.ControlVersionSlaveAddr4 & 0xF00) / 0x100;
-                        nByte2 = (DAT.ControlVersionSlaveAddr4 & 0xF000) / 0x1000;
-                        DAT.SlaveInfo[4] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
+                        nByte0 = (DAT.A.ControlVersionSlaveAddr2 & 0xFF);
+                        nByte1 = (DAT.A.ControlVersionSlaveAddr2 & 0xF00) / 0x100;
+                        nByte2 = (DAT.A.ControlVersionSlaveAddr2 & 0xF000) / 0x1000;
+                        DAT.A.SlaveInfo[2] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
                     }
-                    if (DAT.ControlVersionSlaveAddr5 == 0)
+                    if (DAT.A.ControlVersionSlaveAddr3 == 0)
                     {
-                        DAT.SlaveInfo[5] = "";
-                    }
-                    else
-                    {
-                        nByte0 = (DAT.ControlVersionSlaveAddr5 & 0xFF);
-                        nByte1 = (DAT.ControlVersionSlaveAddr5 & 0xF00) / 0x100;
-                        nByte2 = (DAT.ControlVersionSlaveAddr5 & 0xF000) / 0x1000;
-                        DAT.SlaveInfo[5] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
-                    }
-                    if (DAT.ControlVersionSlaveAddr6 == 0)
-                    {
-                        DAT.SlaveInfo[6] = "";
+                        DAT.A.SlaveInfo[3] = "";
                     }
                     else
                     {
-                        nByte0 = (DAT.ControlVersionSlaveAddr6 & 0xFF);
-                        nByte1 = (DAT.ControlVersionSlaveAddr6 & 0xF00) / 0x100;
-                        nByte2 = (DAT.ControlVersionSlaveAddr6 & 0xF000) / 0x1000;
-                        DAT.SlaveInfo[6] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
+                        nByte0 = (DAT.A.ControlVersionSlaveAddr3 & 0xFF);
+                        nByte1 = (DAT.A.ControlVersionSlaveAddr3 & 0xF00) / 0x100;
+                        nByte2 = (DAT.A.ControlVersionSlaveAddr3 & 0xF000) / 0x1000;
+                        DAT.A.SlaveInfo[3] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
                     }
-                    if (DAT.ControlVersionSlaveAddr7 == 0)
+                    if (DAT.A.ControlVersionSlaveAddr4 == 0)
                     {
-                        DAT.SlaveInfo[7] = "";
+                        DAT.A.SlaveInfo[4] = "";
                     }
                     else
                     {
-                        nByte0 = (DAT.ControlVersionSlaveAddr7 & 0xFF);
-                        nByte1 = (DAT.ControlVersionSlaveAddr7 & 0xF00) / 0x100;
-                        nByte2 = (DAT.ControlVersionSlaveAddr7 & 0xF000) / 0x1000;
-                        DAT.SlaveInfo[7] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
+                        nByte0 = (DAT.A.ControlVersionSlaveAddr4 & 0xFF);
+                        nByte1 = (DAT.A.ControlVersionSlaveAddr4 & 0xF00) / 0x100;
+                        nByte2 = (DAT.A.ControlVersionSlaveAddr4 & 0xF000) / 0x1000;
+                        DAT.A.SlaveInfo[4] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
+                    }
+                    if (DAT.A.ControlVersionSlaveAddr5 == 0)
+                    {
+                        DAT.A.SlaveInfo[5] = "";
+                    }
+                    else
+                    {
+                        nByte0 = (DAT.A.ControlVersionSlaveAddr5 & 0xFF);
+                        nByte1 = (DAT.A.ControlVersionSlaveAddr5 & 0xF00) / 0x100;
+                        nByte2 = (DAT.A.ControlVersionSlaveAddr5 & 0xF000) / 0x1000;
+                        DAT.A.SlaveInfo[5] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
+                    }
+                    if (DAT.A.ControlVersionSlaveAddr6 == 0)
+                    {
+                        DAT.A.SlaveInfo[6] = "";
+                    }
+                    else
+                    {
+                        nByte0 = (DAT.A.ControlVersionSlaveAddr6 & 0xFF);
+                        nByte1 = (DAT.A.ControlVersionSlaveAddr6 & 0xF00) / 0x100;
+                        nByte2 = (DAT.A.ControlVersionSlaveAddr6 & 0xF000) / 0x1000;
+                        DAT.A.SlaveInfo[6] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
+                    }
+                    if (DAT.A.ControlVersionSlaveAddr7 == 0)
+                    {
+                        DAT.A.SlaveInfo[7] = "";
+                    }
+                    else
+                    {
+                        nByte0 = (DAT.A.ControlVersionSlaveAddr7 & 0xFF);
+                        nByte1 = (DAT.A.ControlVersionSlaveAddr7 & 0xF00) / 0x100;
+                        nByte2 = (DAT.A.ControlVersionSlaveAddr7 & 0xF000) / 0x1000;
+                        DAT.A.SlaveInfo[7] = nByte0.ToString().Trim() + "." + nByte1.ToString().Trim() + strMessageUAxis[nByte2];
                     }
                     // The eight SlaveInfo entries are written only after all eight have been set
                     // above. Slots whose control word is zero come out as empty elements.
                     for (int Idx = 0; Idx <= 7; Idx++)
                     {
-                        Xml.WriteTextElement(writer, "SlaveVersionAddress" + Idx.ToString(), DAT.SlaveInfo[Idx]);
+                        Xml.WriteTextElement(writer, "SlaveVersionAddress" + Idx.ToString(), DAT.A.SlaveInfo[Idx]);
                     }
                     // InvariantCulture keeps the decimal separator as a dot whatever the user's
                     // locale is. Without it, a comma could appear and clash with the dots used as
                     // field separators.
-                    strVersion = "IF:" + DAT.VerInterface.ToString(CultureInfo.InvariantCulture);
-                    strVersion = strVersion + "(" + DAT.MasterType.ToString(CultureInfo.InvariantCulture) + ")";
-                    strVersion = strVersion + "  Key:" + DAT.OEMmajMaster.ToString(CultureInfo.InvariantCulture) + ".";
+                    strVersion = "IF:" + DAT.A.VerInterface.ToString(CultureInfo.InvariantCulture);
+                    strVersion = strVersion + "(" + DAT.A.MasterType.ToString(CultureInfo.InvariantCulture) + ")";
+                    strVersion = strVersion + "  Key:" + DAT.A.OEMmajMaster.ToString(CultureInfo.InvariantCulture) + ".";
                     // F2 always gives exactly two decimals. For example, a master major version of
                     // 1.5 becomes "1.50", so the string stays the same width for values below 10.
-                    strVersion = strVersion + DAT.OEMminMaster.ToString(CultureInfo.InvariantCulture) + "." +
-                        string.Format(CultureInfo.InvariantCulture, "{0:F2}", DAT.VerMajorMaster) + "." +
-                        string.Format(CultureInfo.InvariantCulture, "{0:F2}", DAT.VerMinorMaster);
+                    strVersion = strVersion + DAT.A.OEMminMaster.ToString(CultureInfo.InvariantCulture) + "." +
+                        string.Format(CultureInfo.InvariantCulture, "{0:F2}", DAT.A.VerMajorMaster) + "." +
+                        string.Format(CultureInfo.InvariantCulture, "{0:F2}", DAT.A.VerMinorMaster);
                     Xml.WriteTextElement(writer, "MasterVersion", strVersion);
                 }
                 writer.WriteEndElement();
@@ -853,7 +851,7 @@ namespace MISC
                 writer.WriteEndElement();
                 // VerifyValue is taken from DAT rather than prmtr, so it reflects the global state
                 // at the time of saving.
-                Xml.WriteElementWithSimpleAttribute(writer, "VerifyValue", DAT.VerifyMachiningTime);
+                Xml.WriteElementWithSimpleAttribute(writer, "VerifyValue", DAT.A.VerifyMachiningTime);
                 Xml.WriteElementWithAttribute(writer, "ControlVoltage", prmtr.kSteuerspannungMax);
                 // The element name SpindleFailure holds the SpielSchritte values for X, Y and Z.
                 writer.WriteStartElement("SpindleFailure");
@@ -874,7 +872,7 @@ namespace MISC
 
                 // This is the same version gate as for BAEMAKRO. Without it, lower editions would
                 // save macro switches that they do not write elsewhere.
-                if (DAT.NCCADVERSION > 2)
+                if (DAT.A.NCCADVERSION > 2)
                 {
                     // Write the BASICMAKROS data...
                     writer.WriteStartElement("BASICMAKROS");

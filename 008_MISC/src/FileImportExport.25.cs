@@ -4,7 +4,6 @@ using System.Xml;
 using System.Globalization;
 using System.Windows.Forms;
 using DllImport;
-using DAT = MISC.DATA.DataAccess;
 using INI_FILE_HANDLING;
 using STRUDAT;
 using STRUDAT.Strukturen;

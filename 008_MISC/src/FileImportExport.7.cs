@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using TORRIFEN_UTILS;
 using Sprache_nccad;
-using DAT = STRUDAT.Data;
 using STRUDAT;
 using DEV_UTILS;
 using DbCon;

@@ -1,6 +1,4 @@
-using DAT = DATA.DATA;
 using INI_FILE_HANDLING;
-using Strukturen = STRUDAT.Strukturen;
 using System;
 using System.Windows.Forms;
 using System.Xml;
@@ -407,7 +405,7 @@ namespace MISC
                                 }
                                 // A group number above the limit per layer is still stored. Only
                                 // the flag is raised, and the caller decides what to do.
-                                if (T.Group > DAT.MaxAnzahlGruppenProEbene)
+                                if (T.Group > DAT.A.MaxAnzahlGruppenProEbene)
                                 {
                                     AnzahlGruppenErreicht = true;
                                 }
@@ -516,7 +514,7 @@ namespace MISC
                                 // Finishing speed and feed are read only when NCCADVERSION is 2 or
                                 // higher. Otherwise the element is left unread, the loop moves
                                 // past it node by node, and the earlier value in T stays.
-                                if (DAT.NCCADVERSION >= 2)
+                                if (DAT.A.NCCADVERSION >= 2)
                                 {
                                     if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.SpindeldrehzahlSchlichten))
                                     {
@@ -526,7 +524,7 @@ namespace MISC
                                 break;
 
                             case "FEEDFINISHING":
-                                if (DAT.NCCADVERSION >= 2)
+                                if (DAT.A.NCCADVERSION >= 2)
                                 {
                                     if (!Xml.ReadElementWithAttribute(reader, ref T.VorschubSchlichten))
                                     {
@@ -708,14 +706,14 @@ namespace MISC
                                 // the roughing value is copied into it. When a separate finishing
                                 // tag comes later, it overwrites this copy only if NCCADVERSION is
                                 // 2 or higher.
-                                if ((DAT.ActFileVersion <= 802) || (DAT.NCCADVERSION < 2))
+                                if ((DAT.A.ActFileVersion <= 802) || (DAT.A.NCCADVERSION < 2))
                                 {
                                     T.DrehzahlU_Schlichten = T.DrehzahlU_Schruppen;
                                 }
                                 break;
 
                             case "RPMUAXISFINISHING":
-                                if (DAT.NCCADVERSION >= 2)
+                                if (DAT.A.NCCADVERSION >= 2)
                                 {
                                     if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.DrehzahlU_Schlichten))
                                     {

@@ -2,8 +2,6 @@
 using System;
 using System.Windows.Forms;
 using System.Globalization;
-using DAT = DATA.Table;
-using STRUDAT = StrutureNccad;
 using CM_M;
 using Sprache_nccad;
 using KOSY_UTILS;

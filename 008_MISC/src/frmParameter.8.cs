@@ -4,7 +4,6 @@ using SPK_A;
 using System.Windows.Forms;
 using NCCADDLL;
 using System.Runtime.InteropServices;
-using DAT = INI_FILE_HANDLING.INIDAT_Base;
 using MISC;
 using ResNccad;
 

@@ -25,16 +25,16 @@ namespace nccad
             // Slot 0 of the current file's object list is the temporary object that the move works
             // on. The whole record is copied first so that any field not set below keeps the value
             // from the source object.
-            DAT.CAD_Daten[DAT.FileNr][0] = DAT.CAD_Daten[DAT.FileNr][Objektnummer];			// Objektdatensatz von Objnr. in 'Temp' schreiben
+            DAT.A.CAD_Daten[DAT.A.FileNr][0] = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer];			// Objektdatensatz von Objnr. in 'Temp' schreiben
 
 			// The type code of the source object picks the branch. Any code not listed here leaves
 			// slot 0 as a plain copy and does not change CADValTemp.
-			switch (DAT.CAD_Daten[DAT.FileNr][Objektnummer].CADCode())
+			switch (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].CADCode())
 			{
                 #region "Gerade"
                 case CAD_CODES.M_CAD_G1:
                     //Case 2
-                    tempObjGerade = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Gerade;
+                    tempObjGerade = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade;
                     // Endpoints are matched by exact equality of X and Y, and Z is ignored. This
                     // finds a hit only when KonstruktionsPunkt was taken from the stored point
                     // itself, not from a cursor position near it.
@@ -55,25 +55,25 @@ namespace nccad
                     // line from P1.
                     MyForm.CADValTemp.P1Ready = true;
                     MyForm.CADValTemp.P2Ready = false;
-                    DAT.CAD_Daten[DAT.FileNr][0].Typ = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Typ;
-                    DAT.CAD_Daten[DAT.FileNr][0].Visible = true;
-                    DAT.CAD_Daten[DAT.FileNr][0].Technologie = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Technologie;
-                    DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
-                    DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
-                    DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
-                    DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
-                    DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
-                    DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
 
                     // Slope and length are derived again from the new P1 and P2, because the
                     // fields copied from the source still describe the old direction.
-                    TrigGeo.GeradeBerechnenP1P2(ref DAT.CAD_Daten[DAT.FileNr][0].Gerade);
+                    TrigGeo.GeradeBerechnenP1P2(ref DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade);
                     break;
                 #endregion
                 #region "KreisBogen"
                 case CAD_CODES.M_CAD_KB:
                     //Case 4
-                    tempObjKreisBogen = DAT.CAD_Daten[DAT.FileNr][Objektnummer].KreisBogen;
+                    tempObjKreisBogen = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen;
                     MyForm.CADValTemp.M = tempObjKreisBogen.M;
                     MyForm.CADValTemp.P1 = MyForm.KonstruktionsPunkt;
                     // The radius is the distance from the center to the grabbed point. For
@@ -86,9 +86,9 @@ namespace nccad
                     MyForm.CADValTemp.MReady = true;
                     MyForm.CADValTemp.RReady = false;
 
-                    DAT.CAD_Daten[DAT.FileNr][0].Typ = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Typ;
-                    DAT.CAD_Daten[DAT.FileNr][0].Visible = true;
-                    DAT.CAD_Daten[DAT.FileNr][0].Technologie = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Technologie;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
                     MyForm.DialogZeichnungsteil.txtObjekteditor1.Text = (MyForm.CADValTemp.M.X - MyForm.ZeichBezugX).ToString("F3",
                         System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.M.Y - MyForm.ZeichBezugY).ToString("F3",
@@ -100,10 +100,10 @@ namespace nccad
                         System.Globalization.CultureInfo.InvariantCulture);
                     MyForm.DialogZeichnungsteil.txtObjekteditor4.Text = (MyForm.CADValTemp.P1.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                     // Text5 auf Durchmesser
-                    MyForm.DialogZeichnungsteil.txtObjekteditor5.Text = (2 * DAT.CAD_Daten[DAT.FileNr][DAT.Marked_Objects[1]].KreisBogen.Radius).ToString("F3",
+                    MyForm.DialogZeichnungsteil.txtObjekteditor5.Text = (2 * DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].KreisBogen.Radius).ToString("F3",
                         System.Globalization.CultureInfo.InvariantCulture);
                     // Text 7 auf Radius
-                    MyForm.DialogZeichnungsteil.txtObjekteditor7.Text = (DAT.CAD_Daten[DAT.FileNr][DAT.Marked_Objects[1]].KreisBogen.Radius).ToString("F3",
+                    MyForm.DialogZeichnungsteil.txtObjekteditor7.Text = (DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].KreisBogen.Radius).ToString("F3",
                         System.Globalization.CultureInfo.InvariantCulture);
                     break;
                 #endregion
@@ -112,7 +112,7 @@ namespace nccad
                 case CAD_CODES.M_CAD_EZBOG:
                 case CAD_CODES.M_CAD_EZBOG_MAX:
                     //Case 5, 10, 11
-                    tempObjEzKreisBogen = DAT.CAD_Daten[DAT.FileNr][Objektnummer].KreisBogen;
+                    tempObjEzKreisBogen = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen;
 
                     // Which point was grabbed sets MoveFlag: 1 for the start point, 2 for the end
                     // point, 3 for anything else. The move handler reads this flag.
@@ -121,17 +121,17 @@ namespace nccad
                     {
                         // This overwrites only the local copy. It sets the start point to the
                         // stored end point, so P1 and P2 both get the end point in this branch.
-                        tempObjEzKreisBogen.Startpunkt = DAT.CAD_Daten[DAT.FileNr][Objektnummer].KreisBogen.Endpunkt;
+                        tempObjEzKreisBogen.Startpunkt = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Endpunkt;
                         MyForm.CADValTemp.P1 = tempObjEzKreisBogen.Startpunkt;
-                        MyForm.CADValTemp.P2 = DAT.CAD_Daten[DAT.FileNr][Objektnummer].KreisBogen.Endpunkt;
+                        MyForm.CADValTemp.P2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Endpunkt;
                         MyForm.CADValTemp.M = tempObjEzKreisBogen.M;
                         MyForm.MoveFlag = 1;
                     }
                     else if (tempObjEzKreisBogen.Endpunkt.X == MyForm.KonstruktionsPunkt.X && tempObjEzKreisBogen.Endpunkt.Y == MyForm.KonstruktionsPunkt.Y)
                     {
-                        tempObjEzKreisBogen.Startpunkt = DAT.CAD_Daten[DAT.FileNr][Objektnummer].KreisBogen.Startpunkt;
+                        tempObjEzKreisBogen.Startpunkt = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Startpunkt;
                         MyForm.CADValTemp.P1 = tempObjEzKreisBogen.Startpunkt;
-                        MyForm.CADValTemp.P2 = DAT.CAD_Daten[DAT.FileNr][Objektnummer].KreisBogen.Endpunkt;
+                        MyForm.CADValTemp.P2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Endpunkt;
                         MyForm.CADValTemp.M = tempObjEzKreisBogen.M;
                         MyForm.MoveFlag = 2;
                     }
@@ -151,20 +151,20 @@ namespace nccad
                     MyForm.CADValTemp.P1Ready = true;
                     MyForm.CADValTemp.P2Ready = true;
                     MyForm.CADValTemp.MReady = false;
-                    DAT.CAD_Daten[DAT.FileNr][0].Typ = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Typ;
-                    DAT.CAD_Daten[DAT.FileNr][0].Visible = true;
-                    DAT.CAD_Daten[DAT.FileNr][0].Technologie = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Technologie;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
 
                     // The dialog fields are filled only in these operating modes. In every other
                     // mode only slot 0 and CADValTemp are updated.
-                    if (DAT.File_Data[DAT.FileNr].Betriebsmode == 1 || DAT.File_Data[DAT.FileNr].Betriebsmode == 4 ||
-                        DAT.File_Data[DAT.FileNr].Betriebsmode == 3 || DAT.File_Data[DAT.FileNr].Betriebsmode == 6
-                        || DAT.File_Data[DAT.FileNr].Betriebsmode == 15)
+                    if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 1 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 4 ||
+                        DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 3 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 6
+                        || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 15)
                     {
                         // Each arc type fills a different dialog: the general part editor, the
                         // engraving arc dialog, or its MaxEz variant.
-                        if (DAT.CAD_Daten[DAT.FileNr][Objektnummer].Typ == (int)CAD_CODES.M_CAD_BOG)
+                        if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_CODES.M_CAD_BOG)
                         {
                             // Bogendialog
                             MyForm.DialogZeichnungsteil.txtObjekteditor1.Text = (MyForm.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
@@ -182,7 +182,7 @@ namespace nccad
                                 System.Globalization.CultureInfo.InvariantCulture);
                             MyForm.DialogZeichnungsteil.txtObjekteditor6.Text = (MyForm.CADValTemp.M.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                         }
-                        else if (DAT.CAD_Daten[DAT.FileNr][Objektnummer].Typ == (int)CAD_CODES.M_CAD_EZBOG)
+                        else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_CODES.M_CAD_EZBOG)
                         {
                             // Kreisbogendialog
                             MyForm.GravurBogenDialog.txtPosition1.Text = (MyForm.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
@@ -195,12 +195,12 @@ namespace nccad
                             // Slot 0 gets the arc recalculated from the changed local copy. The
                             // center field below still shows M from that local copy, not the
                             // recalculated one.
-                            DAT.CAD_Daten[DAT.FileNr][0].KreisBogen = TrigGeo.KreisBogenBerechnen(tempObjEzKreisBogen);
+                            DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen = TrigGeo.KreisBogenBerechnen(tempObjEzKreisBogen);
                             MyForm.GravurBogenDialog.txtMittelpunkt.Text = (tempObjEzKreisBogen.M.X - MyForm.ZeichBezugX).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjEzKreisBogen.M.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                         }
-                        else if (DAT.CAD_Daten[DAT.FileNr][Objektnummer].Typ == (int)CAD_CODES.M_CAD_EZBOG_MAX)
+                        else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_CODES.M_CAD_EZBOG_MAX)
                         {
                             // Kreisbogendialog
                             MyForm.GravurBogenDialogMaxEz.txtPosition1.Text = (MyForm.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
@@ -210,7 +210,7 @@ namespace nccad
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
 
-                            DAT.CAD_Daten[DAT.FileNr][0].KreisBogen = TrigGeo.KreisBogenBerechnen(tempObjEzKreisBogen);
+                            DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen = TrigGeo.KreisBogenBerechnen(tempObjEzKreisBogen);
                             MyForm.GravurBogenDialogMaxEz.txtMittelpunkt.Text = (tempObjEzKreisBogen.M.X - MyForm.ZeichBezugX).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjEzKreisBogen.M.Y - 
                                 MyForm.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
@@ -224,7 +224,7 @@ namespace nccad
                 case CAD_CODES.M_CAD_RM:
                 case CAD_CODES.M_CAD_R1_FREI:
                     //Case 3, 9, 8, 17
-                    tempObjRechteck = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Rechteck;
+                    tempObjRechteck = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Rechteck;
                     // Exact comparison against 0, π/2, π and 3π/2 lets only axis-aligned
                     // rectangles through. A rotated rectangle, or an angle with rounding error,
                     // skips the whole branch and leaves slot 0 as the raw copy.
@@ -255,12 +255,12 @@ namespace nccad
                         }
                         MyForm.CADValTemp.P1Ready = true;
                         MyForm.CADValTemp.P2Ready = false;
-                        DAT.CAD_Daten[DAT.FileNr][0].Typ = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Typ;
-                        DAT.CAD_Daten[DAT.FileNr][0].Visible = true;
-                        DAT.CAD_Daten[DAT.FileNr][0].Technologie = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Technologie;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
-                        if ((DAT.CAD_Daten[DAT.FileNr][Objektnummer].Typ == ((int)CAD_CODES.M_CAD_R1)) ||
-                            (DAT.CAD_Daten[DAT.FileNr][Objektnummer].Typ == ((int)CAD_CODES.M_CAD_R1_FREI)))
+                        if ((DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == ((int)CAD_CODES.M_CAD_R1)) ||
+                            (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == ((int)CAD_CODES.M_CAD_R1_FREI)))
                         {
                             // In this field only the Y value is shifted by ZeichBezugY, X is not.
                             // Field 12 shows P4 without any shift.
@@ -281,7 +281,7 @@ namespace nccad
                             // RechteckBerechnen's result goes into slot 0. The center and
                             // length/width fields below read from the local copy, so they show the
                             // values from before this call.
-                            DAT.CAD_Daten[DAT.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
+                            DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
                             MyForm.DialogZeichnungsteil.txtObjekteditor5.Text = (tempObjRechteck.Mittelpunkt.X - MyForm.ZeichBezugX).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.Mittelpunkt.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
@@ -289,7 +289,7 @@ namespace nccad
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.Breite).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                         }
-                        else if (DAT.CAD_Daten[DAT.FileNr][Objektnummer].Typ == ((int)CAD_CODES.M_CAD_RG))
+                        else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == ((int)CAD_CODES.M_CAD_RG))
                         {
                             //Gravur-Rechteck
 
@@ -310,7 +310,7 @@ namespace nccad
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                             MyForm.DialogZeichnungsteil.txtObjekteditor4.Text = MyForm.CADValTemp.P2.Z.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 
-                            DAT.CAD_Daten[DAT.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
+                            DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
                             MyForm.GravurDialog.txtMittelpunkt.Text = (tempObjRechteck.Mittelpunkt.X - MyForm.ZeichBezugX).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.Mittelpunkt.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
@@ -318,7 +318,7 @@ namespace nccad
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.Breite).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                         }
-                        else if (DAT.CAD_Daten[DAT.FileNr][Objektnummer].Typ == ((int)CAD_CODES.M_CAD_RM))
+                        else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == ((int)CAD_CODES.M_CAD_RM))
                         {
                             //Gravur-Rechteck
 
@@ -339,7 +339,7 @@ namespace nccad
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                             MyForm.DialogZeichnungsteil.txtObjekteditor4.Text = MyForm.CADValTemp.P2.Z.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-                            DAT.CAD_Daten[DAT.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
+                            DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
                         }
                     }
                     break;
@@ -356,12 +356,12 @@ namespace nccad
                     // The support point array is cleared and then resized to exactly LastIndex + 1
                     // entries before the points of the polygon are copied in.
                     Array.Clear(MyForm.Stuetzpunkte_Polygon, 0, n);	// Feld löschen
-                    MyForm.AnzahlStuetzpunkte = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Polygon.LastIndex + 1;
+                    MyForm.AnzahlStuetzpunkte = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Polygon.LastIndex + 1;
                     Array.Resize<PUNKT>(ref MyForm.Stuetzpunkte_Polygon, MyForm.AnzahlStuetzpunkte);
 
-                    for (int i = 0; i <= DAT.CAD_Daten[DAT.FileNr][Objektnummer].Polygon.LastIndex; i++)
+                    for (int i = 0; i <= DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Polygon.LastIndex; i++)
                     {
-                        MyForm.Stuetzpunkte_Polygon[i] = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Polygon.Points[i];
+                        MyForm.Stuetzpunkte_Polygon[i] = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Polygon.Points[i];
                     }
 
                     // Grabbing the first vertex is handled as a single line from vertex 1 to
@@ -383,19 +383,19 @@ namespace nccad
                         // Slot 0 becomes a plain line in this branch, even though the source is a
                         // polygon. Only the edge next to the grabbed vertex is shown during the
                         // drag.
-                        DAT.CAD_Daten[DAT.FileNr][0].Typ = (int)CAD_CODES.M_CAD_G1;
-                        DAT.CAD_Daten[DAT.FileNr][0].Visible = true;
-                        DAT.CAD_Daten[DAT.FileNr][0].Technologie = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Technologie;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = (int)CAD_CODES.M_CAD_G1;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
-                        DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
-                        DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
-                        DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
 
-                        DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
-                        DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
-                        DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
 
-                        TrigGeo.GeradeBerechnenP1P2(ref DAT.CAD_Daten[DAT.FileNr][0].Gerade);
+                        TrigGeo.GeradeBerechnenP1P2(ref DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade);
                     }
                     else if (MyForm.Stuetzpunkte_Polygon[MyForm.AnzahlStuetzpunkte - 1].X == MyForm.KonstruktionsPunkt.X && MyForm.Stuetzpunkte_Polygon[MyForm.AnzahlStuetzpunkte - 1].Y == MyForm.KonstruktionsPunkt.Y)
                     {
@@ -408,20 +408,20 @@ namespace nccad
                         MyForm.CADValTemp.P1.Z = MyForm.Stuetzpunkte_Polygon[MyForm.AnzahlStuetzpunkte - 2].Z;
                         MyForm.CADValTemp.P1Ready = true;
                         MyForm.CADValTemp.P2Ready = false;
-                        DAT.CAD_Daten[DAT.FileNr][0].Typ = (int)CAD_CODES.M_CAD_G1;
-                        DAT.CAD_Daten[DAT.FileNr][0].Visible = true;
-                        DAT.CAD_Daten[DAT.FileNr][0].Technologie = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Technologie;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = (int)CAD_CODES.M_CAD_G1;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
 
-                        DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
-                        DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
-                        DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
 
-                        DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
-                        DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
-                        DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
 
-                        TrigGeo.GeradeBerechnenP1P2(ref DAT.CAD_Daten[DAT.FileNr][0].Gerade);
+                        TrigGeo.GeradeBerechnenP1P2(ref DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade);
 
                     }
                     else
@@ -444,21 +444,21 @@ namespace nccad
                                 MyForm.CADValTemp.P1Ready = true;
                                 MyForm.CADValTemp.P2Ready = false;
 
-                                DAT.CAD_Daten[DAT.FileNr][0].Typ = (int)CAD_CODES.M_CAD_G1;
-                                DAT.CAD_Daten[DAT.FileNr][0].Visible = true;
-                                DAT.CAD_Daten[DAT.FileNr][0].Technologie = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Technologie;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = (int)CAD_CODES.M_CAD_G1;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
-                                DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
-                                DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
-                                DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
 
-                                DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
-                                DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
-                                DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
 
 
 
-                                TrigGeo.GeradeBerechnenP1P2(ref DAT.CAD_Daten[DAT.FileNr][0].Gerade);
+                                TrigGeo.GeradeBerechnenP1P2(ref DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade);
 
                                 // Edge j+1 → j goes into CAD_Daten_Temp[0], so both edges that
                                 // meet at the grabbed vertex can follow it. If several inner
@@ -479,7 +479,7 @@ namespace nccad
                 #region "Rechteck Durchmesser"
                 case CAD_CODES.M_CAD_R_DREH:
                     //Case 51
-                    tempObjRechteck = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Rechteck;
+                    tempObjRechteck = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Rechteck;
                     // This branch runs only for axis-aligned rectangles, with the same exact-angle
                     // test as the other rectangles.
                     if (tempObjRechteck.Winkel1 == 0 || tempObjRechteck.Winkel1 == Math.PI || tempObjRechteck.Winkel1 == 3 * Math.PI / 2
@@ -507,9 +507,9 @@ namespace nccad
                         }
                         MyForm.CADValTemp.P1Ready = true;
                         MyForm.CADValTemp.P2Ready = false;
-                        DAT.CAD_Daten[DAT.FileNr][0].Typ = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Typ;
-                        DAT.CAD_Daten[DAT.FileNr][0].Visible = true;
-                        DAT.CAD_Daten[DAT.FileNr][0].Technologie = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Technologie;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
                         // Y-Werte zusätzlich als Durchmesser
                         MyForm.DialogZeichnungsteil.txtObjekteditor1.Text = (MyForm.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
@@ -528,7 +528,7 @@ namespace nccad
                             System.Globalization.CultureInfo.InvariantCulture);
                         // Length and width are read from the local copy after slot 0 is
                         // recalculated, so they reflect the values before the call.
-                        DAT.CAD_Daten[DAT.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
                         MyForm.DialogZeichnungsteil.txtObjekteditor5.Text = (tempObjRechteck.Laenge).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
                         MyForm.DialogZeichnungsteil.txtObjekteditor7.Text = (tempObjRechteck.Breite).ToString("F3",
@@ -540,7 +540,7 @@ namespace nccad
                 case CAD_CODES.M_CAD_SEHNE_TAN1:
                 case CAD_CODES.M_CAD_SEHNE_TAN2:
                     //Case 104, 103
-                    tempObjGerade = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Gerade;
+                    tempObjGerade = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade;
                     // Tangent chords follow the line rules. The grabbed endpoint becomes the
                     // moving P2 and the other end stays fixed in P1.
                     if (tempObjGerade.P1.X == MyForm.KonstruktionsPunkt.X && tempObjGerade.P1.Y == MyForm.KonstruktionsPunkt.Y)
@@ -555,24 +555,24 @@ namespace nccad
                     }
                     MyForm.CADValTemp.P1Ready = true;
                     MyForm.CADValTemp.P2Ready = false;
-                    DAT.CAD_Daten[DAT.FileNr][0].Typ = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Typ;
-                    DAT.CAD_Daten[DAT.FileNr][0].Visible = true;
-                    DAT.CAD_Daten[DAT.FileNr][0].Technologie = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Technologie;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
-                    DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
-                    DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
-                    DAT.CAD_Daten[DAT.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
-                    DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
-                    DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
-                    DAT.CAD_Daten[DAT.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
 
-                    TrigGeo.GeradeBerechnenP1P2(ref DAT.CAD_Daten[DAT.FileNr][0].Gerade);
+                    TrigGeo.GeradeBerechnenP1P2(ref DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade);
                     break;
                 #endregion
                 #region "Ellipse"
                 case CAD_CODES.M_CAD_ELLIPSE:
                     //Case 18
-                    tempObjEllipse = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Ellipse;
+                    tempObjEllipse = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Ellipse;
                     MyForm.CADValTemp.M = tempObjEllipse.M;
                     // The grabbed point becomes P1. P1Ready = false keeps it open for the drag,
                     // while the center is fixed.
@@ -580,9 +580,9 @@ namespace nccad
                     MyForm.CADValTemp.MReady = true;
                     MyForm.CADValTemp.P1Ready = false;
 
-                    DAT.CAD_Daten[DAT.FileNr][0].Typ = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Typ;
-                    DAT.CAD_Daten[DAT.FileNr][0].Visible = true;
-                    DAT.CAD_Daten[DAT.FileNr][0].Technologie = DAT.CAD_Daten[DAT.FileNr][Objektnummer].Technologie;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
                     // Zeichnungseigenschaften anpassen
                     MyForm.DialogZeichnungsteil.txtObjekteditor1.Text = (MyForm.CADValTemp.M.X - MyForm.ZeichBezugX).ToString("F3",
                         System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.M.Y - MyForm.ZeichBezugY).ToString("F3",

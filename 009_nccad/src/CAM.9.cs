@@ -5,7 +5,6 @@ using MAGL;
 using MISC;
 using MISC.MemBlockSystem;
 using System.Windows.Forms;
-using DAT = nccad.STRUDAT.Data;
 using KOSY_MOVE;
 using CM_M;
 using nccad.STRUDAT.Textformat;

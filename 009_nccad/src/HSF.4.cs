@@ -26,18 +26,18 @@ namespace nccad
 		public static bool CheckAndSetCopyParameter() {
 			bool	elementToBeMachined;
 
-			DAT.DAT.A.TempPosRefX = 0.0;					// Vers.2688 STatt 263
-			DAT.DAT.A.TempPosRefY = 0.0;
+			DAT.A.TempPosRefX = 0.0;					// Vers.2688 STatt 263
+			DAT.A.TempPosRefY = 0.0;
 
 			// No copy grid (both counts zero or less) or copy switched off: the pattern is not
 			// repeated, and both offsets stay 0.0.
-			if(DAT.DAT.A.AnzahlCopyX <= 0 && DAT.DAT.A.AnzahlCopyY <= 0 || DAT.DAT.A.CopyActive == false) { 
+			if(DAT.A.AnzahlCopyX <= 0 && DAT.A.AnzahlCopyY <= 0 || DAT.A.CopyActive == false) { 
 				return false; 
 			}
 
 			// CopyCounterXY is the remaining number of copies; once it reaches zero every copy has
 			// been run and no offset is set.
-			if(DAT.DAT.A.CopyCounterXY <= 0) { 
+			if(DAT.A.CopyCounterXY <= 0) { 
 				return false; 
 			}
 
@@ -47,34 +47,34 @@ namespace nccad
 
 			// With Y copies configured, X runs 0..AnzahlCopyX and then wraps to 0 while Y steps
 			// one row; after the last row Y wraps back to 0 as well.
-			if(DAT.DAT.A.CopyCounterY <= DAT.DAT.A.AnzahlCopyY && DAT.DAT.A.AnzahlCopyY > 0) {
-				if( DAT.DAT.A.CopyCounterX < DAT.DAT.A.AnzahlCopyX) {
-					DAT.DAT.A.CopyCounterX++;
+			if(DAT.A.CopyCounterY <= DAT.A.AnzahlCopyY && DAT.A.AnzahlCopyY > 0) {
+				if( DAT.A.CopyCounterX < DAT.A.AnzahlCopyX) {
+					DAT.A.CopyCounterX++;
 				} else {
-					DAT.DAT.A.CopyCounterX = 0;
-					DAT.DAT.A.TempPosRefX = 0.0;
-					DAT.DAT.A.CopyCounterY++;
-					if(DAT.DAT.A.CopyCounterY > DAT.DAT.A.AnzahlCopyY) DAT.DAT.A.CopyCounterY = 0;
+					DAT.A.CopyCounterX = 0;
+					DAT.A.TempPosRefX = 0.0;
+					DAT.A.CopyCounterY++;
+					if(DAT.A.CopyCounterY > DAT.A.AnzahlCopyY) DAT.A.CopyCounterY = 0;
 				}
 			} else {
 				// Without Y copies only X cycles, so the grid is a single row and CopyCounterY
 				// keeps its value.
-				if( DAT.DAT.A.CopyCounterX < DAT.DAT.A.AnzahlCopyX) {
-					DAT.DAT.A.CopyCounterX++;
+				if( DAT.A.CopyCounterX < DAT.A.AnzahlCopyX) {
+					DAT.A.CopyCounterX++;
 				} else {
-					DAT.DAT.A.CopyCounterX = 0;
-					DAT.DAT.A.TempPosRefX = 0.0;
+					DAT.A.CopyCounterX = 0;
+					DAT.A.TempPosRefX = 0.0;
 				}
 			}
 
 			// Offsets are recomputed from the advanced counters, so the values zeroed above only
 			// survive an early return. Example: CopyCounterX 2, XRefOffset 15.0 gives TempPosRefX
 			// 30.0.
-			DAT.DAT.A.TempPosRefX = (DAT.DAT.A.CopyCounterX * DAT.DAT.A.XRefOffset);			// Vers.2688 STatt 263
-			DAT.DAT.A.TempPosRefY = (DAT.DAT.A.CopyCounterY * DAT.DAT.A.YRefOffset);
+			DAT.A.TempPosRefX = (DAT.A.CopyCounterX * DAT.A.XRefOffset);			// Vers.2688 STatt 263
+			DAT.A.TempPosRefY = (DAT.A.CopyCounterY * DAT.A.YRefOffset);
 			// Decremented only after a copy position was set, so the caller gets true once per
 			// remaining copy.
-			DAT.DAT.A.CopyCounterXY--;
+			DAT.A.CopyCounterXY--;
 			return elementToBeMachined;
 		}
 
@@ -122,100 +122,100 @@ namespace nccad
 //***************************
 
 			// NON ROT-Achse
-			if (!DAT.DAT.A.IsDrehBank) {
+			if (!DAT.A.IsDrehBank) {
 				// Only axes whose position changed since the last teach are written, so a command
 				// with no axis moved stays empty.
-				if(DAT.DAT.A.PosIstX != DAT.DAT.A.OldX) {
+				if(DAT.A.PosIstX != DAT.A.OldX) {
 					// TeachMass -1 gives the travel since the last teach; any other value gives
 					// the distance from the pattern reference position.
-					if (DAT.DAT.A.TeachMass == -1)        // Absolute Master
-						X = DAT.DAT.A.PosIstX - DAT.DAT.A.OldX;
+					if (DAT.A.TeachMass == -1)        // Absolute Master
+						X = DAT.A.PosIstX - DAT.A.OldX;
 					else						// Pattern X-Versatz
-						    X = DAT.DAT.A.PosIstX - DAT.DAT.A.PosRefX;
+						    X = DAT.A.PosIstX - DAT.A.PosRefX;
 
 					str = StringUtils.DoubleInString(X);
 					Teach += " X";
 					Teach += str;
 				}
 	
-				if(DAT.DAT.A.PosIstY != DAT.DAT.A.OldY) {
-						if (DAT.DAT.A.TeachMass == -1)      // Absolute Master
-							Y = DAT.DAT.A.PosIstY - DAT.DAT.A.OldY;
+				if(DAT.A.PosIstY != DAT.A.OldY) {
+						if (DAT.A.TeachMass == -1)      // Absolute Master
+							Y = DAT.A.PosIstY - DAT.A.OldY;
 						else						// Pattern Y-Versatz
-							Y = DAT.DAT.A.PosIstY - DAT.DAT.A.PosRefY;
+							Y = DAT.A.PosIstY - DAT.A.PosRefY;
 	
 						str = StringUtils.DoubleInString(Y);
 					Teach += " Y";
 					Teach += str;
 				}
 	
-				if(DAT.DAT.A.PosIstZ != DAT.DAT.A.OldZ) {
+				if(DAT.A.PosIstZ != DAT.A.OldZ) {
 						// Z uses old minus current (or reference minus current), so its sign is
 						// the reverse of the other axes.
-						if (DAT.DAT.A.TeachMass == -1)        // Absolute Master
-							Z = DAT.DAT.A.OldZ - DAT.DAT.A.PosIstZ;
+						if (DAT.A.TeachMass == -1)        // Absolute Master
+							Z = DAT.A.OldZ - DAT.A.PosIstZ;
 						else
-							Z = DAT.DAT.A.PosRefZ - DAT.DAT.A.PosIstZ;
+							Z = DAT.A.PosRefZ - DAT.A.PosIstZ;
 
 					str = StringUtils.DoubleInString(Z);
 					Teach += " Z";
 					Teach += str;
 				}
-				if(DAT.DAT.A.PosIstU != DAT.DAT.A.OldU) {
-					if (DAT.DAT.A.TeachMass == -1)                      // Absolute Master
-						U = DAT.DAT.A.PosIstU - DAT.DAT.A.OldU;
+				if(DAT.A.PosIstU != DAT.A.OldU) {
+					if (DAT.A.TeachMass == -1)                      // Absolute Master
+						U = DAT.A.PosIstU - DAT.A.OldU;
 					else
-						U = DAT.DAT.A.PosIstU - DAT.DAT.A.PosRefU;
+						U = DAT.A.PosIstU - DAT.A.PosRefU;
 
 					str = StringUtils.DoubleInString(U);
 					Teach += " U";
 					Teach += str;
 				}
-				if(DAT.DAT.A.PosIstA != DAT.DAT.A.OldA) {
-					if (DAT.DAT.A.TeachMass == -1) {					// Absolute Master
-						A = DAT.DAT.A.PosIstA - DAT.DAT.A.OldA;
+				if(DAT.A.PosIstA != DAT.A.OldA) {
+					if (DAT.A.TeachMass == -1) {					// Absolute Master
+						A = DAT.A.PosIstA - DAT.A.OldA;
 					} else {
-						A = DAT.DAT.A.PosIstA - DAT.DAT.A.PosRefA;
+						A = DAT.A.PosIstA - DAT.A.PosRefA;
 					}
 					str = StringUtils.DoubleInString(A);
 					Teach += " A";
 					Teach += str;
 				}
-				if(DAT.DAT.A.PosIstB != DAT.DAT.A.OldB) {
-					if (DAT.DAT.A.TeachMass == -1) {					// Absolute Master
-						B = DAT.DAT.A.PosIstB - DAT.DAT.A.OldB;
+				if(DAT.A.PosIstB != DAT.A.OldB) {
+					if (DAT.A.TeachMass == -1) {					// Absolute Master
+						B = DAT.A.PosIstB - DAT.A.OldB;
 					} else {
-						B = DAT.DAT.A.PosIstB - DAT.DAT.A.PosRefB;
+						B = DAT.A.PosIstB - DAT.A.PosRefB;
 					}
 					str = StringUtils.DoubleInString(B);
 					Teach += " B";
 					Teach += str;
 				}
-				if(DAT.DAT.A.PosIstC != DAT.DAT.A.OldC) {
-					if (DAT.DAT.A.TeachMass == -1) {				// Absolute Master
-						C = DAT.DAT.A.PosIstC - DAT.DAT.A.OldC;
+				if(DAT.A.PosIstC != DAT.A.OldC) {
+					if (DAT.A.TeachMass == -1) {				// Absolute Master
+						C = DAT.A.PosIstC - DAT.A.OldC;
 					} else {
-						C = DAT.DAT.A.PosIstC - DAT.DAT.A.PosRefC;
+						C = DAT.A.PosIstC - DAT.A.PosRefC;
 					}
 					str = StringUtils.DoubleInString(C);
 					Teach += " C";
 					Teach += str;
 				}
-				if(DAT.DAT.A.PosIstW != DAT.DAT.A.OldW) {
-					if (DAT.DAT.A.TeachMass == -1) {					// Absolute Master
-						W = DAT.DAT.A.PosIstW - DAT.DAT.A.OldW;
+				if(DAT.A.PosIstW != DAT.A.OldW) {
+					if (DAT.A.TeachMass == -1) {					// Absolute Master
+						W = DAT.A.PosIstW - DAT.A.OldW;
 					} else {
-						W = DAT.DAT.A.PosIstW - DAT.DAT.A.PosRefW;
+						W = DAT.A.PosIstW - DAT.A.PosRefW;
 					}
 					str = StringUtils.DoubleInString(W);
 					Teach += " W";
 					Teach += str;
 				}
-				if(DAT.DAT.A.PosIstV != DAT.DAT.A.OldV) {
-					if (DAT.DAT.A.TeachMass == -1) {					// Absolute Master
-						V = DAT.DAT.A.PosIstV - DAT.DAT.A.OldV;
+				if(DAT.A.PosIstV != DAT.A.OldV) {
+					if (DAT.A.TeachMass == -1) {					// Absolute Master
+						V = DAT.A.PosIstV - DAT.A.OldV;
 					} else {
-						V = DAT.DAT.A.PosIstV - DAT.DAT.A.PosRefV;
+						V = DAT.A.PosIstV - DAT.A.PosRefV;
 					}
 					str = StringUtils.DoubleInString(V);
 					Teach += " V";
@@ -230,11 +230,11 @@ namespace nccad
 
 				// On the lathe the machine Z axis is taught as program X and the machine X axis as
 				// program Z, so X comes before Z in the command.
-				if(DAT.DAT.A.PosIstZ != DAT.DAT.A.OldZ) {
-					if (DAT.DAT.A.TeachMass == -1) {				// Absolute Master
-						Z = DAT.DAT.A.OldZ - DAT.DAT.A.PosIstZ;
+				if(DAT.A.PosIstZ != DAT.A.OldZ) {
+					if (DAT.A.TeachMass == -1) {				// Absolute Master
+						Z = DAT.A.OldZ - DAT.A.PosIstZ;
 					} else {
-						Z = DAT.DAT.A.PosRefZ - DAT.DAT.A.PosIstZ;
+						Z = DAT.A.PosRefZ - DAT.A.PosIstZ;
 					}
 					// The radial travel is doubled, so the value is a diameter. Example: a change
 					// of 1.5 on Z is taught as X3.
@@ -243,11 +243,11 @@ namespace nccad
 					Teach += " X";
 					Teach += str;
 				}
-				if(DAT.DAT.A.PosIstX != DAT.DAT.A.OldX) {
-					if (DAT.DAT.A.TeachMass == -1) {					// Absolute Master
-						X = DAT.DAT.A.PosIstX - DAT.DAT.A.OldX;
+				if(DAT.A.PosIstX != DAT.A.OldX) {
+					if (DAT.A.TeachMass == -1) {					// Absolute Master
+						X = DAT.A.PosIstX - DAT.A.OldX;
 					} else {
-						X = DAT.DAT.A.PosIstX - DAT.DAT.A.PosRefX;
+						X = DAT.A.PosIstX - DAT.A.PosRefX;
 					}
 					str = StringUtils.DoubleInString(X);
 					Teach += " Z";
@@ -258,37 +258,37 @@ namespace nccad
 			}
 
 			//OLD-Werte aktualisieren
-			if (DAT.DAT.A.OldX != DAT.DAT.A.PosIstX)
-				DAT.DAT.A.OldX = DAT.DAT.A.PosIstX;
+			if (DAT.A.OldX != DAT.A.PosIstX)
+				DAT.A.OldX = DAT.A.PosIstX;
 
-			if (DAT.DAT.A.OldY != DAT.DAT.A.PosIstY)
-				DAT.DAT.A.OldY = DAT.DAT.A.PosIstY;
+			if (DAT.A.OldY != DAT.A.PosIstY)
+				DAT.A.OldY = DAT.A.PosIstY;
 
-			if (DAT.DAT.A.OldZ != DAT.DAT.A.PosIstZ)
-				DAT.DAT.A.OldZ = DAT.DAT.A.PosIstZ;
+			if (DAT.A.OldZ != DAT.A.PosIstZ)
+				DAT.A.OldZ = DAT.A.PosIstZ;
 
-			if (DAT.DAT.A.OldU != DAT.DAT.A.PosIstU)
-				DAT.DAT.A.OldU = DAT.DAT.A.PosIstU;
+			if (DAT.A.OldU != DAT.A.PosIstU)
+				DAT.A.OldU = DAT.A.PosIstU;
 
-			if (DAT.DAT.A.OldA != DAT.DAT.A.PosIstA)
-				DAT.DAT.A.OldA = DAT.DAT.A.PosIstA;
+			if (DAT.A.OldA != DAT.A.PosIstA)
+				DAT.A.OldA = DAT.A.PosIstA;
 
-			if (DAT.DAT.A.OldB != DAT.DAT.A.PosIstB)
-				DAT.DAT.A.OldB = DAT.DAT.A.PosIstB;
+			if (DAT.A.OldB != DAT.A.PosIstB)
+				DAT.A.OldB = DAT.A.PosIstB;
 
-			if (DAT.DAT.A.OldC != DAT.DAT.A.PosIstC)
-				DAT.DAT.A.OldC = DAT.DAT.A.PosIstC;
+			if (DAT.A.OldC != DAT.A.PosIstC)
+				DAT.A.OldC = DAT.A.PosIstC;
 
-			if (DAT.DAT.A.OldW != DAT.DAT.A.PosIstW)
-				DAT.DAT.A.OldW = DAT.DAT.A.PosIstW;
+			if (DAT.A.OldW != DAT.A.PosIstW)
+				DAT.A.OldW = DAT.A.PosIstW;
 
-			if (DAT.DAT.A.OldV != DAT.DAT.A.PosIstV)
-				DAT.DAT.A.OldV = DAT.DAT.A.PosIstV;
+			if (DAT.A.OldV != DAT.A.PosIstV)
+				DAT.A.OldV = DAT.A.PosIstV;
 
 			// The flag is cleared and the new command is published only after all Old values are
 			// current.
-			DAT.DAT.A.TeachFlag = false;
-			DAT.DAT.A.Teach = Teach;
+			DAT.A.TeachFlag = false;
+			DAT.A.Teach = Teach;
 		}
 		
 
@@ -299,7 +299,7 @@ namespace nccad
 		public void RelaisAlleAus() {
 			// intKosyPerBefehl is held true while all eight relays are switched off and reset to
 			// false afterwards.
-			DAT.DAT.A.intKosyPerBefehl = true;
+			DAT.A.intKosyPerBefehl = true;
 			RelaisAnAus(1, 0);
 			RelaisAnAus(2, 0);
 			RelaisAnAus(3, 0);
@@ -308,7 +308,7 @@ namespace nccad
 			RelaisAnAus(6, 0);
 			RelaisAnAus(7, 0);
 			RelaisAnAus(8, 0);
-			DAT.DAT.A.intKosyPerBefehl = false;
+			DAT.A.intKosyPerBefehl = false;
 		}
 
 		// *******************************************************
@@ -324,38 +324,38 @@ namespace nccad
 			} else {
 				// ChangedInternally stays true while the check boxes are set in code, and is reset
 				// to false at the end of the method.
-				DAT.DAT.A.ChangedInternally = true;
+				DAT.A.ChangedInternally = true;
 				int RNr_ = RNr - 1;
 				// Relay numbers run 1..8 and map to indices 0..7; other numbers only set and clear
 				// ChangedInternally.
 				if((RNr_ >= 0) && (RNr_ <= 7)) {
 					if (AnAus == 0) {
-						DAT.DAT.A.RelaisF[RNr_] = false;
+						DAT.A.RelaisF[RNr_] = false;
 						if (frmHandsteuerung.cboRelais[RNr_].Checked) {
 							frmHandsteuerung.cboRelais[RNr_].Checked = false;
 							frmHandsteuerung.cboRelais[RNr_].Refresh();
 							// RelaisKlickFlag is set only when the shown state really changed, not
 							// on every call.
-							DAT.DAT.A.RelaisKlickFlag = 1;
+							DAT.A.RelaisKlickFlag = 1;
 						}
 						// On IndexBAE 3, 4 or 5, switching off relay 2 also clears the C-axis box
 						// and sets the shown spindle speed to 0.
-						if ((RNr_==1) && ((DAT.DAT.A.IndexBAE == 3) || (DAT.DAT.A.IndexBAE == 4) || (DAT.DAT.A.IndexBAE == 5))) { // R2->Spindel(Koso) -> muss verriegelt werden!!!
+						if ((RNr_==1) && ((DAT.A.IndexBAE == 3) || (DAT.A.IndexBAE == 4) || (DAT.A.IndexBAE == 5))) { // R2->Spindel(Koso) -> muss verriegelt werden!!!
 							if (myHDSTRG.cboAUSGABECAchse.Checked) {
 								myHDSTRG.cboAUSGABECAchse.Checked = false;
 								myHDSTRG.cboAUSGABECAchse.Refresh();
 							}
-							DAT.DAT.A.AnzSpindleRPM = myHDSTRG.TBO_SpindleRPM.Text;
+							DAT.A.AnzSpindleRPM = myHDSTRG.TBO_SpindleRPM.Text;
 							// Convert.ToInt32 throws if the spindle field does not hold an
 							// integer.
-							if (System.Convert.ToInt32(DAT.DAT.A.AnzSpindleRPM)>0) {  // DrehzahlAnzeige auch auf 0 setzen
-								DAT.DAT.A.AnzSpindleRPM = "0";
-								myHDSTRG.TBO_SpindleRPM.Text = DAT.DAT.A.AnzSpindleRPM;
+							if (System.Convert.ToInt32(DAT.A.AnzSpindleRPM)>0) {  // DrehzahlAnzeige auch auf 0 setzen
+								DAT.A.AnzSpindleRPM = "0";
+								myHDSTRG.TBO_SpindleRPM.Text = DAT.A.AnzSpindleRPM;
 							}
 						}
 						// On IndexBAE 2, relay 6 follows the C-axis box, both when switched off
 						// and when switched on.
-						if ((RNr_==5) && (DAT.DAT.A.IndexBAE == 2)) { // R6-> C-Achse -> muss verriegelt werden!!!
+						if ((RNr_==5) && (DAT.A.IndexBAE == 2)) { // R6-> C-Achse -> muss verriegelt werden!!!
 							if (myHDSTRG.cboAUSGABECAchse.Checked) {
 								myHDSTRG.cboAUSGABECAchse.Checked = false;
 								myHDSTRG.cboAUSGABECAchse.Refresh();
@@ -363,13 +363,13 @@ namespace nccad
 						}
 
 					} else {
-						DAT.DAT.A.RelaisF[RNr_] = true;
+						DAT.A.RelaisF[RNr_] = true;
 						if (!frmHandsteuerung.cboRelais[RNr_].Checked) {
 							frmHandsteuerung.cboRelais[RNr_].Checked = true;
 							frmHandsteuerung.cboRelais[RNr_].Refresh();
-							DAT.DAT.A.RelaisKlickFlag = 1;
+							DAT.A.RelaisKlickFlag = 1;
 						}
-						if ((RNr_==5) && (DAT.DAT.A.IndexBAE == 2)) { // R6-> C-Achse
+						if ((RNr_==5) && (DAT.A.IndexBAE == 2)) { // R6-> C-Achse
 							if (!myHDSTRG.cboAUSGABECAchse.Checked) {
 								myHDSTRG.cboAUSGABECAchse.Checked = true;
 								myHDSTRG.cboAUSGABECAchse.Refresh();
@@ -378,7 +378,7 @@ namespace nccad
 					}
 				
 				}
-				DAT.DAT.A.ChangedInternally = false;
+				DAT.A.ChangedInternally = false;
 			}
 		}
 
@@ -390,23 +390,23 @@ namespace nccad
 			ErrorCode = 0;
 			// If the doku window was open, only that mode is left: the message panel is closed and
 			// the link and settings stay untouched.
-			if (DAT.DAT.A.DokuMode) { // Doku-Fenster war aufgegangen
-				DAT.DAT.A.DokuMode = false;
+			if (DAT.A.DokuMode) { // Doku-Fenster war aufgegangen
+				DAT.A.DokuMode = false;
 				MeldungAus();
 				return;
 			}
 
 			// StopFlag and intNothalt are both set first, before either branch below runs.
-			DAT.DAT.A.StopFlag = DAT.DAT.A.intNothalt = true;
+			DAT.A.StopFlag = DAT.A.intNothalt = true;
 
 			// ********************* ENDE MIT NC kpl BEENDEN (Button bzw F6) *************
-			if (DAT.DAT.A.intHandBetrieb == 0) {                          // Hand- ==> Autobetrieb - Uebergang
-				DAT.DAT.A.InitMachiningTime = DAT.DAT.A.MachiningTime;
-				DAT.DAT.A.InitMovingTime = DAT.DAT.A.MovingTime;
+			if (DAT.A.intHandBetrieb == 0) {                          // Hand- ==> Autobetrieb - Uebergang
+				DAT.A.InitMachiningTime = DAT.A.MachiningTime;
+				DAT.A.InitMovingTime = DAT.A.MovingTime;
 				// Befehl 1B HexEnde (am Ende ist ggf. noch ein OutputBerInt enthalten ==> deshalb erforderlich, um operating und Kumulierte übergeben zu können)
 				myOutCOM.HandleStepErrorTimeOut((byte)0x1B, out ErrorCode); 
 
-				if (DAT.DAT.A.intKosyIstDa == 0) {
+				if (DAT.A.intKosyIstDa == 0) {
 					ButtonsAn(2);
 					
 					MeldungAus();
@@ -421,33 +421,33 @@ namespace nccad
 					}
 				}
 				// Relay and output words are set to 0xff whether or not the sends above succeeded.
-				DAT.DAT.A.RelaisWort=0xff;
-                DAT.DAT.A.DoutWort=0xff;
-				DAT.DAT.A.DoutWortAchsen=0xff;
-				DAT.DAT.A.WzV_WzAbfolgeIndexAktuell = DAT.DAT.A.WzV_WzAbfolgeIndexStart;
-				DAT.DAT.A.Relais7Status = 0;
-				DAT.DAT.A.intKosySollInit = 0;
+				DAT.A.RelaisWort=0xff;
+                DAT.A.DoutWort=0xff;
+				DAT.A.DoutWortAchsen=0xff;
+				DAT.A.WzV_WzAbfolgeIndexAktuell = DAT.A.WzV_WzAbfolgeIndexStart;
+				DAT.A.Relais7Status = 0;
+				DAT.A.intKosySollInit = 0;
 
 				// ERFORDERLICH, DAMIT BEIM NAECHSTEN MOL KOMSTART ETC. FUNKTIONIERT!!!!!!!!!!!!!!!!!!
-				if (DAT.DAT.A.LogSettings.logStreamWriter != null)
-					DAT.DAT.A.LogSettings.logStreamWriter.Close();
-				if (DAT.DAT.A.DevFlagComThreading)
+				if (DAT.A.LogSettings.logStreamWriter != null)
+					DAT.A.LogSettings.logStreamWriter.Close();
+				if (DAT.A.DevFlagComThreading)
 					OUTM.OutCOM.mySerClient.Dispose();
 				else
 					OutCOM.serKosy.Close();
-				DAT.DAT.A.Quit=true;
+				DAT.A.Quit=true;
 
 				// Clearing the receive buffer is only tried in RS232 or threaded-COM mode; any
 				// exception there is swallowed so that shutdown continues.
-				if(DAT.DAT.A.DevFlagRS232 || DAT.DAT.A.DevFlagComThreading) {	// Vers 2909
+				if(DAT.A.DevFlagRS232 || DAT.A.DevFlagComThreading) {	// Vers 2909
 					try {
-						DAT.DAT.A.SerReceiveBuffer.Clear();
+						DAT.A.SerReceiveBuffer.Clear();
 					} catch{}
 				}
 
 				myHDSTRG.ClipCursorClear();
-				DAT.DAT.A.HandsteuerungAn = false;
-				DAT.DAT.A.ToolTeachin = false;
+				DAT.A.HandsteuerungAn = false;
+				DAT.A.ToolTeachin = false;
 
 			// ******************** NOTHAUS/STOP MODUS Killen ************************
 			} else {
@@ -455,8 +455,8 @@ namespace nccad
 				// If manual mode is still marked active, only the stop state is ended; the serial
 				// link stays open.
 				Nothalt();
-				DAT.DAT.A.intHandBetrieb = 0;
-				DAT.DAT.A.IndexStopHandbed = 0;
+				DAT.A.intHandBetrieb = 0;
+				DAT.A.IndexStopHandbed = 0;
 				ShowCurrentValues(32);
 
 			}
@@ -472,10 +472,10 @@ namespace nccad
 			}
 			
 			// Aktuelle Schleife als nicht aktiv erkennen 
-			DAT.DAT.A.KosySchleifeAktiv =false;
+			DAT.A.KosySchleifeAktiv =false;
 			
 			// save sections
-			FileImportExport.SavePrivateIniXMLFile(DAT.DAT.A.IniPathFileName, DAT.SaveSections.KosySchleife, out ErrorCode);
+			FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.SaveSections.KosySchleife, out ErrorCode);
 			myHDSTRG.ClipCursorClear();
 		}
 
@@ -490,7 +490,7 @@ namespace nccad
 				MeldungAusCallback d = new MeldungAusCallback(MeldungAus);
 				myHDSTRG.Invoke(d, new object[]{});
 			} else {
-				if (DAT.DAT.A.QuatazaAuto) {      
+				if (DAT.A.QuatazaAuto) {      
 					frmMaster.myQuatazaAuto.ZeigeQuatazaMeldung("-----", false);
 				} else {
 					myHDSTRG.GBO_Meldung.SendToBack();
@@ -500,8 +500,8 @@ namespace nccad
 	
 					// The F5..F8 buttons are hidden only while a test run list is active and not
 					// spooler-controlled, which mirrors MeldungAn.
-					if ((DAT.DAT.A.TestFlag!=0) && (DAT.DAT.A.intRunList!=0)) {
-						if ((DAT.DAT.COMD.ControlProps & 0x00000400)==0x00000400 && DAT.DAT.A.UseSpooler && DAT.DAT.A.ProgIsSpoolable) {
+					if ((DAT.A.TestFlag!=0) && (DAT.A.intRunList!=0)) {
+						if ((DAT.COMD.ControlProps & 0x00000400)==0x00000400 && DAT.A.UseSpooler && DAT.A.ProgIsSpoolable) {
 							// wird vom neuen Spooler gesteuert
 						} else {                                    // ein Programm wartet auf Button ...
 							myHDSTRG.BUT_KosyF5.Visible = false;
@@ -544,7 +544,7 @@ namespace nccad
 				myHDSTRG.Invoke(d, new object[]{Art});
 			} else {
 				// In doku mode, Art 0 shows no message.
-				if (DAT.DAT.A.DokuMode && Art == 0) return;
+				if (DAT.A.DokuMode && Art == 0) return;
 				// Art 8 closes the panel, and Art 12 opens the digital-input window; neither shows
 				// a message text.
 				if (Art == 8) {
@@ -554,20 +554,20 @@ namespace nccad
 					ShowDigitalInputs();
 					// With control bit 0x4000 set, manual control is disabled after the inputs
 					// window opens; otherwise the panel is closed once more.
-					if ((DAT.DAT.COMD.ControlProps & 0x00004000) == 0x00004000) {
-						DAT.DAT.A.CustSet.DevFlag |= 1;
+					if ((DAT.COMD.ControlProps & 0x00004000) == 0x00004000) {
+						DAT.A.CustSet.DevFlag |= 1;
 						frmMaster.myHandSteuerung.Enabled = false;
 					} else {
 						MeldungAus();
 					}
 				} else if (Art == 24) {
-					frmMaster.myHandSteuerung.ShowAndHideNCwizard(DAT.DAT.A.M10000status);
+					frmMaster.myHandSteuerung.ShowAndHideNCwizard(DAT.A.M10000status);
 				} else {	
 
 					myHDSTRG.GBO_Meldung.Visible = true;
 
-					if ((DAT.DAT.A.TestFlag!=0) && (DAT.DAT.A.intRunList!=0)) {
-						if (((DAT.DAT.COMD.ControlProps & 0x00000400)==0x00000400) && DAT.DAT.A.UseSpooler && DAT.DAT.A.ProgIsSpoolable) {
+					if ((DAT.A.TestFlag!=0) && (DAT.A.intRunList!=0)) {
+						if (((DAT.COMD.ControlProps & 0x00000400)==0x00000400) && DAT.A.UseSpooler && DAT.A.ProgIsSpoolable) {
 							// wird vom neuen Spooler gesteuert 
 						} else {                                    // ein Programm wartet auf Button ...
 							myHDSTRG.BUT_KosyF5.Visible = true;
@@ -635,7 +635,7 @@ namespace nccad
 						case 13: // M01 Stillstand 
 							myHDSTRG.LAB_CNC1.Text = TexteNccad.GetText(3749); // "M-Programmstop";
 							myHDSTRG.LAB_CNC1.Text += " [RETURN]";
-							myHDSTRG.LAB_CNC2.Text = DAT.DAT.A.M01message+"\r\n";
+							myHDSTRG.LAB_CNC2.Text = DAT.A.M01message+"\r\n";
 							myHDSTRG.LAB_CNC2.Text += TexteNccad.GetText(3805); //"Nach Clearing bitte mit [Return] quittieren + Start/Probelauf(*) fortfahren ...";
 							break;
 						case 14: // Warm up
@@ -665,50 +665,50 @@ namespace nccad
 						case 20: // Ofen 2 (analog) HZ Temperaturregler: Ist zu weit vom Sollwert weg
 							// Oven 2 texts appear only for IndexBAE 7, 12 or 13; on other boards
 							// LAB_CNC2 keeps its previous text.
-							if ((DAT.DAT.A.IndexBAE == 7)||(DAT.DAT.A.IndexBAE == 12)) {   // HZ für die Fertigung immer CALE-D (Jumo) oder WLD03   V4181
+							if ((DAT.A.IndexBAE == 7)||(DAT.A.IndexBAE == 12)) {   // HZ für die Fertigung immer CALE-D (Jumo) oder WLD03   V4181
 								myHDSTRG.LAB_CNC2.Text = TexteNccad.GetText(10086);
-								myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10091)+ MISC.BAE.TemperaturAusADwert2(1,DAT.DAT.A.HzStatus1.HzSollwertOverriddenMCS).ToString();;
-								myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10092)+ MISC.BAE.TemperaturAusADwert2(1,DAT.DAT.A.HzStatus1.HzADIstwertMCS).ToString();;
-							}	else if ((DAT.DAT.A.IndexBAE == 13)) {   // HZ Service über CALE-D (Jumo)
+								myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10091)+ MISC.BAE.TemperaturAusADwert2(1,DAT.A.HzStatus1.HzSollwertOverriddenMCS).ToString();;
+								myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10092)+ MISC.BAE.TemperaturAusADwert2(1,DAT.A.HzStatus1.HzADIstwertMCS).ToString();;
+							}	else if ((DAT.A.IndexBAE == 13)) {   // HZ Service über CALE-D (Jumo)
 								myHDSTRG.LAB_CNC2.Text = TexteNccad.GetTextVar1(10086,"1");
 									}
 							break;
 						case 21: // Ofen 2 (analog) HZ Temperaturregler: Sollwert wird zu schnell erreicht
-							if ((DAT.DAT.A.IndexBAE == 7)||(DAT.DAT.A.IndexBAE == 12)) {   // HZ für die Fertigung immer CALE-D (Jumo) oder WLD03   V4181
+							if ((DAT.A.IndexBAE == 7)||(DAT.A.IndexBAE == 12)) {   // HZ für die Fertigung immer CALE-D (Jumo) oder WLD03   V4181
 								myHDSTRG.LAB_CNC2.Text = TexteNccad.GetTextVar1(10087,"1");
-								myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10091)+ MISC.BAE.TemperaturAusADwert2(1,DAT.DAT.A.HzStatus1.HzSollwertOverriddenMCS).ToString();;
-								myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10092)+ MISC.BAE.TemperaturAusADwert2(1,DAT.DAT.A.HzStatus1.HzADIstwertMCS).ToString();
-							}	else if ((DAT.DAT.A.IndexBAE == 13)) {   // HZ Service über CALE-D (Jumo)
+								myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10091)+ MISC.BAE.TemperaturAusADwert2(1,DAT.A.HzStatus1.HzSollwertOverriddenMCS).ToString();;
+								myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10092)+ MISC.BAE.TemperaturAusADwert2(1,DAT.A.HzStatus1.HzADIstwertMCS).ToString();
+							}	else if ((DAT.A.IndexBAE == 13)) {   // HZ Service über CALE-D (Jumo)
 									myHDSTRG.LAB_CNC2.Text = TexteNccad.GetTextVar1(10087,"1");
 							}
 							break;
 						case 22: // Ofen 3 (analog) HZ Temperaturregler: Ist zu weit vom Sollwert weg
 							myHDSTRG.LAB_CNC2.Text = TexteNccad.GetText(10086);
-							myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10091)+ MISC.BAE.TemperaturAusADwert2(2,DAT.DAT.A.HzStatus2.HzSollwertOverriddenMCS).ToString();;
-							myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10092)+ MISC.BAE.TemperaturAusADwert2(2,DAT.DAT.A.HzStatus2.HzADIstwertMCS).ToString();;
+							myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10091)+ MISC.BAE.TemperaturAusADwert2(2,DAT.A.HzStatus2.HzSollwertOverriddenMCS).ToString();;
+							myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10092)+ MISC.BAE.TemperaturAusADwert2(2,DAT.A.HzStatus2.HzADIstwertMCS).ToString();;
 							break;
 						case 23: // Ofen 3 (analog) HZ Temperaturregler: Sollwert wird zu schnell erreicht
 							myHDSTRG.LAB_CNC2.Text = TexteNccad.GetTextVar1(10087,"2");
-							myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10091)+ MISC.BAE.TemperaturAusADwert2(2,DAT.DAT.A.HzStatus2.HzSollwertOverriddenMCS).ToString();;
-							myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10092)+ MISC.BAE.TemperaturAusADwert2(2,DAT.DAT.A.HzStatus2.HzADIstwertMCS).ToString();
+							myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10091)+ MISC.BAE.TemperaturAusADwert2(2,DAT.A.HzStatus2.HzSollwertOverriddenMCS).ToString();;
+							myHDSTRG.LAB_CNC2.Text += "\r\n"+TexteNccad.GetText(10092)+ MISC.BAE.TemperaturAusADwert2(2,DAT.A.HzStatus2.HzADIstwertMCS).ToString();
 							break;
 					}
 	
 					// Variant 2 never shows the security-mode line.
-					if (DAT.DAT.A.OEMmajNccad == 2) {        // nCCad2
+					if (DAT.A.OEMmajNccad == 2) {        // nCCad2
 						myHDSTRG.LAB_CNC0.Text = "";
 						myHDSTRG.LAB_CNC0.Visible = false;
 	
 					} else {
 						// Maintenance is checked against bit 0x4000, while SetUp and Normal are
 						// checked against bit 0x2000.
-						if (((DAT.DAT.COMD.ControlProps & 0x00004000)==0x00004000) && DAT.DAT.A.SecurityMode == 3) { // Maintenance
+						if (((DAT.COMD.ControlProps & 0x00004000)==0x00004000) && DAT.A.SecurityMode == 3) { // Maintenance
 							myHDSTRG.LAB_CNC0.Text =  TexteNccad.GetText("HHS130410_3");
 							myHDSTRG.LAB_CNC0.Visible = true;
-						} else if (((DAT.DAT.COMD.ControlProps & 0x00002000)==0x00002000) && DAT.DAT.A.SecurityMode == 1) { // SetUp
+						} else if (((DAT.COMD.ControlProps & 0x00002000)==0x00002000) && DAT.A.SecurityMode == 1) { // SetUp
 							myHDSTRG.LAB_CNC0.Text =  TexteNccad.GetText("HHS130410_1");
 							myHDSTRG.LAB_CNC0.Visible = true;
-						} else if (((DAT.DAT.COMD.ControlProps & 0x00002000)==0x00002000) && DAT.DAT.A.SecurityMode == 0) { // Normal
+						} else if (((DAT.COMD.ControlProps & 0x00002000)==0x00002000) && DAT.A.SecurityMode == 0) { // Normal
 							myHDSTRG.LAB_CNC0.Text =  TexteNccad.GetText("HHS130410_0");
 							myHDSTRG.LAB_CNC0.Visible = true;
 						} else {
@@ -718,7 +718,7 @@ namespace nccad
 					}
 					
 	
-					if (DAT.DAT.A.QuatazaAuto) {
+					if (DAT.A.QuatazaAuto) {
 						frmMaster.myQuatazaAuto.ZeigeQuatazaMeldung(myHDSTRG.LAB_CNC1.Text+"\r\n"+myHDSTRG.LAB_CNC2.Text, false);
 					} else {
 						myHDSTRG.gbxAUSGABEHandbedDrehen.SendToBack();
@@ -727,7 +727,7 @@ namespace nccad
 	
 						// In doku mode the End button stays enabled so the doku window can still
 						// be left.
-						if (!DAT.DAT.A.DokuMode) {
+						if (!DAT.A.DokuMode) {
 							myHDSTRG.btnAUSGABEEnde.Enabled = false;
 						}
 						myHDSTRG.gbxAUSGABECAchse.Enabled = false;

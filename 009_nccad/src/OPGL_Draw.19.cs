@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using STRUDAT;
-using DAT;
+using DataPool = DAT.A;
 using MAGL;
 using OpenGLSharp;
 using OpenGLSharp.SceneGraph;
@@ -255,14 +255,14 @@ namespace nccad
         /// </summary>
         private void TransformationBild_Setzen(int EbeneNr)
         {
-            if (DAT.DataPool.File_Data[DAT.DataPool.FileNr].Betriebsmode != 3 && DAT.DataPool.File_Data[DAT.DataPool.FileNr].Betriebsmode != 4 && DAT.DataPool.File_Data[DAT.DataPool.FileNr].Betriebsmode != 15)
+            if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode != 3 && DAT.A.File_Data[DAT.A.FileNr].Betriebsmode != 4 && DAT.A.File_Data[DAT.A.FileNr].Betriebsmode != 15)
             {
                 if (EbeneNr == 3)
                 {
                     // The translation comes before the rotations. This means the shift of
                     // X_max+0.5 is along the unrotated X axis, which places this plane just beyond
                     // the workpiece's largest X.
-                    OpenGL.glTranslatef((float)(DAT.DataPool.Werkstueckabmessungen[DAT.DataPool.FileNr].X_max + 0.5), 0.0f, 0.0f);
+                    OpenGL.glTranslatef((float)(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].X_max + 0.5), 0.0f, 0.0f);
                     OpenGL.glRotatef(90.0f, 1.0f, 0.0f, 0.0f);
                     OpenGL.glRotatef(90.0f, 0.0f, 1.0f, 0.0f);
                 }
@@ -277,22 +277,22 @@ namespace nccad
                 }
                 else if (EbeneNr == 1)
                 {
-                    if ((DAT.DataPool.File_Data[DAT.DataPool.FileNr].Betriebsmode == 11 || DAT.DataPool.File_Data[DAT.DataPool.FileNr].Betriebsmode == 16) && frmMaster.EasyRunSTL[DAT.DataPool.FileNr].StockSize.Z > 0)
+                    if ((DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 11 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 16) && frmMaster.EasyRunSTL[DAT.A.FileNr].StockSize.Z > 0)
                     {
-                        if ((frmMaster.EasyRunSTL[DAT.DataPool.FileNr].Stege & 1073741824) == 0)
+                        if ((frmMaster.EasyRunSTL[DAT.A.FileNr].Stege & 1073741824) == 0)
                         {
                             // This offset must equal the one subtracted in Zuruecksetzen, or the
                             // view drifts by the difference on every frame.
-                            OpenGL.glTranslatef(0.0f, 0.0f, (float)(DAT.DataPool.Werkstueckabmessungen[DAT.DataPool.FileNr].Z_max + (frmMaster.EasyRunSTL[DAT.DataPool.FileNr].StockSize.Z - (DAT.DataPool.Werkstueckabmessungen[DAT.DataPool.FileNr].Z_max - DAT.DataPool.Werkstueckabmessungen[DAT.DataPool.FileNr].Z_min)) / 2));
+                            OpenGL.glTranslatef(0.0f, 0.0f, (float)(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Z_max + (frmMaster.EasyRunSTL[DAT.A.FileNr].StockSize.Z - (DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Z_max - DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Z_min)) / 2));
                         }
                         else
                         {
-                            OpenGL.glTranslatef(0.0f, 0.0f, (float)(frmMaster.EasyRunSTL[DAT.DataPool.FileNr].StockSize.Z));
+                            OpenGL.glTranslatef(0.0f, 0.0f, (float)(frmMaster.EasyRunSTL[DAT.A.FileNr].StockSize.Z));
                         }
                     }
                     else
                     {
-                        OpenGL.glTranslatef(0.0f, 0.0f, (float)(DAT.DataPool.Werkstueckabmessungen[DAT.DataPool.FileNr].Z_max + 0.5));
+                        OpenGL.glTranslatef(0.0f, 0.0f, (float)(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Z_max + 0.5));
                     }
                 }
                 else if (EbeneNr == 6)
@@ -303,7 +303,7 @@ namespace nccad
                 {
                     // This plane sits 0.5 beyond the workpiece's largest Y. The rotations follow
                     // the shift, the same way as for plane 3.
-                    OpenGL.glTranslatef((float)0.0, (float)(DAT.DataPool.Werkstueckabmessungen[DAT.DataPool.FileNr].Y_max + 0.5), (float)0.0);
+                    OpenGL.glTranslatef((float)0.0, (float)(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Y_max + 0.5), (float)0.0);
                     OpenGL.glRotatef(-180.0f, 0.0f, 0.0f, 1.0f);
                     OpenGL.glRotatef(90.0f, 1.0f, 0.0f, 0.0f);
                 }

@@ -12,7 +12,6 @@ using Fenster = MWBridge.Fenster;
 using MWBridgeHelper = MWBridge.MWBridgeHelper;
 using ACAxCtrl = AxMWCADCTRLLib.AxCADCtrl;
 
-using DAT = DATA.DatenEingabe;
 
 
 namespace nccad

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using System.Media;
-using DAT = DATA.DataSpace;
 using STRUDAT;
 using STRUDAT.Strukturen;
 using CM_M;

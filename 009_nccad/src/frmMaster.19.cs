@@ -8,7 +8,6 @@ using OpenGLSharp;
 
 //*********************************
 using MM = MakeModel;
-using DAT = DATA.DataModul;
 //*********************************
 namespace nccad
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 //
 using CmodSTL;
 using Sprache_nccad;
-using DAT = DATA.DatModul;
 using MISC = KOSY_Service.KOSY_MISC;
 using KOSY_UTILS;
 using KOSY_UTILS.Strukturen;

@@ -8,7 +8,6 @@ using KOSY_UTILS;
 using Sprache_nccad;
 
 
-using DAT = DATA.Loc;
 using static KOSY_UTILS.FontHandling;
 using static nccad.frmMaster;
 using static Sprache_nccad.TexteNccad;

@@ -7,7 +7,6 @@ using System.IO;
 using DEV_UTILS;
 using INTERPRETER;
 using KOSY_UTILS;
-using DAT = DATA.DataContainer;
 
 using INI_FILE_HANDLING;
 using Sprache_nccad;
@@ -87,13 +86,13 @@ namespace nccad
         #region Allgemeine Funktionen / Methoden
         private void frmStangenVorschubParameter_Load(object sender, EventArgs e)
         {
-            tmpMakroArbeitsProgrammPathFileName = DAT.Pfade.pfnMAKROS_ARBEITSPROGRAMM;
+            tmpMakroArbeitsProgrammPathFileName = DAT.A.Pfade.pfnMAKROS_ARBEITSPROGRAMM;
             tbxArbeitsProgramm.Text = mySU.PathShorten(tmpMakroArbeitsProgrammPathFileName, tbxArbeitsProgramm.Width, tbxArbeitsProgramm.Font);
             // Index 0 is never read or written; parameters 1 to 10 map to the global macro
             // parameters of the same index.
             for(int i = 1; i <= 10; i++)
             {
-                tmpParameter[i] = DAT.MakroParameterValuesNamesGlobal[i].Value;
+                tmpParameter[i] = DAT.A.MakroParameterValuesNamesGlobal[i].Value;
             }
             // intern suppresses the TextChanged handlers while the text boxes are filled, so each
             // assignment does not start its own recount or validation.
@@ -118,7 +117,7 @@ namespace nccad
             ofdMasterArbeitsProgramm.DefaultExt = "knc";
             ofdMasterArbeitsProgramm.Filter = "KosyCNC Datei (*.knc)|*.knc|CNC-Datei (*.din)|*.din|CNC-Datei (*.cnc)|*.cnc|Textdateien (*.txt)|*.txt|Alle Dateien (*.*)|*.*";
             ofdMasterArbeitsProgramm.CheckFileExists = true;
-            ofdMasterArbeitsProgramm.InitialDirectory = Path.GetDirectoryName(DAT.Pfade.pfnMAKROS_ARBEITSPROGRAMM);
+            ofdMasterArbeitsProgramm.InitialDirectory = Path.GetDirectoryName(DAT.A.Pfade.pfnMAKROS_ARBEITSPROGRAMM);
             ofdMasterArbeitsProgramm.FileName = "*.knc";
             if(ofdMasterArbeitsProgramm.ShowDialog() == DialogResult.OK)
             {
@@ -133,7 +132,7 @@ namespace nccad
             {
                 // Every parameter from 1 to 10 is written back, including those the dialog only
                 // displays.
-                DAT.MakroParameterValuesNamesGlobal[i].Value = tmpParameter[i];
+                DAT.A.MakroParameterValuesNamesGlobal[i].Value = tmpParameter[i];
             }
             this.Close();
         }
@@ -146,12 +145,12 @@ namespace nccad
             string tmpIniSection = "AppStart";
             try
             {
-                IFH.IniWriteValue(DAT.AppStartParamPathFileName, tmpIniSection, "MakroArbeitsProgramm", DAT.Pfade.pfnMAKROS_ARBEITSPROGRAMM);
+                IFH.IniWriteValue(DAT.A.AppStartParamPathFileName, tmpIniSection, "MakroArbeitsProgramm", DAT.A.Pfade.pfnMAKROS_ARBEITSPROGRAMM);
                 for(int i = 1; i <= 10; i++)
                 {
                     // The values are written with the current culture's ToString, so the decimal
                     // separator in the file depends on the system locale.
-                    IFH.IniWriteValue(DAT.AppStartParamPathFileName, tmpIniSection, "StartMakroParameterValue" + i, DAT.MakroParameterValuesNamesGlobal[i].Value.ToString());
+                    IFH.IniWriteValue(DAT.A.AppStartParamPathFileName, tmpIniSection, "StartMakroParameterValue" + i, DAT.A.MakroParameterValuesNamesGlobal[i].Value.ToString());
                 }
             }
             catch(Exception){ }

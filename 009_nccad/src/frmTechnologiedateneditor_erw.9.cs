@@ -5,7 +5,6 @@ using System.Resources;
 using mKOSY;
 using CMOD_SIC_GEO;
 
-using DAT = Global.DAT;
 using UTIL = Global.UTIL;
 
 namespace nccad
