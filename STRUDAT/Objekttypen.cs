@@ -275,3 +275,12 @@ namespace STRUDAT.Strukturen
         }
     }
 }
+
+namespace STRUDAT.Strukturen
+{
+    /// <summary>Application variants (A.AnwendungVers): 2 milling, 3 turning (lathe).</summary>
+    public static class ANWENDUNGS_VERSION
+    {
+        public const int DREHBANK = 3;
+    }
+}

@@ -9,7 +9,7 @@ namespace ResNccad
             switch (Zahl)
             {
                 case 1:
-                    return Properties.Resources.Talvalor_PD400_Ges1;
+                    return Properties.Resources.Proxxon_PD400_Ges1;
                 case 2:
                     return Properties.Resources.FF500_BL_24360_170308;
                 case 3:

@@ -11,7 +11,7 @@ namespace ResNccad
                 case 1:
                     return Properties.Resources.CC_D6000E;
                 case 2:
-                    return Properties.Resources.EVTAVEL_CC_F1210_weich;
+                    return Properties.Resources.WABECO_CC_F1210_weich;
             }
             // Same picture as case 1, so every number except 2 shows it.
             return Properties.Resources.CC_D6000E;
