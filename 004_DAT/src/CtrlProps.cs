@@ -16,10 +16,4 @@ namespace DAT
         CtrlPropRamDamageRepaired = 1u << 25,
         CtrlPropTMRa = 1u << 26,
     }
-
-    /// <summary>Further capability bits of COMD.ControlProps as 012 OUTM names them.</summary>
-    public enum MASTERPROPS : uint
-    {
-        USE_ZAXIS = 1u << 30,
-    }
 }
