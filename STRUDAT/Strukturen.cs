@@ -4,20 +4,27 @@ using System;
 
 namespace STRUDAT.Strukturen
 {
-    public partial struct PUNKT
+    /// <summary>
+    /// A point with the nine axes X, Y, Z, A, B, C, U, V, W.
+    /// </summary>
+    public struct PUNKT
     {
+        public double X;
+        public double Y;
+        public double Z;
         public double A;
         public double B;
         public double C;
         public double U;
         public double V;
         public double W;
-        public double X;
-        public double Y;
-        public double Z;
     }
 
-    public partial struct CAD_DATEN
+    /// <summary>
+    /// One drawing object. Typ selects which of the geometry fields holds it (2 line, 3 rectangle,
+    /// 4 circle, 5 arc, 6 polygon, ... as in STRUDAT.CAD_TYPEN); Technologie holds how it is machined.
+    /// </summary>
+    public struct CAD_DATEN
     {
         public int ActiveCoord;
         public AUSSPANNUNG Auspann;
@@ -58,9 +65,15 @@ namespace STRUDAT.Strukturen
         public bool Visible;
         public bool WFlag;
         public int ZugehoerigeFase_Abrunden;
+
+        /// <summary>The object kind (Typ) under its command name.</summary>
+        public CAD_CODES CADCode()
+        {
+            return (CAD_CODES)Typ;
+        }
     }
 
-    public partial struct RECHTECK
+    public struct RECHTECK
     {
         public double Breite;
         public int Flag_BP;
@@ -76,7 +89,7 @@ namespace STRUDAT.Strukturen
         public double Winkel2;
     }
 
-    public partial struct KREISUNDBOGEN
+    public struct KREISUNDBOGEN
     {
         public PUNKT Endpunkt;
         public double Endwinkel;
@@ -87,7 +100,10 @@ namespace STRUDAT.Strukturen
         public double Zentriwinkel;
     }
 
-    public partial struct KOSYTEXT
+    /// <summary>
+    /// An engraving text and its font settings.
+    /// </summary>
+    public struct KOSYTEXT
     {
         public int FolgeNumSim;
         public int Folgezahl;
@@ -120,7 +136,10 @@ namespace STRUDAT.Strukturen
         public bool ZahlenfolgeAktiv;
     }
 
-    public partial struct BahnTyp
+    /// <summary>
+    /// One element of a tool path with its NC command.
+    /// </summary>
+    public struct BahnTyp
     {
         public int Befehl;
         public double I;
@@ -128,14 +147,14 @@ namespace STRUDAT.Strukturen
         public FILLTYP TeilBahn;
     }
 
-    public partial struct PUNKT3D
+    public struct PUNKT3D
     {
         public double X;
         public double Y;
         public double Z;
     }
 
-    public partial struct GERADE
+    public struct GERADE
     {
         public int Flag_BP;
         public double GradWinkel;
@@ -145,7 +164,10 @@ namespace STRUDAT.Strukturen
         public PUNKT P2;
     }
 
-    public partial struct TECHNOLOGIE
+    /// <summary>
+    /// How an object or group is machined: tool, feeds, depths, direction.
+    /// </summary>
+    public struct TECHNOLOGIE
     {
         public bool Achsentausch;
         public bool AnAbfahren;
@@ -237,7 +259,10 @@ namespace STRUDAT.Strukturen
         public int ZustellungSchlichtenZ;
     }
 
-    public partial struct FILLTYP
+    /// <summary>
+    /// One element of a path (line or arc by Typ) with its start (A), end (E) and arc centre (M).
+    /// </summary>
+    public struct FILLTYP
     {
         public int IDNr;
         public int KonNr;
@@ -254,7 +279,10 @@ namespace STRUDAT.Strukturen
         public double ZM;
     }
 
-    public partial struct NC_DATEN
+    /// <summary>
+    /// One NC block as the interpreter reads it: the value of each address and whether it was given.
+    /// </summary>
+    public struct NC_DATEN
     {
         public double A;
         public bool A_gel;
@@ -335,7 +363,7 @@ namespace STRUDAT.Strukturen
         public int ZParam;
     }
 
-    public partial struct BEMASSUNG
+    public struct BEMASSUNG
     {
         public double Winkel;
         public double Winkel1;
@@ -348,7 +376,10 @@ namespace STRUDAT.Strukturen
         public double y3;
     }
 
-    public partial struct PARAMETER
+    /// <summary>
+    /// The machine parameters as the parameter file (nccad8.ini, XML) holds them.
+    /// </summary>
+    public struct PARAMETER
     {
         public int AAxisMode;
         public double AAxisMotor;
@@ -555,7 +586,7 @@ namespace STRUDAT.Strukturen
         public int ZTischTyp;
     }
 
-    public partial struct VERTEX_PUFFER
+    public struct VERTEX_PUFFER
     {
         public bool Marked;
         public PUNKT_FLOAT_XYZ NV;
@@ -565,14 +596,14 @@ namespace STRUDAT.Strukturen
         public bool Visible;
     }
 
-    public partial struct PUNKT_FLOAT_XYZ
+    public struct PUNKT_FLOAT_XYZ
     {
         public float x;
         public float y;
         public float z;
     }
 
-    public partial struct WERKSTUECKABMESSUNGEN
+    public struct WERKSTUECKABMESSUNGEN
     {
         public bool Aussenspannung;
         public double Da;
@@ -589,20 +620,23 @@ namespace STRUDAT.Strukturen
         public double Z_min;
     }
 
-    public partial struct VEKTOR
+    public struct VEKTOR
     {
         public double x;
         public double y;
         public double z;
     }
 
-    public partial struct PUNKTDouble
+    public struct PUNKTDouble
     {
         public double X;
         public double Y;
     }
 
-    public partial struct CAD_GROUPS
+    /// <summary>
+    /// A group of drawing objects within a plane, with the technology its objects share.
+    /// </summary>
+    public struct CAD_GROUPS
     {
         public bool Aktiv;
         public bool Bearbeitet;
@@ -622,7 +656,7 @@ namespace STRUDAT.Strukturen
         public bool Visible;
     }
 
-    public partial struct EASYRUNSTL
+    public struct EASYRUNSTL
     {
         public double AeussererDurchmesserSchlichten;
         public double AeussererDurchmesserSchruppen;
@@ -703,7 +737,7 @@ namespace STRUDAT.Strukturen
         public double ZustellungSchruppen;
     }
 
-    public partial struct COLOR
+    public struct COLOR
     {
         public float A;
         public float B;
@@ -711,7 +745,7 @@ namespace STRUDAT.Strukturen
         public float R;
     }
 
-    public partial struct SKALIEREN_SYMBOL_GROESSE
+    public struct SKALIEREN_SYMBOL_GROESSE
     {
         public bool Anzeigen;
         public double Bottom;
@@ -728,7 +762,10 @@ namespace STRUDAT.Strukturen
         public double Width;
     }
 
-    public partial struct FILE_DATA
+    /// <summary>
+    /// State of one open drawing file.
+    /// </summary>
+    public struct FILE_DATA
     {
         public int ActFileVersion;
         public int ActivePlane;
@@ -764,15 +801,34 @@ namespace STRUDAT.Strukturen
         public bool WithToolChange;
         public bool WithToolCorrectionMemory;
         public double WorkpieceLength;
+
+        /// <summary>
+        /// Operating modes (Betriebsmode) grouped as the drawing tells milling from turning; the
+        /// numbers are those of DAT.A.Mode.
+        /// </summary>
+        public static class BetriebsModus
+        {
+            public const int fraesen = 1;
+            public const int drehen = 2;
+            public const int kombimaschine = 3;
+            public const int autofraesen = 4;
+            public const int autodrehen = 5;
+            public const int Exchange = 7;
+            public const int robo_laserschneiden = 8;
+            public const int stanzen_biegen = 10;
+        }
     }
 
-    public partial struct POLYLINE
+    /// <summary>
+    /// A polygon or point list; LastIndex is the highest valid index of Points.
+    /// </summary>
+    public struct POLYLINE
     {
         public int LastIndex;
         public PUNKTE Points;
     }
 
-    public partial struct ZEICHNUNGSTEILE_COUNT
+    public struct ZEICHNUNGSTEILE_COUNT
     {
         public int Approximation;
         public int Boegen;
@@ -789,7 +845,7 @@ namespace STRUDAT.Strukturen
         public int Symbole;
     }
 
-    public partial struct SCHNITTTYP
+    public struct SCHNITTTYP
     {
         public int KonNr;
         public int Typ;
@@ -797,14 +853,14 @@ namespace STRUDAT.Strukturen
         public double Y;
     }
 
-    public partial struct PUNKT_FLOAT
+    public struct PUNKT_FLOAT
     {
         public float x;
         public float y;
         public float z;
     }
 
-    public partial struct FANGPUNKT
+    public struct FANGPUNKT
     {
         public PUNKT KP;
         public int ObjektNummer;
@@ -812,13 +868,13 @@ namespace STRUDAT.Strukturen
         public bool Visible;
     }
 
-    public partial struct ELLIPSE
+    public struct ELLIPSE
     {
         public PUNKT M;
         public PUNKT P;
     }
 
-    public partial struct ZYKLUS_DATEN
+    public struct ZYKLUS_DATEN
     {
         public double B_Rueckzugsabstand;
         public double D_Drehwinkel;
@@ -837,7 +893,7 @@ namespace STRUDAT.Strukturen
         public int ZyklusNummer;
     }
 
-    public partial struct BahnDuennTyp
+    public struct BahnDuennTyp
     {
         public int Art;
         public int BogenFlag;
@@ -848,20 +904,20 @@ namespace STRUDAT.Strukturen
         public int WinkelLin;
     }
 
-    public partial struct PUNKT_INT
+    public struct PUNKT_INT
     {
+        public int x;
+        public int y;
+        public int z;
         public int a;
         public int b;
         public int c;
         public int u;
         public int v;
         public int w;
-        public int x;
-        public int y;
-        public int z;
     }
 
-    public partial struct MOUSEDATA
+    public struct MOUSEDATA
     {
         public double Pos_X;
         public double Pos_X_Last;
@@ -869,7 +925,7 @@ namespace STRUDAT.Strukturen
         public double Pos_Y_Last;
     }
 
-    public partial struct MB_KORRWERTE
+    public struct MB_KORRWERTE
     {
         public double KorrWertA;
         public double KorrWertB;
@@ -883,7 +939,10 @@ namespace STRUDAT.Strukturen
         public bool nutzeKorrWerte;
     }
 
-    public partial struct CAD_PLANES
+    /// <summary>
+    /// A plane (layer) of a drawing.
+    /// </summary>
+    public struct CAD_PLANES
     {
         public bool Aktiv;
         public int AusBezRefFlag;
@@ -899,7 +958,7 @@ namespace STRUDAT.Strukturen
         public bool Visible;
     }
 
-    public partial struct MILLSIMMILLINGTOOLDESC
+    public struct MILLSIMMILLINGTOOLDESC
     {
         public double Angle;
         public double BevelLength;
@@ -913,14 +972,14 @@ namespace STRUDAT.Strukturen
         public double TotalLength;
     }
 
-    public partial struct EBENE
+    public struct EBENE
     {
         public PUNKT SV;
         public PUNKT V1;
         public PUNKT V2;
     }
 
-    public partial struct PAPER_DATA
+    public struct PAPER_DATA
     {
         public bool Format;
         public bool Hochformat;
@@ -931,38 +990,38 @@ namespace STRUDAT.Strukturen
         public int Papierformat;
     }
 
-    public partial struct PADTYP
+    public struct PADTYP
     {
         public double BSize;
         public double PSize;
     }
 
-    public partial struct COLOR_INT
+    public struct COLOR_INT
     {
         public int B;
         public int G;
         public int R;
     }
 
-    public partial struct BEMASSUNG_COUNT
+    public struct BEMASSUNG_COUNT
     {
     }
 
-    public partial struct TTSplinePointType
+    public struct TTSplinePointType
     {
         public double X;
         public double Y;
     }
 
-    public partial struct MILLSIMTURNINGTOOLDESC
+    public struct MILLSIMTURNINGTOOLDESC
     {
     }
 
-    public partial struct FENSTERSTATUS
+    public struct FENSTERSTATUS
     {
     }
 
-    public partial struct CUSTOMSETTINGS
+    public struct CUSTOMSETTINGS
     {
         public bool AllPathesEditable;
         public bool AutoCloseApplication;
@@ -1019,31 +1078,31 @@ namespace STRUDAT.Strukturen
         public bool ZeigeStartKontrolle;
     }
 
-    public partial struct ARBEITSWERTE_CAD
+    public struct ARBEITSWERTE_CAD
     {
     }
 
-    public partial struct TTPointTypeDouble
+    public struct TTPointTypeDouble
     {
         public int CFlag;
         public double X;
         public double Y;
     }
 
-    public partial struct TTPointType
+    public struct TTPointType
     {
         public int CFlag;
         public int X;
         public int Y;
     }
 
-    public partial struct TTKonturType
+    public struct TTKonturType
     {
         public short NumPoints;
         public short Offset;
     }
 
-    public partial struct TOOL_MILL
+    public struct TOOL_MILL
     {
         public double DurchmesserSchaft;
         public double DurchmesserSchneide;
@@ -1055,14 +1114,14 @@ namespace STRUDAT.Strukturen
         public double Werkzeuglaenge;
     }
 
-    public partial struct TOOLSTYPEINFACH
+    public struct TOOLSTYPEINFACH
     {
         public double Length;
         public string Name;
         public double Size;
     }
 
-    public partial struct TOOLSTYP
+    public struct TOOLSTYP
     {
         public string FileName;
         public int Index;
@@ -1074,15 +1133,15 @@ namespace STRUDAT.Strukturen
         public double Width;
     }
 
-    public partial struct TOOLSLABEL
+    public struct TOOLSLABEL
     {
     }
 
-    public partial struct TANGENTTYP
+    public struct TANGENTTYP
     {
     }
 
-    public partial struct STL_3D_PRINTPARAMS
+    public struct STL_3D_PRINTPARAMS
     {
         public int AD_TempNotOK;
         public int AD_TempOK;
@@ -1093,21 +1152,21 @@ namespace STRUDAT.Strukturen
         public double WegZurueckziehen;
     }
 
-    public partial struct PUNKT2D
+    public struct PUNKT2D
     {
         public double X;
         public double Y;
     }
 
-    public partial struct POLYGON
+    public struct POLYGON
     {
     }
 
-    public partial struct NULLPUNKTE
+    public struct NULLPUNKTE
     {
     }
 
-    public partial struct MASCHINE
+    public struct MASCHINE
     {
         public ARBEITSPLATTE Arbeitsplatte;
         public DREHACHSEN Drehachsen;
@@ -1117,7 +1176,7 @@ namespace STRUDAT.Strukturen
         public int TempMaschinentyp;
     }
 
-    public partial struct LANGLOCH
+    public struct LANGLOCH
     {
         public PUNKT EP1;
         public PUNKT EP2;
@@ -1126,20 +1185,20 @@ namespace STRUDAT.Strukturen
         public int SpiegelFlag;
     }
 
-    public partial struct BOHRUNG
+    public struct BOHRUNG
     {
         public PUNKT M;
     }
 
-    public partial struct ADVANCEDMILLSIMTURNINGTOOLDESC
+    public struct ADVANCEDMILLSIMTURNINGTOOLDESC
     {
     }
 
-    public partial struct ADVANCEDMILLSIMMILLINGTOOLDESC
+    public struct ADVANCEDMILLSIMMILLINGTOOLDESC
     {
     }
 
-    public partial struct TOOL_LATHE
+    public struct TOOL_LATHE
     {
         public double Angle1;
         public double Angle2;
@@ -1167,11 +1226,11 @@ namespace STRUDAT.Strukturen
         public int Spitzenradius;
     }
 
-    public partial struct STL_TECHNOLOGIE
+    public struct STL_TECHNOLOGIE
     {
     }
 
-    public partial struct STL
+    public struct STL
     {
         public int Endindex;
         public int Startindex;
@@ -1186,7 +1245,7 @@ namespace STRUDAT.Strukturen
         public float STL_Verschieben_IST_Z;
     }
 
-    public partial struct MILLSIMSETTINGS
+    public struct MILLSIMSETTINGS
     {
         public int BoxMode;
         public int CheckCollisions;
@@ -1200,7 +1259,7 @@ namespace STRUDAT.Strukturen
         public int TRANSPARENT;
     }
 
-    public partial struct MILLSIMPARTINFOTYP
+    public struct MILLSIMPARTINFOTYP
     {
         public double PosX;
         public double PosY;
@@ -1214,7 +1273,7 @@ namespace STRUDAT.Strukturen
         public double SizeZ;
     }
 
-    public partial struct LOG_SETTINGS
+    public struct LOG_SETTINGS
     {
         public bool ignoreReadRecBuf;
         public bool ignoreWriteRecBuf;
@@ -1230,32 +1289,32 @@ namespace STRUDAT.Strukturen
         public bool withTimeStamp;
     }
 
-    public partial struct GRUPPEPOLYGONGEN
+    public struct GRUPPEPOLYGONGEN
     {
     }
 
-    public partial struct GRUPPEPCB
+    public struct GRUPPEPCB
     {
         public int GruppenNr;
         public PADTYP PadTyp;
     }
 
-    public partial struct DREIECK
+    public struct DREIECK
     {
         public PUNKT P1;
         public PUNKT P2;
         public PUNKT P3;
     }
 
-    public partial struct DreiDPunktTypDouble
+    public struct DreiDPunktTypDouble
     {
-        public int PNr;
         public double X;
         public double Y;
         public double Z;
+        public int PNr;
     }
 
-    public partial struct FLOATRECTTYPE
+    public struct FLOATRECTTYPE
     {
         public float Bottom;
         public float Left;
@@ -1263,7 +1322,7 @@ namespace STRUDAT.Strukturen
         public float Top;
     }
 
-    public partial struct GRAVURBOGEN
+    public struct GRAVURBOGEN
     {
         public PUNKT Endpunkt;
         public double Endwinkel;
@@ -1276,34 +1335,34 @@ namespace STRUDAT.Strukturen
         public double Zentriwinkel;
     }
 
-    public partial struct IMPULSE_RELAIS
+    public struct IMPULSE_RELAIS
     {
         public int ImpRelaisDuration;
         public string ImpRelaisMeldung;
         public string ImpRelaisText;
     }
 
-    public partial struct IMP_RELAIS_ARRAY
+    public struct IMP_RELAIS_ARRAY
     {
         public IMPULSE_RELAIS[] ImpRelais;
     }
 
-    public partial struct KonturFlagTyp
+    public struct KonturFlagTyp
     {
         public bool Erledigt;
         public int Insel;
         public int InselVon;
     }
 
-    public partial struct OLDFONTINFOTYP
+    public struct OLDFONTINFOTYP
     {
     }
 
-    public partial struct OLDFONTTYP
+    public struct OLDFONTTYP
     {
     }
 
-    public partial struct PFADE
+    public struct PFADE
     {
         public string pABTASTPfad;
         public string pBILDERpfad;
@@ -1357,7 +1416,7 @@ namespace STRUDAT.Strukturen
         public bool UseIndividualPathes;
     }
 
-    public partial struct RefListeTyp
+    public struct RefListeTyp
     {
         public double A;
         public double B;
@@ -1372,7 +1431,7 @@ namespace STRUDAT.Strukturen
         public double Z;
     }
 
-    public partial struct STL_3D_SLICEPARAMS
+    public struct STL_3D_SLICEPARAMS
     {
         public bool Abbruch;
         public string Argumente;
@@ -1417,21 +1476,21 @@ namespace STRUDAT.Strukturen
         public string ZielText;
     }
 
-    public partial struct TOOL_LENGTH_ARRAY
+    public struct TOOL_LENGTH_ARRAY
     {
         public double[] Length;
     }
 
-    public partial struct TOOL_SIZE_ARRAY
+    public struct TOOL_SIZE_ARRAY
     {
         public double[] Size;
     }
 
-    public partial struct TOUCHSCREENLABEL
+    public struct TOUCHSCREENLABEL
     {
     }
 
-    public partial struct TTContourFrameType
+    public struct TTContourFrameType
     {
         public double Bottom;
         public double Left;
@@ -1439,17 +1498,17 @@ namespace STRUDAT.Strukturen
         public double Top;
     }
 
-    public partial struct UPOS_ARRAY
+    public struct UPOS_ARRAY
     {
         public double[] Upos;
     }
 
-    public partial struct WNPARRAY
+    public struct WNPARRAY
     {
         public RefListeTyp[] WNP;
     }
 
-    public partial struct ZahnTyp
+    public struct ZahnTyp
     {
         public int Anzahl;
         public bool HFlag;
@@ -1460,7 +1519,7 @@ namespace STRUDAT.Strukturen
         public double YSize;
     }
 
-    public partial struct tagAR_Elem
+    public struct tagAR_Elem
     {
         public int Typ;
         public double X1;
@@ -1469,19 +1528,19 @@ namespace STRUDAT.Strukturen
         public double Y2;
     }
 
-    public partial struct AUSSPANNUNG
+    public struct AUSSPANNUNG
     {
         public bool FlagXZ;
     }
 
-    public partial struct BITMAP
+    public struct BITMAP
     {
         public short BitmapIndex;
         public string FileName;
         public int MirrorFlag;
     }
 
-    public partial struct GEWINDE
+    public struct GEWINDE
     {
         public double Kerndurchmesser;
         public int Normgewinde;
@@ -1490,13 +1549,13 @@ namespace STRUDAT.Strukturen
         public int Typ;
     }
 
-    public partial struct NC_PUNKT
+    public struct NC_PUNKT
     {
         public string NCcode;
         public bool ohnePosition;
     }
 
-    public partial struct SYMBOL
+    public struct SYMBOL
     {
         public int Index;
         public string InfoText;
@@ -1508,21 +1567,21 @@ namespace STRUDAT.Strukturen
         public double Y2;
     }
 
-    public partial struct PUNKT3D_INT
+    public struct PUNKT3D_INT
     {
         public int X;
         public int Y;
         public int Z;
     }
 
-    public partial struct PUNKT3D_BOOL
+    public struct PUNKT3D_BOOL
     {
         public bool X;
         public bool Y;
         public bool Z;
     }
 
-    public partial struct WERKSTOFF
+    public struct WERKSTOFF
     {
         public float Farbe_A;
         public float Farbe_B;
@@ -1531,7 +1590,7 @@ namespace STRUDAT.Strukturen
         public int Werkstoffnummer;
     }
 
-    public partial struct TECHNOLOGIE_DEF
+    public struct TECHNOLOGIE_DEF
     {
         public bool Bahnkorrektur;
         public bool Bearbeitungseinheit;
@@ -1590,14 +1649,14 @@ namespace STRUDAT.Strukturen
         public bool ZustellungSchlichtenZ;
     }
 
-    public partial struct FANG
+    public struct FANG
     {
         public bool Aktiv;
         public int Fangdistanz_X;
         public int Fangdistanz_Y;
     }
 
-    public partial struct FILE_USER_INFO
+    public struct FILE_USER_INFO
     {
         public string Comment;
         public DateTime FileSaveDate;
@@ -1605,7 +1664,7 @@ namespace STRUDAT.Strukturen
         public string UserName;
     }
 
-    public partial struct RASTER
+    public struct RASTER
     {
         public bool Aktiv;
         public int Gitter_Ursprung_X;
@@ -1619,7 +1678,7 @@ namespace STRUDAT.Strukturen
         public int Nebengitterabstand_Y;
     }
 
-    public partial struct VIEWING
+    public struct VIEWING
     {
         public float AngleX;
         public float AngleY;
@@ -1630,7 +1689,7 @@ namespace STRUDAT.Strukturen
         public float Scalefactor;
     }
 
-    public partial struct ARBEITSPLATTE
+    public struct ARBEITSPLATTE
     {
         public int Offset_Arbeitsplatte_X;
         public int Offset_Arbeitsplatte_Y;
@@ -1646,7 +1705,7 @@ namespace STRUDAT.Strukturen
         public double T_Nut_Kopfhoehe;
     }
 
-    public partial struct DREHACHSEN
+    public struct DREHACHSEN
     {
         public bool A_vorhanden;
         public bool Aussenspannbacken;
@@ -1670,7 +1729,7 @@ namespace STRUDAT.Strukturen
         public double Futterdurchmesser;
     }
 
-    public partial struct STL_TECHNOLOGIE_DEF
+    public struct STL_TECHNOLOGIE_DEF
     {
         public bool Bahn_Abstand;
         public bool Bahn_Abstand_Index;
@@ -1678,5 +1737,34 @@ namespace STRUDAT.Strukturen
         public bool Bahn_Schrittweite_Index;
         public bool Graben;
         public bool Haut;
+    }
+
+    /// <summary>
+    /// The points of a polygon or point list. P is allocated by the caller
+    /// (Points.P = new PUNKT[LastIndex + 1]); the indexer hands out the element of P itself, so
+    /// Points[i] = p and Points[i].X = x both write into P.
+    /// </summary>
+    public struct PUNKTE
+    {
+        public PUNKT[] P;
+
+        public ref PUNKT this[int index]
+        {
+            get { return ref P[index]; }
+        }
+    }
+
+    /// <summary>
+    /// The object numbers that make up a symbol. S is allocated by the caller
+    /// (SymbolArray.S = new int[LastIndex + 1]); the indexer hands out the element of S itself.
+    /// </summary>
+    public struct SYMBOL_INDIZES
+    {
+        public int[] S;
+
+        public ref int this[int index]
+        {
+            get { return ref S[index]; }
+        }
     }
 }
