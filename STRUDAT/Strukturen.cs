@@ -586,14 +586,18 @@ namespace STRUDAT.Strukturen
         public int ZTischTyp;
     }
 
+    /// <summary>
+    /// One STL triangle, its fields in the order the readers take them from a file: normal and
+    /// three corners (002 STL, 008 FileImportExport), then the two flags of 008's own format.
+    /// </summary>
     public struct VERTEX_PUFFER
     {
-        public bool Marked;
         public PUNKT_FLOAT_XYZ NV;
         public PUNKT_FLOAT_XYZ P1;
         public PUNKT_FLOAT_XYZ P2;
         public PUNKT_FLOAT_XYZ P3;
         public bool Visible;
+        public bool Marked;
     }
 
     public struct PUNKT_FLOAT_XYZ
