@@ -274,8 +274,8 @@ namespace MAGL
         /// </summary>
         public static int CalcCurvePoints(POLYLINE pl)
         {
-            if (pl.Points == null) return -1;
-            int n = Math.Min(pl.LastIndex + 1, pl.Points.Length);
+            if (pl.Points.P == null) return -1;
+            int n = Math.Min(pl.LastIndex + 1, pl.Points.P.Length);
             if (n < 2) return 0;
             return (n - 1) * KurvenSchritte;
         }
@@ -287,7 +287,7 @@ namespace MAGL
         /// </summary>
         public static void CCalcInterpolation(POLYLINE pl, PUNKTDouble[] kurve, ref int anzahl)
         {
-            int n = Math.Min(pl.LastIndex + 1, pl.Points == null ? 0 : pl.Points.Length);
+            int n = Math.Min(pl.LastIndex + 1, pl.Points.P == null ? 0 : pl.Points.P.Length);
             anzahl = 0;
             if (n < 2) return;
             int k = 0;
@@ -312,7 +312,7 @@ namespace MAGL
         /// </summary>
         public static void CCalcApproximation(POLYLINE pl, PUNKTDouble[] kurve, ref int anzahl)
         {
-            int n = Math.Min(pl.LastIndex + 1, pl.Points == null ? 0 : pl.Points.Length);
+            int n = Math.Min(pl.LastIndex + 1, pl.Points.P == null ? 0 : pl.Points.P.Length);
             anzahl = 0;
             if (n < 2) return;
             int grad = Math.Min(3, n - 1);
