@@ -1358,14 +1358,6 @@ namespace STRUDAT.Strukturen
         public int InselVon;
     }
 
-    public struct OLDFONTINFOTYP
-    {
-    }
-
-    public struct OLDFONTTYP
-    {
-    }
-
     public struct PFADE
     {
         public string pABTASTPfad;
