@@ -1316,6 +1316,15 @@ namespace STRUDAT.Strukturen
         public double Y;
         public double Z;
         public int PNr;
+
+        /// <summary>A point of a point cloud: its section (polygon) number and its coordinates.</summary>
+        public DreiDPunktTypDouble(int pNr, double x, double y, double z)
+        {
+            PNr = pNr;
+            X = x;
+            Y = y;
+            Z = z;
+        }
     }
 
     public struct FLOATRECTTYPE
