@@ -137,6 +137,9 @@ namespace DAT
         public enum CustVersion
         {
             CustVERSION_FG = 100,
+            /// <summary>The plasma version whose U axis brakes with a pause (IFH.SetInitWerte_AXISBREAKS);
+            /// its number is given nowhere, so it takes the next free one.</summary>
+            PlasmaRB = 101,
         }
     }
 

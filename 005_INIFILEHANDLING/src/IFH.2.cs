@@ -14,7 +14,6 @@ using System.Windows.Forms.VisualStyles;
 using DAT;
 
 using DEV_UTILS;
-using DEV_UTILS.Libs.OS;
 
 using INI_FILE_HANDLING;
 using Microsoft.VisualBasic;
@@ -36,7 +35,7 @@ namespace INI_FILE_HANDLING {
 		/// <param name="PathFilename">The path filename.</param>
 		/// <param name="ErrorCode">The error code.</param>
 		/// <remarks> LoadFormerIniFile </remarks>
-		public static void LoadFormerIniFile (string PathFilename, out int ErrorCode) {
+		public static void LoadFormerIniFile (string PathFilename, ref int ErrorCode) {
 			// Every entry follows one pattern: the current value is formatted as the default, the
 			// INI value replaces it, and fields are assigned only when the field count matches. A
 			// missing or malformed entry therefore leaves the current settings untouched.

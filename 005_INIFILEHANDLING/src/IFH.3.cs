@@ -4,7 +4,6 @@ using System.IO;
 using Microsoft.VisualBasic;
 using DAT;
 using MAGL;
-using KOSY;
 using STRUDAT;
 
 namespace INI_FILE_HANDLING
@@ -16,14 +15,15 @@ namespace INI_FILE_HANDLING
         /// PathFilename into DAT.A. Bits used: 1 DefaultPath, 2 RecentFiles, 4 Coordinates, 8
         /// Colors, 16 Printing, 32 Simulation, 64 Miscellaneous, 128 Advanced, 256 MachiningUnits,
         /// 1024 ToolChanger, 2048 Turning, 4096 Labels, 8192 Administrator, 16384 Relais. Bit 512
-        /// is not tested, so setting it changes nothing. For every key, the current field value is
-        /// formatted as the default, so a missing key or a key with the wrong number of fields
-        /// leaves that field unchanged. The axis recalculation at the end runs for every Sections
-        /// value, including 0. ErrorCode is always 0 on return.
+        /// is not tested, so setting it changes nothing. GetPrivateIniString gives "" for a missing
+        /// key, so a key read with a field count leaves its fields unchanged when it is missing or
+        /// has the wrong number of fields, while a single value read without one (TableOptions,
+        /// EndSwitch and the like) becomes 0 when missing. The axis recalculation at the end runs
+        /// for every Sections value, including 0. ErrorCode is always 0 on return.
         /// </summary>
         public static void LoadIniFile(String PathFilename,
                                        UInt32 Sections,
-                                       out Int32 ErrorCode)
+                                       ref Int32 ErrorCode)
         {
             Int32 i, j, l, n = 0;
             String s, CAD_Text, CNC_Text;

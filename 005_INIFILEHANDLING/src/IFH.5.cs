@@ -362,7 +362,7 @@ namespace INI_FILE_HANDLING
 		/// Only acts when bit value 4 is set in Sections; any other combination leaves
 		/// TempIsDrehbank and TempMaschinentyp untouched. ErrorCode is always 0.
 		/// </summary>
-		public static void Load_IsDrehbank_IniFile(string PathFilename, uint Sections, out int ErrorCode, ref int TempMaschinentyp)
+		public static void Load_IsDrehbank_IniFile(string PathFilename, uint Sections, ref int ErrorCode, ref int TempMaschinentyp)
 		{
 			string SectionName = "";
 			string VarValue = "";
@@ -373,8 +373,8 @@ namespace INI_FILE_HANDLING
 			{
 				//Section
 				SectionName = "Coordinates";
-				// The current flag is passed as the default, so a missing TableOptions key keeps
-				// the value already held.
+				// GetPrivateIniString gives "" for a missing TableOptions key, which reads as 0
+				// below: not a lathe.
 				VarValue = DAT.A.TempIsDrehbank.ToString (CultureInfo.InvariantCulture);
 				// Drehbank ja/nein
 				VarValue = GetPrivateIniString(IniPathFilename, SectionName, "TableOptions","", VarValue);
@@ -427,11 +427,11 @@ namespace INI_FILE_HANDLING
 		/// Returns false only when the key is absent; an empty value returns true with an empty
 		/// Wert.
 		/// </summary>
-		public bool ReadPrivateIniString ( string FileName, string Abschnitt,string Bezeichner, out string Wert)
+		public bool ReadPrivateIniString ( string FileName, string Abschnitt,string Bezeichner, ref string Wert)
 		{
 			int StrLength;
 			bool Status = true;
-			System.Text.StringBuilder SB = new System.Text.StringBuilder (); 
+			System.Text.StringBuilder SB = new System.Text.StringBuilder (513); // one piece, as in GetPrivateIniString
 			string Wert1 = "";
 			string KeyForError = "n/a";
 

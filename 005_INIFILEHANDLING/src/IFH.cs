@@ -234,7 +234,9 @@ namespace INI_FILE_HANDLING
             int Laenge;
             string returnValue;
 
-            Puffer = new StringBuilder();
+            // Made with its full capacity, so the buffer is one piece: Mono hands a StringBuilder
+            // grown in several pieces back from native code as zeros.
+            Puffer = new StringBuilder(513);
             // The buffer is filled with 513 spaces so it has room for the 512 characters the API
             // may write; Left(..., Laenge) then cuts off the unused padding.
             Puffer.Insert(0, Strings.Space(513));
@@ -254,7 +256,7 @@ namespace INI_FILE_HANDLING
             StringBuilder Puffer;
             int Laenge;
             string returnValue;
-            Puffer = new StringBuilder();
+            Puffer = new StringBuilder(513);
             Puffer.Insert(0, Strings.Space(513));
             Laenge = GetPrivateProfileStringA(Abschnitt, Bezeichner, Default, Puffer, 512, IniName);
             if ((Laenge > 0))

@@ -4,8 +4,6 @@ namespace INI_FILE_HANDLING
 	using System.Windows.Forms;
 	using System.Runtime.InteropServices; 
 
-    using CNC.CncCamCommon_Source;
-
 	public partial class IFH
     {
 
@@ -64,7 +62,7 @@ namespace INI_FILE_HANDLING
             DAT.A.InitCheckRegeln = false;
 			// The lathe flag comes from the application version, so that version must be set
 			// before this method runs.
-			if ( DAT.A.AnwendungVers == of.AnwV.Drehbank ) {
+			if ( DAT.A.AnwendungVers == STRUDAT.Strukturen.ANWENDUNGS_VERSION.DREHBANK ) {
                 DAT.A.InitIsDrehBank = true;
 			}
 			else 
@@ -170,7 +168,7 @@ namespace INI_FILE_HANDLING
 			// version keeps the zeros set above.
 			switch ( DAT.A.CustomVersion )
 			{
-				case of.Cust.PlasmaRB:
+				case (int)DAT.Konst.CustVersion.PlasmaRB:
                     DAT.A.InitAchsBremsenFlag = 8; //UB immer mit Pause
                     DAT.A.InitPauseNachBremseAuf.U = 500;
                     DAT.A.InitPauseNachBremseZu.U = 500;

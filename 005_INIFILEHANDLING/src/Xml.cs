@@ -323,7 +323,7 @@ namespace INI_FILE_HANDLING
     /// Returns true only if VALUE or RAWVALUE was found; Value stays 0 otherwise. The reader is
     /// moved back to the element so the caller's loop continues from there.
     /// </summary>
-    public static bool ReadElementWithAttribute(XmlReader reader, out float Value)
+    public static bool ReadElementWithAttribute(XmlReader reader, ref float Value)
     {
       bool ReadDone = false;
       bool RawValueOverRuled = false;
@@ -370,7 +370,7 @@ namespace INI_FILE_HANDLING
       return (ReadDone);
     }
 
-    public static bool ReadElementWithAttribute(XmlReader reader, out double Value)
+    public static bool ReadElementWithAttribute(XmlReader reader, ref double Value)
     {
       bool ReadDone = false;
       bool RawValueOverRuled = false;
@@ -413,7 +413,7 @@ namespace INI_FILE_HANDLING
       return (ReadDone);
     }
 
-    public static bool ReadElementWithAttribute(XmlReader reader, out DateTime Value)
+    public static bool ReadElementWithAttribute(XmlReader reader, ref DateTime Value)
     {
       bool ReadDone = false;
       bool RawValueOverRuled = false;
@@ -455,7 +455,7 @@ namespace INI_FILE_HANDLING
       return (ReadDone);
     }
 
-    public static bool ReadElementWithSimpleAttribute(XmlReader reader, out int Value)
+    public static bool ReadElementWithSimpleAttribute(XmlReader reader, ref int Value)
     {
       bool ReadDone = false;
 
@@ -478,7 +478,7 @@ namespace INI_FILE_HANDLING
       return (ReadDone);
     }
 
-    public static bool ReadElementWithSimpleAttribute(XmlReader reader, out byte Value)
+    public static bool ReadElementWithSimpleAttribute(XmlReader reader, ref byte Value)
     {
       bool ReadDone = false;
 
@@ -502,7 +502,7 @@ namespace INI_FILE_HANDLING
       return (ReadDone);
     }
 
-    public static bool ReadElementWithSimpleAttribute(XmlReader reader, out uint Value)
+    public static bool ReadElementWithSimpleAttribute(XmlReader reader, ref uint Value)
     {
       bool ReadDone = false;
 
@@ -527,7 +527,7 @@ namespace INI_FILE_HANDLING
       return (ReadDone);
     }
 
-    public static bool ReadElementWithSimpleAttribute(XmlReader reader, out short Value)
+    public static bool ReadElementWithSimpleAttribute(XmlReader reader, ref short Value)
     {
       bool ReadDone = false;
 
@@ -550,7 +550,7 @@ namespace INI_FILE_HANDLING
       return (ReadDone);
     }
 
-    public static bool ReadElementWithSimpleAttribute(XmlReader reader, out bool Value)
+    public static bool ReadElementWithSimpleAttribute(XmlReader reader, ref bool Value)
     {
       bool ReadDone = false;
 
@@ -582,7 +582,7 @@ namespace INI_FILE_HANDLING
     /// seen; nested elements and plain text nodes are skipped, so text written without CDATA is not
     /// picked up.
     /// </summary>
-    public static bool ReadTextElement(XmlReader reader, string Name, out string Text)
+    public static bool ReadTextElement(XmlReader reader, string Name, ref string Text)
     {
       bool ReadFinished = false;
       bool ReadDone = false;
@@ -631,7 +631,7 @@ namespace INI_FILE_HANDLING
     /// leave their field 0 and still report success. A, B, V and W are never written, so they
     /// always come back as 0.
     /// </summary>
-    public static bool ReadPUNKT(XmlReader reader, string Name, out PUNKT P)
+    public static bool ReadPUNKT(XmlReader reader, string Name, ref PUNKT P)
     {
       bool ReadFinished = false;
       bool ReadDone = true;
@@ -655,31 +655,31 @@ namespace INI_FILE_HANDLING
               {
                 case "X":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out P.X) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref P.X) == false)
                       ReadDone = false;
                     break;
                   }
                 case "Y":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out P.Y) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref P.Y) == false)
                       ReadDone = false;
                     break;
                   }
                 case "Z":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out P.Z) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref P.Z) == false)
                       ReadDone = false;
                     break;
                   }
                 case "C":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out P.C) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref P.C) == false)
                       ReadDone = false;
                     break;
                   }
                 case "U":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out P.U) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref P.U) == false)
                       ReadDone = false;
                     break;
                   }
@@ -714,7 +714,7 @@ namespace INI_FILE_HANDLING
       return (ReadDone);          
     }
 
-    public static bool ReadPUNKT3D(XmlReader reader, string Name, out PUNKT3D P)
+    public static bool ReadPUNKT3D(XmlReader reader, string Name, ref PUNKT3D P)
     {
       bool ReadFinished = false;
       bool ReadDone = true;
@@ -732,19 +732,19 @@ namespace INI_FILE_HANDLING
               {
                 case "X":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out P.X) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref P.X) == false)
                       ReadDone = false;
                     break;
                   }
                 case "Y":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out P.Y) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref P.Y) == false)
                       ReadDone = false;
                     break;
                   }
                 case "Z":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out P.Z) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref P.Z) == false)
                       ReadDone = false;
                     break;
                   }
@@ -779,7 +779,7 @@ namespace INI_FILE_HANDLING
       return (ReadDone);
     }
 
-    public static bool ReadCOLOR(XmlReader reader, string Name, out COLOR C)
+    public static bool ReadCOLOR(XmlReader reader, string Name, ref COLOR C)
     {
       bool ReadFinished = false;
       bool ReadDone = true;
@@ -798,7 +798,7 @@ namespace INI_FILE_HANDLING
               {
                 case "RED":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out C.R) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref C.R) == false)
                       ReadDone = false;
                     // Channels are capped at 1; only values above 1 are clipped and negatives pass
                     // through.
@@ -808,7 +808,7 @@ namespace INI_FILE_HANDLING
                   }
                 case "GREEN":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out C.G) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref C.G) == false)
                       ReadDone = false;
                     if (C.G > 1f)
                       C.G = 1;
@@ -816,7 +816,7 @@ namespace INI_FILE_HANDLING
                   }
                 case "BLUE":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out C.B) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref C.B) == false)
                       ReadDone = false;
                     if (C.B > 1f)
                       C.B = 1;
@@ -824,7 +824,7 @@ namespace INI_FILE_HANDLING
                   }
                 case "ALPHA":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out C.A) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref C.A) == false)
                       ReadDone = false;
                     if (C.A > 1f)
                       C.A = 1;
@@ -861,7 +861,7 @@ namespace INI_FILE_HANDLING
       return (ReadDone);
     }
 
-    public static bool ReadElementFloatDouble(XmlReader reader, out double Value)
+    public static bool ReadElementFloatDouble(XmlReader reader, ref double Value)
     {
       bool ReadDone = false;
       float val = 0f;      
@@ -872,17 +872,17 @@ namespace INI_FILE_HANDLING
       // after that a double.
       if (DAT.A.FormerIniFileVersion < 8001)
       {
-        ReadDone = ReadElementWithAttribute(reader, out val);
+        ReadDone = ReadElementWithAttribute(reader, ref val);
         Value = KOSY_UTILS.StringUtils.ConvertFloatDouble(val);
       }
       else
       {
-        ReadDone = ReadElementWithAttribute(reader, out Value);
+        ReadDone = ReadElementWithAttribute(reader, ref Value);
       }
       return (ReadDone);
     }
 
-    public static bool ReadElementFloatDouble2(XmlReader reader, out double Value)
+    public static bool ReadElementFloatDouble2(XmlReader reader, ref double Value)
     {
       bool ReadDone = false;
       float val = 0f;
@@ -891,17 +891,17 @@ namespace INI_FILE_HANDLING
       // Files before version 8002 stored this value as float; from 8002 on it is a double.
       if (DAT.A.IniFileVersion < 8002)
       {
-        ReadDone = ReadElementWithAttribute(reader, out val);
+        ReadDone = ReadElementWithAttribute(reader, ref val);
         Value = KOSY_UTILS.StringUtils.ConvertFloatDouble(val);
       }
       else
       {
-        ReadDone = ReadElementWithAttribute(reader, out Value);
+        ReadDone = ReadElementWithAttribute(reader, ref Value);
       }
       return (ReadDone);
     }
 
-    public static bool ReadElementIntDouble(XmlReader reader, out double Value)
+    public static bool ReadElementIntDouble(XmlReader reader, ref double Value)
     {
       bool ReadDone = false;
       int val = 0;
@@ -911,17 +911,17 @@ namespace INI_FILE_HANDLING
       // widened to double.
       if (DAT.A.IniFileVersion < 8002)
       {
-        ReadDone = ReadElementWithSimpleAttribute(reader, out val);
+        ReadDone = ReadElementWithSimpleAttribute(reader, ref val);
         Value = val;
       }
       else
       {
-        ReadDone = ReadElementWithAttribute(reader, out Value);
+        ReadDone = ReadElementWithAttribute(reader, ref Value);
       }
       return (ReadDone);
     }
 
-    public static bool ReadElementIntDoubleBis8002(XmlReader reader, out double Value)
+    public static bool ReadElementIntDoubleBis8002(XmlReader reader, ref double Value)
     {
       bool ReadDone = false;
       int val = 0;
@@ -930,12 +930,12 @@ namespace INI_FILE_HANDLING
       // Same as ReadElementIntDouble but the switch to double happens only from version 8003.
       if (DAT.A.IniFileVersion < 8003)
       {
-        ReadDone = ReadElementWithSimpleAttribute(reader, out val);
+        ReadDone = ReadElementWithSimpleAttribute(reader, ref val);
         Value = val;
       }
       else
       {
-        ReadDone = ReadElementWithAttribute(reader, out Value);
+        ReadDone = ReadElementWithAttribute(reader, ref Value);
       }
       return (ReadDone);
     }
@@ -954,7 +954,7 @@ namespace INI_FILE_HANDLING
       writer.WriteEndElement();
     }
 
-    public static bool ReadContourPoint(XmlReader reader, string Name, out DAT.A.CONTOURPOINT P)
+    public static bool ReadContourPoint(XmlReader reader, string Name, ref DAT.A.CONTOURPOINT P)
     {
       bool ReadFinished = false;
       bool ReadDone = true;
@@ -974,31 +974,31 @@ namespace INI_FILE_HANDLING
               {
                 case "X":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out P.x) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref P.x) == false)
                       ReadDone = false;
                     break;
                   }
                 case "Y":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out P.y) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref P.y) == false)
                       ReadDone = false;
                     break;
                   }
                 case "ANGLE":
                   {
-                    if (Xml.ReadElementWithAttribute(reader, out P.Winkel) == false)
+                    if (Xml.ReadElementWithAttribute(reader, ref P.Winkel) == false)
                       ReadDone = false;
                     break;
                   }
                 case "FOUND":
                   {
-                    if (Xml.ReadElementWithSimpleAttribute(reader, out P.gefunden) == false)
+                    if (Xml.ReadElementWithSimpleAttribute(reader, ref P.gefunden) == false)
                       ReadDone = false;
                     break;
                   }
                 case "ISSTL":
                   {
-                    if (Xml.ReadElementWithSimpleAttribute(reader, out P.istSTL) == false)
+                    if (Xml.ReadElementWithSimpleAttribute(reader, ref P.istSTL) == false)
                       ReadDone = false;
                     break;
                   }
@@ -1038,12 +1038,12 @@ namespace INI_FILE_HANDLING
     /// throws here rather than returning false. The stream stays open because a Bitmap needs its
     /// source stream for its whole lifetime.
     /// </summary>
-    public static bool ReadBitmap(XmlReader reader, string Name, out Bitmap bmp)
+    public static bool ReadBitmap(XmlReader reader, string Name, ref Bitmap bmp)
     {
       bool ReadDone = true;
       string ImgStr = "";
 
-      if(!Xml.ReadTextElement(reader, Name, out ImgStr))
+      if(!Xml.ReadTextElement(reader, Name, ref ImgStr))
         ReadDone = false;
       byte[] bytes = Convert.FromBase64String(ImgStr);
       MemoryStream ms = new MemoryStream(bytes);
