@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Xml;
 using INI_FILE_HANDLING;
 using Xunit;
 
@@ -58,5 +59,26 @@ public class IniTests : IDisposable
         Assert.Equal(motor, DAT.A.InitVAxisMotor);
         Assert.Equal(spindel, DAT.A.InitVAxisSpindel);
         Assert.Equal(rampeStart, DAT.A.InitVRampeStart);
+    }
+
+    [Fact]
+    public void A_point_written_as_XML_reads_back_bit_for_bit()
+    {
+        var text = new StringWriter();
+        STRUDAT.Strukturen.PUNKT p = default(STRUDAT.Strukturen.PUNKT);
+        p.X = 1.0 / 3;
+        p.Y = -2.5;
+        p.C = 90;
+        using (XmlWriter w = XmlWriter.Create(text))
+            Xml.WritePUNKT(w, "CENTER", p);
+
+        STRUDAT.Strukturen.PUNKT gelesen = default(STRUDAT.Strukturen.PUNKT);
+        using (XmlReader r = XmlReader.Create(new StringReader(text.ToString())))
+        {
+            r.ReadToFollowing("CENTER");
+            Assert.True(Xml.ReadPUNKT(r, "CENTER", ref gelesen));
+        }
+
+        Assert.Equal(new[] { 1.0 / 3, -2.5, 0, 0, 90 }, new[] { gelesen.X, gelesen.Y, gelesen.Z, gelesen.U, gelesen.C });
     }
 }
