@@ -10,13 +10,7 @@ namespace nccad
 {
 	public partial class frmTechnologiedateneditor_erw : Form
 	{
-		private frmMaster myMaster;
 
-		internal TextBox txtBAE_Drehzahl;
-		internal ComboBox cboBearbeitungseinheit;
-		internal TextBox txtSpannung;
-		internal Label labSpindeldrehzahl;
-		internal Label lblUnit1;
 
 		/// <summary>
 		/// Applies the selected machining unit. It sets the default speed, the control voltage, the

@@ -5,17 +5,6 @@ namespace nccad
 {
     public partial class frmGravurtext : System.Windows.Forms.Form
     {
-        private System.Windows.Forms.ToolStripButton tosbtnLinksbuendig;
-        private System.Windows.Forms.ToolStripButton tosbtnKopfbuendig;
-        public System.Windows.Forms.RichTextBox rtbTTFont;
-        public System.Windows.Forms.TextBox tbxStartzahl;
-        public System.Windows.Forms.TextBox tbxZaehlerstand;
-        public System.Windows.Forms.TextBox tbxSchrittweite;
-        public System.Windows.Forms.CheckBox cbxZahlenfolgeAktiv;
-        public System.Windows.Forms.CheckBox cbxProjektEditieren;
-        public System.Windows.Forms.RadioButton rbtnFortfuehren;
-        private System.Windows.Forms.RadioButton rbtnErsatz;
-        public System.Windows.Forms.TextBox tbxtSonderzahl;
 
         private void cbxProjektEditieren_CheckedChanged(object sender, EventArgs e)
         {

@@ -9,38 +9,6 @@ namespace nccad
 {
 	public partial class frmTechnologiedateneditor_erw : Form
 	{
-    private frmMaster myMaster;
-    internal TextBox txtRueckstellmass;
-    internal TextBox txtWinkel;
-    internal TextBox txtToolSchlichtenUebermass;
-    internal ComboBox cboBahnkorrektur;
-    internal ComboBox cboBearbeitung;
-    internal TextBox txtToolVorschubZ;
-    internal TextBox txtToolTiefe;
-    internal TextBox txtToolVorschub;
-    internal TextBox txtToolZustellung;
-    internal TextBox txtToolDurchmesser;
-    internal ComboBox cboTool;
-    internal TextBox txtBAE_Drehzahl;
-    internal TextBox txtSpannung;
-    internal TextBox txtVersatz;
-    internal TextBox txtSichAbstZ;
-    internal TextBox txtSicherheitsabstand;
-    internal ComboBox cboBearbeitungsrichtung;
-    internal TextBox txtSchlichhoehe;
-    internal TextBox txtUeberlFaktor;
-    internal Button btnTechnoBahn;
-    internal Button btnTechnoTyp;
-    internal Label labDurchmesser;
-    internal TextBox txtZNullpunktVersch;
-    internal TextBox txtDrehzahlUAchseSchruppen;
-    internal ComboBox cboDrehrichtungU;
-    internal TextBox txtDrehzahlUAchseSchlichten;
-    internal TextBox txtDWarteZeit;
-    internal TextBox txtDosierZeit;
-    internal TextBox tbxVorschubSchlichten;
-    internal TextBox tbxDrehzahlSchlichten;
-    internal TextBox tbxSchlichtHoehe;
 		/// <summary>
 		/// Locks every input field whose value is fixed by the turning group Gruppennummer on the
 		/// active plane, and writes the fixed value into it. Fields that are not fixed are enabled

@@ -11,51 +11,6 @@ namespace nccad
     {
         #region Variable
 
-        frmMaster myMaster;
-        internal TextBox txtRueckstellmass;
-        internal TextBox txtWinkel;
-        internal TextBox txtToolSchlichtenUebermass;
-        internal TextBox txtToolVorschubZ;
-        internal TextBox txtToolTiefe;
-        internal TextBox txtToolVorschub;
-        internal TextBox txtToolZustellung;
-        internal TextBox txtToolDurchmesser;
-        internal ComboBox cboTool;
-        internal CheckBox chkStopHandb;
-        internal TextBox txtVersatz;
-        internal TextBox txtSichAbstZ;
-        internal TextBox txtSicherheitsabstand;
-        internal ComboBox cboBearbeitungsrichtung;
-        internal CheckBox chkPulsfktAktiv;
-        internal TextBox txtPulsabstand;
-        internal TextBox txtSchlichhoehe;
-        internal TextBox txtUeberlFaktor;
-        internal TabControl tabctrlTechno;
-        internal TabPage tabpageTechnoBearbeitung;
-        internal CheckBox chkTiefenregelung;
-        internal CheckBox chkTascheMitInseln;
-        internal TextBox txtZNullpunktVersch;
-        internal TextBox txtDrehzahlUAchseSchruppen;
-        internal CheckBox chkHelix;
-        internal CheckBox chkAnAbfahren;
-        internal TextBox txtNullpunkt;
-        internal CheckBox chkNullpunkt;
-        internal CheckBox chkAchsentausch;
-        internal TextBox txtVorschubB;
-        internal TextBox txtWinkelB;
-        internal TextBox txtVorschubU;
-        internal TextBox txtWinkelU;
-        internal TextBox txtUeberlappfakEintauchen;
-        internal TextBox txtDrehzahlUAchseSchlichten;
-        internal TextBox txtDWarteZeit;
-        internal TextBox txtDosierZeit;
-        internal TextBox txtDurchmGewWerkzFase;
-        internal TextBox txtVerweilzeit;
-        internal TextBox txtReduzierwert;
-        internal TextBox tbxVorschubSchlichten;
-        internal TextBox tbxDrehzahlSchlichten;
-        internal CheckBox cbxMitSchlichtgang;
-        internal TextBox tbxSchlichtHoehe;
 
 
 
