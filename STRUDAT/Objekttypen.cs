@@ -25,6 +25,9 @@ namespace STRUDAT
         LANGLOCH = 17,
         ELLIPSE = 18,
         THREAD_GEOMETRY = 49,
+        ABSTECHEN = 51,
+        GEWINDE_INNEN = 103,
+        GEWINDE_AUSSEN = 104,
         NC_PUNKT = 200,
         // No other code in the tree names these two; their numbers are kept apart from every
         // code that is in use.

@@ -2,18 +2,6 @@ using System;
 
 namespace nccad
 {
-    [Flags]
-    public enum AnimateWindowStyle : int
-    {
-        AW_HOR_POSITIVE = 1,
-        AW_HOR_NEGATIVE = 2,
-        AW_VER_POSITIVE = 4,
-        AW_VER_NEGATIVE = 8,
-        AW_CENTER = 16,
-        AW_SLIDE = 262144,
-        AW_BLEND = 524288
-    };
-
     internal delegate void MeldungAnHmiCallback(int Art);
 
     // Kommunikationsleitungen

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using MISC;
-using IniKomponenten;
 using INTERPRETER;
 using KOSY_MOVE;
 using DEV_UTILS;
@@ -81,7 +80,7 @@ namespace nccad
 
 						// The default speed is the middle of the unit's range. For example, a
 						// minimum of 1000 and a maximum of 5000 give 3000.
-						DAT.A.BAEDrehzahl = ((float)DAT.A.BaeValuesActive.DrehzahlMin + (float)DAT.A.BaeValuesActive.DrehzahlMax) / 2;
+						DAT.A.BAEDrehzahl = (int)(((float)DAT.A.BaeValuesActive.DrehzahlMin + (float)DAT.A.BaeValuesActive.DrehzahlMax) / 2);
 						txtBAE_Drehzahl.Text = string.Format(global::System.Globalization.CultureInfo.InvariantCulture, "{0:F2}", DAT.A.BAEDrehzahl);
 
 						spannung = BAE.SpannungAusDrehzahl(DAT.A.BAEDrehzahl, DAT.A.BaeValuesActive.DrehzahlMax, DAT.A.BaeValuesActive.DrehzahlMin,DAT.A.BaeValuesActive.SpannungMax, DAT.A.BaeValuesActive.SpannungMin, DAT.A.BaeValuesActive.kSteuerspannungMax);
@@ -164,7 +163,7 @@ namespace nccad
 						DAT.A.BaeValuesActive.SpannungMax = DAT.A.BaeValues[(int)BAE.BAEArray.CRC06].SpannungMax;
 
 
-						DAT.A.BAEDrehzahl = ((float)DAT.A.BaeValuesActive.DrehzahlMin + (float)DAT.A.BaeValuesActive.DrehzahlMax) / 2;
+						DAT.A.BAEDrehzahl = (int)(((float)DAT.A.BaeValuesActive.DrehzahlMin + (float)DAT.A.BaeValuesActive.DrehzahlMax) / 2);
 						txtBAE_Drehzahl.Text = string.Format(global::System.Globalization.CultureInfo.InvariantCulture, "{0:F2}", DAT.A.BAEDrehzahl);
 					}
 					else if (cboBearbeitungseinheit.SelectedIndex == 4)
@@ -198,7 +197,7 @@ namespace nccad
 						DAT.A.BaeValuesActive.SpannungMax = DAT.A.BaeValues[(int)BAE.BAEArray.CRC07].SpannungMax;
 
 
-						DAT.A.BAEDrehzahl = ((float)DAT.A.BaeValuesActive.DrehzahlMin + (float)DAT.A.BaeValuesActive.DrehzahlMax) / 2;
+						DAT.A.BAEDrehzahl = (int)(((float)DAT.A.BaeValuesActive.DrehzahlMin + (float)DAT.A.BaeValuesActive.DrehzahlMax) / 2);
 						txtBAE_Drehzahl.Text = string.Format(global::System.Globalization.CultureInfo.InvariantCulture, "{0:F2}", DAT.A.BAEDrehzahl);
 					}
 					else if (cboBearbeitungseinheit.SelectedIndex == 5)
@@ -232,7 +231,7 @@ namespace nccad
 						DAT.A.BaeValuesActive = DAT.A.BaeValues[(int)BAE.BAEArray.C2_2KWRUDEX];
 
 
-						DAT.A.BAEDrehzahl = ((float)DAT.A.BaeValuesActive.DrehzahlMin + (float)DAT.A.BaeValuesActive.DrehzahlMax) / 2;
+						DAT.A.BAEDrehzahl = (int)(((float)DAT.A.BaeValuesActive.DrehzahlMin + (float)DAT.A.BaeValuesActive.DrehzahlMax) / 2);
 						txtBAE_Drehzahl.Text = string.Format(global::System.Globalization.CultureInfo.InvariantCulture, "{0:F2}", DAT.A.BAEDrehzahl);
 					}
 					else if (DAT.A.CustSet.BLDCerlaubt && cboBearbeitungseinheit.SelectedIndex == 6)
@@ -266,7 +265,7 @@ namespace nccad
 						DAT.A.BaeValuesActive = DAT.A.BaeValues[(int)BAE.BAEArray.C5KWAXIMA];
 
 
-						DAT.A.BAEDrehzahl = ((float)DAT.A.BaeValuesActive.DrehzahlMin + (float)DAT.A.BaeValuesActive.DrehzahlMax) / 2;
+						DAT.A.BAEDrehzahl = (int)(((float)DAT.A.BaeValuesActive.DrehzahlMin + (float)DAT.A.BaeValuesActive.DrehzahlMax) / 2);
 						txtBAE_Drehzahl.Text = string.Format(global::System.Globalization.CultureInfo.InvariantCulture, "{0:F2}", DAT.A.BAEDrehzahl);
 					}
 					// The voltage is derived only for indices 3 to 6. For indices 0 to 2,
@@ -338,7 +337,7 @@ namespace nccad
 					DAT.A.BaeValuesActive.SpannungMin = DAT.A.BaeValues[(int)BAE.BAEArray.C2_2KWRUDEX].SpannungMin;
 					DAT.A.BaeValuesActive = DAT.A.BaeValues[(int)BAE.BAEArray.C2_2KWRUDEX];
 
-					DAT.A.BAEDrehzahl = ((float)DAT.A.BaeValuesActive.DrehzahlMin + (float)DAT.A.BaeValuesActive.DrehzahlMax) / 2;
+					DAT.A.BAEDrehzahl = (int)(((float)DAT.A.BaeValuesActive.DrehzahlMin + (float)DAT.A.BaeValuesActive.DrehzahlMax) / 2);
 					txtBAE_Drehzahl.Text = string.Format(global::System.Globalization.CultureInfo.InvariantCulture, "{0:F2}", DAT.A.BAEDrehzahl);
 				}
 				// On a lathe the voltage is computed for every selection, including index 0 with

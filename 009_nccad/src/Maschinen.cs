@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using KOSY;
 using System.Windows.Forms;
 
 namespace nccad

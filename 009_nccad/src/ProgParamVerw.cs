@@ -8,6 +8,7 @@ using STRUDAT;
 using DAT;
 using INI_FILE_HANDLING;
 using Sprache_nccad;
+using DEV_UTILS;
 
 namespace nccad
 {
@@ -45,10 +46,10 @@ namespace nccad
 
             // Every parameter struct is initialised before defaults are written into
             // DefaultParams. Later loads assume all three exist.
-            MISC.FileImportExport.InitialisiereParameterStruct(ref DAT.A.DefaultParams);
-            MISC.FileImportExport.InitialisiereParameterStruct(ref DAT.A.InitParams);
-            MISC.FileImportExport.InitialisiereParameterStruct(ref DAT.A.ArbParams);
-            myFImpEx.SetzeDefaultInParamStruct(ref DAT.A.DefaultParams);
+            MISC.FileImportExport.InitialisiereParameterStruct(out DAT.A.DefaultParams);
+            MISC.FileImportExport.InitialisiereParameterStruct(out DAT.A.InitParams);
+            MISC.FileImportExport.InitialisiereParameterStruct(out DAT.A.ArbParams);
+            myFImpEx.SetzeDefaultInParamStruct(out DAT.A.DefaultParams);
 
 
             MISC.FileImportExport.InitialisiereUmkehrSpielStruct(ref DAT.A.DefaultUS);
@@ -3539,21 +3540,21 @@ namespace nccad
                 if (DAT.A.Pfade.pfnMAKROS_MAKRO_1.Length > 0)
                 {
                     if (File.Exists(DAT.A.Pfade.pfnMAKROS_MAKRO_1))
-                        myMakro.MakroLadenAusPfad(DAT.A.Pfade.pfnMAKROS_MAKRO_1, false, ref testReturn);
+                        myMakro.MakroLadenAusPfad(DAT.A.Pfade.pfnMAKROS_MAKRO_1, false, out testReturn);
                     else
                         MessageBox.Show("StartMakro1-Datei nicht gefunden!", "Entwickler-Info", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 if (DAT.A.Pfade.pfnMAKROS_MAKRO_2.Length > 0)
                 {
                     if (File.Exists(DAT.A.Pfade.pfnMAKROS_MAKRO_2))
-                        myMakro.MakroLadenAusPfad(DAT.A.Pfade.pfnMAKROS_MAKRO_2, false, ref testReturn);
+                        myMakro.MakroLadenAusPfad(DAT.A.Pfade.pfnMAKROS_MAKRO_2, false, out testReturn);
                     else
                         MessageBox.Show("StartMakro2-Datei nicht gefunden!", "Entwickler-Info", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 if (DAT.A.Pfade.pfnMAKROS_MAKRO_3.Length > 0)
                 {
                     if (File.Exists(DAT.A.Pfade.pfnMAKROS_MAKRO_3))
-                        myMakro.MakroLadenAusPfad(DAT.A.Pfade.pfnMAKROS_MAKRO_3, false, ref testReturn);
+                        myMakro.MakroLadenAusPfad(DAT.A.Pfade.pfnMAKROS_MAKRO_3, false, out testReturn);
                     else
                         MessageBox.Show("StartMakro3-Datei nicht gefunden!", "Entwickler-Info", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }

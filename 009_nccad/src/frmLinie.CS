@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using KOSY;
-using INI_FILE_Handling;
 using Sprache_nccad;
 
 namespace nccad

@@ -7,7 +7,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using INI_FILE_HANDLING;
-using KOSY;
 using MISC;
 
 #endregion

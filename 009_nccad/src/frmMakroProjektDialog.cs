@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using KOSY_COM_ENUMS_AND_CONSTANTS;
-using KOSY_DATA;
 using KOSY_UTILS;
 
 namespace nccad

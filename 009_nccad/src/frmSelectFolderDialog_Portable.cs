@@ -381,8 +381,8 @@ namespace nccad
                 // ===============================================
                      MISC.FileImportExport.SavePrivateIniXMLFile(
                         DAT.A.IniPathFileName,
-                        (DAT.A.SaveSections)(MyE.SaveSections.details ),
-                        ref nccad.frmMaster.ErrorCode);
+                        DAT.A.SaveSections.InitPfade,
+                        out nccad.frmMaster.ErrorCode);
             }
 
             // ------------------------------------------------

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using static nccad.std;
-using static nccad.F;
 
 namespace nccad
 {

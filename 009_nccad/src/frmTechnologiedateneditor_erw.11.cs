@@ -9,7 +9,6 @@ using DRATAVAN;
 using STRUDAT;
 using INTERPRETER;
 using CM_M;
-using DATA;
 using AForge.Video.DirectShow;
 using AForge.Video;
 namespace nccad

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Globalization;
 
-using CAD_DLL;
 using System.Drawing.Imaging;
 using System.Xml.XPath;
 using INTERPRETER;

@@ -23,7 +23,7 @@ namespace nccad
             label10.Text = Sprache_nccad.TexteNccad.GetText(4678);
 
             //////////////// Gerade ///////////////////
-            if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)Type_Obj.Gerade_ || myMaster.btnCADGerade.Checked)
+            if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)STRUDAT.CAD_TYPEN.GERADE || myMaster.btnCADGerade.Checked)
             {
                 // Selection 0 is axial turning, with the directions WH313/WH314.
                 if (cboBearbeitung.SelectedIndex == 0) // AXIAL
@@ -85,7 +85,7 @@ namespace nccad
                 }
             }
             ////////////// Polygon//////////////////////
-            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)Type_Obj.Polygon_ || myMaster.btnCADPolygon.Checked || DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)Type_Obj.Kurve_Interpolation || myMaster.btnKurveInterpolation.Checked || DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)Type_Obj.Kurve_Bezier || myMaster.btnKurveApproximation.Checked)
+            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)STRUDAT.CAD_TYPEN.POLYGON || myMaster.btnCADPolygon.Checked || DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)STRUDAT.CAD_TYPEN.INTERPOLATION || myMaster.btnKurveInterpolation.Checked || DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)STRUDAT.CAD_TYPEN.SPLINE || myMaster.btnKurveApproximation.Checked)
             {
                 //Drehen Axial
                 if (cboBearbeitung.SelectedIndex == 0)
@@ -170,7 +170,7 @@ namespace nccad
                 }
             }
 
-            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)Type_Obj.Gewinde_Innen || DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)Type_Obj.Gewinde_Aussen || myMaster.btnCADGewindeInnen.Checked || myMaster.btnCADGewindeAussen.Checked)
+            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)STRUDAT.CAD_TYPEN.GEWINDE_INNEN || DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)STRUDAT.CAD_TYPEN.GEWINDE_AUSSEN || myMaster.btnCADGewindeInnen.Checked || myMaster.btnCADGewindeAussen.Checked)
             {
                 // Threads get a compensation entry only for selection 0. The two directions are
                 // added for every selection.
@@ -201,7 +201,7 @@ namespace nccad
 
                 ////////////// Abstechen ///////////////////////
             }
-            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)Type_Obj.Stechen || myMaster.btnCADAbstechen.Checked)
+            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)STRUDAT.CAD_TYPEN.ABSTECHEN || myMaster.btnCADAbstechen.Checked)
             {
                 // Parting-off uses its own pair of directions and the reset distance in place of
                 // the overlap factor. As with threads, compensation is only offered for selection

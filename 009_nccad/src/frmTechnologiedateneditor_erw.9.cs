@@ -2,10 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Resources;
-using mKOSY;
-using CMOD_SIC_GEO;
 
-using UTIL = Global.UTIL;
 
 namespace nccad
 {
@@ -27,11 +24,11 @@ namespace nccad
 				// The first branch covers modes 1, 4 and 6, plus mode 3 when the active plane is
 				// above 1. The else-if covers modes 2 and 5, plus mode 3 on plane 1. Mode 3 with a
 				// plane below 1, or any other mode, leaves the current hint unchanged.
-				if ((Global.DAT.A.File_Data[Global.DAT.A.FileNr].Betriebsmode == 1) 
-					|| Global.DAT.A.File_Data[Global.DAT.A.FileNr].Betriebsmode == 4
-					|| ((Global.DAT.A.File_Data[Global.DAT.A.FileNr].Betriebsmode == 3)
-					&& (Global.DAT.A.File_Data[Global.DAT.A.FileNr].ActivePlane > 1)
-				    || Global.DAT.A.File_Data[Global.DAT.A.FileNr].Betriebsmode == 6))
+				if ((DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 1) 
+					|| DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 4
+					|| ((DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 3)
+					&& (DAT.A.File_Data[DAT.A.FileNr].ActivePlane > 1)
+				    || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 6))
 				{
 					// A negative value means no group is loaded for machining. In that case the
 					// hint follows the CAD object's Typ or the checked CAD draw button. Otherwise
@@ -41,7 +38,7 @@ namespace nccad
 					{
 						// The object is read from CAD_Daten at Objekt_auslesen, so the index must
 						// be valid for the current file even when a draw button decides the case.
-						if ((Global.DAT.A.CAD_Daten[Global.DAT.A.FileNr][Objekt_auslesen].Typ == 49)
+						if ((DAT.A.CAD_Daten[DAT.A.FileNr][Objekt_auslesen].Typ == 49)
 							|| (myMaster.btnCADGewinde.Checked))
 						{
 							// Gewinde (Innen)
@@ -103,10 +100,10 @@ namespace nccad
 						}
 					}
 				}
-				else if (Global.DAT.A.File_Data[Global.DAT.A.FileNr].Betriebsmode == 2 
-					|| ((Global.DAT.A.File_Data[Global.DAT.A.FileNr].Betriebsmode == 3)
-						&& (Global.DAT.A.File_Data[Global.DAT.A.FileNr].ActivePlane == 1))
-					|| Global.DAT.A.File_Data[Global.DAT.A.FileNr].Betriebsmode == 5)
+				else if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 2 
+					|| ((DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 3)
+						&& (DAT.A.File_Data[DAT.A.FileNr].ActivePlane == 1))
+					|| DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 5)
 				{
 					if (frmMaster.Gruppe_geladen_f_Bearbeitung < 0)
 					{
@@ -114,7 +111,7 @@ namespace nccad
 						// The branches are tested in order, and the first match wins. An object's
 						// Typ can therefore be overridden by an earlier checked button, for
 						// example a checked line button when the object is an arc.
-						if ((Global.DAT.A.CAD_Daten[Global.DAT.A.FileNr][Objekt_auslesen].Typ == 2)
+						if ((DAT.A.CAD_Daten[DAT.A.FileNr][Objekt_auslesen].Typ == 2)
 							|| (myMaster.btnCADGerade.Checked))
 						{
 							// Gerade
@@ -152,7 +149,7 @@ namespace nccad
 							// The extra entries for index 2, and 3 or 4 for lines, only give a
 							// hint when Di is nonzero. With Di equal to zero they keep the
 							// previous hint.
-							if (Global.DAT.A.Werkstueckabmessungen[Global.DAT.A.FileNr].Di != 0)
+							if (DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Di != 0)
 							{
 								if (this.cboBearbeitung.SelectedIndex == 2)
 								{
@@ -180,7 +177,7 @@ namespace nccad
 								}
 							}
 						}
-						else if ((Global.DAT.A.CAD_Daten[Global.DAT.A.FileNr][Objekt_auslesen].Typ == 5)
+						else if ((DAT.A.CAD_Daten[DAT.A.FileNr][Objekt_auslesen].Typ == 5)
 							|| (myMaster.btnCADBogen.Checked))
 						{
 							// Bogen
@@ -212,7 +209,7 @@ namespace nccad
 									frmMaster.ToolTipText = global::ResNccad.Texte.GetTextHinweisbilder(52);
 								}
 							}
-							if (Global.DAT.A.Werkstueckabmessungen[Global.DAT.A.FileNr].Di != 0)
+							if (DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Di != 0)
 							{
 								if (this.cboBearbeitung.SelectedIndex == 2)
 								{
@@ -230,7 +227,7 @@ namespace nccad
 								}
 							}
 						}
-						else if ((Global.DAT.A.CAD_Daten[Global.DAT.A.FileNr][Objekt_auslesen].Typ == 6)
+						else if ((DAT.A.CAD_Daten[DAT.A.FileNr][Objekt_auslesen].Typ == 6)
 							|| (myMaster.btnCADPolygon.Checked))
 						{
 							// Polygon
@@ -262,7 +259,7 @@ namespace nccad
 									frmMaster.ToolTipText = global::ResNccad.Texte.GetTextHinweisbilder(52);
 								}
 							}							
-							if (Global.DAT.A.Werkstueckabmessungen[Global.DAT.A.FileNr].Di != 0)
+							if (DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Di != 0)
 							{
 								if (this.cboBearbeitung.SelectedIndex == 2)
 								{
@@ -280,8 +277,8 @@ namespace nccad
 								}
 							}
 						}
-						else if ((Global.DAT.A.CAD_Daten[Global.DAT.A.FileNr][Objekt_auslesen].Typ == 104)
-							|| (myMaster.btnCADGewindeAussen.Checked || (Global.DAT.A.CAD_Daten[Global.DAT.A.FileNr][Objekt_auslesen].Typ == 103)))
+						else if ((DAT.A.CAD_Daten[DAT.A.FileNr][Objekt_auslesen].Typ == 104)
+							|| (myMaster.btnCADGewindeAussen.Checked || (DAT.A.CAD_Daten[DAT.A.FileNr][Objekt_auslesen].Typ == 103)))
 						{
 							//Gewinde Außen
 							if (this.cboBearbeitung.SelectedIndex == 0)
@@ -299,7 +296,7 @@ namespace nccad
 							}
 
 						}
-						else if ((Global.DAT.A.CAD_Daten[Global.DAT.A.FileNr][Objekt_auslesen].Typ == 51)
+						else if ((DAT.A.CAD_Daten[DAT.A.FileNr][Objekt_auslesen].Typ == 51)
 							|| (myMaster.btnCADAbstechen.Checked))
 						{
 							// Abstechen

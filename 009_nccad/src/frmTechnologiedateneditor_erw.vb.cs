@@ -2,13 +2,10 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Drawing.Drawing2D;
-using DATA;
 using DEV_UTILS;
 using INI_FILE_HANDLING;
 using KOSY_MOVE;
-using mwEntities;
 using MWBridge;
-using mwInterop;
 using nccad;
 using OUTM;
 using ResNccad;
@@ -29,7 +26,7 @@ namespace nccad
             if (DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == -1)
                 return;
             // Wenn es sich um ein Gerades Objekt handelt
-            if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == OBJECT_TYP.cadGerade)
+            if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_TYPEN.GERADE)
             {
                 // Übergabe, wenn Schruppen dann Außendrehen
                 if (DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == (int)BEARBEITUNGS_TYP.BEARBEITUNG_DREHEN_PLANAUSSEN)
@@ -95,7 +92,7 @@ namespace nccad
                 }
             }
             // Wenn es sich um ein Bogenobjekt handelt
-            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == OBJECT_TYP.cadPAK || DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == OBJECT_TYP.cadKreis || DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == OBJECT_TYP.cadKreis3P)
+            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_TYPEN.BOGEN || DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_TYPEN.KREIS)
             {
                 // Übergabe, wenn Schruppen dann Außendrehen
                 if (DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == (int)BEARBEITUNGS_TYP.BEARBEITUNG_DREHEN_PLANAUSSEN)
@@ -136,7 +133,7 @@ namespace nccad
                 }
             }
             // Wenn es sich um ein Außendrehen Objekt handelt
-            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == OBJECT_TYP.cad_Zyl_AD)
+            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_TYPEN.POLYGON)
             {
                 // Übergabe, wenn Schruppen dann Außendrehen
                 if (DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == (int)BEARBEITUNGS_TYP.BEARBEITUNG_DREHEN_PLANAUSSEN)
@@ -174,7 +171,7 @@ namespace nccad
                 }
             }
             // Wenn es sich um ein Gewindestechen radial Objekt handelt
-            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == OBJECT_TYP.cad_GewindestechenR)
+            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_TYPEN.GEWINDE_INNEN)
             {
                 // Übergabe, wenn Schruppen dann Gewinde Innendrehen
                 if (DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == (int)BEARBEITUNGS_TYP.BEARBEITUNG_DREHEN_GEWINDEINNEN)
@@ -197,7 +194,7 @@ namespace nccad
                 }
             }
             // Wenn es sich um ein Gewindestechen radial Objekt handelt
-            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == OBJECT_TYP.cad_GewindestechenA)
+            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_TYPEN.GEWINDE_AUSSEN)
             {
                 // Übergabe, wenn Schruppen dann Gewinde Außendrehen
                 if (DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == (int)BEARBEITUNGS_TYP.BEARBEITUNG_DREHEN_GEWINDEAUSSEN)
@@ -217,7 +214,7 @@ namespace nccad
                 }
             }
             // Wenn es sich um ein Abstechen radial Objekt handelt
-            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == OBJECT_TYP.cad_ABSTECHEN)
+            else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_TYPEN.ABSTECHEN)
             {
                 // Übergabe, wenn Schruppen dann Ausmuten
                 if (DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == (int)BEARBEITUNGS_TYP.BEARBEITUNG_DREHEN_ABSTECHEN)
