@@ -2,7 +2,6 @@ using System;
 using KOSY_MOVE;
 using DEV_UTILS;
 using STRUDAT;
-using DATA;
 using OUTM;
 using KOSY_UTILS;
 using MAGL;

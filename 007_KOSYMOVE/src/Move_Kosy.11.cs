@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using GeneralTypes;
-using MyData;
 
 
 namespace KOSY_MOVE

@@ -1,10 +1,8 @@
 using System;
 using DAT;
 using DEV_UTILS;
-using CrossThreadControlHandler;
 using OUTM;
 using System.Windows.Forms;
-using MagLib;
 
 namespace KOSY_MOVE
 {
@@ -307,11 +305,11 @@ namespace KOSY_MOVE
             {
 			    // Header for the circle command. The following fields use the same order as the
 			    // spool path.
-			    myOutCOM.SendBef( 0xF2, 0x16, ref ErrorCode, 1000); //22
+			    myOutCOM.SendBef( 0xF2, 0x16, out ErrorCode, 1000); //22
 			    if (ErrorCode == 0)
 			    {
-			        myOutCOM.SendByte(cFehlerIgn, ref ErrorCode);
-			        if (ErrorCode == 0) myOutCOM.SendByte(cBHEnable, ref ErrorCode);
+			        myOutCOM.SendByte(cFehlerIgn, out ErrorCode);
+			        if (ErrorCode == 0) myOutCOM.SendByte(cBHEnable, out ErrorCode);
 			        if (ErrorCode == 0) myOutCOM.SendLong(vf2, ref ErrorCode);
 			        if (ErrorCode == 0) myOutCOM.SendInt(speeddiv, ref ErrorCode);
 			        if (ErrorCode == 0) myOutCOM.SendInt(vminpos, ref ErrorCode);
@@ -319,9 +317,9 @@ namespace KOSY_MOVE
 			        if (ErrorCode == 0) myOutCOM.SendLong(iPosDifX, ref ErrorCode);
 			        if (ErrorCode == 0) myOutCOM.SendLong(iPosDifZ, ref ErrorCode);
 			        if (ErrorCode == 0) myOutCOM.SendLong(iPosSum, ref ErrorCode);
-			        if (ErrorCode == 0) myOutCOM.SendByte(cGebRichtung, ref ErrorCode);
+			        if (ErrorCode == 0) myOutCOM.SendByte(cGebRichtung, out ErrorCode);
 			        // Runs even after a send error; ErrorCode is passed through.
-			        myOutCOM.WaitCode(6, ref ErrorCode);
+			        myOutCOM.WaitCode(6, out ErrorCode);
 			        if (ErrorCode == 0) myOutCOM.HandleStep(ref ErrorCode);
 			    }
 			    // Brakes are released only when the move completed without error and no stop was

@@ -3,7 +3,6 @@ using System.Timers;
 using System.Windows.Forms;
 using DEV_UTILS;
 using OUTM;
-using DATA;
 using STRUDAT;
 using MAGL;
 
@@ -692,11 +691,11 @@ namespace KOSY_MOVE
 			{		//**** BEGINN der Kommunikations-Kontrolle *******************************
 				// The command is announced with a 1000 timeout. The payload follows only if this
 				// step succeeded, and code 6 is awaited after the last field.
-				myOutCOM.SendBef(242, 22, ref ErrorCode, 1000);		//Kreisbogen soll eingeleitet werden, Befehlskontrolle
+				myOutCOM.SendBef(242, 22, out ErrorCode, 1000);		//Kreisbogen soll eingeleitet werden, Befehlskontrolle
 				if(ErrorCode == 0)
 				{
-					myOutCOM.SendByte(KommandoByte, ref ErrorCode);
-					if(ErrorCode == 0) myOutCOM.SendByte(ControlByte, ref ErrorCode);					//ControlByte
+					myOutCOM.SendByte(KommandoByte, out ErrorCode);
+					if(ErrorCode == 0) myOutCOM.SendByte(ControlByte, out ErrorCode);					//ControlByte
 					if(ErrorCode == 0) myOutCOM.SendLong(TheoDauer, ref ErrorCode);
 					if(ErrorCode == 0) myOutCOM.SendInt(StartRampLowSpeed, ref ErrorCode);
 					if(ErrorCode == 0) myOutCOM.SendInt(StopRampLowSpeed, ref ErrorCode);
@@ -704,12 +703,12 @@ namespace KOSY_MOVE
 					if(ErrorCode == 0) myOutCOM.SendLong(deltaStart1, ref ErrorCode);
 					if(ErrorCode == 0) myOutCOM.SendLong(deltaStart2, ref ErrorCode);
 					if(ErrorCode == 0) myOutCOM.SendLong(radiusStart, ref ErrorCode);
-					if(ErrorCode == 0) myOutCOM.SendByte(ModusByte, ref ErrorCode);					//ModusByte
+					if(ErrorCode == 0) myOutCOM.SendByte(ModusByte, out ErrorCode);					//ModusByte
 					if(ErrorCode == 0) myOutCOM.SendLong(deltaEnd1, ref ErrorCode);
 					if(ErrorCode == 0) myOutCOM.SendLong(deltaEnd2, ref ErrorCode);
 					if(ErrorCode == 0) myOutCOM.SendLong(wegSchritte, ref ErrorCode);
 
-					myOutCOM.WaitCode(6, ref ErrorCode);
+					myOutCOM.WaitCode(6, out ErrorCode);
 					if(ErrorCode == 0) myOutCOM.HandleStep(ref ErrorCode);
 				}
 				// As in the spool path, the brakes are released only when no stop is pending and

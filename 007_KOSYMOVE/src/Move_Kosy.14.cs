@@ -831,12 +831,12 @@ namespace KOSY_MOVE
                 // The 22 passed with the command has to match the bytes sent after it: 3 bytes
                 // plus the longs and ints for the speeds, points, radius and steps. Adding a field
                 // here changes that count.
-                myOutCOM.SendBef(0xF2, 22, ref ErrorCode, 1000);
+                myOutCOM.SendBef(0xF2, 22, out ErrorCode, 1000);
                 if (ErrorCode == 0)
                 {
-                    myOutCOM.SendByte(Verzweigung, ref ErrorCode);
+                    myOutCOM.SendByte(Verzweigung, out ErrorCode);
                     if (ErrorCode == 0)
-                        myOutCOM.SendByte(Achsen, ref ErrorCode);
+                        myOutCOM.SendByte(Achsen, out ErrorCode);
                     if (ErrorCode == 0)
                         myOutCOM.SendLong(RealKosyHighSpeed, ref ErrorCode);
                     if (ErrorCode == 0)
@@ -852,7 +852,7 @@ namespace KOSY_MOVE
                     if (ErrorCode == 0)
                         myOutCOM.SendLong(KatX1, ref ErrorCode);
                     if (ErrorCode == 0)
-                        myOutCOM.SendByte(Richtungen, ref ErrorCode);
+                        myOutCOM.SendByte(Richtungen, out ErrorCode);
                     if (ErrorCode == 0)
                         myOutCOM.SendLong(X3, ref ErrorCode);
                     if (ErrorCode == 0)
@@ -862,7 +862,7 @@ namespace KOSY_MOVE
 
                     // Waits for the controller's code 6 even after an earlier error, and the wait
                     // sees that ErrorCode. HandleStep runs only on success.
-                    myOutCOM.WaitCode(6, ref ErrorCode);
+                    myOutCOM.WaitCode(6, out ErrorCode);
 
                     if (ErrorCode == 0)
                         myOutCOM.HandleStep(ref ErrorCode);

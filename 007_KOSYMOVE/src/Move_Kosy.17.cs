@@ -1,7 +1,6 @@
 namespace KOSY_MOVE {
     using System;
     using System.Windows.Forms;
-    using DEBUG_DIALOG;
     using OUTM;
 
     public partial class Move_Kosy{

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DATA;
 using DEV_UTILS;
-using GlobalTypes;
 using OUTM;
 using STRUDAT;
 
@@ -229,7 +227,7 @@ namespace KOSY_MOVE
 			{
 				if(AAchse!=0)
 				{
-					tempLastMove.Befehl = (int)MOVetyp.LookAheadLine;
+					tempLastMove.Befehl = (int)AheadBefehle.aheadSpoolGerade;
 					tempLastMove.MotorFlag = iMotor;
 					tempLastMove.DX=0;
 					tempLastMove.DY=0;
@@ -867,7 +865,7 @@ namespace KOSY_MOVE
 						if(CheckLookAheadAngle(tempLastMove)==true)
 						{
 							// first correct the last move 
-							if(LastMove.Befehl == (int)MOVetyp.LookAheadLine)
+							if(LastMove.Befehl == (int)AheadBefehle.aheadSpoolGerade)
 							{
 								// The previous look-ahead line is allowed to end at its top speed,
 								// so that speed can carry into this move.
@@ -993,7 +991,7 @@ namespace KOSY_MOVE
 				else // es wird ein vorhandene Bewegungssatz ausgeführt
 				{
 					// Finishes any pending look-ahead move before this move is sent directly.
-					if(LastMove.Befehl == (int)MOVetyp.LookAheadLine)
+					if(LastMove.Befehl == (int)AheadBefehle.aheadSpoolGerade)
 					{
 						MaxHz = LastMove.FeedStart * 10;// die konstante Zeit beginnt beim FeedStart
 						MaxFrequenz = LastMove.FeedMax * 10;

@@ -2,7 +2,6 @@ namespace KOSY_MOVE {
   using System;
 #region Using directives
 
-  using DATA;
   using DEV_UTILS;
   using OUTM;
 
@@ -626,13 +625,13 @@ namespace KOSY_MOVE {
 
                           HelpLow = System.Math.Min(HelpLow, DAT.A.KosyRampeStart * DAT.A.StepFaktor);
 
-                          myOutCOM.SendBef(68, 22, ref ErrorCode, 1000);
+                          myOutCOM.SendBef(68, 22, out ErrorCode, 1000);
                           if (ErrorCode == 0) {
                             myOutCOM.SendByte(HelpLow);
                             myOutCOM.SendByte(0);
                             myOutCOM.SendByte(2);
                             myOutCOM.SendByte(2);
-                            myOutCOM.WaitCode(6, ref ErrorCode);
+                            myOutCOM.WaitCode(6, out ErrorCode);
                             if (ErrorCode == 0) {
                               myOutCOM.HandleStep(ref ErrorCode);
                             }

@@ -1,8 +1,4 @@
 using System;
-using DEV_UTILS.DEV_UTILS;
-using OUTM = KOSY_MOVE.KOSY_OUT_MASTER;
-using MAGL = ABTASTDAT.MAGL;
-using MISC = KOSY_MOVE.KOSY_OUT_MASTER.KOSY_MISC;
 
 namespace KOSY_MOVE
 {
@@ -234,13 +230,13 @@ namespace KOSY_MOVE
                     // count, timer value, condition byte, mask, pattern. Each send runs only while
                     // ErrorCode is still 0, so the first failing step's code is the one returned.
                     // Changing the order changes what the controller reads.
-                    myOutCOM.SendBef(201, 22, ref ErrorCode, 1000);
+                    myOutCOM.SendBef(201, 22, out ErrorCode, 1000);
 
                     if (ErrorCode == 0)
-                        myOutCOM.SendByte(Motoradresse, ref ErrorCode);
+                        myOutCOM.SendByte(Motoradresse, out ErrorCode);
 
                     if (ErrorCode == 0)
-                        myOutCOM.SendByte(Richtung, ref ErrorCode);
+                        myOutCOM.SendByte(Richtung, out ErrorCode);
 
                     if (ErrorCode == 0)
                         myOutCOM.SendLong(WegSchritteSP, ref ErrorCode);
@@ -249,16 +245,16 @@ namespace KOSY_MOVE
                         myOutCOM.SendLongInt(Timerwert, ref ErrorCode);
 
                     if (ErrorCode == 0) //LogikMuster 
-                        myOutCOM.SendByte(Trennzeichen, ref ErrorCode);
+                        myOutCOM.SendByte(Trennzeichen, out ErrorCode);
 
                     if (ErrorCode == 0) //Maske
-                        myOutCOM.SendByte(StopMaske, ref ErrorCode);
+                        myOutCOM.SendByte(StopMaske, out ErrorCode);
 
                     if (ErrorCode == 0) //Muster
-                        myOutCOM.SendByte(StopMuster, ref ErrorCode);
+                        myOutCOM.SendByte(StopMuster, out ErrorCode);
 
                     if (ErrorCode == 0)
-                        myOutCOM.WaitCode(0x6, ref ErrorCode);
+                        myOutCOM.WaitCode(0x6, out ErrorCode);
 
                     if (ErrorCode == 0)
                     {
@@ -292,7 +288,7 @@ namespace KOSY_MOVE
         /// input:
         /// Parameter: Motor,Weg,Geschwindigkeit,Maske,Muster,Bedingungen
         /// </INHALT>>
-        public bool TasteAn(DAT.A.ABTAST_PARAMETER_MOVE antasten, out int ErrorCode)
+        public bool TasteAn(DAT.A.ABTAST_PARAMETER_MOVE antasten, ref int ErrorCode)
         {
             bool Erfolg = false;
             ErrorCode = 0;
@@ -322,7 +318,7 @@ namespace KOSY_MOVE
         /// Parameter: Motor,Weg,Geschwindigkeit,Maske,Muster,Bedingungen
         /// Position
         /// </INHALT>>
-        public bool TasteAnPosition(DAT.A.ABTAST_PARAMETER_MOVE antasten, double _Antastposition, out int ErrorCode)
+        public bool TasteAnPosition(DAT.A.ABTAST_PARAMETER_MOVE antasten, double _Antastposition, ref int ErrorCode)
         {
             bool Erfolg = false;
             double _Antastweg = 0.0;
@@ -378,12 +374,12 @@ namespace KOSY_MOVE
         /// Anfahrhoehe
         /// Geschwindigkeit
         /// </INHALT>>
-        public bool FahreAn(int Motor, double Anfahrhoehe, double Geschwindigkeit, out int ErrorCode)
+        public bool FahreAn(int Motor, double Anfahrhoehe, double Geschwindigkeit, ref int ErrorCode)
         {
-            return FahreAn(Motor, 0, Anfahrhoehe, Geschwindigkeit, out ErrorCode);
+            return FahreAn(Motor, 0, Anfahrhoehe, Geschwindigkeit, ref ErrorCode);
         }
 
-        public bool FahreAn(int Motor, int MassArt, double Anfahrhoehe, double Geschwindigkeit, out int ErrorCode)
+        public bool FahreAn(int Motor, int MassArt, double Anfahrhoehe, double Geschwindigkeit, ref int ErrorCode)
         {
             bool Erfolg = false;
             double XWeg = 0.0;
@@ -407,7 +403,7 @@ namespace KOSY_MOVE
             return Erfolg;
         }
 
-        public bool FahreMitRueckzug(int Motor, double ZielPos, double Rueckzug, int Maske, int Muster, out int ErrorCode)
+        public bool FahreMitRueckzug(int Motor, double ZielPos, double Rueckzug, int Maske, int Muster, ref int ErrorCode)
         {
             bool Erfolg = false;
             bool _Erfolg = true;
@@ -692,25 +688,25 @@ namespace KOSY_MOVE
                 // Command 243 sends the motor mask, direction mask, timer, conditions, mask and
                 // pattern. It then sends one target per moving axis in ascending axis order, and
                 // the controller reads them against the mask.
-                myOutCOM.SendBef(243, 22, ref ErrorCode, 1000);
+                myOutCOM.SendBef(243, 22, out ErrorCode, 1000);
 
                 if (ErrorCode == 0)
-                    myOutCOM.SendByte(locendmotor, ref ErrorCode);
+                    myOutCOM.SendByte(locendmotor, out ErrorCode);
 
                 if (ErrorCode == 0)
-                    myOutCOM.SendByte(Richtung, ref ErrorCode);
+                    myOutCOM.SendByte(Richtung, out ErrorCode);
 
                 if (ErrorCode == 0)
                     myOutCOM.SendLongInt(IntTimer, ref ErrorCode);
 
                 if (ErrorCode == 0) //LogikMuster 
-                    myOutCOM.SendByte(Bedingungenint, ref ErrorCode);
+                    myOutCOM.SendByte(Bedingungenint, out ErrorCode);
 
                 if (ErrorCode == 0) //Maske
-                    myOutCOM.SendByte(Maske, ref ErrorCode);
+                    myOutCOM.SendByte(Maske, out ErrorCode);
 
                 if (ErrorCode == 0) //Muster
-                    myOutCOM.SendByte(Muster, ref ErrorCode);
+                    myOutCOM.SendByte(Muster, out ErrorCode);
 
                 for (i = 0; i <= 7; i++)
                 {
@@ -723,7 +719,7 @@ namespace KOSY_MOVE
                 }
 
                 if (ErrorCode == 0)
-                    myOutCOM.WaitCode(0x6, ref ErrorCode);
+                    myOutCOM.WaitCode(0x6, out ErrorCode);
 
                 if (ErrorCode == 0)
                 {

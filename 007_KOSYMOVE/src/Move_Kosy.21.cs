@@ -108,7 +108,7 @@ namespace KOSY_MOVE
                 DAT.A.StopFlag = false;
                 BremsFaktor = Math.Max(1, (BremsFaktor * DAT.A.BremsFaktor / 100));
                 BremsFaktor = Math.Max(1, (BremsFaktor * DAT.A.BremsZFaktor / 100));
-                myOutCOM.SendBef(75, 22, ref ErrorFlag);
+                myOutCOM.SendBef(75, 22, out ErrorFlag, OUTM.OutCOM.NormTOut);
                 if (ErrorFlag == 0)
                 {
                     CalcStartStopMasterTimerwert(BremsFaktor, out IdleTimer);
@@ -137,7 +137,7 @@ namespace KOSY_MOVE
 
                     myOutCOM.SendLong(Steps, ref ErrorFlag);
 
-                    myOutCOM.WaitCode(6, ref ErrorFlag);
+                    myOutCOM.WaitCode(6, out ErrorFlag);
                     if (ErrorFlag == 0)
                         myOutCOM.HandleStep(ref ErrorFlag);
                 }
@@ -335,7 +335,7 @@ namespace KOSY_MOVE
             OnMoveKosy_ValueChanged(8);
 
 
-            myOutCOM.WaitCode(22, ref ErrorCode);
+            myOutCOM.WaitCode(22, out ErrorCode);
             if (ErrorCode == 0)
             {
                 myOutCOM.SendLong(nDiv, ref ErrorCode);
@@ -349,7 +349,7 @@ namespace KOSY_MOVE
 
                 // Code 6 acknowledges the parameters. Only then is stepping followed by
                 // HandleStep.
-                myOutCOM.WaitCode(6, ref ErrorCode);
+                myOutCOM.WaitCode(6, out ErrorCode);
                 if (ErrorCode == 0)
                 {
                     myOutCOM.HandleStep(ref ErrorCode);

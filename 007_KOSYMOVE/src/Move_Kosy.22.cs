@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using MAGL;
 using STRUDAT;
 using DAT;
-using WZD;
 using OUTM;
 using MISC;
-using _G1;
 
 ///---- NAMESPACE -------------------------------------------------------------
 namespace KOSY_MOVE

@@ -2,7 +2,6 @@ using System;
 using DEV_UTILS;
 using STRUDAT;
 using OUTM;
-using DATA;
 using MAGL;
 
 namespace KOSY_MOVE

@@ -4,7 +4,6 @@ using DEV_UTILS;
 using KOSY_MOVE;
 using MAGL;
 using STRUDAT;
-using DATA;
 
 
 namespace KOSY_MOVE

@@ -1,7 +1,6 @@
 using System;
 using System.IO.Ports;
 using System.Windows.Forms;
-using KOSY_COM;
 using DAT;
 using UTIL;
 
@@ -1031,7 +1030,7 @@ namespace KOSY_MOVE
                 // byte to signal it.
                 if (DriveFreqRamp <= DAT.A.KosyRampeStart * DAT.A.StepFaktor) //                                     //26012004 <= gegen < getauscht
                 {
-                    if ((DAT.COMD.ControlProps & (int)EControlProps.KosyRampe) == (int)EControlProps.KosyRampe)
+                    if ((DAT.COMD.ControlProps & DAT.COMD.conSlowMotion) == DAT.COMD.conSlowMotion)
                     {
                         CalcStartStopMasterTimerwertCursorSng(BremsKoeff, out DriveFreqMin);
                         DAT.A.SlowOffset = 128;
@@ -1266,7 +1265,7 @@ namespace KOSY_MOVE
             // wait for the step code, then HandleStep. Fields are sent in this exact order and
             // width, and the optional Compz and Compu follow the transfer class.
             myOutCOM.SendByte(FlagSrv);
-            myOutCOM.WaitCode(LinCodes.KOSY_LIN_VGANFG, ref ErrorCode);
+            myOutCOM.WaitCode(LinCodes.KOSY_LIN_VGANFG, out ErrorCode);
             if (ErrorCode == ErrorConst.AllOK)
             {
                 myOutCOM.SendByte(MaxAchse);
@@ -1285,7 +1284,7 @@ namespace KOSY_MOVE
                 }
                 if (Flag2Achs > 4) myOutCOM.SendLong(Compu, ref ErrorCode);
 
-                myOutCOM.WaitCode(LinCodes.KOSY_LIN_VGSTEP, ref ErrorCode);
+                myOutCOM.WaitCode(LinCodes.KOSY_LIN_VGSTEP, out ErrorCode);
                 if (ErrorCode == ErrorConst.AllOK)
                 {
                     myOutCOM.HandleStep(ref ErrorCode);

@@ -1,7 +1,5 @@
 using System;
 
-using KOSY_OUTM;
-using KOSY_DATA;
 
 namespace KOSY_MOVE
 {

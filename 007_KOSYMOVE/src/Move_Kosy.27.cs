@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using STRUDAT;
 using DAT;
 using OUTM;
-using MELFF;
-using SET;
-using ACM;
 using DEV_UTILS;
 
 namespace KOSY_MOVE
@@ -810,14 +807,14 @@ namespace KOSY_MOVE
 									if (DAT.A.PosIstZ + DiffZ > DAT.A.TempPosRefZ + DAT.A.PosRefZ)
 									{
 										Geschw = Math.Min(Geschw, DAT.A.KosyRampeStart * DAT.A.StepFaktor);
-										myOutCOM.SendBef(0x44, 22, ref ErrorCode, 1000);
+										myOutCOM.SendBef(0x44, 22, out ErrorCode, 1000);
 										if (ErrorCode == 0)
 										{
 											myOutCOM.SendByte((int)Geschw);
 											myOutCOM.SendByte(0);
 											myOutCOM.SendByte(2);
 											myOutCOM.SendByte(2);
-											myOutCOM.WaitCode(06, ref ErrorCode);
+											myOutCOM.WaitCode(06, out ErrorCode);
 											if (ErrorCode == 0)
 											{
 												myOutCOM.HandleStep(ref ErrorCode);
@@ -1007,7 +1004,7 @@ namespace KOSY_MOVE
 
 			OnMoveKosy_ValueChanged(8);
 
-			myOutCOM.WaitCode(22, ref ErrorCode);
+			myOutCOM.WaitCode(22, out ErrorCode);
 
 			DiffAbs += DAT.A.SlowOffset;
 
@@ -1031,7 +1028,7 @@ namespace KOSY_MOVE
 				}
 				myOutCOM.SendByte(Signal);
 				myOutCOM.SendLong(PulsTest, ref ErrorCode);
-				myOutCOM.WaitCode(06, ref ErrorCode);
+				myOutCOM.WaitCode(06, out ErrorCode);
 				if (ErrorCode == 0)
 				{
 					myOutCOM.HandleStep(ref ErrorCode);

@@ -1085,14 +1085,14 @@ namespace KOSY_MOVE
 								&& DAT.A.PosIstZ > DAT.A.TempPosRefZ+DAT.A.PosRefZ)
 							{
 								SpeedCount=Math.Min(SpeedCount,DAT.A.KosyRampeStart*DAT.A.StepFaktor);
-								myOutCOM.SendBef(68,22,ref ErrorCode,1000);
+								myOutCOM.SendBef(68,22,out ErrorCode,1000);
 								if (ErrorCode==0)
 								{
 									myOutCOM.SendByte(SpeedCount);
 									myOutCOM.SendByte(0);
 									myOutCOM.SendByte(2);
 									myOutCOM.SendByte(2);
-									myOutCOM.WaitCode(6,ref ErrorCode);
+									myOutCOM.WaitCode(6,out ErrorCode);
 									if (ErrorCode==0)
 										myOutCOM.HandleStep(ref ErrorCode);
 								}
@@ -1310,7 +1310,7 @@ namespace KOSY_MOVE
                 OnMoveKosy_ValueChanged(8);
                 // Parameters are sent only after the controller answers code 22 to the command
                 // byte sent above.
-                myOutCOM.WaitCode(22, ref ErrorCode);
+                myOutCOM.WaitCode(22, out ErrorCode);
                 Richtung += DAT.A.SlowOffset;
 				if (ErrorCode==0)
 				{
@@ -1338,7 +1338,7 @@ namespace KOSY_MOVE
 
 					// Code 6 acknowledges the move parameters. HandleStep then follows the running
 					// move.
-					myOutCOM.WaitCode(6,ref ErrorCode);
+					myOutCOM.WaitCode(6,out ErrorCode);
 					if (ErrorCode==0)
 						myOutCOM.HandleStep(ref ErrorCode);
 				}

@@ -1105,14 +1105,14 @@ namespace KOSY_MOVE
 						else if (DAT.A.DepthCorrOk && DAT.A.MitZAchse && (num33 & 7) == 4 && num18 == 0 && DAT.A.PosIstZ + num23 > DAT.A.TempPosRefZ + DAT.A.PosRefZ)
 						{
 							num46 = Math.Min(num46, DAT.A.KosyRampeStart * DAT.A.StepFaktor);
-							this.myOutCOM.SendBef(68, 22, ref ErrorCode, 1000);
+							this.myOutCOM.SendBef(68, 22, out ErrorCode, 1000);
 							if (ErrorCode == 0)
 							{
 								this.myOutCOM.SendByte(num46);
 								this.myOutCOM.SendByte(0);
 								this.myOutCOM.SendByte(2);
 								this.myOutCOM.SendByte(2);
-								this.myOutCOM.WaitCode(6, ref ErrorCode);
+								this.myOutCOM.WaitCode(6, out ErrorCode);
 								if (ErrorCode == 0)
 								{
 									this.myOutCOM.HandleStep(ref ErrorCode);
@@ -1332,7 +1332,7 @@ namespace KOSY_MOVE
 				this.OnMoveKosy_ValueChanged(8);
 				// The controller must answer 22 before the parameter block is sent. After that the
 				// order and width of each field must match what the controller expects.
-				this.myOutCOM.WaitCode(22, ref ErrorCode);
+				this.myOutCOM.WaitCode(22, out ErrorCode);
 				num50 += (int)DAT.A.SlowOffset;
 				if (ErrorCode == 0)
 				{
@@ -1356,7 +1356,7 @@ namespace KOSY_MOVE
 					{
 						this.myOutCOM.SendLong(num15, ref ErrorCode);
 					}
-					this.myOutCOM.WaitCode(6, ref ErrorCode);
+					this.myOutCOM.WaitCode(6, out ErrorCode);
 					if (ErrorCode == 0)
 					{
 						this.myOutCOM.HandleStep(ref ErrorCode);

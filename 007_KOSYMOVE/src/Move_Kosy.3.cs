@@ -2,12 +2,8 @@ using System;
 using System.Windows.Forms;
 using STRUDAT;
 using DEV_UTILS;
-using Common;
-using STR_CHARAKT;
-using DATA;
 using MISC;
 using OUTM;
-using CUTTER;
 
 namespace KOSY_MOVE
 {
@@ -129,7 +125,7 @@ namespace KOSY_MOVE
             SumInter3 = 0;
             SumInter4 = 0;
             SumInter7 = 0;
-            OnMoveKosy_ValueChanged((Int32)ChangeValue.GotoNormalMode);
+            OnMoveKosy_ValueChanged(DAT.Constants.LowSpeedChange);
             Dir = MotorSave;
             SumInter2 = Dir;
             OldMoveFlag = 0;
@@ -991,7 +987,7 @@ namespace KOSY_MOVE
             ConstHelp = CalcDiffAbsMax / LowSpeedHelp;
             Weg = Weg / ConstHelp;
             DAT.A.RealLowSpeed = (Double)Weg;
-            OnMoveKosy_ValueChanged((Int32)ChangeValue.GotoNormalMode);
+            OnMoveKosy_ValueChanged(DAT.Constants.LowSpeedChange);
             ActAchs += DAT.A.SlowOffset;
             if (ErrorCode == 0)
             {

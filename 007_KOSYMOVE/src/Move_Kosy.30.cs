@@ -1,11 +1,7 @@
-using Global_Ini;
-
 namespace KOSY_MOVE
 {
     public partial class Move_Kosy
     {
-        public delegate void MoveKosy_ShowErrorHandler(string tmpMessage, bool ShowMessage);
-
         #region  Bewegungsbefehle 
         //GERADE_ABSOLUT_MNP
         //######################################################################

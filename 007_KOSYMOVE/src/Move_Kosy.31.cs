@@ -1,6 +1,5 @@
 using System;
 using DEV_UTILS;
-using DATA;
 using MAGL;
 using OUTM;
 
@@ -716,14 +715,14 @@ namespace KOSY_MOVE
 										if (DAT.A.PosIstZ + cint_Steps_Z_Ausgleich > DAT.A.TempPosRefZ + DAT.A.PosRefZ)
 										{
 											cint_Fahrt = System.Math.Min(cint_Fahrt, DAT.A.KosyRampeStart * DAT.A.StepFaktor);
-											myOutCOM.SendBef((byte)68, (byte)22, ref ErrorCode, 1000);
+											myOutCOM.SendBef((byte)68, (byte)22, out ErrorCode, 1000);
 											if (ErrorCode == 0)
 											{
 												myOutCOM.SendByte(cint_Fahrt);
 												myOutCOM.SendByte(0);
 												myOutCOM.SendByte(2);
 												myOutCOM.SendByte(2);
-												myOutCOM.WaitCode((byte)6, ref ErrorCode);
+												myOutCOM.WaitCode((byte)6, out ErrorCode);
 												if (ErrorCode == 0)
 												{
 													myOutCOM.HandleStep(ref ErrorCode);
@@ -938,7 +937,7 @@ namespace KOSY_MOVE
 			OnMoveKosy_ValueChanged(8);
 
 			// Warten bis Motoren frei sind 
-			myOutCOM.WaitCode((byte)22, ref ErrorCode);
+			myOutCOM.WaitCode((byte)22, out ErrorCode);
 
 			if (ErrorCode == 0)
 			{
@@ -961,7 +960,7 @@ namespace KOSY_MOVE
 					myOutCOM.SendLong(cint_P4, ref ErrorCode);
 				}
 
-				myOutCOM.WaitCode((byte)6, ref ErrorCode);
+				myOutCOM.WaitCode((byte)6, out ErrorCode);
 
 				if (ErrorCode == 0)
 				{

@@ -560,14 +560,14 @@ namespace KOSY_MOVE
                                     {
                                         HighSpeedValue = Math.Min(HighSpeedValue, 125);
 
-                                        myOutCOM.SendBef(0x2c, 0x16, ref ErrorCode, 1000);
+                                        myOutCOM.SendBef(0x2c, 0x16, out ErrorCode, 1000);
                                         if (ErrorCode == 0)
                                         {
                                             myOutCOM.SendByte(HighSpeedValue);
                                             myOutCOM.SendByte(0);
                                             myOutCOM.SendByte(10 + 6);
                                             myOutCOM.SendByte(0);
-                                            myOutCOM.WaitCode(6, ref ErrorCode);
+                                            myOutCOM.WaitCode(6, out ErrorCode);
                                         }
                                         return;
                                     }
@@ -792,7 +792,7 @@ namespace KOSY_MOVE
             DAT.A.RealLowSpeed = MKF_TempSpeed;
             OnMoveKosy_ValueChanged(8);
 
-            myOutCOM.WaitCode(22, ref ErrorCode);
+            myOutCOM.WaitCode(22, out ErrorCode);
             if (ErrorCode == 0)
             {
                 myOutCOM.SendByte(SPhase);// phase
@@ -828,7 +828,7 @@ namespace KOSY_MOVE
                 if (HighSpeed3Dim > 0)
                     myOutCOM.SendLong(KettenWert3, ref ErrorCode);
 
-                myOutCOM.WaitCode(6, ref ErrorCode);
+                myOutCOM.WaitCode(6, out ErrorCode);
                 if (ErrorCode == 0)
                 {
                     myOutCOM.HandleStep(ref ErrorCode);
@@ -1051,6 +1051,21 @@ namespace KOSY_MOVE
                 IndexSoll2 = IndexStart;
 
             }
+        }
+
+        /// <summary>
+        /// CalcSpeedWerte that also gives the timer values (OutCOM.CalcTimerwert) of the start and
+        /// the target frequency as they come back, both passed in tenths like the frequencies.
+        /// </summary>
+        public void CalcSpeedWerte(ref int StartFrequenz, ref int SollFrequenz, long MaxSchritte,
+                                   out int AnzahlBTKonstant, out int IndexStart, out int IndexSoll1, out int IndexSoll2,
+                                   out int StartParFrequenz, out int SollParFrequenz)
+        {
+            CalcSpeedWerte(ref StartFrequenz, ref SollFrequenz, MaxSchritte, out AnzahlBTKonstant, out IndexStart, out IndexSoll1, out IndexSoll2);
+            StartParFrequenz = 0;
+            SollParFrequenz = 0;
+            myOutCOM.CalcTimerwert(StartFrequenz / 10, ref StartParFrequenz);
+            myOutCOM.CalcTimerwert(SollFrequenz / 10, ref SollParFrequenz);
         }
     }
 }

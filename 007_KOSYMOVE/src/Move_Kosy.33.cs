@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DEV_UTILS;
-using SYSPOS;
 
 namespace KOSY_MOVE
 {			
@@ -66,7 +65,7 @@ namespace KOSY_MOVE
                         // The command is sent after HomeGeradeNeu whenever StopFlag is clear.
                         // ErrorCode is passed on by reference, so whatever the homing left in it
                         // reaches SendBef.
-                        myOutCOM.SendBef(56, 22, ref ErrorCode, 1000);
+                        myOutCOM.SendBef(56, 22, out ErrorCode, 1000);
 						if (ErrorCode == 0)
 						{
 							// The controller expects the converted timer value, not the raw reload
@@ -74,7 +73,7 @@ namespace KOSY_MOVE
 							// HandleStep.
 							CalcStartStopMasterTimerwert(ReloadCounterX,out testx);
 							myOutCOM.SendLongInt(testx,ref ErrorCode);
-							myOutCOM.WaitCode(6,ref ErrorCode);
+							myOutCOM.WaitCode(6,out ErrorCode);
 							if (ErrorCode == 0)
 							{
 								myOutCOM.HandleStep(ref ErrorCode);
@@ -95,12 +94,12 @@ namespace KOSY_MOVE
 							
 					if (!DAT.A.StopFlag)
 					{
-                        myOutCOM.SendBef(58, 22, ref ErrorCode, 1000);
+                        myOutCOM.SendBef(58, 22, out ErrorCode, 1000);
 						if (ErrorCode == 0)
 						{	
 							CalcStartStopMasterTimerwert(ReloadCounterZ,out testy);
 							myOutCOM.SendLongInt(testy,ref ErrorCode);
-							myOutCOM.WaitCode(6,ref ErrorCode);
+							myOutCOM.WaitCode(6,out ErrorCode);
 							if (ErrorCode == 0)
 							{
 								myOutCOM.HandleStep(ref ErrorCode);
@@ -126,14 +125,14 @@ namespace KOSY_MOVE
 			// before the controller is asked, so the display changes even when the control is not
 			// ready.
 			DAT.A.RealLowSpeed =(double)ReloadCounter / 100;
-            OnMoveKosy_ValueChanged(EventType.eLoRe);
-            myOutCOM.SendBef(90, 22, ref ErrorCode, 1000);
+            OnMoveKosy_ValueChanged(DAT.Constants.LowSpeedChange);
+            myOutCOM.SendBef(90, 22, out ErrorCode, 1000);
 			if (ErrorCode == 0)
 			{
 				int reload;
 				CalcStartStopMasterTimerwert(ReloadCounter,out reload);
 				myOutCOM.SendLongInt(reload,ref ErrorCode);
-				myOutCOM.WaitCode(6,ref ErrorCode);
+				myOutCOM.WaitCode(6,out ErrorCode);
 				if (ErrorCode == 0)
 				{
 					myOutCOM.HandleStep(ref ErrorCode);
@@ -635,10 +634,10 @@ namespace KOSY_MOVE
 						Achse = 3*Achse;
 				
 						DAT.A.RealLowSpeed=RampWertNeumotor;
-						OnMoveKosy_ValueChanged(EventType.eLoRe); 
+						OnMoveKosy_ValueChanged(DAT.Constants.LowSpeedChange); 
 				
 				
-						myOutCOM.WaitCode(22,ref ErrorCode);
+						myOutCOM.WaitCode(22,out ErrorCode);
 
 						if (ErrorCode==0)
 						{
@@ -657,7 +656,7 @@ namespace KOSY_MOVE
 							myOutCOM.SendLong(ReloadStepsOnRamp,ref ErrorCode);
 							myOutCOM.SendLong(Y2Distanz,ref ErrorCode);
 							myOutCOM.SendLong(Z2Distanz,ref ErrorCode);
-							myOutCOM.WaitCode(6,ref ErrorCode);
+							myOutCOM.WaitCode(6,out ErrorCode);
 							if (ErrorCode==0)
 							{
 								myOutCOM.HandleStep(ref ErrorCode);
@@ -925,12 +924,12 @@ namespace KOSY_MOVE
 					}
 				}
 				DAT.A.RealLowSpeed=RampWertNeumotor;  //aufrunden
-				OnMoveKosy_ValueChanged(EventType.eLoRe);
+				OnMoveKosy_ValueChanged(DAT.Constants.LowSpeedChange);
 				Achse += 3;
 				myOutCOM.SendByte(33);
 		
 				Achse=3*Achse;
-				myOutCOM.WaitCode(22,ref ErrorCode);
+				myOutCOM.WaitCode(22,out ErrorCode);
 				if (ErrorCode==0)
 				{
 					myOutCOM.SendByte(Achse);
@@ -943,7 +942,7 @@ namespace KOSY_MOVE
 					myOutCOM.SendLong(mydist,ref ErrorCode);
 					myOutCOM.SendLong(Y2Distanz,ref ErrorCode);
 					myOutCOM.SendLong(Z2Distanz,ref ErrorCode);
-					myOutCOM.WaitCode(6,ref ErrorCode);
+					myOutCOM.WaitCode(6,out ErrorCode);
 					if (ErrorCode==0)
 					{
 						myOutCOM.HandleStep(ref ErrorCode);

@@ -235,7 +235,7 @@ namespace KOSY_MOVE
 
 						// The controller must answer 0x16 before the parameter block. If it does
 						// not, ErrorCode is set and nothing more is sent.
-						myOutCOM.WaitCode (0x16, ref ErrorCode); // NCA_Step_Ready
+						myOutCOM.WaitCode (0x16, out ErrorCode); // NCA_Step_Ready
 						if (ErrorCode == 0)
 						{
 							myOutCOM.SendByte   (PosAchse);
@@ -258,7 +258,7 @@ namespace KOSY_MOVE
 
 							// HandleStep runs only after the controller acknowledges the whole
 							// block with 0x06.
-							myOutCOM.WaitCode (0x06, ref ErrorCode); // OK_OUT
+							myOutCOM.WaitCode (0x06, out ErrorCode); // OK_OUT
 							if (ErrorCode == 0)
 							{
 								myOutCOM.HandleStep (ref ErrorCode);
@@ -427,7 +427,7 @@ namespace KOSY_MOVE
 						DAT.A.RealLowSpeed = APulse_100;
 						OnMoveKosy_ValueChanged (8);
 
-						myOutCOM.WaitCode (0x16, ref ErrorCode); // NCA_Step_Ready
+						myOutCOM.WaitCode (0x16, out ErrorCode); // NCA_Step_Ready
 						if (ErrorCode == 0)
 						{
 							myOutCOM.SendByte   (PosAchse);
@@ -446,7 +446,7 @@ namespace KOSY_MOVE
 							myOutCOM.SendLong   (Distance2, ref ErrorCode);
 							myOutCOM.SendLong   (Distance3, ref ErrorCode);
 
-							myOutCOM.WaitCode   (0x06, ref ErrorCode); // OK_OUT
+							myOutCOM.WaitCode   (0x06, out ErrorCode); // OK_OUT
 							if (ErrorCode == 0)
 							{
 								myOutCOM.HandleStep (ref ErrorCode);
@@ -758,7 +758,7 @@ namespace KOSY_MOVE
 
 					myOutCOM.SendByte (0x21); // lastSpeed
 
-					myOutCOM.WaitCode (0x16, ref ErrorCode); // NCA_Step_Ready
+					myOutCOM.WaitCode (0x16, out ErrorCode); // NCA_Step_Ready
 					if (ErrorCode == 0)
 					{
 						myOutCOM.SendByte   (PosAchse);
@@ -782,7 +782,7 @@ namespace KOSY_MOVE
 						myOutCOM.SendLong   (Distance2, ref ErrorCode);
 						myOutCOM.SendLong   (Distance3, ref ErrorCode);
 
-						myOutCOM.WaitCode   (0x06, ref ErrorCode); // OK_OUT
+						myOutCOM.WaitCode   (0x06, out ErrorCode); // OK_OUT
 						if (ErrorCode == 0)
 						{
 							myOutCOM.HandleStep (ref ErrorCode);
@@ -1039,7 +1039,7 @@ namespace KOSY_MOVE
 
 				PosAchse = 3 * PosAchse;
 
-				myOutCOM.WaitCode (0x16, ref ErrorCode); // NCA_Step_Ready
+				myOutCOM.WaitCode (0x16, out ErrorCode); // NCA_Step_Ready
 				if (ErrorCode == 0)
 				{
 					myOutCOM.SendByte   (PosAchse);
@@ -1056,7 +1056,7 @@ namespace KOSY_MOVE
 					myOutCOM.SendLong   (Distance2, ref ErrorCode);
 					myOutCOM.SendLong   (Distance3, ref ErrorCode);
 
-					myOutCOM.WaitCode   (0x06, ref ErrorCode); // OK_OUT
+					myOutCOM.WaitCode   (0x06, out ErrorCode); // OK_OUT
 					if (ErrorCode == 0)
 					{
 						myOutCOM.HandleStep (ref ErrorCode);

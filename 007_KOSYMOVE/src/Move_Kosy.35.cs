@@ -296,7 +296,7 @@ namespace KOSY_MOVE
 		    Xweg   = dDist/sekZiel;
 
             GV.RealLowSpeed = Xweg;
-            OnMoveKosy_ValueChanged(TLoop.EingabeMaschEinstellung.Horizontal_Reinigung);
+            OnMoveKosy_ValueChanged(DAT.Constants.LowSpeedChange);
 
 		    // The main axis index must already be set by the switch on Motor at this point.
 		    // Changing that order shifts the table index that is sent.
@@ -312,7 +312,7 @@ namespace KOSY_MOVE
 		    ///Frequenztabelle holen
 		    ///----------------------------------------------------------------                 
 
-            myOutCOM.WaitCode((byte)22, ref ErrorCode);
+            myOutCOM.WaitCode((byte)22, out ErrorCode);
 
             if( ErrorCode == 0 )
             {
@@ -331,7 +331,7 @@ namespace KOSY_MOVE
                 myOutCOM.SendLong(Aweg, ref ErrorCode);
 
                 ///Fahrancstoss abwarten
-                myOutCOM.WaitCode((byte)6, ref ErrorCode);
+                myOutCOM.WaitCode((byte)6, out ErrorCode);
                 // HandleStep runs only after the controller has acknowledged with code 6.
                 if( ErrorCode == 0 ) myOutCOM.HandleStep(ref ErrorCode);
             }

@@ -589,7 +589,7 @@ namespace KOSY_MOVE
                         // The order is fixed: the command byte, then the ramp or timer value, then
                         // the sign byte, then waiting for reply code 6. The controller expects
                         // this sequence.
-                        this.myOutCOM.SendBef((byte) command, 0x16, ref stepResult, 0x3e8);
+                        this.myOutCOM.SendBef((byte) command, 0x16, out stepResult, 0x3e8);
                         if (stepResult == 0)
                         {
                             if ((COMD.ControlProps & 0x2000) == 0)
@@ -729,7 +729,7 @@ namespace KOSY_MOVE
                             // Event 8 tells listeners that RealLowSpeed has changed.
                             this.OnMoveKosy_ValueChanged(8);
                             this.myOutCOM.SendByte(sign);
-                            this.myOutCOM.WaitCode(6, ref stepResult);
+                            this.myOutCOM.WaitCode(6, out stepResult);
                             // A missing acknowledge stops everything just like the 0xff key.
                             // stepResult is then cleared, so the switch below does not report the
                             // failure again.

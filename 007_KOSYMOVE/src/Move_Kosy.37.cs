@@ -550,7 +550,7 @@ namespace KOSY_MOVE
         /// </summary>
         /// <param name="ToolNumber"></param>
         /// <param name="ErrorCode"></param>
-        public void WerkzeugWechselnDrehbank(int ToolNumber, out int ErrorCode)
+        public void WerkzeugWechselnDrehbank(int ToolNumber, ref int ErrorCode)
         {
             double Refp;
             double Newp = 0;
@@ -743,7 +743,7 @@ namespace KOSY_MOVE
         /// <summary>
         /// Werkzeugwechsel an der Drehbank; die Freifahrpositionen kommen aus den globalen Makroparametern 100 (X) und 99 (Z)
         /// </summary>
-        public void WerkzeugWechselnDrehbankStange(int ToolNumber, out int ErrorCode)
+        public void WerkzeugWechselnDrehbankStange(int ToolNumber, ref int ErrorCode)
         {
             double Refp;
             double Newp = 0;

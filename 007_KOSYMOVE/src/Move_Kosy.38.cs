@@ -259,7 +259,7 @@ namespace KOSY_MOVE
 			ChgDirFlag = 0;
 			// Blocks until the controller frees channel 22. On failure the package stays
 			// incomplete and the method leaves before sending the run type.
-			myOutCOM.WaitCode((byte)22, ref ErrorCode);//Warten Bis Kanal 22 frei ist
+			myOutCOM.WaitCode((byte)22, out ErrorCode);//Warten Bis Kanal 22 frei ist
 
 			if (ErrorCode != 0)
 				return;
@@ -336,7 +336,7 @@ namespace KOSY_MOVE
 			
 			// Code 6 is the controller's acknowledgement for the whole package. HandleStep runs
 			// only after it arrives.
-			myOutCOM.WaitCode((byte)6, ref ErrorCode);
+			myOutCOM.WaitCode((byte)6, out ErrorCode);
 			if (ErrorCode != 0)
 				return;
 
@@ -547,7 +547,7 @@ namespace KOSY_MOVE
 			tInt_SchleppZ |= (Int32)(Active & 32);
 			// Wait for channel 22 to be free before sending the package body, which follows the 76
 			// already sent.
-			myOutCOM.WaitCode((byte)22, ref ErrorCode);
+			myOutCOM.WaitCode((byte)22, out ErrorCode);
 
 			if (ErrorCode != 0)
 				return;
@@ -566,7 +566,7 @@ namespace KOSY_MOVE
 			myOutCOM.SendLong((Int32)tInt_CMD, ref ErrorCode);
 			
 			// The controller must acknowledge with 6 before the steps are processed.
-			myOutCOM.WaitCode((byte)6, ref ErrorCode);
+			myOutCOM.WaitCode((byte)6, out ErrorCode);
 			if (ErrorCode != 0)
 				return;
 
@@ -622,7 +622,7 @@ namespace KOSY_MOVE
                 Sollwert = Math.Max(1, (Sollwert * DAT.A.BremsZFaktor) / 100);//ACHTUNG Sollwertvermehrung                
                 // SendBef sends command 68 through channel 22. The following bytes are sent only
                 // if it succeeded.
-                myOutCOM.SendBef(68, 22, ref ErrorFlag);
+                myOutCOM.SendBef(68, 22, out ErrorFlag, OutCOM.NormTOut);
 				if (ErrorFlag == 0)
 				{
                     myOutCOM.SendByte(Sollwert);
@@ -630,7 +630,7 @@ namespace KOSY_MOVE
                     myOutCOM.SendByte(255);
 					myOutCOM.SendByte(2);// All Active + StepParam +Dir is complement + Flag-Swap Initial
 					myOutCOM.SendByte(0 | (Int32)CmdStep.StepparamNotActiveAndCtrlNotActive);
-					myOutCOM.WaitCode(6, ref ErrorFlag);
+					myOutCOM.WaitCode(6, out ErrorFlag);
 
 					if (ErrorFlag == 0)
 					{
@@ -652,7 +652,7 @@ namespace KOSY_MOVE
 
 				if ((DAT.COMD.ControlProps & ControlFlag.BridgeStepParamInactive) == ControlFlag.BridgeStepParamInactive)
 				{
-					myOutCOM.SendBef(68, 22, ref ErrorFlag);
+					myOutCOM.SendBef(68, 22, out ErrorFlag, OutCOM.NormTOut);
 					if (ErrorFlag == 0)
 					{
 						myOutCOM.SendByte(Sollwert);
@@ -660,7 +660,7 @@ namespace KOSY_MOVE
 						myOutCOM.SendByte(1); // All Active + StepParam
 						myOutCOM.SendByte(0 | (Int32)CmdStep.StepparamNotActiveAndCtrlNotActive);// Position.Dir is complement + Flag-Swap Initial
 
-						myOutCOM.WaitCode(6, ref ErrorFlag);
+						myOutCOM.WaitCode(6, out ErrorFlag);
 
 						if (ErrorFlag == 0)
 						{
@@ -673,7 +673,7 @@ namespace KOSY_MOVE
 				{
 					// With bit 4 of UseTastStep set, command 71 also carries a target, so the move
 					// stops at the switch or at the limit, whichever comes first.
-					myOutCOM.SendBef(71, 22, ref ErrorFlag);
+					myOutCOM.SendBef(71, 22, out ErrorFlag, OutCOM.NormTOut);
 					if (ErrorFlag == 0)
 					{
 						myOutCOM.SendByte(Sollwert);
@@ -690,7 +690,7 @@ namespace KOSY_MOVE
 						// the current position.
 						Int32 UpDownSollValue = Math.Min(DAT.A.StepsMaxZ, DAT.A.StepsRefZ);
 						myOutCOM.SendLong(UpDownSollValue,ref ErrorFlag);
-						myOutCOM.WaitCode(6, ref ErrorFlag);
+						myOutCOM.WaitCode(6, out ErrorFlag);
 						if(ErrorFlag == 0)
 						{
 							myOutCOM.HandleStep(ref ErrorFlag);
@@ -699,7 +699,7 @@ namespace KOSY_MOVE
 				}
 				else
 				{
-					myOutCOM.SendBef(68, 22, ref ErrorFlag);
+					myOutCOM.SendBef(68, 22, out ErrorFlag, OutCOM.NormTOut);
 					if (ErrorFlag == 0)
 					{
 						myOutCOM.SendByte(Sollwert);
@@ -711,7 +711,7 @@ namespace KOSY_MOVE
                         else
                             myOutCOM.SendByte(0x10 | (Int32)CmdStep.DirComplement);// StepparamActiveAndCtrlNotActive
 
-						myOutCOM.WaitCode(6, ref ErrorFlag);
+						myOutCOM.WaitCode(6, out ErrorFlag);
 						if (ErrorFlag == 0)
 							myOutCOM.HandleStep(ref ErrorFlag);
 					}
@@ -728,14 +728,14 @@ namespace KOSY_MOVE
 
                 Sollwert = Math.Max(1, (Sollwert * DAT.A.BremsFaktor) / 100);//ACHTUNG Sollwertvermehrung
                 Sollwert = Math.Max(1, (Sollwert * DAT.A.BremsZFaktor) / 100);//ACHTUNG Sollwertvermehrung                
-                myOutCOM.SendBef(68, 22, ref ErrorFlag);
+                myOutCOM.SendBef(68, 22, out ErrorFlag, OutCOM.NormTOut);
 				if (ErrorFlag == 0)
 				{
                     myOutCOM.SendByte(Sollwert);
                     myOutCOM.SendByte(255);
 					myOutCOM.SendByte(8 | (Int32)CmdStep.DirComplement);// All Active + StepParam +Dir is complement + Flag-Swap Initial
 					myOutCOM.SendByte(8 | (Int32)CmdStep.StepparamNotActiveAndCtrlNotActive);
-					myOutCOM.WaitCode(6, ref ErrorFlag);
+					myOutCOM.WaitCode(6, out ErrorFlag);
 
 					if (ErrorFlag == 0)
 					{
@@ -770,14 +770,14 @@ namespace KOSY_MOVE
 				// With no drag mode bit set, the plain command 68 is used and no target is sent.
 				if ((DAT.COMD.ControlProps & ControlFlag.SchleppModeMask) == 0)
 				{
-					myOutCOM.SendBef(68, 22, ref ErrorFlag);
+					myOutCOM.SendBef(68, 22, out ErrorFlag, OutCOM.NormTOut);
 					if (ErrorFlag == 0)
 					{
 						myOutCOM.SendByte(Sollwert);
 						myOutCOM.SendByte(0);
 						myOutCOM.SendByte(1);
 						myOutCOM.SendByte(0 | (Int32)CmdStep.StepparamNotActiveAndCtrlNotActive);
-						myOutCOM.WaitCode(6, ref ErrorFlag);
+						myOutCOM.WaitCode(6, out ErrorFlag);
 
 						if (ErrorFlag == 0)
 						{
@@ -788,7 +788,7 @@ namespace KOSY_MOVE
 				else
 				if (DAT.A.UseTastStep == 3)
 				{
-					myOutCOM.SendBef(75, 22, ref ErrorFlag);
+					myOutCOM.SendBef(75, 22, out ErrorFlag, OutCOM.NormTOut);
 					if (ErrorFlag == 0)
 					{
 						myOutCOM.SendByte(Sollwert);
@@ -807,7 +807,7 @@ namespace KOSY_MOVE
 
 						myOutCOM.SendLong(UpDownSollValue, ref ErrorFlag);
 
-						myOutCOM.WaitCode(6, ref ErrorFlag);
+						myOutCOM.WaitCode(6, out ErrorFlag);
 
 						if (ErrorFlag == 0)
 						{
@@ -817,7 +817,7 @@ namespace KOSY_MOVE
 				}
 				else
 				{
-					myOutCOM.SendBef(68, 22, ref ErrorFlag);
+					myOutCOM.SendBef(68, 22, out ErrorFlag, OutCOM.NormTOut);
 					if (ErrorFlag == 0)
 					{
 						myOutCOM.SendByte(Sollwert);
@@ -829,7 +829,7 @@ namespace KOSY_MOVE
 						else
 							myOutCOM.SendByte(0 | (Int32)CmdStep.StepparamNotActiveAndCtrlNotActive);
 
-						myOutCOM.WaitCode(6, ref ErrorFlag);
+						myOutCOM.WaitCode(6, out ErrorFlag);
 						if (ErrorFlag == 0)
 							myOutCOM.HandleStep(ref ErrorFlag);
 					}
@@ -851,14 +851,14 @@ namespace KOSY_MOVE
 				
 				if ((DAT.COMD.ControlProps & ControlFlag.SchleppModeMask) == 0)
 				{
-					myOutCOM.SendBef(68, 22, ref ErrorFlag);
+					myOutCOM.SendBef(68, 22, out ErrorFlag, OutCOM.NormTOut);
 					if (ErrorFlag == 0)
 					{
 						myOutCOM.SendByte(Sollwert);
 						myOutCOM.SendByte(0);
 						myOutCOM.SendByte(1); // All Active + StepParam
 						myOutCOM.SendByte(0 | (Int32)CmdStep.StepparamNotActiveAndCtrlNotActive);// Position.Dir is complement + Flag-Swap Initial
-						myOutCOM.WaitCode(6, ref ErrorFlag);
+						myOutCOM.WaitCode(6, out ErrorFlag);
 
 						if (ErrorFlag == 0)
 						{
@@ -869,7 +869,7 @@ namespace KOSY_MOVE
 				else
 				if (DAT.A.UseTastStep == 3)
 				{
-					myOutCOM.SendBef(75, 22, ref ErrorFlag);
+					myOutCOM.SendBef(75, 22, out ErrorFlag, OutCOM.NormTOut);
 					if (ErrorFlag == 0)
 					{
                         // In the newer step mode the first field is a timer value derived from
@@ -890,7 +890,7 @@ namespace KOSY_MOVE
 
 						myOutCOM.SendLong(UpDownSollValue, ref ErrorFlag);
 
-						myOutCOM.WaitCode(6, ref ErrorFlag);
+						myOutCOM.WaitCode(6, out ErrorFlag);
 
 						if (ErrorFlag == 0)
 						{
@@ -901,7 +901,7 @@ namespace KOSY_MOVE
 				else
 				{
 					// Command 44 is the unbounded variant of the timed move in the newer mode.
-					myOutCOM.SendBef(44, 22, ref ErrorFlag);
+					myOutCOM.SendBef(44, 22, out ErrorFlag, OutCOM.NormTOut);
 					if (ErrorFlag == 0)
 					{
                         CalcStartStopMasterTimerwert(Sollwert, out DauerflagDWord);
@@ -915,7 +915,7 @@ namespace KOSY_MOVE
 						else
 							myOutCOM.SendByte(0 | (Int32)CmdStep.StepparamNotActiveAndCtrlNotActive);
 
-						myOutCOM.WaitCode(6, ref ErrorFlag);
+						myOutCOM.WaitCode(6, out ErrorFlag);
 						if (ErrorFlag == 0)
 							myOutCOM.HandleStep(ref ErrorFlag);
 					}
@@ -929,14 +929,14 @@ namespace KOSY_MOVE
 				DAT.A.StopFlag = false;
                 Sollwert = Math.Max(1, (Sollwert * DAT.A.BremsFaktor) / 100);//ACHTUNG Sollwertvermehrung
                 Sollwert = Math.Max(1, (Sollwert * DAT.A.BremsZFaktor) / 100);//ACHTUNG Sollwertvermehrung
-				myOutCOM.SendBef(68, 22, ref ErrorFlag);
+				myOutCOM.SendBef(68, 22, out ErrorFlag, OutCOM.NormTOut);
 				if (ErrorFlag == 0)
 				{
                     myOutCOM.SendByte(Sollwert);
                     myOutCOM.SendByte(0);
                     myOutCOM.SendByte(8 | (Int32)CmdStep.DirComplement);// All Active + StepParam + Dir Minus Complement
 					myOutCOM.SendByte(8 | (Int32)CmdStep.StepparamNotActiveAndCtrlNotActive);
-					myOutCOM.WaitCode(6, ref ErrorFlag);
+					myOutCOM.WaitCode(6, out ErrorFlag);
 
 					if (ErrorFlag == 0)
 					{
@@ -963,14 +963,14 @@ namespace KOSY_MOVE
 					ErrorFlag = 0;
 					Sollwert = Math.Max(1, (Sollwert * DAT.A.BremsFaktor) / 100);//ACHTUNG Sollwertvermehrung
                     Sollwert = Math.Max(1, (Sollwert * DAT.A.BremsZFaktor) / 100);//ACHTUNG Sollwertvermehrung
-                    myOutCOM.SendBef(68, 22, ref ErrorFlag);
+                    myOutCOM.SendBef(68, 22, out ErrorFlag, OutCOM.NormTOut);
 					if (ErrorFlag == 0)
 					{
                         myOutCOM.SendByte(Sollwert);
                         myOutCOM.SendByte(0);
 						myOutCOM.SendByte(4);
 						myOutCOM.SendByte(0 | (Int32)CmdStep.StepparamNotActiveAndCtrlNotActive);
-						myOutCOM.WaitCode(6, ref ErrorFlag);
+						myOutCOM.WaitCode(6, out ErrorFlag);
 
 						if (ErrorFlag == 0)
 							myOutCOM.HandleStep(ref ErrorFlag);
@@ -982,7 +982,7 @@ namespace KOSY_MOVE
 					ErrorFlag = 0;
                     Sollwert = Math.Max(1, (Sollwert * DAT.A.BremsFaktor) / 100);//ACHTUNG Sollwertvermehrung
                     Sollwert = Math.Max(1, (Sollwert * DAT.A.BremsZFaktor) / 100);//ACHTUNG Sollwertvermehrung
-                    myOutCOM.SendBef(68, 22, ref ErrorFlag);
+                    myOutCOM.SendBef(68, 22, out ErrorFlag, OutCOM.NormTOut);
 					if (ErrorFlag == 0)
 					{
 						myOutCOM.SendByte(Sollwert);
@@ -993,7 +993,7 @@ namespace KOSY_MOVE
 							myOutCOM.SendByte(0);
 						else
 							myOutCOM.SendByte(4);
-						myOutCOM.WaitCode(6, ref ErrorFlag);
+						myOutCOM.WaitCode(6, out ErrorFlag);
 
 						if (ErrorFlag == 0)							
 							myOutCOM.HandleStep(ref ErrorFlag);
@@ -1010,7 +1010,7 @@ namespace KOSY_MOVE
 				Sollwert = Math.Max(1, (Sollwert * DAT.A.BremsFaktor) / 100);//ACHTUNG Sollwertvermehrung
                 Sollwert = Math.Max(1, (Sollwert * DAT.A.BremsZFaktor) / 100);//ACHTUNG Sollwertvermehrung
 				
-				myOutCOM.SendBef(81, 22, ref ErrorFlag);
+				myOutCOM.SendBef(81, 22, out ErrorFlag, OutCOM.NormTOut);
 				if (ErrorFlag == 0)
 				{
                     CalcStartStopMasterTimerwert(Sollwert, out DauerflagDWord);
@@ -1036,7 +1036,7 @@ namespace KOSY_MOVE
 							myOutCOM.SendByte(4);
 					}
 					
-					myOutCOM.WaitCode(6, ref ErrorFlag);
+					myOutCOM.WaitCode(6, out ErrorFlag);
 					
 					if (ErrorFlag == 0)
 						myOutCOM.HandleStep(ref ErrorFlag);										
@@ -1064,7 +1064,7 @@ namespace KOSY_MOVE
                 Sollwert = Math.Max(1, (Sollwert * DAT.A.BremsFaktor) / 100);//ACHTUNG Sollwertvermehrung
                 Sollwert = Math.Max(1, (Sollwert * DAT.A.BremsZFaktor) / 100);//ACHTUNG Sollwertvermehrung
 
-                myOutCOM.SendBef(75, 22, ref ErrorFlag);
+                myOutCOM.SendBef(75, 22, out ErrorFlag, OutCOM.NormTOut);
                 if (ErrorFlag == 0)
                 {
                     CalcStartStopMasterTimerwert(Sollwert, out DauerflagDWord);
@@ -1096,7 +1096,7 @@ namespace KOSY_MOVE
 
                     myOutCOM.SendLong(PosDWord, ref ErrorFlag);
 
-                    myOutCOM.WaitCode(6, ref ErrorFlag);
+                    myOutCOM.WaitCode(6, out ErrorFlag);
 
                     if (ErrorFlag == 0)
                         myOutCOM.HandleStep(ref ErrorFlag);

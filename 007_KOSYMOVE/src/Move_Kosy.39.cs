@@ -42,7 +42,7 @@ namespace KOSY_MOVE
                     SchalterMask = 1;
                     ErrorFlag = 0;
                     A.StopFlag = false;
-                    myOutCOM.GetPorts(ref iPort, ref ErrorFlag);
+                    myOutCOM.GetPorts(ref iPort, out ErrorFlag);
 
                     // wenn Z-Stopschalter belegt
                     if ((DAT.COMD.ControlProps & 16384u) == 16384u)
@@ -391,7 +391,7 @@ namespace KOSY_MOVE
                         // Taken over before the send, so a failed send is not retried with the
                         // same step on the next call.
                         DAT.A.HRStufeAlt = DAT.A.HRStufe;
-                        myOutCOM.SendBef((byte)Index, 22, ref ErrorCode, 1000);
+                        myOutCOM.SendBef((byte)Index, 22, out ErrorCode, 1000);
                         if (ErrorCode == 0)
                         {
                             if ((DAT.COMD.ControlProps & 8192u) == 0)
@@ -509,7 +509,7 @@ namespace KOSY_MOVE
                             // Code 6 confirms the command. On any other reply the axis is stopped
                             // and reset here, and ErrorCode is cleared so that the switch below
                             // does not handle it again.
-                            myOutCOM.WaitCode(6, ref ErrorCode);
+                            myOutCOM.WaitCode(6, out ErrorCode);
                             if (ErrorCode != 0)
                             {
                                 ErrorCode = 0;
@@ -915,7 +915,7 @@ namespace KOSY_MOVE
             // change it on both sides or not at all.
             myOutCOM.SendByte((byte)211);
 
-            myOutCOM.WaitCode(22, ref ErrorCode);
+            myOutCOM.WaitCode(22, out ErrorCode);
             if (ErrorCode == 0)
             {
                 myOutCOM.SendLong(CalcTimeAcceleratedMasterCounter, ref ErrorCode);
@@ -926,7 +926,7 @@ namespace KOSY_MOVE
                 myOutCOM.SendLong(A.StepsDiffAbsW, ref ErrorCode);
                 // Only with confirmation 6 does HandleStep follow the move; each send above sets
                 // ErrorCode, so only the last failure is kept.
-                myOutCOM.WaitCode(6, ref ErrorCode);
+                myOutCOM.WaitCode(6, out ErrorCode);
                 if (ErrorCode == 0)
                 {
                     myOutCOM.HandleStep(ref ErrorCode);

@@ -1,13 +1,9 @@
 using System;
 using DAT;
-using DATA;
 using System.Windows.Forms;
-using KOSY_UTILITIES;
 using System.Security.AccessControl;
-using KTSTRUKT;
 using System.Runtime.CompilerServices;
 
-using myMisc;
 
 namespace KOSY_MOVE
 {
@@ -711,7 +707,7 @@ namespace KOSY_MOVE
                             // Otherwise the speed values use equal start and end speeds.
                             if (ae <= A.KosyRampeStart * A.StepFaktor)
                             {
-                                if ((DAT.COMD.ControlProps & PRP_PLAPA_READY) == PRP_PLAPA_READY)
+                                if ((DAT.COMD.ControlProps & DAT.COMD.conSlowMotion) == DAT.COMD.conSlowMotion)
                                 {
                                     CalcStartStopMasterTimerwertCursorSng(bg, out bd);
                                     DAT.A.SlowOffset = c_SPOOLMOVE_NO_RAMPE;
@@ -973,7 +969,7 @@ namespace KOSY_MOVE
 
                         alpha3 = (m4 / alpha4);
                         DAT.A.RealLowSpeed = alpha3;// für Anzeige Low Speed
-                        OnMoveKosy_ValueChanged((int)ProgrammInfoUhr.EventCode.MoveKosyLowSpeed);
+                        OnMoveKosy_ValueChanged(DAT.Constants.LowSpeedChange);
 
                         AntrMaxKanal += DAT.A.SlowOffset;
 

@@ -1,7 +1,6 @@
 using System;
 using OUTM;
 using STRUDAT;
-using DATA;
 using MAGL;
 using System.Windows.Forms;
 
@@ -713,7 +712,7 @@ namespace KOSY_MOVE
                                             {
                                                 Speed = System.Math.Min(Speed,
                                                     DAT.A.KosyRampeStart * DAT.A.StepFaktor);
-                                                this.myOutCOM.SendBef(68, 22, ref ErrorCode, 1000);
+                                                this.myOutCOM.SendBef(68, 22, out ErrorCode, 1000);
                                                 if (ErrorCode == 0)
                                                 {
                                                     this.myOutCOM.SendByte(Speed);
@@ -721,7 +720,7 @@ namespace KOSY_MOVE
                                                     this.myOutCOM.SendByte(2);
                                                     this.myOutCOM.SendByte(2);
 
-                                                    this.myOutCOM.WaitCode(6, ref ErrorCode);
+                                                    this.myOutCOM.WaitCode(6, out ErrorCode);
                                                     if (ErrorCode == 0)
                                                     {
                                                         this.myOutCOM.HandleStep(ref ErrorCode);
@@ -972,7 +971,7 @@ namespace KOSY_MOVE
                 // The controller must acknowledge the opcode with code 22 before the header and
                 // coordinates are sent. If it does not, nothing more is sent, and ErrorCode
                 // carries the failure.
-                this.myOutCOM.WaitCode(22, ref ErrorCode);
+                this.myOutCOM.WaitCode(22, out ErrorCode);
                 Laufachse += DAT.A.SlowOffset;//128 slow
 
 
@@ -1011,7 +1010,7 @@ namespace KOSY_MOVE
 
                     // Code 6 confirms that the command was accepted, and only then is the step
                     // handling run.
-                    this.myOutCOM.WaitCode(6, ref ErrorCode);
+                    this.myOutCOM.WaitCode(6, out ErrorCode);
                     if (ErrorCode == 0)
                     {
                         this.myOutCOM.HandleStep(ref ErrorCode);

@@ -1,5 +1,4 @@
 using System;
-using Engine.Core;
 
 namespace KOSY_MOVE
 {
@@ -763,14 +762,14 @@ namespace KOSY_MOVE
                                                 // correction active: a separate reference travel
                                                 // command is sent and the method returns without
                                                 // sending the usual move.
-                                                myOutCOM.SendBef(0x44, 0x16, ref ErrorCode, 1000);
+                                                myOutCOM.SendBef(0x44, 0x16, out ErrorCode, 1000);
                                                 if (ErrorCode == 0)
                                                 {
                                                     myOutCOM.SendByte(UU2);
                                                     myOutCOM.SendByte(0); // Master ist L - Achse
                                                     myOutCOM.SendByte(0b_0000_0010); // Z zu U, rtz
                                                     myOutCOM.SendByte(0b_0000_0010); // Z zu U, rtz
-                                                    myOutCOM.WaitCode(6, ref ErrorCode);
+                                                    myOutCOM.WaitCode(6, out ErrorCode);
                                                     if (ErrorCode == 0)
                                                     {
                                                         myOutCOM.HandleStep(ref ErrorCode);
@@ -1035,7 +1034,7 @@ namespace KOSY_MOVE
                 // The controller's master acknowledge must arrive before the parameter block is
                 // sent. SlowOffset (128) marks a cursor start/stop timer and is added only after
                 // the *3.
-                myOutCOM.WaitCode(0x16, ref ErrorCode); // ACK MASTER
+                myOutCOM.WaitCode(0x16, out ErrorCode); // ACK MASTER
                 Befehl = Befehl + DAT.A.SlowOffset;
 
                 if (ErrorCode == 0)
@@ -1068,7 +1067,7 @@ namespace KOSY_MOVE
 
                     // Code 6 confirms that the whole block was received. Only then does HandleStep
                     // run.
-                    myOutCOM.WaitCode(0x6, ref ErrorCode);
+                    myOutCOM.WaitCode(0x6, out ErrorCode);
                     if (ErrorCode == 0)
                     {
                         myOutCOM.HandleStep(ref ErrorCode);

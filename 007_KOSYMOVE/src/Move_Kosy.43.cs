@@ -188,7 +188,7 @@ namespace KOSY_MOVE
                 // wait for code 6, then step handling. Nothing further is sent once error is
                 // nonzero.
                 myOutCOM.SendByte( 209);
-                myOutCOM.WaitCode(22, ref error);
+                myOutCOM.WaitCode(22, out error);
                 if (error == 0){
                     myOutCOM.SendByte(O810achsNr);
                     myOutCOM.SendByte(MotorFlag);
@@ -201,7 +201,7 @@ namespace KOSY_MOVE
                     myOutCOM.SendLong((int)RBremsweg1, ref error);
                     myOutCOM.SendLong((int)RBremsweg2, ref error);
                     myOutCOM.SendLong((int)RBremsweg3, ref error);
-                    myOutCOM.WaitCode(6, ref error);
+                    myOutCOM.WaitCode(6, out error);
                     if (error == 0)
                         myOutCOM.HandleStepSpielAusgleich(ref error);
                     }
@@ -354,7 +354,7 @@ namespace KOSY_MOVE
                     }
                 // X gives 9, Y gives 12 and Z gives 15, as in SpielAusgleich.
                 O810achsNr = 3*O810achsNr;
-                myOutCOM.WaitCode(22, ref error);
+                myOutCOM.WaitCode(22, out error);
                 if (error == 0){
                     myOutCOM.SendByte((byte)O810achsNr);
                     myOutCOM.SendByte((byte)MotorFlag);
@@ -366,7 +366,7 @@ namespace KOSY_MOVE
                     myOutCOM.SendLong((int)RBremsweg1, ref error);
                     myOutCOM.SendLong((int)RBremsweg2, ref error);
                     myOutCOM.SendLong((int)RBremsweg3, ref error);
-                    myOutCOM.WaitCode(6, ref error);
+                    myOutCOM.WaitCode(6, out error);
                     if (error == 0){
                         myOutCOM.HandleStepSpielAusgleich(ref error);
                         }

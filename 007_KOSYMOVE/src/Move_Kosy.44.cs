@@ -3,10 +3,6 @@ using System.Windows.Forms;
 using OUTM;
 using MISC;
 using DAT;
-using STRU;
-using Err;
-using STD;
-using KOSY;
 using MAGL;
 
 namespace KOSY_MOVE
@@ -420,7 +416,7 @@ namespace KOSY_MOVE
 			// Send command (0x22)
 			if (!A.SpoolInProgress)
 			{
-				myOutCOM.SendBef((byte)Execute.KOSYMOVEKREIS, (byte)Coms.RUN, ref ErrorCode, 1000);
+				myOutCOM.SendBef((byte)Execute.KOSYMOVEKREIS, (byte)Coms.RUN, out ErrorCode, 1000);
 
 				if (ErrorCode == 0)
 				{
@@ -461,7 +457,7 @@ namespace KOSY_MOVE
 					myOutCOM.SendLong(DY, ref ErrorCode);
 					if (ErrorCode == 0)
 					{
-						myOutCOM.WaitCode((byte)Resp.DONE, ref ErrorCode);
+						myOutCOM.WaitCode((byte)Resp.DONE, out ErrorCode);
 
 						if (ErrorCode == 0)
 						{

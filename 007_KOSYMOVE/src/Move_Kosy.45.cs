@@ -4,9 +4,7 @@ using System.Windows.Forms ;
 using System.Net.NetworkInformation;
 
 using OUTM ;
-using KOSY_Util ;
 using MISC ;
-using DATA ;
 using STRUDAT ;
 using MAGL ;
 
@@ -847,14 +845,14 @@ namespace KOSY_MOVE
 												if (DAT.A.PosIstZ + StepsZAchse > DAT.A.TempPosRefZ + DAT.A.PosRefZ)
 												{
 													FahrFreq = Math.Min(FahrFreq , DAT.A.KosyRampeStart * DAT.A.StepFaktor);
-                                                    myOutCOM.SendBef((byte)(68), (byte)(22), ref ErrorCode, 1000);
+                                                    myOutCOM.SendBef((byte)(68), (byte)(22), out ErrorCode, 1000);
 													if (ErrorCode == 0)
 													{
                                                        myOutCOM.SendByte(FahrFreq);
 													   myOutCOM.SendByte(0x00);
                                                        myOutCOM.SendByte(0x02 &(~1));
 													   myOutCOM.SendByte(2);
-                                                       myOutCOM.WaitCode((byte)(6), ref ErrorCode);
+                                                       myOutCOM.WaitCode((byte)(6), out ErrorCode);
                                                        if (ErrorCode == 0)
                                                        {
                                                         myOutCOM.HandleStep(ref ErrorCode);
@@ -1056,7 +1054,7 @@ namespace KOSY_MOVE
 					DAT.A.AnzVorschubReal = FahrFloat.ToString();
 					DAT.A.RealLowSpeed = FahrFloat;
 					OnMoveKosy_ValueChanged((int)(8));
-                  myOutCOM.WaitCode((byte)(22), ref ErrorCode);
+                  myOutCOM.WaitCode((byte)(22), out ErrorCode);
 					MotorMode = MotorMode + DAT.A.SlowOffset;
 					if (ErrorCode == 0)
 					{
@@ -1076,7 +1074,7 @@ namespace KOSY_MOVE
 						{
                            myOutCOM.SendLong(StepDiffAbs4, ref ErrorCode);
 						}
-                        myOutCOM.WaitCode((byte)(6), ref ErrorCode);
+                        myOutCOM.WaitCode((byte)(6), out ErrorCode);
 						if (ErrorCode == 0)
 						{
                            myOutCOM.HandleStep(ref ErrorCode);

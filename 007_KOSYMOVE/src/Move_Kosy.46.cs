@@ -1,13 +1,10 @@
 using System;
 using System.Windows.Forms;
-using DATSTR = STRUDAT.Allgemein;
-using Konst = STRUKONST.Allgemein;
 
 namespace KOSY_MOVE
 {
-	public class Move_Kosy
+	public partial class Move_Kosy
 	{
-		OUTM.OutCOM myOutCOM;
 		public void SetzeBremsenGlobal( int localMotor, bool fuerBewegung, out int ErrorCode )
 		{
 			int bitFeld;

@@ -1401,7 +1401,7 @@ namespace KOSY_MOVE
                         // With the external slow line, the timer comes from the fractional speed.
                         // SlowOffset 128 is added to the command byte at the end, which switches
                         // the controller to the analog-driven ramp.
-                        if ((COMD.ControlProps & (int)enumCO_ControlProps.cpExternSlowLine) == (int)enumCO_ControlProps.cpExternSlowLine)     //bestehende Beschleunigungsrampe wird mit AnalogSpannung gesteuert
+                        if ((COMD.ControlProps & COMD.conSlowMotion) == COMD.conSlowMotion)     //bestehende Beschleunigungsrampe wird mit AnalogSpannung gesteuert
                         {
                             CalcStartStopMasterTimerwertCursorSng(lAchsIdOut1, out lTimerMaster);
                             A.SlowOffset = 128;
@@ -1464,7 +1464,7 @@ namespace KOSY_MOVE
                                             if (A.PosIstZ + nStepsDiffAbsZ > A.TempPosRefZ + A.PosRefZ)
                                             {
                                                 lAchsId1 = Math.Min(lAchsId1, A.KosyRampeStart * A.StepFaktor);
-                                                myOutCOM.SendBef((byte)UC_Codes.ucSendRadial, (byte)ARM_Codes.armLinearByPhysical, ref ErrorCode, 1000);
+                                                myOutCOM.SendBef((byte)UC_Codes.ucSendRadial, (byte)ARM_Codes.armLinearByPhysical, out ErrorCode, 1000);
                                                 if (ErrorCode == 0)
                                                 {
                                                     myOutCOM.SendByte(lAchsId1); //hSpeed
@@ -1472,7 +1472,7 @@ namespace KOSY_MOVE
                                                     myOutCOM.SendByte(2);
                                                     myOutCOM.SendByte(2);
 
-                                                    myOutCOM.WaitCode((byte)UC_Codes.ucReady, ref ErrorCode);
+                                                    myOutCOM.WaitCode((byte)UC_Codes.ucReady, out ErrorCode);
                                                     if (ErrorCode == 0)
                                                     {
                                                         myOutCOM.HandleStep(ref ErrorCode);
@@ -1726,7 +1726,7 @@ namespace KOSY_MOVE
                 A.RealLowSpeed = fRealLowSpeed;
                 // Listeners are told again so they can show RealLowSpeed before the move starts.
                 OnMoveKosy_ValueChanged(8);
-                myOutCOM.WaitCode((byte)UC_Codes.ucStartOK, ref ErrorCode);
+                myOutCOM.WaitCode((byte)UC_Codes.ucStartOK, out ErrorCode);
                 nMotorCmd += A.SlowOffset;
 
                 // The parameter order is fixed by the controller protocol: command, axis mask,
@@ -1763,7 +1763,7 @@ namespace KOSY_MOVE
 
                     // ucReady marks that the controller has taken the move. HandleStep then waits
                     // for it to finish and reports any error.
-                    myOutCOM.WaitCode((byte)UC_Codes.ucReady, ref ErrorCode);
+                    myOutCOM.WaitCode((byte)UC_Codes.ucReady, out ErrorCode);
                     if (ErrorCode == 0)
                     {
                         myOutCOM.HandleStep(ref ErrorCode);

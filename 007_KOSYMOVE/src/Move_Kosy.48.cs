@@ -752,14 +752,14 @@ public void UCBAGerade_IF5_PulseB(int MotorSave,int MassArt,int	 SpeedFlag,doubl
              DAT.A.PosIstZ + OffsetZ > DAT.A.TempPosRefZ + DAT.A.PosRefZ)
      {
       MotorPulse = Math.Min(MotorPulse, DAT.A.KosyRampeStart*DAT.A.StepFaktor);
-      myOutCOM.SendBef(68,22,ref ErrorCode,1000);
+      myOutCOM.SendBef(68,22,out ErrorCode,1000);
       if(ErrorCode == 0)
       {
        myOutCOM.SendByte(MotorPulse);
        myOutCOM.SendByte(0);
        myOutCOM.SendByte(2);
        myOutCOM.SendByte(2);
-       myOutCOM.WaitCode(6,ref ErrorCode);
+       myOutCOM.WaitCode(6,out ErrorCode);
        if(ErrorCode == 0)
         myOutCOM.HandleStep(ref ErrorCode);
       }
@@ -982,7 +982,7 @@ public void UCBAGerade_IF5_PulseB(int MotorSave,int MassArt,int	 SpeedFlag,doubl
 
    // Waits for the controller to accept the command byte already sent before sending parameters.
    // The send order below must match what the controller expects.
-   myOutCOM.WaitCode (22,ref ErrorCode);
+   myOutCOM.WaitCode (22,out ErrorCode);
 
    Motorschalter +=DAT.A.SlowOffset;
 
@@ -1015,7 +1015,7 @@ public void UCBAGerade_IF5_PulseB(int MotorSave,int MassArt,int	 SpeedFlag,doubl
 	}
 
 	// Acknowledge 6 completes the transfer. Step handling runs only after a clean send.
-	myOutCOM.WaitCode (6,ref ErrorCode);
+	myOutCOM.WaitCode (6,out ErrorCode);
 
 	if(ErrorCode ==  0)
 	 myOutCOM.HandleStep (ref ErrorCode);

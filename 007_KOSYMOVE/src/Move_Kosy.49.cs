@@ -1171,7 +1171,7 @@ namespace KOSY_MOVE
 			DAT.A.RealLowSpeed = RA1;
 			OnMoveKosy_ValueChanged(8);
 
-            myOutCOM.WaitCode(22, ref ErrorCode);
+            myOutCOM.WaitCode(22, out ErrorCode);
 			if (ErrorCode != 0)
 			{
 				return;
@@ -1186,7 +1186,7 @@ namespace KOSY_MOVE
 			myOutCOM.SendByte(DirV);
             myOutCOM.SendLong(DAT.A.StepsDiffAbsV, ref ErrorCode);
 			
-			myOutCOM.WaitCode(6, ref ErrorCode);
+			myOutCOM.WaitCode(6, out ErrorCode);
 			if (ErrorCode != 0)
 			{
 				return;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using DATA;
 using DEV_UTILS;
 using STRUDAT;
 using System.Windows.Forms;
@@ -53,7 +52,7 @@ namespace KOSY_MOVE
             // SlowOffset is reset for every move. Only the fixed-frequency branch sets it again
             // (to 128), and it is added to OutputBitAdd just before sending.
             DAT.A.SlowOffset = 0;
-            OnMoveKosy_ValueChanged((int)DefKonst.UpdateFlags.Pos_Ist_Paint);
+            OnMoveKosy_ValueChanged(DAT.Constants.LowSpeedChange);
 
             MotorControl = MotorSave;
             // Moves that include bit 8 (U) are refused with error 18 unless bit 1 of ControlProps
@@ -860,10 +859,10 @@ namespace KOSY_MOVE
             RealSpeed = (float)(SollInkreSum / Weg + 0.5);  // wichtig !! genauer Speedwert nach Abrundung.
 
             DAT.A.RealLowSpeed = RealSpeed;
-            OnMoveKosy_ValueChanged((int)DefKonst.UpdateFlags.Pos_Ist_Paint);
+            OnMoveKosy_ValueChanged(DAT.Constants.LowSpeedChange);
             // The controller must answer code 22 before the command body is sent. The field order
             // below must match what the controller reads.
-            myOutCOM.WaitCode(22, ref ErrorCode);
+            myOutCOM.WaitCode(22, out ErrorCode);
             OutputBitAdd += DAT.A.SlowOffset;
             if (ErrorCode == 0)
             {
@@ -887,7 +886,7 @@ namespace KOSY_MOVE
                 }
                 // Code 6 acknowledges the move. Only then does HandleStep record the positions
                 // actually reached.
-                myOutCOM.WaitCode(6, ref ErrorCode);
+                myOutCOM.WaitCode(6, out ErrorCode);
                 /*****   tatsaechlich erreichte Positionen eintragen  ********/
                 if (ErrorCode == 0)
                 {

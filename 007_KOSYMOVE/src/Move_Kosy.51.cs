@@ -669,7 +669,7 @@ namespace KOSY_MOVE
 				OnMoveKosy_ValueChanged(8);
 				// Nothing is sent until the controller answers code 22, and a failure here skips
 				// the whole command.
-				myOutCOM.WaitCode((byte) 22, ref ErrorCode);
+				myOutCOM.WaitCode((byte) 22, out ErrorCode);
 				iBrems = iBrems + DAT.A.SlowOffset;
 				if (ErrorCode == 0) {
 					myOutCOM.SendByte((byte) iBrems);
@@ -689,7 +689,7 @@ namespace KOSY_MOVE
 						myOutCOM.SendLong(iMed, ref ErrorCode);
 					}
 					// HandleStep runs only after the controller confirms the data with code 6.
-					myOutCOM.WaitCode((byte) 6, ref ErrorCode);
+					myOutCOM.WaitCode((byte) 6, out ErrorCode);
 					if (ErrorCode == 0) {
 						myOutCOM.HandleStep(ref ErrorCode);
 					}

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using TELLERIO_TIF.DEV;
-using TELLERIO_TIF.DATEN;
 using System.Windows.Forms;
 
 namespace KOSY_MOVE
@@ -130,7 +128,7 @@ namespace KOSY_MOVE
             // serial stream.
             myOutCOM.SendByte((byte)DAT.GLOB_ENUMS.KOSYCOMMAND.MOVE);
             OnMoveKosy_ValueChanged(8);
-            myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_RECIVE_DATA, ref ErrorCode);
+            myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_RECIVE_DATA, out ErrorCode);
             if (ErrorCode == 0)
             {
                 myOutCOM.SendLong(AnzBTKonstant, ref ErrorCode);
@@ -142,7 +140,7 @@ namespace KOSY_MOVE
                 myOutCOM.SendByte(Richtung);
                 myOutCOM.SendLong(StepsDiff, ref ErrorCode);
 
-                myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_EXECUTE, ref ErrorCode);
+                myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_EXECUTE, out ErrorCode);
                 if (ErrorCode == 0)
                 {
                     myOutCOM.HandleStep(ref ErrorCode);
@@ -221,7 +219,7 @@ namespace KOSY_MOVE
                 SollFreq = Math.Max(1, (SollFreq * BremsWert) / 100);
                 // The command is sent with a 1000 timeout waiting for READY_TO_RECIVE_DATA. The
                 // order is timer, direction bits, terms, pattern mask, then the step count.
-                myOutCOM.SendBef(BaseCommand, (byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_RECIVE_DATA, ref ErrorCode, 1000);
+                myOutCOM.SendBef(BaseCommand, (byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_RECIVE_DATA, out ErrorCode, 1000);
                 if (ErrorCode == 0)
                 {
                     CalcStartStopMasterTimerwert(SollFreq, out pTimer);
@@ -233,7 +231,7 @@ namespace KOSY_MOVE
                     StepsDiff = (int)(DAT.A.ToolsPos[DAT.A.ActiveTool].Length + 2 * DAT.A.ToolsTolerance / DAT.A.AchsFaktorZ + 0.5) - DAT.A.StepsIstZ;
 
                     myOutCOM.SendLong(StepsDiff, ref ErrorCode);
-                    myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_EXECUTE, ref ErrorCode);
+                    myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_EXECUTE, out ErrorCode);
                     if (ErrorCode == 0)
                     {
                         myOutCOM.HandleStep(ref ErrorCode);
@@ -562,7 +560,7 @@ namespace KOSY_MOVE
                 DAT.A.RealLowSpeed = (float)VReal;
                 OnMoveKosy_ValueChanged(8);
 
-                myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_RECIVE_DATA, ref ErrorCode);
+                myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_RECIVE_DATA, out ErrorCode);
 
                 if (ErrorCode == 0)
                 {
@@ -576,7 +574,7 @@ namespace KOSY_MOVE
                     myOutCOM.SendByte(RichtungsBit);
                     myOutCOM.SendLong(StepsDiff, ref ErrorCode);
 
-                    myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_EXECUTE, ref ErrorCode);
+                    myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_EXECUTE, out ErrorCode);
                     if (ErrorCode == 0)
                     {
                         myOutCOM.HandleStep(ref ErrorCode);
@@ -821,7 +819,7 @@ namespace KOSY_MOVE
                     DAT.A.RealLowSpeed = (float)VReal;
                     OnMoveKosy_ValueChanged(8);
                     myOutCOM.SendByte((int)DAT.GLOB_ENUMS.KOSYCOMMAND.MOVE);
-                    myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_RECIVE_DATA, ref ErrorCode);
+                    myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_RECIVE_DATA, out ErrorCode);
                     j += DAT.A.SlowOffset;
                     if (ErrorCode == 0)
                     {
@@ -842,7 +840,7 @@ namespace KOSY_MOVE
                         myOutCOM.SendLong(0, ref ErrorCode);
                         myOutCOM.SendLong(0, ref ErrorCode);
                         myOutCOM.SendLong(0, ref ErrorCode);
-                        myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_EXECUTE, ref ErrorCode);
+                        myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_EXECUTE, out ErrorCode);
                         if (ErrorCode == 0)
                         {
                             myOutCOM.HandleStep(ref ErrorCode);

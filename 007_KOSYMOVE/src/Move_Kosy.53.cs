@@ -392,10 +392,10 @@ namespace KOSY_MOVE
 			CountDC = (int) (DAT.A.StepsDiffAbsV / NewCalcVSave + 0.5);
 			DAT.A.RealLowSpeed = CountDC;
 			
-			OnMoveKosy_ValueChanged(MoveKosy_ValueMaxSpeed);
+			OnMoveKosy_ValueChanged(DAT.Constants.LowSpeedChange);
 			//----- Koordinatenbewegung starten -----
 			myOutCOM.SendByte(0xB4);
-			myOutCOM.WaitCode(0x16, ref ErrorCode);
+			myOutCOM.WaitCode(0x16, out ErrorCode);
 			if (ErrorCode == 0)
 			{
 				myOutCOM.SendLong(lrealStep, ref ErrorCode); // //0.01mm
@@ -404,7 +404,7 @@ namespace KOSY_MOVE
 				myOutCOM.SendLongInt(RealMasterFreq, ref ErrorCode); // MasterFreq laut Tabellenwert
 				myOutCOM.SendByte(i_Direct);
 				myOutCOM.SendLong(DAT.A.StepsDiffAbsV, ref ErrorCode);
-				myOutCOM.WaitCode(0x06, ref ErrorCode);
+				myOutCOM.WaitCode(0x06, out ErrorCode);
 				// Step handling only runs after the controller has confirmed the parameters.
 				if (ErrorCode == 0) myOutCOM.HandleStep(ref ErrorCode);
 			}
@@ -427,17 +427,17 @@ namespace KOSY_MOVE
 			// fraction.
 			DAT.A.RealLowSpeed = bcd_DBox / 100.00;
 			
-			OnMoveKosy_ValueChanged(MoveKosy_ValueMaxSpeed);
+			OnMoveKosy_ValueChanged(DAT.Constants.LowSpeedChange);
 			// Homing command with a 1000 timeout. The start/stop timer value follows only after
 			// the controller answers.
-			myOutCOM.SendBef(0x5F, 0x16, ref ErrorCode, 1000);//95=home 16=OpIsr
+			myOutCOM.SendBef(0x5F, 0x16, out ErrorCode, 1000);//95=home 16=OpIsr
 			if (ErrorCode == 0)
 			{
 				int CalcStartStop;
 				
 				CalcStartStopMasterTimerwert(bcd_DBox, out CalcStartStop);
 				myOutCOM.SendLongInt(CalcStartStop, ref ErrorCode);
-				myOutCOM.WaitCode(0x06, ref ErrorCode);
+				myOutCOM.WaitCode(0x06, out ErrorCode);
 				if (ErrorCode == 0) myOutCOM.HandleStep(ref ErrorCode);
 				// After homing the stored previous V step count starts from zero. This runs even
 				// if the step handling reported an error.
@@ -511,7 +511,7 @@ namespace KOSY_MOVE
 		/// <param name="Weg2">Weg # 2 <=> zweite übergebene Achse mm</param>
 		/// <param name="mnpbezogen">vorschubweg(e) bezogen auf mnp (true), oder auf m/mmin (false)</param>
 		/// <param name="ErrorCode">der Fehlercode</param>
-		public void Move2axis(int MotorAchsen, int MassArt, int SpeedFlag, double Weg1, double Weg2, bool mnpbezogen, out int ErrorCode)
+		public void Move2axis(int MotorAchsen, int MassArt, int SpeedFlag, double Weg1, double Weg2, bool mnpbezogen, ref int ErrorCode)
 		{
 			double[] Wege = new double[8];
 			int i;
@@ -790,7 +790,7 @@ namespace KOSY_MOVE
 		/// <param name="Weg">Vorschubweg in mm</param>
 		/// <param name="mnpbezogen">true, wenn der Vorschubweg in mnp bezogen ist, sonst false</param>
 		/// <param name="ErrorCode">der Fehlercode</param>
-		public void Move1axis(int MotorAchsen, int MassArt, int SpeedFlag, double Weg, bool mnpbezogen, out int ErrorCode)
+		public void Move1axis(int MotorAchsen, int MassArt, int SpeedFlag, double Weg, bool mnpbezogen, ref int ErrorCode)
 		{
 			double[] WEGDATEN = new double[8];
 			

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using KOSY_UTILS;
-using STRU;
 
 namespace KOSY_MOVE
 {
@@ -742,7 +741,7 @@ namespace KOSY_MOVE
                     // the controller answers with 22, and their order must match what the
                     // controller reads.
                     this.myOutCOM.SendByte(244);
-                    this.myOutCOM.WaitCode(22, ref ErrorCode);
+                    this.myOutCOM.WaitCode(22, out ErrorCode);
                     if (ErrorCode == 0)
                     {
                         this.myOutCOM.SendByte((byte)MotorAchsen);
@@ -788,7 +787,7 @@ namespace KOSY_MOVE
                         }
                         // Code 6 acknowledges the full parameter block. HandleStep then follows
                         // the move itself.
-                        this.myOutCOM.WaitCode(6, ref ErrorCode);
+                        this.myOutCOM.WaitCode(6, out ErrorCode);
                         if (ErrorCode == 0)
                         {
                             this.myOutCOM.HandleStep(ref ErrorCode);

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using HPDAT = DATA.HPLASER;
 using KOSY_UTILS;
 using System.Windows.Forms;
 using OUTM;
@@ -817,7 +816,7 @@ namespace KOSY_MOVE
 			// Command 0xf4 must be acknowledged with 0x16 before the parameters follow. Without
 			// the acknowledgement nothing else is sent, but the brakes are still closed.
 			myOutCOM.SendByte(0xf4);
-			myOutCOM.WaitCode(0x16, ref (ErrorCode));
+			myOutCOM.WaitCode(0x16, out (ErrorCode));
 
 			if (ErrorCode == 0)
 			{
@@ -866,7 +865,7 @@ namespace KOSY_MOVE
 
 				// 0x06 confirms the whole parameter block. HandleStep then runs only after a
 				// successful confirmation.
-				myOutCOM.WaitCode(0x06, ref (ErrorCode));
+				myOutCOM.WaitCode(0x06, out (ErrorCode));
 				if (ErrorCode == 0) myOutCOM.HandleStep(ref (ErrorCode));
 			}
 

@@ -498,7 +498,7 @@ namespace KOSY_MOVE
         //*          ErrorCode                                               *
         //*                                                                  *
         //********************************************************************
-        public void DosierenSpool(out int ErrorCode)
+        public void DosierenSpool(ref int ErrorCode)
         {
             ErrorCode = 0;
             // The DosierFlag values 5 and 6 each trigger one action; every branch clears the two

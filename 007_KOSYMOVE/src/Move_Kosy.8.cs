@@ -1,7 +1,6 @@
 using System;
 using DEV_UTILS;
 using KOSY_UTILS;
-using DATA;
 using STRUDAT;
 using MAGL;
 using OUTM;
@@ -205,7 +204,7 @@ namespace KOSY_MOVE
             // position.
             SpoolUGerade(3, 0, 0, NewPos.X, NewPos.Y, 0, 0, out ErrorCode);
         }
-        public void SpoolDoutPuls(int PulsSlaveNummer, out int ErrorCode)
+        public void SpoolDoutPuls(int PulsSlaveNummer, ref int ErrorCode)
         {
             ErrorCode = 0;
             if (PulsSlaveNummer == 1)

@@ -1,13 +1,11 @@
 namespace KOSY_MOVE
 {
     using System;
-    using VectorClasses;
     using System.Runtime.CompilerServices;
     using DAT;
     using OUTM;
     using DEV_UTILS;
     using System.Windows.Forms;
-    using INIFile;
     using KOSY_UTILS;
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using General = DEV_UTILS.General;
 using DEV_UTILS;
 using System.Windows.Forms;
 
@@ -787,7 +786,7 @@ namespace KOSY_MOVE
                 OnMoveKosy_ValueChanged(8);
 
                 // Waits for readiness code 22. Nothing more is sent if this sets ErrorCode.
-                myOutCOM.WaitCode((byte)22, ref ErrorCode);
+                myOutCOM.WaitCode((byte)22, out ErrorCode);
 
                 AchsenOffset = AchsenOffset + DAT.A.SlowOffset;
                 //Auf Empfangsbereitschaft prüfen
@@ -816,7 +815,7 @@ namespace KOSY_MOVE
                     myOutCOM.SendLong(Bremsweg, ref ErrorCode);
 
                     // Code 6 acknowledges the command. Step handling only runs after it arrives.
-                    myOutCOM.WaitCode((byte)6, ref ErrorCode);
+                    myOutCOM.WaitCode((byte)6, out ErrorCode);
 
                     if (ErrorCode == 0)
                     {

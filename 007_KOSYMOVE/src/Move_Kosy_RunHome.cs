@@ -78,11 +78,11 @@ namespace KOSY_MOVE
                                     // Command 58 is the Z creep command on this path. Its speed
                                     // byte is sent only after SendBef succeeds, and HandleStep
                                     // runs only after the controller acknowledges with code 6.
-                                    myOutCOM.SendBef(58, 22, ref ErrorCode, 1000);
+                                    myOutCOM.SendBef(58, 22, out ErrorCode, 1000);
                                     if (ErrorCode==0)
                                     {
                                         myOutCOM.SendByte(Kraz);
-                                        myOutCOM.WaitCode(6, ref ErrorCode);
+                                        myOutCOM.WaitCode(6, out ErrorCode);
                                         if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                     }
                                 }
@@ -105,11 +105,11 @@ namespace KOSY_MOVE
                                             {
                                                 DAT.A.RealLowSpeed=Kraxy/100.0;
                                                 OnMoveKosy_ValueChanged(8);
-                                                myOutCOM.SendBef(57, 22, ref ErrorCode, 1000);
+                                                myOutCOM.SendBef(57, 22, out ErrorCode, 1000);
                                                 if (ErrorCode==0)
                                                 {
                                                     myOutCOM.SendByte(Kraxy);
-                                                    myOutCOM.WaitCode(6, ref ErrorCode);
+                                                    myOutCOM.WaitCode(6, out ErrorCode);
                                                     if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                 }
                                             }
@@ -124,11 +124,11 @@ namespace KOSY_MOVE
                                             {
                                                 DAT.A.RealLowSpeed=Kraxy/100.0;
                                                 OnMoveKosy_ValueChanged(8);
-                                                myOutCOM.SendBef(56, 22, ref ErrorCode, 1000);
+                                                myOutCOM.SendBef(56, 22, out ErrorCode, 1000);
                                                 if (ErrorCode==0)
                                                 {
                                                     myOutCOM.SendByte(Kraxy);
-                                                    myOutCOM.WaitCode(6, ref ErrorCode);
+                                                    myOutCOM.WaitCode(6, out ErrorCode);
                                                     if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                 }
                                             }
@@ -159,18 +159,18 @@ namespace KOSY_MOVE
                                                     // The U axis leaves rotation mode before it is
                                                     // homed, and DrehenUBetrieb is cleared to 0 after
                                                     // the homing move to match.
-                                                    if (ErrorCode==0) myOutCOM.DrehenAusU(ref ErrorCode);
+                                                    if (ErrorCode==0) myOutCOM.DrehenAusU(out ErrorCode);
                                                     if (ErrorCode==0)
                                                     {
                                                         DAT.A.RealLowSpeed=Krau/100.0;
                                                         OnMoveKosy_ValueChanged(8);
-                                                        myOutCOM.SendBef(62, 22, ref ErrorCode, 1000);
+                                                        myOutCOM.SendBef(62, 22, out ErrorCode, 1000);
                                                         if (ErrorCode==0)
                                                         {
                                                             // U creeps at Krau, the speed scaled from Kraxy by
                                                             // BremsUFaktor.
                                                             myOutCOM.SendByte(Krau);
-                                                            myOutCOM.WaitCode(6, ref ErrorCode);
+                                                            myOutCOM.WaitCode(6, out ErrorCode);
                                                             if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                             DAT.A.DrehenUBetrieb=0;
                                                         }
@@ -200,11 +200,11 @@ namespace KOSY_MOVE
                                             {
                                                 DAT.A.RealLowSpeed=Kraxy/100.0;
                                                 OnMoveKosy_ValueChanged(8);
-                                                myOutCOM.SendBef(56, 22, ref ErrorCode, 1000);
+                                                myOutCOM.SendBef(56, 22, out ErrorCode, 1000);
                                                 if (ErrorCode==0)
                                                 {
                                                     myOutCOM.SendByte(Kraxy);
-                                                    myOutCOM.WaitCode(6, ref ErrorCode);
+                                                    myOutCOM.WaitCode(6, out ErrorCode);
                                                     if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                 }
                                             }
@@ -219,11 +219,11 @@ namespace KOSY_MOVE
                                             {
                                                 DAT.A.RealLowSpeed=Kraxy/100.0;
                                                 OnMoveKosy_ValueChanged(8);
-                                                myOutCOM.SendBef(57, 22, ref ErrorCode, 1000);
+                                                myOutCOM.SendBef(57, 22, out ErrorCode, 1000);
                                                 if (ErrorCode==0)
                                                 {
                                                     myOutCOM.SendByte(Kraxy);
-                                                    myOutCOM.WaitCode(6, ref ErrorCode);
+                                                    myOutCOM.WaitCode(6, out ErrorCode);
                                                     if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                 }
                                             }
@@ -244,11 +244,11 @@ namespace KOSY_MOVE
                                         {
                                             DAT.A.RealLowSpeed=Kraxy/100.0;
                                             OnMoveKosy_ValueChanged(8);
-                                            myOutCOM.SendBef(56, 22, ref ErrorCode, 1000);
+                                            myOutCOM.SendBef(56, 22, out ErrorCode, 1000);
                                             if (ErrorCode==0)
                                             {
                                                 myOutCOM.SendByte(Kraxy);
-                                                myOutCOM.WaitCode(6, ref ErrorCode);
+                                                myOutCOM.WaitCode(6, out ErrorCode);
                                                 if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                             }
                                         }
@@ -263,11 +263,11 @@ namespace KOSY_MOVE
                                         {
                                             DAT.A.RealLowSpeed=Kraxy/100.0;
                                             OnMoveKosy_ValueChanged(8);
-                                            myOutCOM.SendBef(57, 22, ref ErrorCode, 1000);
+                                            myOutCOM.SendBef(57, 22, out ErrorCode, 1000);
                                             if (ErrorCode==0)
                                             {
                                                 myOutCOM.SendByte(Kraxy);
-                                                myOutCOM.WaitCode(6, ref ErrorCode);
+                                                myOutCOM.WaitCode(6, out ErrorCode);
                                                 if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                             }
                                         }
@@ -319,11 +319,11 @@ namespace KOSY_MOVE
                             {
                                 DAT.A.RealLowSpeed=Kraz/100.0;
                                 OnMoveKosy_ValueChanged(8);
-                                myOutCOM.SendBef(58, 22, ref ErrorCode, 1000);
+                                myOutCOM.SendBef(58, 22, out ErrorCode, 1000);
                                 if (ErrorCode==0)
                                 {
                                     myOutCOM.SendByte(Kraz);
-                                    myOutCOM.WaitCode(6, ref ErrorCode);
+                                    myOutCOM.WaitCode(6, out ErrorCode);
                                     if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                 }
                             }
@@ -347,11 +347,11 @@ namespace KOSY_MOVE
                                             {
                                                 DAT.A.RealLowSpeed=Kraxy/100.0;
                                                 OnMoveKosy_ValueChanged(8);
-                                                myOutCOM.SendBef(57, 22, ref ErrorCode, 1000);
+                                                myOutCOM.SendBef(57, 22, out ErrorCode, 1000);
                                                 if (ErrorCode==0)
                                                 {
                                                     myOutCOM.SendByte(Kraxy);
-                                                    myOutCOM.WaitCode(6, ref ErrorCode);
+                                                    myOutCOM.WaitCode(6, out ErrorCode);
                                                     if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                 }
                                             }
@@ -367,11 +367,11 @@ namespace KOSY_MOVE
                                         {
                                             DAT.A.RealLowSpeed=Kraxy/100.0;
                                             OnMoveKosy_ValueChanged(8);
-                                            myOutCOM.SendBef(56, 22, ref ErrorCode, 1000);
+                                            myOutCOM.SendBef(56, 22, out ErrorCode, 1000);
                                             if (ErrorCode==0)
                                             {
                                                 myOutCOM.SendByte(Kraxy);
-                                                myOutCOM.WaitCode(6, ref ErrorCode);
+                                                myOutCOM.WaitCode(6, out ErrorCode);
                                                 if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                             }
                                         }
@@ -408,7 +408,7 @@ namespace KOSY_MOVE
                                                         if (ErrorCode==0) myOutCOM.Pause(495);
                                                     }
                                                 }
-                                                if (ErrorCode==0) myOutCOM.DrehenAusU(ref ErrorCode);
+                                                if (ErrorCode==0) myOutCOM.DrehenAusU(out ErrorCode);
                                                 if (ErrorCode==0)
                                                 {
                                                     DAT.A.RealLowSpeed=Krau/100.0;
@@ -423,11 +423,11 @@ namespace KOSY_MOVE
                                                     }
                                                     else
                                                     {
-                                                        myOutCOM.SendBef(62, 22, ref ErrorCode, 1000);
+                                                        myOutCOM.SendBef(62, 22, out ErrorCode, 1000);
                                                         if (ErrorCode==0)
                                                         {
                                                             myOutCOM.SendByte(Krau);
-                                                            myOutCOM.WaitCode(6, ref ErrorCode);
+                                                            myOutCOM.WaitCode(6, out ErrorCode);
                                                             if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                             DAT.A.DrehenUBetrieb=0;
                                                         }
@@ -462,11 +462,11 @@ namespace KOSY_MOVE
                                         {
                                             DAT.A.RealLowSpeed=Kraxy/100.0;
                                             OnMoveKosy_ValueChanged(8);
-                                            myOutCOM.SendBef(56, 22, ref ErrorCode, 1000);
+                                            myOutCOM.SendBef(56, 22, out ErrorCode, 1000);
                                             if (ErrorCode==0)
                                             {
                                                 myOutCOM.SendByte(Kraxy);
-                                                myOutCOM.WaitCode(6, ref ErrorCode);
+                                                myOutCOM.WaitCode(6, out ErrorCode);
                                                 if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                             }
                                         }
@@ -481,11 +481,11 @@ namespace KOSY_MOVE
                                         {
                                             DAT.A.RealLowSpeed=Kraxy/100.0;
                                             OnMoveKosy_ValueChanged(8);
-                                            myOutCOM.SendBef(57, 22, ref ErrorCode, 1000);
+                                            myOutCOM.SendBef(57, 22, out ErrorCode, 1000);
                                             if (ErrorCode==0)
                                             {
                                                 myOutCOM.SendByte(Kraxy);
-                                                myOutCOM.WaitCode(6, ref ErrorCode);
+                                                myOutCOM.WaitCode(6, out ErrorCode);
                                                 if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                             }
                                         }
@@ -506,11 +506,11 @@ namespace KOSY_MOVE
                                     {
                                         DAT.A.RealLowSpeed=Kraxy/100.0;
                                         OnMoveKosy_ValueChanged(8);
-                                        myOutCOM.SendBef(56, 22, ref ErrorCode, 1000);
+                                        myOutCOM.SendBef(56, 22, out ErrorCode, 1000);
                                         if (ErrorCode==0)
                                         {
                                             myOutCOM.SendByte(Kraxy);
-                                            myOutCOM.WaitCode(6, ref ErrorCode);
+                                            myOutCOM.WaitCode(6, out ErrorCode);
                                             if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                         }
                                     }
@@ -527,11 +527,11 @@ namespace KOSY_MOVE
                                         {
                                             DAT.A.RealLowSpeed=Kraxy/100.0;
                                             OnMoveKosy_ValueChanged(8);
-                                            myOutCOM.SendBef(57, 22, ref ErrorCode, 1000);
+                                            myOutCOM.SendBef(57, 22, out ErrorCode, 1000);
                                             if (ErrorCode==0)
                                             {
                                                 myOutCOM.SendByte(Kraxy);
-                                                myOutCOM.WaitCode(6, ref ErrorCode);
+                                                myOutCOM.WaitCode(6, out ErrorCode);
                                                 if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                             }
                                         }
@@ -579,11 +579,11 @@ namespace KOSY_MOVE
                             // still shows the speed.
                             CalcStartStopMasterTimerwert(Kraz, out BorAus);
                             OnMoveKosy_ValueChanged(8);
-                            myOutCOM.SendBef(58, 22, ref ErrorCode, 1000);
+                            myOutCOM.SendBef(58, 22, out ErrorCode, 1000);
                             if (ErrorCode==0)
                             {
                                 myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                if (ErrorCode==0) myOutCOM.WaitCode(6, ref ErrorCode);
+                                if (ErrorCode==0) myOutCOM.WaitCode(6, out ErrorCode);
                                 if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                 // Clearing the remembered Z step count and setting the backlash
                                 // direction after homing means the next Z move starts from the
@@ -609,7 +609,7 @@ namespace KOSY_MOVE
                                             // The main spindle is switched out of spindle mode
                                             // before the C type is read and C is homed.
                                             if (DAT.A.MainSpindleLastState) myOutCOM.HandleCAxis(false, 0, 0, ref ErrorCode);
-                                            myOutCOM.CodeCTyp(ref ErrorCode);
+                                            myOutCOM.CodeCTyp(out ErrorCode);
                                             if (ErrorCode==0)
                                             {
                                                 // CodeCAchse_ServoCAchse selects the drive. The
@@ -628,7 +628,7 @@ namespace KOSY_MOVE
                                                         {
                                                             DAT.A.RealLowSpeed=Krac/100.0;
                                                             OnMoveKosy_ValueChanged(8);
-                                                            myOutCOM.SendBef(66, 22, ref ErrorCode, 1000);
+                                                            myOutCOM.SendBef(66, 22, out ErrorCode, 1000);
                                                             if (ErrorCode==0)
                                                             {
                                                                 CalcStartStopMasterTimerwertCUAchse(Krac, out BorAus);
@@ -637,7 +637,7 @@ namespace KOSY_MOVE
                                                                 // because the ErrorCode it receives carries the
                                                                 // earlier failure. The same holds wherever WaitCode
                                                                 // follows SendLongInt without a check.
-                                                                myOutCOM.WaitCode(6, ref ErrorCode);
+                                                                myOutCOM.WaitCode(6, out ErrorCode);
                                                                 DAT.A.FraesBohrBetriebFlag=0;
                                                                 if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                                 SetzeRichtungSpielAusgleich(16);
@@ -667,12 +667,12 @@ namespace KOSY_MOVE
                                                         {
                                                             DAT.A.RealLowSpeed=Krac/100.0;
                                                             OnMoveKosy_ValueChanged(8);
-                                                            myOutCOM.SendBef(70, 22, ref ErrorCode, 1000);
+                                                            myOutCOM.SendBef(70, 22, out ErrorCode, 1000);
                                                             if (ErrorCode==0)
                                                             {
                                                                 CalcStartStopMasterTimerwertCUAchse(Krac, out BorAus);
                                                                 myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                                                myOutCOM.WaitCode(6, ref ErrorCode);
+                                                                myOutCOM.WaitCode(6, out ErrorCode);
                                                                 DAT.A.FraesBohrBetriebFlag=0;
                                                                 if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                                 SetzeRichtungSpielAusgleich(16);
@@ -708,7 +708,7 @@ namespace KOSY_MOVE
                                         if (DAT.A.CheckCAchse!=0)
                                         {
                                             if (DAT.A.MainSpindleLastState) myOutCOM.HandleCAxis(false, 0, 0, ref ErrorCode);
-                                            myOutCOM.CodeCTyp(ref ErrorCode);
+                                            myOutCOM.CodeCTyp(out ErrorCode);
                                             if (ErrorCode==0)
                                             {
                                                 // C counts as homeable when the encoder C axis is
@@ -729,12 +729,12 @@ namespace KOSY_MOVE
                                                     {
                                                         DAT.A.RealLowSpeed=Krac/100.0;
                                                         OnMoveKosy_ValueChanged(8);
-                                                        myOutCOM.SendBef(83, 22, ref ErrorCode, 1000);
+                                                        myOutCOM.SendBef(83, 22, out ErrorCode, 1000);
                                                         if (ErrorCode==0)
                                                         {
                                                             CalcStartStopMasterTimerwertCUAchse(Krac, out BorAus);
                                                             myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                                            myOutCOM.WaitCode(6, ref ErrorCode);
+                                                            myOutCOM.WaitCode(6, out ErrorCode);
                                                             DAT.A.FraesBohrBetriebFlag=0;
                                                             if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                             SetzeRichtungSpielAusgleich(16);
@@ -764,7 +764,7 @@ namespace KOSY_MOVE
                                             if (DAT.A.CheckCAchse!=0)
                                             {
                                                 if (DAT.A.MainSpindleLastState) myOutCOM.HandleCAxis(false, 0, 0, ref ErrorCode);
-                                                myOutCOM.CodeCTyp(ref ErrorCode);
+                                                myOutCOM.CodeCTyp(out ErrorCode);
                                                 if (ErrorCode==0)
                                                 {
                                                     if (DAT.A.CodeCAchse_ServoCAchse==1)
@@ -775,12 +775,12 @@ namespace KOSY_MOVE
                                                             {
                                                                 DAT.A.RealLowSpeed=Krac/100.0;
                                                                 OnMoveKosy_ValueChanged(8);
-                                                                myOutCOM.SendBef(66, 22, ref ErrorCode, 1000);
+                                                                myOutCOM.SendBef(66, 22, out ErrorCode, 1000);
                                                                 if (ErrorCode==0)
                                                                 {
                                                                     CalcStartStopMasterTimerwertCUAchse(Krac, out BorAus);
                                                                     myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                                                    myOutCOM.WaitCode(6, ref ErrorCode);
+                                                                    myOutCOM.WaitCode(6, out ErrorCode);
                                                                     DAT.A.FraesBohrBetriebFlag=0;
                                                                     if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                                     SetzeRichtungSpielAusgleich(16);
@@ -807,12 +807,12 @@ namespace KOSY_MOVE
                                                             {
                                                                 DAT.A.RealLowSpeed=Krac/100.0;
                                                                 OnMoveKosy_ValueChanged(8);
-                                                                myOutCOM.SendBef(70, 22, ref ErrorCode, 1000);
+                                                                myOutCOM.SendBef(70, 22, out ErrorCode, 1000);
                                                                 if (ErrorCode==0)
                                                                 {
                                                                     CalcStartStopMasterTimerwertCUAchse(Krac, out BorAus);
                                                                     myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                                                    myOutCOM.WaitCode(6, ref ErrorCode);
+                                                                    myOutCOM.WaitCode(6, out ErrorCode);
                                                                     DAT.A.FraesBohrBetriebFlag=0;
                                                                     if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                                     SetzeRichtungSpielAusgleich(16);
@@ -857,12 +857,12 @@ namespace KOSY_MOVE
                                             // This Y step does not update RealLowSpeed, so the
                                             // display keeps showing the previous axis's speed
                                             // while Y creeps at Kray.
-                                            myOutCOM.SendBef(57, 22, ref ErrorCode, 1000);
+                                            myOutCOM.SendBef(57, 22, out ErrorCode, 1000);
                                             if (ErrorCode==0)
                                             {
                                                 CalcStartStopMasterTimerwert(Kray, out BorAus);
                                                 myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                                myOutCOM.WaitCode(6, ref ErrorCode);
+                                                myOutCOM.WaitCode(6, out ErrorCode);
                                                 if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                 DAT.A.OldRealspoolSchritteY=0;
                                                 SetzeRichtungSpielAusgleich(2);
@@ -880,12 +880,12 @@ namespace KOSY_MOVE
                                     {
                                         DAT.A.RealLowSpeed=Kraxy/100.0;
                                         OnMoveKosy_ValueChanged(8);
-                                        myOutCOM.SendBef(56, 22, ref ErrorCode, 1000);
+                                        myOutCOM.SendBef(56, 22, out ErrorCode, 1000);
                                         if (ErrorCode==0)
                                         {
                                             CalcStartStopMasterTimerwert(Kraxy, out BorAus);
                                             myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                            myOutCOM.WaitCode(6, ref ErrorCode);
+                                            myOutCOM.WaitCode(6, out ErrorCode);
                                             if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                             DAT.A.OldRealspoolSchritteX=0;
                                             SetzeRichtungSpielAusgleich(1);
@@ -909,7 +909,7 @@ namespace KOSY_MOVE
                                                 myOutCOM.SendBremsRelais(0, ref ErrorCode);
                                                 if (ErrorCode==0) myOutCOM.Pause(495);
                                             }
-                                            if (ErrorCode==0) myOutCOM.DrehenAusU(ref ErrorCode);
+                                            if (ErrorCode==0) myOutCOM.DrehenAusU(out ErrorCode);
                                             if (ErrorCode==0)
                                             {
                                                 DAT.A.RealLowSpeed=Krau/100.0;
@@ -939,22 +939,22 @@ namespace KOSY_MOVE
                                                     {
                                                         if ((DAT.A.CheckNulldServoUEncoder))
                                                         {
-                                                            myOutCOM.SendBef(110, 22, ref ErrorCode, 1000);
+                                                            myOutCOM.SendBef(110, 22, out ErrorCode, 1000);
                                                         }
                                                         else
                                                         {
-                                                            myOutCOM.SendBef(82, 22, ref ErrorCode, 1000);
+                                                            myOutCOM.SendBef(82, 22, out ErrorCode, 1000);
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        myOutCOM.SendBef(62, 22, ref ErrorCode, 1000);
+                                                        myOutCOM.SendBef(62, 22, out ErrorCode, 1000);
                                                     }
                                                     if (ErrorCode==0)
                                                     {
                                                         CalcStartStopMasterTimerwertCUAchse(Krau, out BorAus);
                                                         myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                                        myOutCOM.WaitCode(6, ref ErrorCode);
+                                                        myOutCOM.WaitCode(6, out ErrorCode);
                                                         if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                         SetzeRichtungSpielAusgleich(8);
                                                         DAT.A.DrehenUBetrieb=0;
@@ -987,12 +987,12 @@ namespace KOSY_MOVE
                                     {
                                         DAT.A.RealLowSpeed=Kra_Both/100.0;
                                         OnMoveKosy_ValueChanged(8);
-                                        myOutCOM.SendBef(64, 22, ref ErrorCode, 1000);
+                                        myOutCOM.SendBef(64, 22, out ErrorCode, 1000);
                                         if (ErrorCode==0)
                                         {
                                             CalcStartStopMasterTimerwert(Kra_Both, out BorAus);
                                             myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                            myOutCOM.WaitCode(6, ref ErrorCode);
+                                            myOutCOM.WaitCode(6, out ErrorCode);
                                             if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                             DAT.A.OldRealspoolSchritteX=0;
                                             DAT.A.OldRealspoolSchritteY=0;
@@ -1007,12 +1007,12 @@ namespace KOSY_MOVE
                                     {
                                         DAT.A.RealLowSpeed=Kraxy/100.0;
                                         OnMoveKosy_ValueChanged(8);
-                                        myOutCOM.SendBef(56, 22, ref ErrorCode, 1000);
+                                        myOutCOM.SendBef(56, 22, out ErrorCode, 1000);
                                         if (ErrorCode==0)
                                         {
                                             CalcStartStopMasterTimerwert(Kraxy, out BorAus);
                                             myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                            myOutCOM.WaitCode(6, ref ErrorCode);
+                                            myOutCOM.WaitCode(6, out ErrorCode);
                                             if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                             DAT.A.OldRealspoolSchritteX=0;
                                             SetzeRichtungSpielAusgleich(1);
@@ -1026,12 +1026,12 @@ namespace KOSY_MOVE
                                     {
                                         DAT.A.RealLowSpeed=Kray/100.0;
                                         OnMoveKosy_ValueChanged(8);
-                                        myOutCOM.SendBef(57, 22, ref ErrorCode, 1000);
+                                        myOutCOM.SendBef(57, 22, out ErrorCode, 1000);
                                         if (ErrorCode==0)
                                         {
                                             CalcStartStopMasterTimerwert(Kray, out BorAus);
                                             myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                            myOutCOM.WaitCode(6, ref ErrorCode);
+                                            myOutCOM.WaitCode(6, out ErrorCode);
                                             if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                             DAT.A.OldRealspoolSchritteY=0;
                                             SetzeRichtungSpielAusgleich(2);
@@ -1056,12 +1056,12 @@ namespace KOSY_MOVE
                                     {
                                         DAT.A.RealLowSpeed=Kra_Both/100.0;
                                         OnMoveKosy_ValueChanged(8);
-                                        myOutCOM.SendBef(64, 22, ref ErrorCode, 1000);
+                                        myOutCOM.SendBef(64, 22, out ErrorCode, 1000);
                                         if (ErrorCode==0)
                                         {
                                             CalcStartStopMasterTimerwert(Kra_Both, out BorAus);
                                             myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                            myOutCOM.WaitCode(6, ref ErrorCode);
+                                            myOutCOM.WaitCode(6, out ErrorCode);
                                             if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                             DAT.A.OldRealspoolSchritteX=0;
                                             DAT.A.OldRealspoolSchritteY=0;
@@ -1076,12 +1076,12 @@ namespace KOSY_MOVE
                                     {
                                         DAT.A.RealLowSpeed=Kraxy/100.0;
                                         OnMoveKosy_ValueChanged(8);
-                                        myOutCOM.SendBef(56, 22, ref ErrorCode, 1000);
+                                        myOutCOM.SendBef(56, 22, out ErrorCode, 1000);
                                         if (ErrorCode==0)
                                         {
                                             CalcStartStopMasterTimerwert(Kraxy, out BorAus);
                                             myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                            myOutCOM.WaitCode(6, ref ErrorCode);
+                                            myOutCOM.WaitCode(6, out ErrorCode);
                                             if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                             DAT.A.OldRealspoolSchritteX=0;
                                             SetzeRichtungSpielAusgleich(1);
@@ -1095,12 +1095,12 @@ namespace KOSY_MOVE
                                     {
                                         DAT.A.RealLowSpeed=Kray/100.0;
                                         OnMoveKosy_ValueChanged(8);
-                                        myOutCOM.SendBef(57, 22, ref ErrorCode, 1000);
+                                        myOutCOM.SendBef(57, 22, out ErrorCode, 1000);
                                         if (ErrorCode==0)
                                         {
                                             CalcStartStopMasterTimerwert(Kray, out BorAus);
                                             myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                            myOutCOM.WaitCode(6, ref ErrorCode);
+                                            myOutCOM.WaitCode(6, out ErrorCode);
                                             if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                             DAT.A.OldRealspoolSchritteY=0;
                                             SetzeRichtungSpielAusgleich(2);
@@ -1120,12 +1120,12 @@ namespace KOSY_MOVE
                                     {
                                         DAT.A.RealLowSpeed=Kraxy/100.0;
                                         OnMoveKosy_ValueChanged(8);
-                                        myOutCOM.SendBef(56, 22, ref ErrorCode, 1000);
+                                        myOutCOM.SendBef(56, 22, out ErrorCode, 1000);
                                         if (ErrorCode==0)
                                         {
                                             CalcStartStopMasterTimerwert(Kraxy, out BorAus);
                                             myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                            myOutCOM.WaitCode(6, ref ErrorCode);
+                                            myOutCOM.WaitCode(6, out ErrorCode);
                                             if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                             DAT.A.OldRealspoolSchritteX=0;
                                             SetzeRichtungSpielAusgleich(1);
@@ -1158,12 +1158,12 @@ namespace KOSY_MOVE
                                             {
                                                 DAT.A.RealLowSpeed=Kraa/100.0;
                                                 OnMoveKosy_ValueChanged(8);
-                                                myOutCOM.SendBef(88, 22, ref ErrorCode, 1000);
+                                                myOutCOM.SendBef(88, 22, out ErrorCode, 1000);
                                                 if (ErrorCode==0)
                                                 {
                                                     CalcStartStopMasterTimerwert(Kraa, out BorAus);
                                                     myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                                    myOutCOM.WaitCode(6, ref ErrorCode);
+                                                    myOutCOM.WaitCode(6, out ErrorCode);
                                                     if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                     DAT.A.OldRealspoolSchritteA=0;
                                                     SetzeRichtungSpielAusgleich(64);
@@ -1185,12 +1185,12 @@ namespace KOSY_MOVE
                                                 {
                                                     DAT.A.RealLowSpeed=Kraa/100.0;
                                                     OnMoveKosy_ValueChanged(8);
-                                                    myOutCOM.SendBef(88, 22, ref ErrorCode, 1000);
+                                                    myOutCOM.SendBef(88, 22, out ErrorCode, 1000);
                                                     if (ErrorCode==0)
                                                     {
                                                         CalcStartStopMasterTimerwert(Kraa, out BorAus);
                                                         myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                                        myOutCOM.WaitCode(6, ref ErrorCode);
+                                                        myOutCOM.WaitCode(6, out ErrorCode);
                                                         if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                         DAT.A.OldRealspoolSchritteA=0;
                                                         SetzeRichtungSpielAusgleich(64);
@@ -1218,12 +1218,12 @@ namespace KOSY_MOVE
                                                 {
                                                     DAT.A.RealLowSpeed=Kraba/100.0;
                                                     OnMoveKosy_ValueChanged(8);
-                                                    myOutCOM.SendBef(89, 22, ref ErrorCode, 1000);
+                                                    myOutCOM.SendBef(89, 22, out ErrorCode, 1000);
                                                     if (ErrorCode==0)
                                                     {
                                                         CalcStartStopMasterTimerwert(Kraba, out BorAus);
                                                         myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                                        myOutCOM.WaitCode(6, ref ErrorCode);
+                                                        myOutCOM.WaitCode(6, out ErrorCode);
                                                         if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                         DAT.A.OldRealspoolSchritteB=0;
                                                         SetzeRichtungSpielAusgleich(32);
@@ -1240,12 +1240,12 @@ namespace KOSY_MOVE
                                             {
                                                 DAT.A.RealLowSpeed=Kraba/100.0;
                                                 OnMoveKosy_ValueChanged(8);
-                                                myOutCOM.SendBef(89, 22, ref ErrorCode, 1000);
+                                                myOutCOM.SendBef(89, 22, out ErrorCode, 1000);
                                                 if (ErrorCode==0)
                                                 {
                                                     CalcStartStopMasterTimerwert(Kraba, out BorAus);
                                                     myOutCOM.SendLongInt(BorAus, ref ErrorCode);
-                                                    myOutCOM.WaitCode(6, ref ErrorCode);
+                                                    myOutCOM.WaitCode(6, out ErrorCode);
                                                     if (ErrorCode==0) myOutCOM.HandleStep(ref ErrorCode);
                                                     DAT.A.OldRealspoolSchritteB=0;
                                                     SetzeRichtungSpielAusgleich(32);

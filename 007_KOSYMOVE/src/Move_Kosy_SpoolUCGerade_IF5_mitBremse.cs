@@ -2,7 +2,6 @@ using System;
 
 using DEV_UTILS;
 using STRUDAT;
-using DATA;
 using OUTM;
 using MAGL;
 using MISC;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using DAT;
-using DATA;
 using STRUDAT;
 using OUTM;
 using MAGL;
