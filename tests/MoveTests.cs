@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using DAT;
+using KOSY_MOVE;
+using OUTM;
+using Xunit;
+
+// Moves of KOSY_MOVE.Move_Kosy through OUTM.OutCOM against the simulated controller
+// (stubs/controller), which keeps the axis positions from the steps it is sent and logs each move
+// as "move ... X from->to" (-v). Machine: 0.01 mm per step on X, Y, Z, 400 mm travel.
+public sealed class MoveFixture : IDisposable
+{
+    public const string Port = "COM47";
+    readonly Process sim;
+    readonly List<string> log = new List<string>();
+    public readonly OutCOM Out;
+    public readonly Move_Kosy Move;
+
+    public MoveFixture()
+    {
+        string bin = Path.GetDirectoryName(typeof(OutCOM).Assembly.Location);
+        string exe = Path.Combine(bin, "simcontroller");
+        if (!File.Exists(exe)) exe = Path.Combine(bin, "..", "..", "bin", "simcontroller");
+        var psi = new ProcessStartInfo(exe, "-p 47 -t 0 -v -d " + Environment.CurrentDirectory)
+        { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+        sim = Process.Start(psi);
+        sim.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (log) log.Add(e.Data); };
+        sim.BeginErrorReadLine();
+        sim.StandardOutput.ReadLine();          // "COM47 /dev/pts/N 38400": the line is there
+
+        A.MitZAchse = true;
+        A.AchsFaktorX = A.AchsFaktorY = A.AchsFaktorZ = 0.01;
+        A.StepsMaxX = A.StepsMaxY = A.StepsMaxZ = 40000;
+        A.PosMaxX = A.PosMaxY = A.PosMaxZ = 400.0;
+        A.BremsFaktor = A.BremsXFaktor = A.BremsYFaktor = A.BremsZFaktor = A.BremsUFaktor = 100;
+        A.VG00Max1Achs = A.VG00Max2Achs = A.VG00Max3Achs = A.VG00Max4Achs = 2000;
+        A.VG01Max1Achs = A.VG01Max2Achs = A.VG01Max3Achs = A.VG01Max4Achs = 2000;
+        A.LowSpeed = 1000;
+        A.KosyRampeStart = 1000;
+        A.MaxFreq = 400000;
+        A.DevFlagKommRevised = true;        // the eight-axis move of controllers from version 660
+
+        Out = new OutCOM();
+        int err;
+        Out.CheckBaudRate(Port, true, out err);
+        Assert.Equal(0, err);
+        // CheckBaudRate closes the line it found; it is opened again at that rate.
+        Out.InitSerKosy(Port, A.KosyBaudRate, false, out err);
+        Assert.Equal(0, err);
+        Move = new Move_Kosy(Out);
+    }
+
+    /// <summary>The moves the controller has run since the mark: axis letter to (from, to) steps.</summary>
+    public int Mark() { lock (log) return log.Count; }
+    public List<Dictionary<char, int[]>> MovesSince(int mark)
+    {
+        Thread.Sleep(100);
+        lock (log)
+            return log.Skip(mark).Where(l => l.StartsWith("  move "))
+                .Select(l => Regex.Matches(l, @"([XYZUCABWV]) (-?\d+)->(-?\d+)").Cast<Match>()
+                    .ToDictionary(m => m.Groups[1].Value[0], m => new[] { int.Parse(m.Groups[2].Value), int.Parse(m.Groups[3].Value) }))
+                .ToList();
+    }
+
+    public void Dispose()
+    {
+        try { sim.Kill(); sim.WaitForExit(2000); } catch { }
+    }
+}
+
+public class MoveTests : IClassFixture<MoveFixture>
+{
+    readonly MoveFixture f;
+    public MoveTests(MoveFixture fixture) { f = fixture; A.StopFlag = false; }
+
+    [Fact]
+    public void Move1axisSendsTheStepsOfTheDistance()
+    {
+        int x0 = A.StepsIstX, mark = f.Mark(), err = 0;
+
+        // 4.2 mm at 0.01 mm per step: 420 steps.
+        f.Move.Move1axis(MotorCodes.GenSchrittX, 1, 1, 4.2, false, ref err);
+
+        Assert.Equal(0, err);
+        var moves = f.MovesSince(mark);
+        Assert.Single(moves);
+        Assert.Equal(new[] { x0, x0 + 420 }, moves[0]['X']);
+        Assert.Equal(x0 + 420, A.StepsIstX);
+        Assert.Equal((x0 + 420) * 0.01, A.PosIstX, 6);
+    }
+
+    [Fact]
+    public void UGeradeMovesThreeAxesTogether()
+    {
+        int err = 0;
+        f.Move.Move1axis(MotorCodes.GenSchrittY, 1, 1, 5.0, false, ref err);   // room for Y -2 mm
+        int x0 = A.StepsIstX, y0 = A.StepsIstY, z0 = A.StepsIstZ, mark = f.Mark();
+
+        // Relative 3, -2, 1.55 mm: 300, -200 and 155 steps in one move.
+        f.Move.UGerade(MotorCodes.GenSchrittXYZ, 1, 1, 3.0, -2.0, 1.55, 0.0, out err);
+
+        Assert.Equal(0, err);
+        var moves = f.MovesSince(mark);
+        Assert.Single(moves);
+        Assert.Equal(new[] { x0, x0 + 300 }, moves[0]['X']);
+        Assert.Equal(new[] { y0, y0 - 200 }, moves[0]['Y']);
+        Assert.Equal(new[] { z0, z0 + 155 }, moves[0]['Z']);
+        Assert.Equal(new[] { x0 + 300, y0 - 200, z0 + 155 }, new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ });
+    }
+
+    [Fact]
+    public void RunHomeBringsTheAxesToTheirReferencePoint()
+    {
+        int err = 0;
+        f.Move.Move1axis(MotorCodes.GenSchrittZ, 1, 1, 2.0, false, ref err);
+        f.Move.Move1axis(MotorCodes.GenSchrittX, 1, 1, 1.0, false, ref err);
+        Assert.Equal(0, err);
+
+        f.Move.RunHome(MotorCodes.GenSchrittXYZ, out err);
+
+        Assert.Equal(0, err);
+        Assert.Equal(new[] { 0, 0, 0 }, new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ });
+        Assert.Equal(0.0, A.PosIstZ, 6);
+    }
+
+    [Theory]
+    [InlineData(MotorCodes.GenSchrittX, 1)]
+    [InlineData(MotorCodes.GenSchrittZ, 4)]
+    public void ATargetBeyondTheTravelIsRefusedWithTheAxisBitAndNothingIsSent(int axis, int expected)
+    {
+        int mark = f.Mark(), err = 0;
+
+        // Absolute 401 mm from the machine zero: 40100 steps, past StepsMax + 2.
+        f.Move.Move1axis(axis, 0, 1, 401.0, true, ref err);
+
+        Assert.Equal(expected, err);
+        Assert.Empty(f.MovesSince(mark));
+    }
+}
