@@ -33,7 +33,7 @@ namespace KOSY_MOVE
                 // Cleared before the switch is read so that an older stop request does not end
                 // this run.
                 A.StopFlag = false;
-                myOutCOM.GetP8(ref SchalterWert, ref ErrorFlag);
+                myOutCOM.GetP8(out SchalterWert, out ErrorFlag);
             }
             else
                 if ((DAT.COMD.ControlProps & 8192u) == 8192u)

@@ -124,7 +124,7 @@ namespace KOSY_MOVE
 							if(pause > 0)
 								myOutCOM.Pause(pause);
 						}
-						myOutCOM.SendDoutWortAchsen( bitFeld, dowaMaske, ref ErrorCode );
+						myOutCOM.SendDoutWortAchsen( bitFeld, dowaMaske, out ErrorCode );
 
 						pause = MaximaleWartezeitNachAchsBremsenSchalten(relaisMaske, fuerBewegung);
 						if(pause > 0)
@@ -256,7 +256,7 @@ namespace KOSY_MOVE
 						// hold the new state.
 						if(ErrorCode != 0) return;
 
-						myOutCOM.SendDoutWortAchsen( bitFeld, dowaMaske, ref ErrorCode );
+						myOutCOM.SendDoutWortAchsen( bitFeld, dowaMaske, out ErrorCode );
 						if(ErrorCode != 0) return;
 						
 						// After switching, wait the longest open or close delay among the selected
