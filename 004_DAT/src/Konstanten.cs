@@ -65,7 +65,17 @@ namespace DAT
     /// <summary>Error codes of the NC generation, the same numbers CM_M.CAM sets.</summary>
     public enum ERROR
     {
+        /// <summary>The tool radius is zero.</summary>
+        Nuttiefe = 77,
+        /// <summary>The element is too small for the tool, or has no size.</summary>
+        Durchmesser0 = 78,
         ZustellungNull = 129,
+        /// <summary>A slot or pocket is narrower than the tool, or wider than it is long.</summary>
+        Nutbreite = 130,
+        /// <summary>The tool-radius offsetting (library call) failed.</summary>
+        WZRadiusKorrektur_Fehler = 150,
+        /// <summary>Radius compensation without a positive tool diameter.</summary>
+        Bahnkorrektur_WZDurchmesser_invalid = 165,
         VorschubNull = 352,
     }
 

@@ -334,21 +334,21 @@ namespace CM_M
 					// This preamble runs once per slot: tool change, spindle, relays, input waits,
 					// dosing. Only after it does the first Z rapid move follow.
 					WZWechselGenerieren(Tech.Werkzeugnummer, Tech, writer);
-					SpindelChangeStart(Tech, setRpmFix: true, writer);
+					SpindelChangeStart(Tech, true, writer);
 					RelaisStatusAendern(Tech.RelaisVor, writer);
-					DinAbfrageGenerieren(Tech.DINvorherOffen, start: true, writer);
-					DinAbfrageGenerieren(Tech.DINvorherGeschl, start: false, writer);
+					DinAbfrageGenerieren(Tech.DINvorherOffen, true, writer);
+					DinAbfrageGenerieren(Tech.DINvorherGeschl, false, writer);
 					MindermengendosierungStatusAendern(Tech.DosRelVor, Tech.DosierZeit, Tech.DWarteZeit, writer);
-					CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: false, Tech.Bearbeitungseinheit);
-					ZEilgang(num10, ZAusspannposition, start: true, Tech.Achsentausch, writer);
+					CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
+					ZEilgang(num10, ZAusspannposition, true, Tech.Achsentausch, writer);
 					ZNullpunktVersch(ref num10, Tech.ZNullpunktVersch, writer);
 					pUNKT18.X = sP1X;
 					pUNKT18.Y = sP1Y;
 					pUNKT19 = pUNKT18;
 					CamUtil.StartpunktInDatei(pUNKT18.X, pUNKT18.Y, Tech.Achsentausch, writer);
 					StopHandbedFraesen_Teilapparat_Nullpunkt(pUNKT18.X, pUNKT18.Y, num10, Tech, writer);
-					CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: false, Tech.Bearbeitungseinheit);
-					ZEilgang(num11, ZAusspannposition, start: false, Tech.Achsentausch, writer);
+					CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
+					ZEilgang(num11, ZAusspannposition, false, Tech.Achsentausch, writer);
 					do
 					{
 						// The rotary axis is only indexed in mode 3, and only when the slot
@@ -368,7 +368,7 @@ namespace CM_M
 							// The loop stops once the final depth is reached within LimitCAM.
 							num = Math.Max(Tech.Startwert - Tech.Tiefe, num - Tech.Zustellung);
 							CamUtil.SchreibeInDateiZZustellung(num, writer, Tech.VorschubZ, Tech.Vorschub, Tech.Tiefenregelung, Tech.Achsentausch, false);
-							CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: true, Tech.Bearbeitungseinheit);
+							CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
 							if (Tech.Bearbeitungsrichtung == 0)
 							{
 								CamUtil.SchreibeInDateiKreisBogen(writer, num13, eP1X, eP1Y, num17, num21, num2, Tech.Vorschub, false);
@@ -377,7 +377,7 @@ namespace CM_M
 								pUNKT19 = pUNKT18;
 								pUNKT18.X = sP2X;
 								pUNKT18.Y = sP2Y;
-								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 								pUNKT19 = pUNKT18;
 								CamUtil.SchreibeInDateiKreisBogen(writer, num13, eP2X, eP2Y, num7, num8, num2, Tech.Vorschub, false);
 								pUNKT18.X = eP2X;
@@ -385,14 +385,14 @@ namespace CM_M
 								pUNKT19 = pUNKT18;
 								pUNKT18.X = sP1X;
 								pUNKT18.Y = sP1Y;
-								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 								pUNKT19 = pUNKT18;
 							}
 							else
 							{
 								pUNKT18.X = eP2X;
 								pUNKT18.Y = eP2Y;
-								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 								pUNKT19 = pUNKT18;
 								CamUtil.SchreibeInDateiKreisBogen(writer, num13, eP2X, eP2Y, num17, num21, num2, Tech.Vorschub, false);
 								pUNKT18.X = eP2X;
@@ -400,7 +400,7 @@ namespace CM_M
 								pUNKT19 = pUNKT18;
 								pUNKT18.X = eP1X;
 								pUNKT18.Y = eP1Y;
-								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 								pUNKT19 = pUNKT18;
 								CamUtil.SchreibeInDateiKreisBogen(writer, num13, sP1X, sP1Y, num7, num8, num2, Tech.Vorschub, false);
 								pUNKT18.X = sP1X;
@@ -409,9 +409,9 @@ namespace CM_M
 							}
 						}
 						while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(num)) > A.LimitCAM);
-						CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: false, Tech.Bearbeitungseinheit);
+						CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
 						CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
-						ZEilgang(num10, ZAusspannposition, start: false, Tech.Achsentausch, writer);
+						ZEilgang(num10, ZAusspannposition, false, Tech.Achsentausch, writer);
 						// Each repetition adds WinkelVersatzU to the rotary angle. For example, a
 						// start of 0° with a 90° offset gives 0°, 90°, 180° and so on.
 						y_Offset += Tech.WinkelVersatzU;
@@ -447,20 +447,20 @@ namespace CM_M
 					double num28 = pUNKT17.X - array[0].X;
 					double num29 = pUNKT17.Y - array[0].Y;
 					WZWechselGenerieren(Tech.Werkzeugnummer, Tech, writer);
-					SpindelChangeStart(Tech, setRpmFix: true, writer);
+					SpindelChangeStart(Tech, true, writer);
 					RelaisStatusAendern(Tech.RelaisVor, writer);
-					DinAbfrageGenerieren(Tech.DINvorherOffen, start: true, writer);
-					DinAbfrageGenerieren(Tech.DINvorherGeschl, start: false, writer);
+					DinAbfrageGenerieren(Tech.DINvorherOffen, true, writer);
+					DinAbfrageGenerieren(Tech.DINvorherGeschl, false, writer);
 					MindermengendosierungStatusAendern(Tech.DosRelVor, Tech.DosierZeit, Tech.DWarteZeit, writer);
-					CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: false, Tech.Bearbeitungseinheit);
-					ZEilgang(num10, ZAusspannposition, start: true, Tech.Achsentausch, writer);
+					CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
+					ZEilgang(num10, ZAusspannposition, true, Tech.Achsentausch, writer);
 					ZNullpunktVersch(ref num10, Tech.ZNullpunktVersch, writer);
 					pUNKT18 = pUNKT9;
 					pUNKT19 = pUNKT18;
 					CamUtil.StartpunktInDatei(pUNKT18.X, pUNKT18.Y, Tech.Achsentausch, writer);
 					StopHandbedFraesen_Teilapparat_Nullpunkt(pUNKT18.X, pUNKT18.Y, num10, Tech, writer);
-					CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: false, Tech.Bearbeitungseinheit);
-					ZEilgang(num11, ZAusspannposition, start: false, Tech.Achsentausch, writer);
+					CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
+					ZEilgang(num11, ZAusspannposition, false, Tech.Achsentausch, writer);
 					do
 					{
 						if (A.File_Data[A.FileNr].Betriebsmode == 3 && ((Tech.GesamtAnzahlU == 1 && Tech.LastEbeneNr != Tech.EbeneNr) || Tech.GesamtAnzahlU > 1))
@@ -477,9 +477,9 @@ namespace CM_M
 						{
 							num = Math.Max(Tech.Startwert - Tech.Tiefe, num - Tech.Zustellung);
 							pUNKT18 = pUNKT9;
-							CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: false, Tech, Ausraeumen: false);
-							CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: false, Tech.Bearbeitungseinheit);
-							ZEilgang(num11, ZAusspannposition, start: false, Tech.Achsentausch, writer);
+							CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, false, Tech, false);
+							CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
+							ZEilgang(num11, ZAusspannposition, false, Tech.Achsentausch, writer);
 							pUNKT19 = pUNKT18;
 							if (!flag3)
 							{
@@ -496,34 +496,34 @@ namespace CM_M
 								CamUtil.SchreibeInDateiZZustellungHelixAnAb(pUNKT17.X, pUNKT17.Y, pUNKT9.X, pUNKT9.Y, valVorher, num, writer, Tech.VorschubZ, Tech.Vorschub, Tech.Tiefenregelung, Tech.Achsentausch, false, flag3, flag, num2, num12 * Tech.UeberlappFakEintauchen / 100.0);
 								valVorher = num;
 							}
-							CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: false, Tech.Bearbeitungseinheit);
+							CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
 							// Each pass is: lead-in arc, then straight, arc, straight, arc,
 							// straight back to array[0], then lead-out arc to pUNKT10, then
 							// retract.
 							CamUtil.SchreibeInDateiKreisBogen(writer, num9, array[0].X, array[0].Y, num5, num6, num2, Tech.Vorschub, false);
 							pUNKT19 = array[0];
 							pUNKT18 = array[1];
-							CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+							CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 							pUNKT19 = pUNKT18;
 							CamUtil.SchreibeInDateiKreisBogen(writer, num13, array[3].X, array[3].Y, num7, num8, num2, Tech.Vorschub, false);
 							pUNKT19 = array[3];
 							pUNKT18 = array[4];
-							CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+							CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 							pUNKT19 = pUNKT18;
 							CamUtil.SchreibeInDateiKreisBogen(writer, num13, array[6].X, array[6].Y, num26, num27, num2, Tech.Vorschub, false);
 							pUNKT19 = array[6];
 							pUNKT18 = array[7];
-							CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+							CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 							pUNKT19 = pUNKT18;
 							CamUtil.SchreibeInDateiKreisBogen(writer, num9, pUNKT10.X, pUNKT10.Y, num28, num29, num2, Tech.Vorschub, false);
 							pUNKT19 = pUNKT10;
-							CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: false, Tech.Bearbeitungseinheit);
-							ZEilgang(num10, ZAusspannposition, start: false, Tech.Achsentausch, writer);
+							CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
+							ZEilgang(num10, ZAusspannposition, false, Tech.Achsentausch, writer);
 						}
 						while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(num)) > A.LimitCAM);
 						CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
-						CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: false, Tech.Bearbeitungseinheit);
-						ZEilgang(num10, ZAusspannposition, start: false, Tech.Achsentausch, writer);
+						CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
+						ZEilgang(num10, ZAusspannposition, false, Tech.Achsentausch, writer);
 						y_Offset += Tech.WinkelVersatzU;
 						MindermengendosierungDeaktivieren(writer);
 					}
@@ -544,13 +544,13 @@ namespace CM_M
 				int num22 = 1;
 				bool flag4 = false;
 				WZWechselGenerieren(Tech.Werkzeugnummer, Tech, writer);
-				SpindelChangeStart(Tech, setRpmFix: true, writer);
+				SpindelChangeStart(Tech, true, writer);
 				RelaisStatusAendern(Tech.RelaisVor, writer);
-				DinAbfrageGenerieren(Tech.DINvorherOffen, start: true, writer);
-				DinAbfrageGenerieren(Tech.DINvorherGeschl, start: false, writer);
+				DinAbfrageGenerieren(Tech.DINvorherOffen, true, writer);
+				DinAbfrageGenerieren(Tech.DINvorherGeschl, false, writer);
 				MindermengendosierungStatusAendern(Tech.DosRelVor, Tech.DosierZeit, Tech.DWarteZeit, writer);
-				CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: false, Tech.Bearbeitungseinheit);
-				ZEilgang(num10, ZAusspannposition, start: true, Tech.Achsentausch, writer);
+				CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
+				ZEilgang(num10, ZAusspannposition, true, Tech.Achsentausch, writer);
 				ZNullpunktVersch(ref num10, Tech.ZNullpunktVersch, writer);
 				KREISUNDBOGEN kREISUNDBOGEN3 = default(KREISUNDBOGEN);
 				kREISUNDBOGEN3.Startpunkt.X = wert_LL.SP1.X;
@@ -641,7 +641,7 @@ namespace CM_M
 							pUNKT18.X = pUNKT19.X;
 							pUNKT18.Z = pUNKT19.Z;
 							pUNKT18.Y = 0.0 - Tech.SichAbstand;
-							CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: false, Tech, Ausraeumen: false);
+							CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, false, Tech, false);
 							pUNKT19 = pUNKT18;
 							MindermengendosierungAktivieren(writer);
 							if (flag3)
@@ -650,17 +650,17 @@ namespace CM_M
 								pUNKT18.X = num18;
 								pUNKT18.Y = num19;
 								pUNKT18.Z = pUNKT19.Z;
-								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: false, Tech, Ausraeumen: false);
+								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, false, Tech, false);
 								pUNKT19 = pUNKT18;
 								pUNKT18.X = pUNKT19.X;
 								pUNKT18.Y = pUNKT19.Y;
 								pUNKT18.Z = 0.0 - num12;
-								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: false, Tech, Ausraeumen: false);
+								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, false, Tech, false);
 								pUNKT19 = pUNKT18;
 								pUNKT18.X = pUNKT19.X;
 								pUNKT18.Y = pUNKT19.Y;
 								pUNKT18.Z = num31;
-								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 								pUNKT19 = pUNKT18;
 							}
 							else
@@ -668,12 +668,12 @@ namespace CM_M
 								pUNKT18.X = x;
 								pUNKT18.Y = y;
 								pUNKT18.Z = pUNKT19.Z;
-								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: false, Tech, Ausraeumen: false);
+								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, false, Tech, false);
 								pUNKT19 = pUNKT18;
 								pUNKT18.X = pUNKT19.X;
 								pUNKT18.Y = pUNKT19.Y;
 								pUNKT18.Z = 0.0 - num12;
-								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: false, Tech, Ausraeumen: false);
+								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, false, Tech, false);
 								pUNKT19 = pUNKT18;
 							}
 						}
@@ -698,8 +698,8 @@ namespace CM_M
 								pUNKT19 = pUNKT18;
 								MindermengendosierungAktivieren(writer);
 							}
-							CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: false, Tech.Bearbeitungseinheit);
-							ZEilgang(num12, ZAusspannposition, start: false, Tech.Achsentausch, writer);
+							CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
+							ZEilgang(num12, ZAusspannposition, false, Tech.Achsentausch, writer);
 						}
 						if (flag4)
 						{
@@ -719,12 +719,12 @@ namespace CM_M
 								pUNKT18.X = pUNKT19.X;
 								pUNKT18.Y = pUNKT19.Y;
 								pUNKT18.Z = num;
-								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 								pUNKT19 = pUNKT18;
 								pUNKT18.X = num29;
 								pUNKT18.Y = num30;
 								pUNKT18.Z = pUNKT19.Z;
-								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 								pUNKT19 = pUNKT18;
 								if (num == Tech.Tiefe)
 								{
@@ -734,15 +734,15 @@ namespace CM_M
 								pUNKT18.X = pUNKT19.X;
 								pUNKT18.Y = pUNKT19.Y;
 								pUNKT18.Z = num;
-								CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: true, Tech.Bearbeitungseinheit);
-								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+								CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
+								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 								pUNKT19 = pUNKT18;
 								if (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(num)) > A.LimitCAM)
 								{
 									pUNKT18.X = x;
 									pUNKT18.Y = y;
 									pUNKT18.Z = pUNKT19.Z;
-									CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+									CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 									pUNKT19 = pUNKT18;
 								}
 							}
@@ -782,13 +782,13 @@ namespace CM_M
 									pUNKT18.X = pUNKT19.X;
 									pUNKT18.Y = pUNKT19.Y;
 									pUNKT18.Z = num;
-									CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+									CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 									pUNKT19 = pUNKT18;
 								}
 								pUNKT18.X = num29;
 								pUNKT18.Y = num30;
 								pUNKT18.Z = pUNKT19.Z;
-								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 								pUNKT19 = pUNKT18;
 								wegNachHelix = num33;
 								do
@@ -809,7 +809,7 @@ namespace CM_M
 									pUNKT18.X = num20;
 									pUNKT18.Y = num21;
 									pUNKT18.Z = pUNKT19.Z;
-									CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+									CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 									pUNKT19 = pUNKT18;
 								}
 								else
@@ -817,7 +817,7 @@ namespace CM_M
 									pUNKT18.X = num29;
 									pUNKT18.Y = num30;
 									pUNKT18.Z = pUNKT19.Z;
-									CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: false, Tech, Ausraeumen: false);
+									CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, false, Tech, false);
 									pUNKT19 = pUNKT18;
 								}
 								// The next depth is cut on the way back from the second centre, so
@@ -830,14 +830,14 @@ namespace CM_M
 										pUNKT18.X = pUNKT19.X;
 										pUNKT18.Y = pUNKT19.Y;
 										pUNKT18.Z = num;
-										CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
-										CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: true, Tech.Bearbeitungseinheit);
+										CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
+										CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
 										pUNKT19 = pUNKT18;
 									}
 									pUNKT18.X = x;
 									pUNKT18.Y = y;
 									pUNKT18.Z = pUNKT19.Z;
-									CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: true, Tech, Ausraeumen: false);
+									CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 									pUNKT19 = pUNKT18;
 									wegNachHelix = num33;
 									do
@@ -851,7 +851,7 @@ namespace CM_M
 										pUNKT18.X = num18;
 										pUNKT18.Y = num19;
 										pUNKT18.Z = pUNKT19.Z;
-										CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: false, Tech, Ausraeumen: false);
+										CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, false, Tech, false);
 										pUNKT19 = pUNKT18;
 									}
 									else
@@ -859,7 +859,7 @@ namespace CM_M
 										pUNKT18.X = x;
 										pUNKT18.Y = y;
 										pUNKT18.Z = pUNKT19.Z;
-										CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: false, Tech, Ausraeumen: false);
+										CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, false, Tech, false);
 										pUNKT19 = pUNKT18;
 									}
 								}
@@ -871,13 +871,13 @@ namespace CM_M
 							pUNKT18.X = pUNKT19.X;
 							pUNKT18.Y = pUNKT19.Y;
 							pUNKT18.Z = 0.0 - Tech.SichAbstand;
-							CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: false, Tech.Bearbeitungseinheit);
-							CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, loesche_Bearbeitungswinkel: false, Tech, Ausraeumen: false);
+							CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
+							CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, false, Tech, false);
 							pUNKT19 = pUNKT18;
 						}
 						CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
-						CamUtil.SchreibeInDateiPunktBahnDosierung(writer, loeschen: false, Tech.Bearbeitungseinheit);
-						ZEilgang(num10, ZAusspannposition, start: false, Tech.Achsentausch, writer);
+						CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
+						ZEilgang(num10, ZAusspannposition, false, Tech.Achsentausch, writer);
 						y_Offset += Tech.WinkelVersatzU;
 						MindermengendosierungDeaktivieren(writer);
 					}
@@ -887,8 +887,8 @@ namespace CM_M
 			// These closing relay and input actions and the Z zero reset run once, after all
 			// repetitions.
 			RelaisStatusAendern(Tech.RelaisNach, writer);
-			DinAbfrageGenerieren(Tech.DINnachherOffen, start: true, writer);
-			DinAbfrageGenerieren(Tech.DINnachherGeschl, start: false, writer);
+			DinAbfrageGenerieren(Tech.DINnachherOffen, true, writer);
+			DinAbfrageGenerieren(Tech.DINnachherGeschl, false, writer);
 			ZNullpunktZuruecksetzen(Tech.ZNullpunktVersch, writer);
 		}
 	}

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using STRUDAT;
-using DATA;
 using STRUDAT.Strukturen;
 using KOSY_UTILS;
 using MAGL;

@@ -8,13 +8,9 @@ using System.Windows.Forms;
 using STRUDAT;
 using STRUDAT.Strukturen;
 
-using DATA;
-using ERRORS;
 using KOSY_UTILS;
 
 using MAGL;
-using MAGL.Schutze;
-using MAGL.Werkzeugverwaltung;
 
 namespace CM_M
 {

@@ -1,10 +1,8 @@
 using System;
 using System.IO;
 using STRUDAT.Strukturen;
-using KOSY;
 using MAGL;
 using DAT;
-using MASTRUD;
 using System.Windows.Forms;
 
 
@@ -24,9 +22,9 @@ namespace CM_M
                 Re = MAGL.TrigonometrieGeometrie.RechteckBerechnen(Re);
             }
 
-            // With multiple cycles enabled, the work goes entirely to Rechteck_Aufmass and none of
+            // With the allowance bit set, the work goes entirely to Rechteck_Aufmass and none of
             // the code below runs.
-            if (DAT.A.CustSet.FeatureFlag.HasFlag(CustomerFeatureFlagEnum.AllowMultipleCycles))
+            if ((DAT.A.CustSet.FeatureFlag & DAT.CUSTOMER_FATURCODE.Aufmass) == DAT.CUSTOMER_FATURCODE.Aufmass)
             {
                 Rechteck_Aufmass(Re, Tech, writer, ZAusspannposition, ref ErrorCode);
                 return;
@@ -386,7 +384,7 @@ namespace CM_M
                 do //erster Schreibschleife
                 {
 
-                    if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == Constant.CarouselOperationMode.AttachMultiple)
+                    if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == (int)DAT.A.Mode.CADCAM_DrehenUndFraesen)
                     {
 
                         // The rotary axis is positioned when several angles are cut, or for a
@@ -611,7 +609,7 @@ namespace CM_M
 
                     ZZustellung = Tech.Startwert;
 
-                    if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == Constant.CarouselOperationMode.AttachMultiple)
+                    if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == (int)DAT.A.Mode.CADCAM_DrehenUndFraesen)
                     {
 
                         if ((Tech.GesamtAnzahlU == 1 && Tech.LastEbeneNr != Tech.EbeneNr) ||

@@ -1,4 +1,3 @@
-using DATA;
 using MAGL;
 using STRUDAT.Strukturen;
 using System;

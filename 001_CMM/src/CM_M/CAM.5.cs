@@ -5,7 +5,7 @@ using STRUDAT.Strukturen;
 
 namespace CM_M
 {
-    public class CAM
+    public partial class CAM
     {
         public static void Kreis_Aufmass(KREISUNDBOGEN Kreis, TECHNOLOGIE Tech, StreamWriter writer, double ZAusspannposition, ref int ErrorCode)
         {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using DATA;
 using STRUDAT;
 using STRUDAT.Strukturen;
 using KOSY_UTILS;
@@ -60,7 +59,7 @@ namespace CM_M
             // set and the writer stays untouched.
             if (Tech.Vorschub <= 0 || Tech.VorschubZ <= 0)
             {
-                ErrorCode = (int)eECMHError.INPUT_BZ_HZ_NEU;
+                ErrorCode = (int)DAT.ERROR.VorschubNull;
                 return;
             }
 
@@ -97,7 +96,7 @@ namespace CM_M
                     // as given and this value is not checked.
                     if (Tech.Werkzeugdurchmesser <= 0)
                     {
-                        ErrorCode = (int)eECMHError.Bahnkorrektur_WZDurchmesser_invalid;
+                        ErrorCode = (int)DAT.ERROR.Bahnkorrektur_WZDurchmesser_invalid;
                         return;
                     }
 
@@ -259,7 +258,7 @@ namespace CM_M
                     }
                     else
                     {
-                        ErrorCode = (int)eECMHError.WZRadiusKorrektur_Fehler;
+                        ErrorCode = (int)DAT.ERROR.WZRadiusKorrektur_Fehler;
                         return;
                     }
                 }
@@ -421,7 +420,7 @@ namespace CM_M
                     {
                         if (Tech.Werkzeugdurchmesser <= 0)
                         {
-                            ErrorCode = (int)eECMHError.Bahnkorrektur_WZDurchmesser_invalid;
+                            ErrorCode = (int)DAT.ERROR.Bahnkorrektur_WZDurchmesser_invalid;
                             return;
                         }
 
@@ -563,7 +562,7 @@ namespace CM_M
                         }
                         else
                         {
-                            ErrorCode = (int)eECMHError.WZRadiusKorrektur_Fehler;
+                            ErrorCode = (int)DAT.ERROR.WZRadiusKorrektur_Fehler;
                             return;
                         }
                     }
@@ -651,7 +650,7 @@ namespace CM_M
 
                         if (Tech.Werkzeugdurchmesser <= 0)
                         {
-                            ErrorCode = (int)eECMHError.Bahnkorrektur_WZDurchmesser_invalid;
+                            ErrorCode = (int)DAT.ERROR.Bahnkorrektur_WZDurchmesser_invalid;
                             return;
                         }
 
@@ -792,7 +791,7 @@ namespace CM_M
                             // The library's message text for erg is read into errbuff only on this
                             // path, before the method aborts.
                             DLL_Import.geterrmsg(0, erg, errbuff);
-                            ErrorCode = (int)eECMHError.WZRadiusKorrektur_Fehler;
+                            ErrorCode = (int)DAT.ERROR.WZRadiusKorrektur_Fehler;
                             return;
                         }
                     }

@@ -20,7 +20,7 @@ namespace CM_M
   /// 174 = ASC_2_ISO: can not open templete file for reading
   /// 175 = ASC_2_ISO: file to SAVE not open for writing
   /// </summary>
-  public class CAM
+  public partial class CAM
   {
     #region CONSTANT DEFINITION
     /// <summary>

@@ -108,7 +108,7 @@ namespace CM_M
                 {
                     // The U axis is positioned only in CAM mode. With a single pass it moves only
                     // when the plane number changed from the previous one.
-                    if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == DAT.CAM)
+                    if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == (int)DAT.A.Mode.CADCAM_DrehenUndFraesen)
                     {
                         // Position im Winkel anfahren und starten
                         if (Tech.GesamtAnzahlU == 1)
@@ -208,7 +208,7 @@ namespace CM_M
                 // finishing pass.
                 do
                 {
-                    if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == DAT.CAM)
+                    if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == (int)DAT.A.Mode.CADCAM_DrehenUndFraesen)
                     {
                         // Position im Winkel anfahren und starten
                         if (Tech.GesamtAnzahlU == 1)
@@ -610,7 +610,7 @@ namespace CM_M
 
             if (!Tech.Achsentausch)
             {
-                ArcDirection = (int)ASCHA_ART.G02;								// arc direction clockwise=2 counterclockwise=3
+                ArcDirection = (int)Bogenart.G02;								// arc direction clockwise=2 counterclockwise=3
             }
             else
             {
@@ -779,7 +779,7 @@ namespace CM_M
                     CamUtil.SchreibenInDatei(P1, PLast, writer, true, Tech, false, Schlichten);
                     PLast = P1;
 
-                    if (Dreh == (int)ASCHA_ART.G02)
+                    if (Dreh == (int)Bogenart.G02)
                     {
                         if (Schlichten)
                         {
@@ -877,7 +877,7 @@ namespace CM_M
                     CamUtil.SchreibenInDatei(P1, PLast, writer, true, Tech, false, Schlichten);
                     PLast = P1;
 
-                    if (Dreh == (int)ASCHA_ART.G02)
+                    if (Dreh == (int)Bogenart.G02)
                     {
                         if (Schlichten)
                         {

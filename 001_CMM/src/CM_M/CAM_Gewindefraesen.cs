@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using CamUtil = CM_M.CAM;
 using System.IO;
 
 namespace CM_M
@@ -239,22 +238,22 @@ namespace CM_M
 
      
             //Werkzeugwechsel
-            CamUtil.WZWechselGenerieren(Tech.Werkzeugnummer, Tech, writer);
-            CamUtil.SpindelChangeStart(Tech, true, writer);
+            WZWechselGenerieren(Tech.Werkzeugnummer, Tech, writer);
+            SpindelChangeStart(Tech, true, writer);
             //Relaisstatus
-            CamUtil.RelaisStatusAendern(Tech.RelaisVor, writer);
+            RelaisStatusAendern(Tech.RelaisVor, writer);
             //evtl. vorgesehenes Abfragemakro
-            CamUtil.DinAbfrageGenerieren(Tech.DINvorherOffen, true, writer);
-            CamUtil.DinAbfrageGenerieren(Tech.DINvorherGeschl, false, writer);
+            DinAbfrageGenerieren(Tech.DINvorherOffen, true, writer);
+            DinAbfrageGenerieren(Tech.DINvorherGeschl, false, writer);
 
             //Mindermengendosierung
-            CamUtil.MindermengendosierungStatusAendern(Tech.DosRelVor, Tech.DosierZeit, Tech.DWarteZeit, writer);
+            MindermengendosierungStatusAendern(Tech.DosRelVor, Tech.DosierZeit, Tech.DWarteZeit, writer);
             ///////////////////////////////////////////////////
             //Achsentausch
             ///////////////////////////////////////////////////
             //Startpunkt anfahren im Eilgang
-            CamUtil.ZEilgang(SichAbst, ZAusspannposition, true, Tech.Achsentausch, writer); // fährt zum absoluten Punkt im Eilgang
-            CamUtil.ZNullpunktVersch(ref SichAbst, Tech.ZNullpunktVersch, writer);
+            ZEilgang(SichAbst, ZAusspannposition, true, Tech.Achsentausch, writer); // fährt zum absoluten Punkt im Eilgang
+            ZNullpunktVersch(ref SichAbst, Tech.ZNullpunktVersch, writer);
             do  // Schleife für alle Ebenen Loop
             {
                 ///////////////////////////////////////////////////
@@ -267,7 +266,7 @@ namespace CM_M
                     if (((Tech.GesamtAnzahlU == 1) && (Tech.LastEbeneNr != Tech.EbeneNr)) // wenn eine Umdrehung und
                         || (Tech.GesamtAnzahlU > 1))                      // dann fahr Position immer anfahren, bei mehr Umdrehungen
                     {
-                        CamUtil.UAchseInWinkelstellung((Tech.StartwinkelU) + AktWinkel, Tech.VorschubZ, writer);
+                        UAchseInWinkelstellung((Tech.StartwinkelU) + AktWinkel, Tech.VorschubZ, writer);
                     }
                 }
                 AnzahlU--;
@@ -293,7 +292,7 @@ namespace CM_M
                 // Startpunkt
                 CamUtil.StartpunktInDatei(P.X, P.Y, Tech.Achsentausch, writer);
                 //Stop der Handbedienung für Teilapparat für die Wiederaufnahme an der Startposition schreiben
-                CamUtil.StopHandbedFraesen_Teilapparat_Nullpunkt(P.X, P.Y, SichAbst, Tech, writer);
+                StopHandbedFraesen_Teilapparat_Nullpunkt(P.X, P.Y, SichAbst, Tech, writer);
                 ErrorCode = 0;
                 //
                 P.X = AktP.X;
@@ -658,19 +657,19 @@ namespace CM_M
                 // Each further turn is offset by the U angle increment.
                 AktWinkel = AktWinkel + Tech.WinkelVersatzU;
                 //Mindermengendosierung
-                CamUtil.MindermengendosierungDeaktivieren(writer);
+                MindermengendosierungDeaktivieren(writer);
             }
             while (!(AnzahlU <= 0)); // End of Do Schleife für alle Ebenen Loop
 
 
             //evtl. vorgesehenes Abfragemakro
             //Relaisstatus
-            CamUtil.RelaisStatusAendern(Tech.RelaisNach, writer);
-            CamUtil.DinAbfrageGenerieren(Tech.DINnachherOffen, true, writer);
-            CamUtil.DinAbfrageGenerieren(Tech.DINnachherGeschl, false, writer);
+            RelaisStatusAendern(Tech.RelaisNach, writer);
+            DinAbfrageGenerieren(Tech.DINnachherOffen, true, writer);
+            DinAbfrageGenerieren(Tech.DINnachherGeschl, false, writer);
             // This undoes the Z zero shift made before the level loop, after the relays and
             // queries for the end have been written.
-            CamUtil.ZNullpunktZuruecksetzen(Tech.ZNullpunktVersch, writer);  //ggf. Null-punktverschiebung rueckgaengig machen
+            ZNullpunktZuruecksetzen(Tech.ZNullpunktVersch, writer);  //ggf. Null-punktverschiebung rueckgaengig machen
         }
 
         //  Arbeitsgang: Kreisring zwischen Start- und Endradius fräsen

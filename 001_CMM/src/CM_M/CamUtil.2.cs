@@ -19,7 +19,7 @@ namespace CM_M
          // leaves the writer untouched.
          if (Tech.Vorschub <= 0 || Tech.VorschubZ <= 0)
          {
-            ErrorCode = (int)FEHLER.VORSCHUB;
+            ErrorCode = (int)DAT.ERROR.VorschubNull;
             return;
          }
          double Startposition = 0, Tiefenversatz, Zeilenabstand, Schrittweite,
@@ -83,7 +83,7 @@ namespace CM_M
 
                if (Tech.Werkzeugdurchmesser <= 0)
                {
-                  ErrorCode = (int)FEHLER.BAHNKORREKTUR;
+                  ErrorCode = (int)DAT.ERROR.Bahnkorrektur_WZDurchmesser_invalid;
                   return;
                }
                // Example: a 40 x 20 rectangle with a 6 mm tool becomes 34 x 14 tool-centre path.
@@ -127,7 +127,7 @@ namespace CM_M
             {
                if (Tech.Werkzeugdurchmesser <= 0)
                {
-                  ErrorCode = (int)FEHLER.BAHNKORREKTUR;
+                  ErrorCode = (int)DAT.ERROR.Bahnkorrektur_WZDurchmesser_invalid;
                   return;
                }
                Re.Laenge += 2 * Schrittweite;
@@ -165,7 +165,7 @@ namespace CM_M
                if (Re.Laenge > Re.Breite) // 2. Anfahren Quer
                {
                   Bogenanfahren = true;
-                  if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                  if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                   {
                      Kontur[0] = GeradeGedreht((x_Kante1 + x_Kante2) / 2, y_Kante1, Tiefenversatz, PunktMitte);
                      Kontur[1] = GeradeGedreht(x_Kante1, y_Kante1, Tiefenversatz, PunktMitte);
@@ -190,7 +190,7 @@ namespace CM_M
                else                                     // 1. Anfahren Quer
                {
                   Bogenanfahren = false;
-                  if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                  if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                   {
                      Kontur[0] = GeradeGedreht(x_Kante1, (y_Kante1 + y_Kante2) / 2, Tiefenversatz, PunktMitte);
                      Kontur[1] = GeradeGedreht(x_Kante1, y_Kante2, Tiefenversatz, PunktMitte);
@@ -216,7 +216,7 @@ namespace CM_M
                // 3 and the reset Bogenanfahren flag select the arc variant for the arc writer.
                if (Tech.Bahnkorrektur == 4)
                {
-                  if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                  if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                   {
 
                      if (Bogenanfahren)
@@ -253,7 +253,7 @@ namespace CM_M
                }
                else
                {
-                  if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                  if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                   {
 
                      if (Bogenanfahren)
@@ -297,7 +297,7 @@ namespace CM_M
                BetrLetzt = PunktBogenMitte.Y - Kontur[0].Y;
             }
 
-            else if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+            else if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
             {
                // Without an arc approach the tool starts at a corner; Kontur[1] duplicates it so
                // the six-entry loop still visits all four corners and returns.
@@ -436,7 +436,7 @@ namespace CM_M
          {
             if (Tech.Werkzeugdurchmesser <= 0)
             {
-               ErrorCode = (int)FEHLER.BAHNKORREKTUR;
+               ErrorCode = (int)DAT.ERROR.Bahnkorrektur_WZDurchmesser_invalid;
                return;
             }
             // Pocket clearing works in degrees here and converts back to radians after possibly
@@ -473,7 +473,7 @@ namespace CM_M
                // entered.
                if (Betr < 2 * Schrittweite)
                {  // Abbruch: "Laengprofiltasche: Nutbreite zu klein"
-                  ErrorCode = (int)FEHLER.NUTBREITE;
+                  ErrorCode = (int)DAT.ERROR.Nutbreite;
                   return;
                }
                Betr /= 2;
@@ -558,7 +558,7 @@ namespace CM_M
 
                         // Zustellung is the Y of the entry line of the ring, taken before fy is
                         // reduced, so the tool steps out from the previous ring.
-                        if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                        if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                         { Zustellung = y_Kante2 - fy; }
                         else { Zustellung = y_Kante1 + fy; }
                         fy = Math.Max(0, fy - Betr2);
@@ -572,7 +572,7 @@ namespace CM_M
                         CamUtil.SchreibenInDatei(PunktA, PunktE, writer, true, Tech, false);
                         PunktE = PunktA;
 
-                        if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                        if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                         {
                            PunktA = GeradeGedreht(x_Innen2, y_Innen1, Tiefenversatz, PunktMitte);
                         }
@@ -584,7 +584,7 @@ namespace CM_M
                         CamUtil.SchreibenInDatei(PunktA, PunktE, writer, true, Tech, false);
                         PunktE = PunktA;
 
-                        if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                        if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                         {
                            PunktA = GeradeGedreht(fx, y_Innen1, Tiefenversatz, PunktMitte);
                         }
@@ -596,7 +596,7 @@ namespace CM_M
                         CamUtil.SchreibenInDatei(PunktA, PunktE, writer, true, Tech, false);
                         PunktE = PunktA;
 
-                        if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                        if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                         {
                            PunktA = GeradeGedreht(fx, y_Innen2, Tiefenversatz, PunktMitte);
                         }
@@ -610,7 +610,7 @@ namespace CM_M
 
                      } while (fy > 0);
 
-                     if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                     if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                      {
                         PunktA = GeradeGedreht(x_Innen2, y_Innen2, Tiefenversatz, PunktMitte);
                      }
@@ -683,7 +683,7 @@ namespace CM_M
                Betr = Breite;
                if (Betr < 2 * Schrittweite)
                {  // Abbruch: "Laengprofiltasche: Nutbreite zu klein"
-                  ErrorCode = (int)FEHLER.NUTBREITE;
+                  ErrorCode = (int)DAT.ERROR.Nutbreite;
                   return;
                }
                Betr /= 2;
@@ -762,7 +762,7 @@ namespace CM_M
                      do
                      {   //Innenbearbeitung Rechteck
 
-                        if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                        if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                         { Zustellung = y_Kante2 - fy; }
                         else { Zustellung = y_Kante1 + fy; }
                         fy = Math.Max(0, fy - Betr2);
@@ -776,7 +776,7 @@ namespace CM_M
                         CamUtil.SchreibenInDatei(PunktA, PunktE, writer, true, Tech, false);
                         PunktE = PunktA;
 
-                        if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                        if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                         {
                            PunktA = GeradeGedreht(x_Innen2, y_Innen1, Tiefenversatz, PunktMitte);
                         }
@@ -788,7 +788,7 @@ namespace CM_M
                         CamUtil.SchreibenInDatei(PunktA, PunktE, writer, true, Tech, false);
                         PunktE = PunktA;
 
-                        if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                        if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                         {
                            PunktA = GeradeGedreht(fx, y_Innen1, Tiefenversatz, PunktMitte);
                         }
@@ -800,7 +800,7 @@ namespace CM_M
                         CamUtil.SchreibenInDatei(PunktA, PunktE, writer, true, Tech, false);
                         PunktE = PunktA;
 
-                        if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                        if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                         {
                            PunktA = GeradeGedreht(fx, y_Innen2, Tiefenversatz, PunktMitte);
                         }
@@ -814,7 +814,7 @@ namespace CM_M
 
                      } while (fy > 0);
 
-                     if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                     if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                      {
                         PunktA = GeradeGedreht(x_Innen2, y_Innen2, Tiefenversatz, PunktMitte);
                      }
@@ -862,7 +862,7 @@ namespace CM_M
                   Betr = Breite;
                   if (Betr < 2 * Schrittweite)
                   {  // Abbruch: "Laengprofiltasche: Nutbreite zu klein"
-                     ErrorCode = (int)FEHLER.NUTBREITE;
+                     ErrorCode = (int)DAT.ERROR.Nutbreite;
                      return;
                   }
                   // Spindle setting switches to the finishing values before the finishing moves.
@@ -929,7 +929,7 @@ namespace CM_M
                      do
                      {   //Innenbearbeitung Rechteck
 
-                        if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                        if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                         { Zustellung = y_Kante2 - fy; }
                         else { Zustellung = y_Kante1 + fy; }
                         fy = Math.Max(0, fy - Betr2);
@@ -943,7 +943,7 @@ namespace CM_M
                         CamUtil.SchreibenInDatei(PunktA, PunktE, writer, true, Tech, false, true);
                         PunktE = PunktA;
 
-                        if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                        if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                         {
                            PunktA = GeradeGedreht(x_Innen2, y_Innen1, Tiefenversatz, PunktMitte);
                         }
@@ -955,7 +955,7 @@ namespace CM_M
                         CamUtil.SchreibenInDatei(PunktA, PunktE, writer, true, Tech, false, true);
                         PunktE = PunktA;
 
-                        if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                        if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                         {
                            PunktA = GeradeGedreht(fx, y_Innen1, Tiefenversatz, PunktMitte);
                         }
@@ -967,7 +967,7 @@ namespace CM_M
                         CamUtil.SchreibenInDatei(PunktA, PunktE, writer, true, Tech, false, true);
                         PunktE = PunktA;
 
-                        if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                        if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                         {
                            PunktA = GeradeGedreht(fx, y_Innen2, Tiefenversatz, PunktMitte);
                         }
@@ -981,7 +981,7 @@ namespace CM_M
 
                      } while (fy > 0);
 
-                     if (Tech.Bearbeitungsrichtung == (int)FRRICHT.RECHTS)
+                     if (Tech.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Rechts_Gleich)
                      {
                         PunktA = GeradeGedreht(x_Innen2, y_Innen2, Tiefenversatz, PunktMitte);
                      }

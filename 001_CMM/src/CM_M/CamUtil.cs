@@ -9,7 +9,7 @@ namespace CM_M
         /// Shorthand for the main overload with Schlichten false, so Tech.Vorschub is used as the
         /// cutting feed.
         /// </summary>
-        public static void SchreibenInDatei(STRUDAT.Strukturen.PUNKT P1, STRUDAT.Strukturen.PUNKT PLast, StreamWriter writer, bool imMaterial, STRUDAT.Strukturen.TECHNOLOGIE Tech, bool Drehen)
+        public static void SchreibenInDatei(STRUDAT.Strukturen.PUNKT P1, STRUDAT.Strukturen.PUNKT PLast, StreamWriter writer, bool imMaterial, STRUDAT.Strukturen.TECHNOLOGIE Tech, bool Drehen = false)
         {
             SchreibenInDatei(P1, PLast, writer, imMaterial, Tech, Drehen, false);
         }
@@ -315,7 +315,7 @@ namespace CM_M
         /// Writes a depth plunge to Tiefe. Without depth control (CheckRegeln false) it is a G01
         /// move on Z, or on X with Achsentausch.
         /// </summary>
-        internal static void SchreibeInDateiZZustellung(double Tiefe, StreamWriter writer, float VorschubZ, float Vorschub, bool Tiefenregelung, bool Achsentausch, bool IstPunkt)
+        internal static void SchreibeInDateiZZustellung(double Tiefe, StreamWriter writer, float VorschubZ, float Vorschub, bool Tiefenregelung, bool Achsentausch, bool IstPunkt = false)
         {
             string s = "";
             if (!DAT.A.CheckRegeln)

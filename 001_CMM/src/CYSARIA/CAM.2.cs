@@ -7,7 +7,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 
-namespace CYSARIA
+namespace CM_M
 {
     /// <summary>Modul für CAM Generierung von WZM Teile</summary>
     public partial class CAM

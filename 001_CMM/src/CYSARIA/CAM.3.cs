@@ -4,7 +4,7 @@ using System.IO;
 
 using STRUDAT.Strukturen;
 
-namespace CYSARIA
+namespace CM_M
 {
     public partial class CAM
     {

@@ -6,11 +6,10 @@ using KOSY_UTILS;
 using System.Text;
 using System.Windows.Forms;
 using MAGL;
-using DATA;
 using DllImport;
 using STRUDAT.Strukturen;
 
-namespace CYSARIA
+namespace CM_M
 {
 	public partial class CAM
 	{

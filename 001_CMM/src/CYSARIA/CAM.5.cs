@@ -4,14 +4,9 @@ using System.IO;
 using KOSY_UTILS;
 using STRUDAT.Strukturen;
 using MAGL;
-using DataBase;
-using DATA;
 using DllImport;
-using COMPORT;
-using RULES;
-using EINLAUF;
 
-namespace CYSARIA
+namespace CM_M
 {
     public partial class CAM
     {
@@ -768,7 +763,7 @@ namespace CYSARIA
         {
             // When the allowance feature bit is set, the work is delegated entirely to the
             // allowance variant, and none of the code below runs.
-            if ((DAT.A.CustSet.FeatureFlag & (short)FEATURE.TASCHENAUFMASS) == (short)FEATURE.TASCHENAUFMASS)
+            if ((DAT.A.CustSet.FeatureFlag & DAT.CUSTOMER_FATURCODE.Aufmass) == DAT.CUSTOMER_FATURCODE.Aufmass)
             {
                 TascheWinkelKonturparallel_Aufmass(Tech, TempList, writer, ZAusspannposition, ref ErrorCode);
                 return;
@@ -822,7 +817,7 @@ namespace CYSARIA
                 }
             }
 
-            if (Tech.BearbeitungsTyp == (byte)TA_APPART.FLAECHENFRAESEN) 
+            if (Tech.BearbeitungsTyp == STYP.MTA) 
                 fill = true;
             else
                 fill = false;
@@ -860,7 +855,7 @@ namespace CYSARIA
 
             do
             {
-                if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == (short)BETRIEBSMODE.CAM)
+                if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == (int)DAT.A.Mode.CADCAM_DrehenUndFraesen)
                 {
                     // The rotary axis is positioned when there are several revolutions, or when
                     // there is one revolution and the plane has changed.

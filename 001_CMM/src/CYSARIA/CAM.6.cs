@@ -1,16 +1,14 @@
 using System;
 using System.Windows.Forms;
-using DATA;
 using STRUDAT.Strukturen;
 using MAGL;
 using System.IO;
-using STRUDAT.Mathematik;
 using STRUDAT;
 using KOSY_UTILS;
 using System.Linq;
 
 
-namespace CYSARIA
+namespace CM_M
 {
     public partial class CAM
     {
@@ -34,7 +32,7 @@ namespace CYSARIA
 
             if (Tech.Vorschub <= 0 || Tech.VorschubZ <= 0)
             {
-                ErrorCode = (int)ErrorCodes.VorschubGrOell;
+                ErrorCode = (int)DAT.ERROR.VorschubNull;
                 return;
             }
 
@@ -67,7 +65,7 @@ namespace CYSARIA
                 Hoehe = System.Math.Abs(ellipse.P.Y - ellipse.M.Y) * mst * 2;
                 if (Breite == 0 && Hoehe == 0)
                 {
-                    ErrorCode = (int)ErrorCodes.Durchmesser0;
+                    ErrorCode = (int)DAT.ERROR.Durchmesser0;
                     return;
                 }
                 MX = (ellipse.M.X) * mst;
@@ -82,7 +80,7 @@ namespace CYSARIA
                     // diameter, otherwise the corrected size would go negative.
                     if (System.Math.Min(Breite, Hoehe) < 2 * RWZ && Tech.Bahnkorrektur == 4)
                     {
-                        ErrorCode = (int)ErrorCodes.Durchmesser0;
+                        ErrorCode = (int)DAT.ERROR.Durchmesser0;
                         return;
                     }
                     if (Tech.Bahnkorrektur == 4)
@@ -158,12 +156,12 @@ namespace CYSARIA
                 double MinMass = System.Math.Min(Breite, Hoehe);
                 if (MinMass < 2 * RWZ)
                 {
-                    ErrorCode = (int)ErrorCodes.Nutbreite;
+                    ErrorCode = (int)DAT.ERROR.Nutbreite;
                 }
                 else
                     if (RWZ == 0)
                 {
-                    ErrorCode = (int)ErrorCodes.Nuttiefe;
+                    ErrorCode = (int)DAT.ERROR.Nuttiefe;
                 }
                 else
                     MinMass = MinMass / 2 - RWZ;
@@ -247,7 +245,7 @@ namespace CYSARIA
             pm.Y = MitteY;
             if (Breite == 0 || Hoehe == 0)
             {
-                ErrorCode = (int)ErrorCodes.Hoehebreite0;
+                ErrorCode = (int)DAT.ERROR.Durchmesser0;
             }
 
             double RX = Breite / 2;
@@ -378,7 +376,7 @@ namespace CYSARIA
             pm.Y = MitteY;
             if (Breite == 0 || Hoehe == 0)
             {
-                ErrorCode = (int)ErrorCodes.Hoehebreite0;
+                ErrorCode = (int)DAT.ERROR.Durchmesser0;
                 return;
             }
             a = Breite / 2;
@@ -388,7 +386,7 @@ namespace CYSARIA
             // semi-axes the tool centre can reach.
             if (RX <= RWZ)
             {
-                ErrorCode = (int)ErrorCodes.Hoehebreite0;
+                ErrorCode = (int)DAT.ERROR.Durchmesser0;
                 return;
             }
             a = a-RWZ;
@@ -578,7 +576,7 @@ namespace CYSARIA
 
             if (Tech.Vorschub <= 0 || Tech.VorschubZ <= 0)
             {
-                ErrorCode = (int)ErrorCodes.VorschubGrOell;
+                ErrorCode = (int)DAT.ERROR.VorschubNull;
                 return;
             }
 
@@ -798,14 +796,14 @@ namespace CYSARIA
 
             if (Tech.Vorschub <= 0 || Tech.VorschubZ <= 0)
             {
-                ErrorCode = (int)ErrorCodes.VorschubGrOell;
+                ErrorCode = (int)DAT.ERROR.VorschubNull;
                 return;
             }
 
             // The thread cycle receives Zustellung as its infeed, so it must be positive.
             if (Tech.Zustellung <= 0)
             {
-                ErrorCode = (int)ErrorCodes.Zustellung;
+                ErrorCode = (int)DAT.ERROR.ZustellungNull;
                 return;
             }
 

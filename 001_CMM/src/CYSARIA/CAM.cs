@@ -6,7 +6,7 @@ using System.Globalization;
 using STRUDAT.Strukturen;
 using KOSY_UTILS;
 
-namespace CYSARIA
+namespace CM_M
 {
     public partial class CAM
     {

@@ -2,7 +2,7 @@ using STRUDAT.Strukturen;
 using System;
 using System.IO;
 
-namespace CYSARIA
+namespace CM_M
 {
 	public partial class CAM
 	{
@@ -360,7 +360,7 @@ namespace CYSARIA
             // Deep copy of the untouched contour. DllvorbereitenAufrufen rewrites the list it gets
             // by ref, so each roughing and finishing preparation starts again from this copy
             // rather than from an already prepared path.
-            BahnTyp[] TempBahnListTemp = (BahnTyp[])CYSARIA.CAM.MachTiefeKopie(TempBahnList);
+            BahnTyp[] TempBahnListTemp = (BahnTyp[])CAM.MachTiefeKopie(TempBahnList);
 
             // Schutz vor Division durch 0
             if (Tech.Vorschub <= 0 || Tech.VorschubZ <= 0)
@@ -651,7 +651,7 @@ namespace CYSARIA
                     Tech = TechTemp;
                     // A fresh copy for every angle, because the previous angle's preparation
                     // changed the list.
-                    TempBahnList = (BahnTyp[])CYSARIA.CAM.MachTiefeKopie(TempBahnListTemp);
+                    TempBahnList = (BahnTyp[])CAM.MachTiefeKopie(TempBahnListTemp);
 
                     if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 3)
                     {
@@ -827,7 +827,7 @@ namespace CYSARIA
                     // Restore the full depth and the unprepared contour so the finishing pass
                     // works on the real contour, not on the roughing offsets.
                     Tech = TechTemp;
-                    TempBahnList = (BahnTyp[])CYSARIA.CAM.MachTiefeKopie(TempBahnListTemp);
+                    TempBahnList = (BahnTyp[])CAM.MachTiefeKopie(TempBahnListTemp);
 
                     // Check repeated on the restored settings before the finishing preparation.
                     if (Tech.Bahnkorrektur != 1 && Tech.Werkzeugdurchmesser <= 0)

@@ -6,7 +6,7 @@ using MAGL;
 using STRUDAT;
 using System.Drawing.Drawing2D;
 
-namespace CYSARIA
+namespace CM_M
 {
     /// <summary>
     /// Builds turning toolpaths as arrays of Strukturen.FILLTYP elements. Throughout, an element
