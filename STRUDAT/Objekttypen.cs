@@ -284,3 +284,89 @@ namespace STRUDAT.Strukturen
         public const int DREHBANK = 3;
     }
 }
+
+namespace STRUDAT.Strukturen
+{
+    /// <summary>
+    /// Object kinds as the shift into the temporary list (009 Bearbeiten.CAD_Objekt_Verschieben
+    /// with a slot number) names them. The numbers are those of its twin that shifts in place,
+    /// branch for branch; Spline is the spline code 15; the kinds the twin has no branch for keep
+    /// numbers apart from every code in use.
+    /// </summary>
+    public enum ELEMENT_TYP
+    {
+        Strecke = 2,
+        Rechteck = 3,
+        Kreis = 4,
+        Bogen = 5,
+        Polygon = 6,
+        Area = 7,
+        Text = 8,
+        Quadrat = 9,
+        Kreisbogen = 10,
+        Kreisausschnitt = 11,
+        Punkt = 12,
+        PunkteListe = 13,
+        Spline = 15,
+        Langloch = 17,
+        Ellipse = 18,
+        AbsMasz = 19,
+        Winkelmasz = 20,
+        Winkelmasz3P = 21,
+        WinkelmaszGen = 22,
+        Radialmasz = 23,
+        WFSMarker = 25,
+        ALK_FLSTMarker = 28,
+        im_foPunkt = 30,
+        im_Text = 33,
+        RechteckAchsen = 34,
+        KonturWFS = 35,
+        KonturALM = 36,
+        im_KreisHL = 37,
+        Rechtecktasche = 51,
+        im_Kreuz = 103,
+        im_Hilfslinie = 104,
+        WFS_FPMarker = 200,
+    }
+}
+
+namespace STRUDAT.Strukturen
+{
+    /// <summary>
+    /// Object kinds as moving a construction point of a stored element (009
+    /// Bearbeiten.CAD_Konstruktionspunkt_verschieben) names them. The numbers are the CAD_CODES of
+    /// the cases of its twin that moves the point of the temporary element, in their order: arcs
+    /// chosen by MoveFlag 10/11, rectangles 3/9/8 with the slot 17 and the turned rectangle 51,
+    /// polygons 6/14/15 with the 3D polygon 52 (the sketch polygon keeps its Z), the X/Y lines
+    /// 103/104; the zero point is the NullPunkt 25 of the picking.
+    /// </summary>
+    public enum Konstruktionselement
+    {
+        CAD_GERADE = 2,
+        CAD_ZENTRUMSBOHRER = 3,
+        CAD_KREIS = 4,
+        CAD_BOGEN = 5,
+        CAD_POLYGON = 6,
+        CAD_FRAESUNG = 8,
+        CAD_BORDIER = 9,
+        CAD_ZYLINDER = 10,
+        CAD_KEGELSTUMPF = 11,
+        CAD_PUNKTE_LISTE = 13,
+        CAD_BOHRPLAN = 14,
+        CAD_SPLINE = 15,
+        CAD_NUT = 17,
+        CAD_ELLIPSE = 18,
+        CAD_NP = 25,
+        CAD_RAEUMEN = 51,
+        CAD_SKIZZENPOLYGON = 52,
+        CAD_XGERADE = 103,
+        CAD_YGERADE = 104,
+    }
+
+    /// <summary>Reference points (Flag_BP) as moving a construction point names them.</summary>
+    public enum OBJECTsEXTRA
+    {
+        BP_GERADE_MITTELPUNKT = 3,
+        BP_MITTELPUNKT = 5,
+    }
+}

@@ -1,9 +1,10 @@
 #define debug
-using MyMath;
+using STRUDAT.Strukturen;
 using STRUDAT;
 using System;
 using System.Drawing.Printing;
 using System.Windows.Forms;
+using TrigGeo = MAGL.TrigonometrieGeometrie;
 
 namespace nccad
 {
@@ -38,7 +39,7 @@ namespace nccad
                     // Endpoints are matched by exact equality of X and Y, and Z is ignored. This
                     // finds a hit only when KonstruktionsPunkt was taken from the stored point
                     // itself, not from a cursor position near it.
-                    if (tempObjGerade.P1.X == MyForm.KonstruktionsPunkt.X && tempObjGerade.P1.Y == MyForm.KonstruktionsPunkt.Y)
+                    if (tempObjGerade.P1.X == frmMaster.KonstruktionsPunkt.X && tempObjGerade.P1.Y == frmMaster.KonstruktionsPunkt.Y)
                     {
                         // The grabbed endpoint is always placed in P2 as the moving point, and the
                         // other end goes to P1 as the fixed anchor. If neither end matches,
@@ -46,7 +47,7 @@ namespace nccad
                         MyForm.CADValTemp.P1 = tempObjGerade.P2;
                         MyForm.CADValTemp.P2 = tempObjGerade.P1;
                     }
-                    else if (tempObjGerade.P2.X == MyForm.KonstruktionsPunkt.X && tempObjGerade.P2.Y == MyForm.KonstruktionsPunkt.Y)
+                    else if (tempObjGerade.P2.X == frmMaster.KonstruktionsPunkt.X && tempObjGerade.P2.Y == frmMaster.KonstruktionsPunkt.Y)
                     {
                         MyForm.CADValTemp.P1 = tempObjGerade.P1;
                         MyForm.CADValTemp.P2 = tempObjGerade.P2;
@@ -75,7 +76,7 @@ namespace nccad
                     //Case 4
                     tempObjKreisBogen = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen;
                     MyForm.CADValTemp.M = tempObjKreisBogen.M;
-                    MyForm.CADValTemp.P1 = MyForm.KonstruktionsPunkt;
+                    MyForm.CADValTemp.P1 = frmMaster.KonstruktionsPunkt;
                     // The radius is the distance from the center to the grabbed point. For
                     // example, M (0,0) and a point at (3,4) give R = 5.
                     MyForm.CADValTemp.R = Math.Sqrt(
@@ -116,8 +117,8 @@ namespace nccad
 
                     // Which point was grabbed sets MoveFlag: 1 for the start point, 2 for the end
                     // point, 3 for anything else. The move handler reads this flag.
-                    if (tempObjEzKreisBogen.Startpunkt.X == MyForm.KonstruktionsPunkt.X &&
-                        tempObjEzKreisBogen.Startpunkt.Y == MyForm.KonstruktionsPunkt.Y)
+                    if (tempObjEzKreisBogen.Startpunkt.X == frmMaster.KonstruktionsPunkt.X &&
+                        tempObjEzKreisBogen.Startpunkt.Y == frmMaster.KonstruktionsPunkt.Y)
                     {
                         // This overwrites only the local copy. It sets the start point to the
                         // stored end point, so P1 and P2 both get the end point in this branch.
@@ -125,26 +126,26 @@ namespace nccad
                         MyForm.CADValTemp.P1 = tempObjEzKreisBogen.Startpunkt;
                         MyForm.CADValTemp.P2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Endpunkt;
                         MyForm.CADValTemp.M = tempObjEzKreisBogen.M;
-                        MyForm.MoveFlag = 1;
+                        frmMaster.MoveFlag = 1;
                     }
-                    else if (tempObjEzKreisBogen.Endpunkt.X == MyForm.KonstruktionsPunkt.X && tempObjEzKreisBogen.Endpunkt.Y == MyForm.KonstruktionsPunkt.Y)
+                    else if (tempObjEzKreisBogen.Endpunkt.X == frmMaster.KonstruktionsPunkt.X && tempObjEzKreisBogen.Endpunkt.Y == frmMaster.KonstruktionsPunkt.Y)
                     {
                         tempObjEzKreisBogen.Startpunkt = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Startpunkt;
                         MyForm.CADValTemp.P1 = tempObjEzKreisBogen.Startpunkt;
                         MyForm.CADValTemp.P2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Endpunkt;
                         MyForm.CADValTemp.M = tempObjEzKreisBogen.M;
-                        MyForm.MoveFlag = 2;
+                        frmMaster.MoveFlag = 2;
                     }
                     else
                     {
                         // Any other grab point is taken as a move of the center. The local copy's
                         // center is replaced with the grabbed point, while start and end stay as
                         // they are.
-                        tempObjEzKreisBogen.M = MyForm.KonstruktionsPunkt;
+                        tempObjEzKreisBogen.M = frmMaster.KonstruktionsPunkt;
                         MyForm.CADValTemp.P1 = tempObjEzKreisBogen.Startpunkt;
                         MyForm.CADValTemp.P2 = tempObjEzKreisBogen.Endpunkt;
                         MyForm.CADValTemp.M = tempObjEzKreisBogen.M;
-                        MyForm.MoveFlag = 3;
+                        frmMaster.MoveFlag = 3;
                     }
 
                     // Both arc endpoints are fixed and the center stays open for the drag.
@@ -233,25 +234,25 @@ namespace nccad
                     {
                         // The fixed corner is always the diagonal partner of the grabbed corner:
                         // P1 with P2, and P3 with P4. The grabbed corner becomes the moving P2.
-                        if (tempObjRechteck.P1.X == MyForm.KonstruktionsPunkt.X && tempObjRechteck.P1.Y == MyForm.KonstruktionsPunkt.Y)
+                        if (tempObjRechteck.P1.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P1.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
                             MyForm.CADValTemp.P1 = tempObjRechteck.P2;
-                            MyForm.CADValTemp.P2 = MyForm.KonstruktionsPunkt;
+                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
-                        else if (tempObjRechteck.P2.X == MyForm.KonstruktionsPunkt.X && tempObjRechteck.P2.Y == MyForm.KonstruktionsPunkt.Y)
+                        else if (tempObjRechteck.P2.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P2.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
                             MyForm.CADValTemp.P1 = tempObjRechteck.P1;
-                            MyForm.CADValTemp.P2 = MyForm.KonstruktionsPunkt;
+                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
-                        else if (tempObjRechteck.P3.X == MyForm.KonstruktionsPunkt.X && tempObjRechteck.P3.Y == MyForm.KonstruktionsPunkt.Y)
+                        else if (tempObjRechteck.P3.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P3.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
                             MyForm.CADValTemp.P1 = tempObjRechteck.P4;
-                            MyForm.CADValTemp.P2 = MyForm.KonstruktionsPunkt;
+                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
-                        else if (tempObjRechteck.P4.X == MyForm.KonstruktionsPunkt.X && tempObjRechteck.P4.Y == MyForm.KonstruktionsPunkt.Y)
+                        else if (tempObjRechteck.P4.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P4.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
                             MyForm.CADValTemp.P1 = tempObjRechteck.P3;
-                            MyForm.CADValTemp.P2 = MyForm.KonstruktionsPunkt;
+                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
                         MyForm.CADValTemp.P1Ready = true;
                         MyForm.CADValTemp.P2Ready = false;
@@ -352,31 +353,31 @@ namespace nccad
                     //Case 6, 14, 15, 52
 
 
-                    int n = MyForm.Stuetzpunkte_Polygon.Length;// Vorhandene Stuetzpunkte löschen
+                    int n = frmMaster.Stuetzpunkte_Polygon.Length;// Vorhandene Stuetzpunkte löschen
                     // The support point array is cleared and then resized to exactly LastIndex + 1
                     // entries before the points of the polygon are copied in.
-                    Array.Clear(MyForm.Stuetzpunkte_Polygon, 0, n);	// Feld löschen
-                    MyForm.AnzahlStuetzpunkte = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Polygon.LastIndex + 1;
-                    Array.Resize<PUNKT>(ref MyForm.Stuetzpunkte_Polygon, MyForm.AnzahlStuetzpunkte);
+                    Array.Clear(frmMaster.Stuetzpunkte_Polygon, 0, n);	// Feld löschen
+                    frmMaster.AnzahlStuetzpunkte = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Polygon.LastIndex + 1;
+                    Array.Resize<PUNKT>(ref frmMaster.Stuetzpunkte_Polygon, frmMaster.AnzahlStuetzpunkte);
 
                     for (int i = 0; i <= DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Polygon.LastIndex; i++)
                     {
-                        MyForm.Stuetzpunkte_Polygon[i] = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Polygon.Points[i];
+                        frmMaster.Stuetzpunkte_Polygon[i] = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Polygon.Points[i];
                     }
 
                     // Grabbing the first vertex is handled as a single line from vertex 1 to
                     // vertex 0. At least two vertices are needed, or index 1 is out of range.
-                    if (MyForm.Stuetzpunkte_Polygon[0].X == MyForm.KonstruktionsPunkt.X && MyForm.Stuetzpunkte_Polygon[0].Y == MyForm.KonstruktionsPunkt.Y)
+                    if (frmMaster.Stuetzpunkte_Polygon[0].X == frmMaster.KonstruktionsPunkt.X && frmMaster.Stuetzpunkte_Polygon[0].Y == frmMaster.KonstruktionsPunkt.Y)
                     {
                         // The grabbed vertex goes into P2 as the moving point and its neighbour
                         // into P1. This matches the convention used for lines.
-                        MyForm.CADValTemp.P2.X = MyForm.Stuetzpunkte_Polygon[0].X; // Punkt wird in 'Move' verschoben 
-                        MyForm.CADValTemp.P2.Y = MyForm.Stuetzpunkte_Polygon[0].Y; // Siehe Einstellung in CADVorlagen
-                        MyForm.CADValTemp.P2.Z = MyForm.Stuetzpunkte_Polygon[0].Z;
+                        MyForm.CADValTemp.P2.X = frmMaster.Stuetzpunkte_Polygon[0].X; // Punkt wird in 'Move' verschoben 
+                        MyForm.CADValTemp.P2.Y = frmMaster.Stuetzpunkte_Polygon[0].Y; // Siehe Einstellung in CADVorlagen
+                        MyForm.CADValTemp.P2.Z = frmMaster.Stuetzpunkte_Polygon[0].Z;
 
-                        MyForm.CADValTemp.P1.X = MyForm.Stuetzpunkte_Polygon[1].X;
-                        MyForm.CADValTemp.P1.Y = MyForm.Stuetzpunkte_Polygon[1].Y;
-                        MyForm.CADValTemp.P1.Z = MyForm.Stuetzpunkte_Polygon[1].Z;
+                        MyForm.CADValTemp.P1.X = frmMaster.Stuetzpunkte_Polygon[1].X;
+                        MyForm.CADValTemp.P1.Y = frmMaster.Stuetzpunkte_Polygon[1].Y;
+                        MyForm.CADValTemp.P1.Z = frmMaster.Stuetzpunkte_Polygon[1].Z;
 
                         MyForm.CADValTemp.P1Ready = true;
                         MyForm.CADValTemp.P2Ready = false;
@@ -397,15 +398,15 @@ namespace nccad
 
                         TrigGeo.GeradeBerechnenP1P2(ref DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade);
                     }
-                    else if (MyForm.Stuetzpunkte_Polygon[MyForm.AnzahlStuetzpunkte - 1].X == MyForm.KonstruktionsPunkt.X && MyForm.Stuetzpunkte_Polygon[MyForm.AnzahlStuetzpunkte - 1].Y == MyForm.KonstruktionsPunkt.Y)
+                    else if (frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 1].X == frmMaster.KonstruktionsPunkt.X && frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 1].Y == frmMaster.KonstruktionsPunkt.Y)
                     {
-                        MyForm.CADValTemp.P2.X = MyForm.Stuetzpunkte_Polygon[MyForm.AnzahlStuetzpunkte - 1].X; // Punkt wird in Move verschoben 
-                        MyForm.CADValTemp.P2.Y = MyForm.Stuetzpunkte_Polygon[MyForm.AnzahlStuetzpunkte - 1].Y; // Siehe Einstellung in CADVorlagen
-                        MyForm.CADValTemp.P2.Z = MyForm.Stuetzpunkte_Polygon[MyForm.AnzahlStuetzpunkte - 1].Z;
+                        MyForm.CADValTemp.P2.X = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 1].X; // Punkt wird in Move verschoben 
+                        MyForm.CADValTemp.P2.Y = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 1].Y; // Siehe Einstellung in CADVorlagen
+                        MyForm.CADValTemp.P2.Z = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 1].Z;
 
-                        MyForm.CADValTemp.P1.X = MyForm.Stuetzpunkte_Polygon[MyForm.AnzahlStuetzpunkte - 2].X;
-                        MyForm.CADValTemp.P1.Y = MyForm.Stuetzpunkte_Polygon[MyForm.AnzahlStuetzpunkte - 2].Y;
-                        MyForm.CADValTemp.P1.Z = MyForm.Stuetzpunkte_Polygon[MyForm.AnzahlStuetzpunkte - 2].Z;
+                        MyForm.CADValTemp.P1.X = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 2].X;
+                        MyForm.CADValTemp.P1.Y = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 2].Y;
+                        MyForm.CADValTemp.P1.Z = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 2].Z;
                         MyForm.CADValTemp.P1Ready = true;
                         MyForm.CADValTemp.P2Ready = false;
                         DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = (int)CAD_CODES.M_CAD_G1;
@@ -429,18 +430,18 @@ namespace nccad
                         // Polygon - Stützpunkt mit einem Punkt dazwischen
                         // neues Polygon mit zwei Punkten anhängen
 
-                        for (int j = 1; j < MyForm.AnzahlStuetzpunkte - 1; j++)
+                        for (int j = 1; j < frmMaster.AnzahlStuetzpunkte - 1; j++)
                         {
-                            if (MyForm.Stuetzpunkte_Polygon[j].X == MyForm.KonstruktionsPunkt.X && MyForm.Stuetzpunkte_Polygon[j].Y == MyForm.KonstruktionsPunkt.Y)
+                            if (frmMaster.Stuetzpunkte_Polygon[j].X == frmMaster.KonstruktionsPunkt.X && frmMaster.Stuetzpunkte_Polygon[j].Y == frmMaster.KonstruktionsPunkt.Y)
                             {
                                 // An inner vertex has two neighbouring edges. Edge j-1 → j goes
                                 // into slot 0.
-                                MyForm.CADValTemp.P1.X = MyForm.Stuetzpunkte_Polygon[j - 1].X;
-                                MyForm.CADValTemp.P1.Y = MyForm.Stuetzpunkte_Polygon[j - 1].Y;
-                                MyForm.CADValTemp.P1.Z = MyForm.Stuetzpunkte_Polygon[j - 1].Z;
-                                MyForm.CADValTemp.P2.X = MyForm.Stuetzpunkte_Polygon[j].X;
-                                MyForm.CADValTemp.P2.Y = MyForm.Stuetzpunkte_Polygon[j].Y;
-                                MyForm.CADValTemp.P2.Z = MyForm.Stuetzpunkte_Polygon[j].Z;
+                                MyForm.CADValTemp.P1.X = frmMaster.Stuetzpunkte_Polygon[j - 1].X;
+                                MyForm.CADValTemp.P1.Y = frmMaster.Stuetzpunkte_Polygon[j - 1].Y;
+                                MyForm.CADValTemp.P1.Z = frmMaster.Stuetzpunkte_Polygon[j - 1].Z;
+                                MyForm.CADValTemp.P2.X = frmMaster.Stuetzpunkte_Polygon[j].X;
+                                MyForm.CADValTemp.P2.Y = frmMaster.Stuetzpunkte_Polygon[j].Y;
+                                MyForm.CADValTemp.P2.Z = frmMaster.Stuetzpunkte_Polygon[j].Z;
                                 MyForm.CADValTemp.P1Ready = true;
                                 MyForm.CADValTemp.P2Ready = false;
 
@@ -463,14 +464,14 @@ namespace nccad
                                 // Edge j+1 → j goes into CAD_Daten_Temp[0], so both edges that
                                 // meet at the grabbed vertex can follow it. If several inner
                                 // vertices match, the last match wins.
-                                MyForm.CAD_Daten_Temp[0].Typ = (int)CAD_CODES.M_CAD_G1;
-                                MyForm.CAD_Daten_Temp[0].Gerade.P1.X = MyForm.Stuetzpunkte_Polygon[j + 1].X;
-                                MyForm.CAD_Daten_Temp[0].Gerade.P1.Y = MyForm.Stuetzpunkte_Polygon[j + 1].Y;
-                                MyForm.CAD_Daten_Temp[0].Gerade.P1.Z = MyForm.Stuetzpunkte_Polygon[j + 1].Z;
-                                MyForm.CAD_Daten_Temp[0].Gerade.P2.X = MyForm.Stuetzpunkte_Polygon[j].X;
-                                MyForm.CAD_Daten_Temp[0].Gerade.P2.Y = MyForm.Stuetzpunkte_Polygon[j].Y;
-                                MyForm.CAD_Daten_Temp[0].Gerade.P2.Z = MyForm.Stuetzpunkte_Polygon[j].Z;
-                                TrigGeo.GeradeBerechnenP1P2(ref MyForm.CAD_Daten_Temp[0].Gerade);
+                                frmMaster.CAD_Daten_Temp[0].Typ = (int)CAD_CODES.M_CAD_G1;
+                                frmMaster.CAD_Daten_Temp[0].Gerade.P1.X = frmMaster.Stuetzpunkte_Polygon[j + 1].X;
+                                frmMaster.CAD_Daten_Temp[0].Gerade.P1.Y = frmMaster.Stuetzpunkte_Polygon[j + 1].Y;
+                                frmMaster.CAD_Daten_Temp[0].Gerade.P1.Z = frmMaster.Stuetzpunkte_Polygon[j + 1].Z;
+                                frmMaster.CAD_Daten_Temp[0].Gerade.P2.X = frmMaster.Stuetzpunkte_Polygon[j].X;
+                                frmMaster.CAD_Daten_Temp[0].Gerade.P2.Y = frmMaster.Stuetzpunkte_Polygon[j].Y;
+                                frmMaster.CAD_Daten_Temp[0].Gerade.P2.Z = frmMaster.Stuetzpunkte_Polygon[j].Z;
+                                TrigGeo.GeradeBerechnenP1P2(ref frmMaster.CAD_Daten_Temp[0].Gerade);
                             }
                         }
                     }
@@ -485,25 +486,25 @@ namespace nccad
                     if (tempObjRechteck.Winkel1 == 0 || tempObjRechteck.Winkel1 == Math.PI || tempObjRechteck.Winkel1 == 3 * Math.PI / 2
                         || tempObjRechteck.Winkel1 == Math.PI / 2)
                     {
-                        if (tempObjRechteck.P1.X == MyForm.KonstruktionsPunkt.X && tempObjRechteck.P1.Y == MyForm.KonstruktionsPunkt.Y)
+                        if (tempObjRechteck.P1.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P1.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
                             MyForm.CADValTemp.P1 = tempObjRechteck.P2;
-                            MyForm.CADValTemp.P2 = MyForm.KonstruktionsPunkt;
+                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
-                        else if (tempObjRechteck.P2.X == MyForm.KonstruktionsPunkt.X && tempObjRechteck.P2.Y == MyForm.KonstruktionsPunkt.Y)
+                        else if (tempObjRechteck.P2.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P2.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
                             MyForm.CADValTemp.P1 = tempObjRechteck.P1;
-                            MyForm.CADValTemp.P2 = MyForm.KonstruktionsPunkt;
+                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
-                        else if (tempObjRechteck.P3.X == MyForm.KonstruktionsPunkt.X && tempObjRechteck.P3.Y == MyForm.KonstruktionsPunkt.Y)
+                        else if (tempObjRechteck.P3.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P3.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
                             MyForm.CADValTemp.P1 = tempObjRechteck.P4;
-                            MyForm.CADValTemp.P2 = MyForm.KonstruktionsPunkt;
+                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
-                        else if (tempObjRechteck.P4.X == MyForm.KonstruktionsPunkt.X && tempObjRechteck.P4.Y == MyForm.KonstruktionsPunkt.Y)
+                        else if (tempObjRechteck.P4.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P4.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
                             MyForm.CADValTemp.P1 = tempObjRechteck.P3;
-                            MyForm.CADValTemp.P2 = MyForm.KonstruktionsPunkt;
+                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
                         MyForm.CADValTemp.P1Ready = true;
                         MyForm.CADValTemp.P2Ready = false;
@@ -543,12 +544,12 @@ namespace nccad
                     tempObjGerade = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade;
                     // Tangent chords follow the line rules. The grabbed endpoint becomes the
                     // moving P2 and the other end stays fixed in P1.
-                    if (tempObjGerade.P1.X == MyForm.KonstruktionsPunkt.X && tempObjGerade.P1.Y == MyForm.KonstruktionsPunkt.Y)
+                    if (tempObjGerade.P1.X == frmMaster.KonstruktionsPunkt.X && tempObjGerade.P1.Y == frmMaster.KonstruktionsPunkt.Y)
                     {
                         MyForm.CADValTemp.P1 = tempObjGerade.P2;
                         MyForm.CADValTemp.P2 = tempObjGerade.P1;
                     }
-                    else if (tempObjGerade.P2.X == MyForm.KonstruktionsPunkt.X && tempObjGerade.P2.Y == MyForm.KonstruktionsPunkt.Y)
+                    else if (tempObjGerade.P2.X == frmMaster.KonstruktionsPunkt.X && tempObjGerade.P2.Y == frmMaster.KonstruktionsPunkt.Y)
                     {
                         MyForm.CADValTemp.P1 = tempObjGerade.P1;
                         MyForm.CADValTemp.P2 = tempObjGerade.P2;
@@ -576,7 +577,7 @@ namespace nccad
                     MyForm.CADValTemp.M = tempObjEllipse.M;
                     // The grabbed point becomes P1. P1Ready = false keeps it open for the drag,
                     // while the center is fixed.
-                    MyForm.CADValTemp.P1 = MyForm.KonstruktionsPunkt;
+                    MyForm.CADValTemp.P1 = frmMaster.KonstruktionsPunkt;
                     MyForm.CADValTemp.MReady = true;
                     MyForm.CADValTemp.P1Ready = false;
 

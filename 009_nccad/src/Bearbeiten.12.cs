@@ -8,7 +8,7 @@ using System;
 
 namespace nccad
 {
-	internal class Bearbeiten
+	internal partial class Bearbeiten
 	{
 		internal static void CAD_Objekt_SkalierenStreckenStauchen(double EinfuegePunktX1, double EinfuegePunktY1, global::nccad.frmMaster MyForm)
 		{

@@ -1,7 +1,7 @@
 namespace nccad {
     using MAGL;
 
-    internal class Bearbeiten {
+    internal partial class Bearbeiten {
         /// <summary>
         /// Moves object Objektnummer of the current file (DAT.A.FileNr) by dx/dy, then sets Origin
         /// again from the moved geometry. Z is never shifted. Each Typ has its own branch, and a

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 
 using STRUDAT.Strukturen;
+using e = STRUDAT.Strukturen.ELEMENT_TYP;
 
 
 namespace nccad
@@ -9,7 +10,7 @@ namespace nccad
     /// Groups editing operations on drawing elements. Shown here is the shift, which writes into
     /// frmMaster.CAD_Daten_Temp and never assigns to the element list of the current file.
     /// </summary>
-    class Bearbeiten
+    partial class Bearbeiten
     {
         /// <summary>
         /// Copies element Objektnummer of file DAT.A.FileNr into CAD_Daten_Temp[Nr], moved by

@@ -1,6 +1,4 @@
 using System;
-using MAGL.Compat.IO;
-using MAGL.Compat.Diagnostics;
 using System.Windows.Forms;
 using STRUDAT;
 using DEV_UTILS;
@@ -10,18 +8,12 @@ using OUTM;
 using STRUDAT.Strukturen;
 using static STRUDAT.Strukturen.CAD_TYPEN;
 using static STRUDAT.Strukturen.LEISTE_TYPEN;
-using static MAGL.TrigonometrieGeometrie.PunktMittelrechner;
-using static MAGL.TrigonometrieGeometrie.Berechnungen;
-using static MAGL.TrigonometrieGeometrie.TrigonometrieGeometrie;
-using static MAGL.ClipperLib.TrigonometrieGeometrieFkt;
+using MAGL;
+using static MAGL.TrigonometrieGeometrie;
 using PFAD = DAT.A;
-using isel = DRATAVAN.opGraficsInterface;
-using mlu3d = DEV_UTILS.Libs3D.GridGraphics;
 using DRATAVAN;
 using ResNccad;
-using MAGL.Compat.Grundlagen;
 
-using opg = OpenGLSharp.OpenGL;
 
 namespace nccad
 {

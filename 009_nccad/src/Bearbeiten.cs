@@ -12,7 +12,7 @@ namespace nccad
 	/// (DAT.A.CAD_Daten, frmMaster counters), so calls act on whatever file DAT.A.FileNr selects at
 	/// call time.
 	/// </summary>
-	internal class Bearbeiten
+	internal partial class Bearbeiten
 	{
 		/// <summary>
 		/// Rotates element Objektnummer of the current file in place by Winkel around Drehpunkt and
@@ -208,7 +208,7 @@ namespace nccad
 				// and the points are then mapped into the layout the Typ 21 branch uses: x3/y3
 				// takes the old first point and x1 takes x2, so point 1 lies level with point 1's
 				// old y and point 2's x.
-				DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ = 21L;
+				DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ = 21;
 				DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Bemassung.x3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Bemassung.x1;
 				DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Bemassung.y3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Bemassung.y1;
 				// Only x1 is overwritten here, while y1 keeps its old value. This must run after
@@ -243,7 +243,7 @@ namespace nccad
 			else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 19L) { 
 				// This is the mirror of the Typ 20 case. Here y1 takes y2 and x1 is kept, so the
 				// point gets the other coordinate from point 2.
-				DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ = 21L;
+				DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ = 21;
 				DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Bemassung.x3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Bemassung.x1;
 				DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Bemassung.y3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Bemassung.y1;
 				DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Bemassung.y1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Bemassung.y2;

@@ -8,7 +8,7 @@ using ModuleWorks;
 
 namespace nccad
 {
-    public class CAM
+    public partial class CAM
     {
         private static void SetzeKopieOffset(ref STRUDAT.Strukturen.CAD_DATEN[] cad_daten, double OffsetX, double OffsetY, out int ErrorCode)
         {

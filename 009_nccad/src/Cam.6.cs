@@ -12,11 +12,8 @@ namespace nccad
     /// Holds the shared working lists. TempBahnList and AnzahlTeile are static, so each call
     /// overwrites the result of the previous one.
     /// </summary>
-    public class CAM
+    public partial class CAM
     {
-        public static BahnTyp[] TempBahnList;
-        public static int AnzahlTeile;
-        public static CAD_DATEN[] TempCAD_Daten;
 
         /// <summary>
         /// Alle Bahnen im Langloch werden in Bahnelemente von TempBahnList geschrieben.

@@ -2,32 +2,19 @@ using System;
 using System.Windows.Forms;
 
 using REC = STRUDAT.Strukturen.RECHTECK;
-using KUB = STRUDAT.Strukturen.KUBUS;
 using KREIS = STRUDAT.Strukturen.KREISUNDBOGEN;
 using PKT = STRUDAT.Strukturen.PUNKT;
-using KOS = STRUDAT.Strukturen.KOSY_3D;
-using ROBDAT = STRUDAT.Strukturen.ROB_DATEN;
-using TNDAT = STRUDAT.Strukturen.TN_DATEN;
-using SCHDAT = STRUDAT.Strukturen.SCHLEIF_DATEN;
 using CADDAT = STRUDAT.Strukturen.CAD_DATEN;
 using ELLIPS = STRUDAT.Strukturen.ELLIPSE;
 using GER = STRUDAT.Strukturen.GERADE;
 using POLY = STRUDAT.Strukturen.POLYGON;
-using M23DAT = STRUDAT.Strukturen.Maschinenkonstanten;
-using LAYER = STRUDAT.Strukturen.LAYER;
 using LANGLOCH = STRUDAT.Strukturen.LANGLOCH;
 using DialogResult = System.Windows.Forms.DialogResult;
 using DXFAPI = System.Int32;
 using DAT;
-using GEO;
-using HCmod = mwModel.HandhabeCadModel;
-using HTNC = mwEntities.Services.CMOD.HandhabeTNCode;
-using KT = HAUPTLOOP.KonturTransfer;
-using MAG = MAGL.MausAktionenGrafik;
+using STRUDAT.Strukturen;
 using TrigonometrieGeometrie = MAGL.TrigonometrieGeometrie;
 using MATH = System.Math;
-using MW = MWBridge.MWResultat;
-using MD = DevUtils.MessageDistributor;
 
 
 namespace nccad

@@ -17,7 +17,6 @@ namespace nccad
 {
 	public partial class OPGL_Draw
 	{
-		frmMaster myMaster;
 		
 		public void OPGL_OldGravurTextMultilineDraw(int ObjektNummer, int EbeneNr, bool TempFlag)
 		{

@@ -10,7 +10,6 @@ namespace nccad
 {
     public partial class OPGL_Draw
     {
-        private frmMaster myMaster = null;
 
         // Objektzeichnung mit Breit- und Tiefeninformation
 

@@ -29,7 +29,6 @@ namespace nccad
 {
     public partial class OPGL_Draw
     {
-        private frmMaster myMaster;
         /// <summary>
         /// Draws a lathe workpiece in 2D, seen from the side. The turned length runs from X=0 to
         /// -Laenge and the clamping zone runs past that by Einspannlaenge. Diameters are halved to

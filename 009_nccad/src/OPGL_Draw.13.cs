@@ -30,7 +30,6 @@ namespace nccad
 	public partial class OPGL_Draw
 	{
 
-		private frmMaster myMaster;
 
 		public void OPGL_GravurTextBogenDraw(int ObjektNummer, int EbeneNr, bool TempFlag)
 		{

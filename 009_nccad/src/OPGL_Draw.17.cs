@@ -11,7 +11,6 @@ namespace nccad
 {
 public partial class OPGL_Draw
 {
-    private frmMaster myMaster;
 
     /// <summary>
     /// Draws the clamping point as a dot, records it as a snap point and labels it "ZE". With

@@ -9,14 +9,11 @@ namespace nccad
     public partial class OPGL_Draw
     {
 
-        private const Double LaengePfeil = 2.5; // 2.5mm Pfeillänge
-        private const Double PfeilWinkel = 7.5; // Pfeilwinkel 15Grad
 
         private const uint GL_LINE_LOOP = 2;
         private const uint GL_QUADS = 7;
         private const uint GL_TEXTURE_2D = 3553;
 
-        private frmMaster myMaster; 
 
         /// <summary>
         /// Draws a threaded hole: a black cross through the centre, a dashed full circle and a

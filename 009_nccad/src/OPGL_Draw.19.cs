@@ -11,7 +11,6 @@ namespace nccad
 {
     public partial class OPGL_Draw
     {
-        frmMaster myMaster;
 
         /// <summary>
         /// Registers the snap points of a placed image: its four corners and, when Rechteck.Flag_BP

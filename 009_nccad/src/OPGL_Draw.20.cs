@@ -9,7 +9,6 @@ namespace nccad
 {
     public partial class OPGL_Draw
     {
-        private frmMaster myMaster;
 
         /// <summary>
         /// Objektnummer 0 selects the interactive mode, drawn from Stuetzpunkte_Polygon and

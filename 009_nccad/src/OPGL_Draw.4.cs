@@ -15,7 +15,6 @@ namespace nccad
 {
 	public partial class OPGL_Draw
 	{
-		private frmMaster myMaster;
 
 		/// <summary>
 		/// Renders the stock's STL triangles in one colour, with marked triangles shown in a fixed

@@ -30,7 +30,6 @@ namespace nccad
     public partial class OPGL_Draw
     {
 
-        private frmMaster myMaster;
         //=============================================================
         public void STL_Dreiecke_rendern(int Objektnummer, float[] OPGL_ColorSTL, int FileNr)
         {

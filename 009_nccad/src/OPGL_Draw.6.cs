@@ -19,7 +19,6 @@ namespace nccad
 	public partial class OPGL_Draw
 	{
 		private const uint GlLineStrip = 3;
-		private frmMaster myMaster;
 		public void OPGL_BogenDraw(int Objektnummer, int EbeneNr, float Alpha, bool TempFlag)
 		{
 			int X;

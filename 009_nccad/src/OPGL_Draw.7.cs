@@ -14,9 +14,6 @@ namespace nccad
         /// <summary>
         /// Arrow length and arrow half-angle, in drawing units and degrees, as passed to DrawArrow.
         /// </summary>
-        private const double LaengePfeil = 2.5;
-        private const double PfeilWinkel = 7.5;
-        private frmMaster myMaster;
 
         public void OPGL_PolygonDraw(int Objektnummer, int EbeneNr, float Alpha, bool TempFlag , bool Istpolygon, bool KreisringZeichnen)
         {

@@ -19,8 +19,6 @@ namespace nccad
         /// <summary>
         /// Arrow length and opening are shared by every DrawArrow call in these dimensions.
         /// </summary>
-        private const double LaengePfeil = 2.5;
-        private const double PfeilWinkel = 7.5;
 
         #region ***** Bemassung *****
 

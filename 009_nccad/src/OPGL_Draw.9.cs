@@ -15,7 +15,6 @@ namespace nccad
 {
     public partial class OPGL_Draw
     {
-        private frmMaster myMaster = null;
 
         /// <summary>
         /// Draws one circle of layer EbeneNr and records its snap points. With TempFlag set, the

@@ -16,7 +16,6 @@ namespace nccad
 {
     public partial class OPGL_Draw
     {
-        private frmMaster myMaster;
 
         /// <summary>
         /// Draws engraving text letter by letter along the arc. With TempFlag the object is read

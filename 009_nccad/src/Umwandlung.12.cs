@@ -5,7 +5,7 @@ using System.Globalization;
 
 namespace nccad
 {
-    internal class Umwandlung
+    internal partial class Umwandlung
     {
         /// <summary>
         /// Traces a contour from the marked lines, open polygons and arcs through the native

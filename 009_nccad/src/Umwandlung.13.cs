@@ -7,7 +7,7 @@ using DATA;
 using STRUDAT;
 
 namespace nccad {
-	internal class Umwandlung {
+	internal partial class Umwandlung {
 		//**************************************************************************
 		public static void VerfolgeKontur_neu(frmMaster MyForm) {
 			int i1, ret;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace nccad
 {
-    class Bearbeiten
+    partial class Bearbeiten
     {
         public static void CAD_Objekt_drehen(int Objektnummer, double Winkel, STRUDAT.Strukturen.PUNKT Drehpunkt, frmMaster MyForm, int Nr, ref int[] HelpIndex)
         {

@@ -6,7 +6,6 @@ namespace nccad
 {
     public partial class OPGL_Draw
     {
-        private frmMaster myMaster;
 
         /// <summary>
         /// Draws three sides of the part-off rectangle, leaving one side open. Which three depends
