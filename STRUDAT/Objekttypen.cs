@@ -370,3 +370,22 @@ namespace STRUDAT.Strukturen
         BP_MITTELPUNKT = 5,
     }
 }
+
+namespace STRUDAT.Strukturen
+{
+    /// <summary>
+    /// Object kinds as the contour tracing (009 Umwandlung.VerfolgeKontur) names them: Line 2,
+    /// KreisBogen the arc 5, Polygon 6, Text the engraving text 9, Point 12, Ellipse 18, Group
+    /// the symbol 31.
+    /// </summary>
+    public enum ObjType
+    {
+        Line = 2,
+        KreisBogen = 5,
+        Polygon = 6,
+        Text = 9,
+        Point = 12,
+        Ellipse = 18,
+        Group = 31,
+    }
+}

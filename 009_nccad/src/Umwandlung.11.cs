@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ST=STRUDAT.Strukturen;
-using Misc;
-using DEV = ERALib;
 
 namespace nccad {
   internal partial class Umwandlung {

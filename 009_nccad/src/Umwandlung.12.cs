@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Globalization;
+using STRUDAT.Strukturen;
 
 namespace nccad
 {

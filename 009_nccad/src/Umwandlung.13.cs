@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using DllImport;
-using DATA;
 using STRUDAT;
 
 namespace nccad {

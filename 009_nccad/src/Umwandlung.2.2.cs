@@ -1,11 +1,9 @@
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
-using static MATH.VB_mathematics;
 using Microsoft.VisualBasic.CompilerServices;
 using static Microsoft.VisualBasic.FileSystem;
 using System.Drawing.Imaging;
 using OpenGLSharp;
-using static nccad.OpenTKDatasets;
 
 namespace nccad
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using STRUDAT;
 using STRUDAT.Strukturen;
 using MAGL;
-using DevUtils;
 using DAT;
 using MISC;
 using Sprache_nccad;

@@ -1,16 +1,9 @@
 using System;
 
-using __Global = nccad.Global;
 using __POINTFLOAT = System.Drawing.PointF;
 using __COLORREF = System.Int32;
 using __RECT = System.Drawing.RectangleF;
 // - - - - - - - - - - - - - - - - - -
-using IniFile = INI_FILE_HANDLING.IniFile;
-using ATMD = DRATAVAN.Alte_mathematische_Datenstruktur;
-using POINTFLOAT = DRATAVAN.POINTFLOAT;
-using Fenster = MWBridge.Fenster;
-using MWBridgeHelper = MWBridge.MWBridgeHelper;
-using ACAxCtrl = AxMWCADCTRLLib.AxCADCtrl;
 
 
 

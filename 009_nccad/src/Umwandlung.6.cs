@@ -4,7 +4,6 @@ namespace nccad
 
     using System.Windows.Forms;
 
-    using mwInterop;
 
     using MWBridge;
 

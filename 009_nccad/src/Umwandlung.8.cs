@@ -4,7 +4,7 @@ using DAT;
 using MAGL;
 using STRUDAT;
 using STRUDAT.Strukturen;
-using static frmMaster;
+using static nccad.frmMaster;
 
 namespace nccad {
 

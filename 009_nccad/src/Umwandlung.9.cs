@@ -12,6 +12,9 @@ namespace nccad
     /// </summary>
     partial class Umwandlung
     {
+        // Working list of Abrunden and Runden: the new contour is written here first.
+        private static Strukturen.FILLTYP[] ZwischenFeld = new Strukturen.FILLTYP[0];
+
         #region public Methods
 
         /// <summary>
@@ -38,6 +41,8 @@ namespace nccad
             Strukturen.GERADE Gerade2;
             Strukturen.GERADE GeradenPuffer;
             Strukturen.KREISUNDBOGEN Kreis_Und_Bogen;
+            // The two oriented lines; Abrunden rebuilds the list with the rounded corner.
+            Strukturen.FILLTYP[] TempList = new Strukturen.FILLTYP[2];
 
             Gerade1 = new Strukturen.GERADE();
             Gerade2 = new Strukturen.GERADE();

@@ -3,7 +3,6 @@ using DAT;
 using STRUDAT;
 using MAGL;
 using System.Windows.Forms;
-using DALYNGS;
 using MISC;
 using System.Drawing.Imaging;
 using DRATAVAN;
