@@ -389,3 +389,58 @@ namespace STRUDAT.Strukturen
         Group = 31,
     }
 }
+
+namespace STRUDAT.Strukturen
+{
+    /// <summary>
+    /// Object kinds under their DXF entity names, as the chaining of 3D paths (009 CAM) compares
+    /// them with CAD_DATEN.Typ and stores them in the path pieces.
+    /// </summary>
+    public static class DXFTyp
+    {
+        public const int LINE = 2;
+        public const int ARC = 5;
+        public const int POLYLINE = 6;
+        public const int INTERPOLATION = 14;
+        public const int NURBS = 15;
+    }
+}
+
+namespace STRUDAT.Strukturen
+{
+    /// <summary>
+    /// Operating modes (FILE_DATA.Betriebsmode) of turning, as the combined turning and milling
+    /// generation (009 CAM) names them: 2 and 5 are the modes whose NC the turning generation
+    /// makes, 3 is CAD/CAM turning and milling, 16 the third mode the main window hands to the
+    /// combined generation.
+    /// </summary>
+    public static class SimMode
+    {
+        public const int Dreh = 2;
+        public const int FraesenDrehen = 3;
+        public const int DrehenIPC = 5;
+        public const int InterpolatorDreh = 16;
+    }
+
+    /// <summary>
+    /// Machining kinds (TECHNOLOGIE.BearbeitungsTyp) as the combined turning and milling
+    /// generation (009 CAM) names them, with the numbers its milling and turning twins use: 3 an
+    /// open path, 4 a closed path, 5/6 pockets, 10 the outer turning contour, 13 thread turning.
+    /// </summary>
+    public static class WZ_BRT
+    {
+        public const int CutterLine = 3;
+        public const int CutterPolyLine = 4;
+        public const int CUTTER_POLYGON_PSEUDO5AX = 5;
+        public const int CUTTER_POLYGON_GEOMETRIE = 6;
+        public const int ROTSYMMETRISCHDREHEN = 10;
+        public const int THREADGEOMETRYDRILL = 13;
+    }
+
+    /// <summary>Arc commands of a path piece (BahnTyp.Befehl): G2 clockwise, G3 counter-clockwise.</summary>
+    public static class BAHNBEFEHLSWITCH
+    {
+        public const int G2 = 2;
+        public const int G3 = 3;
+    }
+}

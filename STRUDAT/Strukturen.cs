@@ -28,6 +28,8 @@ namespace STRUDAT.Strukturen
     {
         public int ActiveCoord;
         public AUSSPANNUNG Auspann;
+        /// <summary>Set by the NC generation (009 CAM) once the element's path is taken.</summary>
+        public bool Bearbeitet;
         public BEMASSUNG Bemassung;
         public int BeteiligteObjCount;
         public BITMAP Bitmap;

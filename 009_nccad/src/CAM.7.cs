@@ -9,12 +9,7 @@ using Sprache_nccad;
 using DAT;
 using STRUDAT;
 using STRUDAT.Strukturen;
-using DLLimport;
 using KOSY_UTILS;
-using KOSY_Move;
-using GrafikKernel.InteraktiveForms;
-using RK = KOSY_UTILS.RundeKlammern;
-using AW = KOSY_UTILS.AccessWindowsRegistry;
 using SU = KOSY_UTILS.StringUtils;
 
 namespace nccad
@@ -196,7 +191,7 @@ namespace nccad
             // If several OLD5AX_ZTIEFE parts exist, the last one's Z wins as ZNP.
             for (int i = 1; i <= DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count; i++)
             {
-                if (TempCAD_Daten[i].Typ == STRUDAT.CAD_TYPEN.OLD5AX_ZTIEFE)
+                if (TempCAD_Daten[i].Typ == (int)STRUDAT.CAD_TYPEN.OLD5AX_ZTIEFE)
                 {
                     ZNP = TempCAD_Daten[i].Punkt.Z;
                 }
@@ -273,7 +268,7 @@ namespace nccad
                             System.Windows.Forms.Application.DoEvents();
                             // Five-axis lines are marked done and nothing is written for them in
                             // this run.
-                            if (TempCAD_Daten[indB].Typ == (STRUDAT.CAD_TYPEN)STRUDAT.CAD_TYPEN.FIVE_AXIS_LINE)
+                            if (TempCAD_Daten[indB].Typ == (int)STRUDAT.CAD_TYPEN.FIVE_AXIS_LINE)
                             {
                                 TempCAD_Daten[indB].Bearbeitet = true;
                             }
@@ -346,24 +341,24 @@ namespace nccad
                                             // left to mark its parts itself.
                                             if (!TempCAD_Daten[indB].Bearbeitet)
                                             {
-                                                if (TempCAD_Daten[indB].Typ == STRUDAT.CAD_TYPEN.RECHTECK)
+                                                if (TempCAD_Daten[indB].Typ == (int)STRUDAT.CAD_TYPEN.RECHTECK)
                                                 {
                                                     Bahn_AusRechteck(indB);
                                                     TempCAD_Daten[indB].Bearbeitet = true;
                                                 }
-                                                else if (TempCAD_Daten[indB].Typ == STRUDAT.CAD_TYPEN.KREIS)
+                                                else if (TempCAD_Daten[indB].Typ == (int)STRUDAT.CAD_TYPEN.KREIS)
                                                 {
                                                     Bahn_AusKreis(indB);
                                                     TempCAD_Daten[indB].Bearbeitet = true;
 
                                                 }
-                                                else if (TempCAD_Daten[indB].Typ == STRUDAT.CAD_TYPEN.LANGLOCH)
+                                                else if (TempCAD_Daten[indB].Typ == (int)STRUDAT.CAD_TYPEN.LANGLOCH)
                                                 {
                                                     Bahn_AusLangloch(indB);
                                                     TempCAD_Daten[indB].Bearbeitet = true;
 
                                                 }
-                                                else if (TempCAD_Daten[indB].Typ == STRUDAT.CAD_TYPEN.ELLIPSE)
+                                                else if (TempCAD_Daten[indB].Typ == (int)STRUDAT.CAD_TYPEN.ELLIPSE)
                                                 {
                                                     Bahn_AusEllipse(indB);
                                                     TempCAD_Daten[indB].Bearbeitet = true;
@@ -409,7 +404,7 @@ namespace nccad
                                 {
                                     // Bei den nachfolgenden Objekten das Flag "Bearbeitet" auch auf "True"  setzen, wenn
                                     // Bearbeitungsstrategie nicht unterstützt wird -> sonst wird die gleich Prozedur nochmals durchlaufen
-                                    if (TmpTecho.BearbeitungsTyp == WZ_BRT.CutterLine || TmpTecho.BearbeitungsTyp == WZ_BRT.CutterPolyLine || (TmpTecho.BearbeitungsTyp == WZ_BRT.CUTTER_POLYGON_GEOMETRIE && TempCAD_Daten[indB].Typ != STRUDAT.CAD_TYPEN.TEXTGRAVUR) || (TmpTecho.BearbeitungsTyp == WZ_BRT.CUTTER_POLYGON_PSEUDO5AX && TempCAD_Daten[indB].Typ != STRUDAT.CAD_TYPEN.TEXTGRAVUR))
+                                    if (TmpTecho.BearbeitungsTyp == WZ_BRT.CutterLine || TmpTecho.BearbeitungsTyp == WZ_BRT.CutterPolyLine || (TmpTecho.BearbeitungsTyp == WZ_BRT.CUTTER_POLYGON_GEOMETRIE && TempCAD_Daten[indB].Typ != (int)STRUDAT.CAD_TYPEN.TEXTGRAVUR) || (TmpTecho.BearbeitungsTyp == WZ_BRT.CUTTER_POLYGON_PSEUDO5AX && TempCAD_Daten[indB].Typ != (int)STRUDAT.CAD_TYPEN.TEXTGRAVUR))
                                         {
                                             Zugehoerige_Teile_Count = -1;
                                             // Alle zugehörigen Teile werden in dieser Schleife zusammengesammelt
@@ -436,7 +431,7 @@ namespace nccad
                                                 // I/J are taken from centre minus the old end point,
                                                 // which becomes the new start. For example, centre
                                                 // (10,0) and old end (0,0) give I = 10, J = 0.
-                                                if (TmpTecho.Bearbeitungsrichtung == (int)BearbeitungszustandBahnRechtsLinks.LinksHerum)
+                                                if (TmpTecho.Bearbeitungsrichtung == (int)ENUM_BEARBRICHTUNG.Links_Gleich)
                                                 {
                                                     Array.Reverse(CAM.TempBahnList);
                                                     for (int i = 0; i < TempBahnList.Length; i++)
@@ -797,7 +792,7 @@ namespace nccad
             // the end. Errors from these calls are not shown.
             for (int i = 1; i <= DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count; i++)
             {
-                if (TempCAD_Daten[i].Typ == STRUDAT.CAD_TYPEN.OLD5AX_ZTIEFE)
+                if (TempCAD_Daten[i].Typ == (int)STRUDAT.CAD_TYPEN.OLD5AX_ZTIEFE)
                 {
                     if (TempCAD_Daten[i].Technologie.Group != 0 && TempCAD_Daten[i].Visible)
                     {

@@ -2,12 +2,10 @@ using System;
 using DEV_UTILS;
 using MAGL;
 using MISC;
-using MISC.MemBlockSystem;
 using System.Windows.Forms;
 using KOSY_MOVE;
 using CM_M;
-using nccad.STRUDAT.Textformat;
-using nccad.KontextMenu;
+using STRUDAT.Strukturen;
 using Microsoft.Win32;
 
 namespace nccad

@@ -1,10 +1,7 @@
 using System;
 using MAGL;
-using MAGL.LowLevelHelper;
-using KOSY_Move;
 using STRUDAT;
 using STRUDAT.Strukturen;
-using static MAGL.LowLevelHelper.Helper;
 
 namespace nccad
 {
@@ -41,7 +38,7 @@ namespace nccad
 
             if (!TempCAD_Daten[k].Bearbeitet && !TempCAD_Daten[k].nichtImBaumAnzeigen)
             {
-                if (TempCAD_Daten[k].Typ == (int)Tool.LANGLOCH)
+                if (TempCAD_Daten[k].Typ == (int)STRUDAT.CAD_TYPEN.LANGLOCH)
                 {
                     Kr.Startpunkt.X = TempCAD_Daten[k].Langloch.SP1.X;
                     Kr.Startpunkt.Y = TempCAD_Daten[k].Langloch.SP1.Y;
@@ -77,7 +74,7 @@ namespace nccad
                     TempBahnList[AnzahlTeile].TeilBahn.YA = ya;
                     TempBahnList[AnzahlTeile].TeilBahn.XE = xe;
                     TempBahnList[AnzahlTeile].TeilBahn.YE = ye;
-                    TempBahnList[AnzahlTeile].TeilBahn.Typ = (int)TeileTyp.LINIE;
+                    TempBahnList[AnzahlTeile].TeilBahn.Typ = (int)STRUDAT.CAD_TYPEN.GERADE;
                     AnzahlTeile++;
                     // Bahn 2 von Start 2 nach Ende 2 Kreis Teil
                     xa = Kr2.Startpunkt.X;
@@ -95,7 +92,7 @@ namespace nccad
                     TempBahnList[AnzahlTeile].TeilBahn.YE = ye;
                     TempBahnList[AnzahlTeile].TeilBahn.XM = xm;
                     TempBahnList[AnzahlTeile].TeilBahn.YM = ym;
-                    TempBahnList[AnzahlTeile].TeilBahn.Typ = (int)TeileTyp.KREIS;
+                    TempBahnList[AnzahlTeile].TeilBahn.Typ = (int)STRUDAT.CAD_TYPEN.BOGEN;
                     // Same start-relative centre offset as for the first end arc, here for the
                     // second end arc.
                     di = Kr2.M.X - Kr2.Startpunkt.X;
@@ -121,7 +118,7 @@ namespace nccad
                     TempBahnList[AnzahlTeile].TeilBahn.YA = ya;
                     TempBahnList[AnzahlTeile].TeilBahn.XE = xe;
                     TempBahnList[AnzahlTeile].TeilBahn.YE = ye;
-                    TempBahnList[AnzahlTeile].TeilBahn.Typ = (int)TeileTyp.LINIE;
+                    TempBahnList[AnzahlTeile].TeilBahn.Typ = (int)STRUDAT.CAD_TYPEN.GERADE;
                     AnzahlTeile++;
                     // Bahn 4 von Start 1 nach Ende 1 Kreis Teil
                     xa = Kr.Startpunkt.X;
@@ -139,7 +136,7 @@ namespace nccad
                     TempBahnList[AnzahlTeile].TeilBahn.YE = ye;
                     TempBahnList[AnzahlTeile].TeilBahn.XM = xm;
                     TempBahnList[AnzahlTeile].TeilBahn.YM = ym;
-                    TempBahnList[AnzahlTeile].TeilBahn.Typ = (int)TeileTyp.KREIS;
+                    TempBahnList[AnzahlTeile].TeilBahn.Typ = (int)STRUDAT.CAD_TYPEN.BOGEN;
                     di = Kr.M.X - Kr.Startpunkt.X;
                     dj = Kr.M.Y - Kr.Startpunkt.Y;
                     TempBahnList[AnzahlTeile].I = di;

@@ -3381,7 +3381,7 @@ namespace nccad
 			double breite = rechteck.Breite;
 			double winkel = kosyText.Winkel;
 			int mirrorFlag = (int)kosyText.MirrorFlag;
-			startPunkt = CAM.GetTextStartPunkt(rechteck.Mittelpunkt, winkel, laenge, breite, mirrorFlag);
+			startPunkt = CM_M.CAM.GetTextStartPunkt(rechteck.Mittelpunkt, winkel, laenge, breite, mirrorFlag);
 			double startX = startPunkt.X;
 			double startY = startPunkt.Y;
 			double textHeight = kosyText.TextHeight;

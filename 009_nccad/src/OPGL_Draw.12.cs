@@ -259,7 +259,7 @@ namespace nccad
             Winkel = Gravurtext.Winkel;
             Mirror = Gravurtext.MirrorFlag;
 
-            StartPunkt = CAM.GetTextStartPunkt(Rechteck.Mittelpunkt, Winkel, Laenge, Breite, Mirror);
+            StartPunkt = CM_M.CAM.GetTextStartPunkt(Rechteck.Mittelpunkt, Winkel, Laenge, Breite, Mirror);
             xStart = StartPunkt.X;
             yStart = StartPunkt.Y;
             Schrifthoehe = Gravurtext.TextHeight;
@@ -317,7 +317,7 @@ namespace nccad
                 // Lays out one RTF line as tool paths in TempBahn and moves yStartText down by ref
                 // for the next line. The stream and the counter it writes to are throwaway values,
                 // because only the geometry is needed here.
-                CAM.RtfMillSingleLine(A.rtbTemp, ZeilenNr, xStart, yStart, Laenge, ref yStartText, Winkel, Mirror, ref TempBahn, ref BahnCounterDummy, Technologie, true, DummySW, LineReturn, ref Nr);
+                CM_M.CAM.RtfMillSingleLine(A.rtbTemp, ZeilenNr, xStart, yStart, Laenge, ref yStartText, Winkel, Mirror, ref TempBahn, ref BahnCounterDummy, Technologie, true, DummySW, LineReturn, ref Nr);
 
                 for (int TempBahnNr = 0; TempBahnNr < TempBahn.Length; TempBahnNr++)
                 {
@@ -485,7 +485,7 @@ namespace nccad
             Winkel = Gravurtext.Winkel;
             Mirror = Gravurtext.MirrorFlag;
 
-            StartPunkt = CAM.GetTextStartPunkt(Rechteck.Mittelpunkt, Winkel, Laenge, Breite, Mirror);
+            StartPunkt = CM_M.CAM.GetTextStartPunkt(Rechteck.Mittelpunkt, Winkel, Laenge, Breite, Mirror);
             xStart = StartPunkt.X;
             yStart = StartPunkt.Y;
             Schrifthoehe = Gravurtext.TextHeight;

@@ -164,7 +164,7 @@ namespace nccad
 					// The mirror flag read above is replaced by 0 before every line is laid out.
 					m = 0;
 					OK_Flag = true;
-					CAM.RtfDrawSingleLine_GravAmBogen(DAT.A.rtbTemp, ZLi, X, Y_P0, ref XAlt, Y, m, ref NeueLinie, ref kk, TK, BT, KT, OK_Flag, StrWr, RestLaufStr, ref i);
+					CM_M.CAM.RtfDrawSingleLine_GravAmBogen(DAT.A.rtbTemp, ZLi, X, Y_P0, ref XAlt, Y, m, ref NeueLinie, ref kk, TK, BT, KT, OK_Flag, StrWr, RestLaufStr, ref i);
 					for (ii = 0; ii < NeueLinie.Length; ii++)
 					{
 						// GLBahn grows in steps of 50 while j counts the filled entries. The
