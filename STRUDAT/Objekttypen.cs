@@ -409,10 +409,9 @@ namespace STRUDAT.Strukturen
 namespace STRUDAT.Strukturen
 {
     /// <summary>
-    /// Operating modes (FILE_DATA.Betriebsmode) of turning, as the combined turning and milling
-    /// generation (009 CAM) names them: 2 and 5 are the modes whose NC the turning generation
-    /// makes, 3 is CAD/CAM turning and milling, 16 the third mode the main window hands to the
-    /// combined generation.
+    /// Operating modes (FILE_DATA.Betriebsmode, numbered as DAT.A.Mode) of turning, as the
+    /// combined turning and milling generation (009 CAM) names them: CADCAM_Drehen 2,
+    /// CADCAM_DrehenUndFraesen 3, CAD_Drehen 5 and CADCAM_RotationSTL 16.
     /// </summary>
     public static class SimMode
     {
@@ -442,5 +441,237 @@ namespace STRUDAT.Strukturen
     {
         public const int G2 = 2;
         public const int G3 = 3;
+    }
+}
+
+namespace STRUDAT
+{
+    /// <summary>
+    /// Operating modes (FILE_DATA.Betriebsmode, numbered as DAT.A.Mode) and object kinds
+    /// (CAD_DATEN.Typ) as the preview of the element being drawn (009 OPGL_Draw) names them.
+    /// The milling modes are the group 1/4/3/6/15 whose point fields hold "X,Y", the turning
+    /// modes 2 and 5; each object kind has the number of the kind the drawing of the stored
+    /// objects draws with the same routine.
+    /// </summary>
+    public static class FileVar
+    {
+        public const int BETRIEB_P = 1;
+        public const int BETRIEB_PN = 4;
+        public const int BETRIEB_WZ = 3;
+        public const int BETRIEB_OXY = 6;
+        public const int BETRIEB_CNC = 15;
+        public const int BETRIEB_Drehen = 2;
+        public const int BETRIEB_WEDM = 5;
+
+        public const int GERADE_CAD = 2;
+        public const int RECHTECK_CAD = 3;
+        public const int POLYGON_CAD = 6;
+        public const int TEXT_CAD = 7;
+        public const int MULTILINETEXT_CAD = 8;
+        public const int GRAVUR_TEXT_CAD = 9;
+        public const int GRAVUR_TEXT_BOGEN_CAD = 10;
+        public const int BOGEN_TEXT_MAXEZ_CAD = 11;
+        public const int PUNKTE_LISTE_CAD = 13;
+        public const int KURVE_INTERPOLATION_CAD = 14;
+        public const int KURVE_APPROXIMATION_CAD = 15;
+        public const int LANGLOCH_CAD = 17;
+        public const int BEMASSUNG_HOR_CAD = 19;
+        public const int BEMASSUNG_NOR_CAD = 20;
+        public const int BEMASSUNG_SCHR_CAD = 21;
+        public const int BEMASSUNG_RADIUS_CAD = 22;
+        public const int BEMASSUNG_WINKEL_CAD = 23;
+        public const int AUSSPANNPUNKT_CAD = 25;
+        public const int BEZUGSPUNKT_CAD = 28;
+        public const int BESCHRIFTUNG_MAX_EZ_CAD = 30;
+        // The outer and inner thread lines have no kind of their own elsewhere; these two numbers
+        // are kept apart from the codes in use.
+        public const int GEWINDE_AUSSEN_CAD = 45;
+        public const int GEWINDE_INNEN_CAD = 46;
+        public const int BESCHRIFTUNG_MAX_MZ_CAD = 33;
+        public const int GEWINDE_CAD = 49;
+        public const int EINABSTECHEN_CAD = 51;
+        public const int NCPUNKT_CAD = 200;
+    }
+}
+
+namespace STRUDAT
+{
+    /// <summary>
+    /// Operating modes (FILE_DATA.Betriebsmode, numbered as DAT.A.Mode) as the scene drawing
+    /// (009 OPGL_Draw.Scene_Draw) names them: Part the milling and Lathe the turning side of the
+    /// CAD (4/5), CAD/CAM (1/2) and NC (7/8) modes, Reserved_Lathe turning and milling 3,
+    /// EasyLiteFraesen the quick mode 11 and EasyRunFraesen the STL rotation mode 16 (both with
+    /// EasyRunSTL), CAD3D_Part the 3D project mode 15, CAD_Paper the 2D drawing mode 17. The two
+    /// modes no other code knows keep numbers apart from those.
+    /// </summary>
+    public enum Modi
+    {
+        CAM_Part = 1,
+        CAM_Lathe = 2,
+        Reserved_Lathe = 3,
+        CAD_Part = 4,
+        CAD_Lathe = 5,
+        CNC_Part = 7,
+        CNC_Lathe = 8,
+        EasyLiteFraesen = 11,
+        CAD3D_Part = 15,
+        EasyRunFraesen = 16,
+        CAD_Paper = 17,
+        EasyLiteDrehen = 20,
+        NCSIM_RRUN_Fraesen = 21,
+    }
+
+    /// <summary>
+    /// Object kinds (CAD_DATEN.Typ) as the marking of construction points (009 Scene_Draw) and
+    /// the drawing tools of the main window name them. Point, line, circle, arc, polyline,
+    /// rectangle, ellipse and the drawing reference point have the numbers of the stored objects;
+    /// the outer thread line is FileVar.GEWINDE_AUSSEN_CAD; the kinds no other code knows keep
+    /// numbers apart from the codes in use.
+    /// </summary>
+    public enum CAD_Typ
+    {
+        LINIE = 2,
+        WERKSTUECKRECHTECK = 3,
+        KREIS = 4,
+        KREISBOGEN = 5,
+        POLYLINE = 6,
+        PUNKT = 12,
+        ELLIPSE = 18,
+        ZEICHENBEZUGSPUNKT = 28,
+        GEWINDE_AUSSEN = 45,
+        WERKZEUGENTRY_PUNKT = 301,
+        WERKZEUGEXIT_PUNKT = 302,
+        PARKETAXIALLINIE = 303,
+        PARKETRADIALLINIE = 304,
+        FRAESERBAHN = 305,
+        PARKETINNENRAHMEN = 306,
+        FONTTEXT = 307,
+        WERKSTUECKKREIS = 308,
+        ABSPANVOLUMEN = 309,
+        KASTEN = 310,
+        ZYLINDER = 311,
+        OVAL = 312,
+        TASCHENSTARTPUNKT = 313,
+        VERZAHNUNGINNENRADIAL = 314,
+        VERZAHNUNGAUSSENRADIAL = 315,
+        VERZAHNUNGINNENAXIAL = 316,
+        VERZAHNUNGAUSSENAXIAL = 317,
+        NCFUNKTION = 318,
+    }
+
+    /// <summary>
+    /// Object kinds as the drawing of the temporary objects (009 OPGL_CADTempObjekteZeichnen)
+    /// names them; each has the number of the kind the drawing of the stored objects draws with
+    /// the same routine. The program start record of NC files has no kind elsewhere; its number
+    /// is kept apart.
+    /// </summary>
+    public static class CAD_Konstanten
+    {
+        public enum CAD_Typ
+        {
+            GERADE = 2,
+            RECHTECK = 3,
+            KREIS = 4,
+            BOGEN = 5,
+            POLYLINE = 6,
+            GRAV_LINE = 7,
+            GRAV_MULTILINE = 8,
+            MTEXT = 9,
+            GRAV_TEXT_BOGEN = 10,
+            GRAV_ARC_TEXT_BOGEN = 11,
+            PUNKT = 12,
+            PUNKTE = 13,
+            INTERP_KURVE = 14,
+            APPROX_SPLINE = 15,
+            LANGLOCH = 17,
+            ELLIPSE = 18,
+            BEMASS_HOR = 19,
+            BEMASS_VER = 20,
+            BEMASS_SCHR = 21,
+            BEMASS_RAD = 22,
+            BEMASS_WINKEL = 23,
+            AUSSPANNUNG = 25,
+            BEZIER_KURVE = 28,
+            GRAV_LB_GERADE = 30,
+            TEXT = 33,
+            GEWINDE = 49,
+            PARALLEL_UP = 51,
+            D3D_FACE_4 = 52,
+            GF_LINE = 103,
+            GF_LB_GERADE = 104,
+            DREHBEARBEITUNG = 200,
+            NCC_PROGSTART = 201,
+        }
+    }
+
+    /// <summary>
+    /// Operating modes as the polygon drawing (009 OPGL_PolygonDraw) names those in which a
+    /// polygon is filled. The program sets none of them (DAT.A.Mode has no such mode); their
+    /// numbers are kept apart, so polygons are drawn as outlines.
+    /// </summary>
+    public static class Betriebsmodi
+    {
+        public const int CAD_CAM = 22;
+        public const int CAD_CAM2D_BOHREN = 23;
+        public const int CAD_CAM3D_BOHREN = 24;
+        public const int CAD_CAM_STRICHGRAVUR = 25;
+        public const int IGES_Zeichnung_Create = 26;
+    }
+
+    /// <summary>NC commands (NC_DATEN.Befehl) as the scene drawing names them.</summary>
+    public enum Def_Befehle
+    {
+        // No other code names this command; its number is kept apart from the commands in use.
+        DEZENTRAL = 998,
+    }
+
+    /// <summary>Object kinds as the drawing of STL parts and textures (009 OPGL_Draw) names them.</summary>
+    public static class ObjektTypeenum
+    {
+        // No other code names textures; the number is kept apart from the codes in use.
+        public const int Element_Texture = 102;
+    }
+}
+
+namespace STRUDAT.Strukturen
+{
+    /// <summary>Line styles (CAD_DATEN.CAD_Linienart) as Basics.Line_Set_Style takes them: 1 solid.</summary>
+    public enum LINIEN_TYP
+    {
+        CONTINUOUS = 1,
+    }
+}
+
+namespace STRUDAT
+{
+    /// <summary>
+    /// Object kinds as the symbols (009 Symbol: saving, inserting, grouping) name them. Each has
+    /// the number of the stored kind whose data it moves: line 2, rectangle 3, circle 4, arc 5,
+    /// the polygon kinds 6/14/15, point 12, point list 13, slot 17, ellipse 18, the dimensions
+    /// 19-23, the symbol 31, the turned rectangle 51; TE_NIX 0 is no kind. The four-point kind has
+    /// no number elsewhere and keeps one apart.
+    /// </summary>
+    public enum TePolygon
+    {
+        TE_NIX = 0,
+        TE_LINIE = 2,
+        TE_RECHT = 3,
+        TE_KREIS = 4,
+        TE_BOGEN = 5,
+        TE_HATCH = 6,
+        TE_PKT = 12,
+        TE_PLINE = 13,
+        TE_REC0 = 14,
+        TE_REC90B = 15,
+        TE_NUT = 17,
+        TE_ELLIP = 18,
+        TE_MASS_H = 19,
+        TE_MASS_V = 20,
+        TE_MASS_S = 21,
+        TE_BEABS = 22,
+        TE_MASS_W = 23,
+        TE_SYMBOL = 31,
+        TE_4PKTE = 38,
+        TE_REC90 = 51,
     }
 }

@@ -154,6 +154,13 @@ namespace STRUDAT.Strukturen
         public double X;
         public double Y;
         public double Z;
+
+        public PUNKT3D(double x, double y, double z)
+        {
+            X = x;
+            Y = y;
+            Z = z;
+        }
     }
 
     public struct GERADE
@@ -1009,8 +1016,14 @@ namespace STRUDAT.Strukturen
         public int R;
     }
 
+    /// <summary>Number of dimensions drawn so far per kind (frmMaster.Bemassung_Count), for their default names.</summary>
     public struct BEMASSUNG_COUNT
     {
+        public short MasHor;
+        public short MasRad;
+        public short MasSchr;
+        public short MasVer;
+        public short MasWin;
     }
 
     public struct TTSplinePointType
@@ -1084,8 +1097,41 @@ namespace STRUDAT.Strukturen
         public bool ZeigeStartKontrolle;
     }
 
+    /// <summary>
+    /// The values entered so far for the element being drawn (frmMaster.CADValTemp): points,
+    /// lengths and angles, each with a flag that tells whether it has been given.
+    /// </summary>
     public struct ARBEITSWERTE_CAD
     {
+        public double A;
+        public bool AReady;
+        public double Alpha;
+        public bool AlphaReady;
+        public double B;
+        public bool BReady;
+        public double Beta;
+        public bool BetaReady;
+        public PUNKT M;
+        public bool MReady;
+        public bool MXReady;
+        public bool MYReady;
+        public bool MarkiertReady;
+        public PUNKT P1;
+        public bool P1Ready;
+        public bool P1XReady;
+        public bool P1YReady;
+        public PUNKT P2;
+        public bool P2Ready;
+        public bool P2XReady;
+        public bool P2YReady;
+        public PUNKT P3;
+        public bool P3Ready;
+        public PUNKT P4;
+        public bool P4Ready;
+        public double R;
+        public bool RReady;
+        public double Tiefe;
+        public bool TiefeReady;
     }
 
     public struct TTPointTypeDouble

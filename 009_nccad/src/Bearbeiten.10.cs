@@ -44,27 +44,27 @@ namespace nccad
                         // The grabbed endpoint is always placed in P2 as the moving point, and the
                         // other end goes to P1 as the fixed anchor. If neither end matches,
                         // CADValTemp keeps whatever it held before.
-                        MyForm.CADValTemp.P1 = tempObjGerade.P2;
-                        MyForm.CADValTemp.P2 = tempObjGerade.P1;
+                        frmMaster.CADValTemp.P1 = tempObjGerade.P2;
+                        frmMaster.CADValTemp.P2 = tempObjGerade.P1;
                     }
                     else if (tempObjGerade.P2.X == frmMaster.KonstruktionsPunkt.X && tempObjGerade.P2.Y == frmMaster.KonstruktionsPunkt.Y)
                     {
-                        MyForm.CADValTemp.P1 = tempObjGerade.P1;
-                        MyForm.CADValTemp.P2 = tempObjGerade.P2;
+                        frmMaster.CADValTemp.P1 = tempObjGerade.P1;
+                        frmMaster.CADValTemp.P2 = tempObjGerade.P2;
                     }
                     // A fixed P1 together with an open P2 makes the drag work like drawing a new
                     // line from P1.
-                    MyForm.CADValTemp.P1Ready = true;
-                    MyForm.CADValTemp.P2Ready = false;
+                    frmMaster.CADValTemp.P1Ready = true;
+                    frmMaster.CADValTemp.P2Ready = false;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
-                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
-                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
-                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
-                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
-                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
-                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = frmMaster.CADValTemp.P1.X;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = frmMaster.CADValTemp.P1.Y;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = frmMaster.CADValTemp.P1.Z;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = frmMaster.CADValTemp.P2.X;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = frmMaster.CADValTemp.P2.Y;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = frmMaster.CADValTemp.P2.Z;
 
                     // Slope and length are derived again from the new P1 and P2, because the
                     // fields copied from the source still describe the old direction.
@@ -75,36 +75,36 @@ namespace nccad
                 case CAD_CODES.M_CAD_KB:
                     //Case 4
                     tempObjKreisBogen = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen;
-                    MyForm.CADValTemp.M = tempObjKreisBogen.M;
-                    MyForm.CADValTemp.P1 = frmMaster.KonstruktionsPunkt;
+                    frmMaster.CADValTemp.M = tempObjKreisBogen.M;
+                    frmMaster.CADValTemp.P1 = frmMaster.KonstruktionsPunkt;
                     // The radius is the distance from the center to the grabbed point. For
                     // example, M (0,0) and a point at (3,4) give R = 5.
-                    MyForm.CADValTemp.R = Math.Sqrt(
-                        (MyForm.CADValTemp.P1.X - MyForm.CADValTemp.M.X) * (MyForm.CADValTemp.P1.X - MyForm.CADValTemp.M.X) +
-                        (MyForm.CADValTemp.P1.Y - MyForm.CADValTemp.M.Y) * (MyForm.CADValTemp.P1.Y - MyForm.CADValTemp.M.Y));
+                    frmMaster.CADValTemp.R = Math.Sqrt(
+                        (frmMaster.CADValTemp.P1.X - frmMaster.CADValTemp.M.X) * (frmMaster.CADValTemp.P1.X - frmMaster.CADValTemp.M.X) +
+                        (frmMaster.CADValTemp.P1.Y - frmMaster.CADValTemp.M.Y) * (frmMaster.CADValTemp.P1.Y - frmMaster.CADValTemp.M.Y));
                     // The center is fixed and the radius stays open, so the drag resizes the
                     // circle around M.
-                    MyForm.CADValTemp.MReady = true;
-                    MyForm.CADValTemp.RReady = false;
+                    frmMaster.CADValTemp.MReady = true;
+                    frmMaster.CADValTemp.RReady = false;
 
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
-                    MyForm.DialogZeichnungsteil.txtObjekteditor1.Text = (MyForm.CADValTemp.M.X - MyForm.ZeichBezugX).ToString("F3",
-                        System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.M.Y - MyForm.ZeichBezugY).ToString("F3",
+                    frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.M.X - MyForm.ZeichBezugX).ToString("F3",
+                        System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.M.Y - MyForm.ZeichBezugY).ToString("F3",
                         System.Globalization.CultureInfo.InvariantCulture);
-                    MyForm.DialogZeichnungsteil.txtObjekteditor2.Text = MyForm.CADValTemp.M.Z.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                    frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = frmMaster.CADValTemp.M.Z.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 
-                    MyForm.DialogZeichnungsteil.txtObjekteditor3.Text = (MyForm.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                        System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                    frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
+                        System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
                         System.Globalization.CultureInfo.InvariantCulture);
-                    MyForm.DialogZeichnungsteil.txtObjekteditor4.Text = (MyForm.CADValTemp.P1.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                    frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = (frmMaster.CADValTemp.P1.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                     // Text5 auf Durchmesser
-                    MyForm.DialogZeichnungsteil.txtObjekteditor5.Text = (2 * DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].KreisBogen.Radius).ToString("F3",
+                    frmMaster.DialogZeichnungsteil.txtObjekteditor5.Text = (2 * DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].KreisBogen.Radius).ToString("F3",
                         System.Globalization.CultureInfo.InvariantCulture);
                     // Text 7 auf Radius
-                    MyForm.DialogZeichnungsteil.txtObjekteditor7.Text = (DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].KreisBogen.Radius).ToString("F3",
+                    frmMaster.DialogZeichnungsteil.txtObjekteditor7.Text = (DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].KreisBogen.Radius).ToString("F3",
                         System.Globalization.CultureInfo.InvariantCulture);
                     break;
                 #endregion
@@ -123,17 +123,17 @@ namespace nccad
                         // This overwrites only the local copy. It sets the start point to the
                         // stored end point, so P1 and P2 both get the end point in this branch.
                         tempObjEzKreisBogen.Startpunkt = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Endpunkt;
-                        MyForm.CADValTemp.P1 = tempObjEzKreisBogen.Startpunkt;
-                        MyForm.CADValTemp.P2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Endpunkt;
-                        MyForm.CADValTemp.M = tempObjEzKreisBogen.M;
+                        frmMaster.CADValTemp.P1 = tempObjEzKreisBogen.Startpunkt;
+                        frmMaster.CADValTemp.P2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Endpunkt;
+                        frmMaster.CADValTemp.M = tempObjEzKreisBogen.M;
                         frmMaster.MoveFlag = 1;
                     }
                     else if (tempObjEzKreisBogen.Endpunkt.X == frmMaster.KonstruktionsPunkt.X && tempObjEzKreisBogen.Endpunkt.Y == frmMaster.KonstruktionsPunkt.Y)
                     {
                         tempObjEzKreisBogen.Startpunkt = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Startpunkt;
-                        MyForm.CADValTemp.P1 = tempObjEzKreisBogen.Startpunkt;
-                        MyForm.CADValTemp.P2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Endpunkt;
-                        MyForm.CADValTemp.M = tempObjEzKreisBogen.M;
+                        frmMaster.CADValTemp.P1 = tempObjEzKreisBogen.Startpunkt;
+                        frmMaster.CADValTemp.P2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Endpunkt;
+                        frmMaster.CADValTemp.M = tempObjEzKreisBogen.M;
                         frmMaster.MoveFlag = 2;
                     }
                     else
@@ -142,16 +142,16 @@ namespace nccad
                         // center is replaced with the grabbed point, while start and end stay as
                         // they are.
                         tempObjEzKreisBogen.M = frmMaster.KonstruktionsPunkt;
-                        MyForm.CADValTemp.P1 = tempObjEzKreisBogen.Startpunkt;
-                        MyForm.CADValTemp.P2 = tempObjEzKreisBogen.Endpunkt;
-                        MyForm.CADValTemp.M = tempObjEzKreisBogen.M;
+                        frmMaster.CADValTemp.P1 = tempObjEzKreisBogen.Startpunkt;
+                        frmMaster.CADValTemp.P2 = tempObjEzKreisBogen.Endpunkt;
+                        frmMaster.CADValTemp.M = tempObjEzKreisBogen.M;
                         frmMaster.MoveFlag = 3;
                     }
 
                     // Both arc endpoints are fixed and the center stays open for the drag.
-                    MyForm.CADValTemp.P1Ready = true;
-                    MyForm.CADValTemp.P2Ready = true;
-                    MyForm.CADValTemp.MReady = false;
+                    frmMaster.CADValTemp.P1Ready = true;
+                    frmMaster.CADValTemp.P2Ready = true;
+                    frmMaster.CADValTemp.MReady = false;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
@@ -168,51 +168,51 @@ namespace nccad
                         if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_CODES.M_CAD_BOG)
                         {
                             // Bogendialog
-                            MyForm.DialogZeichnungsteil.txtObjekteditor1.Text = (MyForm.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor2.Text = (MyForm.CADValTemp.P1.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = (frmMaster.CADValTemp.P1.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 
-                            MyForm.DialogZeichnungsteil.txtObjekteditor3.Text = (MyForm.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor4.Text = (MyForm.CADValTemp.P2.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = (frmMaster.CADValTemp.P2.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 
-                            MyForm.DialogZeichnungsteil.txtObjekteditor5.Text = (MyForm.CADValTemp.M.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.M.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor5.Text = (frmMaster.CADValTemp.M.X - MyForm.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.M.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor6.Text = (MyForm.CADValTemp.M.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor6.Text = (frmMaster.CADValTemp.M.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_CODES.M_CAD_EZBOG)
                         {
                             // Kreisbogendialog
-                            MyForm.GravurBogenDialog.txtPosition1.Text = (MyForm.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurBogenDialog.txtPosition1.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.GravurBogenDialog.txtPosition2.Text = (MyForm.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurBogenDialog.txtPosition2.Text = (frmMaster.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
 
                             // Slot 0 gets the arc recalculated from the changed local copy. The
                             // center field below still shows M from that local copy, not the
                             // recalculated one.
                             DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen = TrigGeo.KreisBogenBerechnen(tempObjEzKreisBogen);
-                            MyForm.GravurBogenDialog.txtMittelpunkt.Text = (tempObjEzKreisBogen.M.X - MyForm.ZeichBezugX).ToString("F3",
+                            frmMaster.GravurBogenDialog.txtMittelpunkt.Text = (tempObjEzKreisBogen.M.X - MyForm.ZeichBezugX).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjEzKreisBogen.M.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_CODES.M_CAD_EZBOG_MAX)
                         {
                             // Kreisbogendialog
-                            MyForm.GravurBogenDialogMaxEz.txtPosition1.Text = (MyForm.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurBogenDialogMaxEz.txtPosition1.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.GravurBogenDialogMaxEz.txtPosition2.Text = (MyForm.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurBogenDialogMaxEz.txtPosition2.Text = (frmMaster.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
 
                             DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen = TrigGeo.KreisBogenBerechnen(tempObjEzKreisBogen);
-                            MyForm.GravurBogenDialogMaxEz.txtMittelpunkt.Text = (tempObjEzKreisBogen.M.X - MyForm.ZeichBezugX).ToString("F3",
+                            frmMaster.GravurBogenDialogMaxEz.txtMittelpunkt.Text = (tempObjEzKreisBogen.M.X - MyForm.ZeichBezugX).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjEzKreisBogen.M.Y - 
                                 MyForm.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                         }
@@ -236,26 +236,26 @@ namespace nccad
                         // P1 with P2, and P3 with P4. The grabbed corner becomes the moving P2.
                         if (tempObjRechteck.P1.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P1.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
-                            MyForm.CADValTemp.P1 = tempObjRechteck.P2;
-                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
+                            frmMaster.CADValTemp.P1 = tempObjRechteck.P2;
+                            frmMaster.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
                         else if (tempObjRechteck.P2.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P2.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
-                            MyForm.CADValTemp.P1 = tempObjRechteck.P1;
-                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
+                            frmMaster.CADValTemp.P1 = tempObjRechteck.P1;
+                            frmMaster.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
                         else if (tempObjRechteck.P3.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P3.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
-                            MyForm.CADValTemp.P1 = tempObjRechteck.P4;
-                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
+                            frmMaster.CADValTemp.P1 = tempObjRechteck.P4;
+                            frmMaster.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
                         else if (tempObjRechteck.P4.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P4.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
-                            MyForm.CADValTemp.P1 = tempObjRechteck.P3;
-                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
+                            frmMaster.CADValTemp.P1 = tempObjRechteck.P3;
+                            frmMaster.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
-                        MyForm.CADValTemp.P1Ready = true;
-                        MyForm.CADValTemp.P2Ready = false;
+                        frmMaster.CADValTemp.P1Ready = true;
+                        frmMaster.CADValTemp.P2Ready = false;
                         DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ;
                         DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
                         DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
@@ -265,28 +265,28 @@ namespace nccad
                         {
                             // In this field only the Y value is shifted by ZeichBezugY, X is not.
                             // Field 12 shows P4 without any shift.
-                            MyForm.DialogZeichnungsteil.txtObjekteditor11.Text = tempObjRechteck.P3.X.ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor11.Text = tempObjRechteck.P3.X.ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P3.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor12.Text = tempObjRechteck.P4.X.ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor12.Text = tempObjRechteck.P4.X.ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + tempObjRechteck.P4.Y.ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor1.Text = (MyForm.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor2.Text = (MyForm.CADValTemp.P1.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor3.Text = (MyForm.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = (frmMaster.CADValTemp.P1.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor4.Text = (MyForm.CADValTemp.P2.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = (frmMaster.CADValTemp.P2.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                             // RechteckBerechnen's result goes into slot 0. The center and
                             // length/width fields below read from the local copy, so they show the
                             // values from before this call.
                             DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor5.Text = (tempObjRechteck.Mittelpunkt.X - MyForm.ZeichBezugX).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor5.Text = (tempObjRechteck.Mittelpunkt.X - MyForm.ZeichBezugX).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.Mittelpunkt.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor7.Text = (tempObjRechteck.Laenge).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor7.Text = (tempObjRechteck.Laenge).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.Breite).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                         }
@@ -294,28 +294,28 @@ namespace nccad
                         {
                             //Gravur-Rechteck
 
-                            MyForm.DialogZeichnungsteil.txtObjekteditor11.Text = (tempObjRechteck.P3.X - MyForm.ZeichBezugX).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor11.Text = (tempObjRechteck.P3.X - MyForm.ZeichBezugX).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P3.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor12.Text = (tempObjRechteck.P4.X - MyForm.ZeichBezugX).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor12.Text = (tempObjRechteck.P4.X - MyForm.ZeichBezugX).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P4.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
 
                             // For engraving rectangles the XY values go into the engraving dialog,
                             // while the Z values still go into the general part editor.
-                            MyForm.GravurDialog.txtPosition1.Text = (MyForm.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurDialog.txtPosition1.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor2.Text = MyForm.CADValTemp.P1.Z.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.GravurDialog.txtPosition2.Text = (MyForm.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor4.Text = MyForm.CADValTemp.P2.Z.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = frmMaster.CADValTemp.P1.Z.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                            frmMaster.GravurDialog.txtPosition2.Text = (frmMaster.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = frmMaster.CADValTemp.P2.Z.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 
                             DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
-                            MyForm.GravurDialog.txtMittelpunkt.Text = (tempObjRechteck.Mittelpunkt.X - MyForm.ZeichBezugX).ToString("F3",
+                            frmMaster.GravurDialog.txtMittelpunkt.Text = (tempObjRechteck.Mittelpunkt.X - MyForm.ZeichBezugX).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.Mittelpunkt.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.GravurDialog.txtLaengeBreite.Text = (tempObjRechteck.Laenge).ToString("F3",
+                            frmMaster.GravurDialog.txtLaengeBreite.Text = (tempObjRechteck.Laenge).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.Breite).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                         }
@@ -323,23 +323,23 @@ namespace nccad
                         {
                             //Gravur-Rechteck
 
-                            MyForm.DialogZeichnungsteil.txtObjekteditor11.Text = (tempObjRechteck.P3.X - MyForm.ZeichBezugX).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor11.Text = (tempObjRechteck.P3.X - MyForm.ZeichBezugX).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P3.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor12.Text = (tempObjRechteck.P4.X - MyForm.ZeichBezugX).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor12.Text = (tempObjRechteck.P4.X - MyForm.ZeichBezugX).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P4.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
 
-                            MyForm.GravurDialog_max_mz.txtPosition1.Text = (MyForm.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurDialog_max_mz.txtPosition1.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor2.Text = MyForm.CADValTemp.P1.Z.ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = frmMaster.CADValTemp.P1.Z.ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
 
-                            MyForm.GravurDialog_max_mz.txtPosition2.Text = (MyForm.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurDialog_max_mz.txtPosition2.Text = (frmMaster.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            MyForm.DialogZeichnungsteil.txtObjekteditor4.Text = MyForm.CADValTemp.P2.Z.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = frmMaster.CADValTemp.P2.Z.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                             DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
                         }
                     }
@@ -371,16 +371,16 @@ namespace nccad
                     {
                         // The grabbed vertex goes into P2 as the moving point and its neighbour
                         // into P1. This matches the convention used for lines.
-                        MyForm.CADValTemp.P2.X = frmMaster.Stuetzpunkte_Polygon[0].X; // Punkt wird in 'Move' verschoben 
-                        MyForm.CADValTemp.P2.Y = frmMaster.Stuetzpunkte_Polygon[0].Y; // Siehe Einstellung in CADVorlagen
-                        MyForm.CADValTemp.P2.Z = frmMaster.Stuetzpunkte_Polygon[0].Z;
+                        frmMaster.CADValTemp.P2.X = frmMaster.Stuetzpunkte_Polygon[0].X; // Punkt wird in 'Move' verschoben 
+                        frmMaster.CADValTemp.P2.Y = frmMaster.Stuetzpunkte_Polygon[0].Y; // Siehe Einstellung in CADVorlagen
+                        frmMaster.CADValTemp.P2.Z = frmMaster.Stuetzpunkte_Polygon[0].Z;
 
-                        MyForm.CADValTemp.P1.X = frmMaster.Stuetzpunkte_Polygon[1].X;
-                        MyForm.CADValTemp.P1.Y = frmMaster.Stuetzpunkte_Polygon[1].Y;
-                        MyForm.CADValTemp.P1.Z = frmMaster.Stuetzpunkte_Polygon[1].Z;
+                        frmMaster.CADValTemp.P1.X = frmMaster.Stuetzpunkte_Polygon[1].X;
+                        frmMaster.CADValTemp.P1.Y = frmMaster.Stuetzpunkte_Polygon[1].Y;
+                        frmMaster.CADValTemp.P1.Z = frmMaster.Stuetzpunkte_Polygon[1].Z;
 
-                        MyForm.CADValTemp.P1Ready = true;
-                        MyForm.CADValTemp.P2Ready = false;
+                        frmMaster.CADValTemp.P1Ready = true;
+                        frmMaster.CADValTemp.P2Ready = false;
                         // Slot 0 becomes a plain line in this branch, even though the source is a
                         // polygon. Only the edge next to the grabbed vertex is shown during the
                         // drag.
@@ -388,39 +388,39 @@ namespace nccad
                         DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
                         DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
-                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
-                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
-                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = frmMaster.CADValTemp.P1.X;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = frmMaster.CADValTemp.P1.Y;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = frmMaster.CADValTemp.P1.Z;
 
-                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
-                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
-                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = frmMaster.CADValTemp.P2.X;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = frmMaster.CADValTemp.P2.Y;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = frmMaster.CADValTemp.P2.Z;
 
                         TrigGeo.GeradeBerechnenP1P2(ref DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade);
                     }
                     else if (frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 1].X == frmMaster.KonstruktionsPunkt.X && frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 1].Y == frmMaster.KonstruktionsPunkt.Y)
                     {
-                        MyForm.CADValTemp.P2.X = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 1].X; // Punkt wird in Move verschoben 
-                        MyForm.CADValTemp.P2.Y = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 1].Y; // Siehe Einstellung in CADVorlagen
-                        MyForm.CADValTemp.P2.Z = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 1].Z;
+                        frmMaster.CADValTemp.P2.X = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 1].X; // Punkt wird in Move verschoben 
+                        frmMaster.CADValTemp.P2.Y = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 1].Y; // Siehe Einstellung in CADVorlagen
+                        frmMaster.CADValTemp.P2.Z = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 1].Z;
 
-                        MyForm.CADValTemp.P1.X = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 2].X;
-                        MyForm.CADValTemp.P1.Y = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 2].Y;
-                        MyForm.CADValTemp.P1.Z = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 2].Z;
-                        MyForm.CADValTemp.P1Ready = true;
-                        MyForm.CADValTemp.P2Ready = false;
+                        frmMaster.CADValTemp.P1.X = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 2].X;
+                        frmMaster.CADValTemp.P1.Y = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 2].Y;
+                        frmMaster.CADValTemp.P1.Z = frmMaster.Stuetzpunkte_Polygon[frmMaster.AnzahlStuetzpunkte - 2].Z;
+                        frmMaster.CADValTemp.P1Ready = true;
+                        frmMaster.CADValTemp.P2Ready = false;
                         DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = (int)CAD_CODES.M_CAD_G1;
                         DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
                         DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
 
-                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
-                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
-                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = frmMaster.CADValTemp.P1.X;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = frmMaster.CADValTemp.P1.Y;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = frmMaster.CADValTemp.P1.Z;
 
-                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
-                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
-                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = frmMaster.CADValTemp.P2.X;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = frmMaster.CADValTemp.P2.Y;
+                        DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = frmMaster.CADValTemp.P2.Z;
 
                         TrigGeo.GeradeBerechnenP1P2(ref DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade);
 
@@ -436,26 +436,26 @@ namespace nccad
                             {
                                 // An inner vertex has two neighbouring edges. Edge j-1 → j goes
                                 // into slot 0.
-                                MyForm.CADValTemp.P1.X = frmMaster.Stuetzpunkte_Polygon[j - 1].X;
-                                MyForm.CADValTemp.P1.Y = frmMaster.Stuetzpunkte_Polygon[j - 1].Y;
-                                MyForm.CADValTemp.P1.Z = frmMaster.Stuetzpunkte_Polygon[j - 1].Z;
-                                MyForm.CADValTemp.P2.X = frmMaster.Stuetzpunkte_Polygon[j].X;
-                                MyForm.CADValTemp.P2.Y = frmMaster.Stuetzpunkte_Polygon[j].Y;
-                                MyForm.CADValTemp.P2.Z = frmMaster.Stuetzpunkte_Polygon[j].Z;
-                                MyForm.CADValTemp.P1Ready = true;
-                                MyForm.CADValTemp.P2Ready = false;
+                                frmMaster.CADValTemp.P1.X = frmMaster.Stuetzpunkte_Polygon[j - 1].X;
+                                frmMaster.CADValTemp.P1.Y = frmMaster.Stuetzpunkte_Polygon[j - 1].Y;
+                                frmMaster.CADValTemp.P1.Z = frmMaster.Stuetzpunkte_Polygon[j - 1].Z;
+                                frmMaster.CADValTemp.P2.X = frmMaster.Stuetzpunkte_Polygon[j].X;
+                                frmMaster.CADValTemp.P2.Y = frmMaster.Stuetzpunkte_Polygon[j].Y;
+                                frmMaster.CADValTemp.P2.Z = frmMaster.Stuetzpunkte_Polygon[j].Z;
+                                frmMaster.CADValTemp.P1Ready = true;
+                                frmMaster.CADValTemp.P2Ready = false;
 
                                 DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = (int)CAD_CODES.M_CAD_G1;
                                 DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
                                 DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
-                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
-                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
-                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = frmMaster.CADValTemp.P1.X;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = frmMaster.CADValTemp.P1.Y;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = frmMaster.CADValTemp.P1.Z;
 
-                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
-                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
-                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = frmMaster.CADValTemp.P2.X;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = frmMaster.CADValTemp.P2.Y;
+                                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = frmMaster.CADValTemp.P2.Z;
 
 
 
@@ -488,51 +488,51 @@ namespace nccad
                     {
                         if (tempObjRechteck.P1.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P1.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
-                            MyForm.CADValTemp.P1 = tempObjRechteck.P2;
-                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
+                            frmMaster.CADValTemp.P1 = tempObjRechteck.P2;
+                            frmMaster.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
                         else if (tempObjRechteck.P2.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P2.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
-                            MyForm.CADValTemp.P1 = tempObjRechteck.P1;
-                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
+                            frmMaster.CADValTemp.P1 = tempObjRechteck.P1;
+                            frmMaster.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
                         else if (tempObjRechteck.P3.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P3.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
-                            MyForm.CADValTemp.P1 = tempObjRechteck.P4;
-                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
+                            frmMaster.CADValTemp.P1 = tempObjRechteck.P4;
+                            frmMaster.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
                         else if (tempObjRechteck.P4.X == frmMaster.KonstruktionsPunkt.X && tempObjRechteck.P4.Y == frmMaster.KonstruktionsPunkt.Y)
                         {
-                            MyForm.CADValTemp.P1 = tempObjRechteck.P3;
-                            MyForm.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
+                            frmMaster.CADValTemp.P1 = tempObjRechteck.P3;
+                            frmMaster.CADValTemp.P2 = frmMaster.KonstruktionsPunkt;
                         }
-                        MyForm.CADValTemp.P1Ready = true;
-                        MyForm.CADValTemp.P2Ready = false;
+                        frmMaster.CADValTemp.P1Ready = true;
+                        frmMaster.CADValTemp.P2Ready = false;
                         DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ;
                         DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
                         DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
                         // Y-Werte zusätzlich als Durchmesser
-                        MyForm.DialogZeichnungsteil.txtObjekteditor1.Text = (MyForm.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
+                        frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
                         // The Y values are also shown as diameters. Relative Y times 2, so Y =
                         // 12.5 with reference 0 shows 25.000.
-                        MyForm.DialogZeichnungsteil.txtObjekteditor2.Text = (MyForm.CADValTemp.P1.Y * 2 - MyForm.ZeichBezugY * 2).ToString("F3",
+                        frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = (frmMaster.CADValTemp.P1.Y * 2 - MyForm.ZeichBezugY * 2).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
-                        MyForm.DialogZeichnungsteil.txtObjekteditor4.Text = (MyForm.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                        frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
-                        MyForm.DialogZeichnungsteil.txtObjekteditor3.Text = (MyForm.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
+                        frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
-                        MyForm.DialogZeichnungsteil.txtObjekteditor6.Text = (MyForm.CADValTemp.P2.Y * 2 - MyForm.ZeichBezugY * 2).ToString("F3",
+                        frmMaster.DialogZeichnungsteil.txtObjekteditor6.Text = (frmMaster.CADValTemp.P2.Y * 2 - MyForm.ZeichBezugY * 2).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
-                        MyForm.DialogZeichnungsteil.txtObjekteditor8.Text = (MyForm.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
+                        frmMaster.DialogZeichnungsteil.txtObjekteditor8.Text = (frmMaster.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
                         // Length and width are read from the local copy after slot 0 is
                         // recalculated, so they reflect the values before the call.
                         DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
-                        MyForm.DialogZeichnungsteil.txtObjekteditor5.Text = (tempObjRechteck.Laenge).ToString("F3",
+                        frmMaster.DialogZeichnungsteil.txtObjekteditor5.Text = (tempObjRechteck.Laenge).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
-                        MyForm.DialogZeichnungsteil.txtObjekteditor7.Text = (tempObjRechteck.Breite).ToString("F3",
+                        frmMaster.DialogZeichnungsteil.txtObjekteditor7.Text = (tempObjRechteck.Breite).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
                     }
                     break;
@@ -546,26 +546,26 @@ namespace nccad
                     // moving P2 and the other end stays fixed in P1.
                     if (tempObjGerade.P1.X == frmMaster.KonstruktionsPunkt.X && tempObjGerade.P1.Y == frmMaster.KonstruktionsPunkt.Y)
                     {
-                        MyForm.CADValTemp.P1 = tempObjGerade.P2;
-                        MyForm.CADValTemp.P2 = tempObjGerade.P1;
+                        frmMaster.CADValTemp.P1 = tempObjGerade.P2;
+                        frmMaster.CADValTemp.P2 = tempObjGerade.P1;
                     }
                     else if (tempObjGerade.P2.X == frmMaster.KonstruktionsPunkt.X && tempObjGerade.P2.Y == frmMaster.KonstruktionsPunkt.Y)
                     {
-                        MyForm.CADValTemp.P1 = tempObjGerade.P1;
-                        MyForm.CADValTemp.P2 = tempObjGerade.P2;
+                        frmMaster.CADValTemp.P1 = tempObjGerade.P1;
+                        frmMaster.CADValTemp.P2 = tempObjGerade.P2;
                     }
-                    MyForm.CADValTemp.P1Ready = true;
-                    MyForm.CADValTemp.P2Ready = false;
+                    frmMaster.CADValTemp.P1Ready = true;
+                    frmMaster.CADValTemp.P2Ready = false;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
-                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = MyForm.CADValTemp.P1.X;
-                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = MyForm.CADValTemp.P1.Y;
-                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = MyForm.CADValTemp.P1.Z;
-                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = MyForm.CADValTemp.P2.X;
-                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = MyForm.CADValTemp.P2.Y;
-                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = MyForm.CADValTemp.P2.Z;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.X = frmMaster.CADValTemp.P1.X;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Y = frmMaster.CADValTemp.P1.Y;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P1.Z = frmMaster.CADValTemp.P1.Z;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.X = frmMaster.CADValTemp.P2.X;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Y = frmMaster.CADValTemp.P2.Y;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.P2.Z = frmMaster.CADValTemp.P2.Z;
 
                     TrigGeo.GeradeBerechnenP1P2(ref DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade);
                     break;
@@ -574,25 +574,25 @@ namespace nccad
                 case CAD_CODES.M_CAD_ELLIPSE:
                     //Case 18
                     tempObjEllipse = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Ellipse;
-                    MyForm.CADValTemp.M = tempObjEllipse.M;
+                    frmMaster.CADValTemp.M = tempObjEllipse.M;
                     // The grabbed point becomes P1. P1Ready = false keeps it open for the drag,
                     // while the center is fixed.
-                    MyForm.CADValTemp.P1 = frmMaster.KonstruktionsPunkt;
-                    MyForm.CADValTemp.MReady = true;
-                    MyForm.CADValTemp.P1Ready = false;
+                    frmMaster.CADValTemp.P1 = frmMaster.KonstruktionsPunkt;
+                    frmMaster.CADValTemp.MReady = true;
+                    frmMaster.CADValTemp.P1Ready = false;
 
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
                     // Zeichnungseigenschaften anpassen
-                    MyForm.DialogZeichnungsteil.txtObjekteditor1.Text = (MyForm.CADValTemp.M.X - MyForm.ZeichBezugX).ToString("F3",
-                        System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.M.Y - MyForm.ZeichBezugY).ToString("F3",
+                    frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.M.X - MyForm.ZeichBezugX).ToString("F3",
+                        System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.M.Y - MyForm.ZeichBezugY).ToString("F3",
                         System.Globalization.CultureInfo.InvariantCulture);
-                    MyForm.DialogZeichnungsteil.txtObjekteditor2.Text = (MyForm.CADValTemp.M.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-                    MyForm.DialogZeichnungsteil.txtObjekteditor3.Text = (MyForm.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                        System.Globalization.CultureInfo.InvariantCulture) + "," + (MyForm.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                    frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = (frmMaster.CADValTemp.M.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                    frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
+                        System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
                         System.Globalization.CultureInfo.InvariantCulture);
-                    MyForm.DialogZeichnungsteil.txtObjekteditor4.Text = (MyForm.CADValTemp.P1.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                    frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = (frmMaster.CADValTemp.P1.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                     break;
                     #endregion
             }

@@ -7,9 +7,7 @@
 using System;
 using System.Text;
 
-using AgOpenGl;
 
-using static AgOpenGl.ISimpleOpenGL;
 
 
 #pragma warning disable 162, 168, 169, 414, 219

@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using STRUDAT.Strukturen;
-using DEV_UTILS.BasicMethods;
-using MISC.BasicItemsMethods;
 using OpenGLSharp.SceneGraph;
-using KOSY_MOVE.Basic;
 using MISC;
 
 namespace nccad

@@ -1,6 +1,4 @@
 using OpenGLSharp.SceneGraph;
-using OpenGLSharp.SceneGraph.Extensions;
-using OpenGLSharp.SceneGraph.Extensions.OpenGL_1_1;
 using DAT;
 using STRUDAT;
 using System;
@@ -14,7 +12,6 @@ using XPExplorerBar;
 using KOSY_UTILS;
 using DllImport;
 using CM_M;
-using CM_M.STL;
 using INI_FILE_HANDLING;
 using DRATAVAN;
 using WERKSTUECKABMESSUNGEN = STRUDAT.Strukturen.WERKSTUECKABMESSUNGEN;
@@ -157,7 +154,7 @@ namespace nccad
                 OpenGL.glVertex3f(-Laenge - Einspannlaenge, -Da / 2 - 5, 0);
                 OpenGL.glVertex3f(-Laenge - Einspannlaenge, Da / 2 + 5, 0);
                 OpenGL.glEnd();
-                if ((A.File_Data[A.FileNr].Betriebsmode == (int)enMode.Simulation))
+                if ((A.File_Data[A.FileNr].Betriebsmode == (int)A.dEnum.BETRIEBSMODUS.SIMULATION_INT))
                 {
                     KOSYTEXT Gravurtext = new KOSYTEXT();
                     RECHTECK Rechteck = new RECHTECK();

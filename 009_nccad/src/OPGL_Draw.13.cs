@@ -11,18 +11,12 @@ using AForge.Video.DirectShow;
 using CM_M;
 using CmodSTL;
 using DllImport;
-using INI;
 using KOSY_UTILS;
-using KreisKorrektur;
 using MWBridge;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using mwEntities;
-using nccad.My;
-using nccad.My.Resources;
 using OpenGLSharp;
 using OpenGLSharp.SceneGraph;
-using OPG;
 using STRUDAT;
 
 namespace nccad

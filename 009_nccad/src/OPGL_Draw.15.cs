@@ -6,18 +6,7 @@ using System.Windows.Forms;
 using OpenGLSharp.SceneGraph;
 using STRUDAT;
 using DAT;
-using GLOB;
-using KOSY_Move;
-using NC_PUF;
-using NC_SIM;
-using All_Sprache;
-using MultiLanguage;
-using CSG_DXFExport;
 using DRATAVAN;
-using IAMAS;
-using CalcAlphaNu_DLL;
-using DirectShow_Capture_Lib_Test_02_Live06;
-using ApplicationLogging;
 
 namespace nccad
     {

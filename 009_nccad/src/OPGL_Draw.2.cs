@@ -3,7 +3,6 @@ using DAT;
 using OpenGLSharp;
 using OpenGLSharp.SceneGraph;
 using STRUDAT;
-using OPGL_SHAPES;
 using CM_M;
 using KOSY_MOVE;
 using ResNccad;
@@ -324,7 +323,7 @@ namespace nccad
                 // The length is absolute, so no reference point is subtracted.
                 frmMaster.DialogZeichnungsteil.txtObjekteditor7.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", A.CAD_Daten[A.FileNr][0].Gerade.L);
 
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
 
                 // For rotation, and when the second marked object is an interpolation or
                 // approximation curve, the line is drawn thin (width 1) in line style 2. The
@@ -350,7 +349,7 @@ namespace nccad
                 }
 
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_GeradeDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false, drawrotate, false, false, drawfangpunktL, drawfangpunktW);
+                OPGL_GeradeDraw(0, A.File_Data[A.FileNr].ActivePlane, false, drawrotate);
                 drawrotate = false;
 
                 // With the node tool on a polyline or curve, a second segment is drawn from the
@@ -364,10 +363,8 @@ namespace nccad
                         A.CAD_Daten[A.FileNr][A.Marked_Objects[1]].Typ == FileVar.KURVE_APPROXIMATION_CAD ||
                         A.CAD_Daten[A.FileNr][A.Marked_Objects[1]].Typ == 52)
                     {
-                        OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
-                        OPGL_GeradeDraw(0, 0, A.CAD_Daten[A.FileNr][0].Gerade.P2, frmMaster.CAD_Daten_Temp[0].Gerade.P1,
-                                        (float)A.CAD_Daten[A.FileNr][A.Marked_Objects[1]].Technologie.Tiefe, 0,
-                                        false, true, 0, false, 0, 0.0, 0);
+                        OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
+                        OPGL_GeradeDraw(A.CAD_Daten[A.FileNr][0].Gerade.P2, frmMaster.CAD_Daten_Temp[0].Gerade.P1, (float)A.CAD_Daten[A.FileNr][A.Marked_Objects[1]].Technologie.Tiefe, 0, false, true);
                     }
                 }
 
@@ -493,10 +490,10 @@ namespace nccad
                     frmMaster.DialogZeichnungsteil.txtObjekteditor9.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", A.CAD_Daten[A.FileNr][0].Gerade.GradWinkel);
                 }
 
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
-                OPGL_GeradeDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false, drawrotate, false, false, 0, 0);
+                OPGL_GeradeDraw(0, A.File_Data[A.FileNr].ActivePlane, false, drawrotate);
                 Basics.Line_Set_Style(1, 1);
             }
             else if (myMaster.btnCADRechteck2P.Checked && frmMaster.CADValTemp.P1Ready && !frmMaster.CADValTemp.P2Ready
@@ -627,9 +624,9 @@ namespace nccad
                 // Startwert is reset to 0 for the temporary rectangle.
                 A.CAD_Daten[A.FileNr][0].Technologie.Startwert = 0;
 
-                OPGL_TempObjektcolor_Set(false, A.OPGL_ActPlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.OPGL_ActPlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_RechteckDraw(0, 0, A.OPGL_ActPlane, false, true);
+                OPGL_RechteckDraw(0, A.OPGL_ActPlane, false);
                 Basics.Line_Set_Style(1, 1);
             }
             else if (myMaster.btnCADRechteck2P.Checked && frmMaster.CADValTemp.MReady && !frmMaster.CADValTemp.P1Ready ||
@@ -703,9 +700,9 @@ namespace nccad
 
                 A.CAD_Daten[A.FileNr][0].Technologie.Startwert = 0;
 
-                OPGL_TempObjektcolor_Set(false, A.OPGL_ActPlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.OPGL_ActPlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_RechteckDraw(0, 0, A.OPGL_ActPlane, false, true);
+                OPGL_RechteckDraw(0, A.OPGL_ActPlane, false);
                 Basics.Line_Set_Style(1, 1);
             }
             else if (myMaster.btnCADKreis.Checked && frmMaster.CADValTemp.MReady && !frmMaster.CADValTemp.RReady
@@ -779,9 +776,9 @@ namespace nccad
                 A.CAD_Daten[A.FileNr][0].KreisBogen.Startpunkt.Y = (float)frmMaster.CADValTemp.P1.Y;
                 A.CAD_Daten[A.FileNr][0].KreisBogen.Startpunkt.Z = (float)frmMaster.CADValTemp.P1.Z;
 
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_KreisDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false, false);
+                OPGL_KreisDraw(0, A.File_Data[A.FileNr].ActivePlane, false);
                 Basics.Line_Set_Style(1, 1);
             }
             else if (myMaster.btnCADBogen.Checked && frmMaster.CADValTemp.P1Ready && frmMaster.CADValTemp.P2Ready &&
@@ -901,9 +898,9 @@ namespace nccad
                     A.CAD_Daten[A.FileNr][0].KreisBogen =
                     TrigonometrieGeometrie.KreisBogenBerechnen(A.CAD_Daten[A.FileNr][0].KreisBogen);
 
-                    OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_BogenDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false, false, false);
+                    OPGL_BogenDraw(0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false);
                     Basics.Line_Set_Style(1, 1);
                 }
             }
@@ -922,7 +919,7 @@ namespace nccad
                      A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ ==
                      FileVar.KURVE_APPROXIMATION_CAD)
             {
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 // If the mouse still sits exactly on the first point and there is at most one
                 // support point, there is no segment to show.
                 if (frmMaster.MouseData.Pos_X == frmMaster.CADValTemp.P1.X &&
@@ -943,7 +940,7 @@ namespace nccad
                 }
 
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_PolygonDraw(0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false, -1, true, 0, false);
+                OPGL_PolygonDraw(0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false, true, false);
                 Basics.Line_Set_Style(1, 1);
             }
             else if (myMaster.btnCADPunkt.Checked && frmMaster.CADValTemp.P1Ready
@@ -951,7 +948,7 @@ namespace nccad
                      frmMaster.Zeichnungsteil_geladen_f_Bearbeitung > 0 &&
                      A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ == 12)
             {
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 split = convert.SplitString(frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text, ',');
                 if (split.Length == 1)
                 {
@@ -969,7 +966,7 @@ namespace nccad
                 A.CAD_Daten[A.FileNr][0].Punkt.Z = (float)frmMaster.CADValTemp.P1.Z;
 
                 Basics.Line_Set_Style(1, 5);
-                OPGL_PunktDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false);
+                OPGL_PunktDraw(0, A.File_Data[A.FileNr].ActivePlane, false);
                 Basics.Line_Set_Style(1, 1);
             }
             else if ((myMaster.btnCADPunkteListe.Checked && frmMaster.CADValTemp.P1Ready)
@@ -979,7 +976,7 @@ namespace nccad
                          A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ ==
                      FileVar.PUNKTE_LISTE_CAD))
             {
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
                 OPGL_PunkteListeDraw(0, A.File_Data[A.FileNr].ActivePlane, false);
                 Basics.Line_Set_Style(1, 1);
@@ -1021,7 +1018,7 @@ namespace nccad
                 // plane transformation is applied around the draw and removed again.
                 if (A.CAD_Daten[A.FileNr][0].GravurText.Text == "")
                 {
-                    OPGL_TempObjektcolor_Set(false, A.OPGL_ActPlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.OPGL_ActPlane, 1.0F);
                     Basics.Line_Set_Style(1, 5);
                     Transformation_Setzen(A.File_Data[A.FileNr].ActivePlane);
                     myMaster.OPGL_Konstruktionspunkt_zeichnen(A.CAD_Daten[A.FileNr][0].Origin);
@@ -1030,9 +1027,9 @@ namespace nccad
                 }
                 else
                 {
-                    OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_OldGravurTextDraw(0, A.File_Data[A.FileNr].ActivePlane, false, true);
+                    OPGL_OldGravurTextDraw(0, A.File_Data[A.FileNr].ActivePlane, false);
                     Basics.Line_Set_Style(1, 1);
                 }
             }
@@ -1057,7 +1054,7 @@ namespace nccad
                     frmMaster.CAD_Linienart = 7;
 
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_RechteckDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false, true);
+                    OPGL_RechteckDraw(0, A.File_Data[A.FileNr].ActivePlane, false);
                     frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                     frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
@@ -1071,16 +1068,16 @@ namespace nccad
                     frmMaster.CAD_Linienart = 7;
 
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_RechteckDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false, true);
+                    OPGL_RechteckDraw(0, A.File_Data[A.FileNr].ActivePlane, false);
                     frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                     frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
                     A.CAD_Daten[A.FileNr][0].ActiveCoord = A.OPGL_ActPlane;
 
-                    OPGL_TempObjektcolor_Set(false, A.OPGL_ActPlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.OPGL_ActPlane, 1.0F);
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_OldGravurTextMultilineDraw(0, 0, A.OPGL_ActPlane, false, false);
+                    OPGL_OldGravurTextMultilineDraw(0, A.OPGL_ActPlane, false);
                     Basics.Line_Set_Style(1, 1);
                 }
             }
@@ -1154,7 +1151,7 @@ namespace nccad
 
                 A.CAD_Daten[A.FileNr][0].Technologie.Startwert = 0;
 
-                OPGL_TempObjektcolor_Set(false, A.OPGL_ActPlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.OPGL_ActPlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
                 // The red colour set here replaces the colour from OPGL_TempObjektcolor_Set, so
@@ -1166,7 +1163,7 @@ namespace nccad
                 frmMaster.CAD_Linienart = 7;
 
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_RechteckDraw(0, 0, A.OPGL_ActPlane, false, true);
+                OPGL_RechteckDraw(0, A.OPGL_ActPlane, false);
                 frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                 frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
@@ -1192,7 +1189,7 @@ namespace nccad
                     frmMaster.CAD_Linienart = 7;
 
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_RechteckDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false, true);
+                    OPGL_RechteckDraw(0, A.File_Data[A.FileNr].ActivePlane, false);
                     frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                     frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
@@ -1206,21 +1203,21 @@ namespace nccad
                     frmMaster.CAD_Linienart = 7;
 
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_RechteckDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false, true);
+                    OPGL_RechteckDraw(0, A.File_Data[A.FileNr].ActivePlane, false);
                     frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                     frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
                     A.CAD_Daten[A.FileNr][0].ActiveCoord = A.OPGL_ActPlane;
 
-                    OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
                     // A.DevFlagCAD2D switches between the two text renderers.
                     if (A.DevFlagCAD2D)
-                        OPGL_GravurTextDraw_CAD2D(0, 0, A.OPGL_ActPlane, false, false);
+                        OPGL_GravurTextDraw_CAD2D(0, A.OPGL_ActPlane, false);
                     else
-                        OPGL_GravurTextDraw(0, 0, A.OPGL_ActPlane, false, false, true);
+                        OPGL_GravurTextDraw(0, A.OPGL_ActPlane, false);
                     Basics.Line_Set_Style(1, 1);
                 }
             }
@@ -1340,7 +1337,7 @@ namespace nccad
 
                 A.CAD_Daten[A.FileNr][0].Technologie.Startwert = 0;
 
-                OPGL_TempObjektcolor_Set(false, A.OPGL_ActPlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.OPGL_ActPlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
                 OpenGL.glColor4f(1, 0, 0, 1);
@@ -1350,7 +1347,7 @@ namespace nccad
                 frmMaster.CAD_Linienart = 7;
 
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_RechteckDraw(0, 0, A.OPGL_ActPlane, false, true);
+                OPGL_RechteckDraw(0, A.OPGL_ActPlane, false);
                 frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                 frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
@@ -1425,7 +1422,7 @@ namespace nccad
                     frmMaster.CAD_Linienart = 7;
 
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_RechteckDraw(0, 0, A.OPGL_ActPlane, false, true);
+                    OPGL_RechteckDraw(0, A.OPGL_ActPlane, false);
                     frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                     frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
@@ -1439,20 +1436,20 @@ namespace nccad
                     frmMaster.CAD_Linienart = 7;
 
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_RechteckDraw(0, 0, A.OPGL_ActPlane, false, true);
+                    OPGL_RechteckDraw(0, A.OPGL_ActPlane, false);
                     frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                     frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
                     A.CAD_Daten[A.FileNr][0].ActiveCoord = A.OPGL_ActPlane;
                     
-                    OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
                     if (A.DevFlagCAD2D)
-                        OPGL_GravurTextDraw_CAD2D(0, 0, A.OPGL_ActPlane, false, false);
+                        OPGL_GravurTextDraw_CAD2D(0, A.OPGL_ActPlane, false);
                     else
-                        OPGL_GravurTextDraw(0, 0, A.OPGL_ActPlane, false, false, true);
+                        OPGL_GravurTextDraw(0, A.OPGL_ActPlane, false);
                     Basics.Line_Set_Style(1, 1);
                 }
             }
@@ -1538,7 +1535,7 @@ namespace nccad
                     A.CAD_Daten[A.FileNr][0].KreisBogen =
                     TrigonometrieGeometrie.KreisBogenBerechnen(A.CAD_Daten[A.FileNr][0].KreisBogen);
 
-                    OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                     OpenGL.glColor4f(1, 0, 0, 1);
                     frmMaster.LastCAD_Linienbreite = frmMaster.CAD_Linienbreite;
                     frmMaster.LastCAD_Linienart = frmMaster.CAD_Linienart;
@@ -1552,16 +1549,16 @@ namespace nccad
                          frmMaster.GravurBogenDialog.txtPosition1.Text != "") &&
                         (frmMaster.GravurBogenDialog.txtPosition2.Text != "X,Y" &&
                          frmMaster.GravurBogenDialog.txtPosition2.Text != ""))
-                        OPGL_BogenDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false, false, false);
+                        OPGL_BogenDraw(0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false);
                     frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                     frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
                     A.CAD_Daten[A.FileNr][0].ActiveCoord = A.OPGL_ActPlane;
 
-                    OPGL_TempObjektcolor_Set(false, A.OPGL_ActPlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.OPGL_ActPlane, 1.0F);
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_GravurTextBogenDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false);
+                    OPGL_GravurTextBogenDraw(0, A.File_Data[A.FileNr].ActivePlane, false);
                     Basics.Line_Set_Style(1, 1);
                 }
             }
@@ -1634,7 +1631,7 @@ namespace nccad
                     A.CAD_Daten[A.FileNr][0].KreisBogen =
                     TrigonometrieGeometrie.KreisBogenBerechnen(A.CAD_Daten[A.FileNr][0].KreisBogen);
 
-                    OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                     OpenGL.glColor4f(1, 0, 0, 1);
                     frmMaster.LastCAD_Linienbreite = frmMaster.CAD_Linienbreite;
                     frmMaster.LastCAD_Linienart = frmMaster.CAD_Linienart;
@@ -1646,16 +1643,16 @@ namespace nccad
                          frmMaster.GravurBogenDialogMaxEz.txtPosition1.Text != "") &&
                         (frmMaster.GravurBogenDialogMaxEz.txtPosition2.Text != "X,Y" &&
                          frmMaster.GravurBogenDialogMaxEz.txtPosition2.Text != ""))
-                        OPGL_BogenDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false, false, false);
+                        OPGL_BogenDraw(0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false);
                     frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                     frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
                     A.CAD_Daten[A.FileNr][0].ActiveCoord = A.OPGL_ActPlane;
 
-                    OPGL_TempObjektcolor_Set(false, A.OPGL_ActPlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.OPGL_ActPlane, 1.0F);
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_OldGravurTextBogenDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false);
+                    OPGL_OldGravurTextBogenDraw(0, A.File_Data[A.FileNr].ActivePlane, false);
                     Basics.Line_Set_Style(1, 1);
                 }
             }
@@ -1668,7 +1665,7 @@ namespace nccad
             {
                 if (A.DevFlagSchriftParameterErweitert)
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 OPGL_BemassungHor(0, A.File_Data[A.FileNr].ActivePlane, false);
                 if (A.DevFlagSchriftParameterErweitert)
                     Basics.Line_Set_Style(1, 1);
@@ -1682,7 +1679,7 @@ namespace nccad
             {
                 if (A.DevFlagSchriftParameterErweitert)
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 OPGL_BemassungVer(0, A.File_Data[A.FileNr].ActivePlane, false);
                 if (A.DevFlagSchriftParameterErweitert)
                     Basics.Line_Set_Style(1, 1);
@@ -1696,7 +1693,7 @@ namespace nccad
             {
                 if (A.DevFlagSchriftParameterErweitert)
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 OPGL_BemassungSchr(0, A.File_Data[A.FileNr].ActivePlane, false);
                 if (A.DevFlagSchriftParameterErweitert)
                     Basics.Line_Set_Style(1, 1);
@@ -1709,7 +1706,7 @@ namespace nccad
             {
                 if (A.DevFlagSchriftParameterErweitert)
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 OPGL_BemassungRad(0, A.File_Data[A.FileNr].ActivePlane, false);
                 if (A.DevFlagSchriftParameterErweitert)
                     Basics.Line_Set_Style(1, 1);
@@ -1797,9 +1794,9 @@ namespace nccad
 
                 A.CAD_Daten[A.FileNr][0].Technologie.Startwert = 0;
 
-                OPGL_TempObjektcolor_Set(false, A.OPGL_ActPlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.OPGL_ActPlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_LanglochDraw(0, 0, A.OPGL_ActPlane, false, true);
+                OPGL_LanglochDraw(0, A.OPGL_ActPlane, false);
                 Basics.Line_Set_Style(1, 1);
             }
             else if (myMaster.btnCADLangloch.Checked && frmMaster.CADValTemp.MReady && !frmMaster.CADValTemp.P1Ready
@@ -1879,9 +1876,9 @@ namespace nccad
 
                 A.CAD_Daten[A.FileNr][0].Technologie.Startwert = 0;
 
-                OPGL_TempObjektcolor_Set(false, A.OPGL_ActPlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.OPGL_ActPlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_LanglochDraw(0, 0, A.OPGL_ActPlane, false, true);
+                OPGL_LanglochDraw(0, A.OPGL_ActPlane, false);
                 Basics.Line_Set_Style(1, 1);
             }
             else if ((myMaster.btnCADGewindeAussen.Checked && frmMaster.CADValTemp.P1Ready &&
@@ -1963,10 +1960,10 @@ namespace nccad
                 A.CAD_Daten[A.FileNr][0].Gerade.M.X = (frmMaster.CADValTemp.P2.X + frmMaster.CADValTemp.P1.X) / 2.0f;
                 A.CAD_Daten[A.FileNr][0].Gerade.M.Y = (frmMaster.CADValTemp.P2.Y + frmMaster.CADValTemp.P1.Y) / 2.0f;
 
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
-                OPGL_GeradeDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false, drawrotate, false, false, 0, 0);
+                OPGL_GeradeDraw(0, A.File_Data[A.FileNr].ActivePlane, false, drawrotate);
                 Basics.Line_Set_Style(1, 1);
             }
             else if ((myMaster.btnCADGewindeInnen.Checked && frmMaster.CADValTemp.P1Ready &&
@@ -2019,10 +2016,10 @@ namespace nccad
                 A.CAD_Daten[A.FileNr][0].Gerade.M.X = (frmMaster.CADValTemp.P2.X + frmMaster.CADValTemp.P1.X) / 2.0f;
                 A.CAD_Daten[A.FileNr][0].Gerade.M.Y = (frmMaster.CADValTemp.P2.Y + frmMaster.CADValTemp.P1.Y) / 2.0f;
 
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
-                OPGL_GeradeDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false, drawrotate, false, false, 0, 0);
+                OPGL_GeradeDraw(0, A.File_Data[A.FileNr].ActivePlane, false, drawrotate);
                 Basics.Line_Set_Style(1, 1);
             }
             else if ((myMaster.btnCADAbstechen.Checked && frmMaster.CADValTemp.P1Ready && !frmMaster.CADValTemp.P2Ready)
@@ -2084,9 +2081,9 @@ namespace nccad
 
                 A.CAD_Daten[A.FileNr][0].ActiveCoord = A.OPGL_ActPlane;
 
-                OPGL_TempObjektcolor_Set(false, A.OPGL_ActPlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.OPGL_ActPlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_EinAbstechenDraw(0, 0, A.OPGL_ActPlane, false, true);
+                OPGL_EinAbstechenDraw(0, 1.0F, false);
                 Basics.Line_Set_Style(1, 1);
             }
             else if ((myMaster.btnCADAusspannposition.Checked && frmMaster.CADValTemp.P1Ready)
@@ -2095,7 +2092,7 @@ namespace nccad
                       A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ ==
                       FileVar.AUSSPANNPUNKT_CAD))
             {
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 if (A.File_Data[A.FileNr].Betriebsmode == FileVar.BETRIEB_P ||
                     A.File_Data[A.FileNr].Betriebsmode == FileVar.BETRIEB_PN ||
                     A.File_Data[A.FileNr].Betriebsmode == FileVar.BETRIEB_WZ ||
@@ -2136,7 +2133,7 @@ namespace nccad
                 A.CAD_Daten[A.FileNr][0].ActiveCoord = A.OPGL_ActPlane;
 
                 Basics.Line_Set_Style(1, 1);
-                OPGL_AusspannDraw(0, 0, A.OPGL_ActPlane, false, true);
+                OPGL_AusspannDraw(0, A.OPGL_ActPlane, false);
                 Basics.Line_Set_Style(1, 1);
             }
             else if ((myMaster.btnCADBezugspunkt.Checked && frmMaster.CADValTemp.P1Ready)
@@ -2186,7 +2183,7 @@ namespace nccad
                 A.CAD_Daten[A.FileNr][0].ActiveCoord = A.OPGL_ActPlane;
 
                 Basics.Line_Set_Style(1, 1);
-                OPGL_BezPunktDraw(0, 0, A.OPGL_ActPlane, false, true);
+                OPGL_BezPunktDraw(0, A.OPGL_ActPlane, false);
                 Basics.Line_Set_Style(1, 1);
             }
             else if (myMaster.btnCADGewinde.Checked ||
@@ -2203,7 +2200,7 @@ namespace nccad
                 }
                 frmMaster.CADValTemp.M.Z = convert.StringToDouble(frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text);
 
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
                 // The centre marker uses the centre stored earlier, because the new centre is
                 // written further down.
@@ -2252,11 +2249,11 @@ namespace nccad
                     A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ ==
                     FileVar.GEWINDE_CAD)
                 {
-                    OPGL_GewindeDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false, unused: 1);
+                    OPGL_GewindeDraw(0, A.File_Data[A.FileNr].ActivePlane, false, 1);
                 }
                 else
                 {
-                    OPGL_KreisDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false);
+                    OPGL_KreisDraw(0, A.File_Data[A.FileNr].ActivePlane, false);
                 }
                 Basics.Line_Set_Style(1, 1);
             }
@@ -2272,7 +2269,7 @@ namespace nccad
                 {
                     if (A.DevFlagSchriftParameterErweitert)
                         Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                     OPGL_BemassungWin(0, A.File_Data[A.FileNr].ActivePlane, false);
                     if (A.DevFlagSchriftParameterErweitert)
                         Basics.Line_Set_Style(1, 1);
@@ -2301,9 +2298,9 @@ namespace nccad
                     A.CAD_Daten[A.FileNr][0].KreisBogen.Startpunkt.Y = (float)frmMaster.CADValTemp.P3.Y;
                     A.CAD_Daten[A.FileNr][0].KreisBogen.Startpunkt.Z = (float)frmMaster.CADValTemp.P3.Z;
 
-                    OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_KreisDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false);
+                    OPGL_KreisDraw(0, A.File_Data[A.FileNr].ActivePlane, false);
                     Basics.Line_Set_Style(1, 1);
                 }
             }
@@ -2312,7 +2309,7 @@ namespace nccad
                      FileVar.KURVE_INTERPOLATION_CAD
                      || myMaster.btnKurveInterpolation.Checked && frmMaster.CADValTemp.P2Ready)
             {
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 if (frmMaster.MouseData.Pos_X == frmMaster.CADValTemp.P1.X &&
                     frmMaster.MouseData.Pos_Y == frmMaster.CADValTemp.P1.Y)
                 {
@@ -2329,11 +2326,10 @@ namespace nccad
                 }
 
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_KurveInterpolationApproximationDraw(0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false,
-                                                         true, false);
+                OPGL_KurveInterpolationApproximationDraw(0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false, true);
                 Basics.Line_Set_Style(1, 1);
 
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
                 OpenGL.glColor4f(1, 0, 0, 1);
@@ -2343,7 +2339,7 @@ namespace nccad
                 frmMaster.CAD_Linienart = 7;
 
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_PolygonDraw(0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false, -1, false, 0, false);
+                OPGL_PolygonDraw(0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false, false, false);
                 frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                 frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
@@ -2353,7 +2349,7 @@ namespace nccad
                      FileVar.KURVE_APPROXIMATION_CAD
                      || myMaster.btnKurveApproximation.Checked && frmMaster.CADValTemp.P2Ready)
             {
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 if (frmMaster.MouseData.Pos_X == frmMaster.CADValTemp.P1.X &&
                     frmMaster.MouseData.Pos_Y == frmMaster.CADValTemp.P1.Y)
                 {
@@ -2370,11 +2366,10 @@ namespace nccad
                 }
 
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_KurveInterpolationApproximationDraw(0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false,
-                                                         false, false);
+                OPGL_KurveInterpolationApproximationDraw(0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false, false);
                 Basics.Line_Set_Style(1, 1);
 
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
                 OpenGL.glColor4f(1, 0, 0, 1);
@@ -2384,7 +2379,7 @@ namespace nccad
                 frmMaster.CAD_Linienart = 7;
 
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_PolygonDraw(0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false, -1, false, 0, false);
+                OPGL_PolygonDraw(0, A.File_Data[A.FileNr].ActivePlane, 1.0f, false, false, false);
                 frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                 frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
@@ -2441,9 +2436,9 @@ namespace nccad
                 A.CAD_Daten[A.FileNr][0].Ellipse.P.Y = (float)frmMaster.CADValTemp.P1.Y;
                 A.CAD_Daten[A.FileNr][0].Ellipse.P.Z = (float)frmMaster.CADValTemp.P1.Z;
 
-                OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_EllipseDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false);
+                OPGL_EllipseDraw(0, A.File_Data[A.FileNr].ActivePlane, false);
                 Basics.Line_Set_Style(1, 1);
             }
             else if (frmMaster.DateiDrucken && !frmMaster.CADValTemp.P1Ready && A.PrintOption == 1)
@@ -2507,7 +2502,7 @@ namespace nccad
                 {
                     if (A.DevFlagSchriftParameterErweitert)
                         Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_TempObjektcolor_Set(false, A.OPGL_ActPlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.OPGL_ActPlane, 1.0F);
                     Basics.Line_Set_Style(1, 5);
                     Transformation_Setzen(A.File_Data[A.FileNr].ActivePlane);
                     myMaster.OPGL_Konstruktionspunkt_zeichnen(A.CAD_Daten[A.FileNr][0]
@@ -2517,9 +2512,9 @@ namespace nccad
                 }
                 else
                 {
-                    OPGL_TempObjektcolor_Set(false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_OldGravurTextDraw(0, 0, A.OPGL_ActPlane, false, true);
+                    OPGL_OldGravurTextDraw(0, A.OPGL_ActPlane, false);
                     Basics.Line_Set_Style(1, 1);
                 }
             }
@@ -2544,7 +2539,7 @@ namespace nccad
                     frmMaster.CAD_Linienart = 7;
 
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_RechteckDraw(0, 0, A.OPGL_ActPlane, false, true);
+                    OPGL_RechteckDraw(0, A.OPGL_ActPlane, false);
                     frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                     frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
@@ -2561,16 +2556,16 @@ namespace nccad
                     }
 
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_RechteckDraw(0, 0, A.OPGL_ActPlane, false, true);
+                    OPGL_RechteckDraw(0, A.OPGL_ActPlane, false);
                     frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                     frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
                     A.CAD_Daten[A.FileNr][0].ActiveCoord = A.OPGL_ActPlane;
 
-                    OPGL_TempObjektcolor_Set(false, A.OPGL_ActPlane, 1.0F, 0, false);
+                    OPGL_TempObjektcolor_Set(false, 0, A.OPGL_ActPlane, 1.0F);
                     Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                    OPGL_OldGravurTextMultilineDraw(0, 0, A.OPGL_ActPlane, false, true);
+                    OPGL_OldGravurTextMultilineDraw(0, A.OPGL_ActPlane, false);
                     Basics.Line_Set_Style(1, 1);
                 }
             }
@@ -2642,7 +2637,7 @@ namespace nccad
 
                 A.CAD_Daten[A.FileNr][0].Technologie.Startwert = 0;
 
-                OPGL_TempObjektcolor_Set(false, A.OPGL_ActPlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(false, 0, A.OPGL_ActPlane, 1.0F);
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
 
                 OpenGL.glColor4f(1, 0, 0, 1);
@@ -2655,7 +2650,7 @@ namespace nccad
                 }
 
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
-                OPGL_RechteckDraw(0, 0, A.OPGL_ActPlane, false, true);
+                OPGL_RechteckDraw(0, A.OPGL_ActPlane, false);
                 frmMaster.CAD_Linienbreite = frmMaster.LastCAD_Linienbreite;
                 frmMaster.CAD_Linienart = frmMaster.LastCAD_Linienart;
                 Basics.Line_Set_Style(frmMaster.CAD_Linienbreite, frmMaster.CAD_Linienart);
@@ -2666,7 +2661,7 @@ namespace nccad
                      A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ ==
                      FileVar.NCPUNKT_CAD)
             {
-                OPGL_TempObjektcolor_Set(true, false, A.File_Data[A.FileNr].ActivePlane, 1.0F, 0, false);
+                OPGL_TempObjektcolor_Set(true, 0, A.File_Data[A.FileNr].ActivePlane, 1.0F);
                 if (A.File_Data[A.FileNr].Betriebsmode == FileVar.BETRIEB_P ||
                     A.File_Data[A.FileNr].Betriebsmode == FileVar.BETRIEB_PN ||
                     A.File_Data[A.FileNr].Betriebsmode == FileVar.BETRIEB_WZ ||
@@ -2707,7 +2702,7 @@ namespace nccad
                 A.CAD_Daten[A.FileNr][0].Punkt.Z = (float)frmMaster.CADValTemp.P1.Z;
 
                 Basics.Line_Set_Style(1, 1);
-                OPGL_CNCpunktDraw(0, 0, A.File_Data[A.FileNr].ActivePlane, false);
+                OPGL_CNCpunktDraw(0, A.File_Data[A.FileNr].ActivePlane, false);
                 Basics.Line_Set_Style(1, 1);
             }
         }

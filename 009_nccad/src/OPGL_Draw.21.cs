@@ -2,8 +2,6 @@ using System.Windows.Forms;
 
 using OpenGLSharp.SceneGraph;
 
-using mlkernel;
-using mw;
 using nccad;
 using CodeConverter;
 

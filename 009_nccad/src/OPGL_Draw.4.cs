@@ -1,15 +1,13 @@
 using System.Windows.Forms;
-using NPU_Dll;
 
 using System.Drawing;                   // Farbstruct
 
-using DEV_UTILS_CS;
 
 using OpenGLSharp;                  // OpenGL
 using gl = OpenGLSharp.SceneGraph.OpenGL;
 
-using OMS_HST_CS;                   // Materialstruct, ColorStruct
 using DRATAVAN;
+using STRUDAT;
 
 namespace nccad
 {

@@ -5,19 +5,11 @@ using System.Windows.Forms;
 using MAGL;
 using STRUDAT;
 using DAT;
-using WKZ;
-using SpecCNC;
-using gpCAM;
-using InterPreter;
-using CAM_FRAESEN;
-using CAM_DREHEN;
 using DRATAVAN;
-using XPErgonomicFrame;
 using XPExplorerBar;
 using OpenGLSharp;
 using OpenGLSharp.SceneGraph;
 using KOSY_MOVE;
-using STIF_3D_EXPORT;
 using PUNKT = STRUDAT.Strukturen.PUNKT;
 using GERADE = STRUDAT.Strukturen.GERADE;
 using FILE_DATA = STRUDAT.Strukturen.FILE_DATA;
@@ -272,7 +264,7 @@ namespace nccad
             // path so the GL matrix stays balanced for the next element.
             Transformation_Zuruecksetzen(EbeneNr);
         }
-        public void OPGL_GeradeDraw_Fraesen(PUNKT P1, PUNKT P2, float Bearbeitungstiefe)
+        public void OPGL_GeradeDraw_Fraesen(PUNKT P1, PUNKT P2, float Bearbeitungstiefe = 0)
         {
             // Zeichnung der Linien für 3D-Ansicht
 

@@ -4,13 +4,9 @@ using L = System.Linq.Enumerable;
 using System.Linq;
 using STRUDAT;
 using STRUDAT.Strukturen;
-using KOSY;
 using DEV_UTILS;
-using DATA;
 using MAGL;
 using nccad;
-using nccad.Extensions;
-using nccad.My.Resources;
 using DRATAVAN;
 using opg = OpenGLSharp.SceneGraph;
 

@@ -10,10 +10,6 @@ namespace nccad
 {
     public partial class OPGL_Draw
     {
-        
-        /// <summary>
-        /// Arrow length and arrow half-angle, in drawing units and degrees, as passed to DrawArrow.
-        /// </summary>
 
         public void OPGL_PolygonDraw(int Objektnummer, int EbeneNr, float Alpha, bool TempFlag , bool Istpolygon, bool KreisringZeichnen)
         {
@@ -73,7 +69,7 @@ namespace nccad
                     }
 
                 }
-                else if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == Betriebsmodi.CAD_CAM_GER || (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == Betriebsmodi.CAD_CAM_3D) || (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == Betriebsmodi.CAD_KL_Zeichnen))
+                else
                 {
                     if (!TempFlag)
                     {
@@ -137,7 +133,7 @@ namespace nccad
                         // its loop already stops at AnzahlStuetzpunkte - 1.
                         i--;
                     }
-                    else if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == Betriebsmodi.CAD_CAM_GER || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == Betriebsmodi.CAD_CAM_3D || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == Betriebsmodi.CAD_KL_Zeichnen)
+                    else
                     {
                         for (i = 0; (i < frmMaster.AnzahlStuetzpunkte - 1); i++)
                         {

@@ -2,13 +2,8 @@ using System;
 using MAGL;
 using STRUDAT;
 using KOSY_UTILS;
-using AUTOMATIC;
 using INTERPRETER;
-using PARSER;
-using ANIMATION;
-using XCAD;
 using MISC;
-using CAMCAD;
 using System.CodeDom.Compiler;
 
 
@@ -16,10 +11,6 @@ namespace nccad
 {
 	public partial class OPGL_Draw
 	{
-        /// <summary>
-        /// Arrow length and opening are shared by every DrawArrow call in these dimensions.
-        /// </summary>
-
         #region ***** Bemassung *****
 
         #region ***** Radius *****

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using STRUDAT;
-using Interpreter;
 
-using OpenGLSharp.GlutEnum;
 using OpenGLSharp.SceneGraph;
 using DllImport;
 using MAGL;

@@ -6,10 +6,8 @@ using System.Drawing.Imaging;
 using OpenGLSharp.SceneGraph;
 using STRUDAT;
 using DAT;
-using OpenGLSharp.Open.TK;
 using CM_M;
 using System.Text.RegularExpressions;
-using HptNc_CAD06.Spezi_Forms;
 using MAGL;
 
 namespace nccad
@@ -69,9 +67,9 @@ namespace nccad
                     }
                     else
                     {
-                        myText2 = HptNc_CAD06.Spezi_Forms.frmMaster.CAD_Daten_Temp[ObjektNummer].GravurText;
-                        myBogen = HptNc_CAD06.Spezi_Forms.frmMaster.CAD_Daten_Temp[ObjektNummer].KreisBogen;
-                        rTiefe = (float)HptNc_CAD06.Spezi_Forms.frmMaster.CAD_Daten_Temp[ObjektNummer].Technologie.Tiefe;
+                        myText2 = frmMaster.CAD_Daten_Temp[ObjektNummer].GravurText;
+                        myBogen = frmMaster.CAD_Daten_Temp[ObjektNummer].KreisBogen;
+                        rTiefe = (float)frmMaster.CAD_Daten_Temp[ObjektNummer].Technologie.Tiefe;
                     }
 
 
@@ -79,13 +77,13 @@ namespace nccad
                     {
                         // With no text yet, the arc points already picked (start, end, centre) are
                         // drawn so the user sees the input in progress.
-                        if (HptNc_CAD06.Spezi_Forms.frmMaster.CADValTemp.P1Ready)
+                        if (frmMaster.CADValTemp.P1Ready)
                             OPGL_PunktDraw(myBogen.Startpunkt);
 
-                        if (HptNc_CAD06.Spezi_Forms.frmMaster.CADValTemp.P2Ready)
+                        if (frmMaster.CADValTemp.P2Ready)
                             OPGL_PunktDraw(myBogen.Endpunkt);
 
-                        if (HptNc_CAD06.Spezi_Forms.frmMaster.CADValTemp.MReady)
+                        if (frmMaster.CADValTemp.MReady)
                             OPGL_PunktDraw(myBogen.M);
                     }
 
@@ -436,8 +434,8 @@ namespace nccad
             }
             else
             {
-                My_Punkte = HptNc_CAD06.Spezi_Forms.frmMaster.CAD_Daten_Temp[Objektnummer].Punkt;
-                rTiefe = (float)HptNc_CAD06.Spezi_Forms.frmMaster.CAD_Daten_Temp[Objektnummer].Technologie.Tiefe;
+                My_Punkte = frmMaster.CAD_Daten_Temp[Objektnummer].Punkt;
+                rTiefe = (float)frmMaster.CAD_Daten_Temp[Objektnummer].Technologie.Tiefe;
             }
             // 0.4142136 is tan(22.5 degrees), so the corner cuts make a regular octagon. A
             // half-width of 0.25 gives 0.1036.

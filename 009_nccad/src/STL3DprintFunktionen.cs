@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using DAT;
-using KOSY;
-using Microsoft.Win32;
 
 using CodeConverter;
 

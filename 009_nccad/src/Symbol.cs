@@ -2,7 +2,7 @@ using KOSY_MOVE;
 using KOSY_UTILS;
 using MAGL;
 
-using MagBase;
+using STRUDAT;
 
 using System;
 using System.Windows.Forms;

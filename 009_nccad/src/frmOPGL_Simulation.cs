@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using DATA;
 using DllImport;
 using INTERPRETER;
 using KOSY_UTILS;
