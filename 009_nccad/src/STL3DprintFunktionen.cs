@@ -184,12 +184,10 @@ namespace nccad
                     GLOBALS.paramOutput += GLOBALS.GCODEpfad;
                     GLOBALS.CONFIGpfad = "\"" + GLOBALS.CONFIGpfad + "\"";
                     GLOBALS.paramConfig += GLOBALS.CONFIGpfad;
-                    // The STL path is lower-cased before quoting, so the G-code name the slicer
-                    // writes is derived from the lower-case name while GCODEfile keeps the
-                    // original case; on Windows this still matches the same file.
-                    GLOBALS.STLpfad = GLOBALS.STLpfad.ToLowerInvariant();
+                    // The STL path keeps its case, so the slicer finds the file on a
+                    // case-sensitive file system and writes the G-code name GCODEfile expects.
                     GLOBALS.STLpfad = " \"" + GLOBALS.STLpfad + "\"";
-                    GLOBALS.SLICERPROGRAMMpfad = "\"" + GLOBALS.SLICERPROGRAMMpfad + "\"";
+                    // The program path is the process file name, which is passed unquoted.
 
                     // Example: paramOutput " -o \"C:\g\"" plus paramConfig " --load \"C:\c.ini\""
                     // plus " \"c:\m.stl\"" gives the full argument line in that order.
