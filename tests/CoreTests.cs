@@ -288,6 +288,7 @@ public class CoreTests : IDisposable
         frmMaster.fsTempCamRep.Close();
 
         Assert.Equal(0, fehler);
+        Assert.Contains("Gerade: 1 Erfolgreich", File.ReadAllText(frmMaster.TempCamRepFileName));
         string[] nc = File.ReadAllLines(frmMaster.TempCamFileName);
         Assert.Contains("G90", nc);
         Assert.Contains(nc, z => z.StartsWith("G01") && z.Contains("Z-1"));
