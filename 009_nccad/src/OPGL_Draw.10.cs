@@ -7,9 +7,7 @@
 using System;
 using System.Text;
 
-using AgOpenGl;
 
-using static AgOpenGl.ISimpleOpenGL;
 
 
 #pragma warning disable 162, 168, 169, 414, 219
@@ -17,7 +15,6 @@ namespace nccad
 {
 	public partial class OPGL_Draw
 	{
-		frmMaster myMaster;
 		
 		public void OPGL_OldGravurTextMultilineDraw(int ObjektNummer, int EbeneNr, bool TempFlag)
 		{

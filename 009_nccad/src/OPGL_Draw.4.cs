@@ -1,21 +1,18 @@
 using System.Windows.Forms;
-using NPU_Dll;
 
 using System.Drawing;                   // Farbstruct
 
-using DEV_UTILS_CS;
 
 using OpenGLSharp;                  // OpenGL
 using gl = OpenGLSharp.SceneGraph.OpenGL;
 
-using OMS_HST_CS;                   // Materialstruct, ColorStruct
 using DRATAVAN;
+using STRUDAT;
 
 namespace nccad
 {
 	public partial class OPGL_Draw
 	{
-		private frmMaster myMaster;
 
 		/// <summary>
 		/// Renders the stock's STL triangles in one colour, with marked triangles shown in a fixed

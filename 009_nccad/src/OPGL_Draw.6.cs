@@ -4,13 +4,9 @@ using L = System.Linq.Enumerable;
 using System.Linq;
 using STRUDAT;
 using STRUDAT.Strukturen;
-using KOSY;
 using DEV_UTILS;
-using DATA;
 using MAGL;
 using nccad;
-using nccad.Extensions;
-using nccad.My.Resources;
 using DRATAVAN;
 using opg = OpenGLSharp.SceneGraph;
 
@@ -19,7 +15,6 @@ namespace nccad
 	public partial class OPGL_Draw
 	{
 		private const uint GlLineStrip = 3;
-		private frmMaster myMaster;
 		public void OPGL_BogenDraw(int Objektnummer, int EbeneNr, float Alpha, bool TempFlag)
 		{
 			int X;

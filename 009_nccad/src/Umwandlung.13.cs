@@ -3,11 +3,10 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using DllImport;
-using DATA;
 using STRUDAT;
 
 namespace nccad {
-	internal class Umwandlung {
+	internal partial class Umwandlung {
 		//**************************************************************************
 		public static void VerfolgeKontur_neu(frmMaster MyForm) {
 			int i1, ret;
