@@ -31,86 +31,32 @@ namespace nccad
 {
     public partial class frmMaster : System.Windows.Forms.Form
     {
-        private Graphics g;
 
         #region VOTEILSDATEIEN - Zuweisung von Speicherbereichen usw. nur einmal je Programmaufruf
 
-        public static System.IO.FileStream fsTempCamRep;
-        public static System.IO.FileStream fsTempCam;
 
-        // Vom Betriebssystem benötigt
-        [System.Runtime.InteropServices.DllImport("user32.dll")]
-        public static extern bool SetForegroundWindow(IntPtr hWnd);
 
         #endregion
 
-        public static frmOPGL_Simulation myfrmOPGL_Sim;
 
-        public static ProgParamVerw myProgParamVerw = new ProgParamVerw();
 
-        public static TreeFunktionen myTreeFunk = new TreeFunktionen();
 
-        internal static frmZeichnungsteil DialogZeichnungsteil;
 
-        internal static frmTechnologiedateneditor_erw DialogTechnologie;
 
 
         #region DEKLARATIONEN d.KOSY_Hauptformmoved to much to be mentioned
 
-        public static string TempCamFileName;
-        public static string TempCamRepFileName;
-        public static string TempNCFileName;
-        public static string TempNCFileName1;
-        public static string TempNCFileName2;
-        public static string TempNCFileName3;
-        public static string TempNCFileName4;
-        public static string TempNCFileName5;
-        public static string[] TempNCFile = new string[DAT.A.MaxFileNr + 1];
-        public static string TempSTLFile;
-        public static string tempPfadDatei;
-
-        public static double FangDistanz = 5d;
 
 
-        /// <summary>
-        /// Anzahl der markierten Objekte
-        /// </summary>
-        public static int Marked_Objects_Count;
-        /// <summary>
-        /// Grösse des jeweils benötigten Speicherbereichs, die Länge jeder Bemassung wird auch hier mitgezählt
-        /// </summary>
-        public static STRUDAT.Strukturen.BEMASSUNG_COUNT Bemassung_Count = new STRUDAT.Strukturen.BEMASSUNG_COUNT();
 
-        /// <summary>
-        /// Information, ob Programm beendet werden soll.
-        /// </summary>
-        public static bool ProgrammBeenden;
-        /// <summary>
-        /// MooIncViewMIN:Wird auf true gesetzt,falls das CAD-Zeichenfenster verändert wurde.
-        /// So wird nach dem Anwählen einer anderen Funktion detektiert,ob die Ansicht des Zeichenfensters geändert wurde,um dann diese zu aktualisieren.
-        /// </summary>
-        public static bool Flag_CAD_Changed;
-        /// <summary>
-        /// Wird auf true gesetzt,falls das CAM-Zeichenfenster verändert wurde.
-        /// So wird nach dem Anwählen einer anderen Funktion detektiert,ob die Ansicht des Zeichenfensters geändert wurde,um dann diese zu aktualisieren.
-        /// </summary>
-        public static bool Flag_CAM_Changed;
-        /// <summary>
-        /// Wird auf true gesetzt,falls der Mangnetschalter "Mehrere Selektieren" gedrückt wurde,um so mehrere Elemente gleichzeitig zu markieren
-        /// </summary>
-        public static bool Flag_Mehrere_Selektieren;
 
-        public static int Gruppe_aktiv;
 
-        public static int CAD_Linienbreite;
-        public static int CAD_Linienart;
 
-        public static double ZeichBezugX, ZeichBezugY;
+
 
         #endregion
 
 
-        public static bool IniDatei_ausCLA;
 
 
 

@@ -24,39 +24,8 @@ namespace nccad
 {
     public partial class frmMaster : System.Windows.Forms.Form
     {
-        public static TreeFunktionen myTreeFunk;
-        internal static frmZeichnungsteil DialogZeichnungsteil;
-        //Neue Dialog Zeichnungsteil 
-        internal static frmTechnologiedateneditor_erw DialogTechnologie;
-        //Neue Dialog Technologie
-        public static frmGravurtext GravurDialog;
-        private RadioButton rbtnLinewith_Fein;
-        internal ToolStripButton btnCADPunkt;
-        internal ToolStripButton btnCADGravurtextmaxez;
-        internal ToolStripButton btnCADGravurtextmaxmz;
-        internal ToolStripButton btnCADPunkteListe;
-        internal ToolStripButton btnCADGravurtext;
-        public OpenGLSharp.SceneGraph.OpenGLPanel OpenGLPanel;
-        internal ToolStripStatusLabel labStatus1;
-        internal ToolStripStatusLabel labStatus0;
-        internal RadioButton rbtnLinestyle_Ausgezogen;
-        internal ToolStripButton btnCADKonvertierung;
-        internal ToolStripButton btnCADVerduennen;
 
-        public static int LastIndexZeilennummer;
-        //Für die Texteditierfunktion: Wie Debuggen, wohin es wieder geht.
-        public static int IndexZeilennummer;
-        static GERADE AktuelleGerade_Polygon;
 
-        public static bool AktuelleGeradeAnzeigen;
-        public static PUNKT[] Liste_Punkte;
-        public static int AnzahlPunkte;
-        public static ZEICHNUNGSTEILE_COUNT Zeichnungsteile_Count;
-        public static ARBEITSWERTE_CAD CADValTemp;
-        public static Double ZeichBezugX;
-        public static Double ZeichBezugY;
-        public static EASYRUNSTL[] EasyRunSTL = new EASYRUNSTL[20];
-        public static int Konvertierung;
 
         /// <summary>
         /// Builds AktuelleGerade_Polygon from the editor line at IndexZeilennummer and a neighbour

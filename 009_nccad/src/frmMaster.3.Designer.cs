@@ -14,12 +14,9 @@ namespace nccad
 {
     public partial class frmMaster : System.Windows.Forms.Form
     {
-        public static OPGL_Draw myOPGLDraw;
 
         #region 3D
 
-        private static STRUDAT.Strukturen.GERADE AktuelleGerade_Polygon;
-        public static bool AktuelleGeradeAnzeigen = false;
 
         #region CSG
 

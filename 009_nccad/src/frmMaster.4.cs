@@ -663,7 +663,6 @@ namespace nccad
         public ToolStripButton tsbDummy = new ToolStripButton();
         private RadioButton[] rbtnKonfigurationen = new RadioButton[4];
         public CmodSTL.modSurface myModSurface = new CmodSTL.modSurface();
-        private IContainer components = null;
 
         /// <summary>
         /// Panel and tab page arrays must line up by index. Panel i belongs to tab page i, and both

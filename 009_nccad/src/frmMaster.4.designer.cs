@@ -7,49 +7,6 @@ namespace nccad
 {
   public partial class frmMaster : Form
   {
-    internal static frmTree DialogBaum;
-    internal static frmZeichnungsteil DialogZeichnungsteil;
-    internal static frmTechnologiedateneditor_erw DialogTechnologie;
-    internal static frmAbschluss DialogAbschluss;
-    public static frmGravurtext_max_ez GravurDialog_max_ez;
-    public static frmGravurtext_max_mz GravurDialog_max_mz;
-    public static frmGravurtext GravurDialog;
-    public static frmGravurtextBogen GravurBogenDialog;
-    public static frmGravurtextBogenMaxEz GravurBogenDialogMaxEz;
-    internal static frmNCpunkt DialogNCpunkt;
-    private XPExplorerBar.TaskPane taskPaneCAD;
-    private XPExplorerBar.TaskPane taskPaneStart;
-    private XPExplorerBar.TaskPane taskPaneSimulation;
-    private XPExplorerBar.TaskPane taskPaneAusgabe;
-    private ToolStripSplitButton sbtnWerkstueckansicht;
-    internal ToolStripButton btnCADGravurtextBogenMaxEz;
-    public System.Windows.Forms.Timer tmrToolTipShow;
-    internal ToolStripMenuItem mnuAnsichtWerkstueckBearbeitet;
-    internal ToolStripMenuItem mnuAnsichtWerkstueckBearbeitetFin;
-    internal ToolStripButton btnCADSkalieren;
-    internal ToolStripButton btnCADGravurtextmaxez;
-    internal ToolStripButton btnCADGravurtextmaxmz;
-    internal ToolStripButton btnCADGravurtextBogen;
-    internal ToolStripButton btnCADKnotenwerkzeug;
-    internal ToolStripButton btnCADGravurtext;
-    public OpenGLSharp.SceneGraph.OpenGLPanel OpenGLPanel;
-    internal ToolStripMenuItem mnuBildschirm1024x768;
-    internal ToolStripMenuItem mnuAnsichtWerkstueckUnbearbeitet;
-    internal ToolStripButton btnCadBeschriftugMaxEz;
-    internal ToolStripButton btnCADBeschriftungMaxMz;
-    internal ToolStripButton btnCAD_NCpunkt;
-    public static STRUDAT.Strukturen.ZEICHNUNGSTEILE_COUNT Zeichnungsteile_Count;
-    public static int RelaisVor;
-    public static int RelaisNach;
-    public static int DinVorOffen;
-    public static int DinVorGeschl;
-    public static int DinNachOffen;
-    public static int DinNachGeschl;
-    public static int DosRelVor;
-    public static STRUDAT.Strukturen.ARBEITSWERTE_CAD CADValTemp;
-    public static bool ToolTip_Dialog_geoeffnet;
-    public static STRUDAT.Strukturen.FENSTERSTATUS Fensterstatus;
-    public static int Zeichnungsteil_geladen_f_Bearbeitung;
 
     private void mnuBildschirm1024x768_Click(object sender, EventArgs e)
     {

@@ -23,48 +23,16 @@ namespace nccad
 {
     public partial class frmMaster : Form
     {
-        internal static frmZeichnungsteil DialogZeichnungsteil;
-        internal static frmTechnologiedateneditor_erw DialogTechnologie;
 
-        public static frmRegCodeInsert myRegCodeInsert;
 
-        private System.Windows.Forms.ToolStripDropDownButton btnGrafik;
-        private System.Windows.Forms.ToolStripSeparator tosSplitter20;
-        private System.Windows.Forms.PictureBox picInfo;
-        private System.Windows.Forms.RichTextBox rtbInfo;
 
-        public System.Windows.Forms.RichTextBox rtbSIMULATIONNCData;
 
-        internal System.Windows.Forms.TabControl tabctrlProzesskette;
 
-        public OpenGLPanel OpenGLPanel;
 
-        internal System.Windows.Forms.ToolStripMenuItem mnuAnsichtWerkstueck;
-        internal System.Windows.Forms.ToolStripMenuItem mnuAnsichtWerkzeug;
 
-        internal System.Windows.Forms.ToolStripStatusLabel labStatus1;
-        internal System.Windows.Forms.TabPage tabpageCAD;
-        internal System.Windows.Forms.ToolStripStatusLabel labStatus0;
-        internal System.Windows.Forms.TabPage tabpageSIMULATION;
-        internal System.Windows.Forms.ToolStripMenuItem mnuAnsichtWerkzeugwege;
-        internal System.Windows.Forms.ToolStripMenuItem mnuAnsichtArbeitsplatte;
-        internal System.Windows.Forms.ToolStripMenuItem mnuAnsichtDrehfutter;
-        internal System.Windows.Forms.SaveFileDialog SaveFileDialog;
-        public System.Windows.Forms.OpenFileDialog OpenFileDialog;
-        internal System.Windows.Forms.TabControl tabctrlFiles;
-        internal System.Windows.Forms.TabPage tabpageAssistent;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
-        internal System.Windows.Forms.ToolStripButton btnCadBeschriftugMaxEz;
-        internal System.Windows.Forms.ToolStripButton btnCADBeschriftungMaxMz;
 
-        public static STRUDAT.Strukturen.ZEICHNUNGSTEILE_COUNT Zeichnungsteile_Count = new STRUDAT.Strukturen.ZEICHNUNGSTEILE_COUNT();
-        public static OUTM.OutCOM myOutCOM;
-        public static StringUtils myStrUtls = new StringUtils();
 
-        public static int Gruppe_aktiv;
 
-        public static int CAD_Linienbreite;
-        public static int CAD_Linienart;
 
         /// <summary>
         /// Validates the spindle speed typed in the technology dialog and updates the voltage field

@@ -13,16 +13,6 @@ namespace nccad
 	public partial class frmMaster : System.Windows.Forms.Form
 	{
 
-		//Das Formular überschreibt den Löschvorgang, um die Komponentenliste zu bereinigen.
-		[DebuggerNonUserCode()]
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
 
         private void UpdateLink_Drehen()
         {

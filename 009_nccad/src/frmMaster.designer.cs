@@ -2,38 +2,7 @@ namespace nccad
 {
 	public partial class frmMaster : System.Windows.Forms.Form
 	{
-		public static int RelaisVor;
-		public static int RelaisNach;
-		public static int DosRelVor;
 		
-		public static STRUDAT.Strukturen.EASYRUNSTL[] EasyRunSTL;
-		internal System.Windows.Forms.TextBox txtRotierenX;
-		internal System.Windows.Forms.TextBox tbxRohteilZ;
-		internal System.Windows.Forms.TextBox tbxRohteilY;
-		internal System.Windows.Forms.TextBox tbxStegGegenX;
-		internal System.Windows.Forms.TextBox tbxStegSpannX;
-		internal System.Windows.Forms.TextBox tbxStegGegenY;
-		internal System.Windows.Forms.TextBox tbxStegSpannY;
-		internal System.Windows.Forms.TextBox tbxGegenlagerbereich;
-		internal System.Windows.Forms.TextBox tbxSpannbereich;
-		internal System.Windows.Forms.TextBox tbxStegGegenZ;
-		internal System.Windows.Forms.TextBox tbxStegSpannZ;
-		internal System.Windows.Forms.CheckBox chkSeiteGegenFreistellen;
-		internal System.Windows.Forms.CheckBox chkSeiteSpannFreistellen;
-		internal System.Windows.Forms.CheckBox chkStegGegen;
-		internal System.Windows.Forms.CheckBox chkStegSpann;
-		internal System.Windows.Forms.Label lblRohteilX;
-		internal System.Windows.Forms.CheckBox chk270Grad;
-		internal System.Windows.Forms.CheckBox chk180Grad;
-		internal System.Windows.Forms.CheckBox chk90Grad;
-		internal System.Windows.Forms.CheckBox chkNullGrad;
-		internal System.Windows.Forms.TextBox txtTiefe180;
-		internal System.Windows.Forms.TextBox txtTiefe90;
-		internal System.Windows.Forms.TextBox txtTiefe0;
-		internal System.Windows.Forms.TextBox txtTiefe270;
-		internal System.Windows.Forms.Label lblSTLkoerperY;
-		internal System.Windows.Forms.Label lblSTLkoerperX;
-		internal System.Windows.Forms.Label lblSTLkoerperZ;
 		public void DatenInMWStructSchlichtenKonstantZSpeichern(STRUDAT.Strukturen.EASYRUNSTL EasyRun, ref STRUDAT.StrukturenMW.MW_CAMSCHLICHTEN CAMSchlichten, int Nummer)
 		{
 			CAMSchlichten.MwTool.ToolType = EasyRun.FraesertypSchlichten;
