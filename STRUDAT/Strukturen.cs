@@ -834,19 +834,41 @@ namespace STRUDAT.Strukturen
 
     public struct ZEICHNUNGSTEILE_COUNT
     {
+        public int ActualDate;
         public int Approximation;
+        public int Ausspann;
+        public int Bezugspunkt;
         public int Boegen;
+        public int CNCpunkte;
         public int D3DPolygon;
+        public int DateCreated;
+        public int DateModified;
+        public int DatePrinted;
         public int EinsAbstechen;
         public int Ellipse;
+        public int FileName;
         public int Geraden;
+        public int Gewinde;
+        public int GewindeAussen;
+        public int GewindeInnen;
+        public int Gravuren;
+        public int Gravuren_maxEz;
+        public int Gravuren_maxMz;
+        public int GravurenBogen;
+        public int GravurenMaxEzBogen;
         public int Interpolation;
         public int Kreise;
         public int Langloecher;
+        public int OldBeschriftung;
+        public int OldBeschriftungMultiLine;
         public int Polygone;
         public int Punkte;
+        public int PunkteListe;
         public int Rechtecke;
+        public int STL;
         public int Symbole;
+        public int UserCreated;
+        public int UserModified;
     }
 
     public struct SCHNITTTYP
@@ -1009,6 +1031,11 @@ namespace STRUDAT.Strukturen
 
     public struct BEMASSUNG_COUNT
     {
+        public short MasHor;
+        public short MasRad;
+        public short MasSchr;
+        public short MasVer;
+        public short MasWin;
     }
 
     public struct TTSplinePointType
@@ -1023,6 +1050,19 @@ namespace STRUDAT.Strukturen
 
     public struct FENSTERSTATUS
     {
+        public bool DialogAbschluss_Sichtbar;
+        public bool DialogBaum_Sichtbar;
+        public bool DialogGravurBogenMaxEz_Sichtbar;
+        public bool DialogGravurBogen_Sichtbar;
+        public bool DialogGravur_Sichtbar;
+        public bool DialogGravur_max_ez_Sichtbar;
+        public bool DialogGravur_max_mz_Sichtbar;
+        public bool DialogNC_Editor_Sichtbar;
+        public bool DialogNcPunkt_Sichtbar;
+        public bool DialogTechnologie_Sichtbar;
+        public bool DialogZeichnungsteil_Sichtbar;
+        public bool STLViewer_Sichtbar;
+        public bool ZeichenfensterAktiv;
     }
 
     public struct CUSTOMSETTINGS
@@ -1084,6 +1124,35 @@ namespace STRUDAT.Strukturen
 
     public struct ARBEITSWERTE_CAD
     {
+        public double A;
+        public bool AReady;
+        public double Alpha;
+        public bool AlphaReady;
+        public double B;
+        public bool BReady;
+        public double Beta;
+        public bool BetaReady;
+        public PUNKT M;
+        public bool MReady;
+        public bool MXReady;
+        public bool MYReady;
+        public bool MarkiertReady;
+        public PUNKT P1;
+        public bool P1Ready;
+        public bool P1XReady;
+        public bool P1YReady;
+        public PUNKT P2;
+        public bool P2Ready;
+        public bool P2XReady;
+        public bool P2YReady;
+        public PUNKT P3;
+        public bool P3Ready;
+        public PUNKT P4;
+        public bool P4Ready;
+        public double R;
+        public bool RReady;
+        public double Tiefe;
+        public bool TiefeReady;
     }
 
     public struct TTPointTypeDouble

@@ -1,7 +1,6 @@
 #region Imports
 
 using AForge.Video.DirectShow;
-using OpenGL;
 using System;
 using System.ComponentModel;
 using System.Drawing;

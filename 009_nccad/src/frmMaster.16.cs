@@ -1,8 +1,6 @@
 using AForge.Video.DirectShow;
 using MWBridge;
 using nccad;
-using nccad.My;
-using nccad.My.Resources;
 using Sprache_nccad;
 using System;
 using System.CodeDom.Compiler;
@@ -12,12 +10,10 @@ using System.Windows.Forms;
 using XPExplorerBar;
 using System.Runtime.InteropServices;
 using KOSY_UTILS;
-using nccad.DAT;
 using MAGL;
 using CM_M;
 using INTERPRETER;
 using KOSY_MOVE;
-using KOSY_MOVE.MOVG;
 using STRUDAT;
 using STRUDAT.Strukturen;
 
@@ -93,10 +89,10 @@ namespace nccad
                     {
                         // Old tree marks are cleared before the new one is set, so that only one
                         // node shows as marked.
-                        this.myTreeFunk.Demark_TreeNodes_Loaded();
-                        this.myTreeFunk.Demark_TreeNodes_Selected();
+                        myTreeFunk.Demark_TreeNodes_Loaded();
+                        myTreeFunk.Demark_TreeNodes_Selected();
                         //Nicht editiert, Sybol. Man muss in der Symboldatei aendern
-                        this.myTreeFunk.Mark_TreeNode_to_CAD_Objekt(DAT.A.Marked_Objects[1], true, NodeLevel, DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
+                        myTreeFunk.Mark_TreeNode_to_CAD_Objekt(DAT.A.Marked_Objects[1], true, NodeLevel, DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                         MessageBox.Show(TexteNccad.GetText(10172), TexteNccad.GetText(1040), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
@@ -1205,10 +1201,10 @@ namespace nccad
                     CAD_Linienbreite = DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].CAD_Linienbreite;
                     Line_Show_Style(CAD_Linienbreite, CAD_Linienart, false);
 
-                    this.myTreeFunk.Demark_TreeNodes_Loaded();
-                    this.myTreeFunk.Demark_TreeNodes_Selected();
+                    myTreeFunk.Demark_TreeNodes_Loaded();
+                    myTreeFunk.Demark_TreeNodes_Selected();
                     // The tree node is marked last, after the dialog has been filled.
-                    this.myTreeFunk.Mark_TreeNode_to_CAD_Objekt(DAT.A.Marked_Objects[1], true, NodeLevel, DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
+                    myTreeFunk.Mark_TreeNode_to_CAD_Objekt(DAT.A.Marked_Objects[1], true, NodeLevel, DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
 
                 }
                 else

@@ -16,14 +16,10 @@ using INI_FILE_HANDLING;
 using Sprache_nccad;
 using INTERPRETER;
 using MISC;
-using BRIDGE;
 using DRATAVAN;
-using DataToNC;
 using OUTM;
 
-using nsWSK;
 
-using KOSYMOVE;
 
 
 

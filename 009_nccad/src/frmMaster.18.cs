@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using OpenGLSharp.SceneGraph;
-using MELRAREN;
 using STRUDAT;
 using STRUDAT.Strukturen;
 using Sprache_nccad;
@@ -10,12 +9,9 @@ using DAT;
 using System.Drawing.Printing;
 using DRATAVAN;
 using OpenGLSharp;
-using DataConver;
 using System.Drawing;
-using mwInterop;
 using MISC;
 
-using MW = MWBridge.TCPConnection;
 
 namespace nccad
 {

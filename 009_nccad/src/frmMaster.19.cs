@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using GL_EDIT;
 
 //Opengl Function
 using OpenGLSharp.SceneGraph;
@@ -7,7 +6,6 @@ using OpenGLSharp.SceneGraph;
 using OpenGLSharp;
 
 //*********************************
-using MM = MakeModel;
 //*********************************
 namespace nccad
 {

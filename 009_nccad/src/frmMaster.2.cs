@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using STRUDAT;
-using DATA;
 using MISC;
 using DEV_UTILS;
 

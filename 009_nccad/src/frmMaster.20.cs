@@ -5,22 +5,16 @@ using System.Windows.Forms;
 using System.IO;
 
 // EIGENE USING
-using KOSY;
 using DAT;
-using MenueStart;
-using WzGlobal;
 using DEV_UTILS;
 using STRUDAT;
-using CAD_2D;
 using INTERPRETER;
 using System.Runtime.InteropServices;
 using Microsoft.VisualBasic.FileIO;
 using OpenGLSharp.SceneGraph;
-using NccadMagL;
 using CM_M;
 using MessageBox = System.Windows.Forms.MessageBox;
 using MouseEventArgs = System.Windows.Forms.MouseEventArgs;
-using HscOptVerw;
 
 using A = DAT.A;
 using System.Drawing.Imaging;

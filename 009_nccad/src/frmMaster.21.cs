@@ -3,59 +3,38 @@ using DAT;
 
 using DEV_UTILS;
 
-using DEV_UTILS.Serielle_Schnittstelle;
 
-using DEV_UTILS.Util;
 
-using DXFHandling;
 
-using DXrevue;
 
-using I4T.Port;
-using I4T.DLL;
-using I4T.Properties;
 
-using ICSharpCode.SharpZipLib.Zip;
 
 using INTERPRETER;
 
-using INTERPRETER.OPGL_KOMMUNIKATION;
 
-using IniFileHandling;
 
-using IniParser;
-using IniParser.Model;
-using IniParser.Parser;
 
 using KOSY_MOVE;
 
 
-using magl;
 
 
 using MISC;
 
-using mwInterop;
 
 using DRATAVAN;
 
 using OpenGLSharp;
-using OpenGLSharp.Events;
 using OpenGLSharp.SceneGraph;
-using OpenGLSharp.SceneGraph.Helpers;
-using OpenGLSharp.Camera;
 
 using OUTM;
 
-using RelaisProjektModul;
 
-using RelPortHandling;
 
 using Sprache_nccad;
 
 using ResNccad;
 
-using SpeedControlProtokoll;
 
 using STRUDAT;
 
@@ -66,15 +45,9 @@ using System.Xml.Serialization;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 
-using Keben.Port;
-using Microsoft.Kinect;
-using SpeechPrinzip;
 using XPExplorerBar;
 
-using static DEV_UTILS.DoubleQuadStepNumMagl;
-using static DEV_UTILS.HighSpeedSpindle;
 
-using static DEV_UTILS.ObneroZubehoerWagenButton;
 
 using System.Security.Cryptography;
 

@@ -9,40 +9,22 @@ using nccad;
 using DEV_UTILS;
 
 using INI_FILE_HANDLING;
-using KOSY;
-using DatenFelder;
 
 using Sprache_nccad;
 
-using MNU;
 
-using Shapes;
-using PuK_Dia;
-using NCS;
-using SetPLC;
-using Sim;
 
 using MISC;
-using mjk_strukt;
 
-using mwTypeLib;
-using Interpreter;
-using mwEntities;
 
 using AForge.Video;
 using AForge.Video.DirectShow;
 
 using ResNccad;
 using MAGL;
-using mom;
 using DRATAVAN;
 
-using FEhler;
-using STL_File_tool;
-using Nc_Code;
-using CM_M_ME_interaction;
 
-using DMF;
 
 namespace nccad
 {

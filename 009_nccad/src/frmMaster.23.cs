@@ -7,27 +7,8 @@ using System.Resources;
 using MWBridge;
 using KOSY_UTILS;
 using STRUDAT;
-using INI;
-using DATA;
-using CMOD;
-using DEV;
-using GEO;
-using KOSY.KBMain;
-using KOSYMOVE;
-using KOSY.Globals;
-using KOSY.Expert;
-using KOSY.NamedPipes;
-using INI.DEV;
-using INI.DEV.PC;
-using INI.OPTION.LAYOUTDLG;
-using INI.OPTION.SYSTEM;
-using INI.OPTION.PLOTDLG;
 using INI_FILE_HANDLING;
-using INI.OPTION.CAD_CAM;
-using CODE;
 using CodeConverter;
-using OPG;
-using OPG.OPGBridgeMethodes;
 
 
 namespace nccad

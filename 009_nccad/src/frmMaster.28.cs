@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Sprache_nccad;
-using mw.parameter;
-using mw.mwentities.setup;
 
 
 namespace nccad

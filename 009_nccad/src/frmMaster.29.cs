@@ -1,22 +1,12 @@
 using System;
 using System.Windows.Forms;
-using KOSY;
-using KOSYA;
-using KOSY.Utilities.Controls;
-using KOSY.Utilities.Graphics;
-using KOSY.Maschinen.Allgemein;
-using KOSY.Maschinen.Steuerungsklassen;
 using System.IO.Ports;
-using KOSY.Maschinen.Software;
-using KOSY.Simulationen;
 using System.Globalization;
 using XPExplorerBar;
 using AForge.Video;
 using AForge.Video.DirectShow;
 using OpenGLSharp;
 using OpenGLSharp.SceneGraph;
-using Moving;
-using KOSY.Utilities.Templates;
 
 using STRUDAT.Strukturen;
 
@@ -99,13 +89,13 @@ namespace nccad
 
                 // In these modes the segment is drawn flat, so the Z values are cleared before X
                 // and Y are set.
-                if (frmMaster.DAT.A.File_Data[frmMaster.DAT.A.FileNr].Betriebsmode == 1 || frmMaster.DAT.A.File_Data[frmMaster.DAT.A.FileNr].Betriebsmode == 4 || frmMaster.DAT.A.File_Data[frmMaster.DAT.A.FileNr].Betriebsmode == 3 || frmMaster.DAT.A.File_Data[frmMaster.DAT.A.FileNr].Betriebsmode == 6 || frmMaster.DAT.A.File_Data[frmMaster.DAT.A.FileNr].Betriebsmode == 15)
+                if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 1 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 4 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 3 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 6 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 15)
                 {
                     AktuelleGerade_Polygon.P1.Z = 0;
                     AktuelleGerade_Polygon.P2.Z = 0;
                     AktuelleGerade_Polygon.M.Z = 0;
                 }
-                else if (frmMaster.DAT.A.File_Data[frmMaster.DAT.A.FileNr].Betriebsmode == 2 || frmMaster.DAT.A.File_Data[frmMaster.DAT.A.FileNr].Betriebsmode == 5)
+                else if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 2 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 5)
                 {
                     AktuelleGerade_Polygon.P1.Z = 0;
                     AktuelleGerade_Polygon.P2.Z = 0;
@@ -160,9 +150,9 @@ namespace nccad
                 // In modes 11 and 16 the technology for the current file is saved again right
                 // away, from the EasyRunSTL slot indexed by FileNr. FileNr must stay below the 20
                 // slots of that array.
-                if (frmMaster.DAT.A.File_Data[frmMaster.DAT.A.FileNr].Betriebsmode == 11 || frmMaster.DAT.A.File_Data[frmMaster.DAT.A.FileNr].Betriebsmode == 16)
+                if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 11 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 16)
                 {
-                    TechnologieSpeichern(EasyRunSTL[frmMaster.DAT.A.FileNr], ref frmMaster.DAT.A.TechMW);
+                    TechnologieSpeichern(EasyRunSTL[DAT.A.FileNr], ref DAT.A.TechMW);
                 }
 
             }
@@ -246,7 +236,7 @@ namespace nccad
             ObjektdatenFelderAnzeigen_zusammen(12);
 
             // While CAD data is being pasted, the first two panel options are switched off.
-            if (frmMaster.DAT.A.PasteCAD_DATA) Bedienpanel_CAD_CAM_Tree_anpassen(false, false, true);
+            if (DAT.A.PasteCAD_DATA) Bedienpanel_CAD_CAM_Tree_anpassen(false, false, true);
             else Bedienpanel_CAD_CAM_Tree_anpassen(true, true, true);
             GruppePruefen_Anlegen();
             // The suggested name numbers the next point, one past the current count, e.g. 3
@@ -379,7 +369,7 @@ namespace nccad
                 btnCADKonvertierung.Checked = false;
             }
             // In mode 15 the CAD tree is refilled so it shows any changed objects.
-            if (frmMaster.DAT.A.File_Data[frmMaster.DAT.A.FileNr].Betriebsmode == 15)
+            if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 15)
             {
                 myTreeFunk.CADTreeFill(1);
             }

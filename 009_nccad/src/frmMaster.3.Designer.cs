@@ -1,14 +1,9 @@
 using nccad.Properties;
-using LANG;
 using UTIL;
 using DRATAVAN;
 using DAT;
-using PLAN;
-using KONSTANTEN_UND_ENUMERATIONS;
 using OpenGLSharp.SceneGraph;
 using System.Windows.Forms;
-using PEG;
-using CoordinatesCaM;
 
 namespace nccad
 {

@@ -4,13 +4,6 @@ using System.IO.Ports;
 using System.Globalization;
 using System.Collections.Generic;
 using Microsoft.VisualBasic;
-using OpenGl;
-using Datenstruktur_class;
-using Gridview_class;
-using Ini_program_class;
-using Sinumerikkommandos_class;
-using Spanleistungsrechner_class;
-using Mathematik_class;
 using Sprache_nccad;
 
 namespace nccad

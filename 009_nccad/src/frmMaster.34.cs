@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using STRUDAT;
 using System.IO;
 using MISC;
-using Interpreter;
 using Sprache_nccad;
 using OpenGLSharp.SceneGraph;
 using OpenGLSharp;

@@ -11,46 +11,19 @@ using System.Text.RegularExpressions;
 using OpenGLSharp;
 using OpenGLSharp.SceneGraph;
 
-using KOSY;
-using DATA;
 using DAT;
 using MISC;
-using INDEXTABELLE_NCCAD;
-using OGL_DRAW_DR;
 
 using XPExplorerBar;
 
 using STRUDAT;
 using MAGL;
-using TOOL;
-using ANGATA_BERECHNUNG;
-using EDITOR;
-using MO;
 
-using FO;
-using FO.clsMenu;
-using VF_VGROT;
-using VORSCHUBGESCHWINDIGKEITSFELDER;
-using SPINDEL;
-using INIT;
-using CAD;
-using FRM_NAMOPT;
-using TREEFUNK;
 using OUTM;
-using ZERLEGUNG;
-using ZYCLENKOPF;
-using ZYCLENKOPF2;
-using CSV_AUSGABE;
-using FNC_PARAMETER;
-using CM_DIALOG;
 
-using NCSIMUL; 
 using MWBridge;
-using mwSTLExport;
-using CAMBatch;
 
 
-using LOPRO_BERECHNUNG;
 
 //STL-Unterstützung
 using CmodSTL;
@@ -59,9 +32,6 @@ using Microsoft.Win32;
 using Microsoft.VisualBasic;
 using Interop;
 
- using MwBridge.Simulation;
-using MwBridge.Post;
-using MwBridge.Machine;
 
 
 namespace nccad

@@ -5,37 +5,16 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Globalization;
 using Microsoft.Win32;
-using OpenGL;
-using OpenGL.CoreUI;
 using XPExplorerBar;
-using Sett = nccad.Einstellungen;
 using DAT;
-using DrehfiguresOPGL;
-using ENUMKOSY;
-using General;
-using GlobalEventeZugriff;
 using INTERPRETER;
 using INI_FILE_HANDLING;
 using KOSY_MOVE;
 using KOSY_UTILS;
 using MISC;
-using MWBBild;
-using MWBCAD2D;
-using MWBCnc3D;
-using MWBDatenCAD1;
-using MWBKonve;
 using ResNccad;
 using Sprache_nccad;
 using STRUDAT;
-using TOOLS;
-using X3DMOVE;
-using GlobalEvents;
-using Releasehistory;
-using STLNET;
-using _4_Tran;
-using KAD.Punkteliste;
-using Schleifkontur;
-using Bohrbild_Bohren;
 
 
 namespace nccad

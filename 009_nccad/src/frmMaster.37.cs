@@ -4,13 +4,10 @@ using System.Windows.Forms;
 using AForge;
 using AForge.Video;
 using AForge.Video.DirectShow;
-using MwDxf;
 using Microsoft.VisualBasic;
-using mwInterop;
 using STRUDAT;
 using DEV_UTILS;
 using XPExplorerBar;
-using mwEntities;
 using System.Windows.Forms.Design;
 
 namespace nccad

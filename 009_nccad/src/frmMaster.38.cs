@@ -4,22 +4,15 @@ using System.IO;
 using System.Globalization;
 using System.Windows.Forms;
 using AForge.Video;
-using AGRAMTLib;
-using AxMWBridgeLib;
-using mw.entities.intf;
 using Sprache_nccad;
 using STRUDAT;
-using OPG;
 using KOSY_UTILS;
 using nccad.Properties;
 using System.Xml.Schema;
-using nccad.MAGL;
 using DEV_UTILS;
 using System.Text.RegularExpressions;
 using Point = System.Drawing.Point;
 using Microsoft.VisualBasic;
-using Speedy = Sprache_nccad.ZusatzFunctions.Speedy;
-using mwScope;
 using MessageBox = System.Windows.Forms.MessageBox;
 namespace nccad
 {

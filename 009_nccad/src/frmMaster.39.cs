@@ -5,17 +5,13 @@ using DEV_UTILS;
 using KOSY_MOVE;
 using KOSY_UTILS;
 using MISC;
-using MISC.Physics;
 using Microsoft.VisualBasic;
 using DRATAVAN;
-using OpenGLTK;
 using ResNccad;
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using static CmodKOSY_Move;
-using static Encodings_unicode;
 using static KOSY_UTILS.StringUtils;
 using STRUDAT.Strukturen;
 
@@ -518,9 +514,9 @@ private void btnZurueckAssistent_Click(object sender, System.EventArgs e) {
 private void ZurueckAssistentClick() {
     if (A.File_Data[A.FileNr].Betriebsmode == (int)EBETRIEBSMODUS.BE_STL_MODUS)
     {
-        if (this.PanelDruckenCounter > 0)
+        if (PanelDruckenCounter > 0)
         {
-            this.PanelDruckenCounter--;
+            PanelDruckenCounter--;
             this.btnWeiterAssistent.Enabled = true;
             ZeigePanelDrucken(PanelDruckenCounter);
         }
@@ -535,7 +531,7 @@ private void ZurueckAssistentClick() {
     {
         if (panelCounterQuickAndSimple > 0)
         {
-            this.panelCounterQuickAndSimple--;
+            panelCounterQuickAndSimple--;
             this.btnWeiterAssistent.Enabled = true;
             ZeigePanelQuickNSimple(panelCounterQuickAndSimple);
             EasyInfoAnzeigen(EasyRunSTL[A.FileNr]);
@@ -549,7 +545,7 @@ private void ZurueckAssistentClick() {
     {
         if (panelCounterRotationSTL > 0)
         {
-            this.panelCounterRotationSTL--;
+            panelCounterRotationSTL--;
             this.btnWeiterAssistent.Enabled = true;
             ZeigePanelRotationSTL(panelCounterRotationSTL);
             EasyInfoAnzeigen(EasyRunSTL[A.FileNr]);

@@ -8,8 +8,6 @@ using INTERPRETER;
 using KOSY_MOVE;
 using ModuleWorks;
 using MWBridge;
-using nccad.Basic_Operations;
-using nccad.Idle;
 using Sprache_nccad;
 using System.Threading;
 

@@ -1,4 +1,3 @@
-using MOVE;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

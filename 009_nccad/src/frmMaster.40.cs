@@ -10,11 +10,9 @@ using IWshRuntimeLibrary;
 using AForge.Video;
 using AForge.Video.DirectShow;
 
-using mwUnsafe = mw.Unsafe;
 
 using System.Collections.Generic;
 
-using MWAPI.Dok;
 
 namespace nccad
 {

@@ -13,7 +13,6 @@ using AForge.Video;
 using AForge.Video.DirectShow;
 using CmodSTL;
 using CodeConverter;
-using DATA;
 using DEV_UTILS;
 using INI_FILE_HANDLING;
 using KOSY_MOVE;

@@ -11,28 +11,14 @@ using System.Drawing.Printing;
 
 using Microsoft.Win32;
 
-using KOSYINI;
 
 using DAT;
-using RES;
-using OPG;
-using NI;
-using COMOUT;
-using INIT;
-using KoSy_MODMOVEa;
 using INTERPRETER;
 using STRUDAT.Strukturen;
 using static DAT.A;
 
 using MAGL;
 using CM_M;
-using AGMillingDataBase;
-using AgMLDataBaseIniFileHandling;
-using IPEinstellungen;
-using AXE;
-using OPGL;
-using nccad.LizenzVerwaltung;
-using TimerFunktionen;
 using MISC;
 
 namespace nccad

@@ -7,13 +7,9 @@ using System.Windows.Forms;
 //
 using CmodSTL;
 using Sprache_nccad;
-using MISC = KOSY_Service.KOSY_MISC;
 using KOSY_UTILS;
-using KOSY_UTILS.Strukturen;
-using KOSY_UTILS.Enums;
 using STRUDAT.Strukturen;
 using STRUDAT;
-using KOSY_GLOBAL;
 
 namespace nccad
 { 
@@ -313,8 +309,8 @@ namespace nccad
             // Type 18 marks the current object as an ellipse. The matching field layout 18 is
             // passed to ObjektdatenFelderAnzeigen_zusammen below.
             DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = 18; // Kennzeichnung der Ellipse
-            this.DialogZeichnungsteil.rbtnBezugspunkt1.Checked = true;
-            this.DialogZeichnungsteil.rbtnBezugspunkt1.TabStop = false;
+            DialogZeichnungsteil.rbtnBezugspunkt1.Checked = true;
+            DialogZeichnungsteil.rbtnBezugspunkt1.TabStop = false;
             this.labStatus0.Text = Sprache_nccad.TexteNccad.GetText(1313); // ...Ellipse ...!
             this.labStatus1.Text = Sprache_nccad.TexteNccad.GetText("WH58"); // ...Mittelpunkt ...!
             DialogTechnologie.Technologie_Datenfelder_zuruecksetzen();

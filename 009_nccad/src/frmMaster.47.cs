@@ -200,7 +200,7 @@ namespace nccad
                                     // data.
                                     this.CADArbeitswerteDelete();
                                     this.CAD_Objekte_array_loeschen();
-                                    this.SelektierteObjekte_zuruecksetzen();
+                                    SelektierteObjekte_zuruecksetzen();
                                     myTreeFunk.CADTreeFill(1);
                                     Flag_CAD_Changed = true;
                                     this.ZTeilGruppeEbene_Zuruecksetzen();
@@ -275,7 +275,7 @@ namespace nccad
                                     Flag_CAD_Changed = true;
                                     this.CADArbeitswerteDelete();
                                     this.CADFunktionenZuruecksetzen();
-                                    this.SelektierteObjekte_zuruecksetzen();
+                                    SelektierteObjekte_zuruecksetzen();
                                     this.EditierenSetzen();
                                     this.SuchCursorSetzen();
                                     myTreeFunk.CADTreeFill(1);
@@ -325,7 +325,7 @@ namespace nccad
                                         DAT.A.File_Data[DAT.A.FileNr].Saveflag = true;
                                         Flag_CAD_Changed = true;
                                         this.ZTeilGruppeEbene_Zuruecksetzen();
-                                        this.SelektierteObjekte_zuruecksetzen();
+                                        SelektierteObjekte_zuruecksetzen();
                                         myTreeFunk.CADTreeFill(1);
                                         this.labStatus1.Text = Sprache_nccad.TexteNccad.GetText(0xc4e);
                                         progress.progressBar1.MarqueeAnimationSpeed = 0;
@@ -350,7 +350,7 @@ namespace nccad
                                         DAT.A.File_Data[DAT.A.FileNr].Saveflag = true;
                                         Flag_CAD_Changed = true;
                                         this.ZTeilGruppeEbene_Zuruecksetzen();
-                                        this.SelektierteObjekte_zuruecksetzen();
+                                        SelektierteObjekte_zuruecksetzen();
                                         myTreeFunk.CADTreeFill(1);
                                         this.labStatus1.Text = Sprache_nccad.TexteNccad.GetText(0xc53);
                                     }
@@ -373,7 +373,7 @@ namespace nccad
                                         DAT.A.File_Data[DAT.A.FileNr].Saveflag = true;
                                         Flag_CAD_Changed = true;
                                         this.ZTeilGruppeEbene_Zuruecksetzen();
-                                        this.SelektierteObjekte_zuruecksetzen();
+                                        SelektierteObjekte_zuruecksetzen();
                                         myTreeFunk.CADTreeFill(1);
                                         this.labStatus1.Text = Sprache_nccad.TexteNccad.GetText(0xc4e);
                                     }

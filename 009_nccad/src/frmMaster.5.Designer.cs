@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
-using TNCAD;
 using System.Drawing;
 using MISC;
 using KOSY_UTILS;

@@ -1,15 +1,9 @@
 using System;
 using System.Windows.Forms;
 using STRUDAT;
-using MOVEDAT;
 using MAGL;
 using DAT;
 using KOSY_MOVE;
-using TECHDAT;
-using VECTOR;
-using KOSYDAT;
-using GDIXFORM;
-using TOOLDAT;
 
 namespace nccad
 {

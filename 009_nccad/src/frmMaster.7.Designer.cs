@@ -9,7 +9,6 @@ namespace nccad {
 
     using AForge.Video.DirectShow;
     using CmodSTL;
-    using DATA;
     using DEV_UTILS;
     using INI_FILE_HANDLING;
     using INTERPRETER;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 
 using MISC;
-using OpenGL;
 
 namespace nccad {
 	partial class frmMaster {

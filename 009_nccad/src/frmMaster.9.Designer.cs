@@ -10,9 +10,6 @@ using System.Windows.Forms;
 
 using System.Drawing.Drawing2D;
 
-using mw;
-using HelperNCCAD;
-using Tools.UnitTest;
 
 using IWshRuntimeLibrary;
 

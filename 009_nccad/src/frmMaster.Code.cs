@@ -3,15 +3,11 @@ using Microsoft.VisualBasic.FileIO;
 using STRUDAT;
 using DllImport;
 using MWBridge;
-using TUM;
 using INI_FILE_HANDLING;
 using MISC;
-using NCCAD;
 using CodeConverter;
-using INTERFACE;
 using DRATAVAN;
 using System.Windows.Forms;
-using STRUDAT.Enumerations;
 using static nccad.frmMaster;
 
 namespace nccad {

@@ -7,11 +7,8 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 
-using KOSY_Move;
 using Sprache_nccad;
-using DXFImportExport;
 using AForge.Video.DirectShow;
-using Logger;
 
 
 namespace nccad

@@ -6,16 +6,10 @@ using System.Windows.Forms;
 using System.Resources;
 using AForge.Video;
 
-using PluginGF;
-using Plugin;
-using Interpreter;
-using CmodSTEP;
 using CmodSTL;
-using RestoreLib;
 using System.IO.Ports;
 using KOSY_MOVE;
 
-using CAD;
 namespace nccad
 {
 	public partial class frmMaster

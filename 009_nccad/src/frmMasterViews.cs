@@ -7,13 +7,8 @@ using DEV_UTILS;            // für Umrechnung Zeichenkette<->Bytearray Utilitie
 
 using OpenGLSharp;
 
-using PluginGF;
 using KOSY_MOVE;
-using Plugin;
-using Interpreter;
-using CmodSTEP;
 using CmodSTL;
-using RestoreLib;
 using System.Xml.Schema;
 
 namespace nccad

@@ -1,6 +1,5 @@
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using mwInterop;
 using OpenGLSharp;
 using OpenGLSharp.SceneGraph;
 using STRUDAT.Strukturen;

@@ -3,18 +3,12 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using DAT;
-using DEV;
-using INI;
 using MAGL;
-using STP;
 using AForge.Video.DirectShow;
 using System.Collections.Generic;
 using Sprache_nccad;
 using System.Collections;
 
-using Axmw6mwsimcontrol;
-using mwcom;
-using DEV.IDEHandling;
 
 namespace nccad
 {
@@ -28,46 +22,46 @@ namespace nccad
             DAT.A.Window_Master_Height = this.Height;
             DAT.A.Window_Master_Width = this.Width;
 
-            DAT.A.Window_Tree_Left = this.DialogBaum.Left;
-            DAT.A.Window_Tree_Top = this.DialogBaum.Top;
-            DAT.A.Window_Tree_Height = this.DialogBaum.Height;
-            DAT.A.Window_Tree_Width = this.DialogBaum.Width;
-            DAT.A.Window_Zeichnungsteil_Left = this.DialogZeichnungsteil.Left;
-            DAT.A.Window_Zeichnungsteil_Top = this.DialogZeichnungsteil.Top;
-            DAT.A.Window_Zeichnungsteil_Height = this.DialogZeichnungsteil.Height;
-            DAT.A.Window_Zeichnungsteil_Width = this.DialogZeichnungsteil.Width;
-            DAT.A.Window_Gravur_Left = this.GravurDialog.Left;
-            DAT.A.Window_Gravur_Top = this.GravurDialog.Top;
-            DAT.A.Window_Gravur_Height = this.GravurDialog.Height;
-            DAT.A.Window_Gravur_Width = this.GravurDialog.Width;
-            DAT.A.Window_GravurMaxEz_Left = this.GravurDialog_max_ez.Left;
-            DAT.A.Window_GravurMaxEz_Top = this.GravurDialog_max_ez.Top;
-            DAT.A.Window_GravurMaxEz_Height = this.GravurDialog_max_ez.Height;
-            DAT.A.Window_GravurMaxEz_Width = this.GravurDialog_max_ez.Width;
-            DAT.A.Window_GravurMaxMz_Left = this.GravurDialog_max_mz.Left;
-            DAT.A.Window_GravurMaxMz_Top = this.GravurDialog_max_mz.Top;
-            DAT.A.Window_GravurMaxMz_Height = this.GravurDialog_max_mz.Height;
-            DAT.A.Window_GravurMaxMz_Width = this.GravurDialog_max_mz.Width;
-            DAT.A.Window_Technologie_Left = this.DialogTechnologie.Left;
-            DAT.A.Window_Technologie_Top = this.DialogTechnologie.Top;
-            DAT.A.Window_Technologie_Height = this.DialogTechnologie.Height;
-            DAT.A.Window_Technologie_Width = this.DialogTechnologie.Width;
+            DAT.A.Window_Tree_Left = DialogBaum.Left;
+            DAT.A.Window_Tree_Top = DialogBaum.Top;
+            DAT.A.Window_Tree_Height = DialogBaum.Height;
+            DAT.A.Window_Tree_Width = DialogBaum.Width;
+            DAT.A.Window_Zeichnungsteil_Left = DialogZeichnungsteil.Left;
+            DAT.A.Window_Zeichnungsteil_Top = DialogZeichnungsteil.Top;
+            DAT.A.Window_Zeichnungsteil_Height = DialogZeichnungsteil.Height;
+            DAT.A.Window_Zeichnungsteil_Width = DialogZeichnungsteil.Width;
+            DAT.A.Window_Gravur_Left = GravurDialog.Left;
+            DAT.A.Window_Gravur_Top = GravurDialog.Top;
+            DAT.A.Window_Gravur_Height = GravurDialog.Height;
+            DAT.A.Window_Gravur_Width = GravurDialog.Width;
+            DAT.A.Window_GravurMaxEz_Left = GravurDialog_max_ez.Left;
+            DAT.A.Window_GravurMaxEz_Top = GravurDialog_max_ez.Top;
+            DAT.A.Window_GravurMaxEz_Height = GravurDialog_max_ez.Height;
+            DAT.A.Window_GravurMaxEz_Width = GravurDialog_max_ez.Width;
+            DAT.A.Window_GravurMaxMz_Left = GravurDialog_max_mz.Left;
+            DAT.A.Window_GravurMaxMz_Top = GravurDialog_max_mz.Top;
+            DAT.A.Window_GravurMaxMz_Height = GravurDialog_max_mz.Height;
+            DAT.A.Window_GravurMaxMz_Width = GravurDialog_max_mz.Width;
+            DAT.A.Window_Technologie_Left = DialogTechnologie.Left;
+            DAT.A.Window_Technologie_Top = DialogTechnologie.Top;
+            DAT.A.Window_Technologie_Height = DialogTechnologie.Height;
+            DAT.A.Window_Technologie_Width = DialogTechnologie.Width;
             DAT.A.Window_NC_Left = this.DialogNC_Editor.Left;
             DAT.A.Window_NC_Top = this.DialogNC_Editor.Top;
             DAT.A.Window_NC_Height = this.DialogNC_Editor.Height;
             DAT.A.Window_NC_Width = this.DialogNC_Editor.Width;
-            DAT.A.Window_CNCpunkt_Left = this.DialogNCpunkt.Left;
-            DAT.A.Window_CNCpunkt_Top = this.DialogNCpunkt.Top;
-            DAT.A.Window_CNCpunkt_Height = this.DialogNCpunkt.Height;
-            DAT.A.Window_CNCpunkt_Width = this.DialogNCpunkt.Width;
-            DAT.A.Window_STLViewer_Left = this.mySTLViewer.Left;
-            DAT.A.Window_STLViewer_Top = this.mySTLViewer.Top;
-            DAT.A.Window_STLViewer_Height = this.mySTLViewer.Height;
-            DAT.A.Window_STLViewer_Width = this.mySTLViewer.Width;
-            DAT.A.Window_Abschluss_Left = this.DialogAbschluss.Left;
-            DAT.A.Window_Abschluss_Top = this.DialogAbschluss.Top;
-            DAT.A.Window_Abschluss_Height = this.DialogAbschluss.Height;
-            DAT.A.Window_Abschluss_Width = this.DialogAbschluss.Width;
+            DAT.A.Window_CNCpunkt_Left = DialogNCpunkt.Left;
+            DAT.A.Window_CNCpunkt_Top = DialogNCpunkt.Top;
+            DAT.A.Window_CNCpunkt_Height = DialogNCpunkt.Height;
+            DAT.A.Window_CNCpunkt_Width = DialogNCpunkt.Width;
+            DAT.A.Window_STLViewer_Left = mySTLViewer.Left;
+            DAT.A.Window_STLViewer_Top = mySTLViewer.Top;
+            DAT.A.Window_STLViewer_Height = mySTLViewer.Height;
+            DAT.A.Window_STLViewer_Width = mySTLViewer.Width;
+            DAT.A.Window_Abschluss_Left = DialogAbschluss.Left;
+            DAT.A.Window_Abschluss_Top = DialogAbschluss.Top;
+            DAT.A.Window_Abschluss_Height = DialogAbschluss.Height;
+            DAT.A.Window_Abschluss_Width = DialogAbschluss.Width;
         }
 
         private void Fensterpositionen_Restore()
@@ -93,49 +87,49 @@ namespace nccad
                 this.Height = DAT.A.Window_Master_Height;
             if (DAT.A.Window_Master_Width > 500)
                 this.Width = DAT.A.Window_Master_Width;
-            this.DialogBaum.Left = DAT.A.Window_Tree_Left;
-            this.DialogBaum.Top = DAT.A.Window_Tree_Top;
+            DialogBaum.Left = DAT.A.Window_Tree_Left;
+            DialogBaum.Top = DAT.A.Window_Tree_Top;
 
             // The tree window keeps its current size unless the saved value is over 100 pixels;
             // the NC editor below uses the same threshold.
             if (DAT.A.Window_Tree_Height > 100)
-                this.DialogBaum.Height = DAT.A.Window_Tree_Height;
+                DialogBaum.Height = DAT.A.Window_Tree_Height;
             if (DAT.A.Window_Tree_Width > 100)
-                this.DialogBaum.Width = DAT.A.Window_Tree_Width;
+                DialogBaum.Width = DAT.A.Window_Tree_Width;
             // Only the position is restored for these dialogs; their saved height and width are
             // written on save but not read back here.
-            this.DialogZeichnungsteil.Left = DAT.A.Window_Zeichnungsteil_Left;
-            this.DialogZeichnungsteil.Top = DAT.A.Window_Zeichnungsteil_Top;
-            this.GravurDialog.Left = DAT.A.Window_Gravur_Left;
-            this.GravurDialog.Top = DAT.A.Window_Gravur_Top;
-            this.GravurDialog_max_ez.Left = DAT.A.Window_GravurMaxEz_Left;
-            this.GravurDialog_max_ez.Top = DAT.A.Window_GravurMaxEz_Top;
-            this.GravurDialog_max_mz.Left = DAT.A.Window_GravurMaxMz_Left;
-            this.GravurDialog_max_mz.Top = DAT.A.Window_GravurMaxMz_Top;
-            this.DialogTechnologie.Left = DAT.A.Window_Technologie_Left;
-            this.DialogTechnologie.Top = DAT.A.Window_Technologie_Top;
+            DialogZeichnungsteil.Left = DAT.A.Window_Zeichnungsteil_Left;
+            DialogZeichnungsteil.Top = DAT.A.Window_Zeichnungsteil_Top;
+            GravurDialog.Left = DAT.A.Window_Gravur_Left;
+            GravurDialog.Top = DAT.A.Window_Gravur_Top;
+            GravurDialog_max_ez.Left = DAT.A.Window_GravurMaxEz_Left;
+            GravurDialog_max_ez.Top = DAT.A.Window_GravurMaxEz_Top;
+            GravurDialog_max_mz.Left = DAT.A.Window_GravurMaxMz_Left;
+            GravurDialog_max_mz.Top = DAT.A.Window_GravurMaxMz_Top;
+            DialogTechnologie.Left = DAT.A.Window_Technologie_Left;
+            DialogTechnologie.Top = DAT.A.Window_Technologie_Top;
             this.DialogNC_Editor.Left = DAT.A.Window_NC_Left;
             this.DialogNC_Editor.Top = DAT.A.Window_NC_Top;
             if (DAT.A.Window_NC_Height > 100)
                 this.DialogNC_Editor.Height = DAT.A.Window_NC_Height;
             if (DAT.A.Window_NC_Width > 100)
                 this.DialogNC_Editor.Width = DAT.A.Window_NC_Width;
-            this.DialogNCpunkt.Left = DAT.A.Window_CNCpunkt_Left;
-            this.DialogNCpunkt.Top = DAT.A.Window_CNCpunkt_Top;
+            DialogNCpunkt.Left = DAT.A.Window_CNCpunkt_Left;
+            DialogNCpunkt.Top = DAT.A.Window_CNCpunkt_Top;
 
             // FensterFangen runs after the tree, drawing-part, technology, NC editor and NC point
             // windows are placed from the saved values, so docking can move them again; the STL
             // viewer and the closing dialog are set afterwards and are not affected by it.
             FensterFangen(DAT.A.Window_Dock);
 
-            this.mySTLViewer.Left = DAT.A.Window_STLViewer_Left;
-            this.mySTLViewer.Top = DAT.A.Window_STLViewer_Top;
+            mySTLViewer.Left = DAT.A.Window_STLViewer_Left;
+            mySTLViewer.Top = DAT.A.Window_STLViewer_Top;
             // The STL viewer size is applied without a minimum check, unlike the master, tree and
             // NC editor windows, so a zero saved size is used as it stands.
-            this.mySTLViewer.Height = DAT.A.Window_STLViewer_Height;
-            this.mySTLViewer.Width = DAT.A.Window_STLViewer_Width;
-            this.DialogAbschluss.Left = DAT.A.Window_Abschluss_Left;
-            this.DialogAbschluss.Top = DAT.A.Window_Abschluss_Top;
+            mySTLViewer.Height = DAT.A.Window_STLViewer_Height;
+            mySTLViewer.Width = DAT.A.Window_STLViewer_Width;
+            DialogAbschluss.Left = DAT.A.Window_Abschluss_Left;
+            DialogAbschluss.Top = DAT.A.Window_Abschluss_Top;
         }
 
         private void mnuFensteranordnungStandard_Click(object sender, EventArgs e)
@@ -160,35 +154,35 @@ namespace nccad
                 btnFangenArbeitsbereich.ToolTipText = TexteNccad.GetText("WH3_1");
                 // DialogBaum.Left is computed from the old width before the width is set to 185,
                 // so the tree may not end flush with the screen edge when its width changes.
-                this.DialogBaum.Left = ScreenX - this.DialogBaum.Width;
-                this.DialogBaum.Top = 30;
+                DialogBaum.Left = ScreenX - DialogBaum.Width;
+                DialogBaum.Top = 30;
                 // The tree is made as tall as the drawing-part and technology dialogs stacked
                 // together, and the technology dialog is placed directly below the drawing-part
                 // dialog.
-                this.DialogBaum.Height = this.DialogZeichnungsteil.Height + this.DialogTechnologie.Height;
-                this.DialogBaum.Width = 185;
-                this.DialogZeichnungsteil.Left = (ScreenX - this.DialogBaum.Width) - this.DialogTechnologie.Width;
-                this.DialogZeichnungsteil.Top = 30;
-                this.DialogTechnologie.Left = (ScreenX - this.DialogBaum.Width) - this.DialogTechnologie.Width;
-                this.DialogTechnologie.Top = 30 + this.DialogZeichnungsteil.Height;
-                this.DialogNCpunkt.Left = (ScreenX - this.DialogBaum.Width) - this.DialogNCpunkt.Width;
-                this.DialogNCpunkt.Top = 30;
-                this.DialogAbschluss.Left = this.pnlArbeitsflaeche.Width / 2;
-                this.DialogAbschluss.Top = this.pnlArbeitsflaeche.Height / 2;
+                DialogBaum.Height = DialogZeichnungsteil.Height + DialogTechnologie.Height;
+                DialogBaum.Width = 185;
+                DialogZeichnungsteil.Left = (ScreenX - DialogBaum.Width) - DialogTechnologie.Width;
+                DialogZeichnungsteil.Top = 30;
+                DialogTechnologie.Left = (ScreenX - DialogBaum.Width) - DialogTechnologie.Width;
+                DialogTechnologie.Top = 30 + DialogZeichnungsteil.Height;
+                DialogNCpunkt.Left = (ScreenX - DialogBaum.Width) - DialogNCpunkt.Width;
+                DialogNCpunkt.Top = 30;
+                DialogAbschluss.Left = this.pnlArbeitsflaeche.Width / 2;
+                DialogAbschluss.Top = this.pnlArbeitsflaeche.Height / 2;
             }
             else
             {
                 btnFangenArbeitsbereich.ToolTipText = TexteNccad.GetText("WH4_1");
-                this.DialogBaum.Left = this.pnlArbeitsflaeche.Width - this.DialogBaum.Width;
-                this.DialogBaum.Top = this.pnlArbeitsflaeche.Top;
-                this.DialogZeichnungsteil.Left = this.DialogBaum.Left - this.DialogZeichnungsteil.Width;
-                this.DialogZeichnungsteil.Top = this.pnlArbeitsflaeche.Top;
-                this.DialogTechnologie.Left = this.DialogBaum.Left - this.DialogTechnologie.Width;
-                this.DialogTechnologie.Top = this.pnlArbeitsflaeche.Top + this.DialogZeichnungsteil.Height;
-                this.DialogNCpunkt.Left = this.DialogBaum.Left - this.DialogNCpunkt.Width;
-                this.DialogNCpunkt.Top = this.pnlArbeitsflaeche.Top;
-                this.DialogAbschluss.Left = this.pnlArbeitsflaeche.Width / 2;
-                this.DialogAbschluss.Top = this.pnlArbeitsflaeche.Height / 2;
+                DialogBaum.Left = this.pnlArbeitsflaeche.Width - DialogBaum.Width;
+                DialogBaum.Top = this.pnlArbeitsflaeche.Top;
+                DialogZeichnungsteil.Left = DialogBaum.Left - DialogZeichnungsteil.Width;
+                DialogZeichnungsteil.Top = this.pnlArbeitsflaeche.Top;
+                DialogTechnologie.Left = DialogBaum.Left - DialogTechnologie.Width;
+                DialogTechnologie.Top = this.pnlArbeitsflaeche.Top + DialogZeichnungsteil.Height;
+                DialogNCpunkt.Left = DialogBaum.Left - DialogNCpunkt.Width;
+                DialogNCpunkt.Top = this.pnlArbeitsflaeche.Top;
+                DialogAbschluss.Left = this.pnlArbeitsflaeche.Width / 2;
+                DialogAbschluss.Top = this.pnlArbeitsflaeche.Height / 2;
             }
         }
         #endregion
@@ -590,9 +584,9 @@ namespace nccad
             // reason the offset is kept.
             var PolyNr = Zeichnungsteile_Count.Polygone + 1; // +1, weil der Fall vorkommt, dass " Polygon - 2 " gesagt wird, aber Polygon-1 nicht vorhanden, weil hinter anderem Text
             if (A.File_Data[A.FileNr].Betriebsmode == 15)
-                this.DialogZeichnungsteil.txtZeichnungsteilName.Text = TexteNccad.GetText(3357) + " " + PolyNr;
+                DialogZeichnungsteil.txtZeichnungsteilName.Text = TexteNccad.GetText(3357) + " " + PolyNr;
             else
-                this.DialogZeichnungsteil.txtZeichnungsteilName.Text = TexteNccad.GetText(1237) + " " + PolyNr;
+                DialogZeichnungsteil.txtZeichnungsteilName.Text = TexteNccad.GetText(1237) + " " + PolyNr;
             DialogfeldTechnologie_NameAendern();
         }
 
