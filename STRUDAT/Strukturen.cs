@@ -213,7 +213,7 @@ namespace STRUDAT.Strukturen
         public int RelaisVor;
         public double Rueckstellmass;
         public double SchlichtenAufmass;
-        public int SchlichtenUebermass;
+        public double SchlichtenUebermass;
         public double SchlichtHoeheRadZustellung;
         public double SichAbstand;
         public double SichAbstandZ;

@@ -296,7 +296,7 @@ namespace STRUDAT
             public int StartHeight;
             public int StepAngle;
             public int StockRemain;
-            public int Style;
+            public ModuleWorks.Axis4RotaryStyles Style;
             public int ToolpathOutputType;
             public bool UseMinimumDistanceFlg;
         }

@@ -343,7 +343,7 @@ namespace nccad
                                     // A symbol is marked through all of its parts. The returned
                                     // array is 1-based with slot 0 unused, so the count is Length
                                     // - 1.
-                                    Symbol.GetZTeileVomSymbol(DAT.A.Marked_Objects[0], DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count, DAT.A.CAD_Daten[DAT.A.FileNr], out Marked_ObjectsSymbol);
+                                    Symbol.GetZTeileVomSymbol(DAT.A.Marked_Objects[0], DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count, DAT.A.CAD_Daten[DAT.A.FileNr], ref Marked_ObjectsSymbol);
                                     Marked_Objects_Count = Marked_ObjectsSymbol.Length - 1;
                                     for (int i = 1; i <= Marked_Objects_Count; i++)
                                     {
@@ -584,7 +584,7 @@ namespace nccad
                     {
                         // Picks the object within FangDistanz of the snapped point. PointPlane
                         // receives a point from the pick and is not used further in this method.
-                        DAT.A.Marked_Objects[0] = Objekt_fangen((double)MouseData.Pos_X, (double)MouseData.Pos_Y, FangDistanz, 0, out PointPlane);
+                        DAT.A.Marked_Objects[0] = Objekt_fangen((double)MouseData.Pos_X, (double)MouseData.Pos_Y, FangDistanz, 0, ref PointPlane);
                         // 0 means nothing in reach, so only the coordinates are updated.
                         if (DAT.A.Marked_Objects[0] == 0)
                         {
@@ -605,7 +605,7 @@ namespace nccad
                                 }
                                 else
                                 {
-                                    Symbol.GetZTeileVomSymbol(DAT.A.Marked_Objects[0], DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count, DAT.A.CAD_Daten[DAT.A.FileNr], out Marked_ObjectsSymbol);
+                                    Symbol.GetZTeileVomSymbol(DAT.A.Marked_Objects[0], DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count, DAT.A.CAD_Daten[DAT.A.FileNr], ref Marked_ObjectsSymbol);
                                     Marked_Objects_Count = Marked_ObjectsSymbol.Length - 1;
                                     for (int i = 1; i <= Marked_Objects_Count; i++)
                                     {
@@ -671,7 +671,7 @@ namespace nccad
                         btnCADZahnradAussenverzahnt.Checked || btnCADZahnradInnenverzahnt.Checked ||
                         btnCADZahnstange.Checked || btnCADTangente.Checked))
                     {
-                        DAT.A.Marked_Objects[0] = Objekt_fangen((double)MouseData.Pos_X, (double)MouseData.Pos_Y, FangDistanz, 0, out PointPlane);
+                        DAT.A.Marked_Objects[0] = Objekt_fangen((double)MouseData.Pos_X, (double)MouseData.Pos_Y, FangDistanz, 0, ref PointPlane);
                         if (DAT.A.Marked_Objects[0] > 0 && DAT.A.Marked_Objects[0] <= DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count)
                         {
                             MauspositionAnzeigen();

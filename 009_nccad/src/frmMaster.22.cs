@@ -914,7 +914,7 @@ namespace nccad
 
                 // The image is reloaded together with the texts. It may contain language-dependent
                 // content.
-                picDruckenRotieren.Image = Allgemein.GetImageEasyRunSTL(5);
+                picDruckenRotieren.Image = ResNccad.Allgemein.GetImageEasyRunSTL(5);
 
                 lblLaengePrint.Text = TexteNccad.GetText(4325);
                 lblMin.Text = TexteNccad.GetText(4446);

@@ -30,7 +30,6 @@ using CmodSTL;
 
 using Microsoft.Win32;
 using Microsoft.VisualBasic;
-using Interop;
 
 
 

@@ -451,9 +451,8 @@ namespace nccad
             myNcEditorFunkt.DatumBenutzerWerkstueckabmessungenEinlesen_neu(filelines, ref Werkstueckabmessungen, ref gelesen, ref FileData, 100);
 
             // Missing values are derived only after parsing: e.g. WorkpieceLength 100 and
-            // Aussenspannung 20 give Length 120.
-            if (Werkstueckabmessungen.Length == 0) Werkstueckabmessungen.Length = FileData.WorkpieceLength + Werkstueckabmessungen.Aussenspannung;
-            if (Werkstueckabmessungen.Einspannlaenge == 0) Werkstueckabmessungen.Einspannlaenge = Werkstueckabmessungen.Aussenspannung;
+            // Einspannlaenge 20 give Length 120.
+            if (Werkstueckabmessungen.Length == 0) Werkstueckabmessungen.Length = FileData.WorkpieceLength + Werkstueckabmessungen.Einspannlaenge;
             if (Werkstueckabmessungen.Di == 0) Werkstueckabmessungen.Di = Werkstueckabmessungen.FutterD;
             rtbDaten.Dispose();
         }
@@ -706,7 +705,7 @@ namespace nccad
                 }
                 else
                 {
-                    IFH.Load_IsDrehbank_IniFile(DAT.A.ListedMachineFiles[Nr], 65535, ref FileCount, ref DAT.A.Maschine.TempMaschinentyp);
+                    IFH.Load_IsDrehbank_IniFile(DAT.A.ListedMachineFiles[Nr], 65535, out FileCount, ref DAT.A.Maschine.TempMaschinentyp);
                 }
                 // The parameters are loaded only if the file's lathe flag fits the application
                 // version: version 3 wants a lathe, versions 2 and 4 a non-lathe.

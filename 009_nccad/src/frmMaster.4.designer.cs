@@ -181,7 +181,7 @@ namespace nccad
     public void Bedienpanel_CAD_CAM_Tree_anpassen(
       bool CAD_Sichtbar,
       bool CAM_Sichtbar,
-      bool Tree_Sichtbar)
+      bool Tree_Sichtbar = true)
     {
       if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode < 1 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode > 999)
         return;
@@ -266,7 +266,7 @@ namespace nccad
     private void tmrToolTipShow_Tick(object sender, EventArgs e)
     {
       this.tmrToolTipShow.Enabled = false;
-      nccad.frmMaster.ToolTip_Dialog.Visible = true;
+      this.ToolTip_Dialog.Visible = true;
       nccad.frmMaster.ToolTip_Dialog_geoeffnet = true;
     }
   }

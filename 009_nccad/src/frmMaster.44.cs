@@ -131,7 +131,7 @@ namespace nccad
                 string[] splitter = { "\r\n", "\n" };
                 wkzMD = stringzeichnungsDaten.ToString().Split(splitter, StringSplitOptions.None);
                 // ...Einlesen der Meta-Daten der aktuell geladenen NC-Datei ...! 
-                myNcEditorFunkt.DatumBenutzerWerkstueckabmessungenEinlesen_neu(wkzMD, ref Werkstueckabmessungen, ref gelesen, ref FileData);
+                myNcEditorFunkt.DatumBenutzerWerkstueckabmessungenEinlesen_neu(wkzMD, ref Werkstueckabmessungen, ref gelesen, ref FileData, maxSuchZeilen);
             }
             catch (Exception ex)
             {
@@ -491,20 +491,20 @@ namespace nccad
                 DAT.A.File_Data[DAT.A.FileNr].FileName = dateiname;
                 // The type is 1 for ASCII and 2 for binary. Any other value loads nothing, so the
                 // loop below runs over the old count only.
-                STLTyp = STL.GetSTLTyp(pfad);
+                STLTyp = CmodSTL.STL.GetSTLTyp(pfad);
                 if (STLTyp == 1)//ASCII
                 {
-                    STL.LoadSTL_ASCII_Datei(pfad, DAT.A.FileNr);
+                    CmodSTL.STL.LoadSTL_ASCII_Datei(pfad, DAT.A.FileNr);
                 }
                 else if (STLTyp == 2)//BINAER
                 {
-                    STL.LoadSTL_Binaer_Datei(pfad, DAT.A.FileNr);
+                    CmodSTL.STL.LoadSTL_Binaer_Datei(pfad, DAT.A.FileNr);
                 }
                 for (int i = 0; i < DAT.A.STL_Count[DAT.A.FileNr]; i++)
                 {
                     DAT.A.STL[DAT.A.FileNr][i].Visible = true;
                 }
-                STL.STLInfo(stlAnzAlt,
+                CmodSTL.STL.STLInfo(stlAnzAlt,
                     DAT.A.STL_Count[DAT.A.FileNr],
                     ref xmin, ref xmax, ref ymin, ref ymax, ref zmin, ref zmax,
                     DAT.A.FileNr);
@@ -521,7 +521,7 @@ namespace nccad
                 DAT.A.CAD_Daten[DAT.A.FileNr][0].STL.STL_Skalieren_IST_Y = 1f;
                 DAT.A.CAD_Daten[DAT.A.FileNr][0].STL.STL_Skalieren_IST_Z = 1f;
                 // ...STL in X auf Null, in Y und Z mittig verschieben ...
-                STL.STL_Daten_Verschieben(DAT.A.CAD_Daten[DAT.A.FileNr][0].STL,
+                CmodSTL.STL.STL_Daten_Verschieben(DAT.A.CAD_Daten[DAT.A.FileNr][0].STL,
                     -((float)xmin),
                     -((float)(ymin + ymax) / 2f),
                     -((float)(zmin + zmax) / 2f),
@@ -529,7 +529,7 @@ namespace nccad
                 // The bounds are read a second time because the move above changes them.
                 // Everything from here on, including the stored workpiece size, uses the shifted
                 // values.
-                STL.STLInfo(stlAnzAlt,
+                CmodSTL.STL.STLInfo(stlAnzAlt,
                     DAT.A.STL_Count[DAT.A.FileNr],
                     ref xmin, ref xmax, ref ymin, ref ymax, ref zmin, ref zmax,
                     DAT.A.FileNr);

@@ -9,7 +9,6 @@ using KOSY_UTILS;
 using System.Globalization;
 using OpenGLSharp;
 using OpenGLSharp.SceneGraph;
-using Microsoft.Win32;
 using AForge.Video;
 using AForge.Video.DirectShow;
 

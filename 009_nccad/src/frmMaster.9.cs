@@ -84,7 +84,7 @@ namespace nccad
                 // it already had.
                 if (!((DAT.A.CustSet.DevFlag & 2) == 2))
                 {
-                    myOutCOM.CheckBaudRate(false, ref ErrorCode);
+                    myOutCOM.CheckBaudRate(false, out ErrorCode);
                 }
                 // On the two touch-screen layouts a failed baud-rate check quits the application
                 // instead of going back to the main window.
@@ -402,11 +402,11 @@ namespace nccad
                 }
 
                 // Version 0 is treated as an unreadable or invalid file and rejected below.
-                MISC.FileImportExport.LoadFileVersion(strFilePathName, ref Version);
+                MISC.FileImportExport.LoadFileVersion(strFilePathName, out Version);
 
                 // ermöglicht das Lesen des internen Programminhalts
                 if(DAT.A.DevFlagCADdateiInhalt)
-                    MISC.FileImportExport.LoadFileContentFlag(strFilePathName, ref DAT.A.File_Data[0].FileContentFlag);
+                    MISC.FileImportExport.LoadFileContentFlag(strFilePathName, out DAT.A.File_Data[0].FileContentFlag);
 
                 //Versionsfehler
                 if (Version == 0)
@@ -689,7 +689,7 @@ Möchten Sie die Datei trotzdem laden?";
                     }
 
 
-                    InfoDateiAnzeigen();
+                    InfoDateiAnzeigen(true);
 
                     //Automatische Bearbeitungsreihenfolge erzeugen
                     int z1;

@@ -143,7 +143,7 @@ namespace nccad
             WerkstueckabmessungenEinlesen(ref Werkstueck_Erstellen,
                 Pfad,
                 ref Werkstueckabmessungen,
-                ref FileData);
+                ref FileData, 0);
 
             // A header with every dimension still at zero means no stock was given. The program is
             // then treated as a contour, and Werkstueckabmessungen_Vorgabe keeps its earlier

@@ -13,7 +13,7 @@ using System.Windows.Forms;
 
 namespace nccad
 {
-    public partial class frmMaster : Form, ICLCode, IDevice
+    public partial class frmMaster : Form
     {
         // Event-Handler that is run when the OpenGLPanel is resize.
         private void OpenGLPanel_Resize_Herre(object sender, EventArgs e)
@@ -218,7 +218,7 @@ namespace nccad
                     if (!DAT.A.CAD_Daten[DAT.A.FileNr][k].Markiert)
                     {
                         // Nur nach nicht selektierten Geraden suchen
-                        if (DAT.A.CAD_Daten[DAT.A.FileNr][k].Typ == nccad.INTERPRETER.INTERPRETER_DATA.CADTypen.Gerade) // Für Gerade!
+                        if (DAT.A.CAD_Daten[DAT.A.FileNr][k].Typ == (int)STRUDAT.CAD_TYPEN.GERADE) // Für Gerade!
                         {
                             // A rectangle around the segment, sized by d, acts as the hit
                             // tolerance.
@@ -291,7 +291,7 @@ namespace nccad
                         if (!DAT.A.CAD_Daten[DAT.A.FileNr][k].Markiert)
                         {
                             // Nur nach nicht selektierten Kreisboegen suchen
-                            if (DAT.A.CAD_Daten[DAT.A.FileNr][k].Typ == nccad.INTERPRETER.INTERPRETER_DATA.CADTypen.Kreis) // Für Kreis!
+                            if (DAT.A.CAD_Daten[DAT.A.FileNr][k].Typ == (int)STRUDAT.CAD_TYPEN.KREIS) // Für Kreis!
                             {
                                 bogentemp = DAT.A.CAD_Daten[DAT.A.FileNr][k].KreisBogen.Radius;
                                 // The circle starts at angle 0, the point at radius to the right
@@ -389,7 +389,7 @@ namespace nccad
                                     return;
                                 }
                             }
-                            else if (DAT.A.CAD_Daten[DAT.A.FileNr][k].Typ == nccad.INTERPRETER.INTERPRETER_DATA.CADTypen.Kreisbogen) // Für Kreisbogen!
+                            else if (DAT.A.CAD_Daten[DAT.A.FileNr][k].Typ == (int)STRUDAT.CAD_TYPEN.BOGEN) // Für Kreisbogen!
                             {
                                 // Arcs are traversed from Startwinkel in decreasing angle
                                 // (clockwise), and the angles are in radians.
@@ -665,7 +665,7 @@ namespace nccad
                             sb.AppendLine("Möchten Sie die Anschluß-Einstellungen jetzt speichern?");
                             msgResult = MessageBox.Show(sb.ToString(), sbCap, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Information);
                             if (msgResult == DialogResult.Yes)
-                                MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.allSections, ref ErrorCode);
+                                MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.allSections, out ErrorCode);
                             break;
                         }
 
