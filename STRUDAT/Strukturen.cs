@@ -1029,6 +1029,7 @@ namespace STRUDAT.Strukturen
         public int R;
     }
 
+    /// <summary>Number of dimensions drawn so far per kind (frmMaster.Bemassung_Count), for their default names.</summary>
     public struct BEMASSUNG_COUNT
     {
         public short MasHor;
@@ -1122,6 +1123,10 @@ namespace STRUDAT.Strukturen
         public bool ZeigeStartKontrolle;
     }
 
+    /// <summary>
+    /// The values entered so far for the element being drawn (frmMaster.CADValTemp): points,
+    /// lengths and angles, each with a flag that tells whether it has been given.
+    /// </summary>
     public struct ARBEITSWERTE_CAD
     {
         public double A;
