@@ -28,6 +28,8 @@ namespace STRUDAT.Strukturen
     {
         public int ActiveCoord;
         public AUSSPANNUNG Auspann;
+        /// <summary>Set by the NC generation (009 CAM) once the element's path is taken.</summary>
+        public bool Bearbeitet;
         public BEMASSUNG Bemassung;
         public int BeteiligteObjCount;
         public BITMAP Bitmap;
@@ -152,6 +154,13 @@ namespace STRUDAT.Strukturen
         public double X;
         public double Y;
         public double Z;
+
+        public PUNKT3D(double x, double y, double z)
+        {
+            X = x;
+            Y = y;
+            Z = z;
+        }
     }
 
     public struct GERADE

@@ -1,6 +1,4 @@
 using OpenGLSharp.SceneGraph;
-using OpenGLSharp.SceneGraph.Extensions;
-using OpenGLSharp.SceneGraph.Extensions.OpenGL_1_1;
 using DAT;
 using STRUDAT;
 using System;
@@ -14,7 +12,6 @@ using XPExplorerBar;
 using KOSY_UTILS;
 using DllImport;
 using CM_M;
-using CM_M.STL;
 using INI_FILE_HANDLING;
 using DRATAVAN;
 using WERKSTUECKABMESSUNGEN = STRUDAT.Strukturen.WERKSTUECKABMESSUNGEN;
@@ -29,7 +26,6 @@ namespace nccad
 {
     public partial class OPGL_Draw
     {
-        private frmMaster myMaster;
         /// <summary>
         /// Draws a lathe workpiece in 2D, seen from the side. The turned length runs from X=0 to
         /// -Laenge and the clamping zone runs past that by Einspannlaenge. Diameters are halved to
@@ -158,7 +154,7 @@ namespace nccad
                 OpenGL.glVertex3f(-Laenge - Einspannlaenge, -Da / 2 - 5, 0);
                 OpenGL.glVertex3f(-Laenge - Einspannlaenge, Da / 2 + 5, 0);
                 OpenGL.glEnd();
-                if ((A.File_Data[A.FileNr].Betriebsmode == (int)enMode.Simulation))
+                if ((A.File_Data[A.FileNr].Betriebsmode == (int)A.dEnum.BETRIEBSMODUS.SIMULATION_INT))
                 {
                     KOSYTEXT Gravurtext = new KOSYTEXT();
                     RECHTECK Rechteck = new RECHTECK();
@@ -260,7 +256,7 @@ namespace nccad
             Winkel = Gravurtext.Winkel;
             Mirror = Gravurtext.MirrorFlag;
 
-            StartPunkt = CAM.GetTextStartPunkt(Rechteck.Mittelpunkt, Winkel, Laenge, Breite, Mirror);
+            StartPunkt = CM_M.CAM.GetTextStartPunkt(Rechteck.Mittelpunkt, Winkel, Laenge, Breite, Mirror);
             xStart = StartPunkt.X;
             yStart = StartPunkt.Y;
             Schrifthoehe = Gravurtext.TextHeight;
@@ -318,7 +314,7 @@ namespace nccad
                 // Lays out one RTF line as tool paths in TempBahn and moves yStartText down by ref
                 // for the next line. The stream and the counter it writes to are throwaway values,
                 // because only the geometry is needed here.
-                CAM.RtfMillSingleLine(A.rtbTemp, ZeilenNr, xStart, yStart, Laenge, ref yStartText, Winkel, Mirror, ref TempBahn, ref BahnCounterDummy, Technologie, true, DummySW, LineReturn, ref Nr);
+                CM_M.CAM.RtfMillSingleLine(A.rtbTemp, ZeilenNr, xStart, yStart, Laenge, ref yStartText, Winkel, Mirror, ref TempBahn, ref BahnCounterDummy, Technologie, true, DummySW, LineReturn, ref Nr);
 
                 for (int TempBahnNr = 0; TempBahnNr < TempBahn.Length; TempBahnNr++)
                 {
@@ -486,7 +482,7 @@ namespace nccad
             Winkel = Gravurtext.Winkel;
             Mirror = Gravurtext.MirrorFlag;
 
-            StartPunkt = CAM.GetTextStartPunkt(Rechteck.Mittelpunkt, Winkel, Laenge, Breite, Mirror);
+            StartPunkt = CM_M.CAM.GetTextStartPunkt(Rechteck.Mittelpunkt, Winkel, Laenge, Breite, Mirror);
             xStart = StartPunkt.X;
             yStart = StartPunkt.Y;
             Schrifthoehe = Gravurtext.TextHeight;

@@ -11,18 +11,12 @@ using AForge.Video.DirectShow;
 using CM_M;
 using CmodSTL;
 using DllImport;
-using INI;
 using KOSY_UTILS;
-using KreisKorrektur;
 using MWBridge;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using mwEntities;
-using nccad.My;
-using nccad.My.Resources;
 using OpenGLSharp;
 using OpenGLSharp.SceneGraph;
-using OPG;
 using STRUDAT;
 
 namespace nccad
@@ -30,7 +24,6 @@ namespace nccad
 	public partial class OPGL_Draw
 	{
 
-		private frmMaster myMaster;
 
 		public void OPGL_GravurTextBogenDraw(int ObjektNummer, int EbeneNr, bool TempFlag)
 		{
@@ -165,7 +158,7 @@ namespace nccad
 					// The mirror flag read above is replaced by 0 before every line is laid out.
 					m = 0;
 					OK_Flag = true;
-					CAM.RtfDrawSingleLine_GravAmBogen(DAT.A.rtbTemp, ZLi, X, Y_P0, ref XAlt, Y, m, ref NeueLinie, ref kk, TK, BT, KT, OK_Flag, StrWr, RestLaufStr, ref i);
+					CM_M.CAM.RtfDrawSingleLine_GravAmBogen(DAT.A.rtbTemp, ZLi, X, Y_P0, ref XAlt, Y, m, ref NeueLinie, ref kk, TK, BT, KT, OK_Flag, StrWr, RestLaufStr, ref i);
 					for (ii = 0; ii < NeueLinie.Length; ii++)
 					{
 						// GLBahn grows in steps of 50 while j counts the filled entries. The

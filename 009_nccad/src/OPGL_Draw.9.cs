@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using STRUDAT;
-using Interpreter;
 
-using OpenGLSharp.GlutEnum;
 using OpenGLSharp.SceneGraph;
 using DllImport;
 using MAGL;
@@ -15,7 +13,6 @@ namespace nccad
 {
     public partial class OPGL_Draw
     {
-        private frmMaster myMaster = null;
 
         /// <summary>
         /// Draws one circle of layer EbeneNr and records its snap points. With TempFlag set, the
