@@ -25,13 +25,11 @@ namespace DAT
         static public int FirstSpoolLoop;
         static public int DoutDynLaserDrv;
 
-        /// <summary>Object kinds (CAD_DATEN.Typ) of joined lines and arcs, the drawing reference point and the outside thread.</summary>
+        /// <summary>Object kinds for the objects made when joining lines and arcs.</summary>
         public enum CAD_Typ
         {
             Gerade = 2,
             Kreisbogen = 5,
-            ZEICHENBEZUGSPUNKT = 28,
-            GEWINDE_AUSSEN = 104,
         }
 
         /// <summary>Bits of the change kinds a folder watch reports, and the IPC bit of CUSTOMSETTINGS.DevFlag.</summary>

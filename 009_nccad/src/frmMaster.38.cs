@@ -327,7 +327,7 @@ namespace nccad
             CADFunktionenZuruecksetzen();
             SelektierteObjekte_zuruecksetzen();
             btnCADBezugspunkt.Checked = true;
-            DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = (int)DAT.A.CAD_Typ.ZEICHENBEZUGSPUNKT;
+            DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = (int)CAD_Typ.ZEICHENBEZUGSPUNKT;
             // The reference point only documents the drawing. It is placed in group 0 rather than
             // in the active group.
             DAT.A.CAD_Daten[DAT.A.FileNr][0].Dokumentation = true;                  // Nur fuer Zeichnungsdokumentation  
@@ -341,7 +341,7 @@ namespace nccad
             // The previous group is remembered before Gruppe_aktiv is forced to 0. This lets the
             // earlier group be restored once the reference point is finished.
             LastGruppe_aktiv = Gruppe_aktiv;
-            ObjektdatenFelderAnzeigen_zusammen((int)DAT.A.CAD_Typ.ZEICHENBEZUGSPUNKT);
+            ObjektdatenFelderAnzeigen_zusammen((int)CAD_Typ.ZEICHENBEZUGSPUNKT);
             Bedienpanel_CAD_CAM_Tree_anpassen(true, false, true);
             Gruppe_aktiv = 0;
             GruppePruefen_Anlegen();
@@ -356,7 +356,7 @@ namespace nccad
         {
             for (int i = 1; i <= DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count; i++)
             {
-                if ((DAT.A.CAD_Daten[DAT.A.FileNr][i].Typ == (int)DAT.A.CAD_Typ.ZEICHENBEZUGSPUNKT))
+                if ((DAT.A.CAD_Daten[DAT.A.FileNr][i].Typ == (int)CAD_Typ.ZEICHENBEZUGSPUNKT))
                 {
                     ZeichBezugX = DAT.A.CAD_Daten[DAT.A.FileNr][i].Punkt.X;
                     ZeichBezugY = DAT.A.CAD_Daten[DAT.A.FileNr][i].Punkt.Y;
@@ -381,10 +381,10 @@ namespace nccad
             EingestellterFangFlagSetzen();
             labStatus0.Text = TexteNccad.GetText("WH370");
             labStatus1.Text = TexteNccad.GetText("WH57");
-            DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = (int)DAT.A.CAD_Typ.GEWINDE_AUSSEN;
+            DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = (int)CAD_Typ.GEWINDE_AUSSEN;
             DialogTechnologie.Technologie_Datenfelder_zuruecksetzen();
             DialogZeichnungsteil.Eingabehilfe_GewindeAussen();
-            ObjektdatenFelderAnzeigen_zusammen((int)DAT.A.CAD_Typ.GEWINDE_AUSSEN);
+            ObjektdatenFelderAnzeigen_zusammen((int)CAD_Typ.GEWINDE_AUSSEN);
             Bedienpanel_CAD_CAM_Tree_anpassen(true, true, true);
             GruppePruefen_Anlegen();
             DialogZeichnungsteil.rbtnBezugspunkt1.Checked = true;
@@ -405,7 +405,7 @@ namespace nccad
             ZeichBezugY = 0;
             for (int i = 1; i <= DAT.A.File_Data[FileNr].CAD_Daten_Count; i++)
             {
-                if ((DAT.A.CAD_Daten[FileNr][i].Typ == (int)DAT.A.CAD_Typ.ZEICHENBEZUGSPUNKT))
+                if ((DAT.A.CAD_Daten[FileNr][i].Typ == (int)CAD_Typ.ZEICHENBEZUGSPUNKT))
                 {
                     ZeichBezugX = DAT.A.CAD_Daten[FileNr][i].Punkt.X;
                     ZeichBezugY = DAT.A.CAD_Daten[FileNr][i].Punkt.Y;
