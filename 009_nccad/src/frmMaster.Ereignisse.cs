@@ -185,6 +185,7 @@ namespace nccad
         /// </summary>
         private void ZeichenpunktSetzen()
         {
+            TeilVorbereiten();
             bool Fertig = false;
             bool ZweiPunkte = btnCADGerade.Checked || btnCADRechteck2P.Checked || btnCADLangloch.Checked ||
                               btnCADGravurtextmaxmz.Checked || btnCADBeschriftungMaxMz.Checked || btnCADGravurtext.Checked ||
@@ -259,12 +260,67 @@ namespace nccad
         }
 
         /// <summary>
+        /// Storing a part empties slot 0 while the tool stays on. The next part then gets the kind
+        /// that the tool's button sets when it is switched on (btnCAD..._MouseDown), and the
+        /// dimensions and the reference point again count as documentation, outside any group.
+        /// </summary>
+        private void TeilVorbereiten()
+        {
+            if (DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ != 0)
+                return;
+            int Typ = ZeichenwerkzeugTyp();
+            DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ = Typ;
+            if ((Typ >= 19 && Typ <= 23) || Typ == (int)STRUDAT.CAD_Typ.ZEICHENBEZUGSPUNKT)
+            {
+                DAT.A.CAD_Daten[DAT.A.FileNr][0].Dokumentation = true;
+                DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie.Group = 0;
+            }
+        }
+
+        /// <summary>The part kind (CAD_DATEN.Typ) that the button of the drawing tool in use sets; 0 for none.</summary>
+        private int ZeichenwerkzeugTyp()
+        {
+            if (btnCADGerade.Checked || btnCADTangente.Checked || btnCADTangente_Aussen.Checked || btnCADTangente_Innen.Checked) return 2;
+            if (btnCADRechteck2P.Checked) return (int)DAT.A.dEnum.SEGMENTTYPEN.SEGMENT_P2R;
+            if (btnCADKreis.Checked) return 4;
+            if (btnCADBogen.Checked) return 5;
+            if (btnCADPolygon.Checked) return 6;
+            if (btnCADGravurtextmaxez.Checked) return 7;
+            if (btnCADGravurtextmaxmz.Checked) return 8;
+            if (btnCADGravurtext.Checked) return 9;
+            if (btnCADGravurtextBogen.Checked) return 10;
+            if (btnCADGravurtextBogenMaxEz.Checked) return 11;
+            if (btnCADPunkt.Checked) return 12;
+            if (btnCADPunkteListe.Checked) return 13;
+            if (btnKurveInterpolation.Checked) return 14;
+            if (btnKurveApproximation.Checked) return 15;
+            if (btnCADLangloch.Checked) return 17;
+            if (btnCADEllipse.Checked) return 18;
+            if (btnCADBemassungHorizontal.Checked) return (int)KOSY_UTILS.Konstanten.KONTUR.BEM_HORIZONT;
+            if (btnCADBemassungVertikal.Checked) return (int)KOSY_UTILS.Konstanten.KONTUR.BEM_VERTIKAL;
+            if (btnCADBemassungSchraeg.Checked) return 21;
+            if (btnCADBemassungWinkel.Checked) return 22;
+            if (btnCADBemassungRadius.Checked) return 23;
+            if (btnCADAusspannposition.Checked) return 25;
+            if (btnCADBezugspunkt.Checked) return (int)STRUDAT.CAD_Typ.ZEICHENBEZUGSPUNKT;
+            if (btnCadBeschriftugMaxEz.Checked) return 30;
+            if (btnCADBeschriftungMaxMz.Checked) return 33;
+            if (btnCADGewinde.Checked) return 49;
+            if (btnCADAbstechen.Checked) return 51;
+            if (btnCADGewindeInnen.Checked) return 103;
+            if (btnCADGewindeAussen.Checked) return 104;
+            if (btnCAD_NCpunkt.Checked) return 200;
+            return 0;
+        }
+
+        /// <summary>
         /// A click adds the cursor point as a new line "x,y" (relative to the drawing origin) to
         /// the point list of the part dialog, from which PolygonErzeugen / PunkteListeErzeugen
         /// build the part; a double click ends the list with the empty lines that finish it.
         /// </summary>
         private void StuetzpunktSetzen(bool Abschliessen)
         {
+            TeilVorbereiten();
             RichTextBox Liste = DialogZeichnungsteil.rtbZTeil;
             if (Abschliessen)
             {
