@@ -292,7 +292,6 @@ namespace nccad
                 tabctrlProzesskette.SelectedTab = tabpageSTART;
                 return;
             }
-            NCEditorPruefenAndocken();
             Bedienpanel_CAD_CAM_Tree_anpassen(false, false, false);
             pnlSIMULATIONSteuerung.Parent = tabctrlFiles.TabPages[DAT.A.FileNr - 1];
             pnlSIMULATIONSteuerung.Dock = DockStyle.Right;
@@ -304,7 +303,6 @@ namespace nccad
                 Flag_CAM_Changed = false;
                 Flag_NC_Changed = false;
             }
-            DialogNC_Editor.Visible = Fensterstatus.DialogNC_Editor_Sichtbar && btnNC_Editor_oeffnen.Checked;
             OpenGLPanel.Refresh();
         }
 
