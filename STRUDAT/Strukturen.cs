@@ -222,7 +222,7 @@ namespace STRUDAT.Strukturen
         public int RelaisVor;
         public double Rueckstellmass;
         public double SchlichtenAufmass;
-        public int SchlichtenUebermass;
+        public double SchlichtenUebermass;
         public double SchlichtHoeheRadZustellung;
         public double SichAbstand;
         public double SichAbstandZ;
@@ -843,19 +843,41 @@ namespace STRUDAT.Strukturen
 
     public struct ZEICHNUNGSTEILE_COUNT
     {
+        public int ActualDate;
         public int Approximation;
+        public int Ausspann;
+        public int Bezugspunkt;
         public int Boegen;
+        public int CNCpunkte;
         public int D3DPolygon;
+        public int DateCreated;
+        public int DateModified;
+        public int DatePrinted;
         public int EinsAbstechen;
         public int Ellipse;
+        public int FileName;
         public int Geraden;
+        public int Gewinde;
+        public int GewindeAussen;
+        public int GewindeInnen;
+        public int Gravuren;
+        public int Gravuren_maxEz;
+        public int Gravuren_maxMz;
+        public int GravurenBogen;
+        public int GravurenMaxEzBogen;
         public int Interpolation;
         public int Kreise;
         public int Langloecher;
+        public int OldBeschriftung;
+        public int OldBeschriftungMultiLine;
         public int Polygone;
         public int Punkte;
+        public int PunkteListe;
         public int Rechtecke;
+        public int STL;
         public int Symbole;
+        public int UserCreated;
+        public int UserModified;
     }
 
     public struct SCHNITTTYP
@@ -1038,6 +1060,19 @@ namespace STRUDAT.Strukturen
 
     public struct FENSTERSTATUS
     {
+        public bool DialogAbschluss_Sichtbar;
+        public bool DialogBaum_Sichtbar;
+        public bool DialogGravurBogenMaxEz_Sichtbar;
+        public bool DialogGravurBogen_Sichtbar;
+        public bool DialogGravur_Sichtbar;
+        public bool DialogGravur_max_ez_Sichtbar;
+        public bool DialogGravur_max_mz_Sichtbar;
+        public bool DialogNC_Editor_Sichtbar;
+        public bool DialogNcPunkt_Sichtbar;
+        public bool DialogTechnologie_Sichtbar;
+        public bool DialogZeichnungsteil_Sichtbar;
+        public bool STLViewer_Sichtbar;
+        public bool ZeichenfensterAktiv;
     }
 
     public struct CUSTOMSETTINGS

@@ -1,4 +1,3 @@
-using MOVE;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -7,49 +6,6 @@ namespace nccad
 {
   public partial class frmMaster : Form
   {
-    internal static frmTree DialogBaum;
-    internal static frmZeichnungsteil DialogZeichnungsteil;
-    internal static frmTechnologiedateneditor_erw DialogTechnologie;
-    internal static frmAbschluss DialogAbschluss;
-    public static frmGravurtext_max_ez GravurDialog_max_ez;
-    public static frmGravurtext_max_mz GravurDialog_max_mz;
-    public static frmGravurtext GravurDialog;
-    public static frmGravurtextBogen GravurBogenDialog;
-    public static frmGravurtextBogenMaxEz GravurBogenDialogMaxEz;
-    internal static frmNCpunkt DialogNCpunkt;
-    private XPExplorerBar.TaskPane taskPaneCAD;
-    private XPExplorerBar.TaskPane taskPaneStart;
-    private XPExplorerBar.TaskPane taskPaneSimulation;
-    private XPExplorerBar.TaskPane taskPaneAusgabe;
-    private ToolStripSplitButton sbtnWerkstueckansicht;
-    internal ToolStripButton btnCADGravurtextBogenMaxEz;
-    public System.Windows.Forms.Timer tmrToolTipShow;
-    internal ToolStripMenuItem mnuAnsichtWerkstueckBearbeitet;
-    internal ToolStripMenuItem mnuAnsichtWerkstueckBearbeitetFin;
-    internal ToolStripButton btnCADSkalieren;
-    internal ToolStripButton btnCADGravurtextmaxez;
-    internal ToolStripButton btnCADGravurtextmaxmz;
-    internal ToolStripButton btnCADGravurtextBogen;
-    internal ToolStripButton btnCADKnotenwerkzeug;
-    internal ToolStripButton btnCADGravurtext;
-    public OpenGLSharp.SceneGraph.OpenGLPanel OpenGLPanel;
-    internal ToolStripMenuItem mnuBildschirm1024x768;
-    internal ToolStripMenuItem mnuAnsichtWerkstueckUnbearbeitet;
-    internal ToolStripButton btnCadBeschriftugMaxEz;
-    internal ToolStripButton btnCADBeschriftungMaxMz;
-    internal ToolStripButton btnCAD_NCpunkt;
-    public static STRUDAT.Strukturen.ZEICHNUNGSTEILE_COUNT Zeichnungsteile_Count;
-    public static int RelaisVor;
-    public static int RelaisNach;
-    public static int DinVorOffen;
-    public static int DinVorGeschl;
-    public static int DinNachOffen;
-    public static int DinNachGeschl;
-    public static int DosRelVor;
-    public static STRUDAT.Strukturen.ARBEITSWERTE_CAD CADValTemp;
-    public static bool ToolTip_Dialog_geoeffnet;
-    public static STRUDAT.Strukturen.FENSTERSTATUS Fensterstatus;
-    public static int Zeichnungsteil_geladen_f_Bearbeitung;
 
     private void mnuBildschirm1024x768_Click(object sender, EventArgs e)
     {
@@ -225,7 +181,7 @@ namespace nccad
     public void Bedienpanel_CAD_CAM_Tree_anpassen(
       bool CAD_Sichtbar,
       bool CAM_Sichtbar,
-      bool Tree_Sichtbar)
+      bool Tree_Sichtbar = true)
     {
       if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode < 1 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode > 999)
         return;
@@ -310,7 +266,7 @@ namespace nccad
     private void tmrToolTipShow_Tick(object sender, EventArgs e)
     {
       this.tmrToolTipShow.Enabled = false;
-      nccad.frmMaster.ToolTip_Dialog.Visible = true;
+      this.ToolTip_Dialog.Visible = true;
       nccad.frmMaster.ToolTip_Dialog_geoeffnet = true;
     }
   }

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
-using TNCAD;
 using System.Drawing;
 using MISC;
 using KOSY_UTILS;
@@ -13,16 +12,6 @@ namespace nccad
 	public partial class frmMaster : System.Windows.Forms.Form
 	{
 
-		//Das Formular überschreibt den Löschvorgang, um die Komponentenliste zu bereinigen.
-		[DebuggerNonUserCode()]
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
 
         private void UpdateLink_Drehen()
         {
