@@ -483,10 +483,9 @@ namespace STRUDAT
         public const int AUSSPANNPUNKT_CAD = 25;
         public const int BEZUGSPUNKT_CAD = 28;
         public const int BESCHRIFTUNG_MAX_EZ_CAD = 30;
-        // The outer and inner thread lines have no kind of their own elsewhere; these two numbers
-        // are kept apart from the codes in use.
-        public const int GEWINDE_AUSSEN_CAD = 45;
-        public const int GEWINDE_INNEN_CAD = 46;
+        // The outer and inner thread lines: the thread tools and the node tool store 104 and 103.
+        public const int GEWINDE_AUSSEN_CAD = 104;
+        public const int GEWINDE_INNEN_CAD = 103;
         public const int BESCHRIFTUNG_MAX_MZ_CAD = 33;
         public const int GEWINDE_CAD = 49;
         public const int EINABSTECHEN_CAD = 51;
@@ -538,7 +537,7 @@ namespace STRUDAT
         PUNKT = 12,
         ELLIPSE = 18,
         ZEICHENBEZUGSPUNKT = 28,
-        GEWINDE_AUSSEN = 45,
+        GEWINDE_AUSSEN = 104,
         WERKZEUGENTRY_PUNKT = 301,
         WERKZEUGEXIT_PUNKT = 302,
         PARKETAXIALLINIE = 303,
