@@ -1,13 +1,10 @@
 using System;
 using System.Windows.Forms;
-using DATSTR = STRUDAT.Allgemein;
-using Konst = STRUKONST.Allgemein;
 
 namespace KOSY_MOVE
 {
-	public class Move_Kosy
+	public partial class Move_Kosy
 	{
-		OUTM.OutCOM myOutCOM;
 		public void SetzeBremsenGlobal( int localMotor, bool fuerBewegung, out int ErrorCode )
 		{
 			int bitFeld;
@@ -127,7 +124,7 @@ namespace KOSY_MOVE
 							if(pause > 0)
 								myOutCOM.Pause(pause);
 						}
-						myOutCOM.SendDoutWortAchsen( bitFeld, dowaMaske, ref ErrorCode );
+						myOutCOM.SendDoutWortAchsen( bitFeld, dowaMaske, out ErrorCode );
 
 						pause = MaximaleWartezeitNachAchsBremsenSchalten(relaisMaske, fuerBewegung);
 						if(pause > 0)
@@ -259,7 +256,7 @@ namespace KOSY_MOVE
 						// hold the new state.
 						if(ErrorCode != 0) return;
 
-						myOutCOM.SendDoutWortAchsen( bitFeld, dowaMaske, ref ErrorCode );
+						myOutCOM.SendDoutWortAchsen( bitFeld, dowaMaske, out ErrorCode );
 						if(ErrorCode != 0) return;
 						
 						// After switching, wait the longest open or close delay among the selected

@@ -1,16 +1,12 @@
 using System.Windows.Forms;
 using STRUDAT.Strukturen;
-using DEV_UTILS.BasicMethods;
-using MISC.BasicItemsMethods;
 using OpenGLSharp.SceneGraph;
-using KOSY_MOVE.Basic;
 using MISC;
 
 namespace nccad
 {
     public partial class OPGL_Draw
     {
-        private frmMaster myMaster = null;
 
         // Objektzeichnung mit Breit- und Tiefeninformation
 

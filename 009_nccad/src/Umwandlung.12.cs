@@ -2,10 +2,11 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Globalization;
+using STRUDAT.Strukturen;
 
 namespace nccad
 {
-    internal class Umwandlung
+    internal partial class Umwandlung
     {
         /// <summary>
         /// Traces a contour from the marked lines, open polygons and arcs through the native

@@ -1,25 +1,17 @@
 using nccad.Properties;
-using LANG;
 using UTIL;
 using DRATAVAN;
 using DAT;
-using PLAN;
-using KONSTANTEN_UND_ENUMERATIONS;
 using OpenGLSharp.SceneGraph;
 using System.Windows.Forms;
-using PEG;
-using CoordinatesCaM;
 
 namespace nccad
 {
     public partial class frmMaster : System.Windows.Forms.Form
     {
-        public static OPGL_Draw myOPGLDraw;
 
         #region 3D
 
-        private static STRUDAT.Strukturen.GERADE AktuelleGerade_Polygon;
-        public static bool AktuelleGeradeAnzeigen = false;
 
         #region CSG
 

@@ -8,8 +8,6 @@ using INTERPRETER;
 using KOSY_MOVE;
 using ModuleWorks;
 using MWBridge;
-using nccad.Basic_Operations;
-using nccad.Idle;
 using Sprache_nccad;
 using System.Threading;
 
@@ -290,7 +288,7 @@ namespace nccad
             bool bFlag = false;
             // BLDCerlaubt is changed only when the command line has the option. Otherwise the
             // existing setting stays.
-            if (MISC.SetupHelper.CheckCmdLineBLDC(ref bFlag)) DAT.A.CustSet.BLDCerlaubt = bFlag;
+            if (MISC.SetupHelper.CheckCmdLineBLDC(out bFlag)) DAT.A.CustSet.BLDCerlaubt = bFlag;
 
             myHandSteuerung = new frmHandsteuerung(this);
             // HSF gets myOutCOM, myMoveKosy and myNcDI as they are at this point, so those must be
@@ -663,7 +661,6 @@ namespace nccad
         public ToolStripButton tsbDummy = new ToolStripButton();
         private RadioButton[] rbtnKonfigurationen = new RadioButton[4];
         public CmodSTL.modSurface myModSurface = new CmodSTL.modSurface();
-        private IContainer components = null;
 
         /// <summary>
         /// Panel and tab page arrays must line up by index. Panel i belongs to tab page i, and both

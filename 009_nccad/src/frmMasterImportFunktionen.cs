@@ -6,16 +6,10 @@ using System.Windows.Forms;
 using System.Resources;
 using AForge.Video;
 
-using PluginGF;
-using Plugin;
-using Interpreter;
-using CmodSTEP;
 using CmodSTL;
-using RestoreLib;
 using System.IO.Ports;
 using KOSY_MOVE;
 
-using CAD;
 namespace nccad
 {
 	public partial class frmMaster
@@ -149,7 +143,7 @@ namespace nccad
             WerkstueckabmessungenEinlesen(ref Werkstueck_Erstellen,
                 Pfad,
                 ref Werkstueckabmessungen,
-                ref FileData);
+                ref FileData, 0);
 
             // A header with every dimension still at zero means no stock was given. The program is
             // then treated as a contour, and Werkstueckabmessungen_Vorgabe keeps its earlier
