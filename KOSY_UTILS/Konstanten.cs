@@ -13,5 +13,12 @@ namespace KOSY_UTILS
             SYMBOL = 31,
             BITMAP = 48
         }
+
+        /// <summary>
+        /// RECHTECK.Flag_BP of the text frame: the reference corner P1 (1), which the corner
+        /// handlers swap as they swap the centre, and the centre (5).
+        /// </summary>
+        public const int Flag_BP_RECHTECK_LINKSMITTE = 1;
+        public const int Flag_BP_MITTE_RECHTECK = 5;
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using nccad.Sprache_nccad;
+using Sprache_nccad;
 
 namespace nccad
 {

@@ -147,19 +147,19 @@ namespace nccad
 
         private void SetzeTexte()
         {
-            this.Text = Sprache_nccad.TexteNccad.GetText((int)nccad.Sprache_nccad.MsgId.msgb10442);
-            gbxSTLFacettierung.Text = Sprache_nccad.TexteNccad.GetText((int)nccad.Sprache_nccad.MsgId.msgb8376);
-            lblSTLFacettierung.Text = Sprache_nccad.TexteNccad.GetText((int)nccad.Sprache_nccad.MsgId.msgb10443);
-            btnAbbrechen.Text = Sprache_nccad.TexteNccad.GetText((int)nccad.Sprache_nccad.MsgId.msgb4318);
-            btnOK.Text = Sprache_nccad.TexteNccad.GetText((int)nccad.Sprache_nccad.MsgId.msgb3834);
-            btnSpeichern.Text = Sprache_nccad.TexteNccad.GetText((int)nccad.Sprache_nccad.MsgId.msgb8414);
-            rbtnSehnenlaege.Text = Sprache_nccad.TexteNccad.GetText((int)nccad.Sprache_nccad.MsgId.msgb10473);
-            gbxAufloesung.Text = Sprache_nccad.TexteNccad.GetText((int)nccad.Sprache_nccad.MsgId.msgb10479);
-            rbtnSegmentHoehe.Text = Sprache_nccad.TexteNccad.GetText((int)nccad.Sprache_nccad.MsgId.msgb10478);
-            gbxDrehFraes.Text = Sprache_nccad.TexteNccad.GetText((int)nccad.Sprache_nccad.MsgId.msgb10644);
-            lblAnzahlEbenen.Text = Sprache_nccad.TexteNccad.GetText((int)nccad.Sprache_nccad.MsgId.msgb10645);
-            rbtn2Ebenen.Text = Sprache_nccad.TexteNccad.GetText((int)nccad.Sprache_nccad.MsgId.msgb10646);
-            rbtn4Ebenen.Text = Sprache_nccad.TexteNccad.GetText((int)nccad.Sprache_nccad.MsgId.msgb10647);
+            this.Text = Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.MsgId.msgb10442);
+            gbxSTLFacettierung.Text = Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.MsgId.msgb8376);
+            lblSTLFacettierung.Text = Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.MsgId.msgb10443);
+            btnAbbrechen.Text = Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.MsgId.msgb4318);
+            btnOK.Text = Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.MsgId.msgb3834);
+            btnSpeichern.Text = Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.MsgId.msgb8414);
+            rbtnSehnenlaege.Text = Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.MsgId.msgb10473);
+            gbxAufloesung.Text = Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.MsgId.msgb10479);
+            rbtnSegmentHoehe.Text = Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.MsgId.msgb10478);
+            gbxDrehFraes.Text = Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.MsgId.msgb10644);
+            lblAnzahlEbenen.Text = Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.MsgId.msgb10645);
+            rbtn2Ebenen.Text = Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.MsgId.msgb10646);
+            rbtn4Ebenen.Text = Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.MsgId.msgb10647);
         }
 
         private void rbtnSehnenlaege_CheckedChanged(object sender, EventArgs e)

@@ -1,14 +1,11 @@
 using System;
 using System.Windows.Forms;
-using MsgBox;
 using CodeConverter;
 using MAGL;
 using KOSY_UTILS;
 using STRUDAT;
 using KOSY_MOVE;
 using DAT;
-using PLUGIN;
-using ModNccadPlugin;
 using System.Globalization;
 namespace nccad
 {

@@ -26,7 +26,7 @@ namespace nccad
 				// double.
 				var withBlock = new StringUtils();
 				//Mittelpunktskoordinaten
-				DAT.A.CAD_Daten[A.FileNr][0].Typ = (int)en_Objekttyp.GravurText;
+				DAT.A.CAD_Daten[A.FileNr][0].Typ = (int)STRUDAT.CAD_TYPEN.TEXTGRAVUR;
 				//-------------------------------------------------------
 				//Falls Mittelpunkt-Koordinaten vorhanden sind
 				//-------------------------------------------------------
@@ -188,7 +188,7 @@ namespace nccad
 				//Falls Zeichnungsteil schon geladen ist!
 				if (frmMaster.Zeichnungsteil_geladen_f_Bearbeitung > 0) {
 					//Falls Objekt ein RECHTECK ist!
-					if (DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ == (int)en_Objekttyp.GravurText) {
+					if (DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ == (int)STRUDAT.CAD_TYPEN.TEXTGRAVUR) {
 						// Flag_BP values used here: 1 to 4 are corners and 5 is the centre.
 						int BPAlt = DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.Flag_BP;
 						//---------------------------------------------
@@ -302,7 +302,7 @@ namespace nccad
 				//Falls Zeichnungsteil schon geladen ist!
 				if (frmMaster.Zeichnungsteil_geladen_f_Bearbeitung > 0) {
 					//Falls Objekt ein RECHTECK ist!
-					if (DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ == (int)en_Objekttyp.GravurText) {
+					if (DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ == (int)STRUDAT.CAD_TYPEN.TEXTGRAVUR) {
 						int BPAlt = DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.Flag_BP;
 						//---------------------------------------------
 						//Falls vorher "Mittelpunkt" Bezugspunkt war

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using MAGL;
 using STRUDAT;
+using KOSY_UTILS;
 using INTERPRETER;
 
 using System.Globalization;
@@ -19,7 +20,7 @@ namespace nccad {
       rbtnBezugspunkt4.TabStop = false;
       if (rbtnBezugspunkt4.Checked == true) {
         if (frmMaster.Zeichnungsteil_geladen_f_Bearbeitung > 0) {
-          if (DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ == Konstanten.CAD_SYMBOL_RECHTECK) {
+          if (DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ == (int)STRUDAT.CAD_TYPEN.RECHTECK) {
             int Flag_BP = DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.Flag_BP;
 
             //wenn Modus mitte ist, Rechteck vorher einmal berechnen (um auf FlagBP zu kommen)
@@ -115,7 +116,7 @@ namespace nccad {
       rbtnBezugspunkt3.TabStop = false;
       if (rbtnBezugspunkt3.Checked == true) {
         if (frmMaster.Zeichnungsteil_geladen_f_Bearbeitung > 0) {
-          if (DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ == Konstanten.CAD_SYMBOL_RECHTECK) {
+          if (DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ == (int)STRUDAT.CAD_TYPEN.RECHTECK) {
             int Flag_BP = DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.Flag_BP;
 
             //wenn Modus mitte ist, Rechteck vorher einmal berechnen (um auf FlagBP zu kommen)
@@ -198,7 +199,7 @@ namespace nccad {
     /// </summary>
     private void rbtnBezugspunkt5_CheckedChanged(object sender, EventArgs e) {
       rbtnBezugspunkt5.TabStop = false;
-      if (DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ == Konstanten.CAD_SYMBOL_RECHTECK) {
+      if (DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Typ == (int)STRUDAT.CAD_TYPEN.RECHTECK) {
         DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.Flag_BP = Konstanten.Flag_BP_MITTE_RECHTECK;
         // Both the part and entry 0 must carry the same flag, as in the corner handlers.
         DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Flag_BP = Konstanten.Flag_BP_MITTE_RECHTECK;

@@ -6,7 +6,6 @@ using MAGL;
 using KOSY_UTILS;
 using Sprache_nccad;
 using System.Drawing;
-using static nccad.Form1;
 using System.Globalization;
 
 

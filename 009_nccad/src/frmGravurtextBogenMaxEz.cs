@@ -9,18 +9,11 @@ using System.Media;
 using STRUDAT;
 using STRUDAT.Strukturen;
 using CM_M;
-using OGL;
-using INI = INI_FILE.IniFile;
-using FSPro;
 using MAGL;
-using COSYS = CoordinateSystem1;
-using DEV = DEV_UTILS.DEV_UTILS;
 using KOSY_MOVE;
 using DEVEXP = Microsoft.VisualBasic.Devices.Mouse;
 using MISC;
 using DllImport;
-using FSPSC = FSPro.clsFSPoptions;
-using FSPSTR = FSPro.clsFSPstructs;
 using KOSY_UTILS;
 
 namespace nccad
@@ -158,7 +151,7 @@ namespace nccad
 
 				// The sequence counts as active only if the text contains a number placeholder and
 				// the stored flag is also set.
-				if (CAM.CheckNumInGravur(DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects.ElementAt(1)].GravurText.Text) &&
+				if (OPGL_Draw.CheckNumInGravur(DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects.ElementAt(1)].GravurText.Text) &&
                     DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects.ElementAt(1)].GravurText.ZahlenfolgeAktiv)
 					cbxZahlenfolgeAktiv.Checked = true;
 				else
@@ -348,7 +341,7 @@ namespace nccad
                         gravText.FontHeight = myStrUtls.StringToDouble(cmbSchrifthoehe.Text);
                     gravText.FontAngle = myStrUtls.StringToDouble(txtTextneigung.Text) * Math.PI / 180;
                     gravText.FontName = cmbSchriftart.Text;
-                    gravText.GravurtextMitZaehler = CAM.CheckNumInGravur(gravText.Text);
+                    gravText.GravurtextMitZaehler = OPGL_Draw.CheckNumInGravur(gravText.Text);
                     gravText.Startzahl = myStrUtls.StringToInt32(tbxStartzahl.Text);
                     gravText.Schrittweite = myStrUtls.StringToInt32(tbxSchrittweite.Text);
                     gravText.Zaehlerstand = myStrUtls.StringToInt32(tbxZaehlerstand.Text);
@@ -1158,7 +1151,7 @@ namespace nccad
 		{
 			bool p=false;
 
-			p = CAM.CheckNumInGravur(Gravtext) ;
+			p = OPGL_Draw.CheckNumInGravur(Gravtext) ;
 
 			return p;
 		}

@@ -836,7 +836,7 @@ namespace nccad
                 tbxFolgeNumSim.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F0}", DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.Zaehlerstand + DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.Schrittweite);
                 // The sequence counts as active only if the text contains a counter placeholder
                 // and the stored flag is set.
-                if (CAM.CheckNumInGravur(DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.Text) && DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.ZahlenfolgeAktiv == true)
+                if (OPGL_Draw.CheckNumInGravur(DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.Text) && DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.ZahlenfolgeAktiv == true)
                     cbxZahlenfolgeAktiv.Checked = true;
                 else
                     cbxZahlenfolgeAktiv.Checked = false;
@@ -937,7 +937,7 @@ namespace nccad
                     //Textschriftart
                     GravurTextTmp.FontName = cmbSchriftart.Text;
                     //MitZaehler
-                    GravurTextTmp.GravurtextMitZaehler = CM_M.CAM.CheckNumInGravur(GravurTextTmp.Text);
+                    GravurTextTmp.GravurtextMitZaehler = CM_M.OPGL_Draw.CheckNumInGravur(GravurTextTmp.Text);
                     GravurTextTmp.Startzahl = myStrUtls.StringToInt32(tbxStartzahl.Text);
                     GravurTextTmp.Schrittweite = myStrUtls.StringToInt32(tbxSchrittweite.Text);
                     GravurTextTmp.Zaehlerstand = myStrUtls.StringToInt32(tbxZaehlerstand.Text);
@@ -1335,7 +1335,7 @@ namespace nccad
         private static Boolean TextMitZaehler(string Gravtext)
         {
             Boolean erfolg = false;
-            erfolg = CM_M.CAM.CheckNumInGravur(Gravtext);
+            erfolg = CM_M.OPGL_Draw.CheckNumInGravur(Gravtext);
             return erfolg;
         }
 

@@ -103,7 +103,7 @@ namespace nccad
                                                                                             DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.Schrittweite);
                 // Bei geladenen Texten wird die Zahlenfolge nur aktiv wenn in der Datei noch eine echte Zahl im Text steht
                 // Wurde die letzte Ziffer gelöscht, gelten die Anfangseinstellungen der Gravurtextdatentypen
-                if (CM_M.CAM.CheckNumInGravur(DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.Text) &&
+                if (CM_M.OPGL_Draw.CheckNumInGravur(DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.Text) &&
                      DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.ZahlenfolgeAktiv == true) cbxZahlenfolgeAktiv.Checked = true;
                 else cbxZahlenfolgeAktiv.Checked = false;
 
@@ -373,7 +373,7 @@ namespace nccad
                     TEXTALIGN = (Int16)(TEXTALIGN * 4);
                     KT.TextAlign = (Int16)(KT.TextAlign | TEXTALIGN);
 
-                    KT.GravurtextMitZaehler = CAM.CheckNumInGravur(KT.Text);
+                    KT.GravurtextMitZaehler = OPGL_Draw.CheckNumInGravur(KT.Text);
                     KT.Startzahl = myStrUtls.StringToInt32(tbxStartzahl.Text);// Startzahl der Zählung kann im Projektordner editiert werden
                     KT.Schrittweite = myStrUtls.StringToInt32(tbxSchrittweite.Text);// Schrittweite der Zählung kann im Projektordner editiert werden
                     KT.Zaehlerstand = myStrUtls.StringToInt32(tbxZaehlerstand.Text);// interner aktueller Maschinenzählerwert
@@ -1054,7 +1054,7 @@ namespace nccad
         private static bool TextMitZaehler(string Gravtext)
         {
             bool mitZaehlerwert = false;
-            mitZaehlerwert = CAM.CheckNumInGravur(Gravtext);
+            mitZaehlerwert = OPGL_Draw.CheckNumInGravur(Gravtext);
             return mitZaehlerwert;
         }
 

@@ -372,18 +372,18 @@ namespace nccad
 		private void SetzeTexte()
 		{
 			// frmRegCodeInsert:
-			this.Text = nccad.Sprache_nccad.TexteNccad.GetText(10593);
-			gbxInformation.Text = nccad.Sprache_nccad.TexteNccad.GetText(10594);
+			this.Text = Sprache_nccad.TexteNccad.GetText(10593);
+			gbxInformation.Text = Sprache_nccad.TexteNccad.GetText(10594);
 
-			label2.Text = nccad.Sprache_nccad.TexteNccad.GetText(10590);
+			label2.Text = Sprache_nccad.TexteNccad.GetText(10590);
 
-			btnFromClipboard.Text = nccad.Sprache_nccad.TexteNccad.GetText(10596);
-			btnApplyRegCode.Text = nccad.Sprache_nccad.TexteNccad.GetText(10597);
-			btnRequestRegCode.Text = nccad.Sprache_nccad.TexteNccad.GetText(10598);
-			btnCancleRegistration.Text = nccad.Sprache_nccad.TexteNccad.GetText(10599);
+			btnFromClipboard.Text = Sprache_nccad.TexteNccad.GetText(10596);
+			btnApplyRegCode.Text = Sprache_nccad.TexteNccad.GetText(10597);
+			btnRequestRegCode.Text = Sprache_nccad.TexteNccad.GetText(10598);
+			btnCancleRegistration.Text = Sprache_nccad.TexteNccad.GetText(10599);
 
-			lblInformation.Text = nccad.Sprache_nccad.TexteNccad.GetText(10600);
-			lblInformation.Text += "\r\n\r\n" + nccad.Sprache_nccad.TexteNccad.GetText(10601);
+			lblInformation.Text = Sprache_nccad.TexteNccad.GetText(10600);
+			lblInformation.Text += "\r\n\r\n" + Sprache_nccad.TexteNccad.GetText(10601);
 		}
 
 

@@ -1542,7 +1542,7 @@ namespace nccad
                         switch (DAT.A.CAD_Daten[fileNr][ZTeil].Typ)
                         {
                             //' ------------------------LINE - Daten schreiben--------------------------------------
-                            case DAT.cCAD_GERADE: // LINE
+                            case KOSY_UTILS.Konstanten.Gerade: // LINE
                                 {
                                     writer.WriteStartElement("LINE");
 
@@ -1555,7 +1555,7 @@ namespace nccad
                                 }
 
                             //' -------------RECTANGLE - CADDatensatz schreiben ------------------------------------
-                            case DAT.cCAD_RECHTECK: // RECTANGLE
+                            case KOSY_UTILS.Konstanten.Rechteck: // RECTANGLE
                                 {
                                     writer.WriteStartElement("RECTANGLE");
 
@@ -1577,7 +1577,7 @@ namespace nccad
                                 }
 
                             //' -------------CIRCLE - Daten schreiben--------------------------------------
-                            case DAT.cCAD_KREIS: // CIRCLE
+                            case KOSY_UTILS.Konstanten.Kreis: // CIRCLE
                                 {
                                     writer.WriteStartElement("CIRCLE");
                                     INI_FILE_HANDLING.Xml.WritePUNKT(writer, "Center", DAT.A.CAD_Daten[fileNr][ZTeil].KreisBogen.M);
@@ -1590,7 +1590,7 @@ namespace nccad
                                     break;
                                 }
                             //' -------------ARC - Daten schreiben--------------------------------------
-                            case DAT.cCAD_BOGEN: // ARC
+                            case KOSY_UTILS.Konstanten.Bogen: // ARC
                                 {
                                     writer.WriteStartElement("ARC");
                                     INI_FILE_HANDLING.Xml.WritePUNKT(writer, "Center", DAT.A.CAD_Daten[fileNr][ZTeil].KreisBogen.M);
@@ -1603,7 +1603,7 @@ namespace nccad
                                     break;
                                 }
                             //' -------------POLYGON - Daten schreiben--------------------------------------
-                            case DAT.cCAD_POLYGON: // POLYGON
+                            case KOSY_UTILS.Konstanten.Polygon: // POLYGON
                                 {
                                     writer.WriteStartElement("POLYLINE");
                                     // Stored as LastIndex + 1 because the point array is 0-based
@@ -1620,7 +1620,7 @@ namespace nccad
                                 }
 
                             //' -------------GRAVURTEXT_MAX_EZ - Daten schreiben--------------------------------------
-                            case DAT.cCAD_GRAVURTEXT_MAX_EZ: // GRAVURTEXT_MAX_EZ
+                            case KOSY_UTILS.Konstanten.GR_Text_max_Linien_EZ: // GRAVURTEXT_MAX_EZ
                                 {
                                     writer.WriteStartElement("ENGRAVINGTEXT_MAX_EZ");
                                     INI_FILE_HANDLING.Xml.WritePUNKT(writer, "P1", DAT.A.CAD_Daten[fileNr][ZTeil].Rechteck.P1);
@@ -1648,7 +1648,7 @@ namespace nccad
                                 }
 
                             //' -------------GRAVURTEXT_MAX_MZ - Daten schreiben--------------------------------------
-                            case DAT.cCAD_GRAVURTEXT_MAX_MZ: // GRAVURTEXT_MAX_MZ
+                            case KOSY_UTILS.Konstanten.GR_Text_max_Linien_MZ: // GRAVURTEXT_MAX_MZ
                                 {
                                     writer.WriteStartElement("ENGRAVINGTEXT_MAX_MZ");
                                     // This text type embeds its frame as a nested RECTANGLE
@@ -1689,7 +1689,7 @@ namespace nccad
                                 }
 
                             //' -------------GRAVURTEXT - Daten schreiben--------------------------------------
-                            case DAT.cCAD_GRAVURTEXT: // GRAVURTEXT
+                            case KOSY_UTILS.Konstanten.GR_Text_max_Linien: // GRAVURTEXT
                                 {
                                     writer.WriteStartElement("ENGRAVINGTEXT");
                                     writer.WriteStartElement("RECTANGLE");
@@ -1722,7 +1722,7 @@ namespace nccad
                                     break;
                                 }
 
-                            case DAT.cCAD_GRAVURTEXT_BOGEN: // GRAVURTEXT_BOGEN
+                            case KOSY_UTILS.Konstanten.GR_Text: // GRAVURTEXT_BOGEN
                                 {
                                     writer.WriteStartElement("ENGRAVINGTEXTBOGEN");
                                     writer.WriteStartElement("BOGEN");
@@ -1752,7 +1752,7 @@ namespace nccad
                                     break;
                                 }
 
-                            case DAT.cCAD_GRAVURTEXT_BOGEN_MAX_EZ: // GRAVURTEXT_BOGEN_MAX_EZ
+                            case KOSY_UTILS.Konstanten.GR_Text_max_Linien_EZ_Bogen: // GRAVURTEXT_BOGEN_MAX_EZ
                                 {
                                     writer.WriteStartElement("ENGRAVINGTEXTBOGENMAXEZ");
                                     writer.WriteStartElement("BOGEN");
@@ -1791,7 +1791,7 @@ namespace nccad
                                     break;
                                 }
 
-                            case DAT.cCAD_POINT_LIST: // PUNKTELISTE
+                            case KOSY_UTILS.Konstanten.PunkteListe: // PUNKTELISTE
                                 {
                                     writer.WriteStartElement("POINTLIST");
                                     INI_FILE_HANDLING.Xml.WriteElementWithSimpleAttribute(writer, "NumberOfPoints", DAT.A.CAD_Daten[fileNr][ZTeil].PunkteListe.LastIndex + 1);
@@ -1803,7 +1803,7 @@ namespace nccad
                                 }
 
                             //' -------------OBLONGHOLE - CADDatensatz schreiben ------------
-                            case DAT.cCAD_RECHTECK_LANGLOCH:
+                            case KOSY_UTILS.Konstanten.Langloch:
                                 {
                                     writer.WriteStartElement("OBLONGHOLE");
 
@@ -1828,7 +1828,7 @@ namespace nccad
                                 }
 
                             //' -------------BITMAP - CADDatensatz schreiben ------------
-                            case DAT.cCAD_BITMAP:
+                            case KOSY_UTILS.Konstanten.CadBitmap:
                                 {
                                     writer.WriteStartElement("Bitmap");
                                     writer.WriteStartElement("RECTANGLE");
@@ -1852,7 +1852,7 @@ namespace nccad
                                 }
 
                             //' -------------ELLIPSE - Daten schreiben------
-                            case DAT.cCAD_ELLIPSE: // ELLIPSE
+                            case KOSY_UTILS.Konstanten.Ellipse: // ELLIPSE
                                 {
                                     writer.WriteStartElement("ELLIPSE");
                                     INI_FILE_HANDLING.Xml.WritePUNKT(writer, "Center", DAT.A.CAD_Daten[fileNr][ZTeil].Ellipse.M);
