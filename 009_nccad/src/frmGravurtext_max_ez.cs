@@ -937,7 +937,7 @@ namespace nccad
                     //Textschriftart
                     GravurTextTmp.FontName = cmbSchriftart.Text;
                     //MitZaehler
-                    GravurTextTmp.GravurtextMitZaehler = CM_M.OPGL_Draw.CheckNumInGravur(GravurTextTmp.Text);
+                    GravurTextTmp.GravurtextMitZaehler = OPGL_Draw.CheckNumInGravur(GravurTextTmp.Text);
                     GravurTextTmp.Startzahl = myStrUtls.StringToInt32(tbxStartzahl.Text);
                     GravurTextTmp.Schrittweite = myStrUtls.StringToInt32(tbxSchrittweite.Text);
                     GravurTextTmp.Zaehlerstand = myStrUtls.StringToInt32(tbxZaehlerstand.Text);
@@ -1335,7 +1335,7 @@ namespace nccad
         private static Boolean TextMitZaehler(string Gravtext)
         {
             Boolean erfolg = false;
-            erfolg = CM_M.OPGL_Draw.CheckNumInGravur(Gravtext);
+            erfolg = OPGL_Draw.CheckNumInGravur(Gravtext);
             return erfolg;
         }
 

@@ -103,7 +103,7 @@ namespace nccad
                                                                                             DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.Schrittweite);
                 // Bei geladenen Texten wird die Zahlenfolge nur aktiv wenn in der Datei noch eine echte Zahl im Text steht
                 // Wurde die letzte Ziffer gelöscht, gelten die Anfangseinstellungen der Gravurtextdatentypen
-                if (CM_M.OPGL_Draw.CheckNumInGravur(DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.Text) &&
+                if (OPGL_Draw.CheckNumInGravur(DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.Text) &&
                      DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.ZahlenfolgeAktiv == true) cbxZahlenfolgeAktiv.Checked = true;
                 else cbxZahlenfolgeAktiv.Checked = false;
 
