@@ -213,7 +213,7 @@ public partial class frmGravurtext : System.Windows.Forms.Form
 
         private void txtLaengeBreite_KeyDown(object sender, KeyEventArgs e)
         {
-            //kein " " oder "," im Edit zulassen
+            // Digits, point, minus and the comma that separates length and width; no space.
             KeyboardUtils.IgnoriereAusserZahl(e, true);
 
             //Eingabe mit <Enter> bestätigen
