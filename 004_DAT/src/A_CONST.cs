@@ -355,6 +355,7 @@ namespace DAT
             spStandardwerte = AllSection,
             SAVE_VIEWINI = AllSection,
             InitPfade = AllSection,
+            KosySchleife = AllSection,
             Tisch = SectionSizes,
             Ref = SectionPositions,
             Werkstuecknullpunkt = SectionPositions,

@@ -71,7 +71,7 @@ namespace nccad
 
                         if (fehlercode == 0)
                         {
-                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, false, ref fehlercode);
+                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, false, out fehlercode);
 
                             frmMaster.myOutCOM.SendRunMode(0, ref runModeFehler);
 
@@ -125,7 +125,7 @@ namespace nccad
                             if (fehlercode == 0)
                             {
                                 myTcpDialog.ZeigeTcpMeldung("EXECUTEFILE: \r\n" + StartFilePath);
-                                frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, false, ref fehlercode);
+                                frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, false, out fehlercode);
 
                                 frmMaster.myOutCOM.SendRunMode(0, ref runModeFehler);
 

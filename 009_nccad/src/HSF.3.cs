@@ -609,7 +609,7 @@ namespace nccad
                             {   //***** SHIFT CTRL U
                                 // CodeUType reports through i. The brake service dialog only opens
                                 // when the query worked (i == 0) and UAxisAntriebsmotor is 0.
-                                myOutCOM.CodeUType(ref i);
+                                myOutCOM.CodeUType(out i);
                                 if ((i == 0 && DAT.A.UAxisAntriebsmotor == 0))
                                 {
                                     //Bremsenswitch installiert
@@ -785,13 +785,13 @@ namespace nccad
                                     // The bytes 78 and 22 are sent with a 1000 timeout. Code 6 and
                                     // then code 5 are awaited, and each step runs only when the
                                     // step before left i at 0.
-                                    myOutCOM.SendBef(78, 22, ref i, 1000);
+                                    myOutCOM.SendBef(78, 22, out i, 1000);
                                     if (i == 0)
                                     {
-                                        myOutCOM.WaitCode(6, ref i);
+                                        myOutCOM.WaitCode(6, out i);
                                         if (i == 0)
                                         {
-                                            myOutCOM.WaitCode(5, ref i);
+                                            myOutCOM.WaitCode(5, out i);
                                             if (!DAT.A.intKosyPerBefehl)
                                             {
                                                 if (i == 0)
@@ -815,7 +815,7 @@ namespace nccad
                                 // Es kann verwendet werden, um den Abtastrahmen einzulernen
                                 if (DAT.A.IndexBAE == 9)
                                 {
-                                    if (myOutCOM.CheckAbtasterConnected(ref i))
+                                    if (myOutCOM.CheckAbtasterConnected(out i))
                                     {
                                         frmAbtastArt frmAbt = new frmAbtastArt();
                                         frmAbt.TopMost = true;
@@ -861,7 +861,7 @@ namespace nccad
                                             // only if it is in 0..1023. Otherwise the reference
                                             // and the actual value are set to -1 to mark them as
                                             // not taught.
-                                            intTMRaTest = myOutCOM.GetTMRaValue(ref k);
+                                            intTMRaTest = myOutCOM.GetTMRaValue(out k);
                                             // The reading reports its status into k, but i is what
                                             // is tested here.
                                             if (i == 0 && intTMRaTest >= 0 && intTMRaTest <= 1023)
@@ -885,7 +885,7 @@ namespace nccad
                                             // Ctrl+F11 teaches only the probe value and its Z
                                             // position, with the same 0..1023 range check and -1
                                             // on failure.
-                                            intTMRaTest = myOutCOM.GetTMRaValue(ref k);
+                                            intTMRaTest = myOutCOM.GetTMRaValue(out k);
                                             if (i == 0 && intTMRaTest >= 0 && intTMRaTest <= 1023)
                                             {
                                                 DAT.A.TMRaIst = DAT.A.TMRaAntast = intTMRaTest;
@@ -909,7 +909,7 @@ namespace nccad
                                             {
                                                 myKBU.ClearKeys();
                                                 TMRaAntastPunktAnfahren(true);
-                                                intTMRaTest = myOutCOM.GetTMRaValue(ref k);
+                                                intTMRaTest = myOutCOM.GetTMRaValue(out k);
                                                 if (i == 0)
                                                 {
                                                     DAT.A.TMRaIst = intTMRaTest;
@@ -937,7 +937,7 @@ namespace nccad
                                             {
                                                 myKBU.ClearKeys();
                                                 TMRaAntastPunktAnfahren(false);
-                                                intTMRaTest = myOutCOM.GetTMRaValue(ref k);
+                                                intTMRaTest = myOutCOM.GetTMRaValue(out k);
                                                 if (i == 0)
                                                 {
                                                     DAT.A.TMRaIst = intTMRaTest;
@@ -1317,7 +1317,7 @@ namespace nccad
                                                                 {
                                                                     DAT.A.SecurityMode = 3;
                                                                 }
-                                                                myOutCOM.SetParameterSecurity(ref i);
+                                                                myOutCOM.SetParameterSecurity(out i);
                                                             }
                                                             ButtonsAus(1);
                                                             if (i == 0)
@@ -1357,9 +1357,9 @@ namespace nccad
                                                                         // when it is above 0. Otherwise it starts at block
                                                                         // 1.
                                                                         if (localKeyEvent.KeyCode == Keys.A & localKeyEvent.Alt && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F & localKeyEvent.Control && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F9 && DAT.A.IndexStopHandbed > 0)
-                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
                                                                         else
-                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
 
                                                                         if (DAT.A.StopHandbedM05)
                                                                             break;
@@ -1391,7 +1391,7 @@ namespace nccad
                                                             & DAT.A.merkSecurityMode == 1)
                                                             {
                                                                 DAT.A.SecurityMode = DAT.A.merkSecurityMode;
-                                                                myOutCOM.SetParameterSecurity(ref k);
+                                                                myOutCOM.SetParameterSecurity(out k);
                                                                 if (i == 0)
                                                                     i = k;
                                                             }
@@ -1411,13 +1411,13 @@ namespace nccad
                                                                 {
                                                                     DAT.A.SecurityMode = 3;
                                                                 }
-                                                                myOutCOM.SetParameterSecurity(ref i);
+                                                                myOutCOM.SetParameterSecurity(out i);
                                                             }
 
                                                             // Direct runs set run mode 255 before the run and 0
                                                             // after it. The error from setting the mode back
                                                             // replaces i only when i is 0.
-                                                            myOutCOM.SendRunMode(255, ref i);
+                                                            myOutCOM.SendRunMode(255, out i);
 
                                                             ButtonsAus(1);
                                                             if (i == 0)
@@ -1451,9 +1451,9 @@ namespace nccad
                                                                         }
 
                                                                         if (localKeyEvent.KeyCode == Keys.A & localKeyEvent.Alt && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F & localKeyEvent.Control && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F9 && DAT.A.IndexStopHandbed > 0)
-                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
                                                                         else
-                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
 
                                                                         if (DAT.A.StopHandbedM05)
                                                                             break;
@@ -1473,7 +1473,7 @@ namespace nccad
                                                                     } while (!(i != 0 || bolKopieEins == false));
                                                                 }
 
-                                                                myOutCOM.SendRunMode(0, ref intErrorMCX);
+                                                                myOutCOM.SendRunMode(0, out intErrorMCX);
                                                                 if (i == 0)
                                                                     i = intErrorMCX;
                                                             }
@@ -1483,7 +1483,7 @@ namespace nccad
                                                             & DAT.A.merkSecurityMode == 1)
                                                             {
                                                                 DAT.A.SecurityMode = DAT.A.merkSecurityMode;
-                                                                myOutCOM.SetParameterSecurity(ref k);
+                                                                myOutCOM.SetParameterSecurity(out k);
                                                                 if (i == 0)
                                                                     i = k;
                                                             }
@@ -1518,7 +1518,7 @@ namespace nccad
                                                                 {
                                                                     DAT.A.SecurityMode = 3;
                                                                 }
-                                                                myOutCOM.SetParameterSecurity(ref i);
+                                                                myOutCOM.SetParameterSecurity(out i);
                                                             }
                                                             ButtonsAus(1);
                                                             if (i == 0)
@@ -1549,9 +1549,9 @@ namespace nccad
                                                                         }
 
                                                                         if (localKeyEvent.KeyCode == Keys.A & localKeyEvent.Alt && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F & localKeyEvent.Control && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F9 && DAT.A.IndexStopHandbed > 0)
-                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
                                                                         else
-                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
 
                                                                         if (DAT.A.StopHandbedM05)
                                                                             break;
@@ -1574,7 +1574,7 @@ namespace nccad
                                                             & DAT.A.merkSecurityMode == 1)
                                                             {
                                                                 DAT.A.SecurityMode = DAT.A.merkSecurityMode;
-                                                                myOutCOM.SetParameterSecurity(ref k);
+                                                                myOutCOM.SetParameterSecurity(out k);
                                                                 if (i == 0)
                                                                     i = k;
                                                             }
@@ -1593,9 +1593,9 @@ namespace nccad
                                                                 {
                                                                     DAT.A.SecurityMode = 3;
                                                                 }
-                                                                myOutCOM.SetParameterSecurity(ref i);
+                                                                myOutCOM.SetParameterSecurity(out i);
                                                             }
-                                                            myOutCOM.SendRunMode(255, ref i);
+                                                            myOutCOM.SendRunMode(255, out i);
 
                                                             ButtonsAus(1);
                                                             if (i == 0)
@@ -1626,9 +1626,9 @@ namespace nccad
                                                                         }
 
                                                                         if (localKeyEvent.KeyCode == Keys.A & localKeyEvent.Alt && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F & localKeyEvent.Control && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F9 && DAT.A.IndexStopHandbed > 0)
-                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
                                                                         else
-                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
 
                                                                         if (DAT.A.StopHandbedM05)
                                                                             break;
@@ -1646,7 +1646,7 @@ namespace nccad
                                                                     } while (!(i != 0 || bolKopieEins == false));
                                                                 }
 
-                                                                myOutCOM.SendRunMode(0, ref intErrorMCX);
+                                                                myOutCOM.SendRunMode(0, out intErrorMCX);
                                                                 if (i == 0)
                                                                     i = intErrorMCX;
                                                             }
@@ -1656,7 +1656,7 @@ namespace nccad
                                                             & DAT.A.merkSecurityMode == 1)
                                                             {
                                                                 DAT.A.SecurityMode = DAT.A.merkSecurityMode;
-                                                                myOutCOM.SetParameterSecurity(ref k);
+                                                                myOutCOM.SetParameterSecurity(out k);
                                                                 if (i == 0)
                                                                     i = k;
                                                             }

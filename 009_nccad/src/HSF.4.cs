@@ -1,16 +1,12 @@
 using System;
 using System.Windows.Forms;
-using nccad.DAT;
 using Sprache_nccad;
 using MISC;
 using KOSY_UTILS;
-using UTILS;
 using OUTM;
 using INTERPRETER;
 using KOSY_MOVE;
 using STRUDAT;
-using KOSY_MOVE.MW;
-using nccad.Scanner.DirectShow;
 
 namespace nccad
 {
@@ -417,7 +413,7 @@ namespace nccad
 					if (ErrorCode == 0) {
 						RelaisAlleAus();
 						CAchseAus();
-						myOutCOM.SendByte((byte)NCCADOutput.intH18);      // Get and Save Status - Part
+						myOutCOM.SendByte((byte)SerCode.CAN);      // Get and Save Status - Part
 					}
 				}
 				// Relay and output words are set to 0xff whether or not the sends above succeeded.
@@ -475,7 +471,7 @@ namespace nccad
 			DAT.A.KosySchleifeAktiv =false;
 			
 			// save sections
-			FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.SaveSections.KosySchleife, out ErrorCode);
+			FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.KosySchleife, out ErrorCode);
 			myHDSTRG.ClipCursorClear();
 		}
 

@@ -601,7 +601,7 @@ namespace nccad
 					// The 1 ms delay lies between the relay/C-axis shutdown and clearing the
 					// spindle state. MainSpindleDir is not reset here, while LoadKosyDefaults does
 					// reset it.
-					myOutCOM.Delay_ms(1);
+					myOutCOM.delay(1);
 					DAT.A.MainSpindleState = false;
 					DAT.A.MainSpindleLastState = false;
 					DAT.A.MainSpindleRPM = 0;

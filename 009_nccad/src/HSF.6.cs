@@ -1,5 +1,4 @@
 using KOSY_UTILS;
-using AKM;
 using MISC;
 
 namespace nccad {

@@ -39,7 +39,7 @@ namespace nccad
             if (DAT.A.Kundennummer == 25536)
             {   // nur für diese Kundennummer
                 bool abtaster = false;
-                if (myOutCOM.CheckAbtasterConnectedAndTripped(ref abtaster, ref ErrorCode))
+                if (myOutCOM.CheckAbtasterConnectedAndTripped(out abtaster, out ErrorCode))
                 {
                     ErrorCode = 374;
                     DAT.A.ErrorHinweis = "Der Tastkopf darf nicht angesteckt sein!";
@@ -362,7 +362,7 @@ namespace nccad
             int DIN = 0;
             int muster = 0;     // liefert DIN-Sw. S1-S4
             // Writes the class-level ErrorCode, but the pattern is returned whatever it holds.
-            myOutCOM.GetDIN(out DIN, out ErrorCode);
+            myOutCOM.GetDIN(ref DIN, ref ErrorCode);
             if (!((DIN & 0x08) == 0x08)) muster |= 0b00000001;
             if (!((DIN & 0x10) == 0x10)) muster |= 0b00000010;
             if (!((DIN & 0x20) == 0x20)) muster |= 0b00000100;
@@ -412,7 +412,7 @@ namespace nccad
                 if (System.IO.File.Exists(DAT.A.CustSet.StartFilePathFileName))
                 {
                     DAT.A.NC_Daten_Zaehler = myNCEditorFunkt.NC_einlesen(
-                                DAT.A.CustSet.StartFilePathFileName, out NC_cnt, out ErrorCode, true);
+                                DAT.A.CustSet.StartFilePathFileName, ref NC_cnt, ref ErrorCode, true);
                     // Only a positive record count counts as loaded; ErrorCode from the reader is
                     // not checked.
                     if (DAT.A.NC_Daten_Zaehler > 0)
@@ -681,7 +681,7 @@ namespace nccad
 
                         DAT.A.NC_Daten_Zaehler =
                             frmMaster.myNcEditorFunkt.NC_einlesen(
-                            _batchItems[i].pfnDatei, out NcCount, out ErrorCode, true);
+                            _batchItems[i].pfnDatei, ref NcCount, ref ErrorCode, true);
                         if (ErrorCode != 0)
                             break;
 
@@ -814,7 +814,7 @@ namespace nccad
                 {
                     DAT.A.NC_Daten_Zaehler =
                         frmMaster.myNcEditorFunkt.NC_einlesen(
-                        ErrKplItems[i], out NcCount, out ErrorCode, true);
+                        ErrKplItems[i], ref NcCount, ref ErrorCode, true);
                     if (ErrorCode != 0)
                         break;
 
@@ -891,9 +891,6 @@ namespace nccad
         }
 
         #region UI-Hilfsfunktionen MultiThread
-
-
-        public delegate void HSF_TeachInHandler(object sender, HSF_TeachInEventArgs e);
 
 
         private delegate void ButtonsAnCallback(int Art);

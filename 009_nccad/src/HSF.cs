@@ -129,7 +129,7 @@ namespace nccad
             {
                 x = DAT.A.AbtastRechteck.Startpunkt.X;
                 y = DAT.A.AbtastRechteck.Startpunkt.Y;
-                myMoveKosy.UGerade(3, 0, 0, x, y, zRueckzug, Geschwindigkeit, ref ErrorCode);
+                myMoveKosy.UGerade(3, 0, 0, x, y, zRueckzug, Geschwindigkeit, out ErrorCode);
             }
             else
                 return;

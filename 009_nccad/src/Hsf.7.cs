@@ -171,7 +171,7 @@ namespace nccad
         /// </summary>
         public void CAchseAus()
         {
-            if ((DAT.COMD.ControlProps & (uint)Conncoms.CPNbCAchse) == (uint)Conncoms.CPNbCAchse)
+            if ((DAT.COMD.ControlProps & (uint)OUTM.ControlPropFlags.masterComStateCAxis) == (uint)OUTM.ControlPropFlags.masterComStateCAxis)
             {
                 DAT.A.intKosyPerBefehl = true;
                 DAT.A.AnzSpindleOn = false;
@@ -239,24 +239,24 @@ namespace nccad
             int myError = 0;
 
             if (DAT.A.CheckRegeln && DAT.A.TMRaAngeschlossen)
-                myOutCOM.SendStopTMRa(ref myError);
+                myOutCOM.SendStopTMRa(out myError);
 
             DAT.A.RelaisWort = 0xff;
             DAT.A.Relais7Status = 0;
             DAT.A.DoutWort = 0xff;
 
             myOutCOM.Relais(ref myError);
-            myOutCOM.Dout(ref myError);
+            myOutCOM.Dout(out myError);
             if (DAT.A.AlleBremsenAufNachProgramm)
             {
                 DAT.A.DoutWortAchsen = 0xff;
-                myOutCOM.DoutAchsenSchalten(ref myError);
+                myOutCOM.DoutAchsenSchalten(out myError);
             }
 
             RelaisAlleAus();
 
             DAT.A.SollSpannung = 0;
-            myOutCOM.SendSpannung(DAT.A.SollSpannung, ref myError);
+            myOutCOM.SendSpannung(DAT.A.SollSpannung, out myError);
 
             DAT.A.DosierFlag = (DAT.A.DosierFlag & 252) | 1;
             myOutCOM.Dosieren(ref myError);
@@ -285,9 +285,9 @@ namespace nccad
             }
             if (ErrorCode != 181)
             {
-                if (DAT.A.CheckUAchse && ((DAT.COMD.ControlProps & (uint)Conncoms.CPNbUAchse) == (uint)Conncoms.CPNbUAchse))
+                if (DAT.A.CheckUAchse && ((DAT.COMD.ControlProps & DAT.COMD.conExtUAxis) == DAT.COMD.conExtUAxis))
                 {
-                    myOutCOM.DrehenAusU(ref myError);
+                    myOutCOM.DrehenAusU(out myError);
                 }
             }
             if (ErrorCode == 0)
@@ -295,7 +295,7 @@ namespace nccad
                 ErrorCode = myError;
             }
             ButtonsAn(1);
-            myOutCOM.HzHeizungAus(1, ref myError);      // wird dann auch ausgeführt, daher im  Prozeß eine 1 Sekunde warten
+            myOutCOM.HzHeizungAus(1, out myError);      // wird dann auch ausgeführt, daher im  Prozeß eine 1 Sekunde warten
 
             DAT.A.M10000status.AppearanceMode = 0;
 
@@ -354,13 +354,13 @@ namespace nccad
                 if (!DAT.A.intNothalt) ShowCurrentValues((int)Disps.DispAlarm);
                 myOutTCP.SendTcpCommand(3, "");
             }
-            else if ((NrDIN >= 6) & (NrDIN <= 8) & ((DAT.COMD.ControlProps & (uint)Conncoms.CPNbCAchse) == (uint)Conncoms.CPNbCAchse))
+            else if ((NrDIN >= 6) & (NrDIN <= 8) & ((DAT.COMD.ControlProps & (uint)OUTM.ControlPropFlags.masterComStateCAxis) == (uint)OUTM.ControlPropFlags.masterComStateCAxis))
             {
                 Mask = 1 << NrDIN - 6;
                 do
                 {
                     System.Windows.Forms.Application.DoEvents();
-                    myOutCOM.GetDIN876(ref lDinRegister, ref ErrorCode);
+                    myOutCOM.GetDIN876(out lDinRegister, out ErrorCode);
                     if (OnOff)
                     {
                         if ((lDinRegister & Mask) == Mask) myState = true;
@@ -372,13 +372,13 @@ namespace nccad
                 } while (!(myState | DAT.A.intNothalt | DAT.A.StopFlag));
                 if (!DAT.A.intNothalt) ShowCurrentValues((int)Disps.DispAlarm);
             }
-            else if ((NrDIN >= 9) & (NrDIN <= 16) & ((DAT.COMD.ControlProps & (uint)Conncoms.CPAnalogIO) == (uint)Conncoms.CPAnalogIO))
+            else if ((NrDIN >= 9) & (NrDIN <= 16) & ((DAT.COMD.ControlProps & DAT.COMD.conFullPorts) == DAT.COMD.conFullPorts))
             {
                 Mask = NrDIN >> 8;
                 do
                 {
                     System.Windows.Forms.Application.DoEvents();
-                    myOutCOM.GetDIN2(ref lDinRegister, ref ErrorCode);
+                    myOutCOM.GetDIN2(out lDinRegister, out ErrorCode);
                     if (OnOff)
                     {
                         if ((lDinRegister & Mask) == 0) myState = true;
@@ -392,13 +392,13 @@ namespace nccad
                 if (!DAT.A.intNothalt) ShowCurrentValues((int)Disps.DispAlarm);
                 myOutTCP.SendTcpCommand(3, "");
             }
-            else if ((NrDIN >= 1000) & (NrDIN <= 1010) & ((DAT.COMD.ControlProps & (uint)Conncoms.CPAnalogIO) == (uint)Conncoms.CPAnalogIO))
+            else if ((NrDIN >= 1000) & (NrDIN <= 1010) & ((DAT.COMD.ControlProps & DAT.COMD.conFullPorts) == DAT.COMD.conFullPorts))
             {
                 int[] lPortsData = new int[18];
                 do
                 {
                     System.Windows.Forms.Application.DoEvents();
-                    myOutCOM.GetPorts_neu(ref lPortsData, ref ErrorCode);
+                    myOutCOM.GetPorts_neu(ref lPortsData, out ErrorCode);
                     if (ErrorCode == 0)
                     {
                         switch (NrDIN)
@@ -546,7 +546,7 @@ namespace nccad
 
             if ((NrParameter >= 1) & (NrParameter <= 101))
             {
-                myOutCOM.WaitForParameterState(NrParameter, warteAufNull, ref ErrorCode);
+                myOutCOM.WaitForParameterState(NrParameter, warteAufNull, out ErrorCode);
                 if (!DAT.A.intNothalt) ShowCurrentValues((int)Disps.DispAlarm);
                 myOutTCP.SendTcpCommand(3, "");
             }
@@ -570,7 +570,7 @@ namespace nccad
 
             if ((HzKreisNummer >= 1) & (HzKreisNummer <= 2))
             {
-                myOutCOM.WaitForTemperature2(HzKreisNummer, warteAufNull, ref ErrorCode);
+                myOutCOM.WaitForTemperature2(HzKreisNummer, warteAufNull, out ErrorCode);
                 if (!DAT.A.intNothalt) ShowCurrentValues((int)Disps.DispAlarm);
             }
             else ErrorCode = 19;
@@ -708,7 +708,7 @@ namespace nccad
             do
             {
                 System.Windows.Forms.Application.DoEvents();
-                if (myOutCOM.WievielEmpfangenVonMaschine(ref ErrorCode) > 0)
+                if (myOutCOM.WievielEmpfangenVonMaschine(out ErrorCode) > 0)
                 {
                     myOutCOM.HandleStep(ref ErrorCode);
                     break;
@@ -825,7 +825,7 @@ namespace nccad
                 DAT.A.ToolsFlag = 0;
                 GetToolRelais();
 
-                if ((DAT.COMD.ControlProps & (uint)Conncoms.CPNbCAchse) == (uint)Conncoms.CPNbCAchse)
+                if ((DAT.COMD.ControlProps & (uint)OUTM.ControlPropFlags.masterComStateCAxis) == (uint)OUTM.ControlPropFlags.masterComStateCAxis)
                 {
                     GetCAxisState();
                 }

@@ -43,20 +43,20 @@ namespace nccad
 		private void SetzeTexte()
 		{
 			// frmAbtastArt:
-			this.Text = nccad.Sprache_nccad.TexteNccad.GetText(10624);
+			this.Text = Sprache_nccad.TexteNccad.GetText(10624);
 
-			gbxAbtastArt.Text = nccad.Sprache_nccad.TexteNccad.GetText(3605);
+			gbxAbtastArt.Text = Sprache_nccad.TexteNccad.GetText(3605);
 
-			rbtnRechteckOptimiert.Text = nccad.Sprache_nccad.TexteNccad.GetText(3606) + " (opt.)";
-			rbtnSchnittX.Text = nccad.Sprache_nccad.TexteNccad.GetText(3607);
-			rbtnSchnittY.Text = nccad.Sprache_nccad.TexteNccad.GetText(3608);
-			rbtnPunktEinzel.Text = nccad.Sprache_nccad.TexteNccad.GetText(3609);
-			rbtnRandKontur.Text = nccad.Sprache_nccad.TexteNccad.GetText(4382);
-			rbtnRandHoehenlinie.Text = nccad.Sprache_nccad.TexteNccad.GetText(4469);
-			rbtnRotation.Text = nccad.Sprache_nccad.TexteNccad.GetText(4920);
-			rbtnKreisfigur.Text = nccad.Sprache_nccad.TexteNccad.GetText(5010);
+			rbtnRechteckOptimiert.Text = Sprache_nccad.TexteNccad.GetText(3606) + " (opt.)";
+			rbtnSchnittX.Text = Sprache_nccad.TexteNccad.GetText(3607);
+			rbtnSchnittY.Text = Sprache_nccad.TexteNccad.GetText(3608);
+			rbtnPunktEinzel.Text = Sprache_nccad.TexteNccad.GetText(3609);
+			rbtnRandKontur.Text = Sprache_nccad.TexteNccad.GetText(4382);
+			rbtnRandHoehenlinie.Text = Sprache_nccad.TexteNccad.GetText(4469);
+			rbtnRotation.Text = Sprache_nccad.TexteNccad.GetText(4920);
+			rbtnKreisfigur.Text = Sprache_nccad.TexteNccad.GetText(5010);
 
-			rbtnRechteckEinfach.Text = nccad.Sprache_nccad.TexteNccad.GetText(3606) + " (simpl.)";
+			rbtnRechteckEinfach.Text = Sprache_nccad.TexteNccad.GetText(3606) + " (simpl.)";
 		}
 
 

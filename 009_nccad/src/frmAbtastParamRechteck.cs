@@ -684,7 +684,7 @@ namespace nccad
                     //fahre ETS an
                     if (ErrorCode == 0 && ok)
                     { Start_X = DAT.A.AbtastRechteck.Startpunkt.X; Start_Y = DAT.A.AbtastRechteck.Startpunkt.Y;
-                        myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode); }
+                        myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode); }
                     else return;
                     //antasten
                     if (ErrorCode == 0 && ok)
@@ -705,7 +705,7 @@ namespace nccad
                             Start_X = Start_X + Intervall_X;
                             //     fahre ETS an
                             if (ErrorCode == 0 && ok)
-                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                             else return;
                             //     antasten
                             if (ErrorCode == 0 && ok)
@@ -730,7 +730,7 @@ namespace nccad
                             if (ErrorCode == 0 && ok)
                             {
                                 Start_Y = Start_Y + Intervall_Y;
-                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                             }
                             else return;
                             //     antasten
@@ -753,7 +753,7 @@ namespace nccad
                     if (ErrorCode == 0 && ok)
                     {
                         Start_X = DAT.A.AbtastRechteck.Startpunkt.X; Start_Y = DAT.A.AbtastRechteck.Startpunkt.Y;
-                        myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                        myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                     }
                     else return;
                     //antasten
@@ -775,7 +775,7 @@ namespace nccad
                             Start_Y = Start_Y + Intervall_Y;
                             //     fahre ETS an
                             if (ErrorCode == 0 && ok)
-                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                             else return;
                             //     antasten
                             if (ErrorCode == 0 && ok)
@@ -797,7 +797,7 @@ namespace nccad
                             if (ErrorCode == 0 && ok)
                             {
                                 Start_X = Start_X + Intervall_X;
-                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                             }
                             else return;
                             //     antasten
@@ -878,7 +878,7 @@ namespace nccad
                     if (ErrorCode == 0 && ok)
                     {
                         Start_X = DAT.A.AbtastRechteck.Startpunkt.X; Start_Y = DAT.A.AbtastRechteck.Startpunkt.Y;
-                        myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                        myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                     }
                     else return;
                     //antasten
@@ -900,7 +900,7 @@ namespace nccad
                             Start_X = Start_X + Intervall_X;
                             //     fahre ETS an
                             if (ErrorCode == 0 && ok)
-                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                             else return;
                             //     antasten
                             if (ErrorCode == 0 && ok)
@@ -922,7 +922,7 @@ namespace nccad
                             //     fahre ETS an
                             Start_X = Start_X + Rest_X;
                             if (ErrorCode == 0 && ok)
-                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                             else return;
                             //     antasten
                             if (ErrorCode == 0 && ok)
@@ -943,7 +943,7 @@ namespace nccad
                             if (ErrorCode == 0 && ok)
                             {
                                 Start_Y = Start_Y + Intervall_Y;
-                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                             }
                             else return;
                             //     antasten
@@ -960,7 +960,7 @@ namespace nccad
                                     //     fahre ETS an
                                     Start_X = Start_X - Rest_X;
                                     if (ErrorCode == 0 && ok)
-                                        myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                                        myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                                     else return;
                                     //     antasten
                                     if (ErrorCode == 0 && ok)
@@ -987,7 +987,7 @@ namespace nccad
                     if (ErrorCode == 0 && ok)
                     {
                         Start_X = DAT.A.AbtastRechteck.Startpunkt.X; Start_Y = DAT.A.AbtastRechteck.Startpunkt.Y;
-                        myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                        myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                     }
                     else return;
                     //antasten
@@ -1009,7 +1009,7 @@ namespace nccad
                             Start_Y = Start_Y + Intervall_Y;
                             //     fahre ETS an
                             if (ErrorCode == 0 && ok)
-                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                             else return;
                             //     antasten
                             if (ErrorCode == 0 && ok)
@@ -1031,7 +1031,7 @@ namespace nccad
                             //     fahre ETS an
                             Start_Y = Start_Y + Rest_Y;
                             if (ErrorCode == 0 && ok)
-                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                             else break;
                             //     antasten
                             if (ErrorCode == 0 && ok)
@@ -1052,7 +1052,7 @@ namespace nccad
                             if (ErrorCode == 0 && ok)
                             {
                                 Start_X = Start_X + Intervall_X;
-                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                             }
                             else break;
                             //     antasten
@@ -1072,7 +1072,7 @@ namespace nccad
                                 //     fahre ETS an
                                 Start_Y = Start_Y - Rest_Y;
                                 if (ErrorCode == 0 && ok)
-                                    myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                                    myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
                                 else break;
                                 //     antasten
                                 if (ErrorCode == 0 && ok)
@@ -1151,7 +1151,7 @@ namespace nccad
             if (ErrorCode == 0 && ok)
             {
                 Start_X = DAT.A.AbtastRechteck.Startpunkt.X; Start_Y = DAT.A.AbtastRechteck.Startpunkt.Y;
-                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
             }
             else return;
             //
@@ -1443,7 +1443,7 @@ namespace nccad
             if (ErrorCode == 0 && ok)
             {
                 Start_X = DAT.A.AbtastRechteck.Startpunkt.X; Start_Y = DAT.A.AbtastRechteck.Startpunkt.Y;
-                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, ref ErrorCode);
+                myMoveKosy.UGerade(3, 0, 0, Start_X, Start_Y, Sicherheitshoehe, 0, out ErrorCode);
             }
             else return;
             //

@@ -536,7 +536,7 @@ namespace nccad
                 prb1_05_Scan.Value = BildZaehler;
 
                 MiscUtils.AchseZuAdresse("C", ref adresse);
-                myOutCOM.SetzeSchrittZaehlerIndividuell(adresse,(int) A.M3DCABprojekt[0].AchsAbstand, ref ErrorCode);
+                myOutCOM.SetzeSchrittZaehlerIndividuell(adresse,(int) A.M3DCABprojekt[0].AchsAbstand, out ErrorCode);
                 for (int lfd = 0; lfd < maxAnzahlBilder; lfd++)
                 {
                     strBot = TexteNccad.GetTextVar2(10260, BildZaehler.ToString(), maxAnzahlBilder.ToString());
@@ -545,7 +545,7 @@ namespace nccad
                     // The table is moved first and the picture is taken afterwards, so picture n
                     // is taken after n steps. The loop stops at the first error code or when
                     // Abbrechen is set.
-                    myKosyMove.UCGerade_IF5(0x20, 1, 1, 0, 0, 0, 0, BildWinkel, ref ErrorCode);
+                    myKosyMove.UCGerade_IF5(0x20, 1, 1, 0, 0, 0, 0, BildWinkel, out ErrorCode);
                     if (ErrorCode != 0 || Abbrechen)
                     {
                         break;

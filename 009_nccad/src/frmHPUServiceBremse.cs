@@ -42,14 +42,14 @@ namespace nccad
 			if (rbtnReg4.Checked == true) regler = 4;
 			// Each step runs only while result is still 0, so the first failure ends the exchange
 			// without a message.
-			myOutCOM.SendBef(101, 22, ref result, 1000);
+			myOutCOM.SendBef(101, 22, out result, 1000);
 			if (result == 0)
 			{
-				myOutCOM.SendByte(regler, ref result); /* Reglernummer senden */
+				myOutCOM.SendByte(regler, out result); /* Reglernummer senden */
 				if (result == 0)
 				{
-					myOutCOM.WaitCode(6, ref result);  /* Service-Befehl ok */
-					if (result == 0) myOutCOM.WaitCode(5, ref result);
+					myOutCOM.WaitCode(6, out result);  /* Service-Befehl ok */
+					if (result == 0) myOutCOM.WaitCode(5, out result);
 				}
 			}
 		}
@@ -58,7 +58,7 @@ namespace nccad
 		{
 			// Bremse an
 			int ueberlastBefehl = 0;
-			myOutCOM.UBremseAnAus(1, ref ueberlastBefehl);
+			myOutCOM.UBremseAnAus(1, out ueberlastBefehl);
 
 			//Servo Aus
 			if (DAT.A.ServoAusUAchse == 0)
@@ -74,7 +74,7 @@ namespace nccad
 		{
 			// Bremse aus
 			int ueberlastBefehl = 0;
-			myOutCOM.UBremseAnAus(0, ref ueberlastBefehl); //Bremse aus
+			myOutCOM.UBremseAnAus(0, out ueberlastBefehl); //Bremse aus
 
 			//Servo An
 			if (DAT.A.ServoAusUAchse != 0)
@@ -91,13 +91,13 @@ namespace nccad
 		{
 			int ueberlastBefehl = 0;
 			// Brake only; ServoAusUAchse is left untouched, unlike Mode2.
-			myOutCOM.UBremseAnAus(1, ref ueberlastBefehl);//Bremse an
+			myOutCOM.UBremseAnAus(1, out ueberlastBefehl);//Bremse an
 		}
 
 		private void btnBremseAusMode1_Click(object sender, EventArgs e)
 		{
 			int ueberlastBefehl = 0;
-			myOutCOM.UBremseAnAus(0, ref ueberlastBefehl);//Bremse aus
+			myOutCOM.UBremseAnAus(0, out ueberlastBefehl);//Bremse aus
 		}
 
 		private void btnAbbrechen_Click(object sender, EventArgs e)

@@ -20,10 +20,12 @@ namespace nccad
     public partial class frmHandsteuerung : Form
     {
         private delegate void KosySchleifeCallback();
-        private delegate void SetzeDoutAnzeigeCallback();
         private delegate void ShowErrorCallback(int ErrorCode);
         public static bool ChangedByControl = false; //#160629#
+        // Top inset of the window on the desktop, also the height of one display line.
+        public const int HSFPosHeightDefault = 20;
         public static int HSFPosHeight = frmHandsteuerung.HSFPosHeightDefault;
+        public static int HSFPosWidth;
 
         private void TBO_SpindleRPM_Leave(object sender, EventArgs e)
         {
@@ -437,7 +439,7 @@ namespace nccad
             // MoveExtruder runs on the UI thread.
             this.btnBackward.Enabled = false;
             this.btnForward.Enabled = true;
-            myOutCOM.MoveExtruder(false, ref ErrorCode);
+            myOutCOM.MoveExtruder(false, out ErrorCode);
             this.btnBackward.Enabled = this.btnForward.Enabled = true;
         }
 
@@ -445,7 +447,7 @@ namespace nccad
         {
             this.btnForward.Enabled = false;
             this.btnBackward.Enabled = true;
-            myOutCOM.MoveExtruder(true, ref ErrorCode);
+            myOutCOM.MoveExtruder(true, out ErrorCode);
             this.btnBackward.Enabled = this.btnForward.Enabled = true;
         }
 
@@ -465,7 +467,7 @@ namespace nccad
                     if (DAT.A.WLRefX == 0 && DAT.A.WLRefY == 0 && DAT.A.WLRefZ == 0) message = "\t - Die Position des WzL-Sensors ist nicht eingelernt!\r\n\r\n";
                     if (DAT.A.CheckWZL) message += "\t - Die Option WERKZEUGLÄNGEMESSUNG MONTIERT ist ausgewählt!\r\n\r\n";
                     if (!DAT.A.CheckWzKorrEinf_aktiv) message += "\t - Wz-Korrekturspeicher \"einfach\" ist nicht aktiv!\r\n\r\n";
-                    WZLConnected = myOutCOM.CheckWZLConnectedAndTripped(ref WZLIsTripped, ref ErrorCode);
+                    WZLConnected = myOutCOM.CheckWZLConnectedAndTripped(out WZLIsTripped, out ErrorCode);
                     if (!WZLConnected) message += "\t - WzL-Sensor ist nicht angeschlossen!";
                     else if (WZLIsTripped) message += "\t - WzL-Sensor ist bereits ausgelöst!";
                     if (message.Length > 0)

@@ -8,7 +8,6 @@ using INI_FILE_HANDLING;
 using KOSY_MOVE;
 using KOSY_UTILS;
 using CodeConverter;
-using FORMS;
 namespace nccad
 {
     public partial class frmHandsteuerung : Form
@@ -25,6 +24,24 @@ namespace nccad
         private int DeskTopHeigth = Screen.PrimaryScreen.Bounds.Height;
         private frmTMRanalog myTMRanalog = new frmTMRanalog();
         private NCEditorFunktionen myNCEditorFunkt = new NCEditorFunktionen();
+        private frmMaster myMaster;
+        private NcDatenInterpreter myNcDI;
+        private frmHzTest myHzTest;
+        private frmTaE_WzL mytewzl;
+        private frmWebCamBild myWebCamBild;
+        private string merkFensterText;
+        private bool FullScreenControlsInitialized;
+        // Outputs and coordinate rows indexed by number, filled in the constructor.
+        private CheckBox[] cbxDoutRelais;
+        private CheckBox[] cbxDoutAchsen;
+        private Label[] arrLblRelais;
+        private Label[] arrLblDOutRelais;
+        private Label[] arrLblDoutAchsen;
+        internal Panel[] pnlKoordinaten;
+        internal Label[] lblKoordNamen;
+        internal Label[] lblKoordWerte;
+        // The relay check boxes of the open window; HSF switches them when a relay changes.
+        public static CheckBox[] cboRelais;
         #region Business
         public frmHandsteuerung(frmMaster meinMaster)
         {

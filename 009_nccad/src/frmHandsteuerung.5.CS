@@ -90,7 +90,7 @@ namespace nccad
 			lblKoordWert3.Text = StringUtils.DoubleInString((DAT.A.PosIstU - (DAT.A.PosRefU + DAT.A.TempPosRefU)));
 			lblKoordWert4.Text = "-.---";
 			lblKoordWert5.Text = "-.---";
-			SetzeKoordinatenSichtbar();
+			SetzeKoordinatenSichtbar_var();
 			DAT.A.AnzWNP = DAT.A.RefListe[DAT.A.intAktRefPunkt].Bemerkung;
 			DAT.A.AnzWNPNr = DAT.A.intAktRefPunkt.ToString();
 			if (DAT.A.MassMerk == 0)
@@ -513,13 +513,13 @@ namespace nccad
 				frmMaster.myHSF.NothaltError();
 			if (DAT.A.CustomVersion == 17 || DAT.A.CustSet.FeststellBremseXYZ)
 			{
-				myOutCOM.SchalteFeststellbremsenZYX(false, ref ErrorCode);
+				myOutCOM.SchalteFeststellbremsenZYX(false, out ErrorCode);
 			}
 			if (DAT.A.MakroManager.ManualCtrlOpenActive)
 			{
 				if (DAT.A.MakroManager.ManualCtrlOpenLoaded)
 				{
-					frmMaster.myNcDI.NcDatenAusfuehren(A.ManualOpenMakroNcDaten, 0, (A.ManualOpenMakroNcDaten.Length - 1), false, true, false, ref ErrorCode);
+					frmMaster.myNcDI.NcDatenAusfuehren(A.ManualOpenMakroNcDaten, 0, (A.ManualOpenMakroNcDaten.Length - 1), false, true, false, out ErrorCode);
 					if (ErrorCode != 0)
 					{
 						MessageBox.Show("Das ManualOpen-Makro wurde nicht korrekt ausgeführt!\r\nErrorCode :" + Convert.ToString(ErrorCode), "Basic-Makro nicht korrekt ausgeführt", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -546,7 +546,7 @@ namespace nccad
 			if(DAT.A.WzL_teilAutomErmittlung)
 				TE_WzLOpen();
 			trbSpannung.Visible = false;
-			myMoveKosy.WZLMessungSpeicher(DAT.A.ActiveTool,ref ErrorCode);
+			myMoveKosy.WZLMessungSpeicher(DAT.A.ActiveTool,out ErrorCode);
 			if (A.NC_Daten_Zaehler > 0)
 				btnAUSGABE_Start.Visible = true;
 			else if (A.BatchActive)

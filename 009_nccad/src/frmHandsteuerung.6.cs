@@ -187,7 +187,7 @@ namespace nccad {
         public void HandsteuerungSchliessen() {
             // The parking brakes are engaged before the manual screen closes.
             if((DAT.A.CustomVersion==17)||DAT.A.CustSet.FeststellBremseXYZ) {
-                myOutCOM.SchalteFeststellbremsenZYX(true,ref ErrorCode);
+                myOutCOM.SchalteFeststellbremsenZYX(true,out ErrorCode);
             }
             if((DAT.A.IndexBAE==7)||(DAT.A.IndexBAE==12)) {//M25K10: DK-Bremse Aus
                 // Bit 0x20000 of ControlProps enables the first brake release command. Bit 0x40000
@@ -205,7 +205,7 @@ namespace nccad {
                 if(DAT.A.MakroManager.ManualCtrlCloseLoaded) {
                     // Runs the whole macro, indexes 0 to Length-1. An empty array gives an end
                     // index of -1.
-                    frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.ManualCloseMakroNcDaten,0,DAT.A.ManualCloseMakroNcDaten.Length-1,false,true,false,ref ErrorCode);
+                    frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.ManualCloseMakroNcDaten,0,DAT.A.ManualCloseMakroNcDaten.Length-1,false,true,false,out ErrorCode);
                     if(ErrorCode!=0) {
                         MessageBox.Show("Das ManualClose-Makro wurde nicht korrekt ausgeführt!\r\nErrorCode :"+ErrorCode,
                                         "Basic-Makro nicht korrekt ausgeführt",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);

@@ -64,7 +64,7 @@ namespace nccad
                     if (DAT.A.intHauptschleifeAn)
                     {
                         // prüfen, ob von der Kosy etwas gesendet wurde
-                        anz = myOutCOM.WievielEmpfangenVonMaschine(ref myError);
+                        anz = myOutCOM.WievielEmpfangenVonMaschine(out myError);
                         if (anz > 0)
                         {
                             //auslesen
@@ -108,7 +108,7 @@ namespace nccad
                                     break;
                                 case 0x18:
                                     // Cancel                                      
-                                    myOutCOM.HandleCancel(ref myError);
+                                    myOutCOM.HandleCancel(out myError);
                                     break;
                                 // End of message. Direction and handwheel stage are cleared here,
                                 // so a move counts as finished only after this byte.
@@ -126,7 +126,7 @@ namespace nccad
                                     if ((DAT.COMD.ControlProps & 8192u) == 8192u)
                                     {
                                         // Versionsabhängig werden erst jetzt die Fehlerbytes empfangen                               
-                                        myOutCOM.ReceiveErrorBytes(ref myError);
+                                        myOutCOM.ReceiveErrorBytes(out myError);
                                         if (myError != 0)
                                         {
                                             // A reported error leaves the servos marked as off,
@@ -149,7 +149,7 @@ namespace nccad
                                             // non-zero on timeout. Every later read runs only
                                             // while ret is still 0, so one timeout skips the rest
                                             // and ends in an emergency stop.
-                                            myOutCOM.WaitByte(ref myByte, ref ret, 1000);
+                                            myOutCOM.WaitByte(out myByte, out ret, 1000);
                                             // ByteAnzahl                                   
                                             if ((DAT.COMD.ControlProps & 8u) == 8u)
                                             {
@@ -157,12 +157,12 @@ namespace nccad
                                                 // byte follows and is kept in myByte1 for the 140+
                                                 // error range.
                                                 if (ret == 0)
-                                                    myOutCOM.WaitByte(ref myByte1, ref ret, 1000);
+                                                    myOutCOM.WaitByte(out myByte1, out ret, 1000);
                                                 // Bytes 5 und 6 kommen beim tacho 16 bit langen Fehler                         
                                             }
                                             if (ret == 0)
                                             {
-                                                myOutCOM.WaitByte(ref b, ref ret, 1000);
+                                                myOutCOM.WaitByte(out b, out ret, 1000);
                                                 // Fehlerbyte1                                    
                                                 if (ret == 0)
                                                 {
@@ -174,13 +174,13 @@ namespace nccad
                                                         case 0x20:
 
                                                             // normales Fehlerbyte                                              
-                                                            myOutCOM.ReceiveKoordinaten(ref ret);
+                                                            myOutCOM.ReceiveKoordinaten(out ret);
                                                             if (ret == 0)
                                                             {
                                                                 // After the coordinates, the loop-end code 0x05 must
                                                                 // still arrive. A missing terminator is treated like
                                                                 // a broken frame.
-                                                                myOutCOM.WaitCode(0x05, ref ret);
+                                                                myOutCOM.WaitCode(0x05, out ret);
                                                                 // nach Koordinaten noch 0 lesen falls noch nicht empfangen : Schleifenende                                        
                                                                 if (ret != 0)
                                                                 {
@@ -317,29 +317,29 @@ namespace nccad
                                     else
                                     {
                                         // STANDARDFall: Fehlerbyte folgt                                 
-                                        myOutCOM.WaitByte(ref myByte, ref ret, 1000);
+                                        myOutCOM.WaitByte(out myByte, out ret, 1000);
                                         // ByteAnzahl                                   
                                         if ((DAT.COMD.ControlProps & 8u) == 8u)
                                         {
                                             if (ret == 0)
-                                                myOutCOM.WaitByte(ref myByte1, ref ret, 1000);
+                                                myOutCOM.WaitByte(out myByte1, out ret, 1000);
                                             // Bytes 5 und 6 kommen beim tacho 16 bit langen Fehler                         
                                         }
                                         // Reached only if the status byte or bytes arrived in
                                         // time.
                                         if (ret == 0)
                                         { // erwartet: 'x20'                                 
-                                            myOutCOM.WaitByte(ref b, ref ret, 1000);
+                                            myOutCOM.WaitByte(out b, out ret, 1000);
                                             // Fehlerbyte1                                    
                                             if (ret == 0)
                                             {
                                                 if ((b == 0x20))
                                                 {
                                                     // Standardfall : x20                                               
-                                                    myOutCOM.ReceiveKoordinaten(ref ret);
+                                                    myOutCOM.ReceiveKoordinaten(out ret);
                                                     if (ret == 0)
                                                     {
-                                                        myOutCOM.WaitCode(0x05, ref ret);
+                                                        myOutCOM.WaitCode(0x05, out ret);
                                                         // nach Koordinaten noch 0 lesen falls noch nicht empfangen : Schleifenende                                        
                                                         if (ret != 0)
                                                         {
@@ -458,13 +458,13 @@ namespace nccad
                                     }
                                     // Called after every end-of-message, whether or not an error
                                     // was found. myError is passed by ref and may change here.
-                                    myOutCOM.SetVersionFunctions(ref myError);
+                                    myOutCOM.SetVersionFunctions(out myError);
                                     break;
                                 // A coordinate update without an end-of-message. A failed read
                                 // stops the machine.
                                 case 0x20:
                                     // Koordinaten folgen                                       
-                                    myOutCOM.ReceiveKoordinaten(ref ret);
+                                    myOutCOM.ReceiveKoordinaten(out ret);
                                     if (ret != 0)
                                     {
                                         frmMaster.myHSF.NothaltError();
@@ -492,7 +492,7 @@ namespace nccad
                             // KOSY initialisieren                                       
                             myOutCOM.InitKOSY();
                             // Betriebszeit aus Kosy-Versionsbyte extrahieren                                                  
-                            myOutCOM.ReceiveOpTime(ref myError);
+                            myOutCOM.ReceiveOpTime(out myError);
                         }
 
                         // Only once the controller is known to be present are the buttons enabled
@@ -601,7 +601,7 @@ namespace nccad
                     {
                         // In automatic mode the host is told about the error before any local
                         // dialog appears.
-                        TCP_Client.SendAndWait("ERROR", false, ref HostReplyStatus);
+                        TCP_Client.SendAndWait("ERROR", false, out HostReplyStatus);
                     }
                     // Codes 0x8000 and 0x8001 show no message, but still get the focus and clip
                     // restore below.
@@ -1142,7 +1142,7 @@ namespace nccad
                         // The mode is set before the controller is told, so other code sees
                         // handwheel mode during HandradEin.
                         DAT.A.ManualOpMode = 1;
-                        myOutCOM.HandradEin(ref errAnz);
+                        myOutCOM.HandradEin(out errAnz);
                     }
                     else
                     {

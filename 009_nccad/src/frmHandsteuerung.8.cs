@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using DATA;
 using DEV_UTILS;
 using INI_FILE_HANDLING;
 using INTERPRETER;

@@ -13,14 +13,10 @@ using KOSY_MOVE;
 using System.Net.NetworkInformation;
 using OUTM;
 using DEV_UTILS;
-using BAEMOD;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 using XPExplorerBar;
 using INI_FILE_HANDLING;
-using mw32;
-using NCCSYS;
-using static INTERPRETER.INV;
 using System.Drawing.Imaging;
 using System.IO.Ports;
 using CodeConverter;
@@ -33,6 +29,13 @@ namespace nccad
 {
     partial class frmHandsteuerung
     {
+        // user32: screen saver switch (SPI_SETSCREENSAVEACTIVE) and bringing the window to the front.
+        private const int SPI_SETSCREENSAVEACTIVE = 0x0011;
+        [DllImport("user32.dll")]
+        private static extern bool SystemParametersInfo(int uiAction, int uiParam, int pvParam, int fWinIni);
+        [DllImport("user32.dll")]
+        private static extern bool SetForegroundWindow(IntPtr hWnd);
+
         private void SetzeTexte()
         {
             Text = TexteNccad.GetText(3771); 
@@ -279,7 +282,7 @@ namespace nccad
                 }
                 else
                 {
-                    myMoveKosy.WZLMessungSpeicher(DAT.A.ActiveTool, ref errorCode);
+                    myMoveKosy.WZLMessungSpeicher(DAT.A.ActiveTool, out errorCode);
                     Text = TexteNccad.GetText(3771);
                 }
             }
@@ -629,7 +632,7 @@ namespace nccad
             string returnValue = "no value received";
             int intTMRaValue = -99;
 
-            intTMRaValue = myOutCOM.GetTMRaValue(ref ErrorCode);
+            intTMRaValue = myOutCOM.GetTMRaValue(out ErrorCode);
 
             if (ErrorCode == 0)
             {
@@ -646,7 +649,7 @@ namespace nccad
             string returnValue = "no value received";
             int intTMRaValue = -99;
 
-            intTMRaValue = myOutCOM.GetTMRaValue(ref ErrorCode);
+            intTMRaValue = myOutCOM.GetTMRaValue(out ErrorCode);
 
             if (ErrorCode == 0)
             {
@@ -758,7 +761,7 @@ namespace nccad
             // This holds four 16-bit values built from byte pairs in the HzHoleWerte result.
             int[] iRetWerte = new int[4];
 
-            myReturnWerte = myOutCOM.HzHoleWerte(iPort, ref ErrorCode);
+            myReturnWerte = myOutCOM.HzHoleWerte(iPort, out ErrorCode);
             if (ErrorCode == 0)
             {
                 //zusammenbasteln

@@ -19,7 +19,7 @@ namespace nccad {
                     // The address must be below 7 and must resolve to a module index through
                     // AchseZuAdresse before ControlVersionSlaves is read with that index; if the
                     // lookup fails, the axis stays hidden.
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.X1] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.X1.ToString(), out num)) {
+                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.X1] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.X1.ToString(), ref num)) {
                         // The LGF_REG test passes when those bits are either all clear or all set;
                         // a value with only some of them set skips the axis. A module version of
                         // 255 or more also skips it.
@@ -35,7 +35,7 @@ namespace nccad {
                             pnlKoordinaten[num].Visible = true;
                         }
                     }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.Y1] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.Y1.ToString(), out num)) {
+                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.Y1] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.Y1.ToString(), ref num)) {
                         if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
                             (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
                             num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.Y1];
@@ -43,7 +43,7 @@ namespace nccad {
                             pnlKoordinaten[num].Visible = true;
                         }
                     }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.Z1] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.Z1.ToString(), out num)) {
+                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.Z1] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.Z1.ToString(), ref num)) {
                         if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
                             (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
                             num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.Z1];
@@ -51,7 +51,7 @@ namespace nccad {
                             pnlKoordinaten[num].Visible = true;
                         }
                     }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.UR] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.UR.ToString(), out num)) {
+                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.UR] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.UR.ToString(), ref num)) {
                         if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
                             (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
                             num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.UR];
@@ -59,7 +59,7 @@ namespace nccad {
                             pnlKoordinaten[num].Visible = true;
                         }
                     }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.MI] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.MI.ToString(), out num)) {
+                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.MI] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.MI.ToString(), ref num)) {
                         if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
                             (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
                             num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.MI];
@@ -67,7 +67,7 @@ namespace nccad {
                             pnlKoordinaten[num].Visible = true;
                         }
                     }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.QR] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.QR.ToString(), out num)) {
+                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.QR] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.QR.ToString(), ref num)) {
                         if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
                             (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
                             num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.QR];
@@ -75,7 +75,7 @@ namespace nccad {
                             pnlKoordinaten[num].Visible = true;
                         }
                     }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.MO] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.MO.ToString(), out num)) {
+                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.MO] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.MO.ToString(), ref num)) {
                         if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
                             (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
                             num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.MO];
@@ -86,7 +86,7 @@ namespace nccad {
                     // On a lathe (IsDrehBank) QZ is never shown, whatever its address and module
                     // state.
                     if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.QZ] < 7 && !DAT.A.IsDrehBank &&
-                        MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.QZ.ToString(), out num)) {
+                        MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.QZ.ToString(), ref num)) {
                         if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
                             (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
                             num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.QZ];
@@ -94,7 +94,7 @@ namespace nccad {
                             pnlKoordinaten[num].Visible = true;
                         }
                     }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.UZ] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.UZ.ToString(), out num)) {
+                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.UZ] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.UZ.ToString(), ref num)) {
                         if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
                             (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
                             num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.UZ];
@@ -102,7 +102,7 @@ namespace nccad {
                             pnlKoordinaten[num].Visible = true;
                         }
                     }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.ST] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.ST.ToString(), out num)) {
+                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.ST] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.ST.ToString(), ref num)) {
                         if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
                             (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
                             num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.ST];
@@ -123,20 +123,6 @@ namespace nccad {
                 if (DAT.A.EwigUpdate || DAT.A.Develop)
                     MessageBox.Show(exception.Message, "Sorry!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-        }
-
-        /// <summary>
-        /// Die verwendeten Ressourcen bereinigen.
-        /// </summary>
-        protected override void Dispose(bool disposing) {
-            // Designer components are released only on an explicit Dispose, not when called from a
-            // finalizer.
-            if (disposing) {
-                if (components != null) {
-                    components.Dispose();
-                }
-            }
-            base.Dispose(disposing);
         }
     }
 }

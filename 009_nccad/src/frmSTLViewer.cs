@@ -3,15 +3,11 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using nccad;
 using INTERPRETER;
-using THREAD;
 using OpenGLSharp.SceneGraph;
 using OpenGLSharp;
 using DAT;
-using INI_FILE;
 using DEV_UTILS;
 using System.IO;
-using KSD;
-using STL_BE;
 using System.Security.Policy;
 
 

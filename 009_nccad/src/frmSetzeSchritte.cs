@@ -252,7 +252,7 @@ namespace nccad
 			if (rbtnAchse.Checked)
 			{
 				sAchse = cmbAchse.SelectedItem.ToString().ToUpperInvariant();
-				bIsOK = MiscUtils .AchseZuAdresse( sAchse, out errAddr);
+				bIsOK = MiscUtils .AchseZuAdresse( sAchse, ref errAddr);
 			}
 			else
 			{
@@ -284,7 +284,7 @@ namespace nccad
 
 			if (rbtnKoordinate.Checked)
 			{
-				if (mySU.StringToDouble(tbxZaehler.Text, out dZaehler))
+				if (mySU.StringToDouble(tbxZaehler.Text, ref dZaehler))
 				{
 					// Writes the parsed value back to the box in the three-decimal format.
 					tbxZaehler.Text = StringUtils.DoubleInString3(dZaehler);
@@ -309,10 +309,10 @@ namespace nccad
 
 			// The coordinates are read back only if setting the counter reported no error. The
 			// dialog closes either way.
-			myOutCOM .SetzeSchrittZaehlerIndividuell(errAddr, errZaehler, ref ErrorCode);
+			myOutCOM .SetzeSchrittZaehlerIndividuell(errAddr, errZaehler, out ErrorCode);
             if (ErrorCode == 0)
             {
-                myOutCOM.ReceiveKoordinaten(ref ErrorCode);
+                myOutCOM.ReceiveKoordinaten(out ErrorCode);
             }
 
 			Close();

@@ -722,7 +722,7 @@ namespace nccad
             int tmpTMRaValue = -99;
 
             // TMRa-Wert holen
-            tmpTMRaValue = myOutCOM.GetTMRaValue(ref ErrorCode);
+            tmpTMRaValue = myOutCOM.GetTMRaValue(out ErrorCode);
 
             if(ErrorCode==0)
             {
@@ -742,7 +742,7 @@ namespace nccad
 
             // Antasten
             myOutCOM.TMRaAntasten(DAT.A.TMRaSchrittWeiteProZyklus, 
-                DAT.A.TMRaMaxRegelSchritte, ref ErrorCode);
+                DAT.A.TMRaMaxRegelSchritte, out ErrorCode);
 
             EnableGroupboxes(true);
         }
@@ -872,7 +872,7 @@ namespace nccad
             DAT.A.TMRaMaxRegelSchritte = mySU.StringToInt32(tbxMaxRegelSchritte.Text);
 
             // Lösen
-            myOutCOM.TMRaLoesen(DAT.A.TMRaSchrittWeiteProZyklus, DAT.A.TMRaMaxRegelSchritte, ref ErrorCode);
+            myOutCOM.TMRaLoesen(DAT.A.TMRaSchrittWeiteProZyklus, DAT.A.TMRaMaxRegelSchritte, out ErrorCode);
 
             // HandleStep follows the move so that its result is processed with the same ErrorCode.
             myOutCOM.HandleStep(ref ErrorCode);
@@ -921,7 +921,7 @@ namespace nccad
                 DAT.A.LowSpeed = Convert.ToDouble(tbxVorschub.Text);
 
                 // The first row is recorded at the start position before any move, numbered 0.
-                tmRaWert = myOutCOM.GetTMRaValue(ref ErrorCode);
+                tmRaWert = myOutCOM.GetTMRaValue(out ErrorCode);
 
                 if (rbtX.Checked)
                 {
@@ -964,9 +964,9 @@ namespace nccad
                 // sensor value are read after the move finishes.
                 for (messpunkt = 0; messpunkt < counter; messpunkt++)
                 {
-                    myMoveKosy.UGerade(Achse, 1, 1, x, y, z, 0, ref ErrorCode);
+                    myMoveKosy.UGerade(Achse, 1, 1, x, y, z, 0, out ErrorCode);
 
-                    tmRaWert = myOutCOM.GetTMRaValue(ref ErrorCode);
+                    tmRaWert = myOutCOM.GetTMRaValue(out ErrorCode);
 
                     if (rbtX.Checked)
                         position = DAT.A.PosIstX.ToString();
@@ -1011,7 +1011,7 @@ namespace nccad
 
             myOutCOM.TMRaFahreBisSollWert(DAT.A.TMRaSoll, 
                                           DAT.A.TMRaSchrittWeiteProZyklus, DAT.A.TMRaMaxRegelSchritte, 
-                                          ref ErrorCode);
+                                          out ErrorCode);
 
             myOutCOM.HandleStep(ref ErrorCode);
 
@@ -1027,7 +1027,7 @@ namespace nccad
             DAT.A.TMRaSchrittWeiteProZyklus = mySU.StringToInt32(tbxStepsPerCycle.Text);
             DAT.A.TMRaMindAenderung = mySU.StringToInt32(tbxTMRaMindAenderung.Text);
 
-            myOutCOM.SendTMRaParameter(ref ErrorCode);
+            myOutCOM.SendTMRaParameter(out ErrorCode);
         }
 
         /// <summary>

@@ -564,7 +564,7 @@ namespace nccad
 		/// </summary>
 		private void btnExecute_Click(object sender, EventArgs e)
 		{
-			int TempErrorCode;
+			int TempErrorCode = 0;
 			bool Modal = false;
 
 			if (TouchScreenListSelectedItem >= TouchScreenListCount)
@@ -586,7 +586,7 @@ namespace nccad
 			pnlExecute.Visible = true;
 			lblFileName.Text = TouchScreenListArray[TouchScreenListSelectedItem];
 
-			DAT.A.NC_Daten_Zaehler = frmMaster.myNcEditorFunkt.NC_einlesen(DAT.A.TouchScreenFileName, out ErrorCode, out TempErrorCode, true);
+			DAT.A.NC_Daten_Zaehler = frmMaster.myNcEditorFunkt.NC_einlesen(DAT.A.TouchScreenFileName, ref ErrorCode, ref TempErrorCode, true);
 			
 			ProjektDProgressBar.MinValue = 0;
 			// The bar range becomes the number of NC lines read. It is reset again after reading
@@ -1076,8 +1076,8 @@ namespace nccad
             pnlTools.Visible = false;
 			IndefiniteMovementStart();
 
-			int TempErrorCode;
-			frmMaster.myNcDI.NcSatzAusfuehren("M06 T1", out TempErrorCode);
+			int TempErrorCode = 0;
+			frmMaster.myNcDI.NcSatzAusfuehren("M06 T1", ref TempErrorCode);
 			IndefiniteMovementStop();
 			UpdateToolFrame(3);
 		}
@@ -1087,8 +1087,8 @@ namespace nccad
             pnlTools.Visible = false;
 			IndefiniteMovementStart();
 
-			int TempErrorCode;
-			frmMaster.myNcDI.NcSatzAusfuehren("M06 T2", out TempErrorCode);
+			int TempErrorCode = 0;
+			frmMaster.myNcDI.NcSatzAusfuehren("M06 T2", ref TempErrorCode);
 			IndefiniteMovementStop();
 			UpdateToolFrame(3);
 		}
@@ -1098,8 +1098,8 @@ namespace nccad
             pnlTools.Visible = false;
 			IndefiniteMovementStart();
 
-			int TempErrorCode;
-			frmMaster.myNcDI.NcSatzAusfuehren("M06 T3", out TempErrorCode);
+			int TempErrorCode = 0;
+			frmMaster.myNcDI.NcSatzAusfuehren("M06 T3", ref TempErrorCode);
 			IndefiniteMovementStop();
 			UpdateToolFrame(3);
 		}
@@ -1109,8 +1109,8 @@ namespace nccad
             pnlTools.Visible = false;
 			IndefiniteMovementStart();
 
-			int TempErrorCode;
-			frmMaster.myNcDI.NcSatzAusfuehren("M06 T4", out TempErrorCode);
+			int TempErrorCode = 0;
+			frmMaster.myNcDI.NcSatzAusfuehren("M06 T4", ref TempErrorCode);
 			IndefiniteMovementStop();
 			UpdateToolFrame(3);
 		}
@@ -1120,8 +1120,8 @@ namespace nccad
             pnlTools.Visible = false;
 			IndefiniteMovementStart();
 
-			int TempErrorCode;
-			frmMaster.myNcDI.NcSatzAusfuehren("M06 T5", out TempErrorCode);
+			int TempErrorCode = 0;
+			frmMaster.myNcDI.NcSatzAusfuehren("M06 T5", ref TempErrorCode);
 			IndefiniteMovementStop();
 			UpdateToolFrame(3);
 		}
@@ -1134,17 +1134,17 @@ namespace nccad
             pnlTools.Visible = false;
 			IndefiniteMovementStart();
 
-			int TempErrorCode;
+			int TempErrorCode = 0;
 
 			// Werkzeug 6
         	if (Mag7 == true)
             {
-    			frmMaster.myNcDI.NcSatzAusfuehren("M06 T6", out TempErrorCode);
+    			frmMaster.myNcDI.NcSatzAusfuehren("M06 T6", ref TempErrorCode);
 			}
 			else
 			{
 				// Werkzeug 6 steht auf Platz 9 von 8 im WZ-Magazin
-				frmMaster.myNcDI.NcSatzAusfuehren("M06 T9", out TempErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("M06 T9", ref TempErrorCode);
 			}
 
 			IndefiniteMovementStop();
@@ -1159,17 +1159,17 @@ namespace nccad
 			pnlTools.Visible = false;
 			IndefiniteMovementStart();
 
-			int TempErrorCode;
+			int TempErrorCode = 0;
 
 			// Werkzeug 7
 			if (Mag7 == true)
 			{
-				frmMaster.myNcDI.NcSatzAusfuehren("M06 T7", out TempErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("M06 T7", ref TempErrorCode);
 			}
 			else
 			{
 				// Werkzeug 7 steht auf Platz 10 von 8 im WZ-Magazin
-				frmMaster.myNcDI.NcSatzAusfuehren("M06 T10", out TempErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("M06 T10", ref TempErrorCode);
 			}
 			
 			IndefiniteMovementStop();
@@ -1181,11 +1181,11 @@ namespace nccad
         /// </summary>
         private void pnlHome_MouseClick(object sender, MouseEventArgs e)
         {
-			int TempErrorCode;
+			int TempErrorCode = 0;
 
             pnlSpindle.Visible = false;
 			IndefiniteMovementStart();
-			frmMaster.myNcDI.NcSatzAusfuehren("G76", out TempErrorCode);
+			frmMaster.myNcDI.NcSatzAusfuehren("G76", ref TempErrorCode);
 			IndefiniteMovementStop();
 			pnlHome.BackgroundImage = imglMenuButtons.Images[5];
 			pnlToolMeasure.BackgroundImage = imgToolButtons.Images[13];
@@ -1207,11 +1207,11 @@ namespace nccad
 
         private void pnlPutDownTool_MouseClick(object sender, MouseEventArgs e)
         {
-			int TempErrorCode;
+			int TempErrorCode = 0;
 
             pnlTools.Visible = false;
 			IndefiniteMovementStart();
-			frmMaster.myNcDI.NcSatzAusfuehren("M06 T0", out TempErrorCode);
+			frmMaster.myNcDI.NcSatzAusfuehren("M06 T0", ref TempErrorCode);
 			IndefiniteMovementStop();
 			pnlPutDownTool.BackgroundImage = imglToolButtons2.Images[0];
 			UpdateToolFrame(1);
@@ -1219,33 +1219,33 @@ namespace nccad
 
         private void pnlOpenChuck_MouseClick(object sender, MouseEventArgs e)
         {
-			int TempErrorCode;
+			int TempErrorCode = 0;
 
             pnlTools.Visible = false;
 			IndefiniteMovementStart();
-			frmMaster.myNcDI.NcSatzAusfuehren("M10 O3.1", out TempErrorCode);
+			frmMaster.myNcDI.NcSatzAusfuehren("M10 O3.1", ref TempErrorCode);
 			IndefiniteMovementStop();
 			UpdateToolFrame(3);
 		}
 
         private void pnlCloseChuck_MouseClick(object sender, MouseEventArgs e)
         {
-			int TempErrorCode;
+			int TempErrorCode = 0;
 
             pnlTools.Visible = false;
 			IndefiniteMovementStart();
-			frmMaster.myNcDI.NcSatzAusfuehren("M10 O3.0", out TempErrorCode);
+			frmMaster.myNcDI.NcSatzAusfuehren("M10 O3.0", ref TempErrorCode);
 			IndefiniteMovementStop();
 			UpdateToolFrame(3);
         }
 
         private void pnlOpenToolBox_MouseClick(object sender, MouseEventArgs e)
         {
-			int TempErrorCode;
+			int TempErrorCode = 0;
 
             pnlTools.Visible = false;
 			IndefiniteMovementStart();
-			frmMaster.myNcDI.NcSatzAusfuehren("M06 C0", out TempErrorCode);
+			frmMaster.myNcDI.NcSatzAusfuehren("M06 C0", ref TempErrorCode);
 			IndefiniteMovementStop();
 			pnlTools.Visible = true;
 			UpdateToolFrame(3);
@@ -1253,11 +1253,11 @@ namespace nccad
 
         private void pnlCloseToolBox_MouseClick(object sender, MouseEventArgs e)
         {
-			int TempErrorCode;
+			int TempErrorCode = 0;
 
             pnlTools.Visible = false;
 			IndefiniteMovementStart();
-			frmMaster.myNcDI.NcSatzAusfuehren("M06 C1", out TempErrorCode);
+			frmMaster.myNcDI.NcSatzAusfuehren("M06 C1", ref TempErrorCode);
 			IndefiniteMovementStop();
 			UpdateToolFrame(3);
 		}
@@ -1288,7 +1288,7 @@ namespace nccad
 			double Value;    
 
 			Value = -(A.PosRefB+A.TempPosRefB);
-			frmMaster.myNcDI.NcSatzAusfuehren("G01 B" + Value.ToString(CultureInfo.InvariantCulture) + " F50", out ErrorCode);
+			frmMaster.myNcDI.NcSatzAusfuehren("G01 B" + Value.ToString(CultureInfo.InvariantCulture) + " F50", ref ErrorCode);
 			IndefiniteMovementStop();
 			ResetCleaningButtons();
 			pnlCleanBMin.BackgroundImage = imglCleanButtons.Images[17];
@@ -1303,7 +1303,7 @@ namespace nccad
 
 			// The max target is the axis maximum less the reference and its offset.
 			Value = A.PosMaxB - (A.PosRefB + A.TempPosRefB);
-			frmMaster.myNcDI.NcSatzAusfuehren("G01 B" + Value.ToString(CultureInfo.InvariantCulture) + " F50", out ErrorCode);
+			frmMaster.myNcDI.NcSatzAusfuehren("G01 B" + Value.ToString(CultureInfo.InvariantCulture) + " F50", ref ErrorCode);
 			IndefiniteMovementStop();
 			ResetCleaningButtons();
 			pnlCleanBMax.BackgroundImage = imglCleanButtons.Images[19];
@@ -1319,14 +1319,14 @@ namespace nccad
 			// With A.Develop set, a fixed command is sent instead of the computed move.
 			if(A.Develop)
 			{
-				frmMaster.myNcDI.NcSatzAusfuehren("L77 Z0", out ErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("L77 Z0", ref ErrorCode);
 			}
 			else
 			{
 				// For Z the directions are reversed: the min target is reference plus offset minus
 				// PosMaxZ, and the max target is reference plus offset.
 				Value=((A.PosRefZ + A.TempPosRefZ) - A.PosMaxZ);
-				frmMaster.myNcDI.NcSatzAusfuehren("G01 Z" + Value.ToString(CultureInfo.InvariantCulture) + " F50", out ErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("G01 Z" + Value.ToString(CultureInfo.InvariantCulture) + " F50", ref ErrorCode);
 			}
 			IndefiniteMovementStop();
 			ResetCleaningButtons();
@@ -1342,12 +1342,12 @@ namespace nccad
 			
 			if(A.Develop)
 			{
-				frmMaster.myNcDI.NcSatzAusfuehren("G76 Z0", out ErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("G76 Z0", ref ErrorCode);
 			}
 			else
 			{
 				Value = (A.PosRefZ + A.TempPosRefZ);
-				frmMaster.myNcDI.NcSatzAusfuehren("G01 Z" + Value.ToString(CultureInfo.InvariantCulture) + " F50", out ErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("G01 Z" + Value.ToString(CultureInfo.InvariantCulture) + " F50", ref ErrorCode);
 			}
 			IndefiniteMovementStop();
 			ResetCleaningButtons();
@@ -1363,12 +1363,12 @@ namespace nccad
 			
 			if(A.Develop)
 			{
-				frmMaster.myNcDI.NcSatzAusfuehren("G76 Y0", out ErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("G76 Y0", ref ErrorCode);
 			}
 			else
 			{
 				Value=-(A.PosRefY+A.TempPosRefY);
-				frmMaster.myNcDI.NcSatzAusfuehren("G01 Y" + Value.ToString(CultureInfo.InvariantCulture) + " F50", out ErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("G01 Y" + Value.ToString(CultureInfo.InvariantCulture) + " F50", ref ErrorCode);
 			}
 			IndefiniteMovementStop();
 			ResetCleaningButtons();
@@ -1384,12 +1384,12 @@ namespace nccad
 			
 			if(A.Develop)
 			{
-				frmMaster.myNcDI.NcSatzAusfuehren("L77 Y0", out ErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("L77 Y0", ref ErrorCode);
 			}
 			else
 			{
 				Value = A.PosMaxY - (A.PosRefY + A.TempPosRefY);
-				frmMaster.myNcDI.NcSatzAusfuehren("G01 Y" + Value.ToString(CultureInfo.InvariantCulture) + " F50", out ErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("G01 Y" + Value.ToString(CultureInfo.InvariantCulture) + " F50", ref ErrorCode);
 			}
 			IndefiniteMovementStop();
 			ResetCleaningButtons();
@@ -1405,12 +1405,12 @@ namespace nccad
 			
 			if(A.Develop)
 			{
-				frmMaster.myNcDI.NcSatzAusfuehren("G76 X0", out ErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("G76 X0", ref ErrorCode);
 			}
 			else
 			{
 				Value=-(A.PosRefX+A.TempPosRefX);
-				frmMaster.myNcDI.NcSatzAusfuehren("G01 X" + Value.ToString(CultureInfo.InvariantCulture) + " F50", out ErrorCode);	
+				frmMaster.myNcDI.NcSatzAusfuehren("G01 X" + Value.ToString(CultureInfo.InvariantCulture) + " F50", ref ErrorCode);	
 			}
 			IndefiniteMovementStop();
 			ResetCleaningButtons();
@@ -1426,12 +1426,12 @@ namespace nccad
 			
 			if(A.Develop)
 			{
-				frmMaster.myNcDI.NcSatzAusfuehren("L77 X0", out ErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("L77 X0", ref ErrorCode);
 			}
 			else
 			{
 				Value = A.PosMaxX - (A.PosRefX+A.TempPosRefX);
-				frmMaster.myNcDI.NcSatzAusfuehren("G01 X" + Value.ToString(CultureInfo.InvariantCulture) + " F50", out ErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("G01 X" + Value.ToString(CultureInfo.InvariantCulture) + " F50", ref ErrorCode);
 			}
 			IndefiniteMovementStop();
 			ResetCleaningButtons();
@@ -1444,7 +1444,7 @@ namespace nccad
 			pnlCleaning.Visible = false;
 			IndefiniteMovementStart();
 
-			frmMaster.myNcDI.NcSatzAusfuehren("G01 U0 F50", out ErrorCode);
+			frmMaster.myNcDI.NcSatzAusfuehren("G01 U0 F50", ref ErrorCode);
 			IndefiniteMovementStop();
 			ResetCleaningButtons();
 			pnlCleanUMin.BackgroundImage = imglCleanButtons.Images[13];
@@ -1457,7 +1457,7 @@ namespace nccad
 			IndefiniteMovementStart();
 
 			// U uses fixed targets of 0 and 180 rather than values from A.
-			frmMaster.myNcDI.NcSatzAusfuehren("G01 U180 F50", out ErrorCode);
+			frmMaster.myNcDI.NcSatzAusfuehren("G01 U180 F50", ref ErrorCode);
 			IndefiniteMovementStop();
 			ResetCleaningButtons();
 			pnlCleanUMax.BackgroundImage = imglCleanButtons.Images[15];
@@ -1538,7 +1538,7 @@ namespace nccad
 
 		private void pnlOpenCloseToolbox_MouseClick(object sender, MouseEventArgs e)
         {
-			int TempErrorCode;
+			int TempErrorCode = 0;
 
             pnlToolbox.Visible = false;
 			IndefiniteMovementStart();
@@ -1546,12 +1546,12 @@ namespace nccad
 			if (A.PosIstW == 0)
 			{
 				pnlOpenCloseToolbox.BackgroundImage = imglMenuButtons.Images[10];
-				frmMaster.myNcDI.NcSatzAusfuehren("M06 C1", out TempErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("M06 C1", ref TempErrorCode);
 			}
 			else
 			{
 				pnlOpenCloseToolbox.BackgroundImage = imglMenuButtons.Images[11];
-				frmMaster.myNcDI.NcSatzAusfuehren("M06 C0", out TempErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("M06 C0", ref TempErrorCode);
 			}
 			IndefiniteMovementStop();
 			pnlToolbox.Visible = true;
@@ -1559,7 +1559,7 @@ namespace nccad
 		
 		private void pnlOpenCloseChuck_MouseClick(object sender, MouseEventArgs e)
         {
-			int TempErrorCode;
+			int TempErrorCode = 0;
 
             pnlSpindle.Visible = false;
 			IndefiniteMovementStart();
@@ -1567,12 +1567,12 @@ namespace nccad
 			if ((int) (A.RelaisWort & 4) == 0)
 			{
 				pnlOpenCloseChuck.BackgroundImage = imglMenuButtons.Images[6];
-				frmMaster.myNcDI.NcSatzAusfuehren("M10 O3.0", out TempErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("M10 O3.0", ref TempErrorCode);
 			}
 			else
 			{
 				pnlOpenCloseChuck.BackgroundImage = imglMenuButtons.Images[7];
-				frmMaster.myNcDI.NcSatzAusfuehren("M10 O3.1", out TempErrorCode);
+				frmMaster.myNcDI.NcSatzAusfuehren("M10 O3.1", ref TempErrorCode);
 			}
 			IndefiniteMovementStop();
 			pnlSpindle.Visible = true;
@@ -1601,8 +1601,8 @@ namespace nccad
             pnlTools.Visible = false;
 			IndefiniteMovementStart();
 
-			int TempErrorCode;
-			frmMaster.myNcDI.NcSatzAusfuehren("M06 T6", out TempErrorCode);
+			int TempErrorCode = 0;
+			frmMaster.myNcDI.NcSatzAusfuehren("M06 T6", ref TempErrorCode);
 			IndefiniteMovementStop();
 			UpdateToolFrame(3);
 		}
@@ -1612,8 +1612,8 @@ namespace nccad
             pnlTools.Visible = false;
 			IndefiniteMovementStart();
 
-			int TempErrorCode;
-			frmMaster.myNcDI.NcSatzAusfuehren("M06 T7", out TempErrorCode);
+			int TempErrorCode = 0;
+			frmMaster.myNcDI.NcSatzAusfuehren("M06 T7", ref TempErrorCode);
 			IndefiniteMovementStop();
 			UpdateToolFrame(3);
 		}
@@ -1623,8 +1623,8 @@ namespace nccad
             pnlTools.Visible = false;
 			IndefiniteMovementStart();
 
-			int TempErrorCode;
-			frmMaster.myNcDI.NcSatzAusfuehren("M06 T8", out TempErrorCode);
+			int TempErrorCode = 0;
+			frmMaster.myNcDI.NcSatzAusfuehren("M06 T8", ref TempErrorCode);
 			IndefiniteMovementStop();
 			UpdateToolFrame(3);
 		}

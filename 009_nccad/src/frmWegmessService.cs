@@ -28,7 +28,7 @@ namespace nccad
         private void frmWegmessService_Load(object sender, EventArgs e)
         {
             myOutCOM.InitWMSParameter_AIF();
-            myOutCOM.SendParameterWegmess_AIF(ref ErrorCode);
+            myOutCOM.SendParameterWegmess_AIF(out ErrorCode);
 
             tbxAufloesung.Text = Convert.ToString(DAT.A.AIFAchsFaktorX, CultureInfo.InvariantCulture);
 
@@ -51,7 +51,7 @@ namespace nccad
         {
             SetzeParameter();
             
-            myOutCOM.SendParameterWegmess_AIF(ref ErrorCode);
+            myOutCOM.SendParameterWegmess_AIF(out ErrorCode);
         }
 
         //------------------------------------------------------------------------------
@@ -120,7 +120,7 @@ namespace nccad
             for (i = 0; i <= 8; i++)
             {
                 // warte auf eingehendes Byte
-                myOutCOM.WaitByte(ref iByte[i], ref Retval, 1000);
+                myOutCOM.WaitByte(out iByte[i], out Retval, 1000);
                 if (Retval != 0) break;
             }
 
@@ -128,7 +128,7 @@ namespace nccad
             if (Retval == 0)
             {
                 myOutCOM.SendByte(0x06);
-                myOutCOM.WaitCode(0x05, ref Retval);
+                myOutCOM.WaitCode(0x05, out Retval);
             }
             // Example: bytes 0x01, 0x02, 0x03 give 0x010203 = 66051.
             iWertX = (int)(((long)iByte[0]) << 16) + iByte[1] * 256 + iByte[2];
