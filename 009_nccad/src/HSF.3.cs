@@ -609,7 +609,7 @@ namespace nccad
                             {   //***** SHIFT CTRL U
                                 // CodeUType reports through i. The brake service dialog only opens
                                 // when the query worked (i == 0) and UAxisAntriebsmotor is 0.
-                                myOutCOM.CodeUType(out i);
+                                myOutCOM.CodeUType(ref i);
                                 if ((i == 0 && DAT.A.UAxisAntriebsmotor == 0))
                                 {
                                     //Bremsenswitch installiert
@@ -815,7 +815,7 @@ namespace nccad
                                 // Es kann verwendet werden, um den Abtastrahmen einzulernen
                                 if (DAT.A.IndexBAE == 9)
                                 {
-                                    if (myOutCOM.CheckAbtasterConnected(out i))
+                                    if (myOutCOM.CheckAbtasterConnected(ref i))
                                     {
                                         frmAbtastArt frmAbt = new frmAbtastArt();
                                         frmAbt.TopMost = true;
@@ -861,7 +861,7 @@ namespace nccad
                                             // only if it is in 0..1023. Otherwise the reference
                                             // and the actual value are set to -1 to mark them as
                                             // not taught.
-                                            intTMRaTest = myOutCOM.GetTMRaValue(out k);
+                                            intTMRaTest = myOutCOM.GetTMRaValue(ref k);
                                             // The reading reports its status into k, but i is what
                                             // is tested here.
                                             if (i == 0 && intTMRaTest >= 0 && intTMRaTest <= 1023)
@@ -885,7 +885,7 @@ namespace nccad
                                             // Ctrl+F11 teaches only the probe value and its Z
                                             // position, with the same 0..1023 range check and -1
                                             // on failure.
-                                            intTMRaTest = myOutCOM.GetTMRaValue(out k);
+                                            intTMRaTest = myOutCOM.GetTMRaValue(ref k);
                                             if (i == 0 && intTMRaTest >= 0 && intTMRaTest <= 1023)
                                             {
                                                 DAT.A.TMRaIst = DAT.A.TMRaAntast = intTMRaTest;
@@ -909,7 +909,7 @@ namespace nccad
                                             {
                                                 myKBU.ClearKeys();
                                                 TMRaAntastPunktAnfahren(true);
-                                                intTMRaTest = myOutCOM.GetTMRaValue(out k);
+                                                intTMRaTest = myOutCOM.GetTMRaValue(ref k);
                                                 if (i == 0)
                                                 {
                                                     DAT.A.TMRaIst = intTMRaTest;
@@ -937,7 +937,7 @@ namespace nccad
                                             {
                                                 myKBU.ClearKeys();
                                                 TMRaAntastPunktAnfahren(false);
-                                                intTMRaTest = myOutCOM.GetTMRaValue(out k);
+                                                intTMRaTest = myOutCOM.GetTMRaValue(ref k);
                                                 if (i == 0)
                                                 {
                                                     DAT.A.TMRaIst = intTMRaTest;
@@ -1317,7 +1317,7 @@ namespace nccad
                                                                 {
                                                                     DAT.A.SecurityMode = 3;
                                                                 }
-                                                                myOutCOM.SetParameterSecurity(out i);
+                                                                myOutCOM.SetParameterSecurity(ref i);
                                                             }
                                                             ButtonsAus(1);
                                                             if (i == 0)
@@ -1391,7 +1391,7 @@ namespace nccad
                                                             & DAT.A.merkSecurityMode == 1)
                                                             {
                                                                 DAT.A.SecurityMode = DAT.A.merkSecurityMode;
-                                                                myOutCOM.SetParameterSecurity(out k);
+                                                                myOutCOM.SetParameterSecurity(ref k);
                                                                 if (i == 0)
                                                                     i = k;
                                                             }
@@ -1411,7 +1411,7 @@ namespace nccad
                                                                 {
                                                                     DAT.A.SecurityMode = 3;
                                                                 }
-                                                                myOutCOM.SetParameterSecurity(out i);
+                                                                myOutCOM.SetParameterSecurity(ref i);
                                                             }
 
                                                             // Direct runs set run mode 255 before the run and 0
@@ -1483,7 +1483,7 @@ namespace nccad
                                                             & DAT.A.merkSecurityMode == 1)
                                                             {
                                                                 DAT.A.SecurityMode = DAT.A.merkSecurityMode;
-                                                                myOutCOM.SetParameterSecurity(out k);
+                                                                myOutCOM.SetParameterSecurity(ref k);
                                                                 if (i == 0)
                                                                     i = k;
                                                             }
@@ -1518,7 +1518,7 @@ namespace nccad
                                                                 {
                                                                     DAT.A.SecurityMode = 3;
                                                                 }
-                                                                myOutCOM.SetParameterSecurity(out i);
+                                                                myOutCOM.SetParameterSecurity(ref i);
                                                             }
                                                             ButtonsAus(1);
                                                             if (i == 0)
@@ -1574,7 +1574,7 @@ namespace nccad
                                                             & DAT.A.merkSecurityMode == 1)
                                                             {
                                                                 DAT.A.SecurityMode = DAT.A.merkSecurityMode;
-                                                                myOutCOM.SetParameterSecurity(out k);
+                                                                myOutCOM.SetParameterSecurity(ref k);
                                                                 if (i == 0)
                                                                     i = k;
                                                             }
@@ -1593,7 +1593,7 @@ namespace nccad
                                                                 {
                                                                     DAT.A.SecurityMode = 3;
                                                                 }
-                                                                myOutCOM.SetParameterSecurity(out i);
+                                                                myOutCOM.SetParameterSecurity(ref i);
                                                             }
                                                             myOutCOM.SendRunMode(255, out i);
 
@@ -1656,7 +1656,7 @@ namespace nccad
                                                             & DAT.A.merkSecurityMode == 1)
                                                             {
                                                                 DAT.A.SecurityMode = DAT.A.merkSecurityMode;
-                                                                myOutCOM.SetParameterSecurity(out k);
+                                                                myOutCOM.SetParameterSecurity(ref k);
                                                                 if (i == 0)
                                                                     i = k;
                                                             }

@@ -39,7 +39,7 @@ namespace nccad
             if (DAT.A.Kundennummer == 25536)
             {   // nur für diese Kundennummer
                 bool abtaster = false;
-                if (myOutCOM.CheckAbtasterConnectedAndTripped(out abtaster, out ErrorCode))
+                if (myOutCOM.CheckAbtasterConnectedAndTripped(ref abtaster, ref ErrorCode))
                 {
                     ErrorCode = 374;
                     DAT.A.ErrorHinweis = "Der Tastkopf darf nicht angesteckt sein!";

@@ -239,14 +239,14 @@ namespace nccad
             int myError = 0;
 
             if (DAT.A.CheckRegeln && DAT.A.TMRaAngeschlossen)
-                myOutCOM.SendStopTMRa(out myError);
+                myOutCOM.SendStopTMRa(ref myError);
 
             DAT.A.RelaisWort = 0xff;
             DAT.A.Relais7Status = 0;
             DAT.A.DoutWort = 0xff;
 
             myOutCOM.Relais(ref myError);
-            myOutCOM.Dout(out myError);
+            myOutCOM.Dout(ref myError);
             if (DAT.A.AlleBremsenAufNachProgramm)
             {
                 DAT.A.DoutWortAchsen = 0xff;
@@ -295,7 +295,7 @@ namespace nccad
                 ErrorCode = myError;
             }
             ButtonsAn(1);
-            myOutCOM.HzHeizungAus(1, out myError);      // wird dann auch ausgeführt, daher im  Prozeß eine 1 Sekunde warten
+            myOutCOM.HzHeizungAus(1, ref myError);      // wird dann auch ausgeführt, daher im  Prozeß eine 1 Sekunde warten
 
             DAT.A.M10000status.AppearanceMode = 0;
 
@@ -360,7 +360,7 @@ namespace nccad
                 do
                 {
                     System.Windows.Forms.Application.DoEvents();
-                    myOutCOM.GetDIN876(out lDinRegister, out ErrorCode);
+                    myOutCOM.GetDIN876(ref lDinRegister, ref ErrorCode);
                     if (OnOff)
                     {
                         if ((lDinRegister & Mask) == Mask) myState = true;
@@ -378,7 +378,7 @@ namespace nccad
                 do
                 {
                     System.Windows.Forms.Application.DoEvents();
-                    myOutCOM.GetDIN2(out lDinRegister, out ErrorCode);
+                    myOutCOM.GetDIN2(ref lDinRegister, ref ErrorCode);
                     if (OnOff)
                     {
                         if ((lDinRegister & Mask) == 0) myState = true;
@@ -398,7 +398,7 @@ namespace nccad
                 do
                 {
                     System.Windows.Forms.Application.DoEvents();
-                    myOutCOM.GetPorts_neu(ref lPortsData, out ErrorCode);
+                    myOutCOM.GetPorts_neu(ref lPortsData, ref ErrorCode);
                     if (ErrorCode == 0)
                     {
                         switch (NrDIN)
@@ -546,7 +546,7 @@ namespace nccad
 
             if ((NrParameter >= 1) & (NrParameter <= 101))
             {
-                myOutCOM.WaitForParameterState(NrParameter, warteAufNull, out ErrorCode);
+                myOutCOM.WaitForParameterState(NrParameter, warteAufNull, ref ErrorCode);
                 if (!DAT.A.intNothalt) ShowCurrentValues((int)Disps.DispAlarm);
                 myOutTCP.SendTcpCommand(3, "");
             }
@@ -570,7 +570,7 @@ namespace nccad
 
             if ((HzKreisNummer >= 1) & (HzKreisNummer <= 2))
             {
-                myOutCOM.WaitForTemperature2(HzKreisNummer, warteAufNull, out ErrorCode);
+                myOutCOM.WaitForTemperature2(HzKreisNummer, warteAufNull, ref ErrorCode);
                 if (!DAT.A.intNothalt) ShowCurrentValues((int)Disps.DispAlarm);
             }
             else ErrorCode = 19;
@@ -708,7 +708,7 @@ namespace nccad
             do
             {
                 System.Windows.Forms.Application.DoEvents();
-                if (myOutCOM.WievielEmpfangenVonMaschine(out ErrorCode) > 0)
+                if (myOutCOM.WievielEmpfangenVonMaschine(ref ErrorCode) > 0)
                 {
                     myOutCOM.HandleStep(ref ErrorCode);
                     break;

@@ -310,7 +310,7 @@ namespace nccad
             // blocks.
             if (MCSaktiv)
             {
-                myOutCOM.CheckBaudRate(false, out ErrorCode);
+                myOutCOM.CheckBaudRate(false, ref ErrorCode);
 
 
                 if (ErrorCode == 0) myOutCOM.InitKOSY();

@@ -67,7 +67,7 @@ namespace nccad
 			myInt = System.Convert.ToInt32(tbxEEPROMversionVerify_setValue.Text);
 			DAT.A.EEPROMversionVerify += myInt;
 
-			myOutCOM.SetEEPROMversion(out ErrorCode);
+			myOutCOM.SetEEPROMversion(ref ErrorCode);
 		}
 
 		// ***** Get EEPROM-Version ************************************
@@ -79,7 +79,7 @@ namespace nccad
 		// ***** Get EEPROM-Version ************************************
 		private void HoleEEPROM_Version()
 		{
-			myOutCOM.GetEEPROMversion(out ErrorCode);
+			myOutCOM.GetEEPROMversion(ref ErrorCode);
 
 			// The labels change only on success. On an error the previous values stay and the code
 			// is shown.

@@ -58,7 +58,7 @@ namespace nccad
 		{
 			// Bremse an
 			int ueberlastBefehl = 0;
-			myOutCOM.UBremseAnAus(1, out ueberlastBefehl);
+			myOutCOM.UBremseAnAus(1, ref ueberlastBefehl);
 
 			//Servo Aus
 			if (DAT.A.ServoAusUAchse == 0)
@@ -74,7 +74,7 @@ namespace nccad
 		{
 			// Bremse aus
 			int ueberlastBefehl = 0;
-			myOutCOM.UBremseAnAus(0, out ueberlastBefehl); //Bremse aus
+			myOutCOM.UBremseAnAus(0, ref ueberlastBefehl); //Bremse aus
 
 			//Servo An
 			if (DAT.A.ServoAusUAchse != 0)
@@ -91,13 +91,13 @@ namespace nccad
 		{
 			int ueberlastBefehl = 0;
 			// Brake only; ServoAusUAchse is left untouched, unlike Mode2.
-			myOutCOM.UBremseAnAus(1, out ueberlastBefehl);//Bremse an
+			myOutCOM.UBremseAnAus(1, ref ueberlastBefehl);//Bremse an
 		}
 
 		private void btnBremseAusMode1_Click(object sender, EventArgs e)
 		{
 			int ueberlastBefehl = 0;
-			myOutCOM.UBremseAnAus(0, out ueberlastBefehl);//Bremse aus
+			myOutCOM.UBremseAnAus(0, ref ueberlastBefehl);//Bremse aus
 		}
 
 		private void btnAbbrechen_Click(object sender, EventArgs e)

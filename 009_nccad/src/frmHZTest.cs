@@ -423,7 +423,7 @@ namespace nccad
 
             // The returned array is read only when ErrorCode is 0; on any other code every display
             // field shows dashes instead.
-            werteArray = myOutCOM.HzHoleWerte(15, out ErrorCode);
+            werteArray = myOutCOM.HzHoleWerte(15, ref ErrorCode);
             if (ErrorCode == 0)
             {
                 for (i = 1; i <= 4; i++)
@@ -456,7 +456,7 @@ namespace nccad
 		}
         private void SchalteHeizungAus()
         {
-            myOutCOM.HzHeizungAus(1, out ErrorCode);
+            myOutCOM.HzHeizungAus(1, ref ErrorCode);
         }
 
         private void btnHzEinSetzeSollwert_Click(object sender, System.EventArgs e)
@@ -471,7 +471,7 @@ namespace nccad
             // The label gives 0 to 1023 as the range; the typed value is sent as parsed, with no
             // range check here.
             sollwert = mySU.StringToInt32(tbxSollwert1.Text);
-            myOutCOM.HzHeizungEinSetzeSollwert(1, sollwert, out ErrorCode);
+            myOutCOM.HzHeizungEinSetzeSollwert(1, sollwert, ref ErrorCode);
         }
 
         private void btnHzSetzeParameter_Click(object sender, System.EventArgs e)
@@ -486,7 +486,7 @@ namespace nccad
             int toleranz = mySU.StringToInt32(tbxToleranz1.Text);
             int overrideFaktor = mySU.StringToInt32(tbxOverrideFaktor1.Text);
             int tempHotpoint = mySU.StringToInt32(tbxTempHotpoint1.Text);
-            myOutCOM.HzSetzeParameterHeizung(1, hysterese, toleranz, overrideFaktor, tempHotpoint, out ErrorCode);
+            myOutCOM.HzSetzeParameterHeizung(1, hysterese, toleranz, overrideFaktor, tempHotpoint, ref ErrorCode);
             // The new parameters are copied into the shared status only after the device reports
             // success, so the form's next load shows the last accepted values.
             if (ErrorCode == 0)

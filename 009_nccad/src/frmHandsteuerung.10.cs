@@ -615,14 +615,14 @@ namespace nccad
 					{
 						if (!DAT.A.intKosyPerBefehl)
 						{
-							myOutCOM.ReceiveTemperature(1, out ErrorCode);
+							myOutCOM.ReceiveTemperature(1, ref ErrorCode);
 							// Heater 2 is read along with heater 1 when it is supported and
 							// active, so one click refreshes both values.
 							if (((DAT.COMD.ControlProps & 262144u) == 262144u))
 							{
 								if (DAT.A.HzStatus2.HzAktiv)
 								{
-									myOutCOM.ReceiveTemperature(2, out ErrorCode);
+									myOutCOM.ReceiveTemperature(2, ref ErrorCode);
 								}
 							}
 							frmMaster.myHSF.ShowCurrentValues(8);
@@ -650,7 +650,7 @@ namespace nccad
 						{
 							if (DAT.A.HzStatus2.HzAktiv)
 							{
-								myOutCOM.ReceiveTemperature(2, out ErrorCode);
+								myOutCOM.ReceiveTemperature(2, ref ErrorCode);
 							}
 							frmMaster.myHSF.ShowCurrentValues(8);
 						}

@@ -439,7 +439,7 @@ namespace nccad
             // MoveExtruder runs on the UI thread.
             this.btnBackward.Enabled = false;
             this.btnForward.Enabled = true;
-            myOutCOM.MoveExtruder(false, out ErrorCode);
+            myOutCOM.MoveExtruder(false, ref ErrorCode);
             this.btnBackward.Enabled = this.btnForward.Enabled = true;
         }
 
@@ -447,7 +447,7 @@ namespace nccad
         {
             this.btnForward.Enabled = false;
             this.btnBackward.Enabled = true;
-            myOutCOM.MoveExtruder(true, out ErrorCode);
+            myOutCOM.MoveExtruder(true, ref ErrorCode);
             this.btnBackward.Enabled = this.btnForward.Enabled = true;
         }
 
@@ -467,7 +467,7 @@ namespace nccad
                     if (DAT.A.WLRefX == 0 && DAT.A.WLRefY == 0 && DAT.A.WLRefZ == 0) message = "\t - Die Position des WzL-Sensors ist nicht eingelernt!\r\n\r\n";
                     if (DAT.A.CheckWZL) message += "\t - Die Option WERKZEUGLÄNGEMESSUNG MONTIERT ist ausgewählt!\r\n\r\n";
                     if (!DAT.A.CheckWzKorrEinf_aktiv) message += "\t - Wz-Korrekturspeicher \"einfach\" ist nicht aktiv!\r\n\r\n";
-                    WZLConnected = myOutCOM.CheckWZLConnectedAndTripped(out WZLIsTripped, out ErrorCode);
+                    WZLConnected = myOutCOM.CheckWZLConnectedAndTripped(ref WZLIsTripped, ref ErrorCode);
                     if (!WZLConnected) message += "\t - WzL-Sensor ist nicht angeschlossen!";
                     else if (WZLIsTripped) message += "\t - WzL-Sensor ist bereits ausgelöst!";
                     if (message.Length > 0)

@@ -513,7 +513,7 @@ namespace nccad
 				frmMaster.myHSF.NothaltError();
 			if (DAT.A.CustomVersion == 17 || DAT.A.CustSet.FeststellBremseXYZ)
 			{
-				myOutCOM.SchalteFeststellbremsenZYX(false, out ErrorCode);
+				myOutCOM.SchalteFeststellbremsenZYX(false, ref ErrorCode);
 			}
 			if (DAT.A.MakroManager.ManualCtrlOpenActive)
 			{

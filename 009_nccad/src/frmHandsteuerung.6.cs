@@ -187,7 +187,7 @@ namespace nccad {
         public void HandsteuerungSchliessen() {
             // The parking brakes are engaged before the manual screen closes.
             if((DAT.A.CustomVersion==17)||DAT.A.CustSet.FeststellBremseXYZ) {
-                myOutCOM.SchalteFeststellbremsenZYX(true,out ErrorCode);
+                myOutCOM.SchalteFeststellbremsenZYX(true,ref ErrorCode);
             }
             if((DAT.A.IndexBAE==7)||(DAT.A.IndexBAE==12)) {//M25K10: DK-Bremse Aus
                 // Bit 0x20000 of ControlProps enables the first brake release command. Bit 0x40000

@@ -632,7 +632,7 @@ namespace nccad
             string returnValue = "no value received";
             int intTMRaValue = -99;
 
-            intTMRaValue = myOutCOM.GetTMRaValue(out ErrorCode);
+            intTMRaValue = myOutCOM.GetTMRaValue(ref ErrorCode);
 
             if (ErrorCode == 0)
             {
@@ -649,7 +649,7 @@ namespace nccad
             string returnValue = "no value received";
             int intTMRaValue = -99;
 
-            intTMRaValue = myOutCOM.GetTMRaValue(out ErrorCode);
+            intTMRaValue = myOutCOM.GetTMRaValue(ref ErrorCode);
 
             if (ErrorCode == 0)
             {
@@ -761,7 +761,7 @@ namespace nccad
             // This holds four 16-bit values built from byte pairs in the HzHoleWerte result.
             int[] iRetWerte = new int[4];
 
-            myReturnWerte = myOutCOM.HzHoleWerte(iPort, out ErrorCode);
+            myReturnWerte = myOutCOM.HzHoleWerte(iPort, ref ErrorCode);
             if (ErrorCode == 0)
             {
                 //zusammenbasteln

@@ -722,7 +722,7 @@ namespace nccad
             int tmpTMRaValue = -99;
 
             // TMRa-Wert holen
-            tmpTMRaValue = myOutCOM.GetTMRaValue(out ErrorCode);
+            tmpTMRaValue = myOutCOM.GetTMRaValue(ref ErrorCode);
 
             if(ErrorCode==0)
             {
@@ -872,7 +872,7 @@ namespace nccad
             DAT.A.TMRaMaxRegelSchritte = mySU.StringToInt32(tbxMaxRegelSchritte.Text);
 
             // Lösen
-            myOutCOM.TMRaLoesen(DAT.A.TMRaSchrittWeiteProZyklus, DAT.A.TMRaMaxRegelSchritte, out ErrorCode);
+            myOutCOM.TMRaLoesen(DAT.A.TMRaSchrittWeiteProZyklus, DAT.A.TMRaMaxRegelSchritte, ref ErrorCode);
 
             // HandleStep follows the move so that its result is processed with the same ErrorCode.
             myOutCOM.HandleStep(ref ErrorCode);
@@ -921,7 +921,7 @@ namespace nccad
                 DAT.A.LowSpeed = Convert.ToDouble(tbxVorschub.Text);
 
                 // The first row is recorded at the start position before any move, numbered 0.
-                tmRaWert = myOutCOM.GetTMRaValue(out ErrorCode);
+                tmRaWert = myOutCOM.GetTMRaValue(ref ErrorCode);
 
                 if (rbtX.Checked)
                 {
@@ -966,7 +966,7 @@ namespace nccad
                 {
                     myMoveKosy.UGerade(Achse, 1, 1, x, y, z, 0, out ErrorCode);
 
-                    tmRaWert = myOutCOM.GetTMRaValue(out ErrorCode);
+                    tmRaWert = myOutCOM.GetTMRaValue(ref ErrorCode);
 
                     if (rbtX.Checked)
                         position = DAT.A.PosIstX.ToString();
@@ -1027,7 +1027,7 @@ namespace nccad
             DAT.A.TMRaSchrittWeiteProZyklus = mySU.StringToInt32(tbxStepsPerCycle.Text);
             DAT.A.TMRaMindAenderung = mySU.StringToInt32(tbxTMRaMindAenderung.Text);
 
-            myOutCOM.SendTMRaParameter(out ErrorCode);
+            myOutCOM.SendTMRaParameter(ref ErrorCode);
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace nccad
         private void frmWegmessService_Load(object sender, EventArgs e)
         {
             myOutCOM.InitWMSParameter_AIF();
-            myOutCOM.SendParameterWegmess_AIF(out ErrorCode);
+            myOutCOM.SendParameterWegmess_AIF(ref ErrorCode);
 
             tbxAufloesung.Text = Convert.ToString(DAT.A.AIFAchsFaktorX, CultureInfo.InvariantCulture);
 
@@ -51,7 +51,7 @@ namespace nccad
         {
             SetzeParameter();
             
-            myOutCOM.SendParameterWegmess_AIF(out ErrorCode);
+            myOutCOM.SendParameterWegmess_AIF(ref ErrorCode);
         }
 
         //------------------------------------------------------------------------------

@@ -1,7 +1,9 @@
 /* Stand-in for the Windows user32.dll entry points the program calls (mapped in App.config):
  * GetAsyncKeyState (key and mouse-button state read from the X server), SetForegroundWindow
  * (raises and activates the window's top-level X window) and AnimateWindow (no animation: the
- * caller shows or hides the control itself, so it only reports success).
+ * caller shows or hides the control itself, so it only reports success), SystemParametersInfo
+ * (only SPI_SETSCREENSAVEACTIVE: the X screen saver off and on again), FindWindowA (a top-level
+ * X window by its WM_CLASS class or its title) and ShowWindow (hide unmaps, any other command maps).
  * Xlib is loaded at run time (libX11.so.6), so no X headers are needed to build; without an
  * X display no key is down and no window can be brought to the front. Window handles under
  * Mono's Windows Forms are X window ids. */
@@ -40,6 +42,10 @@ static struct {
     int (*SendEvent)(Display *, XID, int, long, XEvent *);
     int (*Sync)(Display *, int);
     XErrorHandler (*SetErrorHandler)(XErrorHandler);
+    int (*GetScreenSaver)(Display *, int *, int *, int *, int *);
+    int (*SetScreenSaver)(Display *, int, int, int, int);
+    int (*MapWindow)(Display *, XID);
+    int (*UnmapWindow)(Display *, XID);
 } x;
 static Display *dpy;
 static int tried;
@@ -56,6 +62,7 @@ static Display *display(void)
     SYM(OpenDisplay); SYM(QueryKeymap); SYM(KeysymToKeycode); SYM(QueryPointer);
     SYM(DefaultRootWindow); SYM(QueryTree); SYM(Free); SYM(InternAtom);
     SYM(GetWindowProperty); SYM(RaiseWindow); SYM(SendEvent); SYM(Sync); SYM(SetErrorHandler);
+    SYM(GetScreenSaver); SYM(SetScreenSaver); SYM(MapWindow); SYM(UnmapWindow);
 #undef SYM
     dpy = x.OpenDisplay(NULL);
     return dpy;
@@ -185,4 +192,118 @@ int AnimateWindow(void *hwnd, int time, int flags)
     (void)time;
     (void)flags;
     return hwnd != NULL;
+}
+
+/* SPI_SETSCREENSAVEACTIVE (0x11): uiParam 0 switches the screen saver off, otherwise back on with
+ * the timeout it had (or the server default). Other actions are not supported (FALSE). */
+static int saved_timeout;
+int SystemParametersInfo(unsigned action, unsigned param, void *pv, unsigned winini)
+{
+    (void)pv;
+    (void)winini;
+    if (action != 0x11) return 0;
+    pthread_mutex_lock(&lock);
+    Display *d = display();
+    int ok = 0;
+    if (d) {
+        int timeout, interval, blanking, exposures;
+        x.GetScreenSaver(d, &timeout, &interval, &blanking, &exposures);
+        if (!param) {
+            if (timeout) saved_timeout = timeout;
+            timeout = 0;
+        } else
+            timeout = saved_timeout ? saved_timeout : -1;
+        x.SetScreenSaver(d, timeout, interval, blanking, exposures);
+        x.Sync(d, 0);
+        ok = 1;
+    }
+    pthread_mutex_unlock(&lock);
+    return ok;
+}
+int SystemParametersInfoA(unsigned action, unsigned param, void *pv, unsigned winini)
+{
+    return SystemParametersInfo(action, param, pv, winini);
+}
+
+/* Text property of a window (WM_CLASS, WM_NAME); the caller frees it with x.Free. */
+static char *text_property(Display *d, XID w, const char *name, unsigned long *len)
+{
+    XID type = 0;
+    int format;
+    unsigned long rest;
+    unsigned char *data = NULL;
+    *len = 0;
+    if (x.GetWindowProperty(d, w, x.InternAtom(d, name, 0), 0, 1024, 0, 0, &type, &format, len,
+                            &rest, &data) != 0 || !type) {
+        if (data) x.Free(data);
+        return NULL;
+    }
+    return (char *)data;
+}
+
+static int matches(Display *d, XID w, const char *cls, const char *title)
+{
+    unsigned long n;
+    int ok = 1;
+    if (cls) {
+        char *c = text_property(d, w, "WM_CLASS", &n); /* "instance\0class\0" */
+        size_t i = c ? strnlen(c, n) + 1 : 0;
+        ok = c && i < n && strcmp(c + i, cls) == 0;
+        if (c) x.Free(c);
+    }
+    if (ok && title) {
+        char *t = text_property(d, w, "WM_NAME", &n);
+        ok = t && strlen(title) == n && memcmp(t, title, n) == 0;
+        if (t) x.Free(t);
+    }
+    return ok;
+}
+
+/* The first top-level window (a child of the root or the client window one level below it)
+ * whose class and title match; NULL arguments match anything. 0 when there is none. */
+void *FindWindowA(const char *cls, const char *title)
+{
+    pthread_mutex_lock(&lock);
+    Display *d = display();
+    XID found = 0;
+    if (d) {
+        XErrorHandler old = x.SetErrorHandler(ignore_error);
+        XID root, parent, *kids = NULL;
+        unsigned n;
+        if (x.QueryTree(d, x.DefaultRootWindow(d), &root, &parent, &kids, &n)) {
+            for (unsigned i = 0; i < n && !found; i++) {
+                if (matches(d, kids[i], cls, title)) { found = kids[i]; break; }
+                XID r2, p2, *sub = NULL;
+                unsigned m;
+                if (x.QueryTree(d, kids[i], &r2, &p2, &sub, &m)) {
+                    for (unsigned j = 0; j < m && !found; j++)
+                        if (matches(d, sub[j], cls, title)) found = sub[j];
+                    if (sub) x.Free(sub);
+                }
+            }
+            if (kids) x.Free(kids);
+        }
+        x.SetErrorHandler(old);
+    }
+    pthread_mutex_unlock(&lock);
+    return (void *)(uintptr_t)found;
+}
+
+/* SW_HIDE (0) unmaps the window, every other command maps it. */
+int ShowWindow(void *hwnd, int cmd)
+{
+    pthread_mutex_lock(&lock);
+    Display *d = display();
+    int ok = 0;
+    if (d && hwnd) {
+        XErrorHandler old = x.SetErrorHandler(ignore_error);
+        bad_window = 0;
+        if (cmd == 0) x.UnmapWindow(d, (XID)(uintptr_t)hwnd);
+        else x.MapWindow(d, (XID)(uintptr_t)hwnd);
+        x.Sync(d, 0);
+        ok = !bad_window;
+        x.SetErrorHandler(old);
+    }
+    pthread_mutex_unlock(&lock);
+    return ok;
 }
