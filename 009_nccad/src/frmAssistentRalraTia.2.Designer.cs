@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using AForge.Video.DirectShow;
-using nccad.Properties;
+using ResNccad.Properties;
 using OpenGLSharp;
 
 namespace nccad;

@@ -554,7 +554,7 @@ namespace nccad
             // 
             pbxBE3_05_Snapshot.BackgroundImageLayout = global::System.Windows.Forms.ImageLayout.Zoom;
             pbxBE3_05_Snapshot.BorderStyle = global::System.Windows.Forms.BorderStyle.Fixed3D;
-            pbxBE3_05_Snapshot.InitialImage = Properties.Resources.CD_Label_BackGround;
+            pbxBE3_05_Snapshot.InitialImage = ResNccad.Properties.Resources.CD_Label_BackGround;
             pbxBE3_05_Snapshot.Location = new global::System.Drawing.Point(10, 41);
             pbxBE3_05_Snapshot.Name = "pbxBE3_05_Snapshot";
             pbxBE3_05_Snapshot.Size = new global::System.Drawing.Size(375, 236);
@@ -777,7 +777,7 @@ namespace nccad
             // 
             pbxBE3_06_Snapshot.BackgroundImageLayout = global::System.Windows.Forms.ImageLayout.Zoom;
             pbxBE3_06_Snapshot.BorderStyle = global::System.Windows.Forms.BorderStyle.Fixed3D;
-            pbxBE3_06_Snapshot.InitialImage = Properties.Resources.CD_Label_BackGround;
+            pbxBE3_06_Snapshot.InitialImage = ResNccad.Properties.Resources.CD_Label_BackGround;
             pbxBE3_06_Snapshot.Location = new global::System.Drawing.Point(10, 41);
             pbxBE3_06_Snapshot.Name = "pbxBE3_06_Snapshot";
             pbxBE3_06_Snapshot.Size = new global::System.Drawing.Size(375, 236);
@@ -840,7 +840,7 @@ namespace nccad
             // 
             pbxBE5_02_Snapshot.BackgroundImageLayout = global::System.Windows.Forms.ImageLayout.Zoom;
             pbxBE5_02_Snapshot.BorderStyle = global::System.Windows.Forms.BorderStyle.Fixed3D;
-            pbxBE5_02_Snapshot.InitialImage = Properties.Resources.CD_Label_BackGround;
+            pbxBE5_02_Snapshot.InitialImage = ResNccad.Properties.Resources.CD_Label_BackGround;
             pbxBE5_02_Snapshot.Location = new global::System.Drawing.Point(10, 41);
             pbxBE5_02_Snapshot.Name = "pbxBE5_02_Snapshot";
             pbxBE5_02_Snapshot.Size = new global::System.Drawing.Size(375, 236);
@@ -1223,7 +1223,7 @@ namespace nccad
             // 
             pictureBox34.BackgroundImageLayout = global::System.Windows.Forms.ImageLayout.Zoom;
             pictureBox34.BorderStyle = global::System.Windows.Forms.BorderStyle.Fixed3D;
-            pictureBox34.InitialImage = Properties.Resources.CD_Label_BackGround;
+            pictureBox34.InitialImage = ResNccad.Properties.Resources.CD_Label_BackGround;
             pictureBox34.Location = new global::System.Drawing.Point(10, 41);
             pictureBox34.Name = "pictureBox34";
             pictureBox34.Size = new global::System.Drawing.Size(375, 225);

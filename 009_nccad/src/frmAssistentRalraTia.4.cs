@@ -5,10 +5,6 @@ using System.Windows.Forms;
 
 using DAT;
 
-using DI_CNC;
-
-using NC_DLL;
-
 using Sprache_nccad;
 
 namespace nccad

@@ -14,11 +14,6 @@ namespace nccad
     {
         #region ---------- Attribute ------------
 
-        #region Hilfsvariablen
-
-        private static bool changedBySoftware;
-
-        #endregion
         #endregion
         #region ---------- Initialisierung ------------
 

@@ -107,7 +107,7 @@ namespace nccad
             this.button49.UseVisualStyleBackColor = true;
             this.pictureBox32.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.pictureBox32.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.pictureBox32.InitialImage = ((System.Drawing.Image)(nccad.Properties.Resources.CD_Label_BackGround));
+            this.pictureBox32.InitialImage = ((System.Drawing.Image)(ResNccad.Properties.Resources.CD_Label_BackGround));
             this.pictureBox32.Location = new System.Drawing.Point(10, 15);
             this.pictureBox32.Name = "pictureBox32";
             this.pictureBox32.Size = new System.Drawing.Size(375, 225);
@@ -580,7 +580,7 @@ namespace nccad
             //  
             this.pbxBE3_04_Snapshot.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.pbxBE3_04_Snapshot.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.pbxBE3_04_Snapshot.InitialImage = ((System.Drawing.Image)(nccad.Properties.Resources.CD_Label_BackGround));
+            this.pbxBE3_04_Snapshot.InitialImage = ((System.Drawing.Image)(ResNccad.Properties.Resources.CD_Label_BackGround));
             this.pbxBE3_04_Snapshot.Location = new System.Drawing.Point(10, 41);
             this.pbxBE3_04_Snapshot.Name = "pbxBE3_04_Snapshot";
             this.pbxBE3_04_Snapshot.Size = new System.Drawing.Size(375, 236);
@@ -928,7 +928,7 @@ namespace nccad
             //  
             this.pbxBE1_07_Auswertung.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.pbxBE1_07_Auswertung.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.pbxBE1_07_Auswertung.InitialImage = ((System.Drawing.Image)(nccad.Properties.Resources.CD_Label_BackGround));
+            this.pbxBE1_07_Auswertung.InitialImage = ((System.Drawing.Image)(ResNccad.Properties.Resources.CD_Label_BackGround));
             this.pbxBE1_07_Auswertung.Location = new System.Drawing.Point(10, 41);
             this.pbxBE1_07_Auswertung.Name = "pbxBE1_07_Auswertung";
             this.pbxBE1_07_Auswertung.Size = new System.Drawing.Size(375, 225);

@@ -1,8 +1,4 @@
 using System.Windows.Forms;
-using mw.Geom;
-using mw.Mach;
-using Microsoft.Win32;
-using Mapping;
 
 
 namespace nccad

@@ -8,7 +8,6 @@ using AForge.Video.DirectShow;
 using KOSY_UTILS;
 using DEV_UTILS;
 using STRUDAT;
-using DATA;
 using MISC;
 using OUTM;
 using KOSY_MOVE;
@@ -54,6 +53,7 @@ namespace nccad
         private M3Dscan_AnalyseFunktionen myM3DsAF = new M3Dscan_AnalyseFunktionen();
 
         private VideoCaptureDevice videoSource = null;
+        private FilterInfoCollection videosources;
 
         private System.ComponentModel.IContainer components = null;
 

@@ -2372,6 +2372,13 @@ namespace ResNccad.Properties {
             }
         }
         
+        internal static System.Drawing.Bitmap CD_Label_BackGround {
+            get {
+                object obj = ResourceManager.GetObject("CD_Label_BackGround", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         internal static System.Drawing.Bitmap CAD_CAM_im_Dialog_1 {
             get {
                 object obj = ResourceManager.GetObject("CAD_CAM_im_Dialog_1", resourceCulture);
