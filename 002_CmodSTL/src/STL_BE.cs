@@ -42,6 +42,92 @@ namespace CmodSTL
         }
 
         /// <summary>
+        /// Rotationally symmetric body (project type 3): contour i is turned about the Z axis by
+        /// the angle of its points (Winkel, degrees); its x becomes the distance from the axis and
+        /// its y the height Z. Neighbouring contours, the last with the first, are joined point by
+        /// point, two triangles per cell.
+        /// </summary>
+        public void STL_erstellen(DAT.A.CONTOURPOINT[][] Konturen, int FileNr)
+        {
+            int anzahl = Konturen.Length;
+            PUNKT_FLOAT_XYZ[][] ringe = new PUNKT_FLOAT_XYZ[anzahl][];
+            for (int i = 0; i < anzahl; i++)
+            {
+                ringe[i] = new PUNKT_FLOAT_XYZ[Konturen[i].Length];
+                for (int k = 0; k < Konturen[i].Length; k++)
+                {
+                    double w = Konturen[i][k].Winkel * Math.PI / 180.0;
+                    ringe[i][k].x = (float)(Konturen[i][k].x * Math.Cos(w));
+                    ringe[i][k].y = (float)(Konturen[i][k].x * Math.Sin(w));
+                    ringe[i][k].z = Konturen[i][k].y;
+                }
+            }
+            VERTEX_PUFFER[] koerper = new VERTEX_PUFFER[0];
+            if (anzahl > 1)
+                for (int i = 0; i < anzahl; i++)
+                    Verbinden(ref koerper, ringe[i], ringe[(i + 1) % anzahl]);
+            DAT.A.STLContourBody[FileNr] = koerper;
+        }
+
+        /// <summary>
+        /// Linear starting body (project type 4): the first contour in the XZ plane (x stays X,
+        /// y becomes Z) is drawn out along Y from 0 to LaengeY of the project.
+        /// </summary>
+        public void STL_erstellen_LinearAusgKoerper(DAT.A.CONTOURPOINT[][] Konturen, int FileNr)
+        {
+            VERTEX_PUFFER[] koerper = new VERTEX_PUFFER[0];
+            if (Konturen.Length > 0)
+            {
+                PUNKT_FLOAT_XYZ[] vorn = new PUNKT_FLOAT_XYZ[Konturen[0].Length];
+                PUNKT_FLOAT_XYZ[] hinten = new PUNKT_FLOAT_XYZ[Konturen[0].Length];
+                for (int k = 0; k < Konturen[0].Length; k++)
+                {
+                    vorn[k] = Punkt(Konturen[0][k], 0f);
+                    hinten[k] = Punkt(Konturen[0][k], DAT.A.M3DCABprojekt[FileNr].LaengeY);
+                }
+                Verbinden(ref koerper, vorn, hinten);
+            }
+            DAT.A.STLContourBody[FileNr] = koerper;
+        }
+
+        /// <summary>
+        /// Edge contour (project type 6): the first contour lies in the XY plane, moved by the
+        /// contour reference point (A.KonturBezugsPunktX/Y), and is drawn up along Z from 0 to
+        /// LaengeZ of the project.
+        /// </summary>
+        public void STL_erstellen_Randkontur(DAT.A.CONTOURPOINT[][] Konturen, int FileNr)
+        {
+            VERTEX_PUFFER[] koerper = new VERTEX_PUFFER[0];
+            if (Konturen.Length > 0)
+            {
+                PUNKT_FLOAT_XYZ[] unten = new PUNKT_FLOAT_XYZ[Konturen[0].Length];
+                PUNKT_FLOAT_XYZ[] oben = new PUNKT_FLOAT_XYZ[Konturen[0].Length];
+                for (int k = 0; k < Konturen[0].Length; k++)
+                {
+                    unten[k].x = oben[k].x = Konturen[0][k].x - DAT.A.KonturBezugsPunktX;
+                    unten[k].y = oben[k].y = Konturen[0][k].y - DAT.A.KonturBezugsPunktY;
+                    unten[k].z = 0f;
+                    oben[k].z = DAT.A.M3DCABprojekt[FileNr].LaengeZ;
+                }
+                Verbinden(ref koerper, unten, oben);
+            }
+            DAT.A.STLContourBody[FileNr] = koerper;
+        }
+
+        /// <summary>Joins two point rows point by point, two triangles per cell, appended to the body.</summary>
+        private static void Verbinden(ref VERTEX_PUFFER[] koerper, PUNKT_FLOAT_XYZ[] a, PUNKT_FLOAT_XYZ[] b)
+        {
+            int punkte = Math.Min(a.Length, b.Length);
+            int n = koerper.Length;
+            Array.Resize(ref koerper, n + 2 * Math.Max(punkte - 1, 0));
+            for (int k = 0; k < punkte - 1; k++)
+            {
+                Dreieck(ref koerper[n++], a[k], a[k + 1], b[k + 1]);
+                Dreieck(ref koerper[n++], a[k], b[k + 1], b[k]);
+            }
+        }
+
+        /// <summary>
         /// Writes the triangles as a text STL in the layout of STL.SaveSTLTemp, which
         /// STL.LoadSTL_ASCII_Datei reads back. The caller opens and closes the writer.
         /// </summary>
