@@ -67,13 +67,13 @@ namespace nccad
                         DAT.A.CustSet.RunOnce = true;
                         frmMaster.myHSF.ProgAusfVorbereiten(out fehlercode);
 
-                        frmMaster.myOutCOM.SendRunMode(255, ref fehlercode);
+                        frmMaster.myOutCOM.SendRunMode(255, out fehlercode);
 
                         if (fehlercode == 0)
                         {
                             frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, false, out fehlercode);
 
-                            frmMaster.myOutCOM.SendRunMode(0, ref runModeFehler);
+                            frmMaster.myOutCOM.SendRunMode(0, out runModeFehler);
 
                             frmMaster.myHSF.ProgAusfNachbereiten(ref fehlercode);
 
@@ -120,14 +120,14 @@ namespace nccad
                             DAT.A.TCPdoSend = true;
                             frmMaster.myHSF.ProgAusfVorbereiten(out fehlercode);
 
-                            frmMaster.myOutCOM.SendRunMode(255, ref fehlercode);
+                            frmMaster.myOutCOM.SendRunMode(255, out fehlercode);
 
                             if (fehlercode == 0)
                             {
                                 myTcpDialog.ZeigeTcpMeldung("EXECUTEFILE: \r\n" + StartFilePath);
                                 frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, false, out fehlercode);
 
-                                frmMaster.myOutCOM.SendRunMode(0, ref runModeFehler);
+                                frmMaster.myOutCOM.SendRunMode(0, out runModeFehler);
 
                                 frmMaster.myHSF.ProgAusfNachbereiten(ref fehlercode);
 

@@ -44,7 +44,7 @@ namespace nccad
             bool mitCAchse = (DAT.COMD.ControlProps & (uint)OUTM.ControlPropFlags.masterComStateCAxis) != 0;
             frmMaster.myOutCOM.GetDIN(ref din, ref fehler);
             if (fehler == 0 && mitCAchse)
-                frmMaster.myOutCOM.GetDIN876(out din876, out fehler);
+                frmMaster.myOutCOM.GetDIN876(ref din876, ref fehler);
             for (int nr = 1; nr <= 8; nr++)
             {
                 Label lbl = lblDin[nr - 1];
