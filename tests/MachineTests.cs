@@ -1,0 +1,257 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using DAT;
+using INTERPRETER;
+using nccad;
+using Xunit;
+
+// The machine jobs of the program as its windows start them: the manual control (frmHandsteuerung
+// and HSF, joined to frmMaster's OutCOM, Move_Kosy and interpreter as frmMaster joins them), the
+// output tab's start, and a remote job over TCP, against the simulated controller
+// (stubs/controller, -t 0: no motion time), which logs each move as "move ... X from->to" and each
+// relay word as "relays on: ..." (-v). Machine: 0.01 mm per step on X, Y, Z, 400 mm travel; work
+// zero X 50, Y 50 and 100 mm down.
+public sealed class MachineFixture : IDisposable
+{
+    public const string Port = "COM49";
+    readonly Process sim;
+    readonly List<string> log = new List<string>();
+    public readonly HSF Hsf;
+
+    public MachineFixture()
+    {
+        string bin = Path.GetDirectoryName(typeof(frmMaster).Assembly.Location);
+        string exe = Path.Combine(bin, "simcontroller");
+        if (!File.Exists(exe)) exe = Path.Combine(bin, "..", "..", "bin", "simcontroller");
+        var psi = new ProcessStartInfo(exe, "-p 49 -t 0 -v -d " + Environment.CurrentDirectory)
+        { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+        sim = Process.Start(psi);
+        sim.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (log) log.Add(e.Data); };
+        sim.BeginErrorReadLine();
+        sim.StandardOutput.ReadLine();          // "COM49 /dev/pts/N 38400": the line is there
+
+        A.MitZAchse = true;
+        A.AchsFaktorX = A.AchsFaktorY = A.AchsFaktorZ = 0.01;
+        A.StepsMaxX = A.StepsMaxY = A.StepsMaxZ = 40000;
+        A.PosMaxX = A.PosMaxY = A.PosMaxZ = 400.0;
+        A.BremsFaktor = A.BremsXFaktor = A.BremsYFaktor = A.BremsZFaktor = A.BremsUFaktor = 100;
+        A.VG00Max1Achs = A.VG00Max2Achs = A.VG00Max3Achs = A.VG00Max4Achs = 2000;
+        A.VG01Max1Achs = A.VG01Max2Achs = A.VG01Max3Achs = A.VG01Max4Achs = 2000;
+        A.LowSpeed = 1000;
+        A.KosyRampeStart = 1000;
+        A.MaxFreq = 400000;
+        A.DevFlagKommRevised = true;
+        A.CustSet.DevFlag |= 1;                 // the window does not hold the mouse
+        // A run starts without the start question and is not offered again.
+        A.CustSet.ZeigeStartKontrolle = false;
+        A.CustSet.RunOnce = true;
+        A.CustSet.KosyAutoStart = false;
+        A.CustomerMode = 0;
+        A.AutoHomeLaufAn = 0;                   // no reference run before a program
+        A.UseSpooler = false;
+
+        int err;
+        frmMaster.myOutCOM.CheckBaudRate(Port, true, out err);
+        Assert.Equal(0, err);
+        frmMaster.myOutCOM.InitSerKosy(Port, A.KosyBaudRate, false, out err);
+        Assert.Equal(0, err);
+        frmMaster.myHandSteuerung = new frmHandsteuerung(null);
+        Hsf = frmMaster.myHSF = new HSF(frmMaster.myHandSteuerung, frmMaster.myOutCOM, frmMaster.myMoveKosy, frmMaster.myNcDI);
+    }
+
+    public int Mark() { lock (log) return log.Count; }
+
+    /// <summary>The controller's log since the mark: moves as "X 6000 Y 6000" (the targets of the
+    /// axes moved), homing runs as "home", relay words as "relays 1".</summary>
+    public List<string> Since(int mark)
+    {
+        Thread.Sleep(100);
+        lock (log)
+            return log.Skip(mark).Where(l => l.StartsWith("  move ") || l.StartsWith("  relays on:"))
+                .Select(l => l.StartsWith("  move ")
+                    ? string.Join(" ", Regex.Matches(l, @"([XYZ]) -?\d+->(-?\d+)").Cast<Match>().Select(m => m.Groups[1].Value + " " + m.Groups[2].Value))
+                    : "relays" + l.Substring("  relays on:".Length))
+                .ToList();
+    }
+
+    public void Dispose()
+    {
+        try { sim.Kill(); sim.WaitForExit(2000); } catch { }
+    }
+}
+
+public class MachineTests : IClassFixture<MachineFixture>
+{
+    readonly MachineFixture f;
+
+    public MachineTests(MachineFixture fixture)
+    {
+        f = fixture;
+        A.StopFlag = false;
+        A.intNothalt = false;
+        A.intRichtung = 0;
+        A.intKosyPerBefehl = false;
+        A.nichtjetzt = 0;
+        A.intHandBetrieb = 0;
+        A.IndexStopHandbed = 0;
+        A.PosRefX = A.PosRefY = 50.0;
+        A.PosRefZ = 100.0;
+        A.TempPosRefX = A.TempPosRefY = A.TempPosRefZ = 0.0;
+    }
+
+    static string Programm(string text)
+    {
+        string file = Path.Combine(Path.GetTempPath(), "machine" + Guid.NewGuid().ToString("N") + ".nc");
+        File.WriteAllText(file, text);
+        return file;
+    }
+
+    [Fact]
+    public void AJogKeyMovesTheAxisByTheChosenStep()
+    {
+        A.ManualStepMode = 1;
+        A.ManualStepWidth[1] = 2.5;
+        int x0 = A.StepsIstX, mark = f.Mark();
+
+        // The X+ jog button of the manual control sends Right to HSF.
+        f.Hsf.HandleEingabe(new KeyEventArgs(Keys.Right));
+
+        Assert.Equal(new[] { "X " + (x0 + 250) }, f.Since(mark));
+        Assert.Equal(x0 + 250, A.StepsIstX);
+    }
+
+    [Fact]
+    public void CtrlF1SwitchesRelay1OnAndOffAgain()
+    {
+        int mark = f.Mark();
+
+        f.Hsf.HandleEingabe(new KeyEventArgs(Keys.F1 | Keys.Control));
+        Assert.True(A.RelaisF[0]);
+        Assert.True(frmHandsteuerung.cboRelais[0].Checked);
+        f.Hsf.HandleEingabe(new KeyEventArgs(Keys.F1 | Keys.Control));
+
+        Assert.Equal(new[] { "relays 1", "relays" }, f.Since(mark));
+        Assert.False(A.RelaisF[0]);
+    }
+
+    [Fact]
+    public void HomeRunsTheReferenceRunToTheMachineZero()
+    {
+        int err = 0;
+        frmMaster.myNcDI.NcSatzAusfuehren("G00 X10 Y12 Z5", ref err);
+        Assert.Equal(0, err);
+        Assert.NotEqual(0, A.StepsIstX);
+
+        f.Hsf.HandleEingabe(new KeyEventArgs(Keys.Home));
+
+        Assert.Equal(new[] { 0, 0, 0 }, new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ });
+        Assert.Equal(0.0, A.PosIstX, 6);
+    }
+
+    [Fact]
+    public void AProgramFromAFileRunsFromTheOutputTabStart()
+    {
+        string file = Programm("G90\nG00 X10 Y10 Z5\nM10 O3.1\nG01 X30 F500\nG00 Z10\n");
+        int line = 0, err = 0;
+        A.NC_Daten_Zaehler = frmMaster.myNcEditorFunkt.NC_einlesen(file, ref line, ref err, true);
+        File.Delete(file);
+        Assert.Equal(0, err);
+        int mark = f.Mark();
+
+        // The output tab's start button: Alt+A to HSF when the manual mode is off.
+        f.Hsf.HandleEingabe(new KeyEventArgs(Keys.A | Keys.Alt));
+
+        // Work zero X 50 Y 50, Z 100 mm down; the relays go off again after the run.
+        Assert.Equal(new[] { "X 6000 Y 6000 Z 9500", "relays 3", "X 8000", "Z 9000", "relays" }, f.Since(mark).Distinct());
+        Assert.Equal(new[] { 8000, 6000, 9000 }, new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ });
+    }
+
+    /// <summary>Job host at 127.0.0.1: answers the first poll with the job, later polls with an
+    /// empty line (no job). Returns the listener; the lines polled are collected.</summary>
+    static TcpListener JobHost(string job, List<string> polls)
+    {
+        var host = new TcpListener(IPAddress.Loopback, 0);
+        host.Start();
+        A.TcpServerName = "127.0.0.1";
+        A.TcpServerPort = ((IPEndPoint)host.LocalEndpoint).Port;
+        new Thread(() =>
+        {
+            try
+            {
+                for (bool first = true; ; first = false)
+                    using (var c = host.AcceptTcpClient())
+                    {
+                        var s = c.GetStream();
+                        lock (polls) polls.Add(new StreamReader(s).ReadLine());
+                        byte[] b = Encoding.ASCII.GetBytes((first ? job : "") + "\r\n");
+                        s.Write(b, 0, b.Length);
+                    }
+            }
+            catch (SocketException) { }     // the listener stopped
+        }) { IsBackground = true }.Start();
+        return host;
+    }
+
+    static void HandleOneJob()
+    {
+        A.CustSet.TCPmode = false;              // one job, then back
+        A.CustSet.FeatureFlag &= ~8;            // no own server
+        // A job that never comes ends the wait through the stop flag instead of hanging the run.
+        using (new System.Threading.Timer(_ => A.StopFlag = true, null, 30000, Timeout.Infinite))
+            frmMaster.myTcpHandler.HandleTcpCommands();
+    }
+
+    [Fact]
+    public void ALoadExecFileJobFromTheTcpHostLoadsAndRunsTheProgram()
+    {
+        string file = Programm("G90\nG00 X14 Y16\nG00 Z8\n");
+        var polls = new List<string>();
+        var host = JobHost("LOADEXECFILE " + file, polls);
+        int mark = f.Mark();
+        try
+        {
+            HandleOneJob();
+        }
+        finally
+        {
+            host.Stop();
+            File.Delete(file);
+        }
+
+        Assert.Equal("FILEEXECUTED", A.TCPoutMessage);
+        Assert.True(A.TCPdoSend);
+        Assert.Equal("", polls[0]);             // the poll is an empty line
+        Assert.Contains("X 6400 Y 6600", f.Since(mark));
+        Assert.Equal(new[] { 6400, 6600, 9200 }, new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ });
+    }
+
+    [Theory]
+    [InlineData("LOADEXECFILE /nonexistent/job.nc", "FILENOTFOUND")]
+    [InlineData("EXECUTE", "NOTACKNOWLEDGE")]
+    public void AJobThatCannotRunIsAnsweredAndMovesNothing(string job, string answer)
+    {
+        var polls = new List<string>();
+        var host = JobHost(job, polls);
+        int mark = f.Mark();
+        try
+        {
+            HandleOneJob();
+        }
+        finally
+        {
+            host.Stop();
+        }
+
+        Assert.Equal(answer, A.TCPoutMessage);
+        Assert.Empty(f.Since(mark));
+    }
+}
