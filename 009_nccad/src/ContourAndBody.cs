@@ -1,10 +1,10 @@
 namespace nccad
 {
     /// <summary>
-    /// Contour and body projects (Betriebsmode 15) whose contours come from a scan or an STL rather
-    /// than from a drawn 3D polygon: the body of the current drawing is built again from the
-    /// contours held in A.Konturen with the project's current values (lengths, contour count),
-    /// and the STL viewer shows it.
+    /// Bodies of contour and body projects (Betriebsmode 15) from their contours (A.Konturen): a
+    /// drawn contour multiplied into a body or surface, and, for projects whose contours come from
+    /// a scan or an STL rather than from a drawn 3D polygon, the body built again with the
+    /// project's current values (lengths, contour count) and shown in the STL viewer.
     /// </summary>
     internal static class ContourAndBody
     {
@@ -34,6 +34,37 @@ namespace nccad
         {
             frmMaster.mySTL_BE.STL_erstellen_Randkontur(DAT.A.Konturen, DAT.A.FileNr);
             Anzeigen();
+        }
+
+        /// <summary>
+        /// The contour just drawn (the polygon of the part saved) becomes anzahl contours, as the STL
+        /// viewer lays them out: for a 3D body (project type 1) turned evenly round 360 degrees and
+        /// built as a body of revolution, for a surface (project type 2) side by side at angle 0
+        /// and built as a surface over LaengeY. The caller redraws the drawing.
+        /// </summary>
+        public static void KonturVervielfachen(STRUDAT.Strukturen.CAD_DATEN teil, int anzahl)
+        {
+            if (anzahl < 1 || teil.Polygon.Points.P == null)
+                return;
+            bool koerper = DAT.A.M3DCABprojekt[DAT.A.FileNr].Projekttyp == 1;
+            int punkte = teil.Polygon.LastIndex + 1;
+            DAT.A.Konturen = new DAT.A.CONTOURPOINT[anzahl][];
+            for (int i = 0; i < anzahl; i++)
+            {
+                DAT.A.Konturen[i] = new DAT.A.CONTOURPOINT[punkte];
+                for (int j = 0; j < punkte; j++)
+                {
+                    DAT.A.Konturen[i][j].x = (float)teil.Polygon.Points[j].X;
+                    DAT.A.Konturen[i][j].y = (float)teil.Polygon.Points[j].Y;
+                    DAT.A.Konturen[i][j].Winkel = koerper ? i * 360f / anzahl : 0f;
+                    DAT.A.Konturen[i][j].gefunden = true;
+                }
+            }
+            if (koerper)
+                frmMaster.mySTL_BE.STL_erstellen(DAT.A.Konturen, DAT.A.FileNr);
+            else
+                frmMaster.mySTL_BE.STL_erstellen_Oberflaeche(DAT.A.Konturen, DAT.A.FileNr);
+            DAT.A.STLContourBodyAnzeigen = true;
         }
 
         private static void Anzeigen()
