@@ -129,6 +129,25 @@ namespace nccad
         }
 
         /// <summary>
+        /// Hands a separate window (the drawing window) to the manual control: while aktiv it
+        /// belongs to this window, so it stays above it and closes with it, and lies over the pages
+        /// of the process tab control; otherwise it is released again.
+        /// </summary>
+        public void WindowInHandFenster(bool aktiv, Form fenster, TabControl tabctrl)
+        {
+            if (aktiv)
+            {
+                fenster.Owner = this;
+                fenster.StartPosition = FormStartPosition.Manual;
+                fenster.Bounds = tabctrl.RectangleToScreen(tabctrl.DisplayRectangle);
+            }
+            else
+            {
+                fenster.Owner = null;
+            }
+        }
+
+        /// <summary>
         /// Builds the full-screen panel with its instruction and operating group boxes at run time.
         /// On any exception the flag stays false, so callers can tell whether the controls exist.
         /// Taskbar and mouse cursor are hidden once this succeeds.
