@@ -785,13 +785,13 @@ namespace nccad
                                     // The bytes 78 and 22 are sent with a 1000 timeout. Code 6 and
                                     // then code 5 are awaited, and each step runs only when the
                                     // step before left i at 0.
-                                    myOutCOM.SendBef(78, 22, ref i, 1000);
+                                    myOutCOM.SendBef(78, 22, out i, 1000);
                                     if (i == 0)
                                     {
-                                        myOutCOM.WaitCode(6, ref i);
+                                        myOutCOM.WaitCode(6, out i);
                                         if (i == 0)
                                         {
-                                            myOutCOM.WaitCode(5, ref i);
+                                            myOutCOM.WaitCode(5, out i);
                                             if (!DAT.A.intKosyPerBefehl)
                                             {
                                                 if (i == 0)
@@ -1357,9 +1357,9 @@ namespace nccad
                                                                         // when it is above 0. Otherwise it starts at block
                                                                         // 1.
                                                                         if (localKeyEvent.KeyCode == Keys.A & localKeyEvent.Alt && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F & localKeyEvent.Control && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F9 && DAT.A.IndexStopHandbed > 0)
-                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
                                                                         else
-                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
 
                                                                         if (DAT.A.StopHandbedM05)
                                                                             break;
@@ -1417,7 +1417,7 @@ namespace nccad
                                                             // Direct runs set run mode 255 before the run and 0
                                                             // after it. The error from setting the mode back
                                                             // replaces i only when i is 0.
-                                                            myOutCOM.SendRunMode(255, ref i);
+                                                            myOutCOM.SendRunMode(255, out i);
 
                                                             ButtonsAus(1);
                                                             if (i == 0)
@@ -1451,9 +1451,9 @@ namespace nccad
                                                                         }
 
                                                                         if (localKeyEvent.KeyCode == Keys.A & localKeyEvent.Alt && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F & localKeyEvent.Control && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F9 && DAT.A.IndexStopHandbed > 0)
-                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
                                                                         else
-                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
 
                                                                         if (DAT.A.StopHandbedM05)
                                                                             break;
@@ -1473,7 +1473,7 @@ namespace nccad
                                                                     } while (!(i != 0 || bolKopieEins == false));
                                                                 }
 
-                                                                myOutCOM.SendRunMode(0, ref intErrorMCX);
+                                                                myOutCOM.SendRunMode(0, out intErrorMCX);
                                                                 if (i == 0)
                                                                     i = intErrorMCX;
                                                             }
@@ -1549,9 +1549,9 @@ namespace nccad
                                                                         }
 
                                                                         if (localKeyEvent.KeyCode == Keys.A & localKeyEvent.Alt && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F & localKeyEvent.Control && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F9 && DAT.A.IndexStopHandbed > 0)
-                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
                                                                         else
-                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
 
                                                                         if (DAT.A.StopHandbedM05)
                                                                             break;
@@ -1595,7 +1595,7 @@ namespace nccad
                                                                 }
                                                                 myOutCOM.SetParameterSecurity(ref i);
                                                             }
-                                                            myOutCOM.SendRunMode(255, ref i);
+                                                            myOutCOM.SendRunMode(255, out i);
 
                                                             ButtonsAus(1);
                                                             if (i == 0)
@@ -1626,9 +1626,9 @@ namespace nccad
                                                                         }
 
                                                                         if (localKeyEvent.KeyCode == Keys.A & localKeyEvent.Alt && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F & localKeyEvent.Control && DAT.A.IndexStopHandbed > 0 || localKeyEvent.KeyCode == Keys.F9 && DAT.A.IndexStopHandbed > 0)
-                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, DAT.A.IndexStopHandbed, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
                                                                         else
-                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, ref i);
+                                                                            frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, bolVerkettung, bolKopieEins, out i);
 
                                                                         if (DAT.A.StopHandbedM05)
                                                                             break;
@@ -1646,7 +1646,7 @@ namespace nccad
                                                                     } while (!(i != 0 || bolKopieEins == false));
                                                                 }
 
-                                                                myOutCOM.SendRunMode(0, ref intErrorMCX);
+                                                                myOutCOM.SendRunMode(0, out intErrorMCX);
                                                                 if (i == 0)
                                                                     i = intErrorMCX;
                                                             }

@@ -171,7 +171,7 @@ namespace nccad
         /// </summary>
         public void CAchseAus()
         {
-            if ((DAT.COMD.ControlProps & (uint)Conncoms.CPNbCAchse) == (uint)Conncoms.CPNbCAchse)
+            if ((DAT.COMD.ControlProps & (uint)OUTM.ControlPropFlags.masterComStateCAxis) == (uint)OUTM.ControlPropFlags.masterComStateCAxis)
             {
                 DAT.A.intKosyPerBefehl = true;
                 DAT.A.AnzSpindleOn = false;
@@ -250,13 +250,13 @@ namespace nccad
             if (DAT.A.AlleBremsenAufNachProgramm)
             {
                 DAT.A.DoutWortAchsen = 0xff;
-                myOutCOM.DoutAchsenSchalten(ref myError);
+                myOutCOM.DoutAchsenSchalten(out myError);
             }
 
             RelaisAlleAus();
 
             DAT.A.SollSpannung = 0;
-            myOutCOM.SendSpannung(DAT.A.SollSpannung, ref myError);
+            myOutCOM.SendSpannung(DAT.A.SollSpannung, out myError);
 
             DAT.A.DosierFlag = (DAT.A.DosierFlag & 252) | 1;
             myOutCOM.Dosieren(ref myError);
@@ -285,9 +285,9 @@ namespace nccad
             }
             if (ErrorCode != 181)
             {
-                if (DAT.A.CheckUAchse && ((DAT.COMD.ControlProps & (uint)Conncoms.CPNbUAchse) == (uint)Conncoms.CPNbUAchse))
+                if (DAT.A.CheckUAchse && ((DAT.COMD.ControlProps & DAT.COMD.conExtUAxis) == DAT.COMD.conExtUAxis))
                 {
-                    myOutCOM.DrehenAusU(ref myError);
+                    myOutCOM.DrehenAusU(out myError);
                 }
             }
             if (ErrorCode == 0)
@@ -354,7 +354,7 @@ namespace nccad
                 if (!DAT.A.intNothalt) ShowCurrentValues((int)Disps.DispAlarm);
                 myOutTCP.SendTcpCommand(3, "");
             }
-            else if ((NrDIN >= 6) & (NrDIN <= 8) & ((DAT.COMD.ControlProps & (uint)Conncoms.CPNbCAchse) == (uint)Conncoms.CPNbCAchse))
+            else if ((NrDIN >= 6) & (NrDIN <= 8) & ((DAT.COMD.ControlProps & (uint)OUTM.ControlPropFlags.masterComStateCAxis) == (uint)OUTM.ControlPropFlags.masterComStateCAxis))
             {
                 Mask = 1 << NrDIN - 6;
                 do
@@ -372,7 +372,7 @@ namespace nccad
                 } while (!(myState | DAT.A.intNothalt | DAT.A.StopFlag));
                 if (!DAT.A.intNothalt) ShowCurrentValues((int)Disps.DispAlarm);
             }
-            else if ((NrDIN >= 9) & (NrDIN <= 16) & ((DAT.COMD.ControlProps & (uint)Conncoms.CPAnalogIO) == (uint)Conncoms.CPAnalogIO))
+            else if ((NrDIN >= 9) & (NrDIN <= 16) & ((DAT.COMD.ControlProps & DAT.COMD.conFullPorts) == DAT.COMD.conFullPorts))
             {
                 Mask = NrDIN >> 8;
                 do
@@ -392,7 +392,7 @@ namespace nccad
                 if (!DAT.A.intNothalt) ShowCurrentValues((int)Disps.DispAlarm);
                 myOutTCP.SendTcpCommand(3, "");
             }
-            else if ((NrDIN >= 1000) & (NrDIN <= 1010) & ((DAT.COMD.ControlProps & (uint)Conncoms.CPAnalogIO) == (uint)Conncoms.CPAnalogIO))
+            else if ((NrDIN >= 1000) & (NrDIN <= 1010) & ((DAT.COMD.ControlProps & DAT.COMD.conFullPorts) == DAT.COMD.conFullPorts))
             {
                 int[] lPortsData = new int[18];
                 do
@@ -825,7 +825,7 @@ namespace nccad
                 DAT.A.ToolsFlag = 0;
                 GetToolRelais();
 
-                if ((DAT.COMD.ControlProps & (uint)Conncoms.CPNbCAchse) == (uint)Conncoms.CPNbCAchse)
+                if ((DAT.COMD.ControlProps & (uint)OUTM.ControlPropFlags.masterComStateCAxis) == (uint)OUTM.ControlPropFlags.masterComStateCAxis)
                 {
                     GetCAxisState();
                 }

@@ -545,7 +545,7 @@ namespace nccad
                     // The table is moved first and the picture is taken afterwards, so picture n
                     // is taken after n steps. The loop stops at the first error code or when
                     // Abbrechen is set.
-                    myKosyMove.UCGerade_IF5(0x20, 1, 1, 0, 0, 0, 0, BildWinkel, ref ErrorCode);
+                    myKosyMove.UCGerade_IF5(0x20, 1, 1, 0, 0, 0, 0, BildWinkel, out ErrorCode);
                     if (ErrorCode != 0 || Abbrechen)
                     {
                         break;

@@ -42,14 +42,14 @@ namespace nccad
 			if (rbtnReg4.Checked == true) regler = 4;
 			// Each step runs only while result is still 0, so the first failure ends the exchange
 			// without a message.
-			myOutCOM.SendBef(101, 22, ref result, 1000);
+			myOutCOM.SendBef(101, 22, out result, 1000);
 			if (result == 0)
 			{
-				myOutCOM.SendByte(regler, ref result); /* Reglernummer senden */
+				myOutCOM.SendByte(regler, out result); /* Reglernummer senden */
 				if (result == 0)
 				{
-					myOutCOM.WaitCode(6, ref result);  /* Service-Befehl ok */
-					if (result == 0) myOutCOM.WaitCode(5, ref result);
+					myOutCOM.WaitCode(6, out result);  /* Service-Befehl ok */
+					if (result == 0) myOutCOM.WaitCode(5, out result);
 				}
 			}
 		}

@@ -5,8 +5,6 @@ using System.Globalization;
 using System.IO;
 using Microsoft.VisualBasic;
 using MISC;
-using DAT.Strukturen;
-using nccad.Standard;
 
 
 

@@ -20,10 +20,12 @@ namespace nccad
     public partial class frmHandsteuerung : Form
     {
         private delegate void KosySchleifeCallback();
-        private delegate void SetzeDoutAnzeigeCallback();
         private delegate void ShowErrorCallback(int ErrorCode);
         public static bool ChangedByControl = false; //#160629#
+        // Top inset of the window on the desktop, also the height of one display line.
+        public const int HSFPosHeightDefault = 20;
         public static int HSFPosHeight = frmHandsteuerung.HSFPosHeightDefault;
+        public static int HSFPosWidth;
 
         private void TBO_SpindleRPM_Leave(object sender, EventArgs e)
         {
@@ -124,6 +126,25 @@ namespace nccad
             DAT.A.TeachFlag = true;
             DAT.A.Teach = "G01 C" + position;
             frmMaster.myNcDI.NcSatzAusfuehren(DAT.A.Teach, ref ErrorCode);
+        }
+
+        /// <summary>
+        /// Hands a separate window (the drawing window) to the manual control: while aktiv it
+        /// belongs to this window, so it stays above it and closes with it, and lies over the pages
+        /// of the process tab control; otherwise it is released again.
+        /// </summary>
+        public void WindowInHandFenster(bool aktiv, Form fenster, TabControl tabctrl)
+        {
+            if (aktiv)
+            {
+                fenster.Owner = this;
+                fenster.StartPosition = FormStartPosition.Manual;
+                fenster.Bounds = tabctrl.RectangleToScreen(tabctrl.DisplayRectangle);
+            }
+            else
+            {
+                fenster.Owner = null;
+            }
         }
 
         /// <summary>

@@ -205,7 +205,7 @@ namespace nccad {
                 if(DAT.A.MakroManager.ManualCtrlCloseLoaded) {
                     // Runs the whole macro, indexes 0 to Length-1. An empty array gives an end
                     // index of -1.
-                    frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.ManualCloseMakroNcDaten,0,DAT.A.ManualCloseMakroNcDaten.Length-1,false,true,false,ref ErrorCode);
+                    frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.ManualCloseMakroNcDaten,0,DAT.A.ManualCloseMakroNcDaten.Length-1,false,true,false,out ErrorCode);
                     if(ErrorCode!=0) {
                         MessageBox.Show("Das ManualClose-Makro wurde nicht korrekt ausgeführt!\r\nErrorCode :"+ErrorCode,
                                         "Basic-Makro nicht korrekt ausgeführt",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);

@@ -149,7 +149,7 @@ namespace nccad
                                             // non-zero on timeout. Every later read runs only
                                             // while ret is still 0, so one timeout skips the rest
                                             // and ends in an emergency stop.
-                                            myOutCOM.WaitByte(ref myByte, ref ret, 1000);
+                                            myOutCOM.WaitByte(out myByte, out ret, 1000);
                                             // ByteAnzahl                                   
                                             if ((DAT.COMD.ControlProps & 8u) == 8u)
                                             {
@@ -157,12 +157,12 @@ namespace nccad
                                                 // byte follows and is kept in myByte1 for the 140+
                                                 // error range.
                                                 if (ret == 0)
-                                                    myOutCOM.WaitByte(ref myByte1, ref ret, 1000);
+                                                    myOutCOM.WaitByte(out myByte1, out ret, 1000);
                                                 // Bytes 5 und 6 kommen beim tacho 16 bit langen Fehler                         
                                             }
                                             if (ret == 0)
                                             {
-                                                myOutCOM.WaitByte(ref b, ref ret, 1000);
+                                                myOutCOM.WaitByte(out b, out ret, 1000);
                                                 // Fehlerbyte1                                    
                                                 if (ret == 0)
                                                 {
@@ -174,13 +174,13 @@ namespace nccad
                                                         case 0x20:
 
                                                             // normales Fehlerbyte                                              
-                                                            myOutCOM.ReceiveKoordinaten(ref ret);
+                                                            myOutCOM.ReceiveKoordinaten(out ret);
                                                             if (ret == 0)
                                                             {
                                                                 // After the coordinates, the loop-end code 0x05 must
                                                                 // still arrive. A missing terminator is treated like
                                                                 // a broken frame.
-                                                                myOutCOM.WaitCode(0x05, ref ret);
+                                                                myOutCOM.WaitCode(0x05, out ret);
                                                                 // nach Koordinaten noch 0 lesen falls noch nicht empfangen : Schleifenende                                        
                                                                 if (ret != 0)
                                                                 {
@@ -317,29 +317,29 @@ namespace nccad
                                     else
                                     {
                                         // STANDARDFall: Fehlerbyte folgt                                 
-                                        myOutCOM.WaitByte(ref myByte, ref ret, 1000);
+                                        myOutCOM.WaitByte(out myByte, out ret, 1000);
                                         // ByteAnzahl                                   
                                         if ((DAT.COMD.ControlProps & 8u) == 8u)
                                         {
                                             if (ret == 0)
-                                                myOutCOM.WaitByte(ref myByte1, ref ret, 1000);
+                                                myOutCOM.WaitByte(out myByte1, out ret, 1000);
                                             // Bytes 5 und 6 kommen beim tacho 16 bit langen Fehler                         
                                         }
                                         // Reached only if the status byte or bytes arrived in
                                         // time.
                                         if (ret == 0)
                                         { // erwartet: 'x20'                                 
-                                            myOutCOM.WaitByte(ref b, ref ret, 1000);
+                                            myOutCOM.WaitByte(out b, out ret, 1000);
                                             // Fehlerbyte1                                    
                                             if (ret == 0)
                                             {
                                                 if ((b == 0x20))
                                                 {
                                                     // Standardfall : x20                                               
-                                                    myOutCOM.ReceiveKoordinaten(ref ret);
+                                                    myOutCOM.ReceiveKoordinaten(out ret);
                                                     if (ret == 0)
                                                     {
-                                                        myOutCOM.WaitCode(0x05, ref ret);
+                                                        myOutCOM.WaitCode(0x05, out ret);
                                                         // nach Koordinaten noch 0 lesen falls noch nicht empfangen : Schleifenende                                        
                                                         if (ret != 0)
                                                         {
@@ -464,7 +464,7 @@ namespace nccad
                                 // stops the machine.
                                 case 0x20:
                                     // Koordinaten folgen                                       
-                                    myOutCOM.ReceiveKoordinaten(ref ret);
+                                    myOutCOM.ReceiveKoordinaten(out ret);
                                     if (ret != 0)
                                     {
                                         frmMaster.myHSF.NothaltError();

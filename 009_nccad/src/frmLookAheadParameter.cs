@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using KOSY_UTILS;
 using OUTM;
-using DATA;
 using DEV_UTILS;
 
 namespace nccad

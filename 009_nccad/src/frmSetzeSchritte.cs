@@ -252,7 +252,7 @@ namespace nccad
 			if (rbtnAchse.Checked)
 			{
 				sAchse = cmbAchse.SelectedItem.ToString().ToUpperInvariant();
-				bIsOK = MiscUtils .AchseZuAdresse( sAchse, out errAddr);
+				bIsOK = MiscUtils .AchseZuAdresse( sAchse, ref errAddr);
 			}
 			else
 			{
@@ -284,7 +284,7 @@ namespace nccad
 
 			if (rbtnKoordinate.Checked)
 			{
-				if (mySU.StringToDouble(tbxZaehler.Text, out dZaehler))
+				if (mySU.StringToDouble(tbxZaehler.Text, ref dZaehler))
 				{
 					// Writes the parsed value back to the box in the three-decimal format.
 					tbxZaehler.Text = StringUtils.DoubleInString3(dZaehler);
@@ -312,7 +312,7 @@ namespace nccad
 			myOutCOM .SetzeSchrittZaehlerIndividuell(errAddr, errZaehler, ref ErrorCode);
             if (ErrorCode == 0)
             {
-                myOutCOM.ReceiveKoordinaten(ref ErrorCode);
+                myOutCOM.ReceiveKoordinaten(out ErrorCode);
             }
 
 			Close();

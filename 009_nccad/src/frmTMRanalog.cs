@@ -742,7 +742,7 @@ namespace nccad
 
             // Antasten
             myOutCOM.TMRaAntasten(DAT.A.TMRaSchrittWeiteProZyklus, 
-                DAT.A.TMRaMaxRegelSchritte, ref ErrorCode);
+                DAT.A.TMRaMaxRegelSchritte, out ErrorCode);
 
             EnableGroupboxes(true);
         }
@@ -964,7 +964,7 @@ namespace nccad
                 // sensor value are read after the move finishes.
                 for (messpunkt = 0; messpunkt < counter; messpunkt++)
                 {
-                    myMoveKosy.UGerade(Achse, 1, 1, x, y, z, 0, ref ErrorCode);
+                    myMoveKosy.UGerade(Achse, 1, 1, x, y, z, 0, out ErrorCode);
 
                     tmRaWert = myOutCOM.GetTMRaValue(ref ErrorCode);
 
@@ -1011,7 +1011,7 @@ namespace nccad
 
             myOutCOM.TMRaFahreBisSollWert(DAT.A.TMRaSoll, 
                                           DAT.A.TMRaSchrittWeiteProZyklus, DAT.A.TMRaMaxRegelSchritte, 
-                                          ref ErrorCode);
+                                          out ErrorCode);
 
             myOutCOM.HandleStep(ref ErrorCode);
 
