@@ -145,34 +145,6 @@ namespace INTERPRETER
 			} 
 		} // StartDirectDispenser
 
-		// jetzt die Events fuer die interne Verbindung mit NC.cs
-
-		public delegate void NumberChangedHandler(object sender, NumberChangedEventArgs e);
-
-		// wird in der StrukEarg Datei und hier im Work-Thread gesetzt
-		// und im NC.cs GUI Thread ausgewertet
-		public delegate void NcDI_ActivateHandler(object sender, NcDI_ActivateEventArgs e);
-		public delegate void NcDI_WaitForTemperatureHandler(object sender, NcDI_WaitForTemperatureEventArgs e);
-		public delegate void NcDI_WaitForTemperature_Typ2Handler(object sender, NcDI_WaitForTemperature_Typ2EventArgs e);
-		public delegate void NcDI_WaitForDINHandler(object sender, NcDI_WaitForDINEventArgs e);
-		public delegate void NcDI_WaitForParameterHandler(object sender, NcDI_WaitForParameterEventArgs e);
-		public delegate void NcDI_WaitReturnHandler(object sender, NcDI_WaitReturnEventArgs e);
-		public delegate void NcDI_ShowErrorHandler(object sender, NcDI_ShowErrorEventArgs e);
-		/// <summary>
-		/// This is the only handler with an out ErrorCode, so the subscriber can report a failed
-		/// tool change back to the interpreter.
-		/// </summary>
-		public delegate void NcDI_ChangeToolHandler(object sender, NcDI_ChangeToolEventArgs e, out int ErrorCode);
-		public delegate void NcDI_RelaisAlleAusHandler(object sender, NcDI_RelaisAlleAusEventArgs e);
-		public delegate void NcDI_CountDownHandler(object sender, NcDI_CountDownEventArgs e);
-		public delegate void NcDI_NextLineHandler(object sender, NcDI_NextLineEventArgs e);
-		public delegate void NcDI_WaitForHeaterHandler(object sender, NcDI_WaitForHeaterEventArgs e);
-		public delegate void NcDI_ZeigeStatusHandler(object sender, NcDI_ZeigeStatusEventArgs e);
-		public delegate void NcDI_ChangePrintHeadHandler(object sender, NcDI_ChangePrintHeadEventArgs e);
-
-		// werden gleich auch am Ende des Threads WorkNCProgList erzeugt
-		public delegate void NcDI_ValueChangedHandler(object sender, NcDI_ValueChangedEventArgs e);
-
 		/// <summary>
 		/// Shared by all interpreter instances because it is static.
 		/// </summary>

@@ -6,7 +6,6 @@ using System.Globalization;
 using DAT;
 
 using OUTM;
-using KoSy;
 
 using STRUDAT.Strukturen;
 

@@ -190,6 +190,33 @@ namespace INTERPRETER
       return lokErgebnis;
     }
 
+    /// <summary>
+    /// Zerlegt eine NC-Zeile in Label, Befehl und Parameter: "N10 G01 X5 Y2" gives the label
+    /// "N10", the command "G01" and the parameters "X5", "Y2"; "X5 Y2" gives no label and no
+    /// command (the caller takes the last one). The first word is a label when CheckLabel accepts
+    /// it, the next word the command when CheckCommand accepts it; all further words are the
+    /// parameters, exactly as many as there are.
+    /// </summary>
+    /// <returns>0, or 18 when the line holds no word at all.</returns>
+    public int ZeileZerlegen(string Zeile, char[] Teiler, ref string Label, ref string Befehl, ref int AnzParameter, ref string[] Parameter)
+    {
+      string[] worte = Zeile.Split(Teiler, StringSplitOptions.RemoveEmptyEntries);
+      int i = 0;
+
+      Label = "";
+      Befehl = "";
+      if (i < worte.Length && CheckLabel(worte[i]))
+        Label = worte[i++];
+      if (i < worte.Length && CheckCommand(worte[i]))
+        Befehl = worte[i++];
+
+      Parameter = new string[worte.Length - i];
+      Array.Copy(worte, i, Parameter, 0, Parameter.Length);
+      AnzParameter = Parameter.Length;
+
+      return worte.Length == 0 ? 18 : 0;
+    }
+
     /// <summary>prüft, ob eine Zahl nur ganzzahlige Werte enthält und ggfs ein Vorzeichen vorhanden ist.</summary>
     /// <param name="Zahl">Die zu überprüfende Zahl als <see langword="string"/>.</param>
     /// <param name="Vorzeichen">Gibt an, ob ein Vorzeichen vorhanden sein darf.</param>
@@ -1232,9 +1259,10 @@ namespace INTERPRETER
                   ZeilenNcDaten.S = WertUmgewandelt;
                   ZeilenNcDaten.S_gel = true;
 
-                  // For command 60 a positive S value must be below FontHandling.OldFontCount.
-                  // Otherwise S_gel is cleared again and code 33 is set.
-                  if ((befehl == 60) && ZeilenNcDaten.S > 0 && (FontHandling.OldFontCount <= ZeilenNcDaten.S))
+                  // For command 60 a positive S is a font number counted from 1, so it may be at
+                  // most FontHandling.OldFontCount. Otherwise S_gel is cleared again and code 33
+                  // is set.
+                  if ((befehl == 60) && ZeilenNcDaten.S > 0 && (FontHandling.OldFontCount < ZeilenNcDaten.S))
                   {
                     ZeilenNcDaten.S_gel = false;
                     ErrorCode = 33;

@@ -491,18 +491,18 @@ namespace INTERPRETER
         /// Runs with error display on. It returns at once in DokuMode, and the overload below
         /// checks DokuMode again.
         /// </summary>
-        public void NcSatzAusfuehren(string NcSatz, out int ErrorCode)
+        public void NcSatzAusfuehren(string NcSatz, ref int ErrorCode)
         {
             ErrorCode = 0;
             if (DAT.A.DokuMode) return;
-            NcSatzAusfuehren(NcSatz, true, out ErrorCode);
+            NcSatzAusfuehren(NcSatz, true, ref ErrorCode);
         }
         /// <summary>
         /// Splits, validates and runs one directly entered NC line. Any error code is shown only
         /// when mitFehlerAnzeige is true. The display for the character check happens inside the
         /// loop, and later errors are shown at the end.
         /// </summary>
-        public void NcSatzAusfuehren(string NcSatz, bool mitFehlerAnzeige, out int ErrorCode)
+        public void NcSatzAusfuehren(string NcSatz, bool mitFehlerAnzeige, ref int ErrorCode)
         {
             ErrorCode = 0;
             if (DAT.A.DokuMode) return;

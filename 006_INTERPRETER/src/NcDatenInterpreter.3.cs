@@ -6,12 +6,7 @@ using KOSY_UTILS;
 using KOSY_MOVE;
 using STRUDAT;
 using OUTM;
-using SpoolerHeader;
-using static PRJ.Projekt;
 using STRUDAT.Strukturen;
-using static KOSY80.FEINK.Konstanten;
-using static Zerspanparameter.Deklarationen;
-using PRJ;
 
 
 
@@ -217,7 +212,7 @@ namespace INTERPRETER
             // The controller expects a fixed byte sequence after HANDRAD_EIN: step values, then
             // direction flags, optionally the handwheel type, and then acknowledge code 6. Adding,
             // removing or reordering a send breaks the protocol.
-            myOutCOM.SendBef((byte)ncKommandos.HANDRAD_EIN, (byte)22, ref ErrorCode, 1000);  // Handrad ein
+            myOutCOM.SendBef((byte)ncKommandos.HANDRAD_EIN, (byte)22, out ErrorCode, 1000);  // Handrad ein
 
             if (ErrorCode == (int)ERR_CODES.NON)
             {
@@ -315,7 +310,7 @@ namespace INTERPRETER
 
                 // Code 6 is the controller's acknowledge for the whole handwheel block. Any other
                 // answer is handled as a step error.
-                myOutCOM.WaitCode((byte)6, ref ErrorCode);
+                myOutCOM.WaitCode((byte)6, out ErrorCode);
                 if (ErrorCode != (int)ERR_CODES.NON)
                 {
                     myOutCOM.HandleStepError((byte)STEPNO.dHandrad_Ein, ref ErrorCode);
@@ -400,8 +395,8 @@ namespace INTERPRETER
             DAT.A.AnzWNPNr = DAT.A.intAktRefPunkt.ToString();
 
             // The point number is always shown. Positions are refreshed only on request.
-            OnNcDI_ValueChanged((uint)NC_DI_valCh.NcDI_AnzWNPNr); //ACHTUNG geändert von NcDI_NcDI_AnzWNPNr wegen Fehlern MDatum:30.03.2019 v01.01.4809
-            if (UpdateAnzeige) OnNcDI_ValueChanged((uint)NC_DI_valCh.NcDI_PosIst);
+            OnNcDI_ValueChanged((int)NC_DI_valCh.NcDI_AnzWNPNr); //ACHTUNG geändert von NcDI_NcDI_AnzWNPNr wegen Fehlern MDatum:30.03.2019 v01.01.4809
+            if (UpdateAnzeige) OnNcDI_ValueChanged((int)NC_DI_valCh.NcDI_PosIst);
         }
 
 
@@ -503,7 +498,7 @@ namespace INTERPRETER
                     DAT.A.DoutWortAchsenMaske |= (1 << MotorAdresse);
                     DAT.A.DoutWortAchsen |= (1 << MotorAdresse); // U-Achse aus
                     DAT.A.DoutAchse[MotorAdresse] = false;
-                    myOutCOM.DoutAchsenSchalten(ref ErrorCode);
+                    myOutCOM.DoutAchsenSchalten(out ErrorCode);
                     // The pause lets the brake open before the flag change. It is skipped after a
                     // switching error.
                     if (ErrorCode == 0)
@@ -540,7 +535,7 @@ namespace INTERPRETER
                     DAT.A.DoutWortAchsenMaske |= (1 << MotorAdresse);
                     DAT.A.DoutWortAchsen |= (1 << MotorAdresse); // U-Achse aus
                     DAT.A.DoutAchse[MotorAdresse] = false;
-                    myOutCOM.DoutAchsenSchalten(ref ErrorCode);
+                    myOutCOM.DoutAchsenSchalten(out ErrorCode);
 
                 }
             }
@@ -606,7 +601,7 @@ namespace INTERPRETER
             }
         }
 
-        public void WzV_WzAbfolgeListeFuellen(NC_DATEN[] nc_daten, int start, int end, out int ErrorCode)
+        public void WzV_WzAbfolgeListeFuellen(NC_DATEN[] nc_daten, int start, int end, ref int ErrorCode)
         {
             ErrorCode = 0;
             int i = 0;

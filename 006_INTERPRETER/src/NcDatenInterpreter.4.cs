@@ -5,7 +5,6 @@ using KOSY_MOVE;
 using STRUDAT;
 using MAGL;
 using OUTM; 
-using DATA;
 
 namespace INTERPRETER
 {
@@ -842,34 +841,34 @@ namespace INTERPRETER
 			{
 				if ((zykdat.RunWithSpooler))
 				{
-					myMoveKosy.SpoolUGerade(3, DAT.A.MassMerk, 0, zykdat.Mitte_X, zykdat.Mitte_Y, 0, 0, ref ErrorCode);
+					myMoveKosy.SpoolUGerade(3, DAT.A.MassMerk, 0, zykdat.Mitte_X, zykdat.Mitte_Y, 0, 0, out ErrorCode);
 				}
 				else
 				{
-					myMoveKosy.UGerade(3, DAT.A.MassMerk, 0, zykdat.Mitte_X, zykdat.Mitte_Y, 0, 0, ref ErrorCode);
+					myMoveKosy.UGerade(3, DAT.A.MassMerk, 0, zykdat.Mitte_X, zykdat.Mitte_Y, 0, 0, out ErrorCode);
 				}
 				if (ErrorCode != 0 || DAT.A.StopFlag)
 					return ;
 				if ((zykdat.RunWithSpooler))
-					myMoveKosy.SpoolUGerade(4, -1, 0, 0, 0, dz, 0, ref ErrorCode);
+					myMoveKosy.SpoolUGerade(4, -1, 0, 0, 0, dz, 0, out ErrorCode);
 				else
-					myMoveKosy.UGerade(4, -1, 0, 0, 0, dz, 0, ref ErrorCode);
+					myMoveKosy.UGerade(4, -1, 0, 0, 0, dz, 0, out ErrorCode);
 			}
 			else
 			{
 				if ((zykdat.RunWithSpooler))
-					myMoveKosy.SpoolUGerade(4, -1, 0, 0, 0, dz, 0, ref ErrorCode);
+					myMoveKosy.SpoolUGerade(4, -1, 0, 0, 0, dz, 0, out ErrorCode);
 				else
-					myMoveKosy.UGerade(4, -1, 0, 0, 0, dz, 0, ref ErrorCode);
+					myMoveKosy.UGerade(4, -1, 0, 0, 0, dz, 0, out ErrorCode);
 				if (ErrorCode != 0 || DAT.A.StopFlag)
 					return ;
 				if ((zykdat.RunWithSpooler))
 				{
-					myMoveKosy.SpoolUGerade(3, DAT.A.MassMerk, 0, zykdat.Mitte_X, zykdat.Mitte_Y, 0, 0, ref ErrorCode);
+					myMoveKosy.SpoolUGerade(3, DAT.A.MassMerk, 0, zykdat.Mitte_X, zykdat.Mitte_Y, 0, 0, out ErrorCode);
 				}
 				else
 				{
-					myMoveKosy.UGerade(3, DAT.A.MassMerk, 0, zykdat.Mitte_X, zykdat.Mitte_Y, 0, 0, ref ErrorCode);
+					myMoveKosy.UGerade(3, DAT.A.MassMerk, 0, zykdat.Mitte_X, zykdat.Mitte_Y, 0, 0, out ErrorCode);
 				}
 			}
 			if (ErrorCode != 0 || DAT.A.StopFlag)
@@ -932,11 +931,11 @@ namespace INTERPRETER
 				newZPos = ZS + zOffset;
 				if ((spooler))
 				{
-					myMoveKosy.SpoolUGerade(7, 0, 1, bogenPunkt[i].X, bogenPunkt[i].Y, newZPos, 0, ref ErrorCode);
+					myMoveKosy.SpoolUGerade(7, 0, 1, bogenPunkt[i].X, bogenPunkt[i].Y, newZPos, 0, out ErrorCode);
 				}
 				else
 				{
-					myMoveKosy.UGerade(7, 0, 1, bogenPunkt[i].X, bogenPunkt[i].Y, newZPos, 0, ref ErrorCode);
+					myMoveKosy.UGerade(7, 0, 1, bogenPunkt[i].X, bogenPunkt[i].Y, newZPos, 0, out ErrorCode);
 				}
 				if (ErrorCode != 0 || DAT.A.StopFlag)
 				{
@@ -949,11 +948,11 @@ namespace INTERPRETER
 			// The last move closes the circle at the start point and reaches ZE exactly.
 			if ((spooler))
 			{
-				myMoveKosy.SpoolUGerade(7, 0, 1, XS, YS, ZE, 0, ref ErrorCode);
+				myMoveKosy.SpoolUGerade(7, 0, 1, XS, YS, ZE, 0, out ErrorCode);
 			}
 			else
 			{
-				myMoveKosy.UGerade(7, 0, 1, XS, YS, ZE, 0, ref ErrorCode);
+				myMoveKosy.UGerade(7, 0, 1, XS, YS, ZE, 0, out ErrorCode);
 			}
 		}
 
@@ -984,11 +983,11 @@ namespace INTERPRETER
 
 			if ((spool))
 			{
-				myMoveKosy.SpoolUGerade(Motor, MassArt, SpeedFlag, nx, ny, 0, 0, ref ErrorCode);
+				myMoveKosy.SpoolUGerade(Motor, MassArt, SpeedFlag, nx, ny, 0, 0, out ErrorCode);
 			}
 			else
 			{
-				myMoveKosy.UGerade(Motor, MassArt, SpeedFlag, nx, ny, 0, 0, ref ErrorCode);
+				myMoveKosy.UGerade(Motor, MassArt, SpeedFlag, nx, ny, 0, 0, out ErrorCode);
 			}
 		}
 

@@ -93,7 +93,7 @@ namespace INTERPRETER
                 if (ErrorCode != 0 || DAT.A.StopFlag) break;
 
                 //Sicherheitsrueckzug
-                if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 0, 0, 0, -ZS1, 0, ref ErrorCode); else myMoveKosy.UGerade(4, 0, 0, 0, 0, -ZS1, 0, ref ErrorCode);
+                if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 0, 0, 0, -ZS1, 0, out ErrorCode); else myMoveKosy.UGerade(4, 0, 0, 0, 0, -ZS1, 0, out ErrorCode);
                 if (ErrorCode != 0 || DAT.A.StopFlag) break;
 
                 // Pruefung ob das Fraesen im Rohteil stattfinden kann.
@@ -167,15 +167,15 @@ namespace INTERPRETER
                         // depth just reached.
                         HelixEintauchPunkt3 = zykdat.Mitte_Z;        // eingestelltes Eintauch-Z
 
-                        if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(3, 0, 0, HelixEintauchPunkt1, HelixEintauchPunkt2, 0, 0, ref ErrorCode); else myMoveKosy.UGerade(3, 0, 0, HelixEintauchPunkt1, HelixEintauchPunkt2, 0, 0, ref ErrorCode);
+                        if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(3, 0, 0, HelixEintauchPunkt1, HelixEintauchPunkt2, 0, 0, out ErrorCode); else myMoveKosy.UGerade(3, 0, 0, HelixEintauchPunkt1, HelixEintauchPunkt2, 0, 0, out ErrorCode);
                         if (ErrorCode != 0 || DAT.A.StopFlag) break;
 
                         // Eintauch-Eilgang (Z-Achse)
-                        if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 0, 0, 0, EintauchenAch1, 0, ref ErrorCode); else myMoveKosy.UGerade(4, 0, 0, 0, 0, EintauchenAch1, 0, ref ErrorCode);
+                        if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 0, 0, 0, EintauchenAch1, 0, out ErrorCode); else myMoveKosy.UGerade(4, 0, 0, 0, 0, EintauchenAch1, 0, out ErrorCode);
                         if (ErrorCode != 0 || DAT.A.StopFlag) break;
 
                         // auf Helix-Start-Z
-                        if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 1, 0, 0, HelixEintauchPunkt3, 0, ref ErrorCode); else myMoveKosy.UGerade(4, 0, 1, 0, 0, HelixEintauchPunkt3, 0, ref ErrorCode);
+                        if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 1, 0, 0, HelixEintauchPunkt3, 0, out ErrorCode); else myMoveKosy.UGerade(4, 0, 1, 0, 0, HelixEintauchPunkt3, 0, out ErrorCode);
                     }
                     else
                     {
@@ -184,7 +184,7 @@ namespace INTERPRETER
                         if (ErrorCode != 0 || DAT.A.StopFlag) break;
 
                         // Eintauch-Eilgang (Z-Achse)
-                        if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 0, 0, 0, EintauchenAch1, 0, ref ErrorCode); else myMoveKosy.UGerade(4, 0, 0, 0, 0, EintauchenAch1, 0, ref ErrorCode);
+                        if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 0, 0, 0, EintauchenAch1, 0, out ErrorCode); else myMoveKosy.UGerade(4, 0, 0, 0, 0, EintauchenAch1, 0, out ErrorCode);
                     }
                     if (ErrorCode != 0 || DAT.A.StopFlag) break;
 
@@ -226,7 +226,7 @@ namespace INTERPRETER
                             if (ErrorCode != 0 || DAT.A.StopFlag) break;
 
                             // Helix-Mittelpunkt anfahren
-                            if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(3, 0, 1, DrehWinkelAch1, DrehWinkelAch2, 0, 0, ref ErrorCode); else myMoveKosy.UGerade(3, 0, 1, DrehWinkelAch1, DrehWinkelAch2, 0, 0, ref ErrorCode);
+                            if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(3, 0, 1, DrehWinkelAch1, DrehWinkelAch2, 0, 0, out ErrorCode); else myMoveKosy.UGerade(3, 0, 1, DrehWinkelAch1, DrehWinkelAch2, 0, 0, out ErrorCode);
 
                             // nächster Helix beginnt auf der erreichten Z-Ebene
                             HelixEintauchPunkt3 = ActualZ;
@@ -234,7 +234,7 @@ namespace INTERPRETER
                         else
                         {
                             // ohne Helix --> Z-Achsen-Verfahren
-                            if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 1, 0, 0, ActualZ, 0, ref ErrorCode); else myMoveKosy.UGerade(4, 0, 1, 0, 0, ActualZ, 0, ref ErrorCode);
+                            if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 1, 0, 0, ActualZ, 0, out ErrorCode); else myMoveKosy.UGerade(4, 0, 1, 0, 0, ActualZ, 0, out ErrorCode);
                         }
                         if (ErrorCode != 0 || DAT.A.StopFlag) break;
 
@@ -339,7 +339,7 @@ namespace INTERPRETER
                                 {
                                     // With helix, the tool goes back to the helix entry point so
                                     // the next helix can start there.
-                                    if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(3, 0, 1, HelixEintauchPunkt1, HelixEintauchPunkt2, 0, 0, ref ErrorCode); else myMoveKosy.UGerade(3, 0, 1, HelixEintauchPunkt1, HelixEintauchPunkt2, 0, 0, ref ErrorCode);
+                                    if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(3, 0, 1, HelixEintauchPunkt1, HelixEintauchPunkt2, 0, 0, out ErrorCode); else myMoveKosy.UGerade(3, 0, 1, HelixEintauchPunkt1, HelixEintauchPunkt2, 0, 0, out ErrorCode);
                                 }
                                 else
                                 {
@@ -377,7 +377,7 @@ namespace INTERPRETER
             if (ErrorCode != 0 || DAT.A.StopFlag) return;
 
             // Rueckzug
-            if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 0, 0, 0, -ZS1, 0, ref ErrorCode); else myMoveKosy.UGerade(4, 0, 0, 0, 0, -ZS1, 0, ref ErrorCode);
+            if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 0, 0, 0, -ZS1, 0, out ErrorCode); else myMoveKosy.UGerade(4, 0, 0, 0, 0, -ZS1, 0, out ErrorCode);
         }
 
         private void BohrzyklusEinfach(STRUDAT.Strukturen.ZYKLUS_DATEN zykdat, out int ErrorCode)
@@ -398,7 +398,7 @@ namespace INTERPRETER
 
 
             // Ruecknahme in Z
-            if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 0, 0, 0, -ZS2, 0, ref ErrorCode); else myMoveKosy.UGerade(4, 0, 0, 0, 0, -ZS2, 0, ref ErrorCode);
+            if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 0, 0, 0, -ZS2, 0, out ErrorCode); else myMoveKosy.UGerade(4, 0, 0, 0, 0, -ZS2, 0, out ErrorCode);
             if (ErrorCode != 0 || DAT.A.StopFlag) return;
 
 
@@ -406,30 +406,30 @@ namespace INTERPRETER
             DAT.A.LowSpeed = zykdat.F_Vorschub;
 
             // Bohren auf Endtiefe
-            if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, -1, 0, 0, -AbsolutTiefe, 0, ref ErrorCode); else myMoveKosy.UGerade(4, 0, -1, 0, 0, -AbsolutTiefe, 0, ref ErrorCode);
+            if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, -1, 0, 0, -AbsolutTiefe, 0, out ErrorCode); else myMoveKosy.UGerade(4, 0, -1, 0, 0, -AbsolutTiefe, 0, out ErrorCode);
             if (ErrorCode != 0 || DAT.A.StopFlag) return;
 
             // For this Kundennummer the move back out uses flag 0 instead of -1. The target is the
             // same.
             if (DAT.A.Kundennummer == 25642)
             {
-                if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 0, 0, 0, -ZS2, 0, ref ErrorCode); else myMoveKosy.UGerade(4, 0, 0, 0, 0, -ZS2, 0, ref ErrorCode);
+                if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 0, 0, 0, -ZS2, 0, out ErrorCode); else myMoveKosy.UGerade(4, 0, 0, 0, 0, -ZS2, 0, out ErrorCode);
             }
             else
             {
-                if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, -1, 0, 0, -ZS2, 0, ref ErrorCode); else myMoveKosy.UGerade(4, 0, -1, 0, 0, -ZS2, 0, ref ErrorCode);
+                if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, -1, 0, 0, -ZS2, 0, out ErrorCode); else myMoveKosy.UGerade(4, 0, -1, 0, 0, -ZS2, 0, out ErrorCode);
             }
             if (ErrorCode != 0 || DAT.A.StopFlag) return;
 
             // Ende mit Rückzug (hier allein auf Z)
-            if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 0, 0, 0, -ZS1, 0, ref ErrorCode); else myMoveKosy.UGerade(4, 0, 0, 0, 0, -ZS1, 0, ref ErrorCode);
+            if (zykdat.RunWithSpooler) myMoveKosy.SpoolUGerade(4, 0, 0, 0, 0, -ZS1, 0, out ErrorCode); else myMoveKosy.UGerade(4, 0, 0, 0, 0, -ZS1, 0, out ErrorCode);
         }
 
         // Interpretieren als NC_Datensatz.
-        public void ToolsNcDatenAusfuehren(int Startindex, out int ErrorCode)
+        public void ToolsNcDatenAusfuehren(int Startindex, ref int ErrorCode)
         {
             // Uses the tool NC data held in DAT.A.ToolsNcDaten.
-            ToolsNcDatenAusfuehren(DAT.A.ToolsNcDaten, Startindex, out ErrorCode);
+            ToolsNcDatenAusfuehren(DAT.A.ToolsNcDaten, Startindex, ref ErrorCode);
         }
     }
 }

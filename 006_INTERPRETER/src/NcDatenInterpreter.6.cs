@@ -15,7 +15,7 @@ namespace INTERPRETER
         /// <remarks>
         /// Alle möglichen Klassenvariablen werden beschrieben.
         /// </remarks>
-        public void ToolsNcDatenAusfuehren(NC_DATEN[] locNcDat, int Startindex, out int ErrorCode)
+        public void ToolsNcDatenAusfuehren(NC_DATEN[] locNcDat, int Startindex, ref int ErrorCode)
         {
             int locAchse;
             int locTCPflag;
@@ -239,15 +239,15 @@ namespace INTERPRETER
                                     if (locNcDat[locIndex].V_gel)
                                         locAchse |= 128;
 
-                                    myMoveKosy.Move8axis(locAchse, 0, locTCPflag, locX, locY, locZ, locU, locC, locB, locA, 0.0, true, ref ErrorCode);
+                                    myMoveKosy.Move8axis(locAchse, 0, locTCPflag, locX, locY, locZ, locU, locC, locB, locA, 0.0, true, out ErrorCode);
                                 }
                                 else
-                                    myMoveKosy.GeradeAbsolutMNPmitCBA(locAchse, locTCPflag, locX, locY, locZ, locU, locC, locB, locA, ref ErrorCode);
+                                    myMoveKosy.GeradeAbsolutMNPmitCBA(locAchse, locTCPflag, locX, locY, locZ, locU, locC, locB, locA, out ErrorCode);
                             }
                             else if (locAchse == 256)
                             {
                                 locV = locNcDat[locIndex].W;
-                                myMoveKosy.GeradeAbsolutMNPnurW(locTCPflag, locV, ref ErrorCode);
+                                myMoveKosy.GeradeAbsolutMNPnurW(locTCPflag, locV, out ErrorCode);
                             }
                             else
                             {
@@ -324,7 +324,7 @@ namespace INTERPRETER
                     case NC_BEFEHLE.G74:
                         {
                             OnNcDI_ValueChanged(257);
-                            myMoveKosy.RefPunktAnfahren(ref ErrorCode);
+                            myMoveKosy.RefPunktAnfahren(out ErrorCode);
                             OnNcDI_ValueChanged(2049);
 
                             OnNcDI_ValueChanged(4);
@@ -368,12 +368,12 @@ namespace INTERPRETER
                                 OnNcDI_ValueChanged(257);
 
                                 if (DAT.A.WAxisMode == 0)
-                                    myMoveKosy.HomeGeradeNeuW(ref ErrorCode);
+                                    myMoveKosy.HomeGeradeNeuW(out ErrorCode);
                                 // RunWHome only runs when the preceding step left success; when
                                 // WAxisMode is not 0, that step is skipped and RunWHome uses the
                                 // ErrorCode that was current before.
                                 if (ErrorCode == MYERRCODE.SUCCESS)
-                                    myMoveKosy.RunWHome(ref ErrorCode);
+                                    myMoveKosy.RunWHome(out ErrorCode);
                             }
                             else
                             {
@@ -400,7 +400,7 @@ namespace INTERPRETER
                                 }
                                 else
                                 {
-                                    myMoveKosy.RunHome(locAchse, ref ErrorCode);
+                                    myMoveKosy.RunHome(locAchse, out ErrorCode);
                                     OnNcDI_ValueChanged(4);
                                 }
                             }
@@ -430,7 +430,7 @@ namespace INTERPRETER
                             else
                             {
                                 OnNcDI_ValueChanged(257);
-                                myMoveKosy.WerkStueckFrei(ref ErrorCode);
+                                myMoveKosy.WerkStueckFrei(out ErrorCode);
                                 OnNcDI_ValueChanged(4);
                             }
                             break;
@@ -545,7 +545,7 @@ namespace INTERPRETER
                                     // Unlike G00/G01, this passes MassMerk, so G90/G91 decide
                                     // between absolute and relative targets, and here the V value
                                     // is actually sent.
-                                    myMoveKosy.Move8axis(locAchse, DAT.A.MassMerk, locTCPflag, locX, locY, locZ, locU, locC, locB, locA, locV, true, ref ErrorCode);
+                                    myMoveKosy.Move8axis(locAchse, DAT.A.MassMerk, locTCPflag, locX, locY, locZ, locU, locC, locB, locA, locV, true, out ErrorCode);
                                 }
                                 else
                                 {
@@ -586,7 +586,7 @@ namespace INTERPRETER
                             {
                                 if (locNcDat[locIndex].U_gel)
                                 {
-                                    myOutCOM.DrehenAusU(ref ErrorCode);
+                                    myOutCOM.DrehenAusU(out ErrorCode);
                                 }
                             }
 
@@ -936,7 +936,7 @@ namespace INTERPRETER
                                             DAT.A.DoutAchse[tempDoutAchsNr] = false;
                                         }
 
-                                        myOutCOM.DoutAchsenSchalten(ref ErrorCode);
+                                        myOutCOM.DoutAchsenSchalten(out ErrorCode);
                                     }
                                     else
                                     {
@@ -1182,7 +1182,7 @@ namespace INTERPRETER
                                     && locNcDat[locIndex].Spannung <= 25)
                                 {
                                     SpannungsWert = (int)(locNcDat[locIndex].Spannung * 255 / 25);
-                                    myOutCOM.SendSpannung(SpannungsWert, ref ErrorCode);
+                                    myOutCOM.SendSpannung(SpannungsWert, out ErrorCode);
                                 }
                                 else
                                 {
@@ -1248,17 +1248,17 @@ namespace INTERPRETER
                                 if (DAT.A.PWMparameter[paraint[0]].inizialised == true)
                                     if (paraint[2] <= 0)
                                     {
-                                        myOutCOM.PWM_Stop(paraint[0], ref ErrorCode);
+                                        myOutCOM.PWM_Stop(paraint[0], out ErrorCode);
                                         if (ErrorCode == MYERRCODE.SUCCESS)
                                             DAT.A.PWMparameter[paraint[0]].isRunning = false;
                                     }
                                     else if (myOutCOM.CheckPWMparameter(paraint[1], paraint[2]) == true)
                                     {
-                                        myOutCOM.PWM_UpdateDutyCycle(paraint[0], paraint[2], ref ErrorCode);
+                                        myOutCOM.PWM_UpdateDutyCycle(paraint[0], paraint[2], out ErrorCode);
                                         if (ErrorCode == MYERRCODE.SUCCESS)
                                         {
                                             if (DAT.A.PWMparameter[paraint[0]].isRunning == false)
-                                                myOutCOM.PWM_Start(paraint[0], ref ErrorCode);
+                                                myOutCOM.PWM_Start(paraint[0], out ErrorCode);
                                             if (ErrorCode == MYERRCODE.SUCCESS)
                                             {
                                                 DAT.A.PWMparameter[paraint[0]].dutycycle = paraint[2];
@@ -1336,7 +1336,7 @@ namespace INTERPRETER
 
                                         if (myOutCOM.CheckPWMparameter(paraint[1], paraint[2]) == true)
                                         {
-                                            myOutCOM.PWM_SetzeParameter(paraint[0], paraint[1], paraint[2], ref ErrorCode);
+                                            myOutCOM.PWM_SetzeParameter(paraint[0], paraint[1], paraint[2], out ErrorCode);
                                             if (ErrorCode == MYERRCODE.SUCCESS)
                                             {
                                                 DAT.A.PWMparameter[paraint[0]].periode = paraint[1];
@@ -1399,12 +1399,12 @@ namespace INTERPRETER
                                     if (locNcDat[locIndex].Z_gel)
                                         locAchse |= 4;
                                     locG51N = 1;
-                                    myMoveKosy.WZLProzedurVerteiler(locG51N, locAchse, 0, 0, ref ErrorCode);
+                                    myMoveKosy.WZLProzedurVerteiler(locG51N, locAchse, 0, 0, out ErrorCode);
                                 }
                                 else if (locNcDat[locIndex].Z_gel && (int)locNcDat[locIndex].Z == 0 && locNcDat[locIndex].P_gel == false)
                                 {
                                     locG51N = 1;
-                                    myMoveKosy.WZLProzedurVerteiler(locG51N, 4, 0, 0, ref ErrorCode);
+                                    myMoveKosy.WZLProzedurVerteiler(locG51N, 4, 0, 0, out ErrorCode);
                                 }
                                 else if (locNcDat[locIndex].P_gel && DAT.A.ControlVersion >= 648)
                                 {
@@ -1427,17 +1427,17 @@ namespace INTERPRETER
                                     if (locNcDat[locIndex].F_gel)
                                         locG57SV = Math.Abs(locNcDat[locIndex].F);
 
-                                    myMoveKosy.WZLProzedurVerteiler(locG51N, locAchse, locG52V, locG57SV, locG56SV, ref ErrorCode);
+                                    myMoveKosy.WZLProzedurVerteiler(locG51N, locAchse, locG52V, locG57SV, locG56SV, out ErrorCode);
                                     
                                 }
                                 else//Vermessung in der WZL-Stellung
                                 {
-                                    myMoveKosy.WZLMessung(ref ErrorCode);
+                                    myMoveKosy.WZLMessung(out ErrorCode);
                                 }
                             }
                             else//Vermessung in der WZL-Stellung
                             {
-                                myMoveKosy.WZLMessung(ref ErrorCode);
+                                myMoveKosy.WZLMessung(out ErrorCode);
                             }
 
                             MoveTimerStopAddTimeReset();
@@ -1451,11 +1451,11 @@ namespace INTERPRETER
                                 // The limit is always made negative, in line with the inverted Z
                                 // direction used for moves.
                                 locZ = -Math.Abs(locNcDat[locIndex].Z);
-                                myMoveKosy.WZLMessungMitWegbegrenzung(locZ, ref ErrorCode);
+                                myMoveKosy.WZLMessungMitWegbegrenzung(locZ, out ErrorCode);
                             }
                             else
                             {
-                                myMoveKosy.WZLMessung(ref ErrorCode);
+                                myMoveKosy.WZLMessung(out ErrorCode);
                             }
                             break;
                         }
@@ -1475,7 +1475,7 @@ namespace INTERPRETER
                             if (locNcDat[locIndex].W_gel)
                                 locAchse |= 256;
 
-                            myMoveKosy.RunAxisMaxPos(locAchse, false, ref ErrorCode);
+                            myMoveKosy.RunAxisMaxPos(locAchse, false, out ErrorCode);
                             break;
                         }
                     //NEU Anfahren auf Schaden
@@ -1490,7 +1490,7 @@ namespace INTERPRETER
                                 locG57SV = DAT.A.KosyRampeStart;
                                 if (locNcDat[locIndex].F_gel)
                                     locG57SV = Math.Abs(locNcDat[locIndex].F);
-                                myMoveKosy.WZLCheckToolEmpty(locZ, locG57SV, ref ErrorCode);
+                                myMoveKosy.WZLCheckToolEmpty(locZ, locG57SV, out ErrorCode);
                                 MoveTimerStopAddTimeReset();
                             }
                             else
@@ -1507,7 +1507,7 @@ namespace INTERPRETER
                             // tool. Without one only a warning is shown and the run continues.
                             if ((DAT.A.CheckWzWechsel == true && DAT.A.ActiveTool != 0) || DAT.A.CheckWzWechsel == false)
                             {
-                              myMoveKosy.WZLMessungOhneKorrektur(ref ErrorCode);
+                              myMoveKosy.WZLMessungOhneKorrektur(out ErrorCode);
                             }
                             else
                             {

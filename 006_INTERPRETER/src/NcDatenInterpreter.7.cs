@@ -1,6 +1,5 @@
 namespace INTERPRETER
 {
-    using DATA;
     using KOSY_MOVE;
     using MAGL;
     using MISC;

@@ -139,7 +139,7 @@ namespace INTERPRETER
 
             #region Nutzung G_Code um zu vorpositionieren
             iniDaten = "G76";                                               // Nullpunktverschiebung
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             // exitLoop becomes false at the first error or stop. Every later step is then skipped,
             // which keeps ErrorCode holding the first failure.
             if (ErrorCode != 0 || StopFlag) exitLoop = false;
@@ -147,21 +147,21 @@ namespace INTERPRETER
             if (exitLoop)
             {
                 iniDaten = "G54 N2";                                        // N½ - KOSY nutzen
-                myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+                myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
                 if (ErrorCode != 0 || StopFlag) exitLoop = false;
             }
 
             if (exitLoop)
             {
                 iniDaten = "G00 A0 B0";                                     // A00-Grad, B00-Grad
-                myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+                myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
                 if (ErrorCode != 0 || StopFlag) exitLoop = false;
             }
 
             if (exitLoop)
             {
                 iniDaten = "G00 X0 Y0";                                     // An X00-Y00 vorpositionieren
-                myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+                myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
                 if (ErrorCode != 0 || StopFlag) exitLoop = false;
             }
             #endregion
@@ -197,7 +197,7 @@ namespace INTERPRETER
                 // Moves the tool out of the way so that the tool sensor can be probed. M06 C1
                 // below brings it back.
                 iniDaten = "M06 C0";                                       // Werkzeug nach z+ fahren
-                myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+                myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
                 if (ErrorCode != 0 || StopFlag) exitLoop = false;
             }
 
@@ -211,7 +211,7 @@ namespace INTERPRETER
             if (exitLoop)
             {
                 iniDaten = "M06 C1";                                       // Werkzeug wieder in Normalposition fahren
-                myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+                myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
                 if (ErrorCode != 0 || StopFlag) exitLoop = false;
             }
             #endregion
@@ -316,11 +316,12 @@ namespace INTERPRETER
             double messundlech = 0.0;          // etwas,  was zu vergleichen für WLAbsZAlt verwendet wird
             double tempWLRefX = DAT.A.WLRefX;  // Ist-Position von Neutralbade(X-Richtung)
             double tempWLRefY = DAT.A.WLRefY;  // Ist-Position von Neutralbade(Y-Richtung)
+            ErrorCode = 0;
 
             #region Pozitionierung X und Y Achse so, dass sich der Sensor am Z-Nullpunkt befindet
             // Clears the Z shift before probing, so that the reading is in the unshifted system.
             iniDaten = "G76 Z0";                                            // Z0-Verschiebung, damit der Sensor am Z-Nullpunkt ist
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return -1;
 
             DAT.A.intKosyPerBefehl = true;
@@ -338,13 +339,13 @@ namespace INTERPRETER
             // The Z shift must be cleared again before X moves back. Otherwise the move to G00 X0
             // can raise a collision error.
             iniDaten = "G76 Z0";                                            // Z0-Verschiebung, damit eventuelle Fehlermeldung MOT_COL von G01 X0 unterdrückt
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return -1;
             #endregion
 
             #region X Achse wieder fahren
             iniDaten = "G00 X0";
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return -1;
             #endregion
 
@@ -393,24 +394,24 @@ namespace INTERPRETER
 
                 #region Nutzung G_Code um zu vorpositionieren
                 iniDaten = "G76";                                               // Nullpunktverschiebung
-                myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+                myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
                 if (ErrorCode != 0 || StopFlag) return false;
 
                 iniDaten = "G54 N2";                                            // N½ - KOSY nutzen
-                myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+                myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
                 if (ErrorCode != 0 || StopFlag) return false;
 
                 iniDaten = "G00 A0 B0";                                         // A00-Grad, B00-Grad
-                myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+                myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
                 if (ErrorCode != 0 || StopFlag) return false;
 
                 iniDaten = "G00 X0 Y0";                                         // An X00-Y00 vorpositionieren
-                myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+                myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
                 if (ErrorCode != 0 || StopFlag) return false;
 
                 // Moves Z up before the first touch so the probe starts from above the plate.
                 iniDaten = "G00 Z25";
-                myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+                myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
                 if (ErrorCode != 0 || StopFlag) return false;
                 #endregion
             }
@@ -676,15 +677,15 @@ namespace INTERPRETER
             #region Nullpunktverschiebung rauskriegen
             // Clears Z, X and Y shifts so that the next reading is in the unshifted system.
             iniDaten = "G76 Z0";
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return false;
 
             iniDaten = "G76 X0";
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return false;
 
             iniDaten = "G76 Y0";
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return false;
             #endregion
             #endregion
@@ -710,15 +711,15 @@ namespace INTERPRETER
 
             #region Nullpunktverschiebung rauskriegen
             iniDaten = "G76 Z0";
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return false;
 
             iniDaten = "G76 X0";
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return false;
 
             iniDaten = "G76 Y0";
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return false;
             #endregion
             #endregion
@@ -775,15 +776,15 @@ namespace INTERPRETER
 
             #region Nullpunktverschiebung rauskriegen
             iniDaten = "G76 Z0";
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return false;
 
             iniDaten = "G76 X0";
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return false;
 
             iniDaten = "G76 Y0";
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return false;
             #endregion
             #endregion
@@ -805,15 +806,15 @@ namespace INTERPRETER
 
             #region Nullpunktverschiebung rauskriegen
             iniDaten = "G76 Z0";
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return false;
 
             iniDaten = "G76 X0";
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return false;
 
             iniDaten = "G76 Y0";
-            myNcDi.NcSatzAusfuehren(iniDaten, out ErrorCode);
+            myNcDi.NcSatzAusfuehren(iniDaten, ref ErrorCode);
             if (ErrorCode != 0 || StopFlag) return false;
             #endregion
             #endregion
@@ -1149,7 +1150,7 @@ namespace INTERPRETER
             hubbedingung = (DAT.A.WzL_istOeffner) ? (int)Din.ABTASTA : 0;
             aktionsmaske = 18;
 
-            tempbool = myMoveKosy.FahreBisDinOderWeg((int)Achsen.P_ACHSE_Z, weg, Geschwindigkeit, signal, hubbedingung, aktionsmaske, ref ErrorCode);
+            tempbool = myMoveKosy.FahreBisDinOderWeg((int)Achsen.P_ACHSE_Z, weg, Geschwindigkeit, signal, hubbedingung, aktionsmaske, out ErrorCode);
             if (tempbool && ErrorCode == 0 && !StopFlag)
             {
                 ErrorCode = 0;
