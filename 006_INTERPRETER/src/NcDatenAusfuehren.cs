@@ -209,12 +209,12 @@ namespace INTERPRETER
                         DAT.A.RelaisWort = 255;
                         DAT.A.Relais7Status = 0;
                         if (spool) { SpoolBereit(out ErrorCode); if (ErrorCode == 0) myMoveKosy.SpoolRelais(out ErrorCode); }
-                        else myOutCOM.Relais(out ErrorCode);
+                        else myOutCOM.Relais(ref ErrorCode);
                         OnNcDI_RelaisAlleAus();
                         if (ErrorCode == 0 && (DAT.COMD.ControlProps & VersionIDs.Option_Out_7_in_Extra_Relais) == VersionIDs.Option_Out_7_in_Extra_Relais)
                         {
                             if (spool) myMoveKosy.SpoolRelais7(0, out ErrorCode);
-                            else myOutCOM.SendRelais7(0, out ErrorCode);
+                            else myOutCOM.SendRelais7(0, ref ErrorCode);
                         }
                         OnNcDI_ValueChanged(16);
                         break;
@@ -519,12 +519,12 @@ namespace INTERPRETER
                 if ((DAT.COMD.ControlProps & VersionIDs.Option_Out_7_in_Extra_Relais) == VersionIDs.Option_Out_7_in_Extra_Relais && nr == 7)
                 {
                     if (spool) myMoveKosy.SpoolRelais7(ein ? 1 : 0, out ErrorCode);
-                    else myOutCOM.SendRelais7(ein ? 1 : 0, out ErrorCode);
+                    else myOutCOM.SendRelais7(ein ? 1 : 0, ref ErrorCode);
                 }
                 else
                 {
                     if (spool) myMoveKosy.SpoolRelais(out ErrorCode);
-                    else myOutCOM.Relais(out ErrorCode);
+                    else myOutCOM.Relais(ref ErrorCode);
                 }
             }
             OnNcDI_ValueChanged(16);
@@ -560,7 +560,7 @@ namespace INTERPRETER
             }
             else
             {
-                myOutCOM.Dout(out ErrorCode);
+                myOutCOM.Dout(ref ErrorCode);
             }
             OnNcDI_ValueChanged(16);
         }
@@ -659,12 +659,12 @@ namespace INTERPRETER
                 // U direction as OutCOM sends it: 0 clockwise, 255 counter-clockwise.
                 if (!ein) { if (spool) myMoveKosy.SpoolDrehenAus(out ErrorCode); else myOutCOM.DrehenAusU(out ErrorCode); }
                 else if (spool) myMoveKosy.SpoolDrehenEin(drehzahl, richtung * 255, out ErrorCode);
-                else myOutCOM.DrehenEinU(drehzahl, richtung * 255, out ErrorCode);
+                else myOutCOM.DrehenEinU(drehzahl, richtung * 255, ref ErrorCode);
             }
             if (ErrorCode == 0 && mitC)
             {
                 if (spool) myOutCOM.SpoolHandleCAxis(ein, richtung, ein ? drehzahl : 0, out ErrorCode);
-                else myOutCOM.HandleCAxis(ein, richtung, ein ? drehzahl : 0, out ErrorCode);
+                else myOutCOM.HandleCAxis(ein, richtung, ein ? drehzahl : 0, ref ErrorCode);
                 if (!DAT.A.StopFlag && !DAT.A.intNothalt)
                 {
                     DAT.A.SpindleDirSave = richtung;
