@@ -15,12 +15,14 @@ using Xunit;
 // joins them, against the simulated controller (stubs/controller, -t 0: no motion time), which
 // logs each move as "move ... X from->to" and each relay word as "relays on: ..." (-v).
 // Machine: 0.01 mm per step on X, Y, Z, 400 mm travel; work zero X 50, Y 50 and 100 mm down.
+// The controller logs only the axes a move changes, so each test moves to points of its own.
 public sealed class InterpreterFixture : IDisposable
 {
     public const string Port = "COM48";
     readonly Process sim;
     readonly List<string> log = new List<string>();
     public readonly NcDatenInterpreter NcDI;
+    public int[] Steps = new int[3];
 
     public InterpreterFixture()
     {
@@ -70,6 +72,15 @@ public sealed class InterpreterFixture : IDisposable
                 .ToList();
     }
 
+    /// <summary>The spool runs since the mark: "cmd E9" opens one, "spool NN" is a queued
+    /// command (21 move, 28 relay word), "spool 00" closes it.</summary>
+    public List<string> SpoolSince(int mark)
+    {
+        Thread.Sleep(100);
+        lock (log)
+            return log.Skip(mark).Where(l => l == "cmd E9" || l.StartsWith("spool ")).ToList();
+    }
+
     public void Dispose()
     {
         try { sim.Kill(); sim.WaitForExit(2000); } catch { }
@@ -94,6 +105,10 @@ public class InterpreterTests : IClassFixture<InterpreterFixture>, IDisposable
         A.TempPosRefX = A.TempPosRefY = A.TempPosRefZ = 0.0;
         A.RelaisWort = 255;
         A.intHandBetrieb = 0;
+        // The axis positions in A are shared with the other controllers the tests drive: this
+        // controller's are put back (it starts at 0) and kept again after the test.
+        A.StepsIstX = f.Steps[0]; A.StepsIstY = f.Steps[1]; A.StepsIstZ = f.Steps[2];
+        A.PosIstX = A.StepsIstX * 0.01; A.PosIstY = A.StepsIstY * 0.01; A.PosIstZ = A.StepsIstZ * 0.01;
         nextLine = (s, e) => events.Add("line " + e.currLine + "/" + e.Lines);
         changeTool = (object s, NcDI_ChangeToolEventArgs e, out int err) => { events.Add("tool " + e.Tool); err = 0; };
         showError = (s, e) => events.Add("error " + e.Error);
@@ -104,6 +119,7 @@ public class InterpreterTests : IClassFixture<InterpreterFixture>, IDisposable
 
     public void Dispose()
     {
+        f.Steps = new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ };
         f.NcDI.NcDI_NextLine -= nextLine;
         f.NcDI.NcDI_ChangeTool -= changeTool;
         f.NcDI.NcDI_ShowError -= showError;
@@ -144,16 +160,37 @@ public class InterpreterTests : IClassFixture<InterpreterFixture>, IDisposable
     }
 
     [Fact]
+    public void ASpooledProgramIsQueuedAndTheToolChangeWaitsForTheQueue()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "interp" + Guid.NewGuid().ToString("N") + ".nc");
+        File.WriteAllText(file, "G00 X12 Y12 Z6\nM10 O3.1\nG01 X14 F500\nM06 T4\nG00 Z8\n");
+        int line = 0, err = 0;
+        int count = new NCEditorFunktionen().NC_einlesen(file, ref line, ref err, true);
+        File.Delete(file);
+        int mark = f.Mark();
+
+        f.NcDI.SpoolNcDatenAusfuehren(A.NC_Daten, 1, count, false, false, false, out err);
+
+        Assert.Equal(0, err);
+        // Two moves and the relay word queued, the queue closed before the tool change; the last
+        // move in a spool run of its own.
+        Assert.Equal(new[] { "cmd E9", "spool 21", "spool 28", "spool 21", "spool 00", "cmd E9", "spool 21", "spool 00" }, f.SpoolSince(mark));
+        Assert.Equal(new[] { "line 1/5", "line 2/5", "line 3/5", "line 4/5", "tool 4", "line 5/5" }, events);
+        Assert.Equal(new[] { 6400, 6200, 9200 }, new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ });
+        Assert.False(A.SpoolInProgress);
+    }
+
+    [Fact]
     public void ALineThatFailsEndsTheRunWithItsErrorAndNothingAfterItRuns()
     {
         int mark = f.Mark();
 
         // There is no relay 9: error 19 on line 2; line 3 is not run and nothing is shown here
         // (the caller shows the error).
-        int err = Run("G00 X10 Y10\nM10 O9.1\nG00 X20\n");
+        int err = Run("G00 X11 Y9\nM10 O9.1\nG00 X20\n");
 
         Assert.Equal(19, err);
-        Assert.Equal(new[] { "X 6000 Y 6000" }, f.Since(mark));
+        Assert.Equal(new[] { "X 6100 Y 5900" }, f.Since(mark));
         Assert.Equal(new[] { "line 1/3", "line 2/3" }, events);
     }
 
@@ -177,10 +214,10 @@ public class InterpreterTests : IClassFixture<InterpreterFixture>, IDisposable
     {
         int mark = f.Mark();
 
-        int err = Run("G00 X10 Y10\nM05\nG00 X20\n");
+        int err = Run("G00 X13 Y7\nM05\nG00 X20\n");
 
         Assert.Equal(0, err);
-        Assert.Equal(new[] { "X 6000 Y 6000" }, f.Since(mark));
+        Assert.Equal(new[] { "X 6300 Y 5700" }, f.Since(mark));
         Assert.True(A.StopHandbedM05);
         Assert.Equal(3, A.IndexStopHandbed);
         Assert.Equal(1, A.intHandBetrieb);
