@@ -39,4 +39,21 @@ namespace DEV_UTILS
         /// </summary>
         NOTHALT = 0x08,
     }
+
+    /// <summary>Result of a controller exchange that went through (OutCOM.WaitCode).</summary>
+    public enum DEV_ERROR_CODES
+    {
+        WORKING_NO_ERROR = 0,
+    }
+
+    /// <summary>
+    /// Limit errors the controller reports with a second error byte (OutCOM.WaitCode): the wire
+    /// feed tolerance error (error byte 15) of the drive given by the second byte is this value
+    /// plus the drive number. No caller shows the number; 400 lies above every error code that
+    /// 007 and 012 produce.
+    /// </summary>
+    public enum DEV_LIMIT_ERROR_CODES
+    {
+        WIRE_FEEDING_TOLERANCE_LEFT_DRIVE = 400,
+    }
 }

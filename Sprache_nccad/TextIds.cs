@@ -61,4 +61,20 @@ namespace Sprache_nccad
         // frmMaster.22 gives the same label (labSpindeldrehzahl) text 4024.
         BETRIEBSMITTELDREHZAHL = 4024,
     }
+
+    /// <summary>Texts passed by name without a cast (frmInitialisierung); no caller shows their numbers.</summary>
+    public static class TEXT_ID
+    {
+        public const int KernelInitialisierung = 90201;
+    }
+
+    /// <summary>Text numbers of the controller start (OutCOM.InitKOSY): WH&lt;n&gt; is text n.</summary>
+    public static class Konst_nccad
+    {
+        public enum EnmTextNumber
+        {
+            WH10093 = 10093,
+            WH10094 = 10094,
+        }
+    }
 }

@@ -112,7 +112,7 @@ namespace OUTM {
 		/// Read values of the heating
 		/// </summary>
 		/// <returns>values</returns>
-		public int[] HzHoleWerte(int Flag, out int ErrorCode) {
+		public int[] HzHoleWerte(int Flag, ref int ErrorCode) {
 			ErrorCode = 0;
 			int anzahl = 8;
 			int[] werte = new int[anzahl];
@@ -181,7 +181,7 @@ namespace OUTM {
 		/// Switch heating circuit off
 		/// </summary>
 		/// <returns>ErrorCode</returns>
-		public void HzHeizungAus(int HzKreisNummer, out int ErrorCode) {
+		public void HzHeizungAus(int HzKreisNummer, ref int ErrorCode) {
 			ErrorCode = 0;
 
 			if ((COMD.ControlProps & 0x4000u) == 0x4000u) {
@@ -214,7 +214,7 @@ namespace OUTM {
 				if (ErrorCode == 0)
 					SendByte(HzKreisNummer, out ErrorCode);
 				if (ErrorCode == 0)
-					SendInt(HzSollwert, out ErrorCode);
+					SendInt(HzSollwert, ref ErrorCode);
 				if (ErrorCode == 0)
 					WaitCode((byte)6, out ErrorCode);
 				if (ErrorCode == 0)
@@ -265,7 +265,7 @@ namespace OUTM {
 				// The hotpoint goes out as two bytes through SendInt, after the three single-byte
 				// parameters.
 				if (ErrorCode == 0)
-					SendInt(hzTempHotpoint, out ErrorCode);
+					SendInt(hzTempHotpoint, ref ErrorCode);
 				if (ErrorCode == 0)
 					WaitCode((byte)6, out ErrorCode);
 				if (ErrorCode == 0)
@@ -299,19 +299,19 @@ namespace OUTM {
 				int hotpointLow = hzTempHotpoint & 0xFF;
 
 				// Spool methods only queue bytes and wait for no codes 6 or 5.
-				SpoolByte(189, out ErrorCode);
+				SpoolByte(189, ref ErrorCode);
 				if (ErrorCode == 0)
-					SpoolByte(HzKreisNummer, out ErrorCode);
+					SpoolByte(HzKreisNummer, ref ErrorCode);
 				if (ErrorCode == 0)
-					SpoolByte(hzHysterese, out ErrorCode);
+					SpoolByte(hzHysterese, ref ErrorCode);
 				if (ErrorCode == 0)
-					SpoolByte(hzToleranz, out ErrorCode);
+					SpoolByte(hzToleranz, ref ErrorCode);
 				if (ErrorCode == 0)
-					SpoolByte(hzOverrideFaktor, out ErrorCode);
+					SpoolByte(hzOverrideFaktor, ref ErrorCode);
 				if (ErrorCode == 0)
-					SpoolByte(hotpointHigh, out ErrorCode);
+					SpoolByte(hotpointHigh, ref ErrorCode);
 				if (ErrorCode == 0)
-					SpoolByte(hotpointLow, out ErrorCode);
+					SpoolByte(hotpointLow, ref ErrorCode);
 			}
 		}
 
@@ -323,9 +323,9 @@ namespace OUTM {
 			ErrorCode = 0;
 
 			if ((COMD.ControlProps & 0x4000u) == 0x4000u) {
-				SpoolByte(187, out ErrorCode);
+				SpoolByte(187, ref ErrorCode);
 				if (ErrorCode == 0)
-					SpoolByte(HzKreisNummer, out ErrorCode);
+					SpoolByte(HzKreisNummer, ref ErrorCode);
 
 				// The on/off state is tracked only when IndexBAE is 7 or 12, and only after the
 				// bytes were queued without error.
@@ -350,13 +350,13 @@ namespace OUTM {
 				int sollHigh = (HzSollwert & 0xFF00) >> 8;
 				int sollLow = HzSollwert & 0xFF;
 
-				SpoolByte(186, out ErrorCode);
+				SpoolByte(186, ref ErrorCode);
 				if (ErrorCode == 0)
-					SpoolByte(HzKreisNummer, out ErrorCode);
+					SpoolByte(HzKreisNummer, ref ErrorCode);
 				if (ErrorCode == 0)
-					SpoolByte(sollHigh, out ErrorCode);
+					SpoolByte(sollHigh, ref ErrorCode);
 				if (ErrorCode == 0)
-					SpoolByte(sollLow, out ErrorCode);
+					SpoolByte(sollLow, ref ErrorCode);
 
 				if (ErrorCode == 0 && (A.IndexBAE == 7 || A.IndexBAE == 12)) {
 					if (HzKreisNummer == 1)
@@ -371,7 +371,7 @@ namespace OUTM {
 		/// Read the temperature values of a heating circuit
 		/// </summary>
 		/// <returns>ErrorCode</returns>
-		public void ReceiveTemperature(int hzKreis, out int rtErrorCode) {
+		public void ReceiveTemperature(int hzKreis, ref int rtErrorCode) {
 			int[] werte;
 			int[] temp = new int[4];
 			rtErrorCode = 0;
@@ -789,7 +789,7 @@ namespace OUTM {
 		/// Send Integer
 		/// </summary>
 		/// <returns>ErrorCode</returns>
-		public void SendInt(int IntegerToSend, out int ErrorCode) {
+		public void SendInt(int IntegerToSend, ref int ErrorCode) {
 
 			ErrorCode = 0;
 			
@@ -861,7 +861,7 @@ namespace OUTM {
 		/// Send Long
 		/// </summary>
 		/// <returns>ErrorCode</returns>
-		public void SendLong(int LongToSend, out int ErrorCode) {
+		public void SendLong(int LongToSend, ref int ErrorCode) {
 			byte[] bTemp = new byte[3];
 			ErrorCode = 0;
 
@@ -883,7 +883,7 @@ namespace OUTM {
 		/// Send Long (2 Bytes!)
 		/// </summary>
 		/// <returns>ErrorCode</returns>
-		public void SendLongInt(int Code, out int ErrorCode) {
+		public void SendLongInt(int Code, ref int ErrorCode) {
 
 			// ErrorCode starts at 117 and is cleared only after both bytes were passed on without
 			// an exception, for example when Code exceeds 65535.

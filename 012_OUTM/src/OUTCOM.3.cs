@@ -885,7 +885,7 @@ namespace OUTM
                     if (DAT.A.DevFlagLogging == true && DAT.A.LogSettings.LogType == 1)
                     {
                         if ((DAT.A.LogSettings.LogMode & 1) == 1)
-                            MISC.LogFunctions.LogData(answer, false);
+                            MISC.LogFunctions.LogData((int)answer, false);
                     }
                     break;  // Sprung aus der for/do/while-Schleife
                 }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using KOSY_UTILS;
 using DEV_UTILS;
-using DATA;
 
 namespace OUTM
    {
@@ -36,19 +35,19 @@ if (ErrorCode != 0)   return;
 
 
 //fuer Standard-Elektronik:   
-  this.SendLongInt (DAT.A.MaxLoesewegX, out ErrorCode);
-  this.SendLongInt (DAT.A.MaxLoesewegY, out ErrorCode);
-  this.SendLongInt (DAT.A.MaxLoesewegZ, out ErrorCode);
-  this.SendLongInt (DAT.A.MaxLoesewegU, out ErrorCode);
-  this.SendLongInt (DAT.A.MaxLoesewegC, out ErrorCode);
+  this.SendLongInt (DAT.A.MaxLoesewegX, ref ErrorCode);
+  this.SendLongInt (DAT.A.MaxLoesewegY, ref ErrorCode);
+  this.SendLongInt (DAT.A.MaxLoesewegZ, ref ErrorCode);
+  this.SendLongInt (DAT.A.MaxLoesewegU, ref ErrorCode);
+  this.SendLongInt (DAT.A.MaxLoesewegC, ref ErrorCode);
 
 if ((DAT.COMD.ControlProps & 16384u) == 16384u)
    {
-    SendLongInt (DAT.A.MaxLoesewegA, out ErrorCode);
-    SendLongInt (DAT.A.MaxLoesewegB, out ErrorCode);
-    SendLongInt (DAT.A.MaxLoesewegW, out ErrorCode);
+    SendLongInt (DAT.A.MaxLoesewegA, ref ErrorCode);
+    SendLongInt (DAT.A.MaxLoesewegB, ref ErrorCode);
+    SendLongInt (DAT.A.MaxLoesewegW, ref ErrorCode);
     if ((DAT.COMD.ControlProps & 65536u) == 65536u)
-        SendLongInt (DAT.A.MaxLoesewegV, out ErrorCode);
+        SendLongInt (DAT.A.MaxLoesewegV, ref ErrorCode);
    }
 
  this.SendByte(DAT.A.EndschalterTypX, out ErrorCode);
@@ -70,20 +69,20 @@ if ((DAT.COMD.ControlProps & 16384u) == 16384u)
    }
 
 
-    SendLongInt (DAT.A.SicherheitsabstandX, out ErrorCode);
-    SendLongInt (DAT.A.SicherheitsabstandY, out ErrorCode);
-    SendLongInt (DAT.A.SicherheitsabstandZ, out ErrorCode);
-    SendLongInt (DAT.A.SicherheitsabstandU, out ErrorCode);
-    SendLongInt (DAT.A.SicherheitsabstandC, out ErrorCode);
+    SendLongInt (DAT.A.SicherheitsabstandX, ref ErrorCode);
+    SendLongInt (DAT.A.SicherheitsabstandY, ref ErrorCode);
+    SendLongInt (DAT.A.SicherheitsabstandZ, ref ErrorCode);
+    SendLongInt (DAT.A.SicherheitsabstandU, ref ErrorCode);
+    SendLongInt (DAT.A.SicherheitsabstandC, ref ErrorCode);
 
 
 if ((DAT.COMD.ControlProps & 16384u) == 16384u)
    {
-    SendLongInt (DAT.A.SicherheitsabstandA, out ErrorCode);
-    SendLongInt (DAT.A.SicherheitsabstandB, out ErrorCode);
-    SendLongInt (DAT.A.SicherheitsabstandW, out ErrorCode);
+    SendLongInt (DAT.A.SicherheitsabstandA, ref ErrorCode);
+    SendLongInt (DAT.A.SicherheitsabstandB, ref ErrorCode);
+    SendLongInt (DAT.A.SicherheitsabstandW, ref ErrorCode);
     if ((DAT.COMD.ControlProps & 65536u) == 65536u)
-       SendLongInt (DAT.A.SicherheitsabstandV, out ErrorCode);
+       SendLongInt (DAT.A.SicherheitsabstandV, ref ErrorCode);
    }
 
 
@@ -422,7 +421,7 @@ public void SetParameterSecurity (out int ErrorCode)
 {
  ErrorCode = 0;
 
- int wert;
+ int wert = 0;
  int i, anzwerte = 0;
  int mode,fl,fh,fubyte,fumit;
  int fslhigh=0,fsllow=0;
@@ -444,7 +443,7 @@ if ((DAT.A.VerMajorMaster > 47) || ((DAT.A.VerMajorMaster == 47) && (DAT.A.VerMi
     mode |= DAT.A.SecModeFlag * 16;
    }  
    
-CalcTimerwert (DAT.A.ReducedAxisSpeed * DAT.A.StepFaktor, out wert);
+CalcTimerwert (DAT.A.ReducedAxisSpeed * DAT.A.StepFaktor, ref wert);
 for (i = 0; i < DAT.A.AnzahlWerteInTabelle; i++)
     {
       if (DAT.A.FrequenzWerte[i] <= wert)
@@ -611,7 +610,7 @@ WaitCode (5, out ErrorCode);
         
 
 
-public void GetDIN (out int Muster, out int ErrorCode)
+public void GetDIN (ref int Muster, ref int ErrorCode)
 {
 int wort;
 
@@ -641,7 +640,7 @@ if ((wort & 64) == 0x00)
 
 
 
-public void GetDIN876 (out int Muster, out int ErrorCode)
+public void GetDIN876 (ref int Muster, ref int ErrorCode)
 {
 Muster = 0;
 ErrorCode = 0;
@@ -794,20 +793,20 @@ if ((DAT.COMD.ControlProps & 4u) != 4u)
           PosU = (int) ((float) (DAT.A.PosIstU));
    
 
-          this.SendLong (PosX, out ErrorCode);
-          this.SendLong (PosY, out ErrorCode);
-          this.SendLong (PosZ, out ErrorCode);
+          this.SendLong (PosX, ref ErrorCode);
+          this.SendLong (PosY, ref ErrorCode);
+          this.SendLong (PosZ, ref ErrorCode);
           if ((DAT.COMD.ControlProps & 1u) == 1u)
-              this.SendLong (PosU, out ErrorCode);
+              this.SendLong (PosU, ref ErrorCode);
          }
       else
          {
           PosX = (int) ((float)DAT.A.PosIstX / DAT.A.AchsFaktorX);
           PosY = (int) ((float)DAT.A.PosIstY / DAT.A.AchsFaktorY);
           PosZ = (int) ((float)DAT.A.PosIstZ / DAT.A.AchsFaktorZ);
-          this.SendLong (PosX, out ErrorCode);
-          this.SendLong (PosY, out ErrorCode);
-          this.SendLong (PosZ, out ErrorCode);
+          this.SendLong (PosX, ref ErrorCode);
+          this.SendLong (PosY, ref ErrorCode);
+          this.SendLong (PosZ, ref ErrorCode);
          }
    
      if  (ErrorCode != 0)    return; 
@@ -822,10 +821,10 @@ if ((DAT.COMD.ControlProps & 4u) != 4u)
       PosZ = (int) ((float)DAT.A.PosIstZ / DAT.A.AchsFaktorZ);
       PosU = (int) (DAT.A.PosIstU);
 
-      this.SendLong (PosX, out ErrorCode);
-      this.SendLong (PosY, out ErrorCode);
-      this.SendLong (PosZ, out ErrorCode);
-      this.SendLong (PosU, out ErrorCode);
+      this.SendLong (PosX, ref ErrorCode);
+      this.SendLong (PosY, ref ErrorCode);
+      this.SendLong (PosZ, ref ErrorCode);
+      this.SendLong (PosU, ref ErrorCode);
       if (ErrorCode != 0)     return;
 
       this.WaitCode (6, out ErrorCode);                                       //OK
@@ -863,27 +862,27 @@ else
            PosV = (int) (DAT.A.PosIstV / DAT.A.AchsFaktorV);
        }
 
-    this.SendLong (PosX, out ErrorCode);
+    this.SendLong (PosX, ref ErrorCode);
 
-    this.SendLong (PosY, out ErrorCode);
+    this.SendLong (PosY, ref ErrorCode);
 
-    this.SendLong (PosZ, out ErrorCode);
+    this.SendLong (PosZ, ref ErrorCode);
 
-    this.SendLong (PosU , out ErrorCode);
+    this.SendLong (PosU , ref ErrorCode);
 
-    this.SendLong (PosC, out ErrorCode);
+    this.SendLong (PosC, ref ErrorCode);
  
     if ((DAT.COMD.ControlProps & 16384u) == 16384u)
         {
-         this.SendLong (PosA , out ErrorCode);
+         this.SendLong (PosA , ref ErrorCode);
 
-         this.SendLong (PosB , out ErrorCode);
+         this.SendLong (PosB , ref ErrorCode);
 
-         this.SendLong (PosW , out ErrorCode);
+         this.SendLong (PosW , ref ErrorCode);
 
          if ((DAT.COMD.ControlProps & 65536u) == 65536u)
              {
-              this.SendLong (PosV , out ErrorCode);
+              this.SendLong (PosV , ref ErrorCode);
              }
         }
     if (ErrorCode != 0)     return;

@@ -876,7 +876,8 @@ namespace OUTM
 
 		public void SpoolSendSpannung(int SollSpannung, out int ErrorCode)
 		{
-			SpoolByte(0x31, out ErrorCode);  //Code für SendSpannung
+			ErrorCode = 0;
+			SpoolByte(0x31, ref ErrorCode);  //Code für SendSpannung
 			if(ErrorCode == 0)
 			{                
 				if(DAT.A.IndexBAE > 2) //INFO: BAE==2 hat keine PWM1
@@ -894,7 +895,7 @@ namespace OUTM
 
 				// The spooled value is inverted like in SetPWM and never drops below 2. The clip
 				// above is skipped when IndexBAE is 2 or less.
-				SpoolByte(Math.Max(2,255-SollSpannung), out ErrorCode);  //255 wird nicht verwendet. SollSpannung er1-255 angegeben (30V=255) und invertiert
+				SpoolByte(Math.Max(2,255-SollSpannung), ref ErrorCode);  //255 wird nicht verwendet. SollSpannung er1-255 angegeben (30V=255) und invertiert
 			}
 		}
 
@@ -978,7 +979,7 @@ namespace OUTM
 		//----------------------------------------------------------------
 		//Spindle
 		//----------------------------------------------------------------
-		public void HandleCAxis(bool NewSpindleState, int NewSpindleDir, int NewSpindleRPM, out int ErrorCode)
+		public void HandleCAxis(bool NewSpindleState, int NewSpindleDir, int NewSpindleRPM, ref int ErrorCode)
 		{
 			ErrorCode=0;
 			DAT.A.AnzSpindlePos="---.--";
@@ -1106,7 +1107,7 @@ namespace OUTM
 			// currently off.
 			if(DAT.A.CodeCAchse_ServoCAchse == 0 && DAT.A.ServoCAxisActivated != 0 && DAT.A.ServoIstAus != 0)
 			{
-			  SendServoAnAus(1, out ErrorCode); 
+			  SendServoAnAus(1, ref ErrorCode); 
 			  DAT.A.ServoIstAus = 0; 
 			  WarteNachServoAn();
 			}
@@ -1138,10 +1139,10 @@ namespace OUTM
 					}
 					// The start frequency is sent before the end frequency, then the controller's
 					// 6 is awaited.
-					SendLongInt(SFreq, out ErrorCode);
+					SendLongInt(SFreq, ref ErrorCode);
 					if(ErrorCode == 0)
 					{
-						SendLongInt(EFreq, out ErrorCode);
+						SendLongInt(EFreq, ref ErrorCode);
 						if(ErrorCode == 0)
 						{
 							WaitCode((byte)6, out ErrorCode);
@@ -1161,7 +1162,7 @@ namespace OUTM
 			SendBef(0x63, 22, out ErrorCode, NormTOut);
 			if(ErrorCode == 0)
 			{
-				SendLongInt(EFreq, out ErrorCode);
+				SendLongInt(EFreq, ref ErrorCode);
 				if(ErrorCode == 0)
 				{
 					WaitCode((byte)6, out ErrorCode);

@@ -129,7 +129,7 @@ namespace OUTM {
     /// Switches the servos on or off. The controller must acknowledge with 6 and then finish with
     /// 5, so both waits are needed to keep the stream in step.
     /// </summary>
-    public void SendServoAnAus( int AnAus, out int ErrorCode ) {
+    public void SendServoAnAus( int AnAus, ref int ErrorCode ) {
       this.SendBef( (byte) 132, (byte) 22, out ErrorCode, NormTOut );
       if( ErrorCode == 0 ) {
         this.SendByte( AnAus );
@@ -176,7 +176,7 @@ namespace OUTM {
     /// clear), an int protocol with a start ramp (bit 4), and table-driven rates via
     /// CalcUAchseSlaveFreq (bit 8192). DrehenUBetrieb is set before any check.
     /// </summary>
-    public void DrehenEinU( int VNeu, int DrehRichtung, out int ErrorCode ) {
+    public void DrehenEinU( int VNeu, int DrehRichtung, ref int ErrorCode ) {
       ErrorCode = 0;
       DAT.A.DrehenUBetrieb = 1;
       if( ((uint) DAT.COMD.ControlProps & 1U) == 0U ) {
@@ -232,7 +232,7 @@ namespace OUTM {
               }
               else {
                 // Releases the brake relay before the first start.
-                this.SendBremsRelais( 0, out ErrorCode );
+                this.SendBremsRelais( 0, ref ErrorCode );
                 if( ErrorCode == 0 ) {
                   this.SendBef( (byte) 59, (byte) 22, out ErrorCode, NormTOut );
                   if( ErrorCode == 0 ) {
@@ -266,7 +266,7 @@ namespace OUTM {
                   if( VNeu != DAT.A.LastDrehSpeedU ) {
                     this.SendBef( (byte) 60, (byte) 22, out ErrorCode, NormTOut );
                     if( ErrorCode == 0 ) {
-                      this.SendInt( VNeu, out ErrorCode );
+                      this.SendInt( VNeu, ref ErrorCode );
                       if( VNeu > DAT.A.LastDrehSpeedU )
                         this.SendByte( 0 );
                       else
@@ -287,10 +287,10 @@ namespace OUTM {
                       // With URampeStart 100 and VNeu 300 it starts at 100 and ramps to 300. At or
                       // below the ramp start, both values are VNeu.
                       if( VNeu <= DAT.A.URampeStart )
-                        this.SendInt( VNeu, out ErrorCode );
+                        this.SendInt( VNeu, ref ErrorCode );
                       else
-                        this.SendInt( DAT.A.URampeStart, out ErrorCode );
-                      this.SendInt( VNeu, out ErrorCode );
+                        this.SendInt( DAT.A.URampeStart, ref ErrorCode );
+                      this.SendInt( VNeu, ref ErrorCode );
                       this.SendByte( DrehRichtung );
                       DAT.A.LastDrehSpeedU = VNeu;
                       DAT.A.DrehSpeedU = VNeu;
@@ -300,15 +300,15 @@ namespace OUTM {
                 }
               }
               else {
-                this.SendBremsRelais( 0, out ErrorCode );
+                this.SendBremsRelais( 0, ref ErrorCode );
                 if( ErrorCode == 0 ) {
                   this.SendBef( (byte) 59, (byte) 22, out ErrorCode, NormTOut );
                   if( ErrorCode == 0 ) {
                     if( VNeu <= DAT.A.URampeStart )
-                      this.SendInt( VNeu, out ErrorCode );
+                      this.SendInt( VNeu, ref ErrorCode );
                     else
-                      this.SendInt( DAT.A.URampeStart, out ErrorCode );
-                    this.SendInt( VNeu, out ErrorCode );
+                      this.SendInt( DAT.A.URampeStart, ref ErrorCode );
+                    this.SendInt( VNeu, ref ErrorCode );
                     this.SendByte( DrehRichtung );
                     DAT.A.LastDrehSpeedU = VNeu;
                     DAT.A.DrehSpeedU = VNeu;
@@ -358,7 +358,7 @@ namespace OUTM {
             }
           }
           else {
-            this.SendBremsRelais( 0, out ErrorCode );
+            this.SendBremsRelais( 0, ref ErrorCode );
             if( ErrorCode == 0 ) {
               int Start;
               int Ende;
@@ -596,7 +596,7 @@ namespace OUTM {
           else if( DAT.A.CheckUAchse && DAT.A.DrehFlagU ) {
             this.SendBef( (byte) 61, (byte) 22, out ErrorCode, NormTOut );
             if( ErrorCode == 0 )
-              this.SendInt( Math.Min( DAT.A.LastDrehSpeedU, DAT.A.URampeStart ), out ErrorCode );
+              this.SendInt( Math.Min( DAT.A.LastDrehSpeedU, DAT.A.URampeStart ), ref ErrorCode );
             if( ErrorCode == 0 )
               this.WaitCode( (byte) 6, out ErrorCode );
             DAT.A.DrehFlagU = false;
@@ -650,8 +650,9 @@ namespace OUTM {
     /// by the 600 ms settle wait.
     /// </summary>
     public void EndlosLaufStartU( int SDir, int SFreq, int EFreq, out int ErrorCode ) {
+      ErrorCode = 0;
       if( DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0 ) {
-        this.UServoAnAus( 1, out ErrorCode );
+        this.UServoAnAus( 1, ref ErrorCode );
         DAT.A.ServoAusUAchse = 0;
         this.WarteNachServoAn();
       }
@@ -667,9 +668,9 @@ namespace OUTM {
         }
         else
           this.SendByte( SDir );
-        this.SendLongInt( SFreq, out ErrorCode );
+        this.SendLongInt( SFreq, ref ErrorCode );
         if( ErrorCode == 0 ) {
-          this.SendLongInt( EFreq, out ErrorCode );
+          this.SendLongInt( EFreq, ref ErrorCode );
           if( ErrorCode == 0 ) {
             this.WaitCode( (byte) 6, out ErrorCode );
             if( ErrorCode == 0 ) {
@@ -689,7 +690,7 @@ namespace OUTM {
     public void EndlosLaufGeschwindigkeitU( int EFreq, out int ErrorCode ) {
       this.SendBef( (byte) 60, (byte) 22, out ErrorCode, NormTOut );
       if( ErrorCode == 0 ) {
-        this.SendLongInt( EFreq, out ErrorCode );
+        this.SendLongInt( EFreq, ref ErrorCode );
         if( ErrorCode == 0 ) {
           this.WaitCode( (byte) 6, out ErrorCode );
           if( ErrorCode == 0 ) {
@@ -715,9 +716,9 @@ namespace OUTM {
         }
         else
           this.SendByte( SDir );
-        this.SendLongInt( SFreq, out ErrorCode );
+        this.SendLongInt( SFreq, ref ErrorCode );
         if( ErrorCode == 0 ) {
-          this.SendLongInt( EFreq, out ErrorCode );
+          this.SendLongInt( EFreq, ref ErrorCode );
           if( ErrorCode == 0 ) {
             this.WaitCode( (byte) 6, out ErrorCode );
             if( ErrorCode == 0 ) {
@@ -733,7 +734,7 @@ namespace OUTM {
     public void EndlosLaufGeschwindigkeitV( int EFreq, out int ErrorCode ) {
       this.SendBef( (byte) 183, (byte) 22, out ErrorCode, NormTOut );
       if( ErrorCode == 0 ) {
-        this.SendLongInt( EFreq, out ErrorCode );
+        this.SendLongInt( EFreq, ref ErrorCode );
         if( ErrorCode == 0 ) {
           this.WaitCode( (byte) 6, out ErrorCode );
           if( ErrorCode == 0 ) {
@@ -748,7 +749,7 @@ namespace OUTM {
     /// <summary>
     /// Switches the U servo. Nothing is sent and ErrorCode stays 0 when CustomVersion is 3.
     /// </summary>
-    public void UServoAnAus( int AnAus, out int ErrorCode ) {
+    public void UServoAnAus( int AnAus, ref int ErrorCode ) {
       ErrorCode = 0;
       if(DAT.A.CustomVersion != 3) {
         this.SendBef( (byte) 139, (byte) 22, out ErrorCode, NormTOut );

@@ -70,7 +70,7 @@ namespace OUTM
 
         #region ----------------- Berechnung des Timerwertes
 
-        public void CalcTimerwert(int SAchse, out int TP)
+        public void CalcTimerwert(int SAchse, ref int TP)
         {
             TP = 0;
             try
@@ -200,9 +200,10 @@ namespace OUTM
         /// </summary>
         public void SpoolChangeCAxis(int EFreq, out int ErrorCode)
         {
-            SpoolByte(99, out ErrorCode);
+            ErrorCode = 0;
+            SpoolByte(99, ref ErrorCode);
             if (ErrorCode == 0)
-                SpoolLongInt(EFreq, out ErrorCode);
+                SpoolLongInt(EFreq, ref ErrorCode);
         }
 
         /// <summary>
@@ -219,7 +220,7 @@ namespace OUTM
             // ErrorCode is overwritten by the next SpoolByte.
             if (A.CodeCAchse_ServoCAchse == (int)CAXMODE.Servo && A.ServoCAxisActivated != 0 && A.ServoIstAus != 0)
             {
-                SpoolSendServoAnAus(1, out ErrorCode);
+                SpoolSendServoAnAus(1, ref ErrorCode);
                 A.ServoIstAus = 0;
                 // This waits after enabling the servo, before the run command is queued.
                 WarteNachServoAn();
@@ -227,7 +228,7 @@ namespace OUTM
 
             // The flag is set before the command is queued, whether or not the queueing succeeds.
             A.FraesBohrBetriebFlag = 1;
-            SpoolByte(97, out ErrorCode);
+            SpoolByte(97, ref ErrorCode);
             if (ErrorCode == 0)
             {
                 if ((DAT.COMD.ControlProps & (uint)CTRUFKT.HPCsOperator) == (uint)CTRUFKT.HPCsOperator)
@@ -235,19 +236,19 @@ namespace OUTM
                     // On HPCsOperator controllers with a servo C axis and CheckRichtungHPC set,
                     // bit 0 of the direction is flipped (0 gives 1, 1 gives 0).
                     if (A.CodeCAchse_ServoCAchse == (int)CAXMODE.Servo && A.CheckRichtungHPC == 1)
-                        SpoolByte(SDir ^ 1, out ErrorCode); // Richtung umkehren
+                        SpoolByte(SDir ^ 1, ref ErrorCode); // Richtung umkehren
                     else
-                        SpoolByte(SDir, out ErrorCode);
+                        SpoolByte(SDir, ref ErrorCode);
                 }
                 else
-                    SpoolByte(SDir, out ErrorCode);
+                    SpoolByte(SDir, ref ErrorCode);
                 if (ErrorCode == 0)
                 {
                     // The order is fixed: command 97, direction, start frequency, end frequency.
                     // Each step is queued only if the one before it succeeded.
-                    SpoolLongInt(SFreq, out ErrorCode);
+                    SpoolLongInt(SFreq, ref ErrorCode);
                     if (ErrorCode == 0)
-                        SpoolLongInt(EFreq, out ErrorCode);
+                        SpoolLongInt(EFreq, ref ErrorCode);
                 }
             }
         }
@@ -255,13 +256,13 @@ namespace OUTM
         /// <summary>
         /// Sende Befehl zum An- oder Ausschalten der Servofreigabe;
         /// </summary>
-        public void SpoolSendServoAnAus(int AnAus, out int ErrorCode)
+        public void SpoolSendServoAnAus(int AnAus, ref int ErrorCode)
         {
-            SpoolByte(132, out  ErrorCode);
+            SpoolByte(132, ref  ErrorCode);
             if (ErrorCode == 0)
-                SpoolByte(AnAus, out ErrorCode);
+                SpoolByte(AnAus, ref ErrorCode);
             if (ErrorCode == 0)
-                SpoolPause(10, out ErrorCode);
+                SpoolPause(10, ref ErrorCode);
         } // SpoolSendServoAnAus
 
         #endregion /*-------------------- Spindelbefehle ---------------------------*/
@@ -273,7 +274,8 @@ namespace OUTM
         /// </summary>
         public void SpoolStopCAxis(out int ErrorCode)
         {
-            SpoolByte(98, out ErrorCode);
+            ErrorCode = 0;
+            SpoolByte(98, ref ErrorCode);
         } // eo SpoolStopCAxis
 
         #endregion /*-------------------- Spindel-Stop ---------------------------*/
@@ -291,7 +293,7 @@ namespace OUTM
             // once. The flags are reset even if queueing fails.
             if (A.DrehFlagAAchse == true)
             {
-                SpoolByte(215, out ErrorCode);  // Stopbefehl
+                SpoolByte(215, ref ErrorCode);  // Stopbefehl
 
                 A.DrehFlagAAchse = false;
                 A.LastDrehSpeedAAchse = 0;
@@ -308,7 +310,7 @@ namespace OUTM
         /// Impulsartig zu setzende Bits werden zunaechst einzeln geschaltet, 
         /// danach wird das gesamte Relaiswort ausgegeben. 
         /// </summary>
-        public void Relais(out int ErrorCode)
+        public void Relais(ref int ErrorCode)
         {
             int intTemp = 0;
             ErrorCode = 0;
@@ -399,7 +401,7 @@ namespace OUTM
         /// Setze Parallelausgang. 
         /// Das ausgefuellte Ausgangswort wird ausgegeben. 
         /// </summary>
-        public void Dout(out int ErrorCode)
+        public void Dout(ref int ErrorCode)
         {
             ErrorCode = 0;
             SendDoutWort(A.DoutWort, out ErrorCode);
@@ -410,7 +412,7 @@ namespace OUTM
         /// <summary>
         /// Dosiergeraet ein- oder ausschalten. 
         /// </summary>
-        public void Dosieren(out int ErrorCode)
+        public void Dosieren(ref int ErrorCode)
         {
             ErrorCode = 0;
             // The switch needs bit 2 plus exactly one of bits 0 and 1; every other value, such as
@@ -798,7 +800,7 @@ namespace OUTM
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
                     // PauseBAE is scaled by 55 before sending. Example: 10 is sent as 550.
-                    SendInt(DAT.A.PauseBAE * 55, out ErrorCode);
+                    SendInt(DAT.A.PauseBAE * 55, ref ErrorCode);
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
                         WaitCode((byte)6, out ErrorCode);	// ACK							
@@ -823,12 +825,12 @@ namespace OUTM
                 SendBef(53, 22, out ErrorCode, NormTOut);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
-                    SendInt(DAT.A.WarteZeit, out ErrorCode);
+                    SendInt(DAT.A.WarteZeit, ref ErrorCode);
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
                         // The second value is the end time, so it is the wait time plus the dosing
                         // time. Example: WarteZeit 100 and DosierZeit 50 send 100 then 150.
-                        SendInt(DAT.A.DosierZeit + DAT.A.WarteZeit, out ErrorCode);
+                        SendInt(DAT.A.DosierZeit + DAT.A.WarteZeit, ref ErrorCode);
                         if (ErrorCode == (int)ERRORID.NOERROR)
                         {
                             WaitCode((byte)6, out ErrorCode);	// ACK							
@@ -846,13 +848,13 @@ namespace OUTM
                 SendBef(53, 22, out ErrorCode, NormTOut);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
-                    SendInt(DAT.A.WarteZeit, out ErrorCode);
+                    SendInt(DAT.A.WarteZeit, ref ErrorCode);
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
-                        SendInt(DAT.A.DosierZeit + DAT.A.WarteZeit, out ErrorCode);
+                        SendInt(DAT.A.DosierZeit + DAT.A.WarteZeit, ref ErrorCode);
                         if (ErrorCode == (int)ERRORID.NOERROR)
                         {
-                            SendInt(645, out ErrorCode);
+                            SendInt(645, ref ErrorCode);
                             if (ErrorCode == (int)ERRORID.NOERROR)
                             {
                                 WaitCode((byte)6, out ErrorCode);	// ACK							
@@ -912,7 +914,7 @@ namespace OUTM
 
         #region /*------------------ Pausen --------------------------------*/
 
-        public void SpoolPause(int Pause, out int ErrorCode)
+        public void SpoolPause(int Pause, ref int ErrorCode)
         {
             ErrorCode = 0;
             // On ImpulsCTR controllers only pauses from 1 to 998 are queued, scaled by 55.
@@ -922,20 +924,20 @@ namespace OUTM
             {
                 if (Pause > 0 && Pause < 999)
                 {
-                    SpoolByte(100, out ErrorCode);	// Pausenbefehl
+                    SpoolByte(100, ref ErrorCode);	// Pausenbefehl
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
-                        SpoolInt(Pause * 55, out ErrorCode);	// Pausenzeit
+                        SpoolInt(Pause * 55, ref ErrorCode);	// Pausenzeit
                     }
                 }
             }
             else
             {
-                SpoolByte(41, out ErrorCode);
+                SpoolByte(41, ref ErrorCode);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
                     // Other controllers get the pause value as it is, through command 41.
-                    SpoolLong(Pause, out ErrorCode);
+                    SpoolLong(Pause, ref ErrorCode);
                 }
             }
         } // SpoolPause
@@ -951,19 +953,19 @@ namespace OUTM
                 // returns with ErrorCode 0.
                 if (PauseMilliSek > 0 && PauseMilliSek <= 65535/*uint16*/)
                 {
-                    SpoolByte(100, out ErrorCode);	// Pausenbefehl
+                    SpoolByte(100, ref ErrorCode);	// Pausenbefehl
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
-                        SpoolInt(PauseMilliSek, out ErrorCode);	// Pausenzeit
+                        SpoolInt(PauseMilliSek, ref ErrorCode);	// Pausenzeit
                     }
                 }
             }
             else // alte Anweisung!
             {
-                SpoolByte(41, out ErrorCode);
+                SpoolByte(41, ref ErrorCode);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
-                    SpoolLong(PauseMilliSek, out ErrorCode);
+                    SpoolLong(PauseMilliSek, ref ErrorCode);
                 }
             }
         } // SpoolPauseMilliSek
@@ -976,7 +978,7 @@ namespace OUTM
         /// <summary>
         /// Nachlaufzeit der Bremse ein- ausschalten
         /// </summary>
-        public void UBremseAnAus(int AnAus, out int ErrorCode)
+        public void UBremseAnAus(int AnAus, ref int ErrorCode)
         {
             ErrorCode = 0;
 
@@ -1104,12 +1106,12 @@ namespace OUTM
 
             // This is the queued form of StartExtruderTimerwert, with the same high-then-low byte
             // order.
-            SpoolByte(122, out ErrorCode);	// 0x7a - for DR3DD only
+            SpoolByte(122, ref ErrorCode);	// 0x7a - for DR3DD only
             if (ErrorCode == (int)ERRORID.NOERROR)
             {
-                SpoolByte(pulsslavenr, out ErrorCode);
-                SpoolByte(Timer_H, out ErrorCode);
-                SpoolByte(Timer_L, out ErrorCode);
+                SpoolByte(pulsslavenr, ref ErrorCode);
+                SpoolByte(Timer_H, ref ErrorCode);
+                SpoolByte(Timer_L, ref ErrorCode);
             }
         } // ende SpoolStartExtruderTimerwert
 
@@ -1137,7 +1139,7 @@ namespace OUTM
         {
             ErrorCode = 0;
 
-            SpoolByte(124, out ErrorCode);	// 0x7c - for DR3DD only
+            SpoolByte(124, ref ErrorCode);	// 0x7c - for DR3DD only
         } // ende SpoolStopExtruder
 
 
@@ -1199,7 +1201,7 @@ namespace OUTM
         #region /*------------------ Digitalausgaenge der Puls-Slave-Baugruppe --------------------------------*/
 
 
-        public void DoutPuls(int PulsSlaveNummer, out int ErrorCode)
+        public void DoutPuls(int PulsSlaveNummer, ref int ErrorCode)
         {
             ErrorCode = 0;
             if (PulsSlaveNummer == 1)
@@ -1315,7 +1317,7 @@ namespace OUTM
                     SendByte(befehlsByte, out ErrorCode);
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
-                        SendInt(timerwert, out ErrorCode);
+                        SendInt(timerwert, ref ErrorCode);
                     }
                 }//BefehlOK?
                 if (ErrorCode == (int)ERRORID.NOERROR)
@@ -1430,7 +1432,7 @@ namespace OUTM
                                     // instead of waiting for READY here.
                                     if (ErrorCode == (int)ERRORID.NOERROR
                                         && ErrorCode == (int)ERRORID.NOERROR)
-                                        HandleStep(out ErrorCode);
+                                        HandleStep(ref ErrorCode);
                                 }
                             }
                         }

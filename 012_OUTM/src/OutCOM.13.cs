@@ -196,22 +196,22 @@ namespace OUTM
                 int mbyte2_PZ = (Pausenzeit & 0x0000FF00) >> 8;
                 int Hbyte_PZ = (Pausenzeit & 0x000000FF) >> 0;
 
-                SpoolByte(150, out ErrorCode);
+                SpoolByte(150, ref ErrorCode);
                 if (ErrorCode == 0)
                 {
-                    SpoolByte(pulsart, out ErrorCode);
+                    SpoolByte(pulsart, ref ErrorCode);
                     if (ErrorCode == 0)
                     {
-                        SpoolByte(lbyte_VO, out ErrorCode);
-                        SpoolByte(mbyte1_VO, out ErrorCode);
-                        SpoolByte(mbyte2_VO, out ErrorCode);
-                        SpoolByte(Hbyte_VO, out ErrorCode);
+                        SpoolByte(lbyte_VO, ref ErrorCode);
+                        SpoolByte(mbyte1_VO, ref ErrorCode);
+                        SpoolByte(mbyte2_VO, ref ErrorCode);
+                        SpoolByte(Hbyte_VO, ref ErrorCode);
                         if (ErrorCode == 0)
                         {
-                            SpoolByte(lbyte_PZ, out ErrorCode);
-                            SpoolByte(mbyte1_PZ, out ErrorCode);
-                            SpoolByte(mbyte2_PZ, out ErrorCode);
-                            SpoolByte(Hbyte_PZ, out ErrorCode);
+                            SpoolByte(lbyte_PZ, ref ErrorCode);
+                            SpoolByte(mbyte1_PZ, ref ErrorCode);
+                            SpoolByte(mbyte2_PZ, ref ErrorCode);
+                            SpoolByte(Hbyte_PZ, ref ErrorCode);
                         }
                     }
                 }
@@ -241,10 +241,10 @@ namespace OUTM
                         break;
                 }
 
-                SpoolByte(151, out ErrorCode);
+                SpoolByte(151, ref ErrorCode);
                 if (ErrorCode == 0)
                 {
-                    SpoolByte(pulsart, out ErrorCode);
+                    SpoolByte(pulsart, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
@@ -294,27 +294,27 @@ namespace OUTM
                 int Hbyte_PZ = (Pausenzeit & 0x000000FF) >> 0;
 
                 // 149 starts a counted pulse run; 150 starts and 151 stops the endless run.
-                SpoolByte(149, out ErrorCode);
+                SpoolByte(149, ref ErrorCode);
                 if (ErrorCode == 0)
                 {
-                    SpoolByte(pulsart, out ErrorCode);
+                    SpoolByte(pulsart, ref ErrorCode);
                     if (ErrorCode == 0)
                     {
-                        SpoolByte(lbyte_VO, out ErrorCode);
-                        SpoolByte(mbyte1_VO, out ErrorCode);
-                        SpoolByte(mbyte2_VO, out ErrorCode);
-                        SpoolByte(Hbyte_VO, out ErrorCode);
+                        SpoolByte(lbyte_VO, ref ErrorCode);
+                        SpoolByte(mbyte1_VO, ref ErrorCode);
+                        SpoolByte(mbyte2_VO, ref ErrorCode);
+                        SpoolByte(Hbyte_VO, ref ErrorCode);
                         if (ErrorCode == 0)
                         {
-                            SpoolByte(lbyte_PZ, out ErrorCode);
-                            SpoolByte(mbyte1_PZ, out ErrorCode);
-                            SpoolByte(mbyte2_PZ, out ErrorCode);
-                            SpoolByte(Hbyte_PZ, out ErrorCode);
+                            SpoolByte(lbyte_PZ, ref ErrorCode);
+                            SpoolByte(mbyte1_PZ, ref ErrorCode);
+                            SpoolByte(mbyte2_PZ, ref ErrorCode);
+                            SpoolByte(Hbyte_PZ, ref ErrorCode);
                             if (ErrorCode == 0)
                             {
-                                SpoolByte(lb_Anz, out ErrorCode);
-                                SpoolByte(mbyte2_Anz, out ErrorCode);
-                                SpoolByte(Hbyte_Anz, out ErrorCode);
+                                SpoolByte(lb_Anz, ref ErrorCode);
+                                SpoolByte(mbyte2_Anz, ref ErrorCode);
+                                SpoolByte(Hbyte_Anz, ref ErrorCode);
                             }
                         }
                     }
@@ -326,7 +326,7 @@ namespace OUTM
 
         #region statisch
 
-        public void SchalteFeststellbremsenZYX(bool oeffnen, out int ErrorCode)
+        public void SchalteFeststellbremsenZYX(bool oeffnen, ref int ErrorCode)
         {
             int signZYX = 0;
 
@@ -340,7 +340,7 @@ namespace OUTM
             DAT.A.BremsenInaktiv = true; //dannach auch wieder wartezeiten ausführen
         }
 
-        public void Bremse_U_aufUndSperren_DOut(bool sperren, out int ErrorCode)
+        public void Bremse_U_aufUndSperren_DOut(bool sperren, ref int ErrorCode)
         {
             ErrorCode = 0;
             int Adresse = 0;
@@ -377,20 +377,20 @@ namespace OUTM
             }
         }
 
-        public void Bremse_U_aufUndSperren_Relais7(out int ErrorCode)
+        public void Bremse_U_aufUndSperren_Relais7(ref int ErrorCode)
         {
             ErrorCode = 0;
             // The check is against the ErrNumb bits rather than 0x4000; when they are not all set,
             // relay 7 is driven through the relay word, bit 0x40 / index 6.
             if ((DAT.COMD.ControlProps & ErrNumb) == ErrNumb)
             {
-                SendRelais7(0, out ErrorCode);
+                SendRelais7(0, ref ErrorCode);
             }
             else
             {
                 DAT.A.RelaisWort |= (0x40);
                 DAT.A.RelaisF[6] = false;
-                Relais(out ErrorCode);
+                Relais(ref ErrorCode);
             }
             if (ErrorCode == 0)
             {
@@ -405,7 +405,7 @@ namespace OUTM
             }
         }
 
-        public void Bremse_B_aufUndSperren_DOut(out int ErrorCode)
+        public void Bremse_B_aufUndSperren_DOut(ref int ErrorCode)
         {
             ErrorCode = 0;
             int Adresse = 0;
@@ -448,14 +448,14 @@ namespace OUTM
             mbyte2_VO = (VentilOeffnungszeit & 0x0000FF00) >> 8;
             Hbyte_VO = (VentilOeffnungszeit & 0x000000FF) >> 0;
 
-            SpoolByte(108, out ErrorCode);
+            SpoolByte(108, ref ErrorCode);
 
             if (ErrorCode == 0)
             {
-                SpoolByte(lbyte_VO, out ErrorCode);
-                SpoolByte(mbyte1_VO, out ErrorCode);
-                SpoolByte(mbyte2_VO, out ErrorCode);
-                SpoolByte(Hbyte_VO, out ErrorCode);
+                SpoolByte(lbyte_VO, ref ErrorCode);
+                SpoolByte(mbyte1_VO, ref ErrorCode);
+                SpoolByte(mbyte2_VO, ref ErrorCode);
+                SpoolByte(Hbyte_VO, ref ErrorCode);
             }
         }
 
@@ -790,11 +790,11 @@ namespace OUTM
                 // The controller receives the last index first, then all timer values, then all
                 // step counts, then the stop-ramp byte; it expects this order and the counts to
                 // agree with the index sent.
-                SendInt(DAT.A.AnzahlWerteInTabelleVAchse, out ErrorCode);
+                SendInt(DAT.A.AnzahlWerteInTabelleVAchse, ref ErrorCode);
 
                 for (i = 0; i <= DAT.A.AnzahlWerteInTabelleVAchse; i++)
                 {
-                    SendLongInt(DAT.A.TimerWerteVAchse[i], out ErrorCode);
+                    SendLongInt(DAT.A.TimerWerteVAchse[i], ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
@@ -802,7 +802,7 @@ namespace OUTM
                 }
                 for (i = 0; i <= DAT.A.AnzahlWerteInTabelleVAchse; i++)
                 {
-                    SendLongInt(DAT.A.AnzahlSchritteVAchse[i], out ErrorCode);
+                    SendLongInt(DAT.A.AnzahlSchritteVAchse[i], ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
@@ -841,19 +841,19 @@ namespace OUTM
                 SendBef(0xA2, 0x16, out ErrorCode, NormTOut);
                 if (ErrorCode == 0)
                 {
-                    SendInt(istDrehzahl, out ErrorCode);
+                    SendInt(istDrehzahl, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
 
-                    SendInt(sollDrehzahl, out ErrorCode);
+                    SendInt(sollDrehzahl, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
 
-                    SendInt(maximaleAbweichung, out ErrorCode);
+                    SendInt(maximaleAbweichung, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
@@ -893,7 +893,7 @@ namespace OUTM
             DAT.A.AIFZaehlRichtung = 0x07;
         }
 
-        public void SendParameterWegmess_AIF(out int ErrorCode)
+        public void SendParameterWegmess_AIF(ref int ErrorCode)
         {
             ErrorCode = 0;
             if ((DAT.COMD.ControlProps & 0x4000u) == 0x4000u)
@@ -915,7 +915,7 @@ namespace OUTM
                         ErrorCode = ErrorCode;
                     }
 
-                    SendInt(DAT.A.AIFDelayWMS, out ErrorCode);
+                    SendInt(DAT.A.AIFDelayWMS, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
@@ -1188,7 +1188,7 @@ namespace OUTM
                     SendByte(adresse, out ErrorCode);
                     if (ErrorCode == 0)
                     {
-                        SendLong(zaehler, out ErrorCode);
+                        SendLong(zaehler, ref ErrorCode);
                     }
                     else
                     {
@@ -1232,13 +1232,13 @@ namespace OUTM
             }
             else
             {
-                SpoolByte(0x2E, out ErrorCode);
+                SpoolByte(0x2E, ref ErrorCode);
                 if (ErrorCode == 0)
                 {
-                    SpoolByte(adresse, out ErrorCode);
+                    SpoolByte(adresse, ref ErrorCode);
                     if (ErrorCode == 0)
                     {
-                        SpoolLong(zaehler, out ErrorCode);
+                        SpoolLong(zaehler, ref ErrorCode);
                     }
                     else
                     {
@@ -1339,7 +1339,7 @@ namespace OUTM
                 }
                 else
                 {
-                    SendInt(ainSollwert, out ErrorCode);
+                    SendInt(ainSollwert, ref ErrorCode);
                 }
                 if (ErrorCode != 0)
                 {
@@ -1347,7 +1347,7 @@ namespace OUTM
                 }
                 else
                 {
-                    SendLong(maxAntastSteps, out ErrorCode);
+                    SendLong(maxAntastSteps, ref ErrorCode);
                 }
                 if (ErrorCode != 0)
                 {
@@ -1373,7 +1373,7 @@ namespace OUTM
                 }
                 else
                 {
-                    HandleStep(out ErrorCode);
+                    HandleStep(ref ErrorCode);
                 }
             }
         }

@@ -129,18 +129,18 @@ namespace OUTM
             SendBef(240, 22, out ErrorCode, NormTOut);
             if (ErrorCode == System.Convert.ToInt32(ERR.ERR_None))
             {
-                SendInt(A.AnzahlWerteInTabelleZ, out ErrorCode);
+                SendInt(A.AnzahlWerteInTabelleZ, ref ErrorCode);
 
                 for (i = 0; i <= A.AnzahlWerteInTabelleZ; i++)
                 {
-                    SendLongInt(A.TimerWerteZ[i], out ErrorCode);
-                    SendLongInt(A.AnzahlSchritteZ[i], out ErrorCode);
+                    SendLongInt(A.TimerWerteZ[i], ref ErrorCode);
+                    SendLongInt(A.AnzahlSchritteZ[i], ref ErrorCode);
                 }
 
                 if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                 {
                     // Override-Parameter mitsenden
-                    SendLongInt(A.OverridePwmProzent, out ErrorCode);
+                    SendLongInt(A.OverridePwmProzent, ref ErrorCode);
                     byte byteCode;
                     if (A.OverridePwmAktiviert)
                         byteCode = 1;
@@ -1252,7 +1252,7 @@ namespace OUTM
                     if (COMportFound)
                     {
                         DAT.A.intKosyCOMInit = DAT.A.intKosyCOM;
-                        FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, A.SaveSections.SaveSec_COM, ref ErrorCode);
+                        FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, A.SaveSections.SaveSec_COM, out ErrorCode);
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
                             retVal = 3;

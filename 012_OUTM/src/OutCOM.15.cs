@@ -86,7 +86,7 @@ namespace OUTM
                         SendByte(_index, out tmpInt);
                         if (tmpInt == 0)
                         {
-                            HandleStep(out tmpInt);
+                            HandleStep(ref tmpInt);
                         }
                     }
                 }
@@ -152,7 +152,7 @@ namespace OUTM
                             WaitByte(out tmpByte, out ErrorCode, NormTOut);
                             if ((ErrorCode == 0) && (tmpByte == 6))
                             {
-                                HandleStep(out ErrorCode);
+                                HandleStep(ref ErrorCode);
                             }
                         }
                     }
@@ -268,12 +268,18 @@ namespace OUTM
             int res = -1;
             try
             {
-                if (list.Count > 0)
+                // The receive thread of SerialClient adds to the list under the same lock.
+                bool leer;
+                lock (list)
                 {
-                    res = list[0];
-                    list.RemoveAt(0);
+                    leer = list.Count == 0;
+                    if (!leer)
+                    {
+                        res = list[0];
+                        list.RemoveAt(0);
+                    }
                 }
-                else
+                if (leer)
                 {
                     MessageBox.Show("Die übergebene Liste ist leer!" + "\r\n" + list.ToString());
                     return 0;
@@ -529,10 +535,10 @@ namespace OUTM
             if (ErrorCode == 0)
             {
                 SendByte(FallendeFlanken);
-                SendInt(DAT.A.SchritteProUmdrehungCAchse, out ErrorCode);
+                SendInt(DAT.A.SchritteProUmdrehungCAchse, ref ErrorCode);
                 if (ErrorCode != 0)
                 { ErrorCode = ErrorCode; }
-                SendInt(MaxSchrittzaehler, out ErrorCode);
+                SendInt(MaxSchrittzaehler, ref ErrorCode);
                 if (ErrorCode != 0)
                 { ErrorCode = ErrorCode; }
                 SendByte(MSchritte);
@@ -747,7 +753,7 @@ namespace OUTM
         /// Ready means connected, not tripped, no error and no stop request. Any one of these
         /// failing gives false.
         /// </summary>
-        public bool AbtasterBereit(out int ErrorCode)
+        public bool AbtasterBereit(ref int ErrorCode)
         {
             ErrorCode = 0;
             bool tmpBereit = false;
@@ -766,7 +772,7 @@ namespace OUTM
             return tmpBereit;
         }
 
-        public void MoveExtruder(bool moveForward, out int ErrorCode)
+        public void MoveExtruder(bool moveForward, ref int ErrorCode)
         {
             ErrorCode = 0;
         }
@@ -1007,7 +1013,7 @@ namespace OUTM
                 // sequence index back at its start.
                 if (ErrorCode != 0)
                 {
-                    HandleStepError(27, out ErrorCode);
+                    HandleStepError(27, ref ErrorCode);
                     OnOutCOM_RelaisAlleAus();
                     DAT.A.RelaisWort = 255;
                     DAT.A.Relais7Status = 0;
@@ -1018,17 +1024,6 @@ namespace OUTM
                 }
             }
         }
-
-        #endregion
-
-        #region Events
-
-        public delegate void OutCOM_NothaltHandler(object sender, OutCOM_NothaltEventArgs e);
-        public delegate void OutCOM_NothaltErrorHandler(object sender, OutCOM_NothaltErrorEventArgs e);
-        public delegate void OutCOM_RelaisAlleAusHandler(object sender, OutCOM_RelaisAlleAusEventArgs e);
-        public delegate void OutCOM_RelaisAnAusHandler(object sender, OutCOM_RelaisAnAusEventArgs e);
-        public delegate void OutCOM_ValueChangedHandler(object sender, OutCOM_ValueChangedEventArgs e);
-        public delegate void OutCOM_ZeigeStatusHandler(object sender, OutCOM_ZeigeStatusEventArgs e);
 
         #endregion
 

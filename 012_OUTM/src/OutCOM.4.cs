@@ -1,5 +1,4 @@
 using System;
-using STM_Kommunikation;
 using STRUDAT;
 using System.Windows.Forms;
 using MessBox = System.Windows.Forms.MessageBox;

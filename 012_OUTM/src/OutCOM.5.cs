@@ -93,7 +93,7 @@ namespace OUTM
                     // Opening byte of the handshake. The reply byte chooses one of four paths:
                     // ACK, ESC, CAN or anything else.
                     this.SendByte(0x11);
-                    this.WaitByte(out ACK, out Err, this.NormTOut);
+                    this.WaitByte(out ACK, out Err, NormTOut);
 
                     // Only a received reply byte is evaluated. On a timeout or read error Err
                     // stays non-zero and the status mapping at the end marks the controller as not
@@ -118,7 +118,7 @@ namespace OUTM
                                         this.SetVersionFunctions(out Err);				// Versionsinfos setzen in KOSY.C
 
                                         // Kosy-Info löschen  
-                                        this.HandleStepError(0x1b, out Err);
+                                        this.HandleStepError(0x1b, ref Err);
 
                                         // Prozentanzeige und Variablenübergabe an KOSY
                                         if ((DAT.A.StopFlag == false) && (Err == 0))
@@ -312,7 +312,7 @@ namespace OUTM
                             case 0x1b:	// ESC -> es kann hoffentlich nur falsche Reaktion nach Reset sein
                                 {
                                     if (COMLogOn) this.myCOMLog.WriteToLogFile("InitKosy, case ESC ==>:" + DateTime.Now.ToString());
-                                    this.WaitByte(out StsByte, out Err, this.NormTOut);
+                                    this.WaitByte(out StsByte, out Err, NormTOut);
                                     // Status auf welche Version kann einzeln reagiert werden
                                     if ((DAT.A.StopFlag == false) && (Err == 0))
                                     {
@@ -1146,7 +1146,7 @@ namespace OUTM
                                                 // controller's error bytes are fetched.
                                                 case 0x02:	// alle wie bei ACK aber keine Ramps und v-ref to parallel
                                                 case 0x0A:
-                                                    this.WaitByte(out ACK, out Err, this.NormTOut);
+                                                    this.WaitByte(out ACK, out Err, NormTOut);
 
                                                     // test if Error-Status
                                                     if ((DAT.A.StopFlag == false) && (Err == 0) && ACK == 27)
@@ -1362,7 +1362,7 @@ namespace OUTM
                             DAT.A.intKosyIstDa = -1;
 
                         // Kosy-Info löschen  
-                        this.HandleStepError(0x1b, out Err);
+                        this.HandleStepError(0x1b, ref Err);
                         // Failing to clear the Kosy info after an otherwise successful init
                         // downgrades the status to 4.
                         if (Err != 0)

@@ -442,7 +442,7 @@ namespace OUTM
         /// Resends every axis position with C forced to 0. The local C position changes only after
         /// the controller has acknowledged with 6 and then 5.
         /// </summary>
-        public void CAchseNullen(out int ErrorCode)
+        public void CAchseNullen(ref int ErrorCode)
         {  // Setzt C Achse auf Null
             int xx = 0;
             int yy = 0;
@@ -482,27 +482,27 @@ namespace OUTM
                 {
                     ErrorCode = ErrorCode;
                 }
-                SendLong(xx, out ErrorCode);
+                SendLong(xx, ref ErrorCode);
                 if (ErrorCode != 0)
                 {
                     ErrorCode = ErrorCode;
                 }
-                SendLong(yy, out ErrorCode);
+                SendLong(yy, ref ErrorCode);
                 if (ErrorCode != 0)
                 {
                     ErrorCode = ErrorCode;
                 }
-                SendLong(zz, out ErrorCode);
+                SendLong(zz, ref ErrorCode);
                 if (ErrorCode != 0)
                 {
                     ErrorCode = ErrorCode;
                 }
-                SendLong(uu, out ErrorCode);
+                SendLong(uu, ref ErrorCode);
                 if (ErrorCode != 0)
                 {
                     ErrorCode = ErrorCode;
                 }
-                SendLong(vv, out ErrorCode);
+                SendLong(vv, ref ErrorCode);
                 if (ErrorCode != 0)
                 {
                     ErrorCode = ErrorCode;
@@ -513,24 +513,24 @@ namespace OUTM
                     {
                         ErrorCode = ErrorCode;
                     }
-                    SendLong(wa, out ErrorCode);
+                    SendLong(wa, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
-                    SendLong(wb, out ErrorCode);
+                    SendLong(wb, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
-                    SendLong(ww, out ErrorCode);
+                    SendLong(ww, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
                     if ((DAT.COMD.ControlProps & 0x00010000) == 0x00010000)
                     {
-                        SendLong(wv, out ErrorCode);
+                        SendLong(wv, ref ErrorCode);
                         if (ErrorCode != 0)
                         {
                             ErrorCode = ErrorCode;
@@ -611,27 +611,27 @@ namespace OUTM
                 {
                     ErrorCode = ErrorCode;
                 }
-                SendLong(PosDX, out ErrorCode);
+                SendLong(PosDX, ref ErrorCode);
                 if (ErrorCode != 0)
                 {
                     ErrorCode = ErrorCode;
                 }
-                SendLong(PosDY, out ErrorCode);
+                SendLong(PosDY, ref ErrorCode);
                 if (ErrorCode != 0)
                 {
                     ErrorCode = ErrorCode;
                 }
-                SendLong(PosDZ, out ErrorCode);
+                SendLong(PosDZ, ref ErrorCode);
                 if (ErrorCode != 0)
                 {
                     ErrorCode = ErrorCode;
                 }
-                SendLong(PosDU, out ErrorCode);
+                SendLong(PosDU, ref ErrorCode);
                 if (ErrorCode != 0)
                 {
                     ErrorCode = ErrorCode;
                 }
-                SendLong(PosDC, out ErrorCode);
+                SendLong(PosDC, ref ErrorCode);
                 if (ErrorCode != 0)
                 {
                     ErrorCode = ErrorCode;
@@ -642,24 +642,24 @@ namespace OUTM
                     {
                         ErrorCode = ErrorCode;
                     }
-                    SendLong(PosDA, out ErrorCode);
+                    SendLong(PosDA, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
-                    SendLong(PosDB, out ErrorCode);
+                    SendLong(PosDB, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
-                    SendLong(PosDW, out ErrorCode);
+                    SendLong(PosDW, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
                     if ((DAT.COMD.ControlProps & 0x00010000) == 0x00010000)
                     {
-                        SendLong(PosDV, out ErrorCode);
+                        SendLong(PosDV, ref ErrorCode);
                         if (ErrorCode != 0)
                         {
                             ErrorCode = ErrorCode;
@@ -703,7 +703,7 @@ namespace OUTM
 		/// <summary>
 		/// Resends the positions with U forced to 0. The frame layout depends on the 0x2000 bit.
 		/// </summary>
-		public void UAchseNullen(out int ErrorCode)
+		public void UAchseNullen(ref int ErrorCode)
 		{  // Setzt U Achse auf Null
 			int xx = 0;
 			int yy = 0;
@@ -729,22 +729,22 @@ namespace OUTM
                         yy = (int)(DAT.A.PosIstY / DAT.A.AchsFaktorY);
                         zz = (int)(DAT.A.PosIstZ / DAT.A.AchsFaktorZ);
                         uu = 0;
-                        SendLong(xx, out ErrorCode);
+                        SendLong(xx, ref ErrorCode);
                         if (ErrorCode != 0)
                         {
                             ErrorCode = ErrorCode;
                         }
-                        SendLong(yy, out ErrorCode);
+                        SendLong(yy, ref ErrorCode);
                         if (ErrorCode != 0)
                         {
                             ErrorCode = ErrorCode;
                         }
-                        SendLong(zz, out ErrorCode);
+                        SendLong(zz, ref ErrorCode);
                         if (ErrorCode != 0)
                         {
                             ErrorCode = ErrorCode;
                         }
-                        SendLong(uu, out ErrorCode);
+                        SendLong(uu, ref ErrorCode);
                         // In this short frame only the result of the last long decides whether the
                         // acknowledgements are awaited.
                         if (ErrorCode == 0)
@@ -794,27 +794,27 @@ namespace OUTM
                     {
                         ErrorCode = ErrorCode;
                     }
-                    SendLong(xx, out ErrorCode);
+                    SendLong(xx, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
-                    SendLong(yy, out ErrorCode);
+                    SendLong(yy, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
-                    SendLong(zz, out ErrorCode);
+                    SendLong(zz, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
-                    SendLong(uu, out ErrorCode);
+                    SendLong(uu, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
-                    SendLong(vv, out ErrorCode);
+                    SendLong(vv, ref ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
@@ -825,24 +825,24 @@ namespace OUTM
                         {
                             ErrorCode = ErrorCode;
                         }
-                        SendLong(wa, out ErrorCode);
+                        SendLong(wa, ref ErrorCode);
                         if (ErrorCode != 0)
                         {
                             ErrorCode = ErrorCode;
                         }
-                        SendLong(wb, out ErrorCode);
+                        SendLong(wb, ref ErrorCode);
                         if (ErrorCode != 0)
                         {
                             ErrorCode = ErrorCode;
                         }
-                        SendLong(ww, out ErrorCode);
+                        SendLong(ww, ref ErrorCode);
                         if (ErrorCode != 0)
                         {
                             ErrorCode = ErrorCode;
                         }
                         if ((DAT.COMD.ControlProps & 0x00010000) == 0x00010000)
                         {
-                            SendLong(wv, out ErrorCode);
+                            SendLong(wv, ref ErrorCode);
                             if (ErrorCode != 0)
                             {
                                 ErrorCode = ErrorCode;
@@ -926,27 +926,27 @@ namespace OUTM
 				    {
 					    ErrorCode = ErrorCode;
 				    }
-				    SendLong(xx, out ErrorCode);
+				    SendLong(xx, ref ErrorCode);
 				    if ((ErrorCode != 0))
 				    {
 					    ErrorCode = ErrorCode;
 				    }
-				    SendLong(yy, out ErrorCode);
+				    SendLong(yy, ref ErrorCode);
 				    if ((ErrorCode != 0))
 				    {
 					    ErrorCode = ErrorCode;
 				    }
-				    SendLong(zz, out ErrorCode);
+				    SendLong(zz, ref ErrorCode);
 				    if ((ErrorCode != 0))
 				    {
 					    ErrorCode = ErrorCode;
 				    }
-				    SendLong(uu, out ErrorCode);
+				    SendLong(uu, ref ErrorCode);
 				    if ((ErrorCode != 0))
 				    {
 					    ErrorCode = ErrorCode;
 				    }
-				    SendLong(vv, out ErrorCode);
+				    SendLong(vv, ref ErrorCode);
 				    if ((ErrorCode != 0))
 				    {
 					    ErrorCode = ErrorCode;
@@ -957,24 +957,24 @@ namespace OUTM
                         {
                             ErrorCode = ErrorCode;
                         }
-                        SendLong(wa, out ErrorCode);
+                        SendLong(wa, ref ErrorCode);
                         if ((ErrorCode != 0))
                         {
                             ErrorCode = ErrorCode;
                         }
-                        SendLong(wb, out ErrorCode);
+                        SendLong(wb, ref ErrorCode);
                         if ((ErrorCode != 0))
                         {
                             ErrorCode = ErrorCode;
                         }
-                        SendLong(ww, out ErrorCode);
+                        SendLong(ww, ref ErrorCode);
                         if ((ErrorCode != 0))
                         {
                             ErrorCode = ErrorCode;
                         }
                         if ((DAT.COMD.ControlProps & 0x00010000) == 0x00010000)
                         {
-                            SendLong(wv, out ErrorCode);
+                            SendLong(wv, ref ErrorCode);
                             if ((ErrorCode != 0))
                             {
                                 ErrorCode = ErrorCode;

@@ -44,19 +44,19 @@ namespace OUTM
 
                     // Values must be sent in exactly this order. The next line overwrites
                     // ErrorCode, so only the last send's result is checked below.
-                    SendLong(PosX, out ErrorCode);
-                    SendLong(PosY, out ErrorCode);
-                    SendLong(PosZ, out ErrorCode);
-                    SendLong(PosU, out ErrorCode);
-                    SendLong(PosV, out ErrorCode);
+                    SendLong(PosX, ref ErrorCode);
+                    SendLong(PosY, ref ErrorCode);
+                    SendLong(PosZ, ref ErrorCode);
+                    SendLong(PosU, ref ErrorCode);
+                    SendLong(PosV, ref ErrorCode);
                     if ((DAT.COMD.ControlProps & DEF.CP_5AXIS) == DEF.CP_5AXIS)
                     {
-                        SendLong(PosA, out ErrorCode);
-                        SendLong(PosB, out ErrorCode);
-                        SendLong(PosW, out ErrorCode);
+                        SendLong(PosA, ref ErrorCode);
+                        SendLong(PosB, ref ErrorCode);
+                        SendLong(PosW, ref ErrorCode);
                         if ((DAT.COMD.ControlProps & DEF.CP_6AXIS) == DEF.CP_6AXIS)
                         {
-                            SendLong(PosT, out ErrorCode);
+                            SendLong(PosT, ref ErrorCode);
                         }
                     }
                 }
@@ -157,10 +157,10 @@ namespace OUTM
                             PosY = (int)(DAT.A.PosMaxY * 100 + 0.5);
                             PosZ = (int)(DAT.A.PosMaxZ * 100 + 0.5);
                             PosU = (int)(DAT.A.PosMaxU * 100 + 0.5);
-                            SendLong(PosX, out ErrorCode);
-                            SendLong(PosY, out ErrorCode);
-                            SendLong(PosZ, out ErrorCode);
-                            SendLong(PosU, out ErrorCode);
+                            SendLong(PosX, ref ErrorCode);
+                            SendLong(PosY, ref ErrorCode);
+                            SendLong(PosZ, ref ErrorCode);
+                            SendLong(PosU, ref ErrorCode);
                         }
                         //Steuerung
                         else if ((DAT.COMD.ControlProps & DEF.CP_JOYSTICK) == 0)
@@ -169,21 +169,21 @@ namespace OUTM
                             PosY = (int)(DAT.A.PosMaxY * 100 + 0.5);
                             PosZ = (int)(DAT.A.PosMaxZ * 100 + 0.5);
                             //alt
-                            SendLong(0, out ErrorCode);
-                            SendLong(PosX, out ErrorCode);
-                            SendLong(0, out ErrorCode);
-                            SendLong(PosY, out ErrorCode);
-                            SendLong(0, out ErrorCode);
-                            SendLong(PosZ, out ErrorCode);
+                            SendLong(0, ref ErrorCode);
+                            SendLong(PosX, ref ErrorCode);
+                            SendLong(0, ref ErrorCode);
+                            SendLong(PosY, ref ErrorCode);
+                            SendLong(0, ref ErrorCode);
+                            SendLong(PosZ, ref ErrorCode);
                         }
                         else
                         { //Joystick
                             PosX = (int)(DAT.A.PosMaxX / DAT.A.AchsFaktorX + 0.5);
                             PosY = (int)(DAT.A.PosMaxY / DAT.A.AchsFaktorY + 0.5);
                             PosZ = (int)(DAT.A.PosMaxZ / DAT.A.AchsFaktorZ + 0.5);
-                            SendLong(PosX, out ErrorCode);
-                            SendLong(PosY, out ErrorCode);
-                            SendLong(PosZ, out ErrorCode);
+                            SendLong(PosX, ref ErrorCode);
+                            SendLong(PosY, ref ErrorCode);
+                            SendLong(PosZ, ref ErrorCode);
                         }
                     }
                     else
@@ -193,10 +193,10 @@ namespace OUTM
                         PosZ = (int)(DAT.A.PosMaxZ / DAT.A.AchsFaktorZ);
                         // U is sent without conversion by an axis factor.
                         PosU = (int)(DAT.A.PosMaxU);
-                        SendLong(PosX, out ErrorCode);
-                        SendLong(PosY, out ErrorCode);
-                        SendLong(PosZ, out ErrorCode);
-                        SendLong(PosU, out ErrorCode);
+                        SendLong(PosX, ref ErrorCode);
+                        SendLong(PosY, ref ErrorCode);
+                        SendLong(PosZ, ref ErrorCode);
+                        SendLong(PosU, ref ErrorCode);
                         if ((DAT.COMD.ControlProps & DEF.CP_NOWHEEL) == DEF.CP_NOWHEEL)
                         {
                             // The end-switch direction byte is added only on devices without a
@@ -225,28 +225,28 @@ namespace OUTM
                     }
                     // This order must match the controller: X, Y, Z, U, C, then A, B, W, then V,
                     // each as a 0/max pair.
-                    SendLong(0, out ErrorCode);
-                    SendLong(PosX, out ErrorCode);
-                    SendLong(0, out ErrorCode);
-                    SendLong(PosY, out ErrorCode);
-                    SendLong(0, out ErrorCode);
-                    SendLong(PosZ, out ErrorCode);
-                    SendLong(0, out ErrorCode);
-                    SendLong(PosU, out ErrorCode);
-                    SendLong(0, out ErrorCode);
-                    SendLong(PosV, out ErrorCode);
+                    SendLong(0, ref ErrorCode);
+                    SendLong(PosX, ref ErrorCode);
+                    SendLong(0, ref ErrorCode);
+                    SendLong(PosY, ref ErrorCode);
+                    SendLong(0, ref ErrorCode);
+                    SendLong(PosZ, ref ErrorCode);
+                    SendLong(0, ref ErrorCode);
+                    SendLong(PosU, ref ErrorCode);
+                    SendLong(0, ref ErrorCode);
+                    SendLong(PosV, ref ErrorCode);
                     if ((DAT.COMD.ControlProps & DEF.CP_5AXIS) == DEF.CP_5AXIS)
                     {
-                        SendLong(0, out ErrorCode);
-                        SendLong(PosA, out ErrorCode);
-                        SendLong(0, out ErrorCode);
-                        SendLong(PosB, out ErrorCode);
-                        SendLong(0, out ErrorCode);
-                        SendLong(PosW, out ErrorCode);
+                        SendLong(0, ref ErrorCode);
+                        SendLong(PosA, ref ErrorCode);
+                        SendLong(0, ref ErrorCode);
+                        SendLong(PosB, ref ErrorCode);
+                        SendLong(0, ref ErrorCode);
+                        SendLong(PosW, ref ErrorCode);
                         if ((DAT.COMD.ControlProps & DEF.CP_6AXIS) == DEF.CP_6AXIS)
                         {
-                            SendLong(0, out ErrorCode);
-                            SendLong(PosT, out ErrorCode);
+                            SendLong(0, ref ErrorCode);
+                            SendLong(PosT, ref ErrorCode);
                         }
                     }
                     
@@ -576,7 +576,7 @@ namespace OUTM
                     {
                         // The controller is sent the last index. The loop below therefore sends
                         // AnzahlWerteInTabelle + 1 timer/step pairs.
-                        SendInt(DAT.A.AnzahlWerteInTabelle, out ErrorCode);
+                        SendInt(DAT.A.AnzahlWerteInTabelle, ref ErrorCode);
                         if (this.COMLogOn == true)
                         {
                             myCOMLog.WriteToLogFile("ErrorCode5 ==>: " + ErrorCode);
@@ -587,8 +587,8 @@ namespace OUTM
                         {
                                 // ErrorCode is overwritten by every send, so only the result of
                                 // the final send is checked after the loop.
-                                SendLongInt(DAT.A.TimerWerte[j], out ErrorCode);
-                                SendLongInt(DAT.A.AnzahlSchritte[j], out ErrorCode);
+                                SendLongInt(DAT.A.TimerWerte[j], ref ErrorCode);
+                                SendLongInt(DAT.A.AnzahlSchritte[j], ref ErrorCode);
                                 if (this.COMLogOn == true)
                                 {
                                     myCOMLog.WriteToLogFile("Werte J ==>: " + j);
@@ -604,7 +604,7 @@ namespace OUTM
                             // After the table, the order is fixed: PWM override percent, then PWM
                             // override flag byte, then the ramp override flag byte, then the two
                             // acknowledgements.
-                            SendLongInt(DAT.A.OverridePwmProzent, out ErrorCode);
+                            SendLongInt(DAT.A.OverridePwmProzent, ref ErrorCode);
                             if (DAT.A.OverridePwmAktiviert == true)
                             {
                                 byteSend = DEF.OVERRIDE_AKTIVIERT;
@@ -850,15 +850,15 @@ namespace OUTM
                     }
                     if (ErrorCode == 0)
                     {
-                        SendInt(DAT.A.AnzahlWerteInTabelle, out ErrorCode);
+                        SendInt(DAT.A.AnzahlWerteInTabelle, ref ErrorCode);
                         if (this.COMLogOn == true)
                         {
                             myCOMLog.WriteToLogFile("ErrorCode5 ==>: " + ErrorCode);
                         }
                         for (j = 0; j <= DAT.A.AnzahlWerteInTabelle; j++)
                         {
-                                SendLongInt(DAT.A.TimerWerte[j], out ErrorCode);
-                                SendLongInt(DAT.A.AnzahlSchritte[j], out ErrorCode);
+                                SendLongInt(DAT.A.TimerWerte[j], ref ErrorCode);
+                                SendLongInt(DAT.A.AnzahlSchritte[j], ref ErrorCode);
                                 if (this.COMLogOn == true)
                                 {
                                     myCOMLog.WriteToLogFile("Werte J ==>: " + j);
@@ -871,7 +871,7 @@ namespace OUTM
 
                         if (ErrorCode == 0)
                         {
-                            SendLongInt(DAT.A.OverridePwmProzent, out ErrorCode);
+                            SendLongInt(DAT.A.OverridePwmProzent, ref ErrorCode);
                             if (DAT.A.OverridePwmAktiviert == true)
                             {
                                 byteSend = DEF.OVERRIDE_AKTIVIERT;
@@ -1021,8 +1021,8 @@ namespace OUTM
             if (ErrorCode == 0)
             {
                 SendByte(FallendeFlanken);
-                SendInt(DAT.A.SchritteProUmdrehungCAchse, out ErrorCode);
-                SendInt(MaxSchrittzaehler, out ErrorCode);
+                SendInt(DAT.A.SchritteProUmdrehungCAchse, ref ErrorCode);
+                SendInt(MaxSchrittzaehler, ref ErrorCode);
                 SendByte(MSchritte);
                 SendByte(KSchritte);
 

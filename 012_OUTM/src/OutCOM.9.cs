@@ -574,7 +574,7 @@ namespace OUTM
         /// Prepares a new spool run and sets the flow-control counters. The start command at the
         /// end is skipped only when both EEPROM suppression flags are set.
         /// </summary>
-        public void StartSpool(out int ErrorCode)
+        public void StartSpool(ref int ErrorCode)
         {
             ErrorCode = (int)ErrorCodes.ERR_MasterCOMNone;
             // Value 2 tells listeners that manual mode is in spool mode. CODE_EDITSTART starts the
@@ -978,7 +978,7 @@ namespace OUTM
         /// when index AMESSAGEBUFFER-1 is reached, and byte 0 is then filled with the header. Below
         /// that size, only incoming replies are checked.
         /// </summary>
-        public void SpoolByte(int Code, out int ErrorCode)
+        public void SpoolByte(int Code, ref int ErrorCode)
         {
             ErrorCode = (int)ErrorCodes.ERR_MasterCOMNone;
             DAT.A.SpoolByteIndex++;
@@ -1206,21 +1206,22 @@ namespace OUTM
         /// </summary>
         public void SpoolLong4Byte(uint Code, out int ErrorCode)
         {
+            ErrorCode = 0;
             byte Corr = (byte)((Code >> 24) & 0xFF);
-            SpoolByte(Corr, out ErrorCode);
+            SpoolByte(Corr, ref ErrorCode);
 
             if (ErrorCode == (int)ErrorCodes.ERR_MasterCOMNone)
             {
                 Corr = (byte)((Code >> 16) & 0xFF);
-                SpoolByte(Corr, out ErrorCode);
+                SpoolByte(Corr, ref ErrorCode);
                 if (ErrorCode == (int)ErrorCodes.ERR_MasterCOMNone)
                 {
                     Corr = (byte)((Code >> 8) & 0xFF);
-                    SpoolByte(Corr, out ErrorCode);
+                    SpoolByte(Corr, ref ErrorCode);
                     if (ErrorCode == (int)ErrorCodes.ERR_MasterCOMNone)
                     {
                         Corr = (byte)((Code >> 0) & 0xFF);
-                        SpoolByte(Corr, out ErrorCode);
+                        SpoolByte(Corr, ref ErrorCode);
                     }
                 }
             }
@@ -1230,19 +1231,19 @@ namespace OUTM
         /// Spools only the low 24 bits, high byte first, and bits 24 to 31 are dropped. Example:
         /// 0x00123456 becomes 0x12, 0x34, 0x56.
         /// </summary>
-        public void SpoolLong(int Code, out int ErrorCode)
+        public void SpoolLong(int Code, ref int ErrorCode)
         {
             int Corr = (Code >> 16) & (0xFF);
-            SpoolByte(Corr, out ErrorCode);
+            SpoolByte(Corr, ref ErrorCode);
 
             if (ErrorCode == (int)ErrorCodes.ERR_MasterCOMNone)
             {
                 Corr = (Code >> 8) & (0xFF);
-                SpoolByte(Corr, out ErrorCode);
+                SpoolByte(Corr, ref ErrorCode);
                 if (ErrorCode == (int)ErrorCodes.ERR_MasterCOMNone)
                 {
                     Corr = Code & (0xFF);
-                    SpoolByte(Corr, out ErrorCode);
+                    SpoolByte(Corr, ref ErrorCode);
                 }
             }
         }
@@ -1251,21 +1252,21 @@ namespace OUTM
         /// Spools 16 bits, high byte first. SpoolByte masks each value, so for example -2 is sent
         /// as 0xFF, 0xFE.
         /// </summary>
-        public void SpoolLongInt(int Code, out int ErrorCode)
+        public void SpoolLongInt(int Code, ref int ErrorCode)
         {
-            SpoolByte(Code >> 8, out ErrorCode);
+            SpoolByte(Code >> 8, ref ErrorCode);
             if (ErrorCode == (int)ErrorCodes.ERR_MasterCOMNone)
             {
-                SpoolByte(Code & 0xFF, out ErrorCode);
+                SpoolByte(Code & 0xFF, ref ErrorCode);
             }
         }
 
-        public void SpoolInt(int Code, out int ErrorCode)
+        public void SpoolInt(int Code, ref int ErrorCode)
         {
-            SpoolByte(Code >> 8, out ErrorCode);
+            SpoolByte(Code >> 8, ref ErrorCode);
             if (ErrorCode == (int)ErrorCodes.ERR_MasterCOMNone)
             {
-                SpoolByte(Code & 0xFF, out ErrorCode);
+                SpoolByte(Code & 0xFF, ref ErrorCode);
             }
         }
 
@@ -1460,7 +1461,7 @@ namespace OUTM
         /// The brake uses relay 5 on standard controls and relay 7 on special-complete controls.
         /// Controls with SpecialOut switch it through the separate relay-7 command instead.
         /// </summary>
-        public void SendBremsRelais(int Wert, out int ErrorCode)
+        public void SendBremsRelais(int Wert, ref int ErrorCode)
         {
             ErrorCode = (int)ErrorCodes.ERR_MasterCOMNone;
             if ((DAT.COMD.ControlProps & (int)ControlPropFlags.masterComStateSpecialComplete) == 0)
@@ -1468,7 +1469,7 @@ namespace OUTM
                 if ((DAT.COMD.ControlProps & (int)ControlPropFlags.masterComStateSpecialOut) == 
                     (int)ControlPropFlags.masterComStateSpecialOut)
                 {
-                    SendRelais7(Wert, out ErrorCode);
+                    SendRelais7(Wert, ref ErrorCode);
                 }
                 else
                 {
@@ -1512,7 +1513,7 @@ namespace OUTM
         /// change. SpecialOut sends Wert directly with the external-relay command. Special-complete
         /// controls change DC_B6 in the relay word and send the whole word.
         /// </summary>
-        public void SendRelais7(int Wert, out int ErrorCode)
+        public void SendRelais7(int Wert, ref int ErrorCode)
         {
             ErrorCode = (int)ErrorCodes.ERR_MasterCOMNone;
             if ((DAT.COMD.ControlProps & (int)ControlPropFlags.masterComStateSpecialComplete) == 0)

@@ -326,9 +326,9 @@ namespace OUTM
                 if (ErrorCode == 0)
                     SendByte(BusAdresse, out ErrorCode);                    // Busadresse an die Paramater gerichtet werden sollen
                 if (ErrorCode == 0)
-                    SendInt(Periode, out ErrorCode);
+                    SendInt(Periode, ref ErrorCode);
                 if (ErrorCode == 0)
-                    SendInt(DutyCycle, out ErrorCode);
+                    SendInt(DutyCycle, ref ErrorCode);
                 // The card confirms the parameters with ACK and reports the end of the command
                 // with ENQ; both have to arrive before another command may be sent.
                 if (ErrorCode == 0)
@@ -355,15 +355,15 @@ namespace OUTM
             if (((DAT.COMD.ControlProps & 0x4000u) == 0x4000u) && (DAT.A.VerInterface == 6) && (DAT.A.VerMajorMaster >= 48))
             {
                 // Kommunikation
-                SpoolByte(cmdPWM, out ErrorCode);
+                SpoolByte(cmdPWM, ref ErrorCode);
                 if (ErrorCode == 0)
-                    SpoolByte(BefehlsID, out ErrorCode);                    // angeben welche Parameter gesetzt werden sollen; 1 = Periode, Dutycycle 2 = Dutycylce, 3 = Stop, 4 = Start
+                    SpoolByte(BefehlsID, ref ErrorCode);                    // angeben welche Parameter gesetzt werden sollen; 1 = Periode, Dutycycle 2 = Dutycylce, 3 = Stop, 4 = Start
                 if (ErrorCode == 0)
-                    SpoolByte(BusAdresse, out ErrorCode);                   // Busadresse des PWM_Register-Schaltkreis
+                    SpoolByte(BusAdresse, ref ErrorCode);                   // Busadresse des PWM_Register-Schaltkreis
                 if (ErrorCode == 0)
-                    SpoolInt(Periode, out ErrorCode);                       // Periode in Mikrosekunden
+                    SpoolInt(Periode, ref ErrorCode);                       // Periode in Mikrosekunden
                 if (ErrorCode == 0)
-                    SpoolInt(DutyCycle, out ErrorCode);                     // Dutycycle in Mikrosekunden
+                    SpoolInt(DutyCycle, ref ErrorCode);                     // Dutycycle in Mikrosekunden
             }
         }
 
@@ -391,7 +391,7 @@ namespace OUTM
                 if (ErrorCode == 0)
                     SendByte(BusAdresse, out ErrorCode);                    // Busadresse an die Paramater gerichtet werden sollen
                 if (ErrorCode == 0)
-                    SendInt(DutyCycle, out ErrorCode);
+                    SendInt(DutyCycle, ref ErrorCode);
                 if (ErrorCode == 0)
                     WaitCode((byte)ACK, out ErrorCode);
                 if (ErrorCode == 0)
@@ -415,13 +415,13 @@ namespace OUTM
             if (((DAT.COMD.ControlProps & 0x4000u) == 0x4000u) && (DAT.A.VerInterface == 6) && (DAT.A.VerMajorMaster >= 48))
             {
                 // Kommunikation
-                SpoolByte(cmdPWM, out ErrorCode);
+                SpoolByte(cmdPWM, ref ErrorCode);
                 if (ErrorCode == 0)
-                    SpoolByte(BefehlsID, out ErrorCode);                    // angeben welche Parameter gesetzt werden sollen; 1 = Periode, Dutycycle 2 = Dutycylce, 3 = Stop, 4 = Start
+                    SpoolByte(BefehlsID, ref ErrorCode);                    // angeben welche Parameter gesetzt werden sollen; 1 = Periode, Dutycycle 2 = Dutycylce, 3 = Stop, 4 = Start
                 if (ErrorCode == 0)
-                    SpoolByte(BusAdresse, out ErrorCode);                   // Busadresse des PWM_Register-Schaltkreis
+                    SpoolByte(BusAdresse, ref ErrorCode);                   // Busadresse des PWM_Register-Schaltkreis
                 if (ErrorCode == 0)
-                    SpoolInt(DutyCycle, out ErrorCode);                     // Dutycycle in Mikrosekunden
+                    SpoolInt(DutyCycle, ref ErrorCode);                     // Dutycycle in Mikrosekunden
             }
         }
 
@@ -466,11 +466,11 @@ namespace OUTM
             if (((DAT.COMD.ControlProps & 0x4000u) == 0x4000u) && (DAT.A.VerInterface == 6) && (DAT.A.VerMajorMaster >= 48))
             {
                 // Kommunikation 
-                SpoolByte(cmdPWM, out ErrorCode);
+                SpoolByte(cmdPWM, ref ErrorCode);
                 if (ErrorCode == 0)
-                    SpoolByte(BefehlsID, out ErrorCode);                     // angeben welche Parameter gesetzt werden sollen; 1 = Periode, Dutycycle 2 = Dutycylce, 3 = Stop, 4 = Start
+                    SpoolByte(BefehlsID, ref ErrorCode);                     // angeben welche Parameter gesetzt werden sollen; 1 = Periode, Dutycycle 2 = Dutycylce, 3 = Stop, 4 = Start
                 if (ErrorCode == 0)
-                    SpoolByte(BusAdresse, out ErrorCode);                    // Busadresse des PWM_Register-Schaltkreis
+                    SpoolByte(BusAdresse, ref ErrorCode);                    // Busadresse des PWM_Register-Schaltkreis
             }
         }
 
@@ -515,11 +515,11 @@ namespace OUTM
             if (((DAT.COMD.ControlProps & 0x4000u) == 0x4000u) && (DAT.A.VerInterface == 6) && (DAT.A.VerMajorMaster >= 48))
             {
                 // Komunikation
-                SpoolByte(cmdPWM, out ErrorCode);
+                SpoolByte(cmdPWM, ref ErrorCode);
                 if (ErrorCode == 0)
-                    SpoolByte(BefehlsID, out ErrorCode);                    // angeben welche Parameter gesetzt werden sollen; 1 = Periode, Dutycycle 2 = Dutycylce, 3 = Stop, 4 = Start
+                    SpoolByte(BefehlsID, ref ErrorCode);                    // angeben welche Parameter gesetzt werden sollen; 1 = Periode, Dutycycle 2 = Dutycylce, 3 = Stop, 4 = Start
                 if (ErrorCode == 0)
-                    SpoolByte(BusAdresse, out ErrorCode);                   // Busadresse des PWM_Register-Schaltkreis
+                    SpoolByte(BusAdresse, ref ErrorCode);                   // Busadresse des PWM_Register-Schaltkreis
             }
         }
 
@@ -605,7 +605,7 @@ namespace OUTM
                 // The read interval goes as a two-byte value, so CheckEncoderparameter limits it
                 // to 1..65535.
                 if (ErrorCode == 0)
-                    SendInt(interrupt, out ErrorCode);
+                    SendInt(interrupt, ref ErrorCode);
                 if (ErrorCode == 0)
                     WaitCode((byte)ACK, out ErrorCode);
                 if (ErrorCode == 0)
@@ -629,15 +629,15 @@ namespace OUTM
             if (((DAT.COMD.ControlProps & 0x4000u) == 0x4000u) && (DAT.A.VerInterface == 6) && (DAT.A.VerMajorMaster >= 49))
             {
                 // Kommunikation
-                SpoolByte(cmdEncoderManagement, out ErrorCode);
+                SpoolByte(cmdEncoderManagement, ref ErrorCode);
                 if (ErrorCode == 0)
-                    SpoolByte(BefehlsID, out ErrorCode);                     // angeben welche Parameter gesetzt werden sollen; 1 = setzen, 2 = löschen, 3 = starten
+                    SpoolByte(BefehlsID, ref ErrorCode);                     // angeben welche Parameter gesetzt werden sollen; 1 = setzen, 2 = löschen, 3 = starten
                 if (ErrorCode == 0)
-                    SpoolByte(BusAdresse, out ErrorCode);                    // Busadresse des Encoder-Pulvorverarbeitungs-Schaltkreis
+                    SpoolByte(BusAdresse, ref ErrorCode);                    // Busadresse des Encoder-Pulvorverarbeitungs-Schaltkreis
                 if (ErrorCode == 0)
                     SpoolLong4Byte(encoder, out ErrorCode);                  // Anzahl der Pulse pro Umdrehung
                 if (ErrorCode == 0)
-                    SpoolInt(interrupt, out ErrorCode);                      // Rastung in µs
+                    SpoolInt(interrupt, ref ErrorCode);                      // Rastung in µs
             }
         }
 
@@ -682,11 +682,11 @@ namespace OUTM
             if (((DAT.COMD.ControlProps & 0x4000u) == 0x4000u) && (DAT.A.VerInterface == 6) && (DAT.A.VerMajorMaster >= 49))
             {
                 // Kommunikation
-                SpoolByte(cmdEncoderManagement, out ErrorCode);
+                SpoolByte(cmdEncoderManagement, ref ErrorCode);
                 if (ErrorCode == 0)
-                    SpoolByte(BefehlsID, out ErrorCode);                     // angeben welche Parameter gesetzt werden sollen; 1 = setzen, 2 = löschen, 3 = starten
+                    SpoolByte(BefehlsID, ref ErrorCode);                     // angeben welche Parameter gesetzt werden sollen; 1 = setzen, 2 = löschen, 3 = starten
                 if (ErrorCode == 0)
-                    SpoolByte(BusAdresse, out ErrorCode);                    // Busadresse des Encoder-Pulvorverarbeitungs-Schaltkreis
+                    SpoolByte(BusAdresse, ref ErrorCode);                    // Busadresse des Encoder-Pulvorverarbeitungs-Schaltkreis
             }
         }
 
@@ -730,11 +730,11 @@ namespace OUTM
             if (((DAT.COMD.ControlProps & 0x4000u) == 0x4000u) && (DAT.A.VerInterface == 6) && (DAT.A.VerMajorMaster >= 49))
             {
                 // Kommunikation
-                SpoolByte(cmdEncoderManagement, out ErrorCode);
+                SpoolByte(cmdEncoderManagement, ref ErrorCode);
                 if (ErrorCode == 0)
-                    SpoolByte(BefehlsID, out ErrorCode);                     // angeben welche Parameter gesetzt werden sollen; 1 = setzen, 2 = löschen, 3 = starten
+                    SpoolByte(BefehlsID, ref ErrorCode);                     // angeben welche Parameter gesetzt werden sollen; 1 = setzen, 2 = löschen, 3 = starten
                 if (ErrorCode == 0)
-                    SpoolByte(BusAdresse, out ErrorCode);                    // Busadresse des Encoder-Pulvorverarbeitungs-Schaltkreis
+                    SpoolByte(BusAdresse, ref ErrorCode);                    // Busadresse des Encoder-Pulvorverarbeitungs-Schaltkreis
             }
         }
 
@@ -744,7 +744,7 @@ namespace OUTM
         /// <summary>
         /// Holt den aktuellen Wert des im A/D-Wandler eingebauten TMRanalog-Chip
         /// </summary>
-        public int GetTMRaValue(out int ErrorCode)
+        public int GetTMRaValue(ref int ErrorCode)
         {
             int b, i;
             int iWertLen = 2;
@@ -826,11 +826,11 @@ namespace OUTM
                 {
                     // Each later SendInt overwrites ErrorCode, so a failure in an earlier
                     // parameter is lost if a later send succeeds; only the last send decides.
-                    SendInt(DAT.A.TMRaSoll, out ErrorCode);
+                    SendInt(DAT.A.TMRaSoll, ref ErrorCode);
                     if (ErrorCode != 0) ErrorCode = ErrorCode;
-                    SendInt(DAT.A.TMRaSchrittWeiteProZyklus, out ErrorCode);
+                    SendInt(DAT.A.TMRaSchrittWeiteProZyklus, ref ErrorCode);
                     if (ErrorCode != 0) ErrorCode = ErrorCode;
-                    SendInt(DAT.A.TMRaMindAenderung, out ErrorCode);
+                    SendInt(DAT.A.TMRaMindAenderung, ref ErrorCode);
                     if (ErrorCode != 0) ErrorCode = ErrorCode;
                 }
                 if (ErrorCode == 0)
@@ -851,14 +851,14 @@ namespace OUTM
             {
 
                 // Queued version of SendTMRaParameter: same byte order, no ACK/ENQ wait.
-                SpoolByte(cmdSetTMRaParams, out ErrorCode);
+                SpoolByte(cmdSetTMRaParams, ref ErrorCode);
                 if (ErrorCode == 0)
                 {
-                    SpoolInt(DAT.A.TMRaSoll, out ErrorCode);
+                    SpoolInt(DAT.A.TMRaSoll, ref ErrorCode);
                     if (ErrorCode != 0) ErrorCode = ErrorCode;
-                    SpoolInt(DAT.A.TMRaSchrittWeiteProZyklus, out ErrorCode);
+                    SpoolInt(DAT.A.TMRaSchrittWeiteProZyklus, ref ErrorCode);
                     if (ErrorCode != 0) ErrorCode = ErrorCode;
-                    SpoolInt(DAT.A.TMRaMindAenderung, out ErrorCode);
+                    SpoolInt(DAT.A.TMRaMindAenderung, ref ErrorCode);
                     if (ErrorCode != 0) ErrorCode = ErrorCode;
                 }
             }
@@ -883,7 +883,7 @@ namespace OUTM
             ErrorCode = 0;
             // Spooled start and stop are also sent without checking ControlProps, unlike the other
             // TMRa spool commands.
-            SpoolByte(cmdStartTMRanalog, out ErrorCode);
+            SpoolByte(cmdStartTMRanalog, ref ErrorCode);
         }
 
         /// <summary>
@@ -900,7 +900,7 @@ namespace OUTM
         public void SpoolStopTMRa(out int ErrorCode)
         {
             ErrorCode = 0;
-            SpoolByte(cmdStopTMRanalog, out ErrorCode);
+            SpoolByte(cmdStopTMRanalog, ref ErrorCode);
         }
         /// <summary>
         /// Lässt die Antastung durch den Sensor in der PP-Karte ablaufen
@@ -915,9 +915,9 @@ namespace OUTM
                 {
                     // stepsPerCycle is sent as two bytes and maxRegelSteps with SendLong, so the
                     // step limit may exceed 65535.
-                    SendInt(stepsPerCycle, out ErrorCode);
+                    SendInt(stepsPerCycle, ref ErrorCode);
                     if (ErrorCode != 0) ErrorCode = ErrorCode;
-                    SendLong(maxRegelSteps, out ErrorCode);
+                    SendLong(maxRegelSteps, ref ErrorCode);
                     if (ErrorCode != 0) ErrorCode = ErrorCode;
                 }
                 if (ErrorCode == 0)
@@ -946,9 +946,9 @@ namespace OUTM
                 SendBef(cmdLoeseTMRanalog, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == 0)
                 {
-                    SendInt(stepsPerCycle, out ErrorCode);
+                    SendInt(stepsPerCycle, ref ErrorCode);
                     if (ErrorCode != 0) ErrorCode = ErrorCode;
-                    SendLong(maxRegelSteps, out ErrorCode);
+                    SendLong(maxRegelSteps, ref ErrorCode);
                     if (ErrorCode != 0) ErrorCode = ErrorCode;
                 }
                 if (ErrorCode == 0)
@@ -1034,11 +1034,11 @@ namespace OUTM
                 {
                     // Order on the wire: target value (2 bytes), steps per cycle (2 bytes), step
                     // limit (SendLong).
-                    SendInt(sollwert, out ErrorCode);
+                    SendInt(sollwert, ref ErrorCode);
                     if (ErrorCode != 0) ErrorCode = ErrorCode;
-                    SendInt(stepsPerCycle, out ErrorCode);
+                    SendInt(stepsPerCycle, ref ErrorCode);
                     if (ErrorCode != 0) ErrorCode = ErrorCode;
-                    SendLong(maxRegelSteps, out ErrorCode);
+                    SendLong(maxRegelSteps, ref ErrorCode);
                     if (ErrorCode != 0) ErrorCode = ErrorCode;
                 }
                 if (ErrorCode == 0)
@@ -1047,7 +1047,7 @@ namespace OUTM
                     // because the card only reports the end of the move once the target value is
                     // reached or the step limit is used up.
                     WaitCode(ACK, out ErrorCode);
-                    if (ErrorCode == 0) HandleStep(out ErrorCode);
+                    if (ErrorCode == 0) HandleStep(ref ErrorCode);
                     else ErrorCode = ErrorCode;
                 }
                 else ErrorCode = ErrorCode;

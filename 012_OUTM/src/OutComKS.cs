@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using DEV_UTILS;
 using DAT;
-using LOG;
 using MISC;
 using Sprache_nccad;
 
@@ -42,7 +41,7 @@ namespace OUTM
             // EEPROMHashKosyNccadGleich is updated only when both the hash calculation and the
             // read succeed, and otherwise keeps its old value.
             ErrorCode = 0;
-            Pruefsumme.BerechneHashNccad(ref ErrorCode);
+            Pruefsumme.BerechneHashNccad(out ErrorCode);
             if (ErrorCode == 0)
             {
                 GetHashValue(out ErrorCode);

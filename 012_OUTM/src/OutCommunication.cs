@@ -1,9 +1,6 @@
 using DAT;
-using DIN;
-using KOSY;
 using LOG_UTIL;
 using MISC;
-using nccad.TxVerarbeitung;
 using OUTM;
 using Sprache_nccad;
 using System;
@@ -172,16 +169,16 @@ namespace OUTM
 
             if (ErrorCode == 0)
             {
-                SendInt(A.AnzahlWerteInTabelleCAchse, out ErrorCode);
+                SendInt(A.AnzahlWerteInTabelleCAchse, ref ErrorCode);
                 for (i = 0; i <= A.AnzahlWerteInTabelleCAchse; i++)
                 {
                     // Each send overwrites ErrorCode, so only the result of the last send before
                     // WaitCode decides.
-                    SendLongInt(A.TimerWerteCAchse[i], out ErrorCode);
+                    SendLongInt(A.TimerWerteCAchse[i], ref ErrorCode);
                 }
                 for (i = 0; i <= A.AnzahlWerteInTabelleCAchse; i++)
                 {
-                    SendLongInt(A.AnzahlSchritteCAchse[i], out ErrorCode);
+                    SendLongInt(A.AnzahlSchritteCAchse[i], ref ErrorCode);
                 }
                 SendByte((byte)kosyRampe);
 
@@ -364,14 +361,14 @@ namespace OUTM
 
             if (ErrorCode == 0)
             {
-                SendInt(A.AnzahlWerteInTabelleUAchse, out ErrorCode);
+                SendInt(A.AnzahlWerteInTabelleUAchse, ref ErrorCode);
                 for (i = 0; i <= A.AnzahlWerteInTabelleUAchse; i++)
                 {
-                    SendLongInt(A.TimerWerteUAchse[i], out ErrorCode);
+                    SendLongInt(A.TimerWerteUAchse[i], ref ErrorCode);
                 }
                 for (i = 0; i <= A.AnzahlWerteInTabelleUAchse; i++)
                 {
-                    SendLongInt(A.AnzahlSchritteUAchse[i], out ErrorCode);
+                    SendLongInt(A.AnzahlSchritteUAchse[i], ref ErrorCode);
                 }
                 SendByte((byte)kosyRampe);
 
@@ -437,7 +434,7 @@ namespace OUTM
         /// 27 brings an error or emergency-stop report, and 24 is a cancel. Every exit resets
         /// RealLowSpeed and raises ValueChanged(8).
         /// </summary>
-        public void HandleStepError(byte Befehl, out int ErrorCode)
+        public void HandleStepError(byte Befehl, ref int ErrorCode)
         {
             byte DataTmp, NothaltByte;
 
@@ -567,14 +564,14 @@ namespace OUTM
                     HandleCancel(out ErrorCode);
                     if (A.DevFlagRS232Messages)
                     {
-                        MessageBox.Show("Fehler in HandleStepError(Byte Befehl, out int ErrorCode)!");
+                        MessageBox.Show("Fehler in HandleStepError(Byte Befehl, ref int ErrorCode)!");
                     }
                     break;
                 default:
                     ErrorCode = 118;
                     if (A.DevFlagRS232Messages)
                     {
-                        MessageBox.Show("Fehler in HandleStepError(Byte Befehl, out int ErrorCode)!");
+                        MessageBox.Show("Fehler in HandleStepError(Byte Befehl, ref int ErrorCode)!");
                     }
                     break;
             }
@@ -753,7 +750,7 @@ namespace OUTM
         /// coordinates and 5). DoEvents keeps the UI alive and lets an emergency stop set
         /// intNothalt during the loop.
         /// </summary>
-        public void HandleStep(out int ErrorCode)
+        public void HandleStep(ref int ErrorCode)
         {
             byte Data = 0;
             byte NothaltByte = 0;
@@ -926,7 +923,7 @@ namespace OUTM
                                 ErrorCode = 118;
                                 if (A.DevFlagRS232Messages)
                                 {
-                                    MessageBox.Show("Fehler in HandleStep(out int ErrorCode)!");
+                                    MessageBox.Show("Fehler in HandleStep(ref int ErrorCode)!");
                                 }
                                 break;
                         }
