@@ -681,7 +681,7 @@ namespace INTERPRETER
         {
             ErrorCode = 0;
             if (!DAT.A.SpoolInProgress)
-                myOutCOM.StartSpool(out ErrorCode);
+                myOutCOM.StartSpool(ref ErrorCode);
         }
 
         /// <summary>Closes the open spool run: the controller runs out its queue first.</summary>

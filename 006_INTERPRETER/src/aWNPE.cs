@@ -289,7 +289,7 @@ namespace INTERPRETER
             {
                 // Only the success path saves the reference list, the tool list and list 21 to the
                 // settings file. After a failure the file keeps its old values.
-                FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, (SaveSections.SaveREFList | SaveSections.SaveToolListe | SaveSections.Save21List), ref ErrorCode);
+                FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, (SaveSections.SaveREFList | SaveSections.SaveToolListe | SaveSections.Save21List), out ErrorCode);
                 if( mitMeldung ) myMsgBox = new frmMessageBox("Alle Drehachsen sind justiert", "Der WerkstückNullPunkt (WNP) ist eingestellt!\r\n  Drehpunkt Z0 = " + drehpunktZ + ".", stehZeit);
             }
             else
