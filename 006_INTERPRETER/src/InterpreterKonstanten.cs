@@ -40,6 +40,7 @@ namespace INTERPRETER
         public const int G21 = 21;
         public const int G22 = 22;
         public const int G24 = 24;
+        public const int G30 = 30;
         public const int G54 = 54;
         public const int G74 = 74;
         public const int G76 = 76;

@@ -146,6 +146,11 @@ namespace INTERPRETER
                             Referenzfahrt(locNcDat[locIndex], RunsAsBasicMacro, out ErrorCode);
                         break;
 
+                    case NC_BEFEHLE.G30:        // G30 P<n>: the cleaning macro G30_P<n>.ncm
+                        if (locNcDat[locIndex].P_gel)
+                            LoadAndExecuteCleaningMakro((int)locNcDat[locIndex].P, spool, out ErrorCode);
+                        break;
+
                     case 977:                   // L77: axes to their maximum position
                         myMoveKosy.RunAxisMaxPos(AchsMaske(locNcDat[locIndex], true), spool, out ErrorCode);
                         OnNcDI_ValueChanged(4);
