@@ -465,15 +465,15 @@ namespace nccad
         #region Gruppe und Linienart
 
         /// <summary>
-        /// The group chosen in the list becomes the active group (group numbers start at 1, the
-        /// list at 0); a part loaded for editing moves into it.
+        /// The group chosen in the list becomes the active group (entry 0 of the list is "no
+        /// group", so the index is the group number); a part loaded for editing moves into it.
         /// </summary>
         private void cboGruppenauswahl_SelectionChangeCommitted(object sender, EventArgs e)
         {
             if (DAT.A.FileNr <= 0 || cboGruppenauswahl.SelectedIndex < 0)
                 return;
             int Ebene = DAT.A.File_Data[DAT.A.FileNr].ActivePlane;
-            frmMaster.Gruppe_aktiv = cboGruppenauswahl.SelectedIndex + 1;
+            frmMaster.Gruppe_aktiv = cboGruppenauswahl.SelectedIndex;
             int Teil = frmMaster.Zeichnungsteil_geladen_f_Bearbeitung;
             if (Teil > 0)
             {
