@@ -233,26 +233,31 @@ namespace nccad
             this.rbtnBezugspunkt1.Location = new System.Drawing.Point(10, 10);
             this.rbtnBezugspunkt1.Size = new System.Drawing.Size(70, 20);
             this.rbtnBezugspunkt1.Text = "1";
+            this.rbtnBezugspunkt1.CheckedChanged += new System.EventHandler(this.rbtnBezugspunkt_CheckedChanged);
             // rbtnBezugspunkt2
             this.rbtnBezugspunkt2.Name = "rbtnBezugspunkt2";
             this.rbtnBezugspunkt2.Location = new System.Drawing.Point(85, 10);
             this.rbtnBezugspunkt2.Size = new System.Drawing.Size(70, 20);
             this.rbtnBezugspunkt2.Text = "2";
+            this.rbtnBezugspunkt2.CheckedChanged += new System.EventHandler(this.rbtnBezugspunkt_CheckedChanged);
             // rbtnBezugspunkt3
             this.rbtnBezugspunkt3.Name = "rbtnBezugspunkt3";
             this.rbtnBezugspunkt3.Location = new System.Drawing.Point(160, 10);
             this.rbtnBezugspunkt3.Size = new System.Drawing.Size(70, 20);
             this.rbtnBezugspunkt3.Text = "3";
+            this.rbtnBezugspunkt3.CheckedChanged += new System.EventHandler(this.rbtnBezugspunkt_CheckedChanged);
             // rbtnBezugspunkt4
             this.rbtnBezugspunkt4.Name = "rbtnBezugspunkt4";
             this.rbtnBezugspunkt4.Location = new System.Drawing.Point(235, 10);
             this.rbtnBezugspunkt4.Size = new System.Drawing.Size(70, 20);
             this.rbtnBezugspunkt4.Text = "4";
+            this.rbtnBezugspunkt4.CheckedChanged += new System.EventHandler(this.rbtnBezugspunkt_CheckedChanged);
             // rbtnBezugspunkt5
             this.rbtnBezugspunkt5.Name = "rbtnBezugspunkt5";
             this.rbtnBezugspunkt5.Location = new System.Drawing.Point(310, 10);
             this.rbtnBezugspunkt5.Size = new System.Drawing.Size(70, 20);
             this.rbtnBezugspunkt5.Text = "5";
+            this.rbtnBezugspunkt5.CheckedChanged += new System.EventHandler(this.rbtnBezugspunkt_CheckedChanged);
             // labPicHilfe
             this.labPicHilfe.Name = "labPicHilfe";
             this.labPicHilfe.Location = new System.Drawing.Point(10, 40);

@@ -45,27 +45,15 @@ namespace nccad
             return Modus == 2 || Modus == 5;
         }
 
-        /// <summary>Hides every row, the reference point buttons, the point list and the thread and gear fields.</summary>
+        /// <summary>
+        /// Hides every row, the reference point buttons, the point list and the thread and gear
+        /// fields (frmMaster.ObjektIOausblenden) and enables the row fields again.
+        /// </summary>
         private void Zuruecksetzen()
         {
+            myMaster.ObjektIOausblenden();
             for (int n = 1; n <= 12; n++)
-            {
-                Bezeichnung[n].Visible = false;
-                Feld[n].Visible = false;
                 Feld[n].Enabled = true;
-                Einheit[n].Visible = false;
-            }
-            rbtnBezugspunkt1.Visible = false;
-            rbtnBezugspunkt2.Visible = false;
-            rbtnBezugspunkt3.Visible = false;
-            rbtnBezugspunkt4.Visible = false;
-            rbtnBezugspunkt5.Visible = false;
-            rtbZTeil.Visible = false;
-            labPicHilfe.Visible = false;
-            lblGewindeTyp.Visible = false;
-            cboGewindetyp.Visible = false;
-            cboNormGew_Zahnstange.Visible = false;
-            btnKernndurchmmesser.Visible = false;
         }
 
         private void Zeile(int n, string Name, string Vorgabe, string EinheitText)
@@ -452,6 +440,48 @@ namespace nccad
             P.Y = Y + frmMaster.ZeichBezugY;
             P.Z = Z;
             return true;
+        }
+
+        /// <summary>
+        /// The reference point chosen is kept with the part in slot 0: Flag_BP of a line or a
+        /// thread (1 start, 2 end, 3 midpoint), of a rectangle, slot or groove (1 to 4 corners,
+        /// 5 centre), and of the unclamp position its corner (FlagXZ, button 1). A choice made
+        /// by hand moves the input to the point row it names (the centre row 5 for the
+        /// midpoint or centre) and redraws the preview.
+        /// </summary>
+        private void rbtnBezugspunkt_CheckedChanged(object sender, EventArgs e)
+        {
+            RadioButton Knopf = (RadioButton)sender;
+            if (!Knopf.Checked || DAT.A.FileNr <= 0 || DAT.A.CAD_Daten[DAT.A.FileNr] == null)
+                return;
+            int Nr = Array.IndexOf(new[] { rbtnBezugspunkt1, rbtnBezugspunkt2, rbtnBezugspunkt3, rbtnBezugspunkt4, rbtnBezugspunkt5 }, Knopf) + 1;
+            int Typ = DAT.A.CAD_Daten[DAT.A.FileNr][0].Typ;
+            bool Mitte;
+            if (Typ == 2 || Typ == 103 || Typ == 104)
+            {
+                DAT.A.CAD_Daten[DAT.A.FileNr][0].Gerade.Flag_BP = Nr;
+                Mitte = Nr == 3;
+            }
+            else if (Typ == 3 || Typ == 17 || Typ == 51)
+            {
+                DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Flag_BP = Nr;
+                Mitte = Nr == 5;
+            }
+            else if (Typ == 25)
+            {
+                DAT.A.CAD_Daten[DAT.A.FileNr][0].Auspann.FlagXZ = Nr == 1;
+                Mitte = false;
+            }
+            else
+            {
+                return;
+            }
+            if (!Knopf.Focused)
+                return;
+            TextBox Ziel = Mitte ? txtObjekteditor5 : txtObjekteditor1;
+            Ziel.Focus();
+            Ziel.SelectAll();
+            myMaster.OpenGLPanel.Refresh();
         }
 
         private void txtZeichnungsteilName_TextChanged(object sender, EventArgs e)
