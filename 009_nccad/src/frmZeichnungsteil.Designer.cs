@@ -307,6 +307,7 @@ namespace nccad
             this.txtObjekteditor1.Size = new System.Drawing.Size(110, 20);
             this.txtObjekteditor1.Visible = false;
             this.txtObjekteditor1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtObjekteditor_KeyDown);
+            this.txtObjekteditor1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtObjekteditor_KeyPress);
             this.txtObjekteditor1.Leave += new System.EventHandler(this.txtObjekteditor_Leave);
             // labCADObjekteditUnit1
             this.labCADObjekteditUnit1.Name = "labCADObjekteditUnit1";
@@ -332,6 +333,7 @@ namespace nccad
             this.txtObjekteditor2.Size = new System.Drawing.Size(80, 20);
             this.txtObjekteditor2.Visible = false;
             this.txtObjekteditor2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtObjekteditor_KeyDown);
+            this.txtObjekteditor2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtObjekteditor_KeyPress);
             this.txtObjekteditor2.Leave += new System.EventHandler(this.txtObjekteditor_Leave);
             // labCADObjekteditUnit2
             this.labCADObjekteditUnit2.Name = "labCADObjekteditUnit2";
@@ -357,6 +359,7 @@ namespace nccad
             this.txtObjekteditor3.Size = new System.Drawing.Size(110, 20);
             this.txtObjekteditor3.Visible = false;
             this.txtObjekteditor3.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtObjekteditor_KeyDown);
+            this.txtObjekteditor3.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtObjekteditor_KeyPress);
             this.txtObjekteditor3.Leave += new System.EventHandler(this.txtObjekteditor_Leave);
             // labCADObjekteditUnit3
             this.labCADObjekteditUnit3.Name = "labCADObjekteditUnit3";
@@ -382,6 +385,7 @@ namespace nccad
             this.txtObjekteditor4.Size = new System.Drawing.Size(80, 20);
             this.txtObjekteditor4.Visible = false;
             this.txtObjekteditor4.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtObjekteditor_KeyDown);
+            this.txtObjekteditor4.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtObjekteditor_KeyPress);
             this.txtObjekteditor4.Leave += new System.EventHandler(this.txtObjekteditor_Leave);
             // labCADObjekteditUnit4
             this.labCADObjekteditUnit4.Name = "labCADObjekteditUnit4";
@@ -407,6 +411,7 @@ namespace nccad
             this.txtObjekteditor5.Size = new System.Drawing.Size(110, 20);
             this.txtObjekteditor5.Visible = false;
             this.txtObjekteditor5.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtObjekteditor_KeyDown);
+            this.txtObjekteditor5.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtObjekteditor_KeyPress);
             this.txtObjekteditor5.Leave += new System.EventHandler(this.txtObjekteditor_Leave);
             // labCADObjekteditUnit5
             this.labCADObjekteditUnit5.Name = "labCADObjekteditUnit5";
@@ -432,6 +437,7 @@ namespace nccad
             this.txtObjekteditor6.Size = new System.Drawing.Size(80, 20);
             this.txtObjekteditor6.Visible = false;
             this.txtObjekteditor6.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtObjekteditor_KeyDown);
+            this.txtObjekteditor6.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtObjekteditor_KeyPress);
             this.txtObjekteditor6.Leave += new System.EventHandler(this.txtObjekteditor_Leave);
             // labCADObjekteditUnit6
             this.labCADObjekteditUnit6.Name = "labCADObjekteditUnit6";
@@ -457,6 +463,7 @@ namespace nccad
             this.txtObjekteditor7.Size = new System.Drawing.Size(110, 20);
             this.txtObjekteditor7.Visible = false;
             this.txtObjekteditor7.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtObjekteditor_KeyDown);
+            this.txtObjekteditor7.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtObjekteditor_KeyPress);
             this.txtObjekteditor7.Leave += new System.EventHandler(this.txtObjekteditor_Leave);
             // labCADObjekteditUnit7
             this.labCADObjekteditUnit7.Name = "labCADObjekteditUnit7";
@@ -482,6 +489,7 @@ namespace nccad
             this.txtObjekteditor8.Size = new System.Drawing.Size(80, 20);
             this.txtObjekteditor8.Visible = false;
             this.txtObjekteditor8.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtObjekteditor_KeyDown);
+            this.txtObjekteditor8.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtObjekteditor_KeyPress);
             this.txtObjekteditor8.Leave += new System.EventHandler(this.txtObjekteditor_Leave);
             // labCADObjekteditUnit8
             this.labCADObjekteditUnit8.Name = "labCADObjekteditUnit8";
@@ -507,6 +515,7 @@ namespace nccad
             this.txtObjekteditor9.Size = new System.Drawing.Size(110, 20);
             this.txtObjekteditor9.Visible = false;
             this.txtObjekteditor9.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtObjekteditor_KeyDown);
+            this.txtObjekteditor9.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtObjekteditor_KeyPress);
             this.txtObjekteditor9.Leave += new System.EventHandler(this.txtObjekteditor_Leave);
             // labCADObjekteditUnit9
             this.labCADObjekteditUnit9.Name = "labCADObjekteditUnit9";
@@ -532,6 +541,7 @@ namespace nccad
             this.txtObjekteditor10.Size = new System.Drawing.Size(80, 20);
             this.txtObjekteditor10.Visible = false;
             this.txtObjekteditor10.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtObjekteditor_KeyDown);
+            this.txtObjekteditor10.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtObjekteditor_KeyPress);
             this.txtObjekteditor10.Leave += new System.EventHandler(this.txtObjekteditor_Leave);
             // labCADObjekteditUnit10
             this.labCADObjekteditUnit10.Name = "labCADObjekteditUnit10";
@@ -557,6 +567,7 @@ namespace nccad
             this.txtObjekteditor11.Size = new System.Drawing.Size(110, 20);
             this.txtObjekteditor11.Visible = false;
             this.txtObjekteditor11.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtObjekteditor_KeyDown);
+            this.txtObjekteditor11.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtObjekteditor_KeyPress);
             this.txtObjekteditor11.Leave += new System.EventHandler(this.txtObjekteditor_Leave);
             // labCADObjekteditUnit11
             this.labCADObjekteditUnit11.Name = "labCADObjekteditUnit11";
@@ -582,6 +593,7 @@ namespace nccad
             this.txtObjekteditor12.Size = new System.Drawing.Size(80, 20);
             this.txtObjekteditor12.Visible = false;
             this.txtObjekteditor12.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtObjekteditor_KeyDown);
+            this.txtObjekteditor12.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtObjekteditor_KeyPress);
             this.txtObjekteditor12.Leave += new System.EventHandler(this.txtObjekteditor_Leave);
             // labCADObjekteditUnit12
             this.labCADObjekteditUnit12.Name = "labCADObjekteditUnit12";

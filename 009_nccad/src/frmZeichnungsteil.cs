@@ -26,6 +26,9 @@ namespace nccad
         private readonly Label[] Bezeichnung;
         private readonly TextBox[] Feld;
         private readonly Label[] Einheit;
+        // Rows the user has typed into since they were last taken (the main window also writes
+        // the cursor position into the rows while the mouse moves).
+        private readonly bool[] Getippt = new bool[13];
 
         public frmZeichnungsteil(frmMaster meinMaster)
         {
@@ -54,6 +57,7 @@ namespace nccad
             myMaster.ObjektIOausblenden();
             for (int n = 1; n <= 12; n++)
                 Feld[n].Enabled = true;
+            Array.Clear(Getippt, 0, Getippt.Length);
         }
 
         private void Zeile(int n, string Name, string Vorgabe, string EinheitText)
@@ -324,6 +328,11 @@ namespace nccad
 
         #region Eingabe
 
+        private void txtObjekteditor_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            Getippt[Array.IndexOf(Feld, sender as TextBox)] = true;
+        }
+
         private void txtObjekteditor_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
@@ -339,13 +348,15 @@ namespace nccad
         /// circle or ellipse; row 5 sets the centre of an arc. The preview then works the part
         /// out from the rows, and when the entry completes a new part it is stored the way a
         /// click stores it. A part loaded for editing is only redrawn; the closing dialog stores
-        /// it.
+        /// it. Only rows the user typed into count: the cursor values the main window writes
+        /// into the rows while the mouse moves are no input.
         /// </summary>
         private void txtObjekteditor_Leave(object sender, EventArgs e)
         {
-            if (DAT.A.FileNr <= 0)
-                return;
             int Zeilennummer = Array.IndexOf(Feld, sender as TextBox);
+            if (DAT.A.FileNr <= 0 || Zeilennummer < 1 || !Getippt[Zeilennummer])
+                return;
+            Getippt[Zeilennummer] = false;
             if (frmMaster.Zeichnungsteil_geladen_f_Bearbeitung > 0)
             {
                 myMaster.Dirtflag_CAD = true;
