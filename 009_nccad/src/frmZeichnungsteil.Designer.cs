@@ -273,7 +273,7 @@ namespace nccad
             // gboZuordnung
             this.gboZuordnung.Name = "gboZuordnung";
             this.gboZuordnung.Location = new System.Drawing.Point(0, 0);
-            this.gboZuordnung.Size = new System.Drawing.Size(410, 75);
+            this.gboZuordnung.Size = new System.Drawing.Size(395, 75);
             // label45
             this.label45.Name = "label45";
             this.label45.Location = new System.Drawing.Point(6, 20);
@@ -282,7 +282,7 @@ namespace nccad
             // txtZeichnungsteilName
             this.txtZeichnungsteilName.Name = "txtZeichnungsteilName";
             this.txtZeichnungsteilName.Location = new System.Drawing.Point(120, 18);
-            this.txtZeichnungsteilName.Size = new System.Drawing.Size(280, 20);
+            this.txtZeichnungsteilName.Size = new System.Drawing.Size(265, 20);
             this.txtZeichnungsteilName.TextChanged += new System.EventHandler(this.txtZeichnungsteilName_TextChanged);
             // label46
             this.label46.Name = "label46";
@@ -292,7 +292,7 @@ namespace nccad
             // cboGruppenauswahl
             this.cboGruppenauswahl.Name = "cboGruppenauswahl";
             this.cboGruppenauswahl.Location = new System.Drawing.Point(120, 44);
-            this.cboGruppenauswahl.Size = new System.Drawing.Size(280, 21);
+            this.cboGruppenauswahl.Size = new System.Drawing.Size(265, 21);
             this.cboGruppenauswahl.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboGruppenauswahl.SelectionChangeCommitted += new System.EventHandler(this.cboGruppenauswahl_SelectionChangeCommitted);
             // labCADObjekteditor1
@@ -317,7 +317,7 @@ namespace nccad
             this.labCADObjekteditUnit1.Visible = false;
             // labCADKoord1
             this.labCADKoord1.Name = "labCADKoord1";
-            this.labCADKoord1.Location = new System.Drawing.Point(382, 83);
+            this.labCADKoord1.Location = new System.Drawing.Point(365, 83);
             this.labCADKoord1.Size = new System.Drawing.Size(25, 18);
             this.labCADKoord1.AutoSize = false;
             this.labCADKoord1.Visible = false;
@@ -343,7 +343,7 @@ namespace nccad
             this.labCADObjekteditUnit2.Visible = false;
             // labCADKoord2
             this.labCADKoord2.Name = "labCADKoord2";
-            this.labCADKoord2.Location = new System.Drawing.Point(382, 83);
+            this.labCADKoord2.Location = new System.Drawing.Point(365, 83);
             this.labCADKoord2.Size = new System.Drawing.Size(25, 18);
             this.labCADKoord2.AutoSize = false;
             this.labCADKoord2.Visible = false;
@@ -369,7 +369,7 @@ namespace nccad
             this.labCADObjekteditUnit3.Visible = false;
             // labCADKoord3
             this.labCADKoord3.Name = "labCADKoord3";
-            this.labCADKoord3.Location = new System.Drawing.Point(382, 108);
+            this.labCADKoord3.Location = new System.Drawing.Point(365, 108);
             this.labCADKoord3.Size = new System.Drawing.Size(25, 18);
             this.labCADKoord3.AutoSize = false;
             this.labCADKoord3.Visible = false;
@@ -395,7 +395,7 @@ namespace nccad
             this.labCADObjekteditUnit4.Visible = false;
             // labCADKoord4
             this.labCADKoord4.Name = "labCADKoord4";
-            this.labCADKoord4.Location = new System.Drawing.Point(382, 108);
+            this.labCADKoord4.Location = new System.Drawing.Point(365, 108);
             this.labCADKoord4.Size = new System.Drawing.Size(25, 18);
             this.labCADKoord4.AutoSize = false;
             this.labCADKoord4.Visible = false;
@@ -421,7 +421,7 @@ namespace nccad
             this.labCADObjekteditUnit5.Visible = false;
             // labCADKoord5
             this.labCADKoord5.Name = "labCADKoord5";
-            this.labCADKoord5.Location = new System.Drawing.Point(382, 133);
+            this.labCADKoord5.Location = new System.Drawing.Point(365, 133);
             this.labCADKoord5.Size = new System.Drawing.Size(25, 18);
             this.labCADKoord5.AutoSize = false;
             this.labCADKoord5.Visible = false;
@@ -447,7 +447,7 @@ namespace nccad
             this.labCADObjekteditUnit6.Visible = false;
             // labCADKoord6
             this.labCADKoord6.Name = "labCADKoord6";
-            this.labCADKoord6.Location = new System.Drawing.Point(382, 133);
+            this.labCADKoord6.Location = new System.Drawing.Point(365, 133);
             this.labCADKoord6.Size = new System.Drawing.Size(25, 18);
             this.labCADKoord6.AutoSize = false;
             this.labCADKoord6.Visible = false;
@@ -473,7 +473,7 @@ namespace nccad
             this.labCADObjekteditUnit7.Visible = false;
             // labCADKoord7
             this.labCADKoord7.Name = "labCADKoord7";
-            this.labCADKoord7.Location = new System.Drawing.Point(382, 158);
+            this.labCADKoord7.Location = new System.Drawing.Point(365, 158);
             this.labCADKoord7.Size = new System.Drawing.Size(25, 18);
             this.labCADKoord7.AutoSize = false;
             this.labCADKoord7.Visible = false;
@@ -499,7 +499,7 @@ namespace nccad
             this.labCADObjekteditUnit8.Visible = false;
             // labCADKoord8
             this.labCADKoord8.Name = "labCADKoord8";
-            this.labCADKoord8.Location = new System.Drawing.Point(382, 158);
+            this.labCADKoord8.Location = new System.Drawing.Point(365, 158);
             this.labCADKoord8.Size = new System.Drawing.Size(25, 18);
             this.labCADKoord8.AutoSize = false;
             this.labCADKoord8.Visible = false;
@@ -525,7 +525,7 @@ namespace nccad
             this.labCADObjekteditUnit9.Visible = false;
             // labCADKoord9
             this.labCADKoord9.Name = "labCADKoord9";
-            this.labCADKoord9.Location = new System.Drawing.Point(382, 183);
+            this.labCADKoord9.Location = new System.Drawing.Point(365, 183);
             this.labCADKoord9.Size = new System.Drawing.Size(25, 18);
             this.labCADKoord9.AutoSize = false;
             this.labCADKoord9.Visible = false;
@@ -551,7 +551,7 @@ namespace nccad
             this.labCADObjekteditUnit10.Visible = false;
             // labCADKoord10
             this.labCADKoord10.Name = "labCADKoord10";
-            this.labCADKoord10.Location = new System.Drawing.Point(382, 183);
+            this.labCADKoord10.Location = new System.Drawing.Point(365, 183);
             this.labCADKoord10.Size = new System.Drawing.Size(25, 18);
             this.labCADKoord10.AutoSize = false;
             this.labCADKoord10.Visible = false;
@@ -577,7 +577,7 @@ namespace nccad
             this.labCADObjekteditUnit11.Visible = false;
             // labCADKoord11
             this.labCADKoord11.Name = "labCADKoord11";
-            this.labCADKoord11.Location = new System.Drawing.Point(382, 208);
+            this.labCADKoord11.Location = new System.Drawing.Point(365, 208);
             this.labCADKoord11.Size = new System.Drawing.Size(25, 18);
             this.labCADKoord11.AutoSize = false;
             this.labCADKoord11.Visible = false;
@@ -603,14 +603,14 @@ namespace nccad
             this.labCADObjekteditUnit12.Visible = false;
             // labCADKoord12
             this.labCADKoord12.Name = "labCADKoord12";
-            this.labCADKoord12.Location = new System.Drawing.Point(382, 208);
+            this.labCADKoord12.Location = new System.Drawing.Point(365, 208);
             this.labCADKoord12.Size = new System.Drawing.Size(25, 18);
             this.labCADKoord12.AutoSize = false;
             this.labCADKoord12.Visible = false;
             // rtbZTeil
             this.rtbZTeil.Name = "rtbZTeil";
             this.rtbZTeil.Location = new System.Drawing.Point(2, 232);
-            this.rtbZTeil.Size = new System.Drawing.Size(405, 90);
+            this.rtbZTeil.Size = new System.Drawing.Size(390, 90);
             this.rtbZTeil.Visible = false;
             // lblGewindeTyp
             this.lblGewindeTyp.Name = "lblGewindeTyp";
@@ -662,7 +662,7 @@ namespace nccad
             // gboEigenschaften
             this.gboEigenschaften.Name = "gboEigenschaften";
             this.gboEigenschaften.Location = new System.Drawing.Point(0, 382);
-            this.gboEigenschaften.Size = new System.Drawing.Size(410, 75);
+            this.gboEigenschaften.Size = new System.Drawing.Size(395, 75);
             // labLinienart
             this.labLinienart.Name = "labLinienart";
             this.labLinienart.Location = new System.Drawing.Point(6, 20);
@@ -712,7 +712,7 @@ namespace nccad
             // gboZuordnungGruppen
             this.gboZuordnungGruppen.Name = "gboZuordnungGruppen";
             this.gboZuordnungGruppen.Location = new System.Drawing.Point(0, 462);
-            this.gboZuordnungGruppen.Size = new System.Drawing.Size(410, 100);
+            this.gboZuordnungGruppen.Size = new System.Drawing.Size(395, 100);
             this.gboZuordnungGruppen.Visible = false;
             // labGroupName
             this.labGroupName.Name = "labGroupName";
@@ -722,7 +722,7 @@ namespace nccad
             // txtGroupName
             this.txtGroupName.Name = "txtGroupName";
             this.txtGroupName.Location = new System.Drawing.Point(120, 18);
-            this.txtGroupName.Size = new System.Drawing.Size(280, 20);
+            this.txtGroupName.Size = new System.Drawing.Size(265, 20);
             // chkGroupVisible
             this.chkGroupVisible.Name = "chkGroupVisible";
             this.chkGroupVisible.Location = new System.Drawing.Point(6, 44);
@@ -745,7 +745,7 @@ namespace nccad
             // gboZuordnungEbene
             this.gboZuordnungEbene.Name = "gboZuordnungEbene";
             this.gboZuordnungEbene.Location = new System.Drawing.Point(0, 566);
-            this.gboZuordnungEbene.Size = new System.Drawing.Size(410, 75);
+            this.gboZuordnungEbene.Size = new System.Drawing.Size(395, 75);
             this.gboZuordnungEbene.Visible = false;
             // label4
             this.label4.Name = "label4";
@@ -755,7 +755,7 @@ namespace nccad
             // txtEbeneName
             this.txtEbeneName.Name = "txtEbeneName";
             this.txtEbeneName.Location = new System.Drawing.Point(120, 18);
-            this.txtEbeneName.Size = new System.Drawing.Size(280, 20);
+            this.txtEbeneName.Size = new System.Drawing.Size(265, 20);
             // lblHilfsachseEbene
             this.lblHilfsachseEbene.Name = "lblHilfsachseEbene";
             this.lblHilfsachseEbene.Location = new System.Drawing.Point(6, 46);
@@ -774,7 +774,7 @@ namespace nccad
             // gboTechEbene
             this.gboTechEbene.Name = "gboTechEbene";
             this.gboTechEbene.Location = new System.Drawing.Point(0, 645);
-            this.gboTechEbene.Size = new System.Drawing.Size(410, 100);
+            this.gboTechEbene.Size = new System.Drawing.Size(395, 100);
             this.gboTechEbene.Visible = false;
             // label1
             this.label1.Name = "label1";
