@@ -9,11 +9,12 @@ namespace nccad
 {
     /// <summary>
     /// The drawing tree of the tree dialog (frmMaster.DialogBaum.treeCADObjekte) worked from the
-    /// drawing data of the current file: plane, group, part, and below a symbol its parts. A
-    /// node's Tag holds its place: 4 digits plane, then 4 digits group, then 5 digits part, then
-    /// 5 digits of a part of a symbol (so a plane tag has 4 characters, a group tag 8, a part
-    /// tag more). Marks are node colours: the loaded part in OPGL_ColorLoadObject, the selected
-    /// parts, group or plane in OPGL_ColorSelectObject.
+    /// drawing data of the current file: plane (level 0), group (1), part (2), and below a
+    /// symbol its parts (3). A node's Tag holds its place: 4 digits plane, then 4 digits group,
+    /// then the number of the part (a part of a symbol carries its own number), so a plane tag
+    /// has 4 characters, a group tag 8, a part tag more, as frmTree reads them. Marks are node
+    /// colours: the loaded part in OPGL_ColorLoadObject, the selected parts, group or plane in
+    /// OPGL_ColorSelectObject.
     /// </summary>
     public class TreeFunktionen
     {
@@ -41,16 +42,17 @@ namespace nccad
         public int GetEbeneFromTag(string Tag) { return Zahl(Tag, 0, 4); }
         public int GetGruppeFromTag(string Tag) { return Zahl(Tag, 4, 4); }
 
-        /// <summary>The part of a part node (level 2), also when the tag is that of a part of a symbol.</summary>
-        public int GetZTeilFromTag(string Tag) { return Zahl(Tag, 8, 5); }
-
-        /// <summary>The last part number of the tag: the part of a symbol for a level 3 node, else the part itself.</summary>
-        public int GetZTeilSymbolFromTag(string Tag)
+        /// <summary>The part of a part node: the number after plane and group.</summary>
+        public int GetZTeilFromTag(string Tag)
         {
-            if (Tag != null && Tag.Length >= 18)
-                return Zahl(Tag, 13, 5);
-            return GetZTeilFromTag(Tag);
+            return Tag == null || Tag.Length <= 8 ? -1 : Zahl(Tag, 8, Tag.Length - 8);
         }
+
+        /// <summary>
+        /// The part of a node below a symbol (level 3), read like any part node: such a node
+        /// carries the number of the symbol's part itself.
+        /// </summary>
+        public int GetZTeilSymbolFromTag(string Tag) { return GetZTeilFromTag(Tag); }
 
         #endregion
 
@@ -228,7 +230,7 @@ namespace nccad
                                     if (s <= 0 || s > DAT.A.File_Data[FileNr].CAD_Daten_Count || DAT.A.CAD_Daten[FileNr][s].Typ == 0)
                                         continue;
                                     TreeNode SymbolKnoten = new TreeNode(DAT.A.CAD_Daten[FileNr][s].TreeName ?? "");
-                                    SymbolKnoten.Tag = TagZTeil(p, g, i) + s.ToString("D5", CultureInfo.InvariantCulture);
+                                    SymbolKnoten.Tag = TagZTeil(p, g, s);
                                     TeilKnoten.Nodes.Add(SymbolKnoten);
                                 }
                                 if (!Teil.Collapsed)
@@ -368,13 +370,11 @@ namespace nccad
                     continue;
                 bool Treffer;
                 if (Level == 1)
-                    Treffer = Tag.Length == 8 && GetGruppeFromTag(Tag) == Nummer;
-                else if (Level == 2)
-                    Treffer = Tag.Length == 13 && GetZTeilFromTag(Tag) == Nummer;
-                else if (Level == 3)
-                    Treffer = Tag.Length == 18 && GetZTeilSymbolFromTag(Tag) == Nummer;
+                    Treffer = k.Level == 1 && GetGruppeFromTag(Tag) == Nummer;
+                else if (Level >= 2)
+                    Treffer = k.Level == Level && GetZTeilFromTag(Tag) == Nummer;
                 else
-                    Treffer = Tag.Length == 4;
+                    Treffer = k.Level == 0;
                 if (!Treffer)
                     continue;
                 k.BackColor = Laden ? Geladen : Selektiert;
@@ -432,7 +432,7 @@ namespace nccad
         {
             string Tag = e.Node == null ? null : e.Node.Tag as string;
             if (Tag != null && Tag.Length > 8)
-                DAT.A.Marked_Objects[0] = e.Node.Level == 3 ? GetZTeilSymbolFromTag(Tag) : GetZTeilFromTag(Tag);
+                DAT.A.Marked_Objects[0] = GetZTeilFromTag(Tag);
             else
                 DAT.A.Marked_Objects[0] = -1;
         }
@@ -459,7 +459,7 @@ namespace nccad
 
             if (Quelle.Length > 8)
             {
-                int Teil = myMaster.DragDrop_Objekt.Level == 3 ? GetZTeilSymbolFromTag(Quelle) : GetZTeilFromTag(Quelle);
+                int Teil = GetZTeilFromTag(Quelle);
                 if (Teil <= 0 || Teil > DAT.A.File_Data[FileNr].CAD_Daten_Count)
                     return;
                 DAT.A.CAD_Daten[FileNr][Teil].EbeneNr = ZielEbene;
