@@ -91,13 +91,13 @@ namespace nccad
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
-                    frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.M.X - MyForm.ZeichBezugX).ToString("F3",
-                        System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.M.Y - MyForm.ZeichBezugY).ToString("F3",
+                    frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.M.X - frmMaster.ZeichBezugX).ToString("F3",
+                        System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.M.Y - frmMaster.ZeichBezugY).ToString("F3",
                         System.Globalization.CultureInfo.InvariantCulture);
                     frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = frmMaster.CADValTemp.M.Z.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 
-                    frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                        System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                    frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P1.X - frmMaster.ZeichBezugX).ToString("F3",
+                        System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - frmMaster.ZeichBezugY).ToString("F3",
                         System.Globalization.CultureInfo.InvariantCulture);
                     frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = (frmMaster.CADValTemp.P1.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                     // Text5 auf Durchmesser
@@ -168,53 +168,53 @@ namespace nccad
                         if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_CODES.M_CAD_BOG)
                         {
                             // Bogendialog
-                            frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.P1.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                             frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = (frmMaster.CADValTemp.P1.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 
-                            frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P2.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                             frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = (frmMaster.CADValTemp.P2.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 
-                            frmMaster.DialogZeichnungsteil.txtObjekteditor5.Text = (frmMaster.CADValTemp.M.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.M.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor5.Text = (frmMaster.CADValTemp.M.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.M.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                             frmMaster.DialogZeichnungsteil.txtObjekteditor6.Text = (frmMaster.CADValTemp.M.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_CODES.M_CAD_EZBOG)
                         {
                             // Kreisbogendialog
-                            frmMaster.GravurBogenDialog.txtPosition1.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurBogenDialog.txtPosition1.Text = (frmMaster.CADValTemp.P1.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            frmMaster.GravurBogenDialog.txtPosition2.Text = (frmMaster.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurBogenDialog.txtPosition2.Text = (frmMaster.CADValTemp.P2.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
 
                             // Slot 0 gets the arc recalculated from the changed local copy. The
                             // center field below still shows M from that local copy, not the
                             // recalculated one.
                             DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen = TrigGeo.KreisBogenBerechnen(tempObjEzKreisBogen);
-                            frmMaster.GravurBogenDialog.txtMittelpunkt.Text = (tempObjEzKreisBogen.M.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjEzKreisBogen.M.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurBogenDialog.txtMittelpunkt.Text = (tempObjEzKreisBogen.M.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjEzKreisBogen.M.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == (int)CAD_CODES.M_CAD_EZBOG_MAX)
                         {
                             // Kreisbogendialog
-                            frmMaster.GravurBogenDialogMaxEz.txtPosition1.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurBogenDialogMaxEz.txtPosition1.Text = (frmMaster.CADValTemp.P1.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            frmMaster.GravurBogenDialogMaxEz.txtPosition2.Text = (frmMaster.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurBogenDialogMaxEz.txtPosition2.Text = (frmMaster.CADValTemp.P2.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
 
                             DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen = TrigGeo.KreisBogenBerechnen(tempObjEzKreisBogen);
-                            frmMaster.GravurBogenDialogMaxEz.txtMittelpunkt.Text = (tempObjEzKreisBogen.M.X - MyForm.ZeichBezugX).ToString("F3",
+                            frmMaster.GravurBogenDialogMaxEz.txtMittelpunkt.Text = (tempObjEzKreisBogen.M.X - frmMaster.ZeichBezugX).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjEzKreisBogen.M.Y - 
-                                MyForm.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                                frmMaster.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                         }
                     }
                     break;
@@ -266,25 +266,25 @@ namespace nccad
                             // In this field only the Y value is shifted by ZeichBezugY, X is not.
                             // Field 12 shows P4 without any shift.
                             frmMaster.DialogZeichnungsteil.txtObjekteditor11.Text = tempObjRechteck.P3.X.ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P3.Y - MyForm.ZeichBezugY).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P3.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                             frmMaster.DialogZeichnungsteil.txtObjekteditor12.Text = tempObjRechteck.P4.X.ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + tempObjRechteck.P4.Y.ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.P1.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                             frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = (frmMaster.CADValTemp.P1.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-                            frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P2.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                             frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = (frmMaster.CADValTemp.P2.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                             // RechteckBerechnen's result goes into slot 0. The center and
                             // length/width fields below read from the local copy, so they show the
                             // values from before this call.
                             DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
-                            frmMaster.DialogZeichnungsteil.txtObjekteditor5.Text = (tempObjRechteck.Mittelpunkt.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.Mittelpunkt.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor5.Text = (tempObjRechteck.Mittelpunkt.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.Mittelpunkt.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                             frmMaster.DialogZeichnungsteil.txtObjekteditor7.Text = (tempObjRechteck.Laenge).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.Breite).ToString("F3",
@@ -294,26 +294,26 @@ namespace nccad
                         {
                             //Gravur-Rechteck
 
-                            frmMaster.DialogZeichnungsteil.txtObjekteditor11.Text = (tempObjRechteck.P3.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P3.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor11.Text = (tempObjRechteck.P3.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P3.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            frmMaster.DialogZeichnungsteil.txtObjekteditor12.Text = (tempObjRechteck.P4.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P4.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor12.Text = (tempObjRechteck.P4.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P4.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
 
                             // For engraving rectangles the XY values go into the engraving dialog,
                             // while the Z values still go into the general part editor.
-                            frmMaster.GravurDialog.txtPosition1.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurDialog.txtPosition1.Text = (frmMaster.CADValTemp.P1.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                             frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = frmMaster.CADValTemp.P1.Z.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-                            frmMaster.GravurDialog.txtPosition2.Text = (frmMaster.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+                            frmMaster.GravurDialog.txtPosition2.Text = (frmMaster.CADValTemp.P2.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - frmMaster.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                             frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = frmMaster.CADValTemp.P2.Z.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 
                             DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
-                            frmMaster.GravurDialog.txtMittelpunkt.Text = (tempObjRechteck.Mittelpunkt.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.Mittelpunkt.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurDialog.txtMittelpunkt.Text = (tempObjRechteck.Mittelpunkt.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.Mittelpunkt.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                             frmMaster.GravurDialog.txtLaengeBreite.Text = (tempObjRechteck.Laenge).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.Breite).ToString("F3",
@@ -323,21 +323,21 @@ namespace nccad
                         {
                             //Gravur-Rechteck
 
-                            frmMaster.DialogZeichnungsteil.txtObjekteditor11.Text = (tempObjRechteck.P3.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P3.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor11.Text = (tempObjRechteck.P3.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P3.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
-                            frmMaster.DialogZeichnungsteil.txtObjekteditor12.Text = (tempObjRechteck.P4.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P4.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.DialogZeichnungsteil.txtObjekteditor12.Text = (tempObjRechteck.P4.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (tempObjRechteck.P4.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
 
-                            frmMaster.GravurDialog_max_mz.txtPosition1.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurDialog_max_mz.txtPosition1.Text = (frmMaster.CADValTemp.P1.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                             frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = frmMaster.CADValTemp.P1.Z.ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
 
-                            frmMaster.GravurDialog_max_mz.txtPosition2.Text = (frmMaster.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
-                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
+                            frmMaster.GravurDialog_max_mz.txtPosition2.Text = (frmMaster.CADValTemp.P2.X - frmMaster.ZeichBezugX).ToString("F3",
+                                System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P2.Y - frmMaster.ZeichBezugY).ToString("F3",
                                 System.Globalization.CultureInfo.InvariantCulture);
                             frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = frmMaster.CADValTemp.P2.Z.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                             DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = TrigGeo.RechteckBerechnen(tempObjRechteck);
@@ -513,19 +513,19 @@ namespace nccad
                         DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
 
                         // Y-Werte zusätzlich als Durchmesser
-                        frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
+                        frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.P1.X - frmMaster.ZeichBezugX).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
                         // The Y values are also shown as diameters. Relative Y times 2, so Y =
                         // 12.5 with reference 0 shows 25.000.
-                        frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = (frmMaster.CADValTemp.P1.Y * 2 - MyForm.ZeichBezugY * 2).ToString("F3",
+                        frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = (frmMaster.CADValTemp.P1.Y * 2 - frmMaster.ZeichBezugY * 2).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
-                        frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                        frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = (frmMaster.CADValTemp.P1.Y - frmMaster.ZeichBezugY).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
-                        frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P2.X - MyForm.ZeichBezugX).ToString("F3",
+                        frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P2.X - frmMaster.ZeichBezugX).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
-                        frmMaster.DialogZeichnungsteil.txtObjekteditor6.Text = (frmMaster.CADValTemp.P2.Y * 2 - MyForm.ZeichBezugY * 2).ToString("F3",
+                        frmMaster.DialogZeichnungsteil.txtObjekteditor6.Text = (frmMaster.CADValTemp.P2.Y * 2 - frmMaster.ZeichBezugY * 2).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
-                        frmMaster.DialogZeichnungsteil.txtObjekteditor8.Text = (frmMaster.CADValTemp.P2.Y - MyForm.ZeichBezugY).ToString("F3",
+                        frmMaster.DialogZeichnungsteil.txtObjekteditor8.Text = (frmMaster.CADValTemp.P2.Y - frmMaster.ZeichBezugY).ToString("F3",
                             System.Globalization.CultureInfo.InvariantCulture);
                         // Length and width are read from the local copy after slot 0 is
                         // recalculated, so they reflect the values before the call.
@@ -585,12 +585,12 @@ namespace nccad
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Visible = true;
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie;
                     // Zeichnungseigenschaften anpassen
-                    frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.M.X - MyForm.ZeichBezugX).ToString("F3",
-                        System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.M.Y - MyForm.ZeichBezugY).ToString("F3",
+                    frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = (frmMaster.CADValTemp.M.X - frmMaster.ZeichBezugX).ToString("F3",
+                        System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.M.Y - frmMaster.ZeichBezugY).ToString("F3",
                         System.Globalization.CultureInfo.InvariantCulture);
                     frmMaster.DialogZeichnungsteil.txtObjekteditor2.Text = (frmMaster.CADValTemp.M.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-                    frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P1.X - MyForm.ZeichBezugX).ToString("F3",
-                        System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - MyForm.ZeichBezugY).ToString("F3",
+                    frmMaster.DialogZeichnungsteil.txtObjekteditor3.Text = (frmMaster.CADValTemp.P1.X - frmMaster.ZeichBezugX).ToString("F3",
+                        System.Globalization.CultureInfo.InvariantCulture) + "," + (frmMaster.CADValTemp.P1.Y - frmMaster.ZeichBezugY).ToString("F3",
                         System.Globalization.CultureInfo.InvariantCulture);
                     frmMaster.DialogZeichnungsteil.txtObjekteditor4.Text = (frmMaster.CADValTemp.P1.Z).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                     break;

@@ -115,7 +115,7 @@ namespace nccad
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Spindeldrehzahl = (int)0;
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtSpannung.Text)) {
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Spannung = myStrUtls.StringToDouble((DialogTechnologie.txtSpannung.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Spannung = (float)myStrUtls.StringToDouble((DialogTechnologie.txtSpannung.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Spannung = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Spannung = false;
@@ -151,7 +151,7 @@ namespace nccad
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Spindeldrehzahl = (int)0;
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtSpannung.Text)) {
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Spannung = myStrUtls.StringToDouble((DialogTechnologie.txtSpannung.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Spannung = (float)myStrUtls.StringToDouble((DialogTechnologie.txtSpannung.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Spannung = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Spannung = false;

@@ -566,5 +566,41 @@ namespace nccad
         }
 
         #endregion
+    
+        #region Hilfefenster
+
+        /// <summary>
+        /// Shows the help window of a field of the technology editor beside the cursor: picture and
+        /// text of hint BildFraesen/TextFraesen on a milling machine, BildDrehen/TextDrehen on a
+        /// lathe, placed as cboBearbeitungseinheit_MouseEnter places it; the timer then shows it.
+        /// </summary>
+        internal void TooltipDialogAnzeigen(int BildFraesen, int TextFraesen, int BildDrehen, int TextDrehen)
+        {
+            if (ToolTip_Dialog_geoeffnet)
+                return;
+            ToolTipImage = ResNccad.Allgemein.GetImageHinweisbilder(DAT.A.IsDrehBank ? BildDrehen : BildFraesen);
+            ToolTipText = ResNccad.Texte.GetTextHinweisbilder(DAT.A.IsDrehBank ? TextDrehen : TextFraesen);
+            ToolTip_Dialog.Left = Control.MousePosition.X + OffsetToolTip.x;
+            ToolTip_Dialog.Top = Control.MousePosition.Y + OffsetToolTip.y;
+            if (ToolTip_Dialog.Top > Screen.PrimaryScreen.WorkingArea.Height - ToolTip_Dialog.Height)
+                ToolTip_Dialog.Top = Control.MousePosition.Y - OffsetToolTip.y - ToolTip_Dialog.Height;
+            if (ToolTip_Dialog.Left > Screen.PrimaryScreen.WorkingArea.Width - ToolTip_Dialog.Width)
+                ToolTip_Dialog.Left = Control.MousePosition.X - OffsetToolTip.x - ToolTip_Dialog.Width;
+            tmrToolTipShow.Enabled = true;
+        }
+
+        /// <summary>
+        /// Closes the help window on a click into a field and locks it until the mouse leaves the
+        /// field (the MouseLeave handlers lift the lock).
+        /// </summary>
+        internal void DialogToolTipSchliessen()
+        {
+            tmrToolTipShow.Enabled = false;
+            ToolTip_Dialog.Visible = false;
+            ToolTip_Dialog_geoeffnet = false;
+            ToolTipWindow_gesperrt = true;
+        }
+
+        #endregion
     }
 }
