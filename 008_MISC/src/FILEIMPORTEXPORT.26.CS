@@ -7,8 +7,6 @@ using System.Globalization;
 
 using DAT;
 using INI_FILE_HANDLING;
-using CAD_DATAINTERFACE;
-using CAD_DATA;
 using KOSY_UTILS;
 
 

@@ -1,7 +1,4 @@
-using DAT.Span;
-using INI_Datei_Handling;
-using KOSY_Utilities;
-using MAIN;
+using DAT;
 using STRUDAT;
 using System;
 using System.Data.OleDb;
@@ -11,7 +8,7 @@ using System.Xml;
 
 namespace MISC
 {
-	public class FileImportExport
+	public partial class FileImportExport
 	{
         #region Read_Data[] Functions
         /// <summary>

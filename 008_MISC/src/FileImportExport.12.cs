@@ -6,13 +6,9 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml;
 using DAT;
-using ERROR_HANDLING;
 using INI_FILE_HANDLING;
 using KOSY_UTILS;
-using MISC.CAD_STL_NET;
-using MISC.FileIO;
 using STRUDAT;
-using ResNccad.Resources;
 using DEV_UTILS;
 
 namespace MISC

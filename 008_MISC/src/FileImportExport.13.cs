@@ -8,13 +8,9 @@ namespace MISC
   using System.Windows.Forms;
   using System.Xml;
 
-  using ROBOT_NIO;
-  using TKOSA;
   using KOSY_UTILS;
-  using GUI_NET;
   using INI_FILE_HANDLING;
   using STRUDAT;
-  using STRUDAT.Globals;
   using DEV_UTILS;
   using MAGL;
   using CM_M;
@@ -571,25 +567,25 @@ namespace MISC
                 // A Normgewinde value not listed here leaves StdThread with no child element.
                 switch (DAT.A.CAD_Daten[FileNr][i].Gewinde.Normgewinde)
                 {
-                  case Konstanten.GR_NO: xw.WriteStartElement("NO"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M1: xw.WriteStartElement("M1"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M1P2: xw.WriteStartElement("M1P2"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M1P6: xw.WriteStartElement("M1P6"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M2: xw.WriteStartElement("M2"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M2P5: xw.WriteStartElement("M2P5"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M3: xw.WriteStartElement("M3"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M4: xw.WriteStartElement("M4"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M5: xw.WriteStartElement("M5"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M6: xw.WriteStartElement("M6"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M8: xw.WriteStartElement("M8"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M10: xw.WriteStartElement("M10"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M12: xw.WriteStartElement("M12"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M16: xw.WriteStartElement("M16"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M20: xw.WriteStartElement("M20"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M24: xw.WriteStartElement("M24"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M30: xw.WriteStartElement("M30"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M36: xw.WriteStartElement("M36"); xw.WriteEndElement(); break;
-                  case Konstanten.GR_M42: xw.WriteStartElement("M42"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.NO: xw.WriteStartElement("NO"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M1: xw.WriteStartElement("M1"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M1P2: xw.WriteStartElement("M1P2"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M1P6: xw.WriteStartElement("M1P6"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M2: xw.WriteStartElement("M2"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M2P5: xw.WriteStartElement("M2P5"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M3: xw.WriteStartElement("M3"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M4: xw.WriteStartElement("M4"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M5: xw.WriteStartElement("M5"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M6: xw.WriteStartElement("M6"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M8: xw.WriteStartElement("M8"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M10: xw.WriteStartElement("M10"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M12: xw.WriteStartElement("M12"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M16: xw.WriteStartElement("M16"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M20: xw.WriteStartElement("M20"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M24: xw.WriteStartElement("M24"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M30: xw.WriteStartElement("M30"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M36: xw.WriteStartElement("M36"); xw.WriteEndElement(); break;
+                  case (int)Gewinde.ThreadType.M42: xw.WriteStartElement("M42"); xw.WriteEndElement(); break;
                 }
                 xw.WriteEndElement();
                 break;
@@ -609,25 +605,25 @@ namespace MISC
                 string NormGew = "";
                 switch (DAT.A.CAD_Daten[FileNr][i].Gewinde.Normgewinde)
                 {
-                  case Konstanten.GR_NO: NormGew = "NO"; break;
-                  case Konstanten.GR_M1: NormGew = "M1"; break;
-                  case Konstanten.GR_M1P2: NormGew = "M1P2"; break;
-                  case Konstanten.GR_M1P6: NormGew = "M1P6"; break;
-                  case Konstanten.GR_M2: NormGew = "M2"; break;
-                  case Konstanten.GR_M2P5: NormGew = "M2P5"; break;
-                  case Konstanten.GR_M3: NormGew = "M3"; break;
-                  case Konstanten.GR_M4: NormGew = "M4"; break;
-                  case Konstanten.GR_M5: NormGew = "M5"; break;
-                  case Konstanten.GR_M6: NormGew = "M6"; break;
-                  case Konstanten.GR_M8: NormGew = "M8"; break;
-                  case Konstanten.GR_M10: NormGew = "M10"; break;
-                  case Konstanten.GR_M12: NormGew = "M12"; break;
-                  case Konstanten.GR_M16: NormGew = "M16"; break;
-                  case Konstanten.GR_M20: NormGew = "M20"; break;
-                  case Konstanten.GR_M24: NormGew = "M24"; break;
-                  case Konstanten.GR_M30: NormGew = "M30"; break;
-                  case Konstanten.GR_M36: NormGew = "M36"; break;
-                  case Konstanten.GR_M42: NormGew = "M42"; break;
+                  case (int)Gewinde.ThreadType.NO: NormGew = "NO"; break;
+                  case (int)Gewinde.ThreadType.M1: NormGew = "M1"; break;
+                  case (int)Gewinde.ThreadType.M1P2: NormGew = "M1P2"; break;
+                  case (int)Gewinde.ThreadType.M1P6: NormGew = "M1P6"; break;
+                  case (int)Gewinde.ThreadType.M2: NormGew = "M2"; break;
+                  case (int)Gewinde.ThreadType.M2P5: NormGew = "M2P5"; break;
+                  case (int)Gewinde.ThreadType.M3: NormGew = "M3"; break;
+                  case (int)Gewinde.ThreadType.M4: NormGew = "M4"; break;
+                  case (int)Gewinde.ThreadType.M5: NormGew = "M5"; break;
+                  case (int)Gewinde.ThreadType.M6: NormGew = "M6"; break;
+                  case (int)Gewinde.ThreadType.M8: NormGew = "M8"; break;
+                  case (int)Gewinde.ThreadType.M10: NormGew = "M10"; break;
+                  case (int)Gewinde.ThreadType.M12: NormGew = "M12"; break;
+                  case (int)Gewinde.ThreadType.M16: NormGew = "M16"; break;
+                  case (int)Gewinde.ThreadType.M20: NormGew = "M20"; break;
+                  case (int)Gewinde.ThreadType.M24: NormGew = "M24"; break;
+                  case (int)Gewinde.ThreadType.M30: NormGew = "M30"; break;
+                  case (int)Gewinde.ThreadType.M36: NormGew = "M36"; break;
+                  case (int)Gewinde.ThreadType.M42: NormGew = "M42"; break;
                 }
                 Xml.WriteTextElement(xw, "StdThread", NormGew);
                 break;
@@ -687,25 +683,25 @@ namespace MISC
                 string NormGew1 = "";
                 switch (DAT.A.CAD_Daten[FileNr][i].Gewinde.Normgewinde)
                 {
-                  case Konstanten.GR_NO: NormGew1 = "NO"; break;
-                  case Konstanten.GR_M1: NormGew1 = "M1"; break;
-                  case Konstanten.GR_M1P2: NormGew1 = "M1P2"; break;
-                  case Konstanten.GR_M1P6: NormGew1 = "M1P6"; break;
-                  case Konstanten.GR_M2: NormGew1 = "M2"; break;
-                  case Konstanten.GR_M2P5: NormGew1 = "M2P5"; break;
-                  case Konstanten.GR_M3: NormGew1 = "M3"; break;
-                  case Konstanten.GR_M4: NormGew1 = "M4"; break;
-                  case Konstanten.GR_M5: NormGew1 = "M5"; break;
-                  case Konstanten.GR_M6: NormGew1 = "M6"; break;
-                  case Konstanten.GR_M8: NormGew1 = "M8"; break;
-                  case Konstanten.GR_M10: NormGew1 = "M10"; break;
-                  case Konstanten.GR_M12: NormGew1 = "M12"; break;
-                  case Konstanten.GR_M16: NormGew1 = "M16"; break;
-                  case Konstanten.GR_M20: NormGew1 = "M20"; break;
-                  case Konstanten.GR_M24: NormGew1 = "M24"; break;
-                  case Konstanten.GR_M30: NormGew1 = "M30"; break;
-                  case Konstanten.GR_M36: NormGew1 = "M36"; break;
-                  case Konstanten.GR_M42: NormGew1 = "M42"; break;
+                  case (int)Gewinde.ThreadType.NO: NormGew1 = "NO"; break;
+                  case (int)Gewinde.ThreadType.M1: NormGew1 = "M1"; break;
+                  case (int)Gewinde.ThreadType.M1P2: NormGew1 = "M1P2"; break;
+                  case (int)Gewinde.ThreadType.M1P6: NormGew1 = "M1P6"; break;
+                  case (int)Gewinde.ThreadType.M2: NormGew1 = "M2"; break;
+                  case (int)Gewinde.ThreadType.M2P5: NormGew1 = "M2P5"; break;
+                  case (int)Gewinde.ThreadType.M3: NormGew1 = "M3"; break;
+                  case (int)Gewinde.ThreadType.M4: NormGew1 = "M4"; break;
+                  case (int)Gewinde.ThreadType.M5: NormGew1 = "M5"; break;
+                  case (int)Gewinde.ThreadType.M6: NormGew1 = "M6"; break;
+                  case (int)Gewinde.ThreadType.M8: NormGew1 = "M8"; break;
+                  case (int)Gewinde.ThreadType.M10: NormGew1 = "M10"; break;
+                  case (int)Gewinde.ThreadType.M12: NormGew1 = "M12"; break;
+                  case (int)Gewinde.ThreadType.M16: NormGew1 = "M16"; break;
+                  case (int)Gewinde.ThreadType.M20: NormGew1 = "M20"; break;
+                  case (int)Gewinde.ThreadType.M24: NormGew1 = "M24"; break;
+                  case (int)Gewinde.ThreadType.M30: NormGew1 = "M30"; break;
+                  case (int)Gewinde.ThreadType.M36: NormGew1 = "M36"; break;
+                  case (int)Gewinde.ThreadType.M42: NormGew1 = "M42"; break;
                 }
                 Xml.WriteTextElement(xw, "StdThread", NormGew1);
                 break;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ResNccad.Properties ;
 using DAT;
 using ResNccad;
-using DateiSpezifikation;
 
 namespace MISC
 {
@@ -11,7 +10,7 @@ namespace MISC
     /// Holds the step that turns the settings read from the configuration file into the live
     /// working settings.
     /// </summary>
-    public class FileImportExport
+    public partial class FileImportExport
     {
 
         /// <summary>

@@ -2,12 +2,9 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using DAT;
-using DATA;
-using PLTDAT;
 using STRUDAT;
 using MISC;
 using MAGL;
-using CM;
 
 
 

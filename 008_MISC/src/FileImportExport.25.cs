@@ -7,16 +7,7 @@ using DllImport;
 using INI_FILE_HANDLING;
 using STRUDAT;
 using STRUDAT.Strukturen;
-using Grav;
-using CM_MOD;
-using CM_MOD.STRUCs;
-using IFH_DATA.Strukturen;
 using KOSY_UTILS;
-using VERTEX = System.Collections.Generic.List<KOSY.LIB.Vertex>;
-using POINT4 = System.Collections.Generic.List<STRUDAT.Strukturen.PUNKT4>;
-using POLYGON = STRUDAT.Strukturen.POLYGON;
-using LINE_ARC = STRUDAT.Strukturen.LINE_ARC;
-using ELLIPSE = STRUDAT.Strukturen.ELLIPSE;
 
 namespace MISC
 {
@@ -56,10 +47,10 @@ namespace MISC
                             case "NUMBER":
                                 // ok holds only the result of the most recent NUMBER or REMARK
                                 // read, so each read replaces the earlier result.
-                                ok = Xml.ReadElementWithSimpleAttribute(reader, ref DoutRelay);
+                                ok = Xml.ReadElementWithSimpleAttribute(reader, out DoutRelay);
                                 break;
                             case "REMARK":
-                                ok = Xml.ReadTextElement(reader, "REMARK", ref Remark);
+                                ok = Xml.ReadTextElement(reader, "REMARK", out Remark);
                                 // NUMBER must come before REMARK in the same part, because the
                                 // relay number selects the slot. Numbers are 1-based, so NUMBER 1
                                 // fills index 0 of InitDOutRelaisText. An empty remark leaves the
@@ -182,10 +173,10 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "NUMBER":
-                                ok = Xml.ReadElementWithSimpleAttribute(reader, ref DoutAxis);
+                                ok = Xml.ReadElementWithSimpleAttribute(reader, out DoutAxis);
                                 break;
                             case "REMARK":
-                                ok = Xml.ReadTextElement(reader, "REMARK", ref Remark);
+                                ok = Xml.ReadTextElement(reader, "REMARK", out Remark);
                                 // As with the relays, NUMBER must precede REMARK, and NUMBER 1
                                 // writes index 0 of InitDOutAxisText. An empty remark keeps the
                                 // existing text.
@@ -245,13 +236,13 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "P": // get start point
-                                if (!Xml.ReadPUNKT(reader, "P", ref CAD_Daten.Ellipse.P))
+                                if (!Xml.ReadPUNKT(reader, "P", out CAD_Daten.Ellipse.P))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "CENTER": // get point 
-                                if (!Xml.ReadPUNKT(reader, "CENTER", ref CAD_Daten.Ellipse.M))
+                                if (!Xml.ReadPUNKT(reader, "CENTER", out CAD_Daten.Ellipse.M))
                                 {
                                     ok = false;
                                 }
@@ -312,12 +303,12 @@ namespace MISC
             bool FraeserType_loaded = false;
             double BevelLength = 0;
 
-            if (myIFH.ReadPrivateIniString(FileName, Section, "Name", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "Name", out val))
             {
                 val = val.Trim();
                 DAT.A.myMillToolTemp.Name = val;
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "ToolTypIndex", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "ToolTypIndex", out val))
            {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -357,7 +348,7 @@ namespace MISC
                         DAT.A.myMillToolTemp.myMillToolGeo.Fraesertyp = 7; 
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "ShaftTypeIndex", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "ShaftTypeIndex", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -365,7 +356,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Schaftart = myStringUtils.StringToInt32(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "CornerRadiusType", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "CornerRadiusType", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -373,7 +364,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.EckradiusTyp = myStringUtils.StringToInt32(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "Diameter", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "Diameter", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -381,7 +372,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Durchmesser = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "TipDiameter", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "TipDiameter", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -389,7 +380,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Flachbereichdurchmesser = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "ShankDiameter", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "ShankDiameter", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -397,7 +388,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Schaftdurchmesser = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "Angle", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "Angle", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -407,7 +398,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Kegelwinkel = myStringUtils.StringToDouble(val) / 2;
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "Length", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "Length", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -415,7 +406,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Gesamtlaenge = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "GripLength", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "GripLength", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -426,7 +417,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Schaftlaenge = DAT.A.myMillToolTemp.myMillToolGeo.Gesamtlaenge - myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "BevelLength", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "BevelLength", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -436,7 +427,7 @@ namespace MISC
                     BevelLength = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FreeLength", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FreeLength", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -444,7 +435,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Achsellaenge = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "CuttingLength", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "CuttingLength", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -452,7 +443,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Schneidenlaenge = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "CornerRadius", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "CornerRadius", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -460,7 +451,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Eckradius = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "OutsideDiameter", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "OutsideDiameter", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -468,7 +459,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.AeussererDurchmesser = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "TaperAngle", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "TaperAngle", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -478,7 +469,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Kegelwinkel = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "ShoulderLength", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "ShoulderLength", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -488,7 +479,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Schulterlaenge = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FlatnessDiameter", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FlatnessDiameter", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -498,7 +489,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Flachbereichdurchmesser = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "UpperDiameter", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "UpperDiameter", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -506,7 +497,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.ObererDurchmesser = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "MaximumDiameter", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "MaximumDiameter", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -514,7 +505,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.MaxDurchmesser = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "ProfileRadius", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "ProfileRadius", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -522,7 +513,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Profilradius = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "ConvexTipRadius", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "ConvexTipRadius", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -530,7 +521,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Strinseitenradius = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "TipAngle", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "TipAngle", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -542,7 +533,7 @@ namespace MISC
             // depth per pass (Zustellung) and spindle speed for one roughing or finishing level.
             // Feeds are narrowed to float; the revs are parsed as Int32.
             Section = "Machining";
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftFeed", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftFeed", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -550,7 +541,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppWeich.Vorschub = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftFeedZ", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftFeedZ", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -558,7 +549,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppWeich.VorschubZ = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftDepthPart", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftDepthPart", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -566,7 +557,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppWeich.Zustellung = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftRevs", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftRevs", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -574,7 +565,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppWeich.Spindeldrehzahl = myStringUtils.StringToInt32(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumFeed", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumFeed", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -582,7 +573,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppMittel.Vorschub = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumFeedZ", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumFeedZ", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -590,7 +581,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppMittel.VorschubZ = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumDepthPart", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumDepthPart", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -598,7 +589,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppMittel.Zustellung = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumRevs", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumRevs", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -606,7 +597,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppMittel.Spindeldrehzahl = myStringUtils.StringToInt32(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardFeed", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardFeed", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -614,7 +605,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppHart.Vorschub = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardFeedZ", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardFeedZ", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -622,7 +613,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppHart.VorschubZ = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardDepthPart", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardDepthPart", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -630,7 +621,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppHart.Zustellung = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardRevs", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardRevs", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -638,7 +629,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppHart.Spindeldrehzahl = myStringUtils.StringToInt32(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftFeed", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftFeed", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -646,7 +637,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtWeich.Vorschub = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftFeedZ", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftFeedZ", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -654,7 +645,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtWeich.VorschubZ = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftDepthPart", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftDepthPart", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -662,7 +653,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtWeich.Zustellung = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftRevs", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftRevs", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -670,7 +661,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtWeich.Spindeldrehzahl = myStringUtils.StringToInt32(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumFeed", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumFeed", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -678,7 +669,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtMittel.Vorschub = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumFeedZ", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumFeedZ", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -686,7 +677,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtMittel.VorschubZ = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumDepthPart", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumDepthPart", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -694,7 +685,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtMittel.Zustellung = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumRevs", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumRevs", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -702,7 +693,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtMittel.Spindeldrehzahl = myStringUtils.StringToInt32(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardFeed", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardFeed", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -710,7 +701,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtHart.Vorschub = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardFeedZ", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardFeedZ", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -718,7 +709,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtHart.VorschubZ = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardDepthPart", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardDepthPart", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -726,7 +717,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtHart.Zustellung = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardRevs", ref val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardRevs", out val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -789,7 +780,7 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "USE_INDIVIDUAL_PATHES":
-                                ok = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.InitPfade.UseIndividualPathes);
+                                ok = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.InitPfade.UseIndividualPathes);
                                 // The loop stops right after this element, so anything after it in
                                 // the part is not read here. The part's closing tag is then left
                                 // for the caller's reader loop.
@@ -896,25 +887,25 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "WINDOW_ENGRAVINGTEXT_LEFT": // get the Left position
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Gravur_Left))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Gravur_Left))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXT_TOP": // get the Top position
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Gravur_Top))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Gravur_Top))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXT_HEIGHT": // get the Height 
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Gravur_Height))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Gravur_Height))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXT_WIDTH": // get the Width 
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Gravur_Width))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Gravur_Width))
                                 {
                                     ok = false;
                                 }
@@ -973,25 +964,25 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "WINDOW_ENGRAVINGTEXTMAXML_LEFT": // get the Left position
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxMz_Left))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxMz_Left))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXTMAXML_TOP": // get the Top position
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxMz_Top))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxMz_Top))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXTMAXML_HEIGHT": // get the Height 
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxMz_Height))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxMz_Height))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXTMAXML_WIDTH": // get the Width 
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxMz_Width))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxMz_Width))
                                 {
                                     ok = false;
                                 }
@@ -1050,25 +1041,25 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "WINDOW_ENGRAVINGTEXTMAXSL_LEFT": // get the Left position
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxEz_Left))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxEz_Left))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXTMAXSL_TOP": // get the Top position
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxEz_Top))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxEz_Top))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXTMAXSL_HEIGHT": // get the Height 
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxEz_Height))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxEz_Height))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXTMAXSL_WIDTH": // get the Width 
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxEz_Width))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxEz_Width))
                                 {
                                     ok = false;
                                 }

@@ -6,16 +6,10 @@ using System.Xml;
 
 using Microsoft.Win32;
 
-using RKKOSY;
-using TU;
 
 using DAT;
 
-using KP;
 
-using static CNCDEV_V._2.DevInO;
-using static DEV_CODES.Mschine;
-using static KP.KPublic;
 
 namespace MISC
 {

@@ -6,7 +6,6 @@ using System.Drawing.Printing;
 using System.Globalization;
 using System.Security.Permissions;
 using System.Security.Cryptography;
-using NccadSchnittstelle;
 
 namespace MISC
 {

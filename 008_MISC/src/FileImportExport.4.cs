@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using DEV_UTILS;
-using DEV_UTILS.COMP;
-using DEV_UTILS.TYP;
 using STRUDAT;
-using DEV_UTILS.DB;
 
 
 

@@ -1,4 +1,3 @@
-using DLG;
 
 
 namespace MISC
@@ -7,7 +6,7 @@ namespace MISC
     /// Holds the routine that carries a group's BearbeitungsTyp and Bahnkorrektur over to one
     /// member object. Everything it reads and writes lives in DAT.A, indexed by the current FileNr.
     /// </summary>
-    public class FileImportExport
+    public partial class FileImportExport
     {
         /// <summary>
         /// Diese Routine reicht die Bahnkorrektur und Bearbeitungsart von einer Gruppe an eins ihrer Gruppenelemente oder an alle Objkte der selektierten Gruppe weiter

@@ -2,13 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using TORRIFEN_UTILS;
+using KOSY_UTILS;
 using Sprache_nccad;
 using STRUDAT;
 using DEV_UTILS;
-using DbCon;
-using INI_FILE;
-using DATA;
 
 
 namespace MISC

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using KOSY_UTILS;
-using DATA;
 
 namespace MISC
 {

@@ -1,12 +1,10 @@
 using DEV_UTILS;
 using ResNccad;
 using STRUDAT;
-using DATA;
 
 using System.Windows.Forms;
 using System.IO.Compression;
 using System.Timers;
-using static STRUDAT.TrendData;
 using INI_FILE_HANDLING;
 
 namespace MISC

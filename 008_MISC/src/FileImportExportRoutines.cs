@@ -3,14 +3,8 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using STRUDAT;
-using CO = STRUDAT.Strukturen.CUSTOMSETTINGS;
-using DB = DEV_UTILS.DebugRoutines;
-using FRM = STRUDAT.Strukturen.FRAMEINDATEN;
 using System.Globalization;
 using STRU = STRUDAT.Strukturen;
-using StrukturSubs = STRUDAT.Subs;
-using INIfile = INI_FILE_HANDLING.FileHandling.Keywords;
-using INIsection = INI_FILE_HANDLING.FileHandling.Section;
 
 namespace MISC
 {
@@ -230,13 +224,13 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "USEG76MAKRO":
-                                RetVal = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref prmtr.G76alsMakro);
+                                RetVal = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out prmtr.G76alsMakro);
                                 break;
                             case "USEG77MAKRO":
-                                RetVal = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref prmtr.G77alsMakro);
+                                RetVal = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out prmtr.G77alsMakro);
                                 break;
                             case "USEG78MAKRO":
-                                RetVal = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref prmtr.G78alsMakro);
+                                RetVal = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out prmtr.G78alsMakro);
                                 break;
                             default:
                                 reader.Skip();

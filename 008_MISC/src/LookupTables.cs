@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 
-using KOSY.UTIL;
 
 /// <summary>
 /// Holds 101 string-to-int tables as static fields. None of them is given an initial value in this

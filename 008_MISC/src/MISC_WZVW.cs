@@ -2,11 +2,8 @@ using System;
 using System.IO;
 using System.Resources;
 using Sprache_nccad;
-using INI_Functions;
 using KOSY_UTILS;
 using STRUDAT;
-using Util;
-using Calc;
 
 namespace MISC
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Resources;
 using System.Globalization;
-using Print;
 
 #endregion
 

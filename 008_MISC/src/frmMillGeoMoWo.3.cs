@@ -9,7 +9,6 @@ namespace MISC
 {
   public partial class frmMillGeoMoWo : Form
   {
-    private System.ComponentModel.IContainer components = null;
    
     public frmMillGeoMoWo(MillTool meinMillTool)
     {

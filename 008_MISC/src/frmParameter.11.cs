@@ -1,5 +1,4 @@
 using CM_M;
-using DEV_UTILLIB;
 using INI_FILE_HANDLING;
 using KOSY_UTILS;
 using ResNccad;

@@ -4,12 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 
-using MachineDeclares;
-using DEV_UTIL;
 using UTIL;
 using INI_FILE_HANDLING;
 using KOSY_UTILS;
-using RC;
 
 namespace MISC
 {

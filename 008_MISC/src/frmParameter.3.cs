@@ -2,10 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows.Forms;
 
-using DP.IniFileHandling;
 using MISC;
-using MISC.XmlUtils;
-using KOSY;
 
 
 

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Resources;
 // ReSharper disable CheckNamespace
 
-using DATA;
 using KOSY_UTILS;
 using DEV_UTILS;
 // ReSharper restore CheckNamespace

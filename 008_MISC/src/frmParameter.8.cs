@@ -1,8 +1,6 @@
 using Sprache_nccad;
 using INI_FILE_HANDLING;
-using SPK_A;
 using System.Windows.Forms;
-using NCCADDLL;
 using System.Runtime.InteropServices;
 using MISC;
 using ResNccad;

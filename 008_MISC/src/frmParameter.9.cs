@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using MHandling2;
 using KOSY_UTILS;
-using DataReferences;
 
 using Sprache_nccad;
 using System.Globalization;
-using SMC_file_handling;
 
 namespace MISC
 {

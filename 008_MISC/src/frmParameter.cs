@@ -1,12 +1,3 @@
-using HandlerCommunication;
-using InitDll;
-using KosyAutomaticPilotAddOn;
-using LayoutKontrolle;
-using MessageBoxUtilities;
-using ModNcProg;
-using Nccad;
-using ParserNcProg;
-using Ini;
 using STRUDAT;
 using System.Data;
 using System.Drawing;
