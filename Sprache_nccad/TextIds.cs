@@ -61,4 +61,10 @@ namespace Sprache_nccad
         // frmMaster.22 gives the same label (labSpindeldrehzahl) text 4024.
         BETRIEBSMITTELDREHZAHL = 4024,
     }
+
+    /// <summary>Texts the tool table loader names empty tool places with; no caller shows the number.</summary>
+    public enum TextnrNccad
+    {
+        xnormal = 90201,
+    }
 }

@@ -107,20 +107,20 @@ namespace MISC
                 case Konstanten.GR_Text_max_Linien:
                   if (DAT.A.DevFlagGravurtextMitZahlenfolge)
                     if (DAT.A.CAD_Daten[FileNr][i].GravurText.ZahlenfolgeAktiv)
-                      DAT.A.File_Data[FileNr].FileContentFlag |= 64u; // Z_MZ
+                      DAT.A.File_Data[FileNr].FileContentFlag |= 64; // Z_MZ
                   break;
                 case Konstanten.GR_Text:
                 case Konstanten.GR_Text_max_Linien_EZ_Bogen:
                   if (DAT.A.DevFlagGravurtextAmBogen)
-                    DAT.A.File_Data[FileNr].FileContentFlag |= 32u; // Z_GB (Bogentexte)
+                    DAT.A.File_Data[FileNr].FileContentFlag |= 32; // Z_GB (Bogentexte)
                   if (DAT.A.DevFlagGravurtextMitZahlenfolge)
                     if (DAT.A.CAD_Daten[FileNr][i].GravurText.ZahlenfolgeAktiv)
-                      DAT.A.File_Data[FileNr].FileContentFlag |= 64u; // Z_MZ
+                      DAT.A.File_Data[FileNr].FileContentFlag |= 64; // Z_MZ
                   break;
                 case Konstanten.NCpunkte:
                   // Bit 16 is set only when NC points are enabled, matching the NC_POINT output
                   // further down.
-                  if (DAT.A.DevFlagNcPunkt) DAT.A.File_Data[FileNr].FileContentFlag |= 16u; // NcPunkt
+                  if (DAT.A.DevFlagNcPunkt) DAT.A.File_Data[FileNr].FileContentFlag |= 16; // NcPunkt
                   break;
               }
             }

@@ -143,15 +143,15 @@ namespace MISC
                                         {
                                             Erfolgreich = false;
                                         }
-                                        if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode != Module1.enumBetriebsmode.Drehen &&
-                                            DAT.A.File_Data[DAT.A.FileNr].Betriebsmode != Module1.enumBetriebsmode.Draht_2Seiten)
+                                        if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode != (int)DAT.A.Mode.CADCAM_Drehen &&
+                                            DAT.A.File_Data[DAT.A.FileNr].Betriebsmode != (int)DAT.A.Mode.CAD_Drehen)
                                             if (DAT.A.File_Data[FileNr].ActFileVersion < DAT.A.ActFileVersion)   // Werkstück hell machen
                                             {
                                                 DAT.A.Werkstueckabmessungen[FileNr].Werkstoff.Farbe_R += 0.3f;
                                                 DAT.A.Werkstueckabmessungen[FileNr].Werkstoff.Farbe_G += 0.3f;
                                                 DAT.A.Werkstueckabmessungen[FileNr].Werkstoff.Farbe_B += 0.3f;
                                             }
-                                        if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == Module1.enumBetriebsmode.NorlavanPipe)
+                                        if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == (int)DAT.A.Mode.CADCAM_DrehenUndFraesen)
                                         {
                                             DAT.A.WerksAbmesDrehenFraesen_Vorgabe = DAT.A.Werkstueckabmessungen[FileNr]; // Kopie merken
                                         }
@@ -216,14 +216,14 @@ namespace MISC
                                         }
                                         break;
                                     case "QUICKANDSIMPLE":
-                                        if (DAT.A.File_Data[FileNr].Betriebsmode == Module1.enumBetriebsmode.QuickAndSimple)
+                                        if (DAT.A.File_Data[FileNr].Betriebsmode == (int)DAT.A.Mode.CADCAM_QuickAndSimple)
                                         {
                                             if (ReadQuickAndSimple(reader, "QUICKANDSIMPLE", FileNr, ref EasyRunSTL) == false)
                                                 Erfolgreich = false;
                                         }
                                         break;
                                     case "CONTOURANDBODY":
-                                        if (DAT.A.File_Data[FileNr].Betriebsmode == Module1.enumBetriebsmode.ConturenAndBody)
+                                        if (DAT.A.File_Data[FileNr].Betriebsmode == (int)DAT.A.Mode.ContourAndBody)
                                         {
                                             if (ReadContourAndBody(reader, "CONTOURANDBODY", FileNr) == false)
                                                 Erfolgreich = false;

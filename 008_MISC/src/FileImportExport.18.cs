@@ -261,7 +261,7 @@ namespace MISC
                     writer.WriteEndElement();
                     break;
                 default:
-                    if (A.AnwendungVers == (int)Anwendung.Drehen_KERF3)
+                    if (A.AnwendungVers == STRUDAT.Strukturen.ANWENDUNGS_VERSION.DREHBANK)
                         {
                         writer.WriteStartElement("OEMLATHESTART");
                         writer.WriteEndElement();

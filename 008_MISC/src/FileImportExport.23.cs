@@ -243,11 +243,11 @@ namespace  MISC
 					}
 					Symbol.Typ = 31;
 					Symbol.TreeName = Path.GetFileNameWithoutExtension(FileName);
-					Symbol.Symbol.X1 = System.Math.Min(OldCadIntCoord2Double(OldCadZTeilTypAlt[t].X1), OldCadIntCoord2Double(OldCadZTeilTypAlt[t].X2));
-					Symbol.Symbol.X2 = System.Math.Max(OldCadIntCoord2Double(OldCadZTeilTypAlt[t].X1), OldCadIntCoord2Double(OldCadZTeilTypAlt[t].X2));
+					Symbol.Symbol.X1 = System.Math.Min(TenMicro2Double(OldCadZTeilTypAlt[t].X1), TenMicro2Double(OldCadZTeilTypAlt[t].X2));
+					Symbol.Symbol.X2 = System.Math.Max(TenMicro2Double(OldCadZTeilTypAlt[t].X1), TenMicro2Double(OldCadZTeilTypAlt[t].X2));
 					// Y1 takes the larger value and Y2 the smaller, so Y1 is the top edge.
-					Symbol.Symbol.Y1 = System.Math.Max(OldCadIntCoord2Double(OldCadZTeilTypAlt[t].Y1), OldCadIntCoord2Double(OldCadZTeilTypAlt[t].Y2));
-					Symbol.Symbol.Y2 = System.Math.Min(OldCadIntCoord2Double(OldCadZTeilTypAlt[t].Y1), OldCadIntCoord2Double(OldCadZTeilTypAlt[t].Y2));
+					Symbol.Symbol.Y1 = System.Math.Max(TenMicro2Double(OldCadZTeilTypAlt[t].Y1), TenMicro2Double(OldCadZTeilTypAlt[t].Y2));
+					Symbol.Symbol.Y2 = System.Math.Min(TenMicro2Double(OldCadZTeilTypAlt[t].Y1), TenMicro2Double(OldCadZTeilTypAlt[t].Y2));
 					SymbolIndex = (int) OldCadZTeilTypAlt[t].Winkel1;
 					sk_sy_gr.Left = System.Math.Min(Symbol.Symbol.X1, Symbol.Symbol.X2);
 					sk_sy_gr.Top = System.Math.Max(Symbol.Symbol.Y1, Symbol.Symbol.Y2);

@@ -937,6 +937,40 @@ namespace MISC
             public short Z1_hi;
             public short Z2_lo;
             public short Z2_hi;
+
+            /// <summary>
+            /// The older record in the newer layout, as the conversions into drawing objects take
+            /// it: Z joined from its low and high halves, the spacing as HSpacing and the character
+            /// set as font number; the fields the older layout lacks stay 0.
+            /// </summary>
+            public static implicit operator OldNccadObjektTyp(OldNccadObjektTypAlt a)
+            {
+                OldNccadObjektTyp n = new OldNccadObjektTyp();
+                n.GroupNumber = a.GroupNumber;
+                n.SubGroupNumber = a.SubGroupNumber;
+                n.Code = a.Code;
+                n.Layer = a.Layer;
+                n.Farbe = a.Farbe;
+                n.SFlag = a.SFlag;
+                n.WFlag = a.WFlag;
+                n.FontNo = a.ZeichenSatz;
+                n.TextIndex = a.TextIndex;
+                n.X1 = a.X1;
+                n.Y1 = a.Y1;
+                n.Z1 = (a.Z1_hi << 16) | (ushort)a.Z1_lo;
+                n.X2 = a.X2;
+                n.Y2 = a.Y2;
+                n.Z2 = (a.Z2_hi << 16) | (ushort)a.Z2_lo;
+                n.Winkel1 = a.Winkel1;
+                n.Winkel2 = a.Winkel2;
+                n.SymbolIndex = a.SymbolIndex;
+                n.LineSize = a.LineSize;
+                n.HSpacing = a.Spacing;
+                n.Schnitt = a.Schnitt;
+                n.DreiDIndex = a.DreiDIndex;
+                n.DreiDDarst = a.DreiDDarst;
+                return n;
+            }
         }
 
       private struct OldNccadSTLFacetTyp

@@ -161,7 +161,7 @@ namespace MISC
             CadData.Gerade.P2 = OldCadIntCoord2Punkt(ZTeil.X2, ZTeil.Y2);
             CadData.Gerade.M = CalcCenterPointXYZ(CadData.Gerade.P1, CadData.Gerade.P2);
             CadData.Gerade.L = CalcDistancePointsXYZ(CadData.Gerade.P1, CadData.Gerade.P2);
-            CadData.Gerade.GradWinkel = CalcAnglePoints(CadData.Gerade.P1, CadData.Gerade.P2);
+            CadData.Gerade.GradWinkel = CalcAnglePoints(CadData.Gerade.P1, CadData.Gerade.P2, 0, true);
             CadData.Origin.X = CadData.Gerade.P1.X;
             CadData.Origin.Y = CadData.Gerade.P1.Y;
             CadData.Origin.Z = CadData.Gerade.P1.Z;
@@ -176,7 +176,7 @@ namespace MISC
             CadData.Gerade.P2 = OldCadIntCoord2Punkt(ZTeil.X2, ZTeil.Y2);
             CadData.Gerade.M = CalcCenterPointXYZ(CadData.Gerade.P1, CadData.Gerade.P2);
             CadData.Gerade.L = CalcDistancePointsXYZ(CadData.Gerade.P1, CadData.Gerade.P2);
-            CadData.Gerade.GradWinkel = CalcAnglePoints(CadData.Gerade.P1, CadData.Gerade.P2);
+            CadData.Gerade.GradWinkel = CalcAnglePoints(CadData.Gerade.P1, CadData.Gerade.P2, 0, true);
             CadData.Origin.X = CadData.Gerade.P1.X;
             CadData.Origin.Y = CadData.Gerade.P1.Y;
             CadData.Origin.Z = CadData.Gerade.P1.Z;

@@ -407,7 +407,7 @@ namespace MISC
 		//Löscht alle Einstellungen in der Maschinendatei
 		private void btnResetAll_Click(object sender, System.EventArgs e)
 		{
-			int Error;
+			int Error = 0;
 			if (MessageBox.Show(Sprache_nccad.TexteNccad.GetText("HHS373"), Sprache_nccad.TexteNccad.GetText("HHS374"),
 				MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
 			{
@@ -425,7 +425,7 @@ namespace MISC
 				{
 					// The error code from loading is not checked here; the form is refreshed
 					// afterwards either way.
-					FileImportExport.LadenParameterMitPfad(DAT.A.IniDefaultPath, out Error);
+					FileImportExport.LadenParameterMitPfad(DAT.A.IniDefaultPath, ref Error);
 				}
 				else
 				{

@@ -603,11 +603,11 @@ namespace MISC
                 // A positive result from CheckIniFileType selects the XML loader; any other result
                 // falls back to the INI loader. Both paths set DAT.A.Maschine.TempMaschinentyp as
                 // a side effect.
-                if (FileImportExport.CheckIniFileType(parameterLadePfad, out size) > 0)
+                if (FileImportExport.CheckIniFileType(parameterLadePfad, ref size) > 0)
                     FileImportExport.Load_IsDrehbank_Maschine_IniXMLFile(parameterLadePfad);
                 else
                     IFH.Load_IsDrehbank_IniFile(parameterLadePfad, MiscConst.MAXINDIVALVARS, out size,
-                                                out DAT.A.Maschine.TempMaschinentyp, out _);
+                                                ref DAT.A.Maschine.TempMaschinentyp);
             }
             else
             {
