@@ -44,7 +44,7 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "P1":
-                                if (!INI_FILE_HANDLING.Xml.ReadPUNKT(reader, "P1", out DAT.A.CAD_Daten[FileNr][i].Rechteck.P1))
+                                if (!INI_FILE_HANDLING.Xml.ReadPUNKT(reader, "P1", ref DAT.A.CAD_Daten[FileNr][i].Rechteck.P1))
                                 {
                                     // A failed read only clears OK; the loop goes on, so the
                                     // remaining values are still filled in and the caller sees one
@@ -54,56 +54,56 @@ namespace MISC
                                 break;
 
                             case "ANGLE":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Rechteck.Winkel1))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Rechteck.Winkel1))
                                 {
                                     OK = false;
                                 }
                                 break;
 
                             case "FONTNUMBER":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.FontNo))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.FontNo))
                                 {
                                     OK = false;
                                 }
                                 break;
 
                             case "FLIPPED":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.MirrorFlag))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.MirrorFlag))
                                 {
                                     OK = false;
                                 }
                                 break;
 
                             case "HSPACING":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.HSpacing))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.HSpacing))
                                 {
                                     OK = false;
                                 }
                                 break;
 
                             case "FONTHEIGHT":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.FontHeight))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.FontHeight))
                                 {
                                     OK = false;
                                 }
                                 break;
 
                             case "FONTANGLE":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.FontAngle))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.FontAngle))
                                 {
                                     OK = false;
                                 }
                                 break;
 
                             case "FONTNAME":
-                                if (!INI_FILE_HANDLING.Xml.ReadTextElement(reader, "FONTNAME", out DAT.A.CAD_Daten[FileNr][i].GravurText.FontName))
+                                if (!INI_FILE_HANDLING.Xml.ReadTextElement(reader, "FONTNAME", ref DAT.A.CAD_Daten[FileNr][i].GravurText.FontName))
                                 {
                                     OK = false;
                                 }
                                 break;
 
                             case "TEXT":
-                                if (!INI_FILE_HANDLING.Xml.ReadTextElement(reader, "TEXT", out DAT.A.CAD_Daten[FileNr][i].GravurText.Text))
+                                if (!INI_FILE_HANDLING.Xml.ReadTextElement(reader, "TEXT", ref DAT.A.CAD_Daten[FileNr][i].GravurText.Text))
                                 {
                                     OK = false;
                                 }

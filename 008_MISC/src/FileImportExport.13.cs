@@ -13,7 +13,6 @@ namespace MISC
   using STRUDAT;
   using DEV_UTILS;
   using MAGL;
-  using CM_M;
 
 
 

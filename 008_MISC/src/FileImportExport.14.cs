@@ -80,19 +80,19 @@ namespace MISC
                                     case "DRAWING":
                                         break;
                                     case "CADOBJECTS":
-                                        if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out CD_Count_after) == false)
+                                        if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref CD_Count_after) == false)
                                         {
                                             Erfolgreich = false;
                                         }
                                         break;
                                     case "DRAWINGTYPE":
-                                        if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.File_Data[FileNr].Betriebsmode) == false)
+                                        if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.File_Data[FileNr].Betriebsmode) == false)
                                         {
                                             Erfolgreich = false;
                                         }
                                         break;
                                     case "FILEVERSION":
-                                        if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.File_Data[FileNr].ActFileVersion) == false)
+                                        if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.File_Data[FileNr].ActFileVersion) == false)
                                         {
                                             Erfolgreich = false;
                                             DAT.A.File_Data[FileNr].ActFileVersion = 799;
@@ -103,37 +103,37 @@ namespace MISC
                                         }
                                         break;
                                     case "WITHTOOLCHANGE":
-                                        if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.File_Data[FileNr].WithToolChange) == false)
+                                        if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.File_Data[FileNr].WithToolChange) == false)
                                         {
                                             Erfolgreich = false;
                                         }
                                         break;
                                     case "WITHTOOLCORRECTIONMEMORY":
-                                        if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.File_Data[FileNr].WithToolCorrectionMemory) == false)
+                                        if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.File_Data[FileNr].WithToolCorrectionMemory) == false)
                                         {
                                             Erfolgreich = false;
                                         }
                                         break;
                                     case "FILESAVED":
-                                        if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, out LetztesSpeichernLW) == false)
+                                        if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, ref LetztesSpeichernLW) == false)
                                         {
                                             Erfolgreich = false;
                                         }
                                         break;
                                     case "FILESAVEDLOCAL":
-                                        if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, out LetztesSpeichernAW) == false)
+                                        if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, ref LetztesSpeichernAW) == false)
                                         {
                                             Erfolgreich = false;
                                         }
                                         break;
                                     case "NPLANE":
-                                        if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.File_Data[FileNr].NEbene) == false)
+                                        if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.File_Data[FileNr].NEbene) == false)
                                         {
                                             Erfolgreich = false;
                                         }
                                         break;
                                     case "AUTOMATICMULTISIDEDMACHINING":
-                                        if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.File_Data[FileNr].AutomMehrseitenbetrieb) == false)
+                                        if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.File_Data[FileNr].AutomMehrseitenbetrieb) == false)
                                         {
                                             Erfolgreich = false;
                                         }
@@ -311,7 +311,7 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "NUMBEROFCADGROUPS": // ist Attribut von CADPLANE ! // Zähler: Anzahl aktuell benutzter Gruppen (bis 32) auf der Ebene
-                                Erfolgreich = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out Plane_Nr);
+                                Erfolgreich = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref Plane_Nr);
                                 Groups_Index++;
                                 if (Plane_Nr < DAT.A.MaxAnzahlGruppenProEbene)
                                 {
@@ -383,7 +383,7 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "NUMBEROFCADPLANES":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out PlaneNr) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref PlaneNr) == false)
                                 {
                                     Erfolgreich = false;
                                 }
@@ -434,62 +434,62 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "NUMBER":    // Index
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out CP.Nr) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref CP.Nr) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
 
                             case "NAME":
-                                if (INI_FILE_HANDLING.Xml.ReadTextElement(reader, "NAME", out CP.Name) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadTextElement(reader, "NAME", ref CP.Name) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "VISIBLE":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out CP.Visible) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref CP.Visible) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "LOCKED":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out CP.Gesperrt) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref CP.Gesperrt) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "ACTIVE":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out CP.Aktiv) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref CP.Aktiv) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "PLANEORDERNR":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out CP.PlaneOrderNr) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref CP.PlaneOrderNr) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "COLLAPSED":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out CP.Collapsed) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref CP.Collapsed) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "GROUPSCOUNT":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out CP.CAD_Groups_Count) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref CP.CAD_Groups_Count) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "AUSBEZREFFLAG":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out CP.AusBezRefFlag) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref CP.AusBezRefFlag) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "POSAXISOFROTATION":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, out CP.HilfsliniePosY) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, ref CP.HilfsliniePosY) == false)
                                 {
                                     Erfolgreich = false;
                                 }
@@ -541,61 +541,61 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "BREADTH":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, out DAT.A.Paper_Data[FileNr].Papier_Breite) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, ref DAT.A.Paper_Data[FileNr].Papier_Breite) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "HEIGHT":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, out DAT.A.Paper_Data[FileNr].Papier_Hoehe) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, ref DAT.A.Paper_Data[FileNr].Papier_Hoehe) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "SIZE":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Paper_Data[FileNr].Papierformat) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Paper_Data[FileNr].Papierformat) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "FORMAT":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Paper_Data[FileNr].Format) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Paper_Data[FileNr].Format) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "MARGIN":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, out DAT.A.Paper_Data[FileNr].Papier_Rand) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, ref DAT.A.Paper_Data[FileNr].Papier_Rand) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "PORTRAIT":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Paper_Data[FileNr].Hochformat) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Paper_Data[FileNr].Hochformat) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "RED":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, out DAT.A.Paper_Data[FileNr].Papierfarbe.R) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, ref DAT.A.Paper_Data[FileNr].Papierfarbe.R) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "GREEN":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, out DAT.A.Paper_Data[FileNr].Papierfarbe.G) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, ref DAT.A.Paper_Data[FileNr].Papierfarbe.G) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "BLUE":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, out DAT.A.Paper_Data[FileNr].Papierfarbe.B) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, ref DAT.A.Paper_Data[FileNr].Papierfarbe.B) == false)
                                 {
                                     Erfolgreich = false;
                                 }
                                 break;
                             case "ALPHA":
-                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, out DAT.A.Paper_Data[FileNr].Papierfarbe.A) == false)
+                                if (INI_FILE_HANDLING.Xml.ReadElementWithAttribute(reader, ref DAT.A.Paper_Data[FileNr].Papierfarbe.A) == false)
                                 {
                                     Erfolgreich = false;
                                 }
@@ -687,7 +687,7 @@ namespace MISC
                 }
                 if (System.IO.File.Exists(PathnameIni))
                 {
-                    INI_FILE_HANDLING.IFH.LoadIniFile(PathnameIni, 65535u, out oWert);
+                    INI_FILE_HANDLING.IFH.LoadIniFile(PathnameIni, 65535u, ref oWert);
                     if (DAT.A.ActiveMachineIndex == 0)
                     {
                         DAT.A.ActiveMachineIndex = 1;
@@ -700,7 +700,7 @@ namespace MISC
                     PathnameIni = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\kosy\\kosy7\\nccad7.ini";
                     if (System.IO.File.Exists(PathnameIni))
                     {
-                        INI_FILE_HANDLING.IFH.LoadIniFile(PathnameIni, 65535u, out oWert);
+                        INI_FILE_HANDLING.IFH.LoadIniFile(PathnameIni, 65535u, ref oWert);
                         if (DAT.A.ActiveMachineIndex == 0)
                         {
                             DAT.A.ActiveMachineIndex = 1;
@@ -714,7 +714,7 @@ namespace MISC
 
                         if (System.IO.File.Exists(PathnameIni))
                         {
-                            INI_FILE_HANDLING.IFH.LoadFormerIniFile(PathnameIni, out oWert);
+                            INI_FILE_HANDLING.IFH.LoadFormerIniFile(PathnameIni, ref oWert);
                             if (DAT.A.ActiveMachineIndex == 0)
                             {
                                 DAT.A.ActiveMachineIndex = 1;

@@ -337,10 +337,10 @@ namespace MISC
                                 case "NCCADUSER.INI":
                                     break;
                                 case "USERINIFILEVERSION":
-                                    Xml.ReadElementWithSimpleAttribute(reader, out UserIniFileVersion);
+                                    Xml.ReadElementWithSimpleAttribute(reader, ref UserIniFileVersion);
                                     break;
                                 case "LANGUAGE":
-                                    if (Xml.ReadTextElement(reader, "LANGUAGE", out DAT.A.InitSprache) == false)
+                                    if (Xml.ReadTextElement(reader, "LANGUAGE", ref DAT.A.InitSprache) == false)
                                         rc = false;
                                     // The active language is set from InitSprache even when
                                     // reading that element failed. In that case it takes the
@@ -409,7 +409,7 @@ namespace MISC
 
                                        // The results for Dock and OpenGlSimDisplay are not added
                                        // to rc.
-                                       Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Dock);
+                                       Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Dock);
                                        break;
 
                                case "STLVIEWERPOSITION":
@@ -417,7 +417,7 @@ namespace MISC
                                         rc = false;
                                     break;
                                 case "OPENGLSIMDISPLAY":// Schalter für OpenGl-Anzeige im STL und Musterteile-Programm
-                                    Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.OpenGLAnzeigen);
+                                    Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.OpenGLAnzeigen);
                                     break;
                                 // Skip jumps over an unknown element together with all of its
                                 // children. This lets files that contain extra sections still
@@ -575,19 +575,19 @@ namespace MISC
                         switch (unshrink)
                         {
                             case "RED":
-                                if (Xml.ReadElementWithAttribute(reader, out color[0]) ==
+                                if (Xml.ReadElementWithAttribute(reader, ref color[0]) ==
                                     false) rc = false;
                                 break;
                             case "GREEN":
-                                if (Xml.ReadElementWithAttribute(reader, out color[1]) ==
+                                if (Xml.ReadElementWithAttribute(reader, ref color[1]) ==
                                     false) rc = false;
                                 break;
                             case "BLUE":
-                                if (Xml.ReadElementWithAttribute(reader, out color[2]) ==
+                                if (Xml.ReadElementWithAttribute(reader, ref color[2]) ==
                                     false) rc = false;
                                 break;
                             case "ALPHA":
-                                if (Xml.ReadElementWithAttribute(reader, out color[3]) ==
+                                if (Xml.ReadElementWithAttribute(reader, ref color[3]) ==
                                     false) rc = false;
                                 break;
                             default:
@@ -636,19 +636,19 @@ namespace MISC
                         switch (shrink)
                         {
                             case "WINDOW_VIDEO_LEFT":
-                                if (Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Video_Left) ==
+                                if (Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Video_Left) ==
                                     false) rc = false;
                                 break;
                             case "WINDOW_VIDEO_TOP":
-                                if (Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Video_Top) ==
+                                if (Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Video_Top) ==
                                     false) rc = false;
                                 break;
                             case "WINDOW_VIDEO_HEIGHT":
-                                if (Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Video_Height) ==
+                                if (Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Video_Height) ==
                                     false) rc = false;
                                 break;
                             case "WINDOW_VIDEO_WIDTH":
-                                if (Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Video_Width) ==
+                                if (Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Video_Width) ==
                                     false) rc = false;
                                 break;
                             default:
@@ -698,11 +698,11 @@ namespace MISC
                         switch (shrink)
                         {
                             case "WINDOW_WIZARDDIALOG_LEFT":
-                                if (Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_WizardDialog_Left) ==
+                                if (Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_WizardDialog_Left) ==
                                     false) rc = false;
                                 break;
                             case "WINDOW_WIZARDDIALOG_TOP":
-                                if (Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_WizardDialog_Top) ==
+                                if (Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_WizardDialog_Top) ==
                                     false) rc = false;
                                 break;
                             default:

@@ -26,11 +26,11 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "STARTINDEX":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].STL.Startindex))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].STL.Startindex))
                                     { Result = false; }
                                 break;
                             case "ENDINDEX":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].STL.Endindex))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].STL.Endindex))
                                     { Result = false; }
                                 break;
                             case "DATA":
@@ -198,61 +198,61 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "RECENTFILE1":
-                                if (!Xml.ReadTextElement(reader, "RECENTFILE1", out DAT.A.RecentFiles[0]))
+                                if (!Xml.ReadTextElement(reader, "RECENTFILE1", ref DAT.A.RecentFiles[0]))
                                 {
                                     Result = false;
                                 }
                                 break;
                             case "RECENTFILE2":
-                                if (!Xml.ReadTextElement(reader, "RECENTFILE2", out DAT.A.RecentFiles[1]))
+                                if (!Xml.ReadTextElement(reader, "RECENTFILE2", ref DAT.A.RecentFiles[1]))
                                 {
                                     Result = false;
                                 }
                                 break;
                             case "RECENTFILE3":
-                                if (!Xml.ReadTextElement(reader, "RECENTFILE3", out DAT.A.RecentFiles[2]))
+                                if (!Xml.ReadTextElement(reader, "RECENTFILE3", ref DAT.A.RecentFiles[2]))
                                 {
                                     Result = false;
                                 }
                                 break;
                             case "RECENTFILE4":
-                                if (!Xml.ReadTextElement(reader, "RECENTFILE4", out DAT.A.RecentFiles[3]))
+                                if (!Xml.ReadTextElement(reader, "RECENTFILE4", ref DAT.A.RecentFiles[3]))
                                 {
                                     Result = false;
                                 }
                                 break;
                             case "RECENTFILE5":
-                                if (!Xml.ReadTextElement(reader, "RECENTFILE5", out DAT.A.RecentFiles[4]))
+                                if (!Xml.ReadTextElement(reader, "RECENTFILE5", ref DAT.A.RecentFiles[4]))
                                 {
                                     Result = false;
                                 }
                                 break;
                             case "RECENTFILE6":
-                                if (!Xml.ReadTextElement(reader, "RECENTFILE6", out DAT.A.RecentFiles[5]))
+                                if (!Xml.ReadTextElement(reader, "RECENTFILE6", ref DAT.A.RecentFiles[5]))
                                 {
                                     Result = false;
                                 }
                                 break;
                             case "RECENTFILE7":
-                                if (!Xml.ReadTextElement(reader, "RECENTFILE7", out DAT.A.RecentFiles[6]))
+                                if (!Xml.ReadTextElement(reader, "RECENTFILE7", ref DAT.A.RecentFiles[6]))
                                 {
                                     Result = false;
                                 }
                                 break;
                             case "RECENTFILE8":
-                                if (!Xml.ReadTextElement(reader, "RECENTFILE8", out DAT.A.RecentFiles[7]))
+                                if (!Xml.ReadTextElement(reader, "RECENTFILE8", ref DAT.A.RecentFiles[7]))
                                 {
                                     Result = false;
                                 }
                                 break;
                             case "RECENTFILE9":
-                                if (!Xml.ReadTextElement(reader, "RECENTFILE9", out DAT.A.RecentFiles[8]))
+                                if (!Xml.ReadTextElement(reader, "RECENTFILE9", ref DAT.A.RecentFiles[8]))
                                 {
                                     Result = false;
                                 }
                                 break;
                             case "RECENTFILE10":
-                                if (!Xml.ReadTextElement(reader, "RECENTFILE10", out DAT.A.RecentFiles[9]))
+                                if (!Xml.ReadTextElement(reader, "RECENTFILE10", ref DAT.A.RecentFiles[9]))
                                 {
                                     Result = false;
                                 }
@@ -349,39 +349,39 @@ namespace MISC
                                 DAT.A.CAD_Daten[FileNr][i].Typ = Konstanten.GR_Text_max_Linien;
                                 break;
                             case "FLIPPED":
-                                Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.MirrorFlag);
+                                Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.MirrorFlag);
                                 break;
                             case "TEXTHEIGHT":
-                                if (!Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.TextHeight))
+                                if (!Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.TextHeight))
                                 {
                                     Result = false;
                                 }
                                 break;
                             case "TEXT":
-                                Result = Xml.ReadTextElement(reader, "TEXT", out DAT.A.CAD_Daten[FileNr][i].GravurText.Text);
+                                Result = Xml.ReadTextElement(reader, "TEXT", ref DAT.A.CAD_Daten[FileNr][i].GravurText.Text);
                                 break;
                             case "TEXTALIGN":
-                                Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.TextAlign);
+                                Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.TextAlign);
                                 break;
                             case "ANGLE":
-                                Result = Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.Winkel);
+                                Result = Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.Winkel);
                                 break;
                             case "GRAVURTEXTMITZAEHLER":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.GravurtextMitZaehler);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.GravurtextMitZaehler);
                                 break;
                             case "STARTZAHL":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.Startzahl);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.Startzahl);
                                 break;
                             case "SCHRITTWEITE":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.Schrittweite);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.Schrittweite);
                                 break;
                             case "ZAEHLERSTAND":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
                                 {
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.Zaehlerstand);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.Zaehlerstand);
                                     if (Result == true)
                                     {
                                         DAT.A.CAD_Daten[FileNr][i].GravurText.LetztGraviert = (DAT.A.CAD_Daten[FileNr][i].GravurText.LetzteNumSim = DAT.A.CAD_Daten[FileNr][i].GravurText.Zaehlerstand);
@@ -391,7 +391,7 @@ namespace MISC
                                 break;
                             case "ZAHLENFOLGEAKTIV":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.ZahlenfolgeAktiv);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.ZahlenfolgeAktiv);
                                 break;
                             case "COMMONDATA":
                                 Result = ReadCOMMONDATA(reader, ref DAT.A.CAD_Daten[FileNr][i], ref AnzahlGruppenErreicht);
@@ -440,48 +440,48 @@ namespace MISC
                                 DAT.A.CAD_Daten[FileNr][i].Typ = Konstanten.GR_Text;
                                 break;
                             case "FLIPPED":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurTextBogen.MirrorFlag))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurTextBogen.MirrorFlag))
                                 { Result = false; }
                                 break;
                             case "TEXTHEIGHT":
-                                if (!Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.TextHeight))
+                                if (!Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.TextHeight))
                                 { Result = false; }
                                 break;
                             case "TEXT":
-                                if (!Xml.ReadTextElement(reader, "TEXT", out DAT.A.CAD_Daten[FileNr][i].GravurText.Text))
+                                if (!Xml.ReadTextElement(reader, "TEXT", ref DAT.A.CAD_Daten[FileNr][i].GravurText.Text))
                                 { Result = false; }
                                 break;
                             case "TEXTALIGN":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.TextAlign))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.TextAlign))
                                 { Result = false; }
                                 break;
                             case "ANGLE":
-                                if (!Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.Winkel))
+                                if (!Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.Winkel))
                                 { Result = false; }
                                 break;
                             case "TEXTDIRECTION":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.TextDirection))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.TextDirection))
                                 { Result = false; }
                                 break;
                             case "SELALIGNMENT":
-                                Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.SelAlignment);
+                                Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.SelAlignment);
                                 break;
                             case "GRAVURTEXTMITZAEHLER":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.GravurtextMitZaehler);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.GravurtextMitZaehler);
                                 break;
                             case "STARTZAHL":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.Startzahl);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.Startzahl);
                                 break;
                             case "SCHRITTWEITE":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.Schrittweite);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.Schrittweite);
                                 break;
                             case "ZAEHLERSTAND":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
                                 {
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.Zaehlerstand);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.Zaehlerstand);
                                     if (Result == true)
                                     {
                                         DAT.A.CAD_Daten[FileNr][i].GravurText.LetztGraviert = (DAT.A.CAD_Daten[FileNr][i].GravurText.LetzteNumSim = DAT.A.CAD_Daten[FileNr][i].GravurText.Zaehlerstand);
@@ -491,7 +491,7 @@ namespace MISC
                                 break;
                             case "ZAHLENFOLGEAKTIV":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.ZahlenfolgeAktiv);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.ZahlenfolgeAktiv);
                                 break;
 
                             case "COMMONDATA":
@@ -543,48 +543,48 @@ namespace MISC
                                 DAT.A.CAD_Daten[FileNr][i].Typ = Konstanten.GR_Text_max_Linien_EZ_Bogen;
                                 break;
                             case "FONTNUMBER":
-                                Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.FontNo);
+                                Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.FontNo);
                                 break;
                             case "FLIPPED":
-                                Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.MirrorFlag);
+                                Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.MirrorFlag);
                                 break;
                             case "HSPACING":
-                                Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.HSpacing);
+                                Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.HSpacing);
                                 break;
                             case "FONTHEIGHT":
-                                Result = Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.FontHeight);
+                                Result = Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.FontHeight);
                                 break;
                             case "FONTANGLE":
-                                Result = Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.FontAngle);
+                                Result = Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.FontAngle);
                                 break;
                             case "FONTNAME":
-                                Result = Xml.ReadTextElement(reader, "FONTNAME", out DAT.A.CAD_Daten[FileNr][i].GravurText.FontName);
+                                Result = Xml.ReadTextElement(reader, "FONTNAME", ref DAT.A.CAD_Daten[FileNr][i].GravurText.FontName);
                                 break;
                             case "TEXT":
-                                Result = Xml.ReadTextElement(reader, "TEXT", out DAT.A.CAD_Daten[FileNr][i].GravurText.Text);
+                                Result = Xml.ReadTextElement(reader, "TEXT", ref DAT.A.CAD_Daten[FileNr][i].GravurText.Text);
                                 break;
                             case "TEXTALIGN":
-                                Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.TextAlign);
+                                Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.TextAlign);
                                 break;
                             case "TEXTHEIGHT":
-                                Result = Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.TextHeight);
+                                Result = Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.TextHeight);
                                 break;
                             case "GRAVURTEXTMITZAEHLER":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.GravurtextMitZaehler);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.GravurtextMitZaehler);
                                 break;
                             case "STARTZAHL":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.Startzahl);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.Startzahl);
                                 break;
                             case "SCHRITTWEITE":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.Schrittweite);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.Schrittweite);
                                 break;
                             case "ZAEHLERSTAND":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
                                 {
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.Zaehlerstand);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.Zaehlerstand);
                                     if (Result == true)
                                     {
                                         DAT.A.CAD_Daten[FileNr][i].GravurText.LetztGraviert = (DAT.A.CAD_Daten[FileNr][i].GravurText.LetzteNumSim = DAT.A.CAD_Daten[FileNr][i].GravurText.Zaehlerstand);
@@ -594,7 +594,7 @@ namespace MISC
                                 break;
                             case "ZAHLENFOLGEAKTIV":
                                 if (DAT.A.DevFlagGravurtextMitZahlenfolge)
-                                    Result = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].GravurText.ZahlenfolgeAktiv);
+                                    Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.ZahlenfolgeAktiv);
                                 break;
                             case "COMMONDATA":
                                 Result = ReadCOMMONDATA(reader, ref DAT.A.CAD_Daten[FileNr][i], ref AnzahlGruppenErreicht);

@@ -324,14 +324,14 @@ namespace MISC
                                 case "DRAWING":
                                     break;
                                 case "DRAWINGTYPE":
-                                    if (!Xml.ReadElementWithSimpleAttribute(reader, out Betriebsmodus))
+                                    if (!Xml.ReadElementWithSimpleAttribute(reader, ref Betriebsmodus))
                                         {
                                         Result = false;
                                         }
 
                                     break;
                                 case "NPLANE":
-                                    if (!Xml.ReadElementWithSimpleAttribute(reader, out TempNEbene))
+                                    if (!Xml.ReadElementWithSimpleAttribute(reader, ref TempNEbene))
                                         {
                                         Result = false;
                                         }
@@ -434,21 +434,21 @@ namespace MISC
                                 A.CAD_Daten[FileNr][i].Typ = 103;
                                 break;
                             case "PITCH":
-                                if (!Xml.ReadElementWithAttribute(reader, out A.CAD_Daten[FileNr][i].Gewinde.Steigung))
+                                if (!Xml.ReadElementWithAttribute(reader, ref A.CAD_Daten[FileNr][i].Gewinde.Steigung))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "DEPTH":
-                                if (!Xml.ReadElementWithAttribute(reader, out A.CAD_Daten[FileNr][i].Gewinde.Tiefe))
+                                if (!Xml.ReadElementWithAttribute(reader, ref A.CAD_Daten[FileNr][i].Gewinde.Tiefe))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "STDTHREAD":
-                                if (!Xml.ReadTextElement(reader, "STDTHREAD", out temp))
+                                if (!Xml.ReadTextElement(reader, "STDTHREAD", ref temp))
                                     {
                                     Result = false;
                                     }
@@ -599,140 +599,140 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                             {
                             case "TOOLWIDTH1":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[1].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[1].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH2":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[2].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[2].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH3":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[3].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[3].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH4":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[4].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[4].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH5":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[5].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[5].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH6":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[6].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[6].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH7":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[7].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[7].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH8":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[8].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[8].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH9":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[9].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[9].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH10":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[10].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[10].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH11":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[11].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[11].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH12":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[12].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[12].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH13":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[13].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[13].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH14":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[14].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[14].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH15":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[15].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[15].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH16":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[16].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[16].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH17":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[17].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[17].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH18":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[18].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[18].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH19":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[19].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[19].Width))
                                     {
                                     Result = false;
                                     }
 
                                 break;
                             case "TOOLWIDTH20":
-                                if (!Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPos[20].Width))
+                                if (!Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPos[20].Width))
                                     {
                                     Result = false;
                                     }
@@ -808,7 +808,7 @@ namespace MISC
                                 case "DRAWING":
                                     break;
                                 case "FILEVERSION":
-                                    if (!Xml.ReadElementWithSimpleAttribute(reader, out FileVersion))
+                                    if (!Xml.ReadElementWithSimpleAttribute(reader, ref FileVersion))
                                         {
                                         Result = false;
                                         FileVersion = (int)Cad_dateiversion.RPi;
@@ -857,7 +857,7 @@ namespace MISC
                                 case "DRAWING":
                                     break;
                                 case "FILECONTENTFLAG":
-                                    if (!Xml.ReadElementWithSimpleAttribute(reader, out FileContentFlag))
+                                    if (!Xml.ReadElementWithSimpleAttribute(reader, ref FileContentFlag))
                                         FileContentFlag = 0;
                                     break;
                                 default:

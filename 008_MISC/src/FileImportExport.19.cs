@@ -29,42 +29,42 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "PCBGROUP0":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out A.GruppePCB[FileNr][0].GruppenNr))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref A.GruppePCB[FileNr][0].GruppenNr))
                                     Result = false;
                                 break;
 
                             case "PCBGROUP1":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out A.GruppePCB[FileNr][1].GruppenNr))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref A.GruppePCB[FileNr][1].GruppenNr))
                                     Result = false;
                                 break;
 
                             case "PCBGROUP2":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out A.GruppePCB[FileNr][2].GruppenNr))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref A.GruppePCB[FileNr][2].GruppenNr))
                                     Result = false;
                                 break;
 
                             case "PCBGROUP3":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out A.GruppePCB[FileNr][3].GruppenNr))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref A.GruppePCB[FileNr][3].GruppenNr))
                                     Result = false;
                                 break;
 
                             case "PCBGROUP4":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out A.GruppePCB[FileNr][4].GruppenNr))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref A.GruppePCB[FileNr][4].GruppenNr))
                                     Result = false;
                                 break;
 
                             case "PCBGROUP5":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out A.GruppePCB[FileNr][5].GruppenNr))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref A.GruppePCB[FileNr][5].GruppenNr))
                                     Result = false;
                                 break;
 
                             case "PCBGROUP6":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out A.GruppePCB[FileNr][6].GruppenNr))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref A.GruppePCB[FileNr][6].GruppenNr))
                                     Result = false;
                                 break;
 
                             case "PCBGROUP7":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out A.GruppePCB[FileNr][7].GruppenNr))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref A.GruppePCB[FileNr][7].GruppenNr))
                                     Result = false;
                                 break;
 
@@ -120,42 +120,42 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "PATHSIZES0":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][0].PadTyp.BSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][0].PadTyp.BSize))
                                     Result = false;
                                 break;
 
                             case "PATHSIZES1":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][1].PadTyp.BSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][1].PadTyp.BSize))
                                     Result = false;
                                 break;
 
                             case "PATHSIZES2":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][2].PadTyp.BSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][2].PadTyp.BSize))
                                     Result = false;
                                 break;
 
                             case "PATHSIZES3":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][3].PadTyp.BSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][3].PadTyp.BSize))
                                     Result = false;
                                 break;
 
                             case "PATHSIZES4":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][4].PadTyp.BSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][4].PadTyp.BSize))
                                     Result = false;
                                 break;
 
                             case "PATHSIZES5":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][5].PadTyp.BSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][5].PadTyp.BSize))
                                     Result = false;
                                 break;
 
                             case "PATHSIZES6":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][6].PadTyp.BSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][6].PadTyp.BSize))
                                     Result = false;
                                 break;
 
                             case "PATHSIZES7":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][7].PadTyp.BSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][7].PadTyp.BSize))
                                     Result = false;
                                 break;
 
@@ -205,42 +205,42 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "PADSIZES0":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][0].PadTyp.PSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][0].PadTyp.PSize))
                                     Result = false;
                                 break;
 
                             case "PADSIZES1":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][1].PadTyp.PSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][1].PadTyp.PSize))
                                     Result = false;
                                 break;
 
                             case "PADSIZES2":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][2].PadTyp.PSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][2].PadTyp.PSize))
                                     Result = false;
                                 break;
 
                             case "PADSIZES3":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][3].PadTyp.PSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][3].PadTyp.PSize))
                                     Result = false;
                                 break;
 
                             case "PADSIZES4":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][4].PadTyp.PSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][4].PadTyp.PSize))
                                     Result = false;
                                 break;
 
                             case "PADSIZES5":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][5].PadTyp.PSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][5].PadTyp.PSize))
                                     Result = false;
                                 break;
 
                             case "PADSIZES6":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][6].PadTyp.PSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][6].PadTyp.PSize))
                                     Result = false;
                                 break;
 
                             case "PADSIZES7":
-                                if (!Xml.ReadElementFloatDouble(reader, out A.GruppePCB[FileNr][7].PadTyp.PSize))
+                                if (!Xml.ReadElementFloatDouble(reader, ref A.GruppePCB[FileNr][7].PadTyp.PSize))
                                     Result = false;
                                 break;
 
@@ -298,7 +298,7 @@ namespace MISC
                                 // A negative count is rejected and leaves the array untouched.
                                 // Zero is allowed: LastIndex becomes -1 and the array is empty, so
                                 // any later D element fails the bounds check.
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out number) || number < 0)
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref number) || number < 0)
                                 {
                                     Result = false;
                                 }
@@ -317,7 +317,7 @@ namespace MISC
                                 break;
 
                             case "X1":
-                                if (!Xml.ReadElementWithAttribute(reader, out CAD_Daten.Symbol.X1))
+                                if (!Xml.ReadElementWithAttribute(reader, ref CAD_Daten.Symbol.X1))
                                 {
                                     Result = false;
 
@@ -325,7 +325,7 @@ namespace MISC
                                 break;
 
                             case "Y1":
-                                if (!Xml.ReadElementWithAttribute(reader, out CAD_Daten.Symbol.Y1))
+                                if (!Xml.ReadElementWithAttribute(reader, ref CAD_Daten.Symbol.Y1))
                                 {
                                     Result = false;
 
@@ -333,7 +333,7 @@ namespace MISC
                                 break;
 
                             case "X2":
-                                if (!Xml.ReadElementWithAttribute(reader, out CAD_Daten.Symbol.X2))
+                                if (!Xml.ReadElementWithAttribute(reader, ref CAD_Daten.Symbol.X2))
                                 {
                                     Result = false;
 
@@ -341,7 +341,7 @@ namespace MISC
                                 break;
 
                             case "Y2":
-                                if (!Xml.ReadElementWithAttribute(reader, out CAD_Daten.Symbol.Y2))
+                                if (!Xml.ReadElementWithAttribute(reader, ref CAD_Daten.Symbol.Y2))
                                 {
                                     Result = false;
 
@@ -349,7 +349,7 @@ namespace MISC
                                 break;
 
                             case "INFOTEXT":
-                                if (!Xml.ReadTextElement(reader, "INFOTEXT", out CAD_Daten.Symbol.InfoText))
+                                if (!Xml.ReadTextElement(reader, "INFOTEXT", ref CAD_Daten.Symbol.InfoText))
                                 {
                                     Result = false;
 
@@ -373,7 +373,7 @@ namespace MISC
                                                     // with the last value read into value (0 if none),
                                                     // so the code positions stay aligned with their
                                                     // indexes.
-                                                    if (!Xml.ReadElementWithSimpleAttribute(reader, out value))
+                                                    if (!Xml.ReadElementWithSimpleAttribute(reader, ref value))
                                                     {
                                                         Result = false;
 

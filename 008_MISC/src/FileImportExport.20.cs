@@ -358,10 +358,10 @@ namespace MISC
                             case "CADOBJECTS":
                                 // A failed read clears result, but the loop keeps reading the
                                 // remaining elements.
-                                if (!Xml.ReadElementWithSimpleAttribute(xmlreader, out NumberOfCADObjects)) result = false;
+                                if (!Xml.ReadElementWithSimpleAttribute(xmlreader, ref NumberOfCADObjects)) result = false;
                                 break;
                             case "SYMBOLFILEVERSION":
-                                if (!Xml.ReadElementWithSimpleAttribute(xmlreader, out SymbolActFileVersion))
+                                if (!Xml.ReadElementWithSimpleAttribute(xmlreader, ref SymbolActFileVersion))
                                 {
                                     result = false;
                                     SymbolActFileVersion = 802;

@@ -7,7 +7,6 @@ using System.Xml.XPath;
 using STRUDAT;
 using Sprache_nccad;
 using System.Globalization;
-using CM_M;
 
 namespace MISC
 {

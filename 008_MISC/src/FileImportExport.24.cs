@@ -35,7 +35,7 @@ namespace MISC
                             switch (reader.Name.ToUpper(System.Globalization.CultureInfo.InvariantCulture))
                             {
                                 case "FILENAME":
-                                    if (!Xml.ReadTextElement(reader, "FILENAME", out ImageFileName))
+                                    if (!Xml.ReadTextElement(reader, "FILENAME", ref ImageFileName))
                                     {
                                         // A failure is kept but reading goes on, so a later
                                         // success cannot clear it.
@@ -43,7 +43,7 @@ namespace MISC
                                     }
                                     break;
                                 case "IMAGE":
-                                    if (!Xml.ReadBitmap(reader, "IMAGE", out bmp))
+                                    if (!Xml.ReadBitmap(reader, "IMAGE", ref bmp))
                                     {
                                         ErrorOccured = false;
                                     }
@@ -125,7 +125,7 @@ namespace MISC
                                         break;
 
                                     case "PROJECT_NAME":
-                                        if (!Xml.ReadTextElement(xmlreader, "PROJECT_NAME", out DAT.A.M3DCABprojekt[0].ProjektName))
+                                        if (!Xml.ReadTextElement(xmlreader, "PROJECT_NAME", ref DAT.A.M3DCABprojekt[0].ProjektName))
                                         {
                                             ErrorOccured = false;
                                         }
@@ -133,7 +133,7 @@ namespace MISC
                                         break;
 
                                     case "PROJECT_TYPE":
-                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, out DAT.A.M3DCABprojekt[0].Projekttyp))
+                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, ref DAT.A.M3DCABprojekt[0].Projekttyp))
                                         {
                                             ErrorOccured = false;
                                         }
@@ -141,7 +141,7 @@ namespace MISC
                                         break;
 
                                     case "PICTURES_NUMBER":
-                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, out DAT.A.M3DCABprojekt[0].BilderAnzahl))
+                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, ref DAT.A.M3DCABprojekt[0].BilderAnzahl))
                                         {
                                             ErrorOccured = false;
                                         }
@@ -149,7 +149,7 @@ namespace MISC
                                         break;
 
                                     case "PICTURE_PATH":
-                                        if (!Xml.ReadTextElement(xmlreader, "PICTURE_PATH", out DAT.A.M3DCABprojekt[0].BilderSpeicherpfad))
+                                        if (!Xml.ReadTextElement(xmlreader, "PICTURE_PATH", ref DAT.A.M3DCABprojekt[0].BilderSpeicherpfad))
                                         {
                                             ErrorOccured = false;
                                         }
@@ -160,7 +160,7 @@ namespace MISC
                                     // starts empty and keeps that value if the read fails, and the
                                     // conversion still runs.
                                     case "LASER_COLOR":
-                                        if (!Xml.ReadTextElement(xmlreader, "LASER_COLOR", out laser))
+                                        if (!Xml.ReadTextElement(xmlreader, "LASER_COLOR", ref laser))
                                         {
                                             ErrorOccured = false;
                                         }
@@ -172,7 +172,7 @@ namespace MISC
                                         break;
 
                                     case "LASERPOSITION_RIGHT":
-                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, out DAT.A.M3DCABprojekt[0].LaserPositionRechts))
+                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, ref DAT.A.M3DCABprojekt[0].LaserPositionRechts))
                                         {
                                             ErrorOccured = false;
                                         }
@@ -180,7 +180,7 @@ namespace MISC
                                         break;
 
                                     case "REFERENCE_0_DEGREE":
-                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, out DAT.A.M3DCABprojekt[0].pix0gradReferenz))
+                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, ref DAT.A.M3DCABprojekt[0].pix0gradReferenz))
                                         {
                                             ErrorOccured = false;
                                         }
@@ -188,7 +188,7 @@ namespace MISC
                                         break;
 
                                     case "REFERENCE_45_DEGREE":
-                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, out DAT.A.M3DCABprojekt[0].pix45gradReferenz))
+                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, ref DAT.A.M3DCABprojekt[0].pix45gradReferenz))
                                         {
                                             ErrorOccured = false;
                                         }
@@ -196,7 +196,7 @@ namespace MISC
                                         break;
 
                                     case "SNAPSHOTMODE_AUTOMATIC":
-                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, out DAT.A.M3DCABprojekt[0].SnapshotModusAutomatisch))
+                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, ref DAT.A.M3DCABprojekt[0].SnapshotModusAutomatisch))
                                         {
                                             ErrorOccured = false;
                                         }
@@ -204,7 +204,7 @@ namespace MISC
                                         break;
 
                                     case "STEP":
-                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, out DAT.A.M3DCABprojekt[0].Step))
+                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, ref DAT.A.M3DCABprojekt[0].Step))
                                         {
                                             ErrorOccured = false;
                                         }
@@ -215,7 +215,7 @@ namespace MISC
                                         // This field uses ReadElementWithAttribute, unlike the
                                         // integer fields around it that use
                                         // ReadElementWithSimpleAttribute.
-                                        if (!Xml.ReadElementWithAttribute(xmlreader, out DAT.A.M3DCABprojekt[0].ReferenzRadius))
+                                        if (!Xml.ReadElementWithAttribute(xmlreader, ref DAT.A.M3DCABprojekt[0].ReferenzRadius))
                                         {
                                             ErrorOccured = false;
                                         }
@@ -223,7 +223,7 @@ namespace MISC
                                         break;
 
                                     case "DIFFERENCEVALUE":
-                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, out DAT.A.M3DCABprojekt[0].intDifferenzwert))
+                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, ref DAT.A.M3DCABprojekt[0].intDifferenzwert))
                                         {
                                             ErrorOccured = false;
                                         }
@@ -231,7 +231,7 @@ namespace MISC
                                         break;
 
                                     case "THRESHOLD":
-                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, out DAT.A.M3DCABprojekt[0].intSchwellwert))
+                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, ref DAT.A.M3DCABprojekt[0].intSchwellwert))
                                         {
                                             ErrorOccured = false;
                                         }
@@ -239,7 +239,7 @@ namespace MISC
                                         break;
 
                                     case "POINTDISTANCE":
-                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, out DAT.A.M3DCABprojekt[0].intReduktionsFaktor))
+                                        if (!Xml.ReadElementWithSimpleAttribute(xmlreader, ref DAT.A.M3DCABprojekt[0].intReduktionsFaktor))
                                         {
                                             ErrorOccured = false;
                                         }
@@ -458,38 +458,38 @@ namespace MISC
                             switch (reader.Name.ToUpper(System.Globalization.CultureInfo.InvariantCulture))
                             {
                                 case "CAD":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "CAD", out DAT.A.InitPfade.pCADpfad);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "CAD", ref DAT.A.InitPfade.pCADpfad);
                                     break;
                                 case "CNC":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "CNC", out DAT.A.InitPfade.pCNCpfad);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "CNC", ref DAT.A.InitPfade.pCNCpfad);
                                     break;
                                 case "DXF":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "DXF", out DAT.A.InitPfade.pDXFpfad);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "DXF", ref DAT.A.InitPfade.pDXFpfad);
                                     break;
                                 case "HPGL":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "HPGL", out DAT.A.InitPfade.pHPGLpfad);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "HPGL", ref DAT.A.InitPfade.pHPGLpfad);
                                     break;
                                 case "STL":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "STL", out DAT.A.InitPfade.pSTLpfad);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "STL", ref DAT.A.InitPfade.pSTLpfad);
                                     break;
                                 case "SURFACE":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "SURFACE", out DAT.A.InitPfade.pABTASTPfad);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "SURFACE", ref DAT.A.InitPfade.pABTASTPfad);
                                     break;
                                 case "BMP":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "BMP", out DAT.A.InitPfade.pBILDERpfad);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "BMP", ref DAT.A.InitPfade.pBILDERpfad);
                                     break;
                                 case "SYMBOL":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "SYMBOL", out DAT.A.InitPfade.pSYMBOLEpfad);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "SYMBOL", ref DAT.A.InitPfade.pSYMBOLEpfad);
                                     break;
                                 case "HELP":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "HELP", out DAT.A.InitPfade.pHILFE);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "HELP", ref DAT.A.InitPfade.pHILFE);
                                     // The help entry may name a file. Any path with an extension
                                     // is reduced to its folder, so pHILFE always ends up holding a
                                     // directory.
                                     if (Path.GetExtension(DAT.A.InitPfade.pHILFE) != string.Empty) DAT.A.InitPfade.pHILFE = Path.GetDirectoryName(DAT.A.InitPfade.pHILFE);
                                     break;
                                 case "VIDEO":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "VIDEO", out DAT.A.InitPfade.pLERNVIDEO);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "VIDEO", ref DAT.A.InitPfade.pLERNVIDEO);
                                     break;
                                 case "SCANPICTURE":
                                     // Files with IniFileVersion below 8004 store this path under
@@ -498,31 +498,31 @@ namespace MISC
                                     // folder as the SCANPROJECTS case.
                                     if (DAT.A.IniFileVersion < 8004)
                                     {
-                                        ErrorOccured = Xml.ReadTextElement(reader, "SCANPICTURE", out DAT.A.InitPfade.pS3D_SCANPROJEKTESPEICHERPFAD);
+                                        ErrorOccured = Xml.ReadTextElement(reader, "SCANPICTURE", ref DAT.A.InitPfade.pS3D_SCANPROJEKTESPEICHERPFAD);
                                     }
                                     else
                                     {
-                                        ErrorOccured = Xml.ReadTextElement(reader, "SCANPROJECTS", out DAT.A.InitPfade.pS3D_SCANPROJEKTESPEICHERPFAD);
+                                        ErrorOccured = Xml.ReadTextElement(reader, "SCANPROJECTS", ref DAT.A.InitPfade.pS3D_SCANPROJEKTESPEICHERPFAD);
                                     }
 
                                     break;
                                 case "SCANPROJECTS":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "SCANPROJECTS", out DAT.A.InitPfade.pS3D_SCANPROJEKTESPEICHERPFAD);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "SCANPROJECTS", ref DAT.A.InitPfade.pS3D_SCANPROJEKTESPEICHERPFAD);
                                     break;
                                 case "TOOLS":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "TOOLS", out DAT.A.InitPfade.pWERKZEUGE);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "TOOLS", ref DAT.A.InitPfade.pWERKZEUGE);
                                     break;
                                 case "MAKRO_BASIC":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "MAKRO_BASIC", out DAT.A.InitPfade.pMAKROS_BASIC);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "MAKRO_BASIC", ref DAT.A.InitPfade.pMAKROS_BASIC);
                                     break;
                                 case "MAKRO_INDIVIDUAL":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "MAKRO_INDIVIDUAL", out DAT.A.InitPfade.pMAKROS_INDIVIDUAL);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "MAKRO_INDIVIDUAL", ref DAT.A.InitPfade.pMAKROS_INDIVIDUAL);
                                     break;
                                 case "LICENCE":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "LICENCE", out DAT.A.InitPfade.pfnLIZENZ);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "LICENCE", ref DAT.A.InitPfade.pfnLIZENZ);
                                     break;
                                 case "SCANAPPLICATION":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "SCANAPPLICATION", out DAT.A.InitPfade.pfnS3D_SCAN3DSOFTWAREPFAD);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "SCANAPPLICATION", ref DAT.A.InitPfade.pfnS3D_SCAN3DSOFTWAREPFAD);
                                     break;
                                 // LIST, DXFLAYERORDER and CADTEMPLATE are recognised but not
                                 // consumed, so their content is read as ordinary following nodes
@@ -537,26 +537,26 @@ namespace MISC
                                     // kann keinem mehr der gerade genannten Parameter zugeordnet werden
                                     break;
                                 case "SERVICE":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "SERVICE", out DAT.A.InitPfade.pSERVICE_DATEIEN);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "SERVICE", ref DAT.A.InitPfade.pSERVICE_DATEIEN);
                                     break;
 
                                 case "PUBLIC_ROOT":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "PUBLIC_ROOT", out DAT.A.InitPfade.pPublicPathRoot);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "PUBLIC_ROOT", ref DAT.A.InitPfade.pPublicPathRoot);
                                     break;
                                 case "PUBLIC_ROOT_GLOBAL":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "PUBLIC_ROOT_GLOBAL", out DAT.A.InitPfade.pPublicPathRootGlobal);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "PUBLIC_ROOT_GLOBAL", ref DAT.A.InitPfade.pPublicPathRootGlobal);
                                     break;
                                 case "PUBLIC_ROOT_MILL":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "PUBLIC_ROOT_MILL", out DAT.A.InitPfade.pPublicPathRootMilling);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "PUBLIC_ROOT_MILL", ref DAT.A.InitPfade.pPublicPathRootMilling);
                                     break;
                                 case "PUBLIC_ROOT_PRINT":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "PUBLIC_ROOT_PRINT", out DAT.A.InitPfade.pPublicPathRootPrinting);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "PUBLIC_ROOT_PRINT", ref DAT.A.InitPfade.pPublicPathRootPrinting);
                                     break;
                                 case "PUBLIC_ROOT_SCAN":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "PUBLIC_ROOT_SCAN", out DAT.A.InitPfade.pPublicPathRootScanning);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "PUBLIC_ROOT_SCAN", ref DAT.A.InitPfade.pPublicPathRootScanning);
                                     break;
                                 case "PUBLIC_ROOT_TURN":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "PUBLIC_ROOT_TURN", out DAT.A.InitPfade.pPublicPathRootTurning);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "PUBLIC_ROOT_TURN", ref DAT.A.InitPfade.pPublicPathRootTurning);
                                     break;
                                 default:
                                     reader.Skip();
@@ -831,10 +831,10 @@ namespace MISC
                             switch (reader.Name.ToUpper(System.Globalization.CultureInfo.InvariantCulture))
                             {
                                 case "NUMBER":
-                                    ErrorOccured = Xml.ReadElementWithSimpleAttribute(reader, out num);
+                                    ErrorOccured = Xml.ReadElementWithSimpleAttribute(reader, ref num);
                                     break;
                                 case "REMARK":
-                                    ErrorOccured = Xml.ReadTextElement(reader, "REMARK", out remark);
+                                    ErrorOccured = Xml.ReadTextElement(reader, "REMARK", ref remark);
                                     // Relay numbers are 1-based, so NUMBER 1 goes to
                                     // InitRelaisText[0]. An empty remark leaves the existing label
                                     // unchanged.

@@ -47,10 +47,10 @@ namespace MISC
                             case "NUMBER":
                                 // ok holds only the result of the most recent NUMBER or REMARK
                                 // read, so each read replaces the earlier result.
-                                ok = Xml.ReadElementWithSimpleAttribute(reader, out DoutRelay);
+                                ok = Xml.ReadElementWithSimpleAttribute(reader, ref DoutRelay);
                                 break;
                             case "REMARK":
-                                ok = Xml.ReadTextElement(reader, "REMARK", out Remark);
+                                ok = Xml.ReadTextElement(reader, "REMARK", ref Remark);
                                 // NUMBER must come before REMARK in the same part, because the
                                 // relay number selects the slot. Numbers are 1-based, so NUMBER 1
                                 // fills index 0 of InitDOutRelaisText. An empty remark leaves the
@@ -173,10 +173,10 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "NUMBER":
-                                ok = Xml.ReadElementWithSimpleAttribute(reader, out DoutAxis);
+                                ok = Xml.ReadElementWithSimpleAttribute(reader, ref DoutAxis);
                                 break;
                             case "REMARK":
-                                ok = Xml.ReadTextElement(reader, "REMARK", out Remark);
+                                ok = Xml.ReadTextElement(reader, "REMARK", ref Remark);
                                 // As with the relays, NUMBER must precede REMARK, and NUMBER 1
                                 // writes index 0 of InitDOutAxisText. An empty remark keeps the
                                 // existing text.
@@ -236,13 +236,13 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "P": // get start point
-                                if (!Xml.ReadPUNKT(reader, "P", out CAD_Daten.Ellipse.P))
+                                if (!Xml.ReadPUNKT(reader, "P", ref CAD_Daten.Ellipse.P))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "CENTER": // get point 
-                                if (!Xml.ReadPUNKT(reader, "CENTER", out CAD_Daten.Ellipse.M))
+                                if (!Xml.ReadPUNKT(reader, "CENTER", ref CAD_Daten.Ellipse.M))
                                 {
                                     ok = false;
                                 }
@@ -303,12 +303,12 @@ namespace MISC
             bool FraeserType_loaded = false;
             double BevelLength = 0;
 
-            if (myIFH.ReadPrivateIniString(FileName, Section, "Name", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "Name", ref val))
             {
                 val = val.Trim();
                 DAT.A.myMillToolTemp.Name = val;
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "ToolTypIndex", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "ToolTypIndex", ref val))
            {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -348,7 +348,7 @@ namespace MISC
                         DAT.A.myMillToolTemp.myMillToolGeo.Fraesertyp = 7; 
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "ShaftTypeIndex", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "ShaftTypeIndex", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -356,7 +356,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Schaftart = myStringUtils.StringToInt32(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "CornerRadiusType", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "CornerRadiusType", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -364,7 +364,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.EckradiusTyp = myStringUtils.StringToInt32(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "Diameter", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "Diameter", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -372,7 +372,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Durchmesser = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "TipDiameter", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "TipDiameter", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -380,7 +380,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Flachbereichdurchmesser = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "ShankDiameter", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "ShankDiameter", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -388,7 +388,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Schaftdurchmesser = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "Angle", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "Angle", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -398,7 +398,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Kegelwinkel = myStringUtils.StringToDouble(val) / 2;
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "Length", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "Length", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -406,7 +406,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Gesamtlaenge = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "GripLength", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "GripLength", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -417,7 +417,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Schaftlaenge = DAT.A.myMillToolTemp.myMillToolGeo.Gesamtlaenge - myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "BevelLength", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "BevelLength", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -427,7 +427,7 @@ namespace MISC
                     BevelLength = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FreeLength", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FreeLength", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -435,7 +435,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Achsellaenge = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "CuttingLength", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "CuttingLength", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -443,7 +443,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Schneidenlaenge = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "CornerRadius", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "CornerRadius", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -451,7 +451,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Eckradius = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "OutsideDiameter", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "OutsideDiameter", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -459,7 +459,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.AeussererDurchmesser = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "TaperAngle", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "TaperAngle", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -469,7 +469,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Kegelwinkel = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "ShoulderLength", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "ShoulderLength", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -479,7 +479,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Schulterlaenge = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FlatnessDiameter", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FlatnessDiameter", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -489,7 +489,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Flachbereichdurchmesser = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "UpperDiameter", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "UpperDiameter", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -497,7 +497,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.ObererDurchmesser = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "MaximumDiameter", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "MaximumDiameter", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -505,7 +505,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.MaxDurchmesser = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "ProfileRadius", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "ProfileRadius", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -513,7 +513,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Profilradius = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "ConvexTipRadius", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "ConvexTipRadius", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -521,7 +521,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.myMillToolGeo.Strinseitenradius = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "TipAngle", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "TipAngle", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -533,7 +533,7 @@ namespace MISC
             // depth per pass (Zustellung) and spindle speed for one roughing or finishing level.
             // Feeds are narrowed to float; the revs are parsed as Int32.
             Section = "Machining";
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftFeed", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftFeed", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -541,7 +541,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppWeich.Vorschub = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftFeedZ", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftFeedZ", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -549,7 +549,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppWeich.VorschubZ = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftDepthPart", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftDepthPart", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -557,7 +557,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppWeich.Zustellung = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftRevs", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingSoftRevs", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -565,7 +565,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppWeich.Spindeldrehzahl = myStringUtils.StringToInt32(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumFeed", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumFeed", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -573,7 +573,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppMittel.Vorschub = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumFeedZ", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumFeedZ", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -581,7 +581,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppMittel.VorschubZ = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumDepthPart", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumDepthPart", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -589,7 +589,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppMittel.Zustellung = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumRevs", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingMediumRevs", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -597,7 +597,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppMittel.Spindeldrehzahl = myStringUtils.StringToInt32(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardFeed", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardFeed", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -605,7 +605,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppHart.Vorschub = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardFeedZ", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardFeedZ", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -613,7 +613,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppHart.VorschubZ = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardDepthPart", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardDepthPart", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -621,7 +621,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppHart.Zustellung = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardRevs", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "RoughingHardRevs", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -629,7 +629,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchruppHart.Spindeldrehzahl = myStringUtils.StringToInt32(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftFeed", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftFeed", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -637,7 +637,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtWeich.Vorschub = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftFeedZ", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftFeedZ", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -645,7 +645,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtWeich.VorschubZ = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftDepthPart", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftDepthPart", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -653,7 +653,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtWeich.Zustellung = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftRevs", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingSoftRevs", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -661,7 +661,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtWeich.Spindeldrehzahl = myStringUtils.StringToInt32(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumFeed", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumFeed", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -669,7 +669,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtMittel.Vorschub = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumFeedZ", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumFeedZ", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -677,7 +677,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtMittel.VorschubZ = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumDepthPart", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumDepthPart", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -685,7 +685,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtMittel.Zustellung = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumRevs", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingMediumRevs", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -693,7 +693,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtMittel.Spindeldrehzahl = myStringUtils.StringToInt32(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardFeed", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardFeed", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -701,7 +701,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtHart.Vorschub = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardFeedZ", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardFeedZ", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -709,7 +709,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtHart.VorschubZ = (float)myStringUtils.StringToFloat(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardDepthPart", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardDepthPart", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -717,7 +717,7 @@ namespace MISC
                     DAT.A.myMillToolTemp.mySchlichtHart.Zustellung = myStringUtils.StringToDouble(val);
                 }
             }
-            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardRevs", out val))
+            if (myIFH.ReadPrivateIniString(FileName, Section, "FinishingHardRevs", ref val))
             {
                 val = val.Trim();
                 if (val.Length > 0)
@@ -780,7 +780,7 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "USE_INDIVIDUAL_PATHES":
-                                ok = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.InitPfade.UseIndividualPathes);
+                                ok = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.InitPfade.UseIndividualPathes);
                                 // The loop stops right after this element, so anything after it in
                                 // the part is not read here. The part's closing tag is then left
                                 // for the caller's reader loop.
@@ -887,25 +887,25 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "WINDOW_ENGRAVINGTEXT_LEFT": // get the Left position
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Gravur_Left))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Gravur_Left))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXT_TOP": // get the Top position
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Gravur_Top))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Gravur_Top))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXT_HEIGHT": // get the Height 
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Gravur_Height))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Gravur_Height))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXT_WIDTH": // get the Width 
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Gravur_Width))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Gravur_Width))
                                 {
                                     ok = false;
                                 }
@@ -964,25 +964,25 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "WINDOW_ENGRAVINGTEXTMAXML_LEFT": // get the Left position
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxMz_Left))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxMz_Left))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXTMAXML_TOP": // get the Top position
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxMz_Top))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxMz_Top))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXTMAXML_HEIGHT": // get the Height 
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxMz_Height))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxMz_Height))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXTMAXML_WIDTH": // get the Width 
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxMz_Width))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxMz_Width))
                                 {
                                     ok = false;
                                 }
@@ -1041,25 +1041,25 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "WINDOW_ENGRAVINGTEXTMAXSL_LEFT": // get the Left position
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxEz_Left))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxEz_Left))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXTMAXSL_TOP": // get the Top position
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxEz_Top))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxEz_Top))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXTMAXSL_HEIGHT": // get the Height 
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxEz_Height))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxEz_Height))
                                 {
                                     ok = false;
                                 }
                                 break;
                             case "WINDOW_ENGRAVINGTEXTMAXSL_WIDTH": // get the Width 
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_GravurMaxEz_Width))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_GravurMaxEz_Width))
                                 {
                                     ok = false;
                                 }

@@ -252,19 +252,19 @@ namespace MISC {
                         // locale.
                         switch(reader.Name.ToUpper(CultureInfo.InvariantCulture)) {
                             case "WINDOW_TERMINATIONPART_LEFT":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Abschluss_Left)) retvalue = false;
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Abschluss_Left)) retvalue = false;
                             break;
 
                             case "WINDOW_TERMINATIONPART_TOP":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Abschluss_Top)) retvalue = false;
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Abschluss_Top)) retvalue = false;
                             break;
 
                             case "WINDOW_TERMINATIONPART_HEIGHT":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Abschluss_Height)) retvalue = false;
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Abschluss_Height)) retvalue = false;
                             break;
 
                             case "WINDOW_TERMINATIONPART_WIDTH":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.Window_Abschluss_Width)) retvalue = false;
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.Window_Abschluss_Width)) retvalue = false;
                             break;
 
                             default:
@@ -362,19 +362,19 @@ namespace MISC {
                                 // Unlike ReadTerminationpart, each read overwrites retvalue. A
                                 // failure is therefore lost if a later element reads successfully;
                                 // only the result of the last recognised element is returned.
-                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.BaeValuesInit[10].DrehzahlMin);
+                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.BaeValuesInit[10].DrehzahlMin);
                             break;
 
                             case "MAXREVS":
-                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.BaeValuesInit[10].DrehzahlMax);
+                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.BaeValuesInit[10].DrehzahlMax);
                             break;
 
                             case "MINVOLTAGE":
-                                retvalue = Xml.ReadElementWithAttribute(reader, out DAT.A.BaeValuesInit[10].SpannungMin);
+                                retvalue = Xml.ReadElementWithAttribute(reader, ref DAT.A.BaeValuesInit[10].SpannungMin);
                             break;
 
                             case "MAXVOLTAGE":
-                                retvalue = Xml.ReadElementWithAttribute(reader, out DAT.A.BaeValuesInit[10].SpannungMax);
+                                retvalue = Xml.ReadElementWithAttribute(reader, ref DAT.A.BaeValuesInit[10].SpannungMax);
                                 // MAXVOLTAGE is clamped after it is read. Any value of zero or
                                 // below, or above the default, is replaced by the default maximum,
                                 // so a file can never raise the motor voltage above the default.
@@ -382,11 +382,11 @@ namespace MISC {
                             break;
 
                             case "ENCODERLOOPS":
-                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.BaeValuesInit[10].EncoderLoops);
+                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.BaeValuesInit[10].EncoderLoops);
                             break;
 
                             case "INTERRUPTLOOPS":
-                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.BaeValuesInit[10].InterruptLoops);
+                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.BaeValuesInit[10].InterruptLoops);
                             break;
 
                             default:
@@ -432,18 +432,18 @@ namespace MISC {
                                 // The slicer version is only taken from the file when
                                 // DevFlagSlicer_2 is set; otherwise it is forced to 0 and the
                                 // element's value is ignored.
-                                if (DAT.A.DevFlagSlicer_2) retvalue = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.InitSTL3Dslice.SlicerVersion);
+                                if (DAT.A.DevFlagSlicer_2) retvalue = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.InitSTL3Dslice.SlicerVersion);
                                 else DAT.A.InitSTL3Dslice.SlicerVersion = 0;
                             break;
 
                             case "WAYFORWARD":
                                 // ReadElementIntDouble is used for the forward and reverse travel
                                 // distances, unlike the other fields in this block.
-                                retvalue = Xml.ReadElementIntDouble(reader, out DAT.A.InitDruckParams.WegVordruecken);
+                                retvalue = Xml.ReadElementIntDouble(reader, ref DAT.A.InitDruckParams.WegVordruecken);
                             break;
 
                             case "WAYREVERSE":
-                                retvalue = Xml.ReadElementIntDouble(reader, out DAT.A.InitDruckParams.WegZurueckziehen);
+                                retvalue = Xml.ReadElementIntDouble(reader, ref DAT.A.InitDruckParams.WegZurueckziehen);
                             break;
 
                             default:
@@ -484,19 +484,19 @@ namespace MISC {
                     case XmlNodeType.Element:
                         switch(reader.Name.ToUpper(CultureInfo.InvariantCulture)) {
                             case "AD_ON":
-                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.InitDruckParams.AD_TempOK);
+                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.InitDruckParams.AD_TempOK);
                             break;
                             
                             case "AD_OFF":
-                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.InitDruckParams.AD_TempNotOK);
+                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.InitDruckParams.AD_TempNotOK);
                             break;
                             
                             case "WAITINGTIME_1":
-                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.InitDruckParams.WaitingTime_1);
+                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.InitDruckParams.WaitingTime_1);
                             break;
                             
                             case "WAITINGTIME_2":
-                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.InitDruckParams.WaitingTime_2);
+                                retvalue = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.InitDruckParams.WaitingTime_2);
                             break;
                             
                             default:

@@ -46,47 +46,47 @@ namespace MISC
                             case "NUMBER":
                                 // Every coordinate that follows goes into the slot selected here,
                                 // so NUMBER must come before the values it applies to.
-                                if (!INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out wnp_Nr))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref wnp_Nr))
                                     ok = false;
                                 break;
                             case "X":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, out prmstrct.WNPliste.WNP[wnp_Nr].X))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, ref prmstrct.WNPliste.WNP[wnp_Nr].X))
                                     ok = false;
                                 break;
                             case "Y":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, out prmstrct.WNPliste.WNP[wnp_Nr].Y))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, ref prmstrct.WNPliste.WNP[wnp_Nr].Y))
                                     ok = false;
                                 break;
                             case "Z":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, out prmstrct.WNPliste.WNP[wnp_Nr].Z))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, ref prmstrct.WNPliste.WNP[wnp_Nr].Z))
                                     ok = false;
                                 break;
                             case "A":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, out prmstrct.WNPliste.WNP[wnp_Nr].A))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, ref prmstrct.WNPliste.WNP[wnp_Nr].A))
                                     ok = false;
                                 break;
                             case "B":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, out prmstrct.WNPliste.WNP[wnp_Nr].B))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, ref prmstrct.WNPliste.WNP[wnp_Nr].B))
                                     ok = false;
                                 break;
                             case "C":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, out prmstrct.WNPliste.WNP[wnp_Nr].C))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, ref prmstrct.WNPliste.WNP[wnp_Nr].C))
                                     ok = false;
                                 break;
                             case "U":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, out prmstrct.WNPliste.WNP[wnp_Nr].U))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, ref prmstrct.WNPliste.WNP[wnp_Nr].U))
                                     ok = false;
                                 break;
                             case "V":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, out prmstrct.WNPliste.WNP[wnp_Nr].V))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, ref prmstrct.WNPliste.WNP[wnp_Nr].V))
                                     ok = false;
                                 break;
                             case "W":
-                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, out prmstrct.WNPliste.WNP[wnp_Nr].W))
+                                if (!INI_FILE_HANDLING.Xml.ReadElementFloatDouble(reader, ref prmstrct.WNPliste.WNP[wnp_Nr].W))
                                     ok = false;
                                 break;
                             case "REMARK":
-                                if (!INI_FILE_HANDLING.Xml.ReadTextElement(reader, "REMARK", out prmstrct.WNPliste.WNP[wnp_Nr].Bemerkung))
+                                if (!INI_FILE_HANDLING.Xml.ReadTextElement(reader, "REMARK", ref prmstrct.WNPliste.WNP[wnp_Nr].Bemerkung))
                                     ok = false;
                                 break;
                             default:

@@ -37,19 +37,19 @@ namespace MISC
                         {
                             case "CENTER":
                                 {
-                                    retb = Xml.ReadPUNKT(reader, "CENTER", out CAD_Daten.Punkt);
+                                    retb = Xml.ReadPUNKT(reader, "CENTER", ref CAD_Daten.Punkt);
                                     break;
                                 }
 
                             case "NC_CODE":
                                 {
-                                    retb = Xml.ReadTextElement(reader, "NC_CODE", out CAD_Daten.NCpunkt.NCcode);
+                                    retb = Xml.ReadTextElement(reader, "NC_CODE", ref CAD_Daten.NCpunkt.NCcode);
                                     break;
                                 }
 
                             case "WITHOUTPOSITION":
                                 {
-                                    retb = Xml.ReadElementWithSimpleAttribute(reader, out CAD_Daten.NCpunkt.ohnePosition);
+                                    retb = Xml.ReadElementWithSimpleAttribute(reader, ref CAD_Daten.NCpunkt.ohnePosition);
                                     break;
                                 }
 
@@ -135,7 +135,7 @@ namespace MISC
                                 // so tool1 and Tool1 also match.
                                 if (withBlock.Name.ToUpper(CultureInfo.InvariantCulture).Equals(SollName))
                                 {
-                                    retb = Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.ToolsPos[i].MagazinPos);
+                                    retb = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.ToolsPos[i].MagazinPos);
                                     break;
                                 }
                             }
@@ -204,7 +204,7 @@ namespace MISC
                                 string SollName = "TOOL" + i.ToString();
                                 if (withBlock.Name.ToUpper(CultureInfo.InvariantCulture).Equals(SollName))
                                 {
-                                    retb = Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPosEinfach[i].Length);
+                                    retb = Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPosEinfach[i].Length);
                                     break;
                                 }
                             }
@@ -270,7 +270,7 @@ namespace MISC
                                 string SollName = "TOOL" + i.ToString();
                                 if (withBlock.Name.ToUpper(CultureInfo.InvariantCulture).Equals(SollName))
                                 {
-                                    retb = Xml.ReadElementFloatDouble(reader, out DAT.A.ToolsPosEinfach[i].Size);
+                                    retb = Xml.ReadElementFloatDouble(reader, ref DAT.A.ToolsPosEinfach[i].Size);
                                     break;
                                 }
                             }
@@ -337,7 +337,7 @@ namespace MISC
                                 string SollName = "TOOL" + i.ToString();
                                 if (withBlock.Name.ToUpper(CultureInfo.InvariantCulture).Equals(SollName))
                                 {
-                                    retb = Xml.ReadTextElement(reader, SollName, out DAT.A.ToolsPosEinfach[i].Name);
+                                    retb = Xml.ReadTextElement(reader, SollName, ref DAT.A.ToolsPosEinfach[i].Name);
                                     break;
                                 }
                             }

@@ -104,35 +104,35 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "RED":
-                                if (!Xml.ReadElementWithAttribute(reader, out Werkstueckabmessungen.Werkstoff.Farbe_R))
+                                if (!Xml.ReadElementWithAttribute(reader, ref Werkstueckabmessungen.Werkstoff.Farbe_R))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "GREEN":
-                                if (!Xml.ReadElementWithAttribute(reader, out Werkstueckabmessungen.Werkstoff.Farbe_G))
+                                if (!Xml.ReadElementWithAttribute(reader, ref Werkstueckabmessungen.Werkstoff.Farbe_G))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "BLUE":
-                                if (!Xml.ReadElementWithAttribute(reader, out Werkstueckabmessungen.Werkstoff.Farbe_B))
+                                if (!Xml.ReadElementWithAttribute(reader, ref Werkstueckabmessungen.Werkstoff.Farbe_B))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "ALPHA":
-                                if (!Xml.ReadElementWithAttribute(reader, out Werkstueckabmessungen.Werkstoff.Farbe_A))
+                                if (!Xml.ReadElementWithAttribute(reader, ref Werkstueckabmessungen.Werkstoff.Farbe_A))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "NUMBER":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out Werkstueckabmessungen.Werkstoff.Werkstoffnummer))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref Werkstueckabmessungen.Werkstoff.Werkstoffnummer))
                                 {
                                     AllesOk = false;
                                 }
@@ -197,77 +197,77 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "X_MIN":
-                                if (!Xml.ReadElementWithAttribute(reader, out Werkstueckabmessungen.X_min))
+                                if (!Xml.ReadElementWithAttribute(reader, ref Werkstueckabmessungen.X_min))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "X_MAX":
-                                if (!Xml.ReadElementWithAttribute(reader, out Werkstueckabmessungen.X_max))
+                                if (!Xml.ReadElementWithAttribute(reader, ref Werkstueckabmessungen.X_max))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "Y_MIN":
-                                if (!Xml.ReadElementWithAttribute(reader, out Werkstueckabmessungen.Y_min))
+                                if (!Xml.ReadElementWithAttribute(reader, ref Werkstueckabmessungen.Y_min))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "Y_MAX":
-                                if (!Xml.ReadElementWithAttribute(reader, out Werkstueckabmessungen.Y_max))
+                                if (!Xml.ReadElementWithAttribute(reader, ref Werkstueckabmessungen.Y_max))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "Z_MIN":
-                                if (!Xml.ReadElementWithAttribute(reader, out Werkstueckabmessungen.Z_min))
+                                if (!Xml.ReadElementWithAttribute(reader, ref Werkstueckabmessungen.Z_min))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "Z_MAX":
-                                if (!Xml.ReadElementWithAttribute(reader, out Werkstueckabmessungen.Z_max))
+                                if (!Xml.ReadElementWithAttribute(reader, ref Werkstueckabmessungen.Z_max))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "OUTERDIAMETER":
-                                if (!Xml.ReadElementWithAttribute(reader, out Werkstueckabmessungen.Da))
+                                if (!Xml.ReadElementWithAttribute(reader, ref Werkstueckabmessungen.Da))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "INNERDIAMETER":
-                                if (!Xml.ReadElementWithAttribute(reader, out Werkstueckabmessungen.Di))
+                                if (!Xml.ReadElementWithAttribute(reader, ref Werkstueckabmessungen.Di))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "LENGTH":
-                                if (!Xml.ReadElementWithAttribute(reader, out Werkstueckabmessungen.Length))
+                                if (!Xml.ReadElementWithAttribute(reader, ref Werkstueckabmessungen.Length))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "CLAMPINGLENGTH":
-                                if (!Xml.ReadElementWithAttribute(reader, out Werkstueckabmessungen.Einspannlaenge))
+                                if (!Xml.ReadElementWithAttribute(reader, ref Werkstueckabmessungen.Einspannlaenge))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "OUTERCLAMPING":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out Werkstueckabmessungen.Aussenspannung))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref Werkstueckabmessungen.Aussenspannung))
                                 {
                                     AllesOk = false;
                                 }
@@ -394,7 +394,7 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "GROUP":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.Group))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.Group))
                                 {
                                     AllesOk = false;
                                 }
@@ -413,63 +413,63 @@ namespace MISC
                                 break;
 
                             case "SPINDLETYPE":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.Bearbeitungseinheit))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.Bearbeitungseinheit))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "SPINDLERPM":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.Spindeldrehzahl))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.Spindeldrehzahl))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "VOLTAGE":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.Spannung))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.Spannung))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "TOOLNUMBER":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.Werkzeugnummer))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.Werkzeugnummer))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "TOOLDIAMETER":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.Werkzeugdurchmesser))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.Werkzeugdurchmesser))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "TOOLDIAMETERCHAMBER":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.DurchmWerkzeugFase))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.DurchmWerkzeugFase))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "FEED":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.Vorschub))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.Vorschub))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "FEEDZAXIS":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.VorschubZ))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.VorschubZ))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "STARTDEPTH":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.Startwert))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.Startwert))
                                 {
                                     AllesOk = false;
                                 }
@@ -483,28 +483,28 @@ namespace MISC
                                 break;
 
                             case "TOTALDEPTH":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.Tiefe))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.Tiefe))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "INFEEDDEPTH":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.Zustellung))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.Zustellung))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "FINISHING":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.mitSchlichtgang))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.mitSchlichtgang))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "OVERSIZE":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.SchlichtenAufmass))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.SchlichtenAufmass))
                                 {
                                     AllesOk = false;
                                 }
@@ -516,7 +516,7 @@ namespace MISC
                                 // past it node by node, and the earlier value in T stays.
                                 if (DAT.A.NCCADVERSION >= 2)
                                 {
-                                    if (!Xml.ReadElementWithSimpleAttribute(reader, out T.SpindeldrehzahlSchlichten))
+                                    if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.SpindeldrehzahlSchlichten))
                                     {
                                         AllesOk = false;
                                     }
@@ -526,7 +526,7 @@ namespace MISC
                             case "FEEDFINISHING":
                                 if (DAT.A.NCCADVERSION >= 2)
                                 {
-                                    if (!Xml.ReadElementWithAttribute(reader, out T.VorschubSchlichten))
+                                    if (!Xml.ReadElementWithAttribute(reader, ref T.VorschubSchlichten))
                                     {
                                         AllesOk = false;
                                     }
@@ -534,63 +534,63 @@ namespace MISC
                                 break;
 
                             case "MACHININGINDEX":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.BearbeitungsTyp))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.BearbeitungsTyp))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "TOOLCOMPENSATIONINDEX":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.Bahnkorrektur))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.Bahnkorrektur))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "RELAYBEFORE":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.RelaisVor))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.RelaisVor))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "RELAYAFTERWARDS":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.RelaisNach))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.RelaisNach))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "DINBEFOREOPEN":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.DINvorherOffen))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.DINvorherOffen))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "DINBEFORECLOSE":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.DINvorherGeschl))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.DINvorherGeschl))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "DINAFTERWARDSOPEN":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.DINnachherOffen))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.DINnachherOffen))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "DINAFTERWARDSCLOSE":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.DINnachherGeschl))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.DINnachherGeschl))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "INTERGROUPORDERNR":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.InterGroupOrderNr))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.InterGroupOrderNr))
                                 {
                                     AllesOk = false;
                                 }
@@ -606,98 +606,98 @@ namespace MISC
                                 break;
 
                             case "SAFETYDISTANCE":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.SichAbstand))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.SichAbstand))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "SAFETYDISTANCEZ":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.SichAbstandZ))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.SichAbstandZ))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "SHIFT":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.Versatz))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.Versatz))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "OVERLAPPINGFACTOR":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.FillULFaktor))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.FillULFaktor))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "ANGLE":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.FillWinkel))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.FillWinkel))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "SKINTHICKNESS":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.SchlichtHoeheRadZustellung))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.SchlichtHoeheRadZustellung))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "GOBACKMEASURE":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.Rueckstellmass))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.Rueckstellmass))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "STOPMANOP":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.STOPHandb))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.STOPHandb))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "PULSESPACING":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.Pulsabstand))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.Pulsabstand))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "PULSEFUNCTIONACTIVE":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.PulsfunktionAktiv))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.PulsfunktionAktiv))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "DEPTHCONTROLLING":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.Tiefenregelung))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.Tiefenregelung))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "POCKETWITHISLAND":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.TascheMitInseln))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.TascheMitInseln))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "SHIFTZEROPOINT":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.ZNullpunktVersch))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.ZNullpunktVersch))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "RPMUAXIS":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.DrehzahlU_Schruppen))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.DrehzahlU_Schruppen))
                                 {
                                     AllesOk = false;
                                 }
@@ -715,7 +715,7 @@ namespace MISC
                             case "RPMUAXISFINISHING":
                                 if (DAT.A.NCCADVERSION >= 2)
                                 {
-                                    if (!Xml.ReadElementWithSimpleAttribute(reader, out T.DrehzahlU_Schlichten))
+                                    if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.DrehzahlU_Schlichten))
                                     {
                                         AllesOk = false;
                                     }
@@ -732,105 +732,105 @@ namespace MISC
                                 break;
 
                             case "HELIX":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.HelixEintauchen))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.HelixEintauchen))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "APPROACHLEAVE":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.AnAbfahren))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.AnAbfahren))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "DRIVEINOVERLAPFACTOR":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.UeberlappFakEintauchen))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.UeberlappFakEintauchen))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "WITHZEROPOINT":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.MitNullpunkt))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.MitNullpunkt))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "ZEROPOINTNUMBER":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.Nullpunktnummer))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.Nullpunktnummer))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "ANGLEU":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.WinkelU))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.WinkelU))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "FEEDUAXIS":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.VorschubU))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.VorschubU))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "ANGLEB":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.WinkelB))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.WinkelB))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "FEEDBAXIS":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.VorschubB))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.VorschubB))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "AXISSWAP":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.Achsentausch))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.Achsentausch))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "DISPENSINGRELAYBEFORE":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.DosRelVor))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.DosRelVor))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "INTERVALTIMEON":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.DosierZeit))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.DosierZeit))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "INTERVALTIMEOFF":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.DWarteZeit))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.DWarteZeit))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "REDUCTIONVALUE":
-                                if (!Xml.ReadElementWithAttribute(reader, out T.Reduzierwert))
+                                if (!Xml.ReadElementWithAttribute(reader, ref T.Reduzierwert))
                                 {
                                     AllesOk = false;
                                 }
                                 break;
 
                             case "DWELLTIME":
-                                if (!Xml.ReadElementWithSimpleAttribute(reader, out T.Verweilzeit))
+                                if (!Xml.ReadElementWithSimpleAttribute(reader, ref T.Verweilzeit))
                                 {
                                     AllesOk = false;
                                 }
@@ -881,7 +881,7 @@ namespace MISC
         {
             string Str = "";
 
-            bool AllesOk = INI_FILE_HANDLING.Xml.ReadTextElement(reader, Name, out Str);
+            bool AllesOk = INI_FILE_HANDLING.Xml.ReadTextElement(reader, Name, ref Str);
 
             Bearbeitungsrichtung = (int)Strukturen.ENUM_BEARBRICHTUNG.Rechts_Gleich;
             if (Str.Equals("CW"))

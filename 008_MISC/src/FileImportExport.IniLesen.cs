@@ -43,9 +43,9 @@ namespace MISC
         private static bool IniWert(XmlReader reader, ref byte Feld) { double d; if (!IniZahl(reader, out d)) return false; Feld = (byte)Math.Round(d); return true; }
         private static bool IniWert(XmlReader reader, ref long Feld) { double d; if (!IniZahl(reader, out d)) return false; Feld = (long)Math.Round(d); return true; }
         private static bool IniWert(XmlReader reader, ref decimal Feld) { double d; if (!IniZahl(reader, out d)) return false; Feld = (decimal)d; return true; }
-        private static bool IniWert(XmlReader reader, ref float Feld) { float f; if (IniAttribut(reader) == null || !Xml.ReadElementWithAttribute(reader, out f)) return false; Feld = f; return true; }
-        private static bool IniWert(XmlReader reader, ref double Feld) { double f; if (IniAttribut(reader) == null || !Xml.ReadElementWithAttribute(reader, out f)) return false; Feld = f; return true; }
-        private static bool IniWert(XmlReader reader, ref DateTime Feld) { DateTime f; if (!Xml.ReadElementWithAttribute(reader, out f)) return false; Feld = f; return true; }
+        private static bool IniWert(XmlReader reader, ref float Feld) { float f = 0; if (IniAttribut(reader) == null || !Xml.ReadElementWithAttribute(reader, ref f)) return false; Feld = f; return true; }
+        private static bool IniWert(XmlReader reader, ref double Feld) { double f = 0; if (IniAttribut(reader) == null || !Xml.ReadElementWithAttribute(reader, ref f)) return false; Feld = f; return true; }
+        private static bool IniWert(XmlReader reader, ref DateTime Feld) { DateTime f = new DateTime(); if (!Xml.ReadElementWithAttribute(reader, ref f)) return false; Feld = f; return true; }
         private static bool IniWert(XmlReader reader, ref bool Feld)
         {
             string v = IniAttribut(reader);
@@ -56,9 +56,9 @@ namespace MISC
 
         private static bool IniText(XmlReader reader, ref string Feld)
         {
-            string t;
+            string t = "";
             if (reader.IsEmptyElement) return false;
-            bool ok = Xml.ReadTextElement(reader, reader.Name, out t);
+            bool ok = Xml.ReadTextElement(reader, reader.Name, ref t);
             if (ok) Feld = t;
             return ok;
         }

@@ -103,7 +103,7 @@ namespace MISC
             if (CheckIniFileType(PathFilename, ref ErrorCode) > 0)
                 LoadIniXMLFile(PathFilename);
             else
-                IFH.LoadIniFile(PathFilename, 65535u, out ErrorCode);
+                IFH.LoadIniFile(PathFilename, 65535u, ref ErrorCode);
             UebernahmeIniWerte();
         }
 

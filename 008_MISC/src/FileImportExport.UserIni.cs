@@ -16,10 +16,10 @@ namespace MISC
             int l = Left, t = Top, h = Height, w = Width;
             bool ok = ReadChildElements(reader, Name, n =>
             {
-                if (n == Prefix + "_LEFT") return Xml.ReadElementWithSimpleAttribute(reader, out l);
-                if (n == Prefix + "_TOP") return Xml.ReadElementWithSimpleAttribute(reader, out t);
-                if (n == Prefix + "_HEIGHT") return Xml.ReadElementWithSimpleAttribute(reader, out h);
-                if (n == Prefix + "_WIDTH") return Xml.ReadElementWithSimpleAttribute(reader, out w);
+                if (n == Prefix + "_LEFT") return Xml.ReadElementWithSimpleAttribute(reader, ref l);
+                if (n == Prefix + "_TOP") return Xml.ReadElementWithSimpleAttribute(reader, ref t);
+                if (n == Prefix + "_HEIGHT") return Xml.ReadElementWithSimpleAttribute(reader, ref h);
+                if (n == Prefix + "_WIDTH") return Xml.ReadElementWithSimpleAttribute(reader, ref w);
                 return null;
             });
             Left = l; Top = t; Height = h; Width = w;

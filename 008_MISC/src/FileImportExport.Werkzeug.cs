@@ -78,15 +78,15 @@ namespace MISC
         /// </summary>
         public static bool LoadTurningToolDesc(string FileName)
         {
-            string val;
+            string val = "";
             StringUtils su = new StringUtils();
             DAT.LatheTool T = DAT.A.myLatheToolTemp;
             bool ok = false;
-            if (myIFH.ReadPrivateIniString(FileName, "Tool", "Name", out val)) { T.Name = val.Trim(); ok = true; }
+            if (myIFH.ReadPrivateIniString(FileName, "Tool", "Name", ref val)) { T.Name = val.Trim(); ok = true; }
             Func<string, double, double> Zahl = (Key, Alt) =>
             {
-                string v;
-                if (myIFH.ReadPrivateIniString(FileName, "Tool", Key, out v) && v.Trim().Length > 0) { ok = true; return su.StringToDouble(v.Trim()); }
+                string v = "";
+                if (myIFH.ReadPrivateIniString(FileName, "Tool", Key, ref v) && v.Trim().Length > 0) { ok = true; return su.StringToDouble(v.Trim()); }
                 return Alt;
             };
             T.myLatheToolGeo.Angle1 = Zahl("Angle1", T.myLatheToolGeo.Angle1);
@@ -113,8 +113,8 @@ namespace MISC
         /// </summary>
         private static bool ReadTurningDir(XmlReader reader, string Name, out int DrehrichtungU)
         {
-            string Str;
-            bool ok = Xml.ReadTextElement(reader, Name, out Str);
+            string Str = "";
+            bool ok = Xml.ReadTextElement(reader, Name, ref Str);
             DrehrichtungU = DAT.eTurningDirectionU.cTurningDirection_CW;
             if (Str.Equals("CCW")) DrehrichtungU = DAT.eTurningDirectionU.cTurningDirection_CCW;
             return ok;

@@ -57,8 +57,8 @@ namespace MISC
         /// <summary>A value written through the float overload (ints such as colours and flags).</summary>
         private static bool ReadIntWrittenAsFloat(XmlReader reader, out int Value)
         {
-            float f;
-            bool ok = Xml.ReadElementWithAttribute(reader, out f);
+            float f = 0;
+            bool ok = Xml.ReadElementWithAttribute(reader, ref f);
             Value = (int)Math.Round(f);
             return ok;
         }
@@ -73,7 +73,7 @@ namespace MISC
                 if (n != "P") return null;
                 if (p.Points.P == null) p.Points.P = new Strukturen.PUNKT[k + 1];
                 if (k >= p.Points.P.Length) Array.Resize(ref p.Points.P, k + 1);
-                return Xml.ReadPUNKT(reader, "P", out p.Points.P[k++]);
+                return Xml.ReadPUNKT(reader, "P", ref p.Points.P[k++]);
             });
             p.LastIndex = k - 1;
             Poly = p;
@@ -86,8 +86,8 @@ namespace MISC
             switch (n)
             {
                 case "NUMBEROFPOINTS":
-                    int Anzahl;
-                    bool ok = Xml.ReadElementWithSimpleAttribute(reader, out Anzahl);
+                    int Anzahl = 0;
+                    bool ok = Xml.ReadElementWithSimpleAttribute(reader, ref Anzahl);
                     Poly.LastIndex = Anzahl - 1;
                     Poly.Points.P = new Strukturen.PUNKT[Math.Max(Anzahl, 0)];
                     return ok;
@@ -102,17 +102,17 @@ namespace MISC
         {
             switch (n)
             {
-                case "P1": return Xml.ReadPUNKT(reader, "P1", out R.P1);
-                case "P2": return Xml.ReadPUNKT(reader, "P2", out R.P2);
-                case "P3": return Xml.ReadPUNKT(reader, "P3", out R.P3);
-                case "P4": return Xml.ReadPUNKT(reader, "P4", out R.P4);
-                case "CENTER": return Xml.ReadPUNKT(reader, "CENTER", out R.Mittelpunkt);
-                case "CENTERROTATE": return Xml.ReadPUNKT(reader, "CENTERROTATE", out R.MittelpunktVorDrehen);
-                case "LENGTH": return Xml.ReadElementWithAttribute(reader, out R.Laenge);
-                case "WIDTH": return Xml.ReadElementWithAttribute(reader, out R.Breite);
-                case "ANGLE1": return Xml.ReadElementWithAttribute(reader, out R.Winkel1);
-                case "ANGLE2": return Xml.ReadElementWithAttribute(reader, out R.Winkel2);
-                case "ANGLEROTATED": return Xml.ReadElementWithAttribute(reader, out R.GradWinkel);
+                case "P1": return Xml.ReadPUNKT(reader, "P1", ref R.P1);
+                case "P2": return Xml.ReadPUNKT(reader, "P2", ref R.P2);
+                case "P3": return Xml.ReadPUNKT(reader, "P3", ref R.P3);
+                case "P4": return Xml.ReadPUNKT(reader, "P4", ref R.P4);
+                case "CENTER": return Xml.ReadPUNKT(reader, "CENTER", ref R.Mittelpunkt);
+                case "CENTERROTATE": return Xml.ReadPUNKT(reader, "CENTERROTATE", ref R.MittelpunktVorDrehen);
+                case "LENGTH": return Xml.ReadElementWithAttribute(reader, ref R.Laenge);
+                case "WIDTH": return Xml.ReadElementWithAttribute(reader, ref R.Breite);
+                case "ANGLE1": return Xml.ReadElementWithAttribute(reader, ref R.Winkel1);
+                case "ANGLE2": return Xml.ReadElementWithAttribute(reader, ref R.Winkel2);
+                case "ANGLEROTATED": return Xml.ReadElementWithAttribute(reader, ref R.GradWinkel);
                 case "FLAGREFPOINT": return ReadIntWrittenAsFloat(reader, out R.Flag_BP);
             }
             return null;
@@ -123,16 +123,16 @@ namespace MISC
         {
             switch (n)
             {
-                case "FONTNUMBER": return Xml.ReadElementWithSimpleAttribute(reader, out T.FontNo);
-                case "FLIPPED": return Xml.ReadElementWithSimpleAttribute(reader, out T.MirrorFlag);
-                case "HSPACING": return Xml.ReadElementWithSimpleAttribute(reader, out T.HSpacing);
-                case "FONTHEIGHT": return Xml.ReadElementWithAttribute(reader, out T.FontHeight);
-                case "FONTANGLE": return Xml.ReadElementWithAttribute(reader, out T.FontAngle);
-                case "FONTNAME": return Xml.ReadTextElement(reader, "FONTNAME", out T.FontName);
-                case "TEXT": return Xml.ReadTextElement(reader, "TEXT", out T.Text);
-                case "TEXTALIGN": return Xml.ReadElementWithSimpleAttribute(reader, out T.TextAlign);
-                case "NUMLINES": return Xml.ReadElementWithSimpleAttribute(reader, out T.NumLines);
-                case "LINEHEIGHT": return Xml.ReadElementWithAttribute(reader, out T.LineHeight);
+                case "FONTNUMBER": return Xml.ReadElementWithSimpleAttribute(reader, ref T.FontNo);
+                case "FLIPPED": return Xml.ReadElementWithSimpleAttribute(reader, ref T.MirrorFlag);
+                case "HSPACING": return Xml.ReadElementWithSimpleAttribute(reader, ref T.HSpacing);
+                case "FONTHEIGHT": return Xml.ReadElementWithAttribute(reader, ref T.FontHeight);
+                case "FONTANGLE": return Xml.ReadElementWithAttribute(reader, ref T.FontAngle);
+                case "FONTNAME": return Xml.ReadTextElement(reader, "FONTNAME", ref T.FontName);
+                case "TEXT": return Xml.ReadTextElement(reader, "TEXT", ref T.Text);
+                case "TEXTALIGN": return Xml.ReadElementWithSimpleAttribute(reader, ref T.TextAlign);
+                case "NUMLINES": return Xml.ReadElementWithSimpleAttribute(reader, ref T.NumLines);
+                case "LINEHEIGHT": return Xml.ReadElementWithAttribute(reader, ref T.LineHeight);
             }
             return null;
         }
@@ -147,12 +147,12 @@ namespace MISC
             if (!DAT.A.DevFlagGravurtextMitZahlenfolge) return null;
             switch (n)
             {
-                case "GRAVURTEXTMITZAEHLER": return Xml.ReadElementWithSimpleAttribute(reader, out T.GravurtextMitZaehler);
-                case "STARTZAHL": return Xml.ReadElementWithSimpleAttribute(reader, out T.Startzahl);
-                case "SCHRITTWEITE": return Xml.ReadElementWithSimpleAttribute(reader, out T.Schrittweite);
-                case "ZAHLENFOLGEAKTIV": return Xml.ReadElementWithSimpleAttribute(reader, out T.ZahlenfolgeAktiv);
+                case "GRAVURTEXTMITZAEHLER": return Xml.ReadElementWithSimpleAttribute(reader, ref T.GravurtextMitZaehler);
+                case "STARTZAHL": return Xml.ReadElementWithSimpleAttribute(reader, ref T.Startzahl);
+                case "SCHRITTWEITE": return Xml.ReadElementWithSimpleAttribute(reader, ref T.Schrittweite);
+                case "ZAHLENFOLGEAKTIV": return Xml.ReadElementWithSimpleAttribute(reader, ref T.ZahlenfolgeAktiv);
                 case "ZAEHLERSTAND":
-                    bool ok = Xml.ReadElementWithSimpleAttribute(reader, out T.Zaehlerstand);
+                    bool ok = Xml.ReadElementWithSimpleAttribute(reader, ref T.Zaehlerstand);
                     if (ok)
                     {
                         T.LetztGraviert = T.LetzteNumSim = T.Zaehlerstand;
@@ -180,19 +180,19 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "NAME": return Xml.ReadTextElement(reader, "NAME", out c.TreeName);
-                    case "DOCUMENTATION": return Xml.ReadElementWithSimpleAttribute(reader, out c.Dokumentation);
-                    case "VISIBLE": return Xml.ReadElementWithSimpleAttribute(reader, out c.Visible);
-                    case "LOCKED": return Xml.ReadElementWithSimpleAttribute(reader, out c.Gesperrt);
-                    case "OBJECTS": return Xml.ReadElementWithSimpleAttribute(reader, out c.Objekte);
+                    case "NAME": return Xml.ReadTextElement(reader, "NAME", ref c.TreeName);
+                    case "DOCUMENTATION": return Xml.ReadElementWithSimpleAttribute(reader, ref c.Dokumentation);
+                    case "VISIBLE": return Xml.ReadElementWithSimpleAttribute(reader, ref c.Visible);
+                    case "LOCKED": return Xml.ReadElementWithSimpleAttribute(reader, ref c.Gesperrt);
+                    case "OBJECTS": return Xml.ReadElementWithSimpleAttribute(reader, ref c.Objekte);
                     case "COLOR": return ReadIntWrittenAsFloat(reader, out c.Color);
-                    case "ORIGIN": return Xml.ReadPUNKT(reader, "ORIGIN", out c.Origin);
-                    case "LINESTYLE": return Xml.ReadElementWithSimpleAttribute(reader, out c.CAD_Linienart);
-                    case "LINESIZE": return Xml.ReadElementWithSimpleAttribute(reader, out c.CAD_Linienbreite);
-                    case "VISIBLETREE": return Xml.ReadElementWithSimpleAttribute(reader, out c.nichtImBaumAnzeigen);
-                    case "PLANENR": return Xml.ReadElementWithSimpleAttribute(reader, out c.EbeneNr);
-                    case "ISSYMBOL": return Xml.ReadElementWithSimpleAttribute(reader, out c.IstSymbol);
-                    case "COLLAPSED": return Xml.ReadElementWithSimpleAttribute(reader, out c.Collapsed);
+                    case "ORIGIN": return Xml.ReadPUNKT(reader, "ORIGIN", ref c.Origin);
+                    case "LINESTYLE": return Xml.ReadElementWithSimpleAttribute(reader, ref c.CAD_Linienart);
+                    case "LINESIZE": return Xml.ReadElementWithSimpleAttribute(reader, ref c.CAD_Linienbreite);
+                    case "VISIBLETREE": return Xml.ReadElementWithSimpleAttribute(reader, ref c.nichtImBaumAnzeigen);
+                    case "PLANENR": return Xml.ReadElementWithSimpleAttribute(reader, ref c.EbeneNr);
+                    case "ISSYMBOL": return Xml.ReadElementWithSimpleAttribute(reader, ref c.IstSymbol);
+                    case "COLLAPSED": return Xml.ReadElementWithSimpleAttribute(reader, ref c.Collapsed);
                     case "CAMDATA": return ReadCAMDATA(reader, "CAMDATA", ref c.Technologie, ref Erreicht);
                 }
                 return null;
@@ -211,11 +211,11 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "P1": return Xml.ReadPUNKT(reader, "P1", out c.Gerade.P1);
-                    case "P2": return Xml.ReadPUNKT(reader, "P2", out c.Gerade.P2);
-                    case "CENTER": return Xml.ReadPUNKT(reader, "CENTER", out c.Gerade.M);
-                    case "LENGTH": return Xml.ReadElementWithAttribute(reader, out c.Gerade.L);
-                    case "ANGLE": return Xml.ReadElementWithAttribute(reader, out c.Gerade.GradWinkel);
+                    case "P1": return Xml.ReadPUNKT(reader, "P1", ref c.Gerade.P1);
+                    case "P2": return Xml.ReadPUNKT(reader, "P2", ref c.Gerade.P2);
+                    case "CENTER": return Xml.ReadPUNKT(reader, "CENTER", ref c.Gerade.M);
+                    case "LENGTH": return Xml.ReadElementWithAttribute(reader, ref c.Gerade.L);
+                    case "ANGLE": return Xml.ReadElementWithAttribute(reader, ref c.Gerade.GradWinkel);
                     case "COMMONDATA": return ReadCOMMONDATA(reader, ref c, ref Erreicht);
                 }
                 return null;
@@ -249,10 +249,10 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "SP1": return Xml.ReadPUNKT(reader, "SP1", out c.Langloch.SP1);
-                    case "SP2": return Xml.ReadPUNKT(reader, "SP2", out c.Langloch.SP2);
-                    case "EP1": return Xml.ReadPUNKT(reader, "EP1", out c.Langloch.EP1);
-                    case "EP2": return Xml.ReadPUNKT(reader, "EP2", out c.Langloch.EP2);
+                    case "SP1": return Xml.ReadPUNKT(reader, "SP1", ref c.Langloch.SP1);
+                    case "SP2": return Xml.ReadPUNKT(reader, "SP2", ref c.Langloch.SP2);
+                    case "EP1": return Xml.ReadPUNKT(reader, "EP1", ref c.Langloch.EP1);
+                    case "EP2": return Xml.ReadPUNKT(reader, "EP2", ref c.Langloch.EP2);
                     case "COMMONDATA": return ReadCOMMONDATA(reader, ref c, ref Erreicht);
                 }
                 return ReadRechteckChild(reader, n, ref c.Rechteck);
@@ -271,13 +271,13 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "CENTER": return Xml.ReadPUNKT(reader, "CENTER", out c.KreisBogen.M);
-                    case "P1": return Xml.ReadPUNKT(reader, "P1", out c.KreisBogen.Startpunkt);
-                    case "P2": return Xml.ReadPUNKT(reader, "P2", out c.KreisBogen.Endpunkt);
-                    case "RADIUS": return Xml.ReadElementWithAttribute(reader, out c.KreisBogen.Radius);
-                    case "ANGLE1": return Xml.ReadElementWithAttribute(reader, out c.KreisBogen.Startwinkel);
-                    case "ANGLE2": return Xml.ReadElementWithAttribute(reader, out c.KreisBogen.Endwinkel);
-                    case "CENTRALANGLE": return Xml.ReadElementWithAttribute(reader, out c.KreisBogen.Zentriwinkel);
+                    case "CENTER": return Xml.ReadPUNKT(reader, "CENTER", ref c.KreisBogen.M);
+                    case "P1": return Xml.ReadPUNKT(reader, "P1", ref c.KreisBogen.Startpunkt);
+                    case "P2": return Xml.ReadPUNKT(reader, "P2", ref c.KreisBogen.Endpunkt);
+                    case "RADIUS": return Xml.ReadElementWithAttribute(reader, ref c.KreisBogen.Radius);
+                    case "ANGLE1": return Xml.ReadElementWithAttribute(reader, ref c.KreisBogen.Startwinkel);
+                    case "ANGLE2": return Xml.ReadElementWithAttribute(reader, ref c.KreisBogen.Endwinkel);
+                    case "CENTRALANGLE": return Xml.ReadElementWithAttribute(reader, ref c.KreisBogen.Zentriwinkel);
                     case "COMMONDATA": return ReadCOMMONDATA(reader, ref c, ref Erreicht);
                 }
                 return null;
@@ -295,13 +295,13 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "STARTPUNKT": return Xml.ReadPUNKT(reader, "STARTPUNKT", out c.KreisBogen.Startpunkt);
-                    case "ENDPUNKT": return Xml.ReadPUNKT(reader, "ENDPUNKT", out c.KreisBogen.Endpunkt);
-                    case "M": return Xml.ReadPUNKT(reader, "M", out c.KreisBogen.M);
-                    case "RADIUS": return Xml.ReadElementWithAttribute(reader, out c.KreisBogen.Radius);
-                    case "STARTWINKEL": return Xml.ReadElementWithAttribute(reader, out c.KreisBogen.Startwinkel);
-                    case "ENDWINKEL": return Xml.ReadElementWithAttribute(reader, out c.KreisBogen.Endwinkel);
-                    case "ZENTRIWINKEL": return Xml.ReadElementWithAttribute(reader, out c.KreisBogen.Zentriwinkel);
+                    case "STARTPUNKT": return Xml.ReadPUNKT(reader, "STARTPUNKT", ref c.KreisBogen.Startpunkt);
+                    case "ENDPUNKT": return Xml.ReadPUNKT(reader, "ENDPUNKT", ref c.KreisBogen.Endpunkt);
+                    case "M": return Xml.ReadPUNKT(reader, "M", ref c.KreisBogen.M);
+                    case "RADIUS": return Xml.ReadElementWithAttribute(reader, ref c.KreisBogen.Radius);
+                    case "STARTWINKEL": return Xml.ReadElementWithAttribute(reader, ref c.KreisBogen.Startwinkel);
+                    case "ENDWINKEL": return Xml.ReadElementWithAttribute(reader, ref c.KreisBogen.Endwinkel);
+                    case "ZENTRIWINKEL": return Xml.ReadElementWithAttribute(reader, ref c.KreisBogen.Zentriwinkel);
                 }
                 return null;
             });
@@ -333,7 +333,7 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "CENTER": return Xml.ReadPUNKT(reader, "CENTER", out c.Punkt);
+                    case "CENTER": return Xml.ReadPUNKT(reader, "CENTER", ref c.Punkt);
                     case "COMMONDATA": return ReadCOMMONDATA(reader, ref c, ref Erreicht);
                 }
                 return null;
@@ -371,7 +371,7 @@ namespace MISC
                 switch (n)
                 {
                     case "CENTER":
-                        bool r = Xml.ReadPUNKT(reader, "CENTER", out DAT.A.CAD_Daten[FileNr][i].Bohrung.M);
+                        bool r = Xml.ReadPUNKT(reader, "CENTER", ref DAT.A.CAD_Daten[FileNr][i].Bohrung.M);
                         DAT.A.CAD_Daten[FileNr][i].Punkt = DAT.A.CAD_Daten[FileNr][i].Bohrung.M;
                         return r;
                     case "COMMONDATA": return ReadCOMMONDATA(reader, ref DAT.A.CAD_Daten[FileNr][i], ref Erreicht);
@@ -391,8 +391,8 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "P1": return Xml.ReadPUNKT(reader, "P1", out DAT.A.CAD_Daten[FileNr][i].Rechteck.P1);
-                    case "ANGLE": return Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Rechteck.Winkel1);
+                    case "P1": return Xml.ReadPUNKT(reader, "P1", ref DAT.A.CAD_Daten[FileNr][i].Rechteck.P1);
+                    case "ANGLE": return Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Rechteck.Winkel1);
                     case "COMMONDATA": return ReadCOMMONDATA(reader, ref DAT.A.CAD_Daten[FileNr][i], ref Erreicht);
                 }
                 return ReadSchriftChild(reader, n, ref DAT.A.CAD_Daten[FileNr][i].GravurText)
@@ -452,17 +452,17 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "P1": return Xml.ReadPUNKT(reader, "P1", out DAT.A.CAD_Daten[FileNr][i].Rechteck.P1);
-                    case "ANGLE": return Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Rechteck.Winkel1);
-                    case "X1": return Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Bemassung.x1);
-                    case "Y1": return Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Bemassung.y1);
-                    case "X2": return Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Bemassung.x2);
-                    case "Y2": return Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Bemassung.y2);
-                    case "X3": return Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Bemassung.x3);
-                    case "Y3": return Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Bemassung.y3);
-                    case "ANGLEDIM": return Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Bemassung.Winkel);
-                    case "ANGLE1": return Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Bemassung.Winkel1);
-                    case "ANGLE2": return Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Bemassung.Winkel2);
+                    case "P1": return Xml.ReadPUNKT(reader, "P1", ref DAT.A.CAD_Daten[FileNr][i].Rechteck.P1);
+                    case "ANGLE": return Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Rechteck.Winkel1);
+                    case "X1": return Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Bemassung.x1);
+                    case "Y1": return Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Bemassung.y1);
+                    case "X2": return Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Bemassung.x2);
+                    case "Y2": return Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Bemassung.y2);
+                    case "X3": return Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Bemassung.x3);
+                    case "Y3": return Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Bemassung.y3);
+                    case "ANGLEDIM": return Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Bemassung.Winkel);
+                    case "ANGLE1": return Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Bemassung.Winkel1);
+                    case "ANGLE2": return Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Bemassung.Winkel2);
                     case "COMMONDATA": return ReadCOMMONDATA(reader, ref DAT.A.CAD_Daten[FileNr][i], ref Erreicht);
                 }
                 return ReadSchriftChild(reader, n, ref DAT.A.CAD_Daten[FileNr][i].GravurText);
@@ -484,8 +484,8 @@ namespace MISC
                 switch (n)
                 {
                     case "LINE": return ReadLINE(reader, ref DAT.A.CAD_Daten[FileNr][i], ref Erreicht);
-                    case "PITCH": return Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Gewinde.Steigung);
-                    case "DEPTH": return Xml.ReadElementWithAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Gewinde.Tiefe);
+                    case "PITCH": return Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Gewinde.Steigung);
+                    case "DEPTH": return Xml.ReadElementWithAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Gewinde.Tiefe);
                     case "STDTHREAD":
                         return ReadChildElements(reader, "STDTHREAD", Groesse =>
                         {
@@ -509,15 +509,15 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "CENTER": return Xml.ReadPUNKT(reader, "CENTER", out c.KreisBogen.M);
-                    case "P1": return Xml.ReadPUNKT(reader, "P1", out c.KreisBogen.Startpunkt);
-                    case "RADIUS": return Xml.ReadElementWithAttribute(reader, out c.KreisBogen.Radius);
-                    case "PITCH": return Xml.ReadElementWithAttribute(reader, out c.Gewinde.Steigung);
-                    case "COREDIAMETER": return Xml.ReadElementWithAttribute(reader, out c.Gewinde.Kerndurchmesser);
-                    case "TYPE": return Xml.ReadElementWithSimpleAttribute(reader, out c.Gewinde.Typ);
+                    case "CENTER": return Xml.ReadPUNKT(reader, "CENTER", ref c.KreisBogen.M);
+                    case "P1": return Xml.ReadPUNKT(reader, "P1", ref c.KreisBogen.Startpunkt);
+                    case "RADIUS": return Xml.ReadElementWithAttribute(reader, ref c.KreisBogen.Radius);
+                    case "PITCH": return Xml.ReadElementWithAttribute(reader, ref c.Gewinde.Steigung);
+                    case "COREDIAMETER": return Xml.ReadElementWithAttribute(reader, ref c.Gewinde.Kerndurchmesser);
+                    case "TYPE": return Xml.ReadElementWithSimpleAttribute(reader, ref c.Gewinde.Typ);
                     case "STDTHREAD":
-                        string Groesse;
-                        bool r = Xml.ReadTextElement(reader, "STDTHREAD", out Groesse);
+                        string Groesse = "";
+                        bool r = Xml.ReadTextElement(reader, "STDTHREAD", ref Groesse);
                         NormgewZuweisen(Groesse, out c.Gewinde.Normgewinde);
                         return r;
                     case "COMMONDATA": return ReadCOMMONDATA(reader, ref c, ref Erreicht);
@@ -557,8 +557,8 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "CENTER": return Xml.ReadPUNKT(reader, "CENTER", out DAT.A.CAD_Daten[FileNr][i].Punkt);
-                    case "DIRECTIONXZ": return Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.CAD_Daten[FileNr][i].Auspann.FlagXZ);
+                    case "CENTER": return Xml.ReadPUNKT(reader, "CENTER", ref DAT.A.CAD_Daten[FileNr][i].Punkt);
+                    case "DIRECTIONXZ": return Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].Auspann.FlagXZ);
                     case "COMMONDATA": return ReadCOMMONDATA(reader, ref DAT.A.CAD_Daten[FileNr][i], ref Erreicht);
                 }
                 return null;
@@ -576,7 +576,7 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "CENTER": return Xml.ReadPUNKT(reader, "CENTER", out DAT.A.CAD_Daten[FileNr][i].Punkt);
+                    case "CENTER": return Xml.ReadPUNKT(reader, "CENTER", ref DAT.A.CAD_Daten[FileNr][i].Punkt);
                     case "COMMONDATA": return ReadCOMMONDATA(reader, ref DAT.A.CAD_Daten[FileNr][i], ref Erreicht);
                 }
                 return null;
@@ -603,8 +603,8 @@ namespace MISC
                 switch (n)
                 {
                     case "RECTANGLE": return ReadRECTANGLE(reader, ref c, ref Erreicht);
-                    case "FILENAME": return Xml.ReadTextElement(reader, "FILENAME", out c.Bitmap.FileName);
-                    case "MIRRORFLAG": return Xml.ReadElementWithSimpleAttribute(reader, out c.Bitmap.MirrorFlag);
+                    case "FILENAME": return Xml.ReadTextElement(reader, "FILENAME", ref c.Bitmap.FileName);
+                    case "MIRRORFLAG": return Xml.ReadElementWithSimpleAttribute(reader, ref c.Bitmap.MirrorFlag);
                     case "COMMONDATA": return ReadCOMMONDATA(reader, ref c, ref Erreicht);
                 }
                 return null;
@@ -627,17 +627,17 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "TYPE": return Xml.ReadElementWithSimpleAttribute(reader, out g.Typ);
-                    case "DOCUMENTATION": return Xml.ReadElementWithSimpleAttribute(reader, out g.Dokumentation);
-                    case "NUMBER": return Xml.ReadElementWithSimpleAttribute(reader, out g.Nr);
-                    case "NAME": return Xml.ReadTextElement(reader, "NAME", out g.Name);
-                    case "COLOR": return Xml.ReadCOLOR(reader, "COLOR", out g.Color);
-                    case "VISIBLE": return Xml.ReadElementWithSimpleAttribute(reader, out g.Visible);
-                    case "LOCKED": return Xml.ReadElementWithSimpleAttribute(reader, out g.Gesperrt);
-                    case "ACTIVE": return Xml.ReadElementWithSimpleAttribute(reader, out g.Aktiv);
-                    case "COLLAPSED": return Xml.ReadElementWithSimpleAttribute(reader, out g.Collapsed);
-                    case "PLANENR": return Xml.ReadElementWithSimpleAttribute(reader, out g.EbeneNr);
-                    case "GROUPORDERNR": return Xml.ReadElementWithSimpleAttribute(reader, out g.GroupOrderNr);
+                    case "TYPE": return Xml.ReadElementWithSimpleAttribute(reader, ref g.Typ);
+                    case "DOCUMENTATION": return Xml.ReadElementWithSimpleAttribute(reader, ref g.Dokumentation);
+                    case "NUMBER": return Xml.ReadElementWithSimpleAttribute(reader, ref g.Nr);
+                    case "NAME": return Xml.ReadTextElement(reader, "NAME", ref g.Name);
+                    case "COLOR": return Xml.ReadCOLOR(reader, "COLOR", ref g.Color);
+                    case "VISIBLE": return Xml.ReadElementWithSimpleAttribute(reader, ref g.Visible);
+                    case "LOCKED": return Xml.ReadElementWithSimpleAttribute(reader, ref g.Gesperrt);
+                    case "ACTIVE": return Xml.ReadElementWithSimpleAttribute(reader, ref g.Aktiv);
+                    case "COLLAPSED": return Xml.ReadElementWithSimpleAttribute(reader, ref g.Collapsed);
+                    case "PLANENR": return Xml.ReadElementWithSimpleAttribute(reader, ref g.EbeneNr);
+                    case "GROUPORDERNR": return Xml.ReadElementWithSimpleAttribute(reader, ref g.GroupOrderNr);
                     case "CAMDATA": return ReadCAMDATA(reader, "CAMDATA", ref g.Technologie, ref Erreicht);
                 }
                 return null;
@@ -771,9 +771,9 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "STARTANGLEU": return Xml.ReadElementWithAttribute(reader, out t.StartwinkelU);
-                    case "ANGLESHIFTU": return Xml.ReadElementWithAttribute(reader, out t.WinkelVersatzU);
-                    case "TOTALNUMBERU": return Xml.ReadElementWithSimpleAttribute(reader, out t.GesamtAnzahlU);
+                    case "STARTANGLEU": return Xml.ReadElementWithAttribute(reader, ref t.StartwinkelU);
+                    case "ANGLESHIFTU": return Xml.ReadElementWithAttribute(reader, ref t.WinkelVersatzU);
+                    case "TOTALNUMBERU": return Xml.ReadElementWithSimpleAttribute(reader, ref t.GesamtAnzahlU);
                 }
                 return null;
             });
@@ -799,10 +799,10 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "USERNAME": return Xml.ReadTextElement(reader, "USERNAME", out u.UserName);
-                    case "COMMENT": return Xml.ReadTextElement(reader, "COMMENT", out u.Comment);
-                    case "SAVEDATE": return Xml.ReadElementWithAttribute(reader, out u.FileSaveDate);
-                    case "SAVEDATEUTC": return Xml.ReadElementWithAttribute(reader, out u.FileSaveDateUTC);
+                    case "USERNAME": return Xml.ReadTextElement(reader, "USERNAME", ref u.UserName);
+                    case "COMMENT": return Xml.ReadTextElement(reader, "COMMENT", ref u.Comment);
+                    case "SAVEDATE": return Xml.ReadElementWithAttribute(reader, ref u.FileSaveDate);
+                    case "SAVEDATEUTC": return Xml.ReadElementWithAttribute(reader, ref u.FileSaveDateUTC);
                 }
                 return null;
             });
@@ -852,11 +852,11 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "DRAWING": return Xml.ReadElementWithAttribute(reader, out DAT.A.File_Data[FileNr].BemassMasstabZ);
-                    case "NATURE": return Xml.ReadElementWithAttribute(reader, out DAT.A.File_Data[FileNr].BemassMasstabN);
-                    case "WITHSCALE": return Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.File_Data[FileNr].MitMassstab);
-                    case "SCALEDRAWING": return Xml.ReadElementWithAttribute(reader, out DAT.A.File_Data[FileNr].MassZeichnung);
-                    case "SCALENATURE": return Xml.ReadElementWithAttribute(reader, out DAT.A.File_Data[FileNr].MassNatur);
+                    case "DRAWING": return Xml.ReadElementWithAttribute(reader, ref DAT.A.File_Data[FileNr].BemassMasstabZ);
+                    case "NATURE": return Xml.ReadElementWithAttribute(reader, ref DAT.A.File_Data[FileNr].BemassMasstabN);
+                    case "WITHSCALE": return Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.File_Data[FileNr].MitMassstab);
+                    case "SCALEDRAWING": return Xml.ReadElementWithAttribute(reader, ref DAT.A.File_Data[FileNr].MassZeichnung);
+                    case "SCALENATURE": return Xml.ReadElementWithAttribute(reader, ref DAT.A.File_Data[FileNr].MassNatur);
                 }
                 return null;
             });
@@ -884,9 +884,9 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "X": return Xml.ReadElementWithAttribute(reader, out p.X);
-                    case "Y": return Xml.ReadElementWithAttribute(reader, out p.Y);
-                    case "Z": return Xml.ReadElementWithAttribute(reader, out p.Z);
+                    case "X": return Xml.ReadElementWithAttribute(reader, ref p.X);
+                    case "Y": return Xml.ReadElementWithAttribute(reader, ref p.Y);
+                    case "Z": return Xml.ReadElementWithAttribute(reader, ref p.Z);
                 }
                 return null;
             });
@@ -902,49 +902,49 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "WORKMODE": return Xml.ReadElementWithSimpleAttribute(reader, out e.Arbeitsmodus);
-                    case "MACHININGSTRATEGY": return Xml.ReadElementWithSimpleAttribute(reader, out e.Bearbeitungsart);
-                    case "MATERIAL": return Xml.ReadElementWithSimpleAttribute(reader, out e.Material);
-                    case "TOOLNRROUGHING": return Xml.ReadElementWithSimpleAttribute(reader, out e.WerkzeugNrSchruppen);
-                    case "DIAMETERROUGHING": return Xml.ReadElementWithAttribute(reader, out e.DurchmesserSchruppen);
-                    case "LENGTHOFSHAFTROUGHING": return Xml.ReadElementWithAttribute(reader, out e.SchaftlaengeSchruppen);
-                    case "LENGTHOFCUTROUGHING": return Xml.ReadElementWithAttribute(reader, out e.SchneidelaengeSchruppen);
-                    case "SPINDLERPMROUGHING": return Xml.ReadElementWithSimpleAttribute(reader, out e.SpindeldrehzahlSchruppen);
-                    case "FEEDROUGHING": return Xml.ReadElementWithAttribute(reader, out e.VorschubSchruppen);
-                    case "FEEDZROUGHING": return Xml.ReadElementWithAttribute(reader, out e.VorschubZSchruppen);
-                    case "DEPTHPARTROUGHING": return Xml.ReadElementWithAttribute(reader, out e.ZustellungSchruppen);
-                    case "TOOLNRFINISHING": return Xml.ReadElementWithSimpleAttribute(reader, out e.WerkzeugNrSchlichten);
-                    case "DIAMETERFINISHING": return Xml.ReadElementWithAttribute(reader, out e.DurchmesserSchlichten);
-                    case "LENGTHOFSHAFTFINISHING": return Xml.ReadElementWithAttribute(reader, out e.SchaftlaengeSchlichten);
-                    case "LENGTHOFCUTFINISHING": return Xml.ReadElementWithAttribute(reader, out e.SchneidelaengeSchlichten);
-                    case "SPINDLERPMFINISHING": return Xml.ReadElementWithSimpleAttribute(reader, out e.SpindeldrehzahlSchlichten);
-                    case "FEEDFINISHING": return Xml.ReadElementWithAttribute(reader, out e.VorschubSchlichten);
-                    case "FEEDZFINISHING": return Xml.ReadElementWithAttribute(reader, out e.VorschubZSchlichten);
-                    case "DEPTHPARTFINISHING": return Xml.ReadElementWithAttribute(reader, out e.ZustellungSchlichten);
-                    case "ROTATIONX": return Xml.ReadElementWithAttribute(reader, out e.RotationX);
-                    case "ROTATIONY": return Xml.ReadElementWithAttribute(reader, out e.RotationY);
-                    case "ROTATIONZ": return Xml.ReadElementWithAttribute(reader, out e.RotationZ);
-                    case "SCALEX": return Xml.ReadElementWithAttribute(reader, out e.SkalierenX);
-                    case "SCALEY": return Xml.ReadElementWithAttribute(reader, out e.SkalierenY);
-                    case "SCALEZ": return Xml.ReadElementWithAttribute(reader, out e.SkalierenZ);
-                    case "ANGLE0": return Xml.ReadElementWithSimpleAttribute(reader, out e.Winkel0);
-                    case "ANGLE90": return Xml.ReadElementWithSimpleAttribute(reader, out e.Winkel90);
-                    case "ANGLE180": return Xml.ReadElementWithSimpleAttribute(reader, out e.Winkel180);
-                    case "ANGLE270": return Xml.ReadElementWithSimpleAttribute(reader, out e.Winkel270);
-                    case "DEPTH0": return Xml.ReadElementWithAttribute(reader, out e.Tiefe0);
-                    case "DEPTH90": return Xml.ReadElementWithAttribute(reader, out e.Tiefe90);
-                    case "DEPTH180": return Xml.ReadElementWithAttribute(reader, out e.Tiefe180);
-                    case "DEPTH270": return Xml.ReadElementWithAttribute(reader, out e.Tiefe270);
-                    case "BRIDGES": return Xml.ReadElementWithSimpleAttribute(reader, out e.Stege);
+                    case "WORKMODE": return Xml.ReadElementWithSimpleAttribute(reader, ref e.Arbeitsmodus);
+                    case "MACHININGSTRATEGY": return Xml.ReadElementWithSimpleAttribute(reader, ref e.Bearbeitungsart);
+                    case "MATERIAL": return Xml.ReadElementWithSimpleAttribute(reader, ref e.Material);
+                    case "TOOLNRROUGHING": return Xml.ReadElementWithSimpleAttribute(reader, ref e.WerkzeugNrSchruppen);
+                    case "DIAMETERROUGHING": return Xml.ReadElementWithAttribute(reader, ref e.DurchmesserSchruppen);
+                    case "LENGTHOFSHAFTROUGHING": return Xml.ReadElementWithAttribute(reader, ref e.SchaftlaengeSchruppen);
+                    case "LENGTHOFCUTROUGHING": return Xml.ReadElementWithAttribute(reader, ref e.SchneidelaengeSchruppen);
+                    case "SPINDLERPMROUGHING": return Xml.ReadElementWithSimpleAttribute(reader, ref e.SpindeldrehzahlSchruppen);
+                    case "FEEDROUGHING": return Xml.ReadElementWithAttribute(reader, ref e.VorschubSchruppen);
+                    case "FEEDZROUGHING": return Xml.ReadElementWithAttribute(reader, ref e.VorschubZSchruppen);
+                    case "DEPTHPARTROUGHING": return Xml.ReadElementWithAttribute(reader, ref e.ZustellungSchruppen);
+                    case "TOOLNRFINISHING": return Xml.ReadElementWithSimpleAttribute(reader, ref e.WerkzeugNrSchlichten);
+                    case "DIAMETERFINISHING": return Xml.ReadElementWithAttribute(reader, ref e.DurchmesserSchlichten);
+                    case "LENGTHOFSHAFTFINISHING": return Xml.ReadElementWithAttribute(reader, ref e.SchaftlaengeSchlichten);
+                    case "LENGTHOFCUTFINISHING": return Xml.ReadElementWithAttribute(reader, ref e.SchneidelaengeSchlichten);
+                    case "SPINDLERPMFINISHING": return Xml.ReadElementWithSimpleAttribute(reader, ref e.SpindeldrehzahlSchlichten);
+                    case "FEEDFINISHING": return Xml.ReadElementWithAttribute(reader, ref e.VorschubSchlichten);
+                    case "FEEDZFINISHING": return Xml.ReadElementWithAttribute(reader, ref e.VorschubZSchlichten);
+                    case "DEPTHPARTFINISHING": return Xml.ReadElementWithAttribute(reader, ref e.ZustellungSchlichten);
+                    case "ROTATIONX": return Xml.ReadElementWithAttribute(reader, ref e.RotationX);
+                    case "ROTATIONY": return Xml.ReadElementWithAttribute(reader, ref e.RotationY);
+                    case "ROTATIONZ": return Xml.ReadElementWithAttribute(reader, ref e.RotationZ);
+                    case "SCALEX": return Xml.ReadElementWithAttribute(reader, ref e.SkalierenX);
+                    case "SCALEY": return Xml.ReadElementWithAttribute(reader, ref e.SkalierenY);
+                    case "SCALEZ": return Xml.ReadElementWithAttribute(reader, ref e.SkalierenZ);
+                    case "ANGLE0": return Xml.ReadElementWithSimpleAttribute(reader, ref e.Winkel0);
+                    case "ANGLE90": return Xml.ReadElementWithSimpleAttribute(reader, ref e.Winkel90);
+                    case "ANGLE180": return Xml.ReadElementWithSimpleAttribute(reader, ref e.Winkel180);
+                    case "ANGLE270": return Xml.ReadElementWithSimpleAttribute(reader, ref e.Winkel270);
+                    case "DEPTH0": return Xml.ReadElementWithAttribute(reader, ref e.Tiefe0);
+                    case "DEPTH90": return Xml.ReadElementWithAttribute(reader, ref e.Tiefe90);
+                    case "DEPTH180": return Xml.ReadElementWithAttribute(reader, ref e.Tiefe180);
+                    case "DEPTH270": return Xml.ReadElementWithAttribute(reader, ref e.Tiefe270);
+                    case "BRIDGES": return Xml.ReadElementWithSimpleAttribute(reader, ref e.Stege);
                     case "STOCKSIZE": return ReadPUNKTXYZ(reader, "STOCKSIZE", ref e.StockSize);
                     case "BRIDGESSIZELEFT": return ReadPUNKTXYZ(reader, "BRIDGESSIZELEFT", ref e.StegSizeLeft);
                     case "BRIDGESSIZERIGHT": return ReadPUNKTXYZ(reader, "BRIDGESSIZERIGHT", ref e.StegSizeRight);
                     case "LENGTHSTL": return ReadPUNKTXYZ(reader, "LENGTHSTL", ref e.LaengeSTLteil);
                     case "LENGTHBLANK": return ReadPUNKTXYZ(reader, "LENGTHBLANK", ref e.LaengeRohkoerper);
-                    case "DISPENSINGRELAYBEFORE": return Xml.ReadElementWithSimpleAttribute(reader, out e.DosRelVor);
-                    case "DISPENSINGRELAYAFTERWARDS": return Xml.ReadElementWithSimpleAttribute(reader, out e.DosRelNach);
-                    case "INTERVALTIMEON": return Xml.ReadElementWithSimpleAttribute(reader, out e.DosierZeit);
-                    case "INTERVALTIMEOFF": return Xml.ReadElementWithSimpleAttribute(reader, out e.DWarteZeit);
+                    case "DISPENSINGRELAYBEFORE": return Xml.ReadElementWithSimpleAttribute(reader, ref e.DosRelVor);
+                    case "DISPENSINGRELAYAFTERWARDS": return Xml.ReadElementWithSimpleAttribute(reader, ref e.DosRelNach);
+                    case "INTERVALTIMEON": return Xml.ReadElementWithSimpleAttribute(reader, ref e.DosierZeit);
+                    case "INTERVALTIMEOFF": return Xml.ReadElementWithSimpleAttribute(reader, ref e.DWarteZeit);
                 }
                 return null;
             });
@@ -959,10 +959,10 @@ namespace MISC
             {
                 switch (n)
                 {
-                    case "PROJECTTYPE": return Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.M3DCABprojekt[FileNr].Projekttyp);
-                    case "PROJECTNAME": return Xml.ReadTextElement(reader, "PROJECTNAME", out DAT.A.M3DCABprojekt[FileNr].ProjektName);
-                    case "NUMBERCONTOUR": return Xml.ReadElementWithSimpleAttribute(reader, out DAT.A.M3DCABprojekt[FileNr].AnzahlKonturen);
-                    case "LENGTH": return Xml.ReadElementWithAttribute(reader, out DAT.A.M3DCABprojekt[FileNr].LaengeY);
+                    case "PROJECTTYPE": return Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.M3DCABprojekt[FileNr].Projekttyp);
+                    case "PROJECTNAME": return Xml.ReadTextElement(reader, "PROJECTNAME", ref DAT.A.M3DCABprojekt[FileNr].ProjektName);
+                    case "NUMBERCONTOUR": return Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.M3DCABprojekt[FileNr].AnzahlKonturen);
+                    case "LENGTH": return Xml.ReadElementWithAttribute(reader, ref DAT.A.M3DCABprojekt[FileNr].LaengeY);
                 }
                 return null;
             });
@@ -979,8 +979,8 @@ namespace MISC
             bool ok = ReadChildElements(reader, Name, n =>
             {
                 if (n != "IMAGE") return null;
-                Bitmap bmp;
-                bool r = Xml.ReadBitmap(reader, "IMAGE", out bmp);
+                Bitmap bmp = null;
+                bool r = Xml.ReadBitmap(reader, "IMAGE", ref bmp);
                 Index++;
                 if (Index >= Bilder.Length) Array.Resize(ref Bilder, Index + 1);
                 Bilder[Index] = bmp;

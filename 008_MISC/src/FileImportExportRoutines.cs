@@ -224,13 +224,13 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             case "USEG76MAKRO":
-                                RetVal = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out prmtr.G76alsMakro);
+                                RetVal = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref prmtr.G76alsMakro);
                                 break;
                             case "USEG77MAKRO":
-                                RetVal = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out prmtr.G77alsMakro);
+                                RetVal = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref prmtr.G77alsMakro);
                                 break;
                             case "USEG78MAKRO":
-                                RetVal = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, out prmtr.G78alsMakro);
+                                RetVal = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref prmtr.G78alsMakro);
                                 break;
                             default:
                                 reader.Skip();

@@ -20,6 +20,19 @@ namespace MISC
 {
     public class Print
     {
+        /// <summary>
+        /// The choices of the page setup as DAT.A.PrintOption and DAT.A.PrintOrientation hold them:
+        /// 0 variable scale and section (the selection fitted to the page), 2 fixed scale with the
+        /// selection, 1 fixed scale and section (centred); orientation 0 is landscape, -1 portrait.
+        /// </summary>
+        public enum PrintSettingsOptions
+        {
+            PRINTCUT_OBJEKT = 0,
+            PRINTCUT_CENTER = 1,
+            PRINTCUT_WORKAREA = 2,
+            PRINT_LANDSCAPE = 0,
+            PRINT_PORTRAIT = -1,
+        }
 
         const double LaengePfeil = 2.5;
         const double PfeilWinkel = 7.5;

@@ -27,7 +27,7 @@ namespace MISC
         private System.Drawing.Printing.PrintDocument printDocument1;
         private System.Windows.Forms.PrintPreviewDialog printPreviewDialog1;
         private Button button1;
-        private Print.Print myPrint = new Print.Print();
+        private Print myPrint = new Print();
         /// <summary>
         /// PageCounter.
         /// </summary>
@@ -158,7 +158,7 @@ namespace MISC
         #region Methoden
 
         /// <summary>
-        /// Fills the static Print.Print settings that printDrawing_PrintPage relies on.
+        /// Fills the static Print settings that printDrawing_PrintPage relies on.
         /// </summary>
         private void SetzeDruckEinstellungen()
         {
@@ -166,27 +166,27 @@ namespace MISC
             double auswahlHeight = 0;
             double scale = 1;
 
-            Print.Print.PrintPageSettings = myPrint.GetPrintPageSettings();
+            Print.PrintPageSettings = myPrint.GetPrintPageSettings();
 
             // The centre of the selection is mapped onto the centre of the printable page.
-            Print.Print.PrintSettings.DrawingCenterX = (DruckAuswahlXmin + DruckAuswahlXmax) / 2;
-            Print.Print.PrintSettings.DrawingCenterY = (DruckAuswahlYmin + DruckAuswahlYmax) / 2;
-            Print.Print.PrintSettings.PrintingCenterX = Print.Print.PrintPageSettings.CenterX;
-            Print.Print.PrintSettings.PrintingCenterY = Print.Print.PrintPageSettings.CenterY;
+            Print.PrintSettings.DrawingCenterX = (DruckAuswahlXmin + DruckAuswahlXmax) / 2;
+            Print.PrintSettings.DrawingCenterY = (DruckAuswahlYmin + DruckAuswahlYmax) / 2;
+            Print.PrintSettings.PrintingCenterX = Print.PrintPageSettings.CenterX;
+            Print.PrintSettings.PrintingCenterY = Print.PrintPageSettings.CenterY;
 
             switch (DAT.A.PrintOption)
             {
                 //WYSIWYG
-                case (int)Print.Print.PrintSettingsOptions.PRINTCUT_OBJEKT:
+                case (int)Print.PrintSettingsOptions.PRINTCUT_OBJEKT:
 
                     // Max minus Min makes the size independent of which corner was passed as min.
                     // A zero-size selection falls back to the page size, giving a ratio of 1 on
                     // that axis.
                     auswahlWidth = Math.Max(DruckAuswahlXmin, DruckAuswahlXmax) - Math.Min(DruckAuswahlXmin, DruckAuswahlXmax);
-                    if (auswahlWidth <= 0) auswahlWidth = Print.Print.PrintPageSettings.Width;
+                    if (auswahlWidth <= 0) auswahlWidth = Print.PrintPageSettings.Width;
 
                     auswahlHeight = Math.Max(DruckAuswahlYmin, DruckAuswahlYmax) - Math.Min(DruckAuswahlYmin, DruckAuswahlYmax);
-                    if (auswahlHeight <= 0) auswahlHeight = Print.Print.PrintPageSettings.Height;
+                    if (auswahlHeight <= 0) auswahlHeight = Print.PrintPageSettings.Height;
 
                     // A selection taller than wide prints unrotated; a wider one is turned 90° and
                     // its sides are swapped when fitted. The smaller ratio keeps both sides on the
@@ -194,61 +194,61 @@ namespace MISC
                     // min(180/100, 270/400) = 0.675.
                     if (auswahlHeight >= auswahlWidth)
                     {
-                        Print.Print.PrintSettings.Angle = 0;
-                        scale = Math.Min(Print.Print.PrintPageSettings.Width / auswahlWidth, Print.Print.PrintPageSettings.Height / auswahlHeight);
+                        Print.PrintSettings.Angle = 0;
+                        scale = Math.Min(Print.PrintPageSettings.Width / auswahlWidth, Print.PrintPageSettings.Height / auswahlHeight);
                     }
                     else
                     {
-                        Print.Print.PrintSettings.Angle = Math.PI / 2;
-                        scale = Math.Min(Print.Print.PrintPageSettings.Width / auswahlHeight, Print.Print.PrintPageSettings.Height / auswahlWidth);
+                        Print.PrintSettings.Angle = Math.PI / 2;
+                        scale = Math.Min(Print.PrintPageSettings.Width / auswahlHeight, Print.PrintPageSettings.Height / auswahlWidth);
                     }
-                    Print.Print.PrintSettings.Scale = scale;
+                    Print.PrintSettings.Scale = scale;
                     break;
 
                 // ganzer Arbeitsbereich
-                case (int)Print.Print.PrintSettingsOptions.PRINTCUT_WORKAREA:
+                case (int)Print.PrintSettingsOptions.PRINTCUT_WORKAREA:
                     auswahlWidth = Math.Max(DruckAuswahlXmin, DruckAuswahlXmax) - Math.Min(DruckAuswahlXmin, DruckAuswahlXmax);
-                    if (auswahlWidth <= 0) auswahlWidth = Print.Print.PrintPageSettings.Width;
+                    if (auswahlWidth <= 0) auswahlWidth = Print.PrintPageSettings.Width;
 
                     auswahlHeight = Math.Max(DruckAuswahlYmin, DruckAuswahlYmax) - Math.Min(DruckAuswahlYmin, DruckAuswahlYmax);
-                    if (auswahlHeight <= 0) auswahlHeight = Print.Print.PrintPageSettings.Height;
+                    if (auswahlHeight <= 0) auswahlHeight = Print.PrintPageSettings.Height;
 
                     // Here the scale comes from the zoom settings and the selection is not fitted
                     // to the page.
-                    Print.Print.PrintSettings.Scale = DAT.A.PrintZoomPrinter / DAT.A.PrintZoomDraw;
+                    Print.PrintSettings.Scale = DAT.A.PrintZoomPrinter / DAT.A.PrintZoomDraw;
 
                     // Angle is 0 when the selection fits as it is and 90° when it only fits
                     // turned. If it fits neither way, Angle keeps its value from the previous
                     // print.
-                    if (auswahlHeight <= Print.Print.PrintPageSettings.Height && auswahlWidth <= Print.Print.PrintPageSettings.Width)
+                    if (auswahlHeight <= Print.PrintPageSettings.Height && auswahlWidth <= Print.PrintPageSettings.Width)
                     {
-                        Print.Print.PrintSettings.Angle = 0;
+                        Print.PrintSettings.Angle = 0;
                     }
-                    else if (auswahlHeight <= Print.Print.PrintPageSettings.Width && auswahlWidth <= Print.Print.PrintPageSettings.Height)
+                    else if (auswahlHeight <= Print.PrintPageSettings.Width && auswahlWidth <= Print.PrintPageSettings.Height)
                     {  //print the undefined size rotately
                         string message = "Die Länge des ausgewählten Bereiches ist zu groß.\r\n";
                         message += "Die Zeichnung wird um 90 Grad gedreht";
                         System.Windows.Forms.MessageBox.Show(message, "Zeichnung wird gedreht");
-                        Print.Print.PrintSettings.Angle = Math.PI / 2;
+                        Print.PrintSettings.Angle = Math.PI / 2;
                     }
                     break;
 
                 // Zeichnung soll in die Mitte
-                case (int)Print.Print.PrintSettingsOptions.PRINTCUT_CENTER:
+                case (int)Print.PrintSettingsOptions.PRINTCUT_CENTER:
                 // Unknown options are handled like the centred print.
                 default:
-                    Print.Print.PrintSettings.Scale = DAT.A.PrintZoomPrinter / DAT.A.PrintZoomDraw;
+                    Print.PrintSettings.Scale = DAT.A.PrintZoomPrinter / DAT.A.PrintZoomDraw;
 
-                    if (DAT.A.PrintOrientation == (int)Print.Print.PrintSettingsOptions.PRINT_PORTRAIT) Print.Print.PrintSettings.Angle = Math.PI / 2;                                           // rotate 90°
-                    else Print.Print.PrintSettings.Angle = 0;       // no rotation
+                    if (DAT.A.PrintOrientation == (int)Print.PrintSettingsOptions.PRINT_PORTRAIT) Print.PrintSettings.Angle = Math.PI / 2;                                           // rotate 90°
+                    else Print.PrintSettings.Angle = 0;       // no rotation
                     break;
             }
 
             // Clip rectangle for the drawing; printDrawing_PrintPage reads these values as
             // millimetres.
             DruckBereich = new RectangleF(
-            (float)Print.Print.PrintPageSettings.Left, (float)Print.Print.PrintPageSettings.Top,
-            (float)Print.Print.PrintPageSettings.Width, (float)Print.Print.PrintPageSettings.Height);                        
+            (float)Print.PrintPageSettings.Left, (float)Print.PrintPageSettings.Top,
+            (float)Print.PrintPageSettings.Width, (float)Print.PrintPageSettings.Height);                        
         }
 
         /// <summary>
@@ -262,24 +262,24 @@ namespace MISC
             fOut = Sprache_nccad.TexteNccad.GetText("HHS600");
             fOut += DAT.A.File_Data[DAT.A.FileNr].FileName;
             // Invariant culture keeps a point as the decimal mark, e.g. 1.5 becomes "1.50".
-            pInfo = Sprache_nccad.TexteNccad.GetPrivateTextVar2("4064", "1", Print.Print.PrintSettings.Scale.ToString("F2", CultureInfo.InvariantCulture));
+            pInfo = Sprache_nccad.TexteNccad.GetPrivateTextVar2("4064", "1", Print.PrintSettings.Scale.ToString("F2", CultureInfo.InvariantCulture));
             pInfo += "   " + Sprache_nccad.TexteNccad.GetText("HHS601") + " 1";
 
             // From here on all coordinates, including DruckBereich and the page settings, are in
             // millimetres.
             e.Graphics.PageUnit = GraphicsUnit.Millimeter;
-            Print.Print.PrintCenterLine(e);
-            Print.Print.PrintHeadLine(DAT.A.FileNr, e);
+            Print.PrintCenterLine(e);
+            Print.PrintHeadLine(DAT.A.FileNr, e);
             // The clip covers only the drawing. It is reset to the whole page before the footer,
             // so the footer is not cut off.
             e.Graphics.SetClip(DruckBereich);
 
-            Print.Print.PrintDrawing(DAT.A.FileNr, e);
+            Print.PrintDrawing(DAT.A.FileNr, e);
             e.Graphics.Clip = new Region(e.PageBounds);
 
             // HasMorePages is never set, so the drawing is always one page and the footer always
             // says page 1.
-            Print.Print.PrintBottomLine(fOut, pInfo, e);
+            Print.PrintBottomLine(fOut, pInfo, e);
         }
 
         /// <summary>
@@ -291,14 +291,14 @@ namespace MISC
             string pInfo = "";
             float yPos = 0;
             int count = 0;
-            float leftMargin = (float)Print.Print.PrintPageSettings.Left;
-            float topMargin = (float)Print.Print.PrintPageSettings.Top;
+            float leftMargin = (float)Print.PrintPageSettings.Left;
+            float topMargin = (float)Print.PrintPageSettings.Top;
             string line = null;
             RectangleF rec = new RectangleF();
-            rec.X = (float)Print.Print.PrintPageSettings.Left;
-            rec.Y = (float)Print.Print.PrintPageSettings.Top;
-            rec.Width = (float)Print.Print.PrintPageSettings.Width;
-            rec.Height = (float)Print.Print.PrintPageSettings.Height;
+            rec.X = (float)Print.PrintPageSettings.Left;
+            rec.Y = (float)Print.PrintPageSettings.Top;
+            rec.Width = (float)Print.PrintPageSettings.Width;
+            rec.Height = (float)Print.PrintPageSettings.Height;
 
             // page and rtbToPrintLineNumber persist between PrintPage calls and carry the position
             // to the next page.
@@ -311,10 +311,10 @@ namespace MISC
             e.Graphics.PageUnit = GraphicsUnit.Millimeter;
 
             // max. Zeilen fuer eine Seite festlegen.
-            int linesPerPage = (int)((float)Print.Print.PrintPageSettings.Height / printFont.GetHeight(e.Graphics));
+            int linesPerPage = (int)((float)Print.PrintPageSettings.Height / printFont.GetHeight(e.Graphics));
 
-            Print.Print.PrintCenterLine(e);
-            Print.Print.PrintHeadLine(DAT.A.FileNr, e);
+            Print.PrintCenterLine(e);
+            Print.PrintHeadLine(DAT.A.FileNr, e);
             e.Graphics.SetClip(rec);
 
             // PrintSchleife
@@ -351,7 +351,7 @@ namespace MISC
 
             e.Graphics.Clip = new Region(e.PageBounds);
 
-            Print.Print.PrintBottomLine(fOut, pInfo, e);
+            Print.PrintBottomLine(fOut, pInfo, e);
         }
 
         /// <summary>
@@ -380,7 +380,7 @@ namespace MISC
             printFont = new System.Drawing.Font("Courier New", 10);
             // This branch skips SetzeDruckEinstellungen, so the page settings for
             // printProgram_PrintPage are fetched here.
-            Print.Print.PrintPageSettings = myPrint.GetPrintPageSettings();
+            Print.PrintPageSettings = myPrint.GetPrintPageSettings();
             DAT.A.PrntDoc.PrintPage += new PrintPageEventHandler(this.printProgram_PrintPage);
             }
             else

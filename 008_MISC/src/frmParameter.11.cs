@@ -1,4 +1,3 @@
-using CM_M;
 using INI_FILE_HANDLING;
 using KOSY_UTILS;
 using ResNccad;
@@ -606,7 +605,7 @@ namespace MISC
                 if (FileImportExport.CheckIniFileType(parameterLadePfad, ref size) > 0)
                     FileImportExport.Load_IsDrehbank_Maschine_IniXMLFile(parameterLadePfad);
                 else
-                    IFH.Load_IsDrehbank_IniFile(parameterLadePfad, MiscConst.MAXINDIVALVARS, out size,
+                    IFH.Load_IsDrehbank_IniFile(parameterLadePfad, MiscConst.MAXINDIVALVARS, ref size,
                                                 ref DAT.A.Maschine.TempMaschinentyp);
             }
             else

@@ -2,7 +2,6 @@
 using System;
 using System.Windows.Forms;
 using System.Globalization;
-using CM_M;
 using Sprache_nccad;
 using KOSY_UTILS;
 

@@ -540,34 +540,34 @@ namespace MISC
 				for (int i = 0; i<=12; i++)
 				{
 					// Clear the box
-					this.cboAdresse[i].Items.Clear();
+					cboAdresse[i].Items.Clear();
 					// Every box gets the same choices 0 to 14, one for each possible address
 					// value.
-					this.cboAdresse[i].Items.Add(" 0 ");
-					this.cboAdresse[i].Items.Add(" 1 ");
-					this.cboAdresse[i].Items.Add(" 2 ");
-					this.cboAdresse[i].Items.Add(" 3 ");
-					this.cboAdresse[i].Items.Add(" 4 ");
-					this.cboAdresse[i].Items.Add(" 5 ");
-					this.cboAdresse[i].Items.Add(" 6 ");
-					this.cboAdresse[i].Items.Add(" 7 ");
-					this.cboAdresse[i].Items.Add(" 8 ");
-					this.cboAdresse[i].Items.Add(" 9 ");
-					this.cboAdresse[i].Items.Add(" 10 ");
-					this.cboAdresse[i].Items.Add(" 11 ");
-					this.cboAdresse[i].Items.Add(" 12 ");
-					this.cboAdresse[i].Items.Add(" 13 ");
-					this.cboAdresse[i].Items.Add(" 14 ");
+					cboAdresse[i].Items.Add(" 0 ");
+					cboAdresse[i].Items.Add(" 1 ");
+					cboAdresse[i].Items.Add(" 2 ");
+					cboAdresse[i].Items.Add(" 3 ");
+					cboAdresse[i].Items.Add(" 4 ");
+					cboAdresse[i].Items.Add(" 5 ");
+					cboAdresse[i].Items.Add(" 6 ");
+					cboAdresse[i].Items.Add(" 7 ");
+					cboAdresse[i].Items.Add(" 8 ");
+					cboAdresse[i].Items.Add(" 9 ");
+					cboAdresse[i].Items.Add(" 10 ");
+					cboAdresse[i].Items.Add(" 11 ");
+					cboAdresse[i].Items.Add(" 12 ");
+					cboAdresse[i].Items.Add(" 13 ");
+					cboAdresse[i].Items.Add(" 14 ");
 					// Selects the entry whose number equals the stored address. Convert.ToInt32
 					// accepts the surrounding blanks in the item text. If no entry matches, the
 					// box keeps no selection after Clear.
-					for (int j = 0; j<= this.cboAdresse[i].Items.Count-1; j++)
+					for (int j = 0; j<= cboAdresse[i].Items.Count-1; j++)
 					{
 						// Items are compared by value, not by position, so the order of the added
 						// items may change without breaking the selection.
-						if (Convert.ToInt32(this.cboAdresse[i].Items[j]) == DAT.A.Adresse[i])
+						if (Convert.ToInt32(cboAdresse[i].Items[j]) == DAT.A.Adresse[i])
 						{
-							this.cboAdresse[i].SelectedIndex = j;
+							cboAdresse[i].SelectedIndex = j;
 							break;
 						}
 					}
@@ -660,13 +660,13 @@ namespace MISC
 				this.lblXAchseAdresse.Enabled = true;
 				// Index 8 of the address boxes belongs to the X parallel axis; 9 is used for Y and
 				// 10 for Z below.
-				this.cboAdresse[8].Enabled = true;
+				cboAdresse[8].Enabled = true;
 			}
 			else
 			{
 				//X-Achse für Parallelbetrieb
 				this.lblXAchseAdresse.Enabled = false;
-				this.cboAdresse[8].Enabled = false;
+				cboAdresse[8].Enabled = false;
 			}
 
 		}
@@ -680,13 +680,13 @@ namespace MISC
 			{
 				// Y-Achse für Parallelbetrieb
 				this.lblYAchseAdresse.Enabled = true;
-				this.cboAdresse[9].Enabled = true;
+				cboAdresse[9].Enabled = true;
 			}
 			else
 			{
 				// Y-Achse für Parallelbetrieb
 				this.lblYAchseAdresse.Enabled = false;
-				this.cboAdresse[9].Enabled = false;
+				cboAdresse[9].Enabled = false;
 			}
 		}
 
@@ -699,13 +699,13 @@ namespace MISC
 			{
 				//Z-Achse für Parallelbetrieb
 				this.lblZAchseAdresse.Enabled = true;
-				this.cboAdresse[10].Enabled = true;
+				cboAdresse[10].Enabled = true;
 			}
 			else
 			{
 				//Z-Achse für Parallelbetrieb
 				this.lblZAchseAdresse.Enabled = false;
-				this.cboAdresse[10].Enabled = false;
+				cboAdresse[10].Enabled = false;
 			}
 		}
 
