@@ -6,6 +6,20 @@ namespace MISC
 
     public class BAE
     {
+        /// <summary>
+        /// Places of the spindle and drive units in DAT.A.BaeValues that the technology editor
+        /// takes the speed and voltage range from: the two controllers CRC06 and CRC07 at 6 and 7,
+        /// the 2.2 kW and the 5 kW spindle at 8 and 9 (places InitBAEs fills with the common
+        /// defaults and no other unit uses).
+        /// </summary>
+        public enum BAEArray
+        {
+            CRC06 = 6,
+            CRC07 = 7,
+            C2_2KWRUDEX = 8,
+            C5KWAXIMA = 9,
+        }
+
         private StringUtils myStrUtls = new StringUtils();
 
         /// <summary>
