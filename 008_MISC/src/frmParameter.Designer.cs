@@ -11,12 +11,13 @@ namespace MISC
         /// The controls of the dialog that its code uses, by container: the form, the tab control,
         /// its tab pages and the group boxes and panels, each followed by what it holds (in the
         /// order of their declarations in frmParameter.cs). A tab page lays its controls out in a
-        /// scrolling flow, a group box or panel in a flow that grows with them.
+        /// scrolling flow, a group box or panel in a flow that grows with them; radio buttons joined by
+        /// commas are one choice among others in their box.
         /// </summary>
         private static readonly string[] Aufbau = new string[]
         {
             "this: btnOK btnAbbrechen pnlWarnung tabctrlParameter btnSpeichern btnResetAll cbxEEPROM",
-            "tabctrlParameter: tbp09_A_Achse tbp01_Grundeinstellungen tbp12_U_Achse tbp11_C_Achse tbp10_B_Achse tbp03_ElektronikAdress tbp02_Maschine_XYZ tbp05_Sicherheit tbp06_HandradXYZ tbp15_Drehen tbp14_W_Achse tbp18_SonderFunktionen tabPage18 tbp16_Bremsen tbp04_Elektronik_Parameter tbp17_TMRa tbp08_Optionen tbp13_V_Achse tbp07_HandradABCU tbp19_Customer",
+            "tabctrlParameter: tbp01_Grundeinstellungen tbp02_Maschine_XYZ tbp03_ElektronikAdress tbp04_Elektronik_Parameter tbp05_Sicherheit tbp06_HandradXYZ tbp07_HandradABCU tbp08_Optionen tbp09_A_Achse tbp10_B_Achse tbp11_C_Achse tbp12_U_Achse tbp13_V_Achse tbp14_W_Achse tbp15_Drehen tbp16_Bremsen tbp17_TMRa tbp18_SonderFunktionen tbp19_Customer tabPage18",
             "gbxRelais: cboRelais lblRelaisHauptadresse",
             "gbxBAchse: cboBAchse1 lblBAchseHauptadresse",
             "gbxAAchse: cboAAchse1 lblAAchseHauptadresse",
@@ -34,21 +35,23 @@ namespace MISC
             "gbxBetriebsarten: cbxLookAhead cbxSpooler cbxTMR cbxWzKorrSpeicher cbxWzW cbxWzL",
             "gbxAnschluß: cboAnschluss lblAnschluß",
             "pnlWarnung: btnWarnungOK labInfoEditieren",
+            "tbp09_A_Achse: gbxEndstufenA gbxMotorTypenA gbxEndschalterA gbxUebersetzungA gbxAchsFormateSchrittweiteA",
             "tbp01_Grundeinstellungen: gbxEilgang gbxImEingriff gbxSonderformate gbxStandartformate gbxFromatwahl gbxBetriebsarten gbxAnschluß",
             "tbp12_U_Achse: gbxGeschwindigkeitsfaktoren gbxGradenKreisBewegungen",
             "gbxGeschwindigkeitsfaktoren: lblGeschwindigkeitsfaktorZAchse txtGeschwindigkeitsfaktorZAchse lblGeschwindigkeitsfaktorYAchse txtGeschwindigkeitsfaktorYAchse lblGeschwindigkeitsfaktorXAchse txtGeschwindigkeitsfaktorXAchse lblAlleAchsen txtAlleAchsen",
             "gbxGradenKreisBewegungen: txtStartvorschub lblStartvorschubXYZ lblRampe cboRampeXYZ",
             "tbp11_C_Achse: cboStandard chkEigeneRampe",
+            "tbp10_B_Achse: gbxAchsFormateSchrittweiteB gbxUebersetzungB gbxEndschalterB gbxEndstufenB gbxMotorTypenB",
             "tbp03_ElektronikAdress: gbxSlaveAdressierung1 gbxRelais gbxBAchse gbxAAchse gbxCAchse gbxUAchse gbxZAchse gbxYAchse gbxXAchse gbxSlaveAdressierung2",
             "tbp02_Maschine_XYZ: txtWartezeit lblWartezeit lblUnitZeit gbxUmkehrspiel groupBox16 groupBox17 groupBox18 groupBox19 gbxEndschalter1 gbxEndschalterU gbxEndstufen",
             "gbxUmkehrspiel: txtSpielX lblSpielX",
             "groupBox16: txtWegProSchrittX lblWegProSchrittX",
             "groupBox17: rbtnSmotTypZ25 rbtnSmotTypZ20 rbtnSmotTypZ15",
             "groupBox18: rbtnSmotTypY25 rbtnSmotTypY20 rbtnSmotTypY15",
-            "groupBox19: rbtnSmotTypX25 rbtnSmotTypX20 rbtnSmotTypX15 rbtnSmotTypU25 rbtnSmotTypU20 rbtnSmotTypU15",
-            "gbxEndschalter1: lblEndschalterTyp lblSchritteX2 txtSicherheitsabstandX lblSchritteX txtLoesewegX rbtnOeffnerX rbtnSchliesserX lblEndXAchse lblSicherheitsabstand lblLoeseweg lblSchritteY2 txtSicherheitsabstandY lblSchritteY txtLoesewegY rbtnOeffnerY rbtnSchliesserY lblEndYAchse lblSchritteZ2 txtSicherheitsabstandZ lblSchritteZ txtLoesewegZ rbtnOeffnerZ rbtnSchliesserZ lblEndZAchse",
-            "gbxEndschalterU: lblSicherheitsabstandU lblSchritteU2 lblLoesewegU txtSicherheitsabstandU lblEndschalterTypU lblSchritteU txtLoesewegU rbtnOeffnerU rbtnSchliesserU lblY_plus_minus lblZ_plus_minus lblX_plus_minus lblBewegungsrichtung rbtnZminus rbtnZplus rbtnYplus rbtnYminus rbtnXplus rbtnXminus",
-            "gbxEndstufen: lblImpulslaenge lblExtern lblIntern lblµsX txtImpulslaengeX lblµsZ txtImpulslaengeZ rbtnZExtern rbtnZIntern rbtnYExtern rbtnYIntern rbtnXExtern rbtnXIntern lblEndstufenY lblEndstufenZ lblEndstufenX txtImpulslaengeY lblµsY lblImpulslaengeU lblµsU txtImpulslaengeU rbtnUExtern rbtnUIntern btnStandardwerte2",
+            "groupBox19: rbtnSmotTypX25,rbtnSmotTypX20,rbtnSmotTypX15 rbtnSmotTypU25,rbtnSmotTypU20,rbtnSmotTypU15",
+            "gbxEndschalter1: lblEndschalterTyp lblSchritteX2 txtSicherheitsabstandX lblSchritteX txtLoesewegX rbtnOeffnerX,rbtnSchliesserX lblEndXAchse lblSicherheitsabstand lblLoeseweg lblSchritteY2 txtSicherheitsabstandY lblSchritteY txtLoesewegY rbtnOeffnerY,rbtnSchliesserY lblEndYAchse lblSchritteZ2 txtSicherheitsabstandZ lblSchritteZ txtLoesewegZ rbtnOeffnerZ,rbtnSchliesserZ lblEndZAchse",
+            "gbxEndschalterU: lblSicherheitsabstandU lblSchritteU2 lblLoesewegU txtSicherheitsabstandU lblEndschalterTypU lblSchritteU txtLoesewegU rbtnOeffnerU,rbtnSchliesserU lblY_plus_minus lblZ_plus_minus lblX_plus_minus lblBewegungsrichtung rbtnZminus,rbtnZplus rbtnYplus,rbtnYminus rbtnXplus,rbtnXminus",
+            "gbxEndstufen: lblImpulslaenge lblExtern lblIntern lblµsX txtImpulslaengeX lblµsZ txtImpulslaengeZ rbtnZExtern,rbtnZIntern rbtnYExtern,rbtnYIntern rbtnXExtern,rbtnXIntern lblEndstufenY lblEndstufenZ lblEndstufenX txtImpulslaengeY lblµsY lblImpulslaengeU lblµsU txtImpulslaengeU rbtnUExtern,rbtnUIntern btnStandardwerte2",
             "tbp05_Sicherheit: gbxAllgemein groupBox33 gbxBetriebsartU gbxParameterUallg gbxAntriebsartU gbxOptionenHaubenkontakt gbxReduktionsParameter pnlX pnlU pnlZ pnlY pnlC gbxWinkelAusblendung gbxVAchse gbxWAchse gbxParameterUpos",
             "groupBox33: lblMaxFahrwegU",
             "gbxBetriebsartU: chkOhneEndschalterU chkUmontiert rbtnDrehzusatzU rbtnPositionierkopfU rbtnSchubdosierungU cboPositionU lblPositionU",
@@ -65,7 +68,7 @@ namespace MISC
             "gbxVAchse: cboVAchse1 lblVAchseHauptadresse",
             "gbxWAchse: cboWAchse1 lblWAchseHauptadresse cboRampeNothaltU lblRampeNothaltU",
             "gbxParameterUpos: lblStartdrehzahlUMinU lblWegProSchrittMMU lblMaxDrehzahlUMinU lblSpindelU lblMotorU txtSpindelU txtMotorU lblSchritteProUmdrehungU txtSchritteProUmdrehungU lblWinkelProSchrittU",
-            "tbp06_HandradXYZ: gbxHandraeder gbxHandradX gbxHandradZ gbxHandradY gbxEncoderC gbxBetriebsartC gbxAntriebsartC pnlImpulslaengeC pnlAmpereC gbxParameterC gbxMaxVerfahrwegC pnlAktivC panel1 gbxHandradTyp gbxAchsFormateSchrittweiteB gbxUebersetzungB gbxEndschalterB gbxEndstufenB gbxMotorTypenB pnlBewegungsrichtungB panel4 gbxUseVGZ",
+            "tbp06_HandradXYZ: gbxHandraeder gbxHandradX gbxHandradZ gbxHandradY gbxEncoderC gbxBetriebsartC gbxAntriebsartC pnlImpulslaengeC pnlAmpereC gbxParameterC gbxMaxVerfahrwegC pnlAktivC panel1 gbxHandradTyp pnlBewegungsrichtungB panel4 gbxUseVGZ",
             "gbxHandraeder: chkHandraederMontiert chkRichtungswechselZ chkRichtungswechselY chkRichtungswechselX lblRichtungswechsel",
             "gbxHandradX: lblXFaktorFein lblXWegRastungFein cboXFaktorFein lblXmmGrob cboXFaktorGrob lblXFaktorGrob lblXWegRastungGrob lblXmmFein lblXSchrittweite lblXmmSchrittweite",
             "gbxHandradZ: lblZmmSchrittweite lblZSchrittweite lblZmmGrob cboZFaktorGrob lblZFaktorGrob lblZWegRastungGrob lblZmmFein cboZFaktorFein lblZFaktorFein lblZWegRastungFein",
@@ -73,12 +76,12 @@ namespace MISC
             "gbxEncoderC: rbtnEncoderInaktivC rbtnEncoderAktivC",
             "gbxBetriebsartC: rbtnSonderfunktion3C rbtnSonderfunktion2C rbtnSonderfunktion1C rbtnWinkelpositionierungC",
             "pnlImpulslaengeC: lblµsC lblImpulslaengeC txtImpulslaengeC",
-            "pnlAmpereC: rbtnSmotTypC25 rbtnSmotTypC15 rbtnSmotTypC20 rbtnCIntern rbtnCExtern rbtnHighPowerCAktiv rbtnCAchseAktiv",
+            "pnlAmpereC: rbtnSmotTypC25,rbtnSmotTypC15,rbtnSmotTypC20 rbtnCIntern,rbtnCExtern rbtnHighPowerCAktiv,rbtnCAchseAktiv",
             "gbxParameterC: lblUebersetzungC lblWegProSchrittC",
             "gbxMaxVerfahrwegC: txtStandardwerteC txtSchritteProUmdrehung lblSchritteProUmdrehungC lblSpindelC lblMotorC txtSpindelC txtMotorC lblMaxDrehzahlUMinC lblStartdrehzahlUMinC lblWegProSchrittMMC cboRampeNothaltC lblRampeNothaltC txtGeschwindigkeitsfaktorC cboRampeAnfahrenC lblGeschwindigkeitsfaktorC txtMaxDrehzahlC txtStartdrehzahlC lblMaxDrehzahlC lblStartdrehzahlC lblRampeAnfahenC chkRichtungswechselC lblSchrittweiteZ lblSchrittweiteY lblSchrittweiteX lblHighPowerCAchse lblCAchse",
             "pnlAktivC: lblServomotorU lblSchrittmotorU",
             "panel1: lblZFein lblYGrob lblYFein lblXGrob lblXFein lblZGrob",
-            "gbxHandradTyp: rbtnH2 rbtnH1 lblWegProSchritt lblBetriebsart txtWegProSchrittU chkRichtungswechselU chkStandardwerteC rbtnLinearB lblGeschwindigkeitsfaktorB txtGeschwindigkeitsfaktorB rbtnWinkelpositionierungB",
+            "gbxHandradTyp: rbtnH2,rbtnH1 lblWegProSchritt lblBetriebsart txtWegProSchrittU chkRichtungswechselU chkStandardwerteC rbtnLinearB,rbtnWinkelpositionierungB lblGeschwindigkeitsfaktorB txtGeschwindigkeitsfaktorB",
             "gbxAchsFormateSchrittweiteB: txtFormatB lblFormatB lblUnitB lblWegProSchrittB lblSchrittEinheitB txtWegProSchrittB",
             "gbxUebersetzungB: lblMotorB lblUebersetzungsverhaeltnisB txtSpindelB lblDpplPktMotSpinB2 txtMotorB lblSchritteProUmdrehungB txtSchritteProUmdrehungB",
             "gbxEndschalterB: lblMaximalerLoesewegB rbtnOeffnerB rbtnSchliesserB lblSicherheitsabstandSchritteB lblMaximalerLoesewegSchritteB txtSicherheitsabstandB txtMaximalerLoesewegB lblSicherheitsabstandB lblBewegungsrichtungB",
@@ -89,15 +92,15 @@ namespace MISC
             "tbp15_Drehen: gbxWerkzeugMessmethode gbxDrehgeber gbxEndstufenW gbxMotorTypenW gbxEndschalterW pnlEndschalterW gbxAchseW gbxAchsformateSchrittweitenW",
             "gbxWerkzeugMessmethode: rbtnMaschinenNullpunkt rbtnWerkNullpunkt",
             "gbxDrehgeber: lblWinkelImpuls txtWinkelImpuls",
-            "gbxMotorTypenW: rbtnSmotTypW25 rbtnSmotTypW20 rbtnSmotTypW15 lblEndstEinheitW txtImpulslaengeW lblMinimaleImpulslaengeW rbtnWExtern rbtnWIntern",
-            "pnlEndschalterW: rbtnWPlus rbtnWMinus txtSicherheitsabstandW lblBewegungsrichtungW lblSicherheitsabstandSchritteW lblMaximalerLoesewegSchritteW txtMaximalerLoesewegW lblSicherheitsabstandW lblMaximalerLoesewegW rbtnOeffnerW rbtnSchliesserW",
+            "gbxMotorTypenW: rbtnSmotTypW25,rbtnSmotTypW20,rbtnSmotTypW15 lblEndstEinheitW txtImpulslaengeW lblMinimaleImpulslaengeW rbtnWExtern,rbtnWIntern",
+            "pnlEndschalterW: rbtnWPlus,rbtnWMinus txtSicherheitsabstandW lblBewegungsrichtungW lblSicherheitsabstandSchritteW lblMaximalerLoesewegSchritteW txtMaximalerLoesewegW lblSicherheitsabstandW lblMaximalerLoesewegW rbtnOeffnerW,rbtnSchliesserW",
             "gbxAchseW: lblSpindelW lblDoppelpunktMotorSpindelW1 txtSchritteProUmdrehungW lblSchritteProUmdrehungW txtSpindelW lblDoppelpunktMotorSpindelW2 txtMotorW lblMotorW lblUebersetzungsverhaeltnisW",
             "gbxAchsformateSchrittweitenW: lblSchrittEinheitW txtWegProSchrittW lblSchrittW lblUnitW txtWAchse lblFormatW lblProzentGeschwindigkeitsfaktorW lblGeschwindigkeitsfaktorW txtGeschwindigkeitsfaktorW rbtnWinkelpositionierungW rbtnLinearW",
             "tbp14_W_Achse: lblPfad lblZwert lblXundY",
-            "tbp18_SonderFunktionen: btnSaveAs btnSetAsDefault gbxPause gbxEndstufenA gbxMotorTypenA gbxEndschalterA pnlBewegungsrichtungA gbxUebersetzungA gbxAchsFormateSchrittweiteA",
+            "tbp18_SonderFunktionen: btnSaveAs btnSetAsDefault gbxPause pnlBewegungsrichtungA",
             "gbxPause: txtPauseBAE lblPause",
-            "gbxMotorTypenA: rbtnSmotTypA25 rbtnSmotTypA20 rbtnSmotTypA15 lblEndstEinheitA txtImpulslaengeA lblMinimaleImpulslaengeA rbtnAExtern rbtnAIntern",
-            "pnlBewegungsrichtungA: rbtnAplus rbtnAminus txtSicherheitsabstandA lblBewegungsrichtungA lblSicherheitsabstandSchritteA lblMaximalerLoesewgSchritteA txtMaximalerLoesewegA lblSicherheitsabstandA lblMaximalerLoesewegA rbtnOeffnerA rbtnSchliesserA",
+            "gbxMotorTypenA: rbtnSmotTypA25,rbtnSmotTypA20,rbtnSmotTypA15 lblEndstEinheitA txtImpulslaengeA lblMinimaleImpulslaengeA rbtnAExtern,rbtnAIntern",
+            "pnlBewegungsrichtungA: rbtnAplus,rbtnAminus txtSicherheitsabstandA lblBewegungsrichtungA lblSicherheitsabstandSchritteA lblMaximalerLoesewgSchritteA txtMaximalerLoesewegA lblSicherheitsabstandA lblMaximalerLoesewegA rbtnOeffnerA,rbtnSchliesserA",
             "gbxUebersetzungA: lblSpindelA lblDpplPktMotSpinA1 txtSchritteProUmdrehungA lblSchritteProUmdrehungA txtSpindelA lblDpplPktMotSpinA2 txtMotorA lblMotorA lblUebersetzungsverhaeltnisA",
             "gbxAchsFormateSchrittweiteA: lblSchrittEinheitA txtWegProSchrittA lblWegProSchrittA lblUnitA txtFormatA lblFormatA lblGeschwindigkeitsfaktorA txtGeschwindigkeitsfaktorA rbtnWinkelpositionierungA rbtnLinearA",
             "tabPage18: groupBox103",
@@ -126,7 +129,7 @@ namespace MISC
             "gbxParameterV: lblUnitMaxDrehzahlVServo txtMaxDrehzahlVServo lblMaxDrehzahlVServo txtWegProSchrittV lblUebersetzungV lblWegProSchrittV",
             "gbxMaxVerfahrwegV: chkStandardwerteV txtStandardwerteV txtSchritteProUmdrehungV lblSchritteProUmdrehungV lblSpindelV lblMotorV txtSpindelV txtMotorV lblMaxDrehzahlUMinV lblWegProSchrittMMV cboRampeNothaltV lblRampeNothaltV txtGeschwindigkeitsfaktorV cboRampeAnfahrenV lblGeschwindigkeitsfaktorV txtMaxDrehzahlV txtStartdrehzahlV lblMaxDrehzahlV lblStartdrehzahlV lblRampeAnfahrenV",
             "gbxBetriebsartV: rbtnPositionierkopfV rbtnSchubdosierungV cboPositionV lblPositionV rbtnDrehzusatzV lblBetriebsartEingesetztV chkVmontiert",
-            "gbxEndschalterV: lblSicherheitsabstandV lblSchritteV2 lblLoesewegV txtSicherheitsabstandV lblEndschalterTypV lblSchritteV txtLoesewegV rbtnOeffnerV chkOhneEndschalterV rbtnSchliesserV rbtnService tbxAntastweg lblAntastwegEinheit lblAntastweg",
+            "gbxEndschalterV: lblSicherheitsabstandV lblSchritteV2 lblLoesewegV txtSicherheitsabstandV lblEndschalterTypV lblSchritteV txtLoesewegV rbtnOeffnerV,rbtnSchliesserV chkOhneEndschalterV rbtnService tbxAntastweg lblAntastwegEinheit lblAntastweg",
             "gbxSpoolerStart: rbtn25percent rbtn50percent rbtn75percent rbtn100percent",
             "gbxParameterUrot: lblUebersetzungU lblGradU",
             "tbp07_HandradABCU: gbxHandraederABCU gbxHandradU gbxHandradC gbxHandradB gbxHandradA gbxKorrFaktoren gbxParamsManager panel36 gbxWzL gbxKommModus gbxAsynchron gbxAbtaster gbxWzWMagazin",
@@ -199,7 +202,11 @@ namespace MISC
                 }
                 foreach (string Name in Zeile.Substring(p + 1).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    Control c = Element(Name);
+                    // Radio buttons of one choice among others in the same box (Name1,Name2,...)
+                    // get a panel of their own, so that each choice checks on its own.
+                    Control c = Name.IndexOf(',') < 0 ? Element(Name) : new FlowLayoutPanel { AutoSize = true };
+                    if (Name.IndexOf(',') >= 0)
+                        foreach (string Teil in Name.Split(',')) c.Controls.Add(Element(Teil));
                     if (Behaelter == this && !(c is TabControl) && !(c is Panel)) Knoepfe.Controls.Add(c);
                     else
                     {
