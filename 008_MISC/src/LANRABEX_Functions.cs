@@ -137,6 +137,34 @@ namespace MISC
       return strTmp;
 
     } // RemoveTrailingZeros()
+
+    /// <summary>
+    /// Saves the NC program Text for the LANRABEX control to Pfad: empty lines are left out, line
+    /// numbers of the program are dropped (the file gets its own), and the words of the
+    /// coordinates and the feed lose their trailing zeros; the file frame (start lines, M30, end
+    /// mark) comes from SaveCncLanrabexFileWithLineNumbers.
+    /// </summary>
+    public void SaveCncForLanrabex(string Text, string Pfad)
+    {
+      ZeilenAusEditor = Text.Replace("\r\n", "\n").Split('\n');
+      List<string> Zeilen = new List<string>();
+      foreach (string Zeile in ZeilenAusEditor)
+      {
+        ZeileAktuell = Zeile.Trim();
+        if (ZeileAktuell.Length == 0) continue;
+        strParameter = ZeileAktuell.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+        List<string> Woerter = new List<string>();
+        foreach (string Wort in strParameter)
+        {
+          string w = Wort.Trim().ToUpperInvariant();
+          if (w.Length > 1 && w[0] == 'N' && char.IsDigit(w[1])) continue;
+          Woerter.Add(RemoveTrailingZeros(Wort));
+        }
+        if (Woerter.Count > 0) Zeilen.Add(string.Join(" ", Woerter));
+      }
+      strArrayHelper = Zeilen.ToArray();
+      SaveCncLanrabexFileWithLineNumbers(strArrayHelper, Pfad);
+    }
   } // public class LANRABEX_Functions
 
 
