@@ -52,9 +52,9 @@ public class MiscTests : IDisposable
         d[3].Polygon.LastIndex = 2;
         d[3].Polygon.Points.P = new[] { P(0, 0), P(10, 0), P(10, 10) };
         DAT.A.File_Data[f].CAD_Daten_Count = 3;
-        string fehler;
+        string fehler = "";
 
-        Assert.True(FileImportExport.SaveDrawing(datei, f, new Strukturen.EASYRUNSTL(), out fehler), fehler);
+        Assert.True(FileImportExport.SaveDrawing(datei, f, new Strukturen.EASYRUNSTL(), ref fehler), fehler);
         NeueZeichnung(f);
         var sk = new Strukturen.SKALIEREN_SYMBOL_GROESSE();
         var easy = new Strukturen.EASYRUNSTL();
@@ -90,8 +90,8 @@ public class MiscTests : IDisposable
         DAT.A.CAD_Daten[f][2].Punkt = P(3, 4);
         DAT.A.CAD_Daten[f][2].Technologie.Group = DAT.A.MaxAnzahlGruppenProEbene + 1;
         DAT.A.File_Data[f].CAD_Daten_Count = 2;
-        string fehler;
-        Assert.True(FileImportExport.SaveDrawing(datei, f, new Strukturen.EASYRUNSTL(), out fehler), fehler);
+        string fehler = "";
+        Assert.True(FileImportExport.SaveDrawing(datei, f, new Strukturen.EASYRUNSTL(), ref fehler), fehler);
 
         NeueZeichnung(f);
         var sk = new Strukturen.SKALIEREN_SYMBOL_GROESSE();
@@ -114,8 +114,8 @@ public class MiscTests : IDisposable
         DAT.A.InitIsDrehBank = true;
         DAT.A.InitAchsBremsenFlag = 4 | 64;
         DAT.A.Maschine.Maschinentyp = (int)MachineConfig.MachineType.M4040MP;
-        int fehler;
-        FileImportExport.SavePrivateIniXMLFile(datei, DAT.A.SaveSections.All, out fehler);
+        int fehler = 0;
+        FileImportExport.SavePrivateIniXMLFile(datei, DAT.A.SaveSections.All, ref fehler);
 
         DAT.A.PosMaxXInit = 0;
         DAT.A.RefListe[3].X = 0;

@@ -17,7 +17,7 @@ namespace MISC
     {
         #region INI-Datei-Private-speichern
 
-        public static void SavePrivateIniXMLFile(string PathFilename, DAT.A.SaveSections Sections, out int ErrorCode)
+        public static void SavePrivateIniXMLFile(string PathFilename, DAT.A.SaveSections Sections, ref int ErrorCode)
         {
             ErrorCode = 0;
             bool erg = false;

@@ -24,7 +24,7 @@ namespace MISC
     /// is 11.
     /// </summary>
     public static bool SaveDrawing(string FileName, int FileNr,
-      Strukturen.EASYRUNSTL EasyRunSTL, out string exception)
+      Strukturen.EASYRUNSTL EasyRunSTL, ref string exception)
     {
       exception = "";
       bool WithSTL = false;

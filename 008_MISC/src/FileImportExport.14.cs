@@ -632,7 +632,7 @@ namespace MISC
             int outWert = 0;
             try
             {
-                SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.All, out outWert);
+                SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.All, ref outWert);
             }
             catch (Exception)
             {

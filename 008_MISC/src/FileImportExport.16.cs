@@ -16,7 +16,7 @@ namespace MISC
         * [nccaduser.ini] speichern
         * Datei im XMLFormat
         *----------------------------------------------------------------------*/
-        public static void SaveUserIniXMLFile(string PathFilename, out int ErrorCode)
+        public static void SaveUserIniXMLFile(string PathFilename, ref int ErrorCode)
         {
             // The version is fixed here, before anything is written, so the number stored in the
             // file always matches this writer's layout. The loader reads it back into the same

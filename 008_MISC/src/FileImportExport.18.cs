@@ -770,7 +770,7 @@ namespace MISC
         /// <summary>
         /// Liest nur die Dateiversion aus dem Dateiheader.
         /// </summary>
-        public static void LoadFileVersion(string FileName, out int FileVersion)
+        public static void LoadFileVersion(string FileName, ref int FileVersion)
             {
             short ResultGetCadFileVersion = 0;
             bool Result = true;
@@ -839,7 +839,7 @@ namespace MISC
                 }
             }
 
-        public static void LoadFileContentFlag(string FileName, out int FileContentFlag)
+        public static void LoadFileContentFlag(string FileName, ref int FileContentFlag)
             {
             FileContentFlag = 0;
             try

@@ -121,7 +121,7 @@ namespace MISC
         /// for zero points, tool sizes, tool lengths and U positions, and 8 impulse relays. Values
         /// other than the zero point labels are left at their type defaults.
         /// </summary>
-        public static void InitialisiereParameterStruct(out PARAMETER paramStruct)
+        public static void InitialisiereParameterStruct(ref PARAMETER paramStruct)
         {
             paramStruct = new PARAMETER();
             paramStruct.WNPliste = new WNPARRAY();

@@ -298,7 +298,7 @@ namespace MISC
         /// the same string. ErrorCode stays -1 unless every step succeeds. On failure
         /// EEPROMHashNccad keeps its previous value, because it is only assigned at the end.
         /// </summary>
-        public static void BerechneHashNccad(out int ErrorCode)
+        public static void BerechneHashNccad(ref int ErrorCode)
         {
             ErrorCode = -1;
             string Hashstr = "";

@@ -18,7 +18,7 @@ namespace MISC
     public class SetupHelper
     {
         /////////////////////////////////////////////////////////////////////////////
-        public static bool CheckCmdLineSetup(out int setupmode)
+        public static bool CheckCmdLineSetup(ref int setupmode)
         /////////////////////////////////////////////////////////////////////////////
         {
             Boolean ret = false;
@@ -77,7 +77,7 @@ namespace MISC
 
                 return (ret);
 
-        } // END: public static bool CheckCmdLineSetup(out int setupmode)
+        } // END: public static bool CheckCmdLineSetup(ref int setupmode)
 
 
         /////////////////////////////////////////////////////////////////////////////
@@ -202,7 +202,7 @@ namespace MISC
 
                 // The whole data set is saved, not only the tool section, using the state that was
                 // just loaded and edited.
-                FileImportExport.SavePrivateIniXMLFile(dateiPfadName, DAT.A.SaveSections.SaveAll, out errorCode);
+                FileImportExport.SavePrivateIniXMLFile(dateiPfadName, DAT.A.SaveSections.SaveAll, ref errorCode);
             }
             catch (Exception ex)
             {
@@ -1594,7 +1594,7 @@ namespace MISC
 
 
         /////////////////////////////////////////////////////////////////////////////
-        public static Boolean CheckCmdLineLanguage(out string language)
+        public static Boolean CheckCmdLineLanguage(ref string language)
         /////////////////////////////////////////////////////////////////////////////
         {
             Boolean ret = false;
@@ -1647,7 +1647,7 @@ namespace MISC
 
             return (ret);
 
-        } // END: public static bool CheckCmdLineLanguage(out string language)
+        } // END: public static bool CheckCmdLineLanguage(ref string language)
 
 
         /////////////////////////////////////////////////////////////////////////////
@@ -1798,7 +1798,7 @@ namespace MISC
 
 
         /////////////////////////////////////////////////////////////////////////////
-        public static Boolean CheckCmdLineBLDC(out Boolean bldc)
+        public static Boolean CheckCmdLineBLDC(ref Boolean bldc)
         /////////////////////////////////////////////////////////////////////////////
         {
             Boolean ret = false;
@@ -1857,7 +1857,7 @@ namespace MISC
 
             return (ret);
 
-        } // END: public static Boolean CheckCmdLineBLDC(out Boolean bldc)
+        } // END: public static Boolean CheckCmdLineBLDC(ref Boolean bldc)
 
 
         /////////////////////////////////////////////////////////////////////////////

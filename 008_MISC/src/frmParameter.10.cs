@@ -471,7 +471,7 @@ namespace MISC
 						Directory.CreateDirectory(Path.GetDirectoryName(DateiName));
 					}
 					// The error code from saving is not examined here.
-					FileImportExport.SavePrivateIniXMLFile(DateiName, DAT.A.SaveSections.ALL, out Error);
+					FileImportExport.SavePrivateIniXMLFile(DateiName, DAT.A.SaveSections.ALL, ref Error);
 				}
 			}
 			else
@@ -509,7 +509,7 @@ namespace MISC
 						{
 							Directory.CreateDirectory(Path.GetDirectoryName(DefaultFile));
 						}
-						FileImportExport.SavePrivateIniXMLFile(DefaultFile, DAT.A.SaveSections.ALL, out Error);
+						FileImportExport.SavePrivateIniXMLFile(DefaultFile, DAT.A.SaveSections.ALL, ref Error);
 					}
 					catch (System.Exception exSave_Error)
 					{

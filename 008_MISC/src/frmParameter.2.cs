@@ -105,7 +105,7 @@ namespace MISC
 
 
 				// hier muß der XML-Konfigurationsdateiname verwendet werden
-				FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.COMPLETE, out rstat);
+				FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.COMPLETE, ref rstat);
 				// The dialog closes once the save call returns, whatever rstat holds, since rstat
 				// is not checked here.
 				this.Close();

@@ -203,7 +203,7 @@ namespace MISC
                 DAT.A.InitPrintZoomDraw = DAT.A.PrintZoomDraw;
                 DAT.A.InitPrintZoomPrinter = DAT.A.PrintZoomPrinter;
                 DAT.A.InitPrintOrientation = DAT.A.PrintOrientation;
-                FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.DRUCKKONFIGURATION, out errorCode);
+                FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.DRUCKKONFIGURATION, ref errorCode);
             }
             // This step runs for both OK and Save, after all values are set, so the print area is
             // computed from the new settings.
