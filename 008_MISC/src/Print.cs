@@ -1538,7 +1538,7 @@ namespace MISC
 
             winkel = GT.Winkel;
             align = GT.MirrorFlag;
-            P = CM_M.CAM.GetTextStartPunkt(RB.Mittelpunkt, winkel, bx, by, align);
+            P = CYSARIA.CAM.GetTextStartPunkt(RB.Mittelpunkt, winkel, bx, by, align);
             stx = P.X;
             sty = P.Y;
 
@@ -1773,11 +1773,11 @@ namespace MISC
                         vlind = z_zentriwinkel;
                         break;
                     case 1:
-                        lind = CM_M.CAM.GetOldGravTextWinkel(radius, gt);
+                        lind = CYSARIA.CAM.GetOldGravTextWinkel(radius, gt);
                         vlind = TrigonometrieGeometrie.AddWinkelDeg(b_zentriwinkel, lind);
                         break;
                     case 2:
-                        lind = CM_M.CAM.GetOldGravTextWinkel(radius, gt);
+                        lind = CYSARIA.CAM.GetOldGravTextWinkel(radius, gt);
                         vlind = TrigonometrieGeometrie.AddWinkelDeg(mwink, (lind / 2d));
                         break;
                 }
@@ -1829,11 +1829,11 @@ namespace MISC
                         vlind = z_zentriwinkel;
                         break;
                     case 1:
-                        lind = CM_M.CAM.GetOldGravTextWinkel(radius, gt);
+                        lind = CYSARIA.CAM.GetOldGravTextWinkel(radius, gt);
                         vlind = TrigonometrieGeometrie.AddWinkelDeg(b_zentriwinkel, -lind);
                         break;
                     case 2:
-                        lind = CM_M.CAM.GetOldGravTextWinkel(radius, gt);
+                        lind = CYSARIA.CAM.GetOldGravTextWinkel(radius, gt);
                         vlind = TrigonometrieGeometrie.AddWinkelDeg(mwink, -(lind / 2d));
                         break;
                 }
