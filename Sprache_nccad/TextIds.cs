@@ -77,4 +77,10 @@ namespace Sprache_nccad
             WH10094 = 10094,
         }
     }
+
+    /// <summary>Texts the tool table loader names empty tool places with; no caller shows the number.</summary>
+    public enum TextnrNccad
+    {
+        xnormal = 90202,
+    }
 }

@@ -7,8 +7,6 @@ using System.Globalization;
 
 using DAT;
 using INI_FILE_HANDLING;
-using CAD_DATAINTERFACE;
-using CAD_DATA;
 using KOSY_UTILS;
 
 
@@ -19,7 +17,7 @@ namespace MISC
     {
         #region INI-Datei-Private-speichern
 
-        public static void SavePrivateIniXMLFile(string PathFilename, DAT.A.SaveSections Sections, out int ErrorCode)
+        public static void SavePrivateIniXMLFile(string PathFilename, DAT.A.SaveSections Sections, ref int ErrorCode)
         {
             ErrorCode = 0;
             bool erg = false;

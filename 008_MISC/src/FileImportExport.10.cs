@@ -6,25 +6,18 @@ using System.Xml.Schema;
 using System.Xml.XPath;
 using System.Xml;
 
-using STR;
 
 using UTIL;
 
 using DAT;
-using DAT.blk;
 
-using BLK_TOOLS;
 
 using System.Globalization;
 using System.Linq;
 
-using DateiListen;
 
-using Sprache;
 
-using CAD_DATA;
 
-using TASCHE;
 
 namespace MISC
 {

@@ -4,6 +4,7 @@ using System.Xml;
 using System;
 using STRUDAT.Strukturen;
 using INI_FILE_HANDLING;
+using KOSY_UTILS;
 
 
 using System;
@@ -16,7 +17,7 @@ namespace MISC
             bool Result = true;
             bool SkipCompleted = false;
 
-            DAT.A.CAD_Daten[FileNr][i].Typ = ObjektRecord.EntityType.STLTYPE;
+            DAT.A.CAD_Daten[FileNr][i].Typ = Konstanten.STLobjekt;
             while (reader.Read())
             {
                 switch (reader.NodeType)
@@ -335,7 +336,7 @@ namespace MISC
             bool Result = true;
             bool SkipCompleted = false;
 
-            DAT.A.CAD_Daten[FileNr][i].Typ = ObjektRecord.EntityType.GRAVURTEXT;
+            DAT.A.CAD_Daten[FileNr][i].Typ = Konstanten.GR_Text_max_Linien;
             while (reader.Read())
             {
                 switch (reader.NodeType)
@@ -345,7 +346,7 @@ namespace MISC
                         {
                             case "RECTANGLE":
                                 Result = ReadRECTANGLE(reader, ref DAT.A.CAD_Daten[FileNr][i], ref AnzahlGruppenErreicht);
-                                DAT.A.CAD_Daten[FileNr][i].Typ = ObjektRecord.EntityType.GRAVURTEXT;
+                                DAT.A.CAD_Daten[FileNr][i].Typ = Konstanten.GR_Text_max_Linien;
                                 break;
                             case "FLIPPED":
                                 Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.MirrorFlag);
@@ -425,7 +426,7 @@ namespace MISC
             bool Result = true;
             bool SkipCompleted = false;
 
-            DAT.A.CAD_Daten[FileNr][i].Typ = ObjektRecord.EntityType.GRAVURTEXTBOGEN;
+            DAT.A.CAD_Daten[FileNr][i].Typ = Konstanten.GR_Text;
             while (reader.Read())
             {
                 switch (reader.NodeType)
@@ -436,7 +437,7 @@ namespace MISC
                             case "BOGEN":
                                 if (!ReadBogenFuerGravur(reader, "BOGEN", ref DAT.A.CAD_Daten[FileNr][i], ref AnzahlGruppenErreicht))
                                 { Result = false; }
-                                DAT.A.CAD_Daten[FileNr][i].Typ = ObjektRecord.EntityType.GRAVURTEXTBOGEN;
+                                DAT.A.CAD_Daten[FileNr][i].Typ = Konstanten.GR_Text;
                                 break;
                             case "FLIPPED":
                                 if (!Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurTextBogen.MirrorFlag))
@@ -529,7 +530,7 @@ namespace MISC
             bool Result = true;
             bool SkipCompleted = false;
 
-            DAT.A.CAD_Daten[FileNr][i].Typ = ObjektRecord.EntityType.GRAVURTEXTBOGEN_EXT;
+            DAT.A.CAD_Daten[FileNr][i].Typ = Konstanten.GR_Text_max_Linien_EZ_Bogen;
             while (reader.Read())
             {
                 switch (reader.NodeType)
@@ -539,7 +540,7 @@ namespace MISC
                         {
                             case "BOGEN":
                                 Result = ReadBogenFuerGravur(reader, "BOGEN", ref DAT.A.CAD_Daten[FileNr][i], ref AnzahlGruppenErreicht);
-                                DAT.A.CAD_Daten[FileNr][i].Typ = ObjektRecord.EntityType.GRAVURTEXTBOGEN_EXT;
+                                DAT.A.CAD_Daten[FileNr][i].Typ = Konstanten.GR_Text_max_Linien_EZ_Bogen;
                                 break;
                             case "FONTNUMBER":
                                 Result = Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.CAD_Daten[FileNr][i].GravurText.FontNo);

@@ -5,11 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 
-using KOSY;
-using DataHelper;
 using INI_FILE_HANDLING;
-using International;
-using Erm;
 using Sprache_nccad;
 using DAT;
 
@@ -265,7 +261,7 @@ namespace MISC
                     writer.WriteEndElement();
                     break;
                 default:
-                    if (A.AnwendungVers == (int)Anwendung.Drehen_KERF3)
+                    if (A.AnwendungVers == STRUDAT.Strukturen.ANWENDUNGS_VERSION.DREHBANK)
                         {
                         writer.WriteStartElement("OEMLATHESTART");
                         writer.WriteEndElement();
@@ -774,7 +770,7 @@ namespace MISC
         /// <summary>
         /// Liest nur die Dateiversion aus dem Dateiheader.
         /// </summary>
-        public static void LoadFileVersion(string FileName, out int FileVersion)
+        public static void LoadFileVersion(string FileName, ref int FileVersion)
             {
             short ResultGetCadFileVersion = 0;
             bool Result = true;
@@ -843,7 +839,7 @@ namespace MISC
                 }
             }
 
-        public static void LoadFileContentFlag(string FileName, out int FileContentFlag)
+        public static void LoadFileContentFlag(string FileName, ref int FileContentFlag)
             {
             FileContentFlag = 0;
             try

@@ -7,16 +7,7 @@ using DllImport;
 using INI_FILE_HANDLING;
 using STRUDAT;
 using STRUDAT.Strukturen;
-using Grav;
-using CM_MOD;
-using CM_MOD.STRUCs;
-using IFH_DATA.Strukturen;
 using KOSY_UTILS;
-using VERTEX = System.Collections.Generic.List<KOSY.LIB.Vertex>;
-using POINT4 = System.Collections.Generic.List<STRUDAT.Strukturen.PUNKT4>;
-using POLYGON = STRUDAT.Strukturen.POLYGON;
-using LINE_ARC = STRUDAT.Strukturen.LINE_ARC;
-using ELLIPSE = STRUDAT.Strukturen.ELLIPSE;
 
 namespace MISC
 {

@@ -3,14 +3,8 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using STRUDAT;
-using CO = STRUDAT.Strukturen.CUSTOMSETTINGS;
-using DB = DEV_UTILS.DebugRoutines;
-using FRM = STRUDAT.Strukturen.FRAMEINDATEN;
 using System.Globalization;
 using STRU = STRUDAT.Strukturen;
-using StrukturSubs = STRUDAT.Subs;
-using INIfile = INI_FILE_HANDLING.FileHandling.Keywords;
-using INIsection = INI_FILE_HANDLING.FileHandling.Section;
 
 namespace MISC
 {

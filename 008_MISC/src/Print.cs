@@ -20,6 +20,19 @@ namespace MISC
 {
     public class Print
     {
+        /// <summary>
+        /// The choices of the page setup as DAT.A.PrintOption and DAT.A.PrintOrientation hold them:
+        /// 0 variable scale and section (the selection fitted to the page), 2 fixed scale with the
+        /// selection, 1 fixed scale and section (centred); orientation 0 is landscape, -1 portrait.
+        /// </summary>
+        public enum PrintSettingsOptions
+        {
+            PRINTCUT_OBJEKT = 0,
+            PRINTCUT_CENTER = 1,
+            PRINTCUT_WORKAREA = 2,
+            PRINT_LANDSCAPE = 0,
+            PRINT_PORTRAIT = -1,
+        }
 
         const double LaengePfeil = 2.5;
         const double PfeilWinkel = 7.5;
@@ -1525,7 +1538,7 @@ namespace MISC
 
             winkel = GT.Winkel;
             align = GT.MirrorFlag;
-            P = CM_M.CAM.GetTextStartPunkt(RB.Mittelpunkt, winkel, bx, by, align);
+            P = CYSARIA.CAM.GetTextStartPunkt(RB.Mittelpunkt, winkel, bx, by, align);
             stx = P.X;
             sty = P.Y;
 
@@ -1760,11 +1773,11 @@ namespace MISC
                         vlind = z_zentriwinkel;
                         break;
                     case 1:
-                        lind = CM_M.CAM.GetOldGravTextWinkel(radius, gt);
+                        lind = CYSARIA.CAM.GetOldGravTextWinkel(radius, gt);
                         vlind = TrigonometrieGeometrie.AddWinkelDeg(b_zentriwinkel, lind);
                         break;
                     case 2:
-                        lind = CM_M.CAM.GetOldGravTextWinkel(radius, gt);
+                        lind = CYSARIA.CAM.GetOldGravTextWinkel(radius, gt);
                         vlind = TrigonometrieGeometrie.AddWinkelDeg(mwink, (lind / 2d));
                         break;
                 }
@@ -1816,11 +1829,11 @@ namespace MISC
                         vlind = z_zentriwinkel;
                         break;
                     case 1:
-                        lind = CM_M.CAM.GetOldGravTextWinkel(radius, gt);
+                        lind = CYSARIA.CAM.GetOldGravTextWinkel(radius, gt);
                         vlind = TrigonometrieGeometrie.AddWinkelDeg(b_zentriwinkel, -lind);
                         break;
                     case 2:
-                        lind = CM_M.CAM.GetOldGravTextWinkel(radius, gt);
+                        lind = CYSARIA.CAM.GetOldGravTextWinkel(radius, gt);
                         vlind = TrigonometrieGeometrie.AddWinkelDeg(mwink, -(lind / 2d));
                         break;
                 }

@@ -1,5 +1,3 @@
-using CM_M;
-using DEV_UTILLIB;
 using INI_FILE_HANDLING;
 using KOSY_UTILS;
 using ResNccad;
@@ -604,11 +602,11 @@ namespace MISC
                 // A positive result from CheckIniFileType selects the XML loader; any other result
                 // falls back to the INI loader. Both paths set DAT.A.Maschine.TempMaschinentyp as
                 // a side effect.
-                if (FileImportExport.CheckIniFileType(parameterLadePfad, out size) > 0)
+                if (FileImportExport.CheckIniFileType(parameterLadePfad, ref size) > 0)
                     FileImportExport.Load_IsDrehbank_Maschine_IniXMLFile(parameterLadePfad);
                 else
-                    IFH.Load_IsDrehbank_IniFile(parameterLadePfad, MiscConst.MAXINDIVALVARS, out size,
-                                                out DAT.A.Maschine.TempMaschinentyp, out _);
+                    IFH.Load_IsDrehbank_IniFile(parameterLadePfad, MiscConst.MAXINDIVALVARS, ref size,
+                                                ref DAT.A.Maschine.TempMaschinentyp);
             }
             else
             {
