@@ -8,16 +8,16 @@ namespace MISC
     {
         /// <summary>
         /// Places of the spindle and drive units in DAT.A.BaeValues that the technology editor
-        /// takes the speed and voltage range from: the two controllers CRC06 and CRC07 at 6 and 7,
-        /// the 2.2 kW and the 5 kW spindle at 8 and 9 (places InitBAEs fills with the common
-        /// defaults and no other unit uses).
+        /// takes the speed and voltage range from: the two controllers CRC06 and CRC07 at 3 and 4,
+        /// the 2.2 kW and the 5 kW spindle at 5 and 10, the places the same units take in the
+        /// editor's other piece (frmTechnologiedateneditor_erw.21) by number.
         /// </summary>
         public enum BAEArray
         {
-            CRC06 = 6,
-            CRC07 = 7,
-            C2_2KWRUDEX = 8,
-            C5KWAXIMA = 9,
+            CRC06 = 3,
+            CRC07 = 4,
+            C2_2KWRUDEX = 5,
+            C5KWAXIMA = 10,
         }
 
         private StringUtils myStrUtls = new StringUtils();
