@@ -65,7 +65,7 @@ namespace Sprache_nccad
     /// <summary>Texts passed by name without a cast (frmInitialisierung); no caller shows their numbers.</summary>
     public static class TEXT_ID
     {
-        public const int KernelInitialisierung = 90201;
+        public const int KernelInitialisierung = 90301;
     }
 
     /// <summary>Text numbers of the controller start (OutCOM.InitKOSY): WH&lt;n&gt; is text n.</summary>

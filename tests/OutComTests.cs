@@ -1,0 +1,152 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using OUTM;
+using Xunit;
+
+// OutCOM against the simulated controller (stubs/controller/simcontroller.c) on a COM<n> link in
+// a temporary folder, which Mono's SerialPort opens through the pty shim that tests/run preloads.
+public class OutComTests : IDisposable
+{
+    const int Port = 7;
+    readonly string dir = Path.Combine(Path.GetTempPath(), "OutComTests-" + Guid.NewGuid().ToString("N"));
+    readonly string vorher = Environment.CurrentDirectory;
+    Process sim;
+
+    public OutComTests()
+    {
+        Directory.CreateDirectory(dir);
+        Environment.CurrentDirectory = dir;     // "COM7" is opened relative to the program's folder
+        DAT.A.intKosyCOM = Port;
+    }
+
+    /// <summary>Starts the controller on COM7 of the test folder, without motion time.</summary>
+    void Steuerung(string optionen = "")
+    {
+        string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin"));
+        var psi = new ProcessStartInfo(Path.Combine(bin, "simcontroller"), "-p " + Port + " -d " + dir + " -t 0 " + optionen)
+        {
+            UseShellExecute = false,
+            RedirectStandardOutput = true,
+        };
+        sim = Process.Start(psi);
+        sim.StandardOutput.ReadLine();          // "COM7 /dev/pts/N 38400": the line is ready
+    }
+
+    public void Dispose()
+    {
+        try { if (OutCOM.mySerClient != null) OutCOM.mySerClient.Dispose(); } catch { }
+        Environment.CurrentDirectory = vorher;
+        if (!sim.HasExited) sim.Kill();
+        sim.WaitForExit();
+        Directory.Delete(dir, true);
+    }
+
+    [Fact]
+    public void The_program_connects_switches_a_relay_and_reads_the_coordinates_back()
+    {
+        foreach (var f in new[] { "X", "Y", "Z", "U", "C", "A", "B", "W", "V" })
+        {
+            typeof(DAT.A).GetField("AchsFaktor" + f).SetValue(null, 0.01);
+        }
+        DAT.A.PosMaxX = DAT.A.PosMaxY = DAT.A.PosMaxZ = 500;
+        DAT.A.PosIstX = 12.34; DAT.A.PosIstY = 5.5; DAT.A.PosIstZ = 30;
+        Steuerung();
+        var com = new OutCOM();
+        int err;
+
+        com.CheckBaudRate(false, out err);
+        Assert.Equal(0, err);
+        Assert.Equal(38400, DAT.A.KosyBaudRate);
+        com.InitKOSY();                                     // sends the positions
+        Assert.Equal(-1, DAT.A.intKosyIstDa);
+
+        DAT.A.RelaisWort = 0xFE;                            // relay 1 (supply) on
+        com.Relais(ref err);
+        Assert.Equal(0, err);
+        int volt;
+        com.GetAIN(1, out volt, out err);
+        Assert.Equal(0, err);
+        Assert.Equal(204, volt);
+
+        DAT.A.PosIstX = DAT.A.PosIstY = DAT.A.PosIstZ = 0;
+        com.StartSpool(ref err);                            // a spool run ends with the coordinates
+        com.SpoolPause(10, ref err);
+        com.EndSpool(out err);
+        Assert.Equal(0, err);
+        Assert.Equal(new[] { 12.34, 5.5, 30 }, new[] { DAT.A.PosIstX, DAT.A.PosIstY, DAT.A.PosIstZ });
+    }
+
+    [Fact]
+    public void A_controller_at_a_rate_the_program_does_not_probe_is_not_found()
+    {
+        Steuerung("-b 19200");
+        int err;
+        new OutCOM().CheckBaudRate(true, out err);
+
+        Assert.Equal((int)DATENEMPFANGSFEHLER.RS232_INPUTERROR, err);
+    }
+
+    [Fact]
+    public void A_second_InitKOSY_finds_the_controller_initialised_and_sets_it_up_again()
+    {
+        Steuerung();
+        var com = new OutCOM();
+        int err;
+        com.CheckBaudRate(true, out err);
+        com.InitKOSY();                                     // reset controller: full set-up
+
+        com.InitKOSY();                                     // answers ACK: parameters only
+        Assert.Equal(-1, DAT.A.intKosyIstDa);
+    }
+}
+
+// The program's TCP line server (OutTCP, started by HSF on DAT.A.TcpServerPort) and its client
+// (TCP_Client), on 127.0.0.1 and a free port put into the setting.
+public class OutTcpTests : IDisposable
+{
+    readonly OutTCP server = new OutTCP();
+
+    public OutTcpTests()
+    {
+        var frei = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        frei.Start();
+        DAT.A.TcpServerPort = ((System.Net.IPEndPoint)frei.LocalEndpoint).Port;
+        frei.Stop();
+        DAT.A.TcpServerName = "127.0.0.1";
+    }
+
+    public void Dispose()
+    {
+        DAT.A.TCPdoReceive = true;      // lets a client thread see its closed connection
+        server.StopServer();
+    }
+
+    [Fact]
+    public void The_server_answers_HELLOSERVER_with_WELCOMECLIENT()
+    {
+        int err;
+        server.StartServer(DAT.A.TcpServerPort, out err);
+        Assert.Equal(0, err);
+
+        Assert.True(TCP_Client.ContactServer());
+    }
+
+    [Fact]
+    public void A_client_that_says_BYE_gets_BYEBYE_and_the_server_then_takes_the_next_client()
+    {
+        int err;
+        server.StartServer(DAT.A.TcpServerPort, out err);
+        using (var client = new System.Net.Sockets.TcpClient("127.0.0.1", DAT.A.TcpServerPort))
+        {
+            var reader = new StreamReader(client.GetStream());
+            var writer = new StreamWriter(client.GetStream()) { NewLine = "\r\n", AutoFlush = true };
+            Assert.Equal("WELCOMECLIENT", reader.ReadLine());
+            writer.WriteLine("BYE");
+            Assert.Equal("BYEBYE", reader.ReadLine());
+            Assert.Null(reader.ReadLine());     // closed once the listener takes clients again
+        }
+
+        Assert.True(TCP_Client.ContactServer());
+    }
+}
