@@ -287,7 +287,7 @@ namespace OUTM
         /// bit is clear. Controls without the C-axis flag are never asked and also return true.
         /// After a failed exchange it returns false, with the cause in ErrorCode.
         /// </summary>
-        public bool CAchseDa(out int ErrorCode) //Liest ein, ob eine C-Achse vorhanden ist
+        public bool CAchseDa(ref int ErrorCode) //Liest ein, ob eine C-Achse vorhanden ist
         {
             byte ByteEmp;
             bool ActIdentFlag = false;
@@ -335,7 +335,7 @@ namespace OUTM
         /// Reads the U-axis identification. Which request is sent and which bit is tested depends
         /// on the protocol flags, in three variants.
         /// </summary>
-        public bool UAchseDa(out int ErrorCode) //Liest ein, ob eine U-Achse vorhanden ist
+        public bool UAchseDa(ref int ErrorCode) //Liest ein, ob eine U-Achse vorhanden ist
         {
             int ByteEmp;
             bool ActIdentFlag = false;
