@@ -111,19 +111,13 @@ namespace CadCam.Tests
             Assert.Equal(new byte[3], wort);
         }
 
-        [DllImport("pythagswap", EntryPoint = "PythagLong")]
-        static extern int PythagLong(ref int dx, ref int dy);
-
-        [DllImport("pythagswap", EntryPoint = "PythagSngL")]
-        static extern float PythagSngL(ref int dx, ref int dy);
-
         [Fact]
         public void PythagorasOfTheNativeHelperCutsTheLengthToAnInteger()
         {
             int a = 3, b = 4, c = 1;
-            Assert.Equal(5, PythagLong(ref a, ref b));
-            Assert.Equal(1, PythagLong(ref c, ref c));
-            Assert.Equal((float)Math.Sqrt(2), PythagSngL(ref c, ref c));
+            Assert.Equal(5, INTERPRETER.NcDatenInterpreter.PythagLong(ref a, ref b));
+            Assert.Equal(1, INTERPRETER.NcDatenInterpreter.PythagLong(ref c, ref c));
+            Assert.Equal((float)Math.Sqrt(2), INTERPRETER.NcDatenInterpreter.PythagSngL(ref c, ref c));
         }
 
         [Fact]

@@ -203,7 +203,7 @@ namespace KOSY_MOVE
                     myOutCOM.SendLong((int)RBremsweg3, ref error);
                     myOutCOM.WaitCode(6, out error);
                     if (error == 0)
-                        myOutCOM.HandleStepSpielAusgleich(ref error);
+                        myOutCOM.HandleStepSpielAusgleich(out error);
                     }
                 }
             }
@@ -368,7 +368,7 @@ namespace KOSY_MOVE
                     myOutCOM.SendLong((int)RBremsweg3, ref error);
                     myOutCOM.WaitCode(6, out error);
                     if (error == 0){
-                        myOutCOM.HandleStepSpielAusgleich(ref error);
+                        myOutCOM.HandleStepSpielAusgleich(out error);
                         }
                     }
                 }

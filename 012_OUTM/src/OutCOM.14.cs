@@ -1252,7 +1252,7 @@ namespace OUTM
                     if (COMportFound)
                     {
                         DAT.A.intKosyCOMInit = DAT.A.intKosyCOM;
-                        FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, A.SaveSections.SaveSec_COM, out ErrorCode);
+                        FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, A.SaveSections.SaveSec_COM, ref ErrorCode);
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
                             retVal = 3;

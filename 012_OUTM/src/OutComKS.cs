@@ -41,7 +41,7 @@ namespace OUTM
             // EEPROMHashKosyNccadGleich is updated only when both the hash calculation and the
             // read succeed, and otherwise keeps its old value.
             ErrorCode = 0;
-            Pruefsumme.BerechneHashNccad(out ErrorCode);
+            Pruefsumme.BerechneHashNccad(ref ErrorCode);
             if (ErrorCode == 0)
             {
                 GetHashValue(out ErrorCode);
