@@ -609,7 +609,7 @@ namespace nccad
                             {   //***** SHIFT CTRL U
                                 // CodeUType reports through i. The brake service dialog only opens
                                 // when the query worked (i == 0) and UAxisAntriebsmotor is 0.
-                                myOutCOM.CodeUType(ref i);
+                                myOutCOM.CodeUType(out i);
                                 if ((i == 0 && DAT.A.UAxisAntriebsmotor == 0))
                                 {
                                     //Bremsenswitch installiert
@@ -815,7 +815,7 @@ namespace nccad
                                 // Es kann verwendet werden, um den Abtastrahmen einzulernen
                                 if (DAT.A.IndexBAE == 9)
                                 {
-                                    if (myOutCOM.CheckAbtasterConnected(ref i))
+                                    if (myOutCOM.CheckAbtasterConnected(out i))
                                     {
                                         frmAbtastArt frmAbt = new frmAbtastArt();
                                         frmAbt.TopMost = true;
@@ -1317,7 +1317,7 @@ namespace nccad
                                                                 {
                                                                     DAT.A.SecurityMode = 3;
                                                                 }
-                                                                myOutCOM.SetParameterSecurity(ref i);
+                                                                myOutCOM.SetParameterSecurity(out i);
                                                             }
                                                             ButtonsAus(1);
                                                             if (i == 0)
@@ -1391,7 +1391,7 @@ namespace nccad
                                                             & DAT.A.merkSecurityMode == 1)
                                                             {
                                                                 DAT.A.SecurityMode = DAT.A.merkSecurityMode;
-                                                                myOutCOM.SetParameterSecurity(ref k);
+                                                                myOutCOM.SetParameterSecurity(out k);
                                                                 if (i == 0)
                                                                     i = k;
                                                             }
@@ -1411,7 +1411,7 @@ namespace nccad
                                                                 {
                                                                     DAT.A.SecurityMode = 3;
                                                                 }
-                                                                myOutCOM.SetParameterSecurity(ref i);
+                                                                myOutCOM.SetParameterSecurity(out i);
                                                             }
 
                                                             // Direct runs set run mode 255 before the run and 0
@@ -1483,7 +1483,7 @@ namespace nccad
                                                             & DAT.A.merkSecurityMode == 1)
                                                             {
                                                                 DAT.A.SecurityMode = DAT.A.merkSecurityMode;
-                                                                myOutCOM.SetParameterSecurity(ref k);
+                                                                myOutCOM.SetParameterSecurity(out k);
                                                                 if (i == 0)
                                                                     i = k;
                                                             }
@@ -1518,7 +1518,7 @@ namespace nccad
                                                                 {
                                                                     DAT.A.SecurityMode = 3;
                                                                 }
-                                                                myOutCOM.SetParameterSecurity(ref i);
+                                                                myOutCOM.SetParameterSecurity(out i);
                                                             }
                                                             ButtonsAus(1);
                                                             if (i == 0)
@@ -1574,7 +1574,7 @@ namespace nccad
                                                             & DAT.A.merkSecurityMode == 1)
                                                             {
                                                                 DAT.A.SecurityMode = DAT.A.merkSecurityMode;
-                                                                myOutCOM.SetParameterSecurity(ref k);
+                                                                myOutCOM.SetParameterSecurity(out k);
                                                                 if (i == 0)
                                                                     i = k;
                                                             }
@@ -1593,7 +1593,7 @@ namespace nccad
                                                                 {
                                                                     DAT.A.SecurityMode = 3;
                                                                 }
-                                                                myOutCOM.SetParameterSecurity(ref i);
+                                                                myOutCOM.SetParameterSecurity(out i);
                                                             }
                                                             myOutCOM.SendRunMode(255, out i);
 
@@ -1656,7 +1656,7 @@ namespace nccad
                                                             & DAT.A.merkSecurityMode == 1)
                                                             {
                                                                 DAT.A.SecurityMode = DAT.A.merkSecurityMode;
-                                                                myOutCOM.SetParameterSecurity(ref k);
+                                                                myOutCOM.SetParameterSecurity(out k);
                                                                 if (i == 0)
                                                                     i = k;
                                                             }

@@ -471,7 +471,7 @@ namespace nccad
 			DAT.A.KosySchleifeAktiv =false;
 			
 			// save sections
-			FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.KosySchleife, out ErrorCode);
+			FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.KosySchleife, ref ErrorCode);
 			myHDSTRG.ClipCursorClear();
 		}
 

@@ -39,7 +39,7 @@ namespace nccad
             if (DAT.A.Kundennummer == 25536)
             {   // nur für diese Kundennummer
                 bool abtaster = false;
-                if (myOutCOM.CheckAbtasterConnectedAndTripped(ref abtaster, ref ErrorCode))
+                if (myOutCOM.CheckAbtasterConnectedAndTripped(out abtaster, out ErrorCode))
                 {
                     ErrorCode = 374;
                     DAT.A.ErrorHinweis = "Der Tastkopf darf nicht angesteckt sein!";

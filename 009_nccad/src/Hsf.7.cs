@@ -239,7 +239,7 @@ namespace nccad
             int myError = 0;
 
             if (DAT.A.CheckRegeln && DAT.A.TMRaAngeschlossen)
-                myOutCOM.SendStopTMRa(ref myError);
+                myOutCOM.SendStopTMRa(out myError);
 
             DAT.A.RelaisWort = 0xff;
             DAT.A.Relais7Status = 0;
@@ -378,7 +378,7 @@ namespace nccad
                 do
                 {
                     System.Windows.Forms.Application.DoEvents();
-                    myOutCOM.GetDIN2(ref lDinRegister, ref ErrorCode);
+                    myOutCOM.GetDIN2(out lDinRegister, out ErrorCode);
                     if (OnOff)
                     {
                         if ((lDinRegister & Mask) == 0) myState = true;
@@ -398,7 +398,7 @@ namespace nccad
                 do
                 {
                     System.Windows.Forms.Application.DoEvents();
-                    myOutCOM.GetPorts_neu(ref lPortsData, ref ErrorCode);
+                    myOutCOM.GetPorts_neu(ref lPortsData, out ErrorCode);
                     if (ErrorCode == 0)
                     {
                         switch (NrDIN)
@@ -546,7 +546,7 @@ namespace nccad
 
             if ((NrParameter >= 1) & (NrParameter <= 101))
             {
-                myOutCOM.WaitForParameterState(NrParameter, warteAufNull, ref ErrorCode);
+                myOutCOM.WaitForParameterState(NrParameter, warteAufNull, out ErrorCode);
                 if (!DAT.A.intNothalt) ShowCurrentValues((int)Disps.DispAlarm);
                 myOutTCP.SendTcpCommand(3, "");
             }
@@ -570,7 +570,7 @@ namespace nccad
 
             if ((HzKreisNummer >= 1) & (HzKreisNummer <= 2))
             {
-                myOutCOM.WaitForTemperature2(HzKreisNummer, warteAufNull, ref ErrorCode);
+                myOutCOM.WaitForTemperature2(HzKreisNummer, warteAufNull, out ErrorCode);
                 if (!DAT.A.intNothalt) ShowCurrentValues((int)Disps.DispAlarm);
             }
             else ErrorCode = 19;
@@ -708,7 +708,7 @@ namespace nccad
             do
             {
                 System.Windows.Forms.Application.DoEvents();
-                if (myOutCOM.WievielEmpfangenVonMaschine(ref ErrorCode) > 0)
+                if (myOutCOM.WievielEmpfangenVonMaschine(out ErrorCode) > 0)
                 {
                     myOutCOM.HandleStep(ref ErrorCode);
                     break;

@@ -46,9 +46,9 @@ namespace nccad
 
             // Every parameter struct is initialised before defaults are written into
             // DefaultParams. Later loads assume all three exist.
-            MISC.FileImportExport.InitialisiereParameterStruct(out DAT.A.DefaultParams);
-            MISC.FileImportExport.InitialisiereParameterStruct(out DAT.A.InitParams);
-            MISC.FileImportExport.InitialisiereParameterStruct(out DAT.A.ArbParams);
+            MISC.FileImportExport.InitialisiereParameterStruct(ref DAT.A.DefaultParams);
+            MISC.FileImportExport.InitialisiereParameterStruct(ref DAT.A.InitParams);
+            MISC.FileImportExport.InitialisiereParameterStruct(ref DAT.A.ArbParams);
             myFImpEx.SetzeDefaultInParamStruct(out DAT.A.DefaultParams);
 
 

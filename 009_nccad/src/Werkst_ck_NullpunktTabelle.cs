@@ -785,7 +785,7 @@ namespace nccad
             // memory only.
             if (frmMyMNPEdit.DialogResult == DialogResult.Yes)
             {
-                MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.Werkstuecknullpunkt, out i);
+                MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.Werkstuecknullpunkt, ref i);
             }
             // The edited row becomes the active zero point, which the refresh then selects in
             // every column.

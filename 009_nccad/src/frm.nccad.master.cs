@@ -13,7 +13,6 @@ using AForge.Video.DirectShow;
 using System.Media;
 using Microsoft.VisualBasic;
 using DRATAVAN;
-using System.Windows.Resources;
 
 
 namespace nccad

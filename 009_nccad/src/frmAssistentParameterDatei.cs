@@ -138,7 +138,7 @@ namespace nccad
             this.InitializeComponent();
             // Runs after InitializeComponent so the parameter struct is initialised before any
             // handler can use it.
-            FileImportExport.InitialisiereParameterStruct(out DAT.A.MachineParamStruct);
+            FileImportExport.InitialisiereParameterStruct(ref DAT.A.MachineParamStruct);
             // Welcome sits last, at 5, so that counting up from -1 reaches the controller step at
             // 0 first.
             this.myPanels = new Panel[6];

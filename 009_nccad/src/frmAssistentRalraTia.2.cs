@@ -310,7 +310,7 @@ namespace nccad
             // blocks.
             if (MCSaktiv)
             {
-                myOutCOM.CheckBaudRate(false, ref ErrorCode);
+                myOutCOM.CheckBaudRate(false, out ErrorCode);
 
 
                 if (ErrorCode == 0) myOutCOM.InitKOSY();

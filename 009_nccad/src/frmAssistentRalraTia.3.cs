@@ -536,7 +536,7 @@ namespace nccad
                 prb1_05_Scan.Value = BildZaehler;
 
                 MiscUtils.AchseZuAdresse("C", ref adresse);
-                myOutCOM.SetzeSchrittZaehlerIndividuell(adresse,(int) A.M3DCABprojekt[0].AchsAbstand, ref ErrorCode);
+                myOutCOM.SetzeSchrittZaehlerIndividuell(adresse,(int) A.M3DCABprojekt[0].AchsAbstand, out ErrorCode);
                 for (int lfd = 0; lfd < maxAnzahlBilder; lfd++)
                 {
                     strBot = TexteNccad.GetTextVar2(10260, BildZaehler.ToString(), maxAnzahlBilder.ToString());

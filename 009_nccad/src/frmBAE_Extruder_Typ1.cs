@@ -203,7 +203,7 @@ namespace nccad
                 DAT.A.InitSTL3Dslice.SlicerVersion = DAT.A.ArbSTL3Dslice.SlicerVersion;
                 DAT.A.InitDruckParams.WegVordruecken = DAT.A.ArbDruckParams.WegVordruecken;
                 DAT.A.InitDruckParams.WegZurueckziehen = DAT.A.ArbDruckParams.WegZurueckziehen;
-                MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.AlleSektionen, out temp_int);
+                MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.AlleSektionen, ref temp_int);
             }
             // This runs for both OK and Save, after HzStatus1/2 are updated, so the NTC tables are
             // rebuilt from the accepted values.

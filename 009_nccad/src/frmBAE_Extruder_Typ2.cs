@@ -77,7 +77,7 @@ namespace nccad {
         // This runs only for Speichern. The start values take the accepted set as well before the
         // Printer3D section is written.
         DAT.A.InitDruckParams = DAT.A.ArbDruckParams;
-        MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.Printer3D, out ret);
+        MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.Printer3D, ref ret);
       }
       return true;
     }

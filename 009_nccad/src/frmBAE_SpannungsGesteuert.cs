@@ -625,7 +625,7 @@ namespace nccad
                 DAT.A.BaeValuesInit[_indexBAE].EncoderLoops = DAT.A.BaeValues[_indexBAE].EncoderLoops;
                 DAT.A.BaeValuesInit[_indexBAE].InterruptLoops = DAT.A.BaeValues[_indexBAE].InterruptLoops;
 
-                MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.AllSections, out loopsChanged);
+                MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.AllSections, ref loopsChanged);
             }
             return true;
         }

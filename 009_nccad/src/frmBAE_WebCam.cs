@@ -346,7 +346,7 @@ namespace nccad
             // in die INI-Datei schreiben, namespace = MISC
             FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName,
                                                                     DAT.A.SaveSections.ErsterNCADStart,
-                                                                    out intCheck);
+                                                                    ref intCheck);
             #endregion SpeicherorteAktualisieren
 
             // Close raises FormClosed, which stops the camera.

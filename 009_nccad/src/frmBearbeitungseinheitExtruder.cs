@@ -606,7 +606,7 @@ namespace nccad
             DAT.A.InitServoCAxisActivated = DAT.A.ServoCAxisActivated;
             DAT.A.MakroManagerInit = DAT.A.MakroManager;
 
-            MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.MaschineBAE, out iResult);
+            MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.MaschineBAE, ref iResult);
         }
 
         private void SetzeTexte()

@@ -149,7 +149,7 @@ namespace nccad
 				Directory.CreateDirectory(Path.GetDirectoryName(DAT.A.IniPathFileName));
 			}
 
-			MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.All, out err);
+			MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.All, ref err);
 			
 			Close();
 		}

@@ -84,7 +84,7 @@ namespace nccad
             DAT.A.InitAnzahlEbenen = DAT.A.AnzahlEbenen;
 
             // SaveFlag is passed by reference; its result is not read here.
-            MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.SAVE_VIEWINI, out SaveFlag);
+            MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.SAVE_VIEWINI, ref SaveFlag);
 
             if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 15)
             {

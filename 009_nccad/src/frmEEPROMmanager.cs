@@ -67,7 +67,7 @@ namespace nccad
 			myInt = System.Convert.ToInt32(tbxEEPROMversionVerify_setValue.Text);
 			DAT.A.EEPROMversionVerify += myInt;
 
-			myOutCOM.SetEEPROMversion(ref ErrorCode);
+			myOutCOM.SetEEPROMversion(out ErrorCode);
 		}
 
 		// ***** Get EEPROM-Version ************************************
@@ -79,7 +79,7 @@ namespace nccad
 		// ***** Get EEPROM-Version ************************************
 		private void HoleEEPROM_Version()
 		{
-			myOutCOM.GetEEPROMversion(ref ErrorCode);
+			myOutCOM.GetEEPROMversion(out ErrorCode);
 
 			// The labels change only on success. On an error the previous values stay and the code
 			// is shown.

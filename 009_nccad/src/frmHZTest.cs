@@ -471,7 +471,7 @@ namespace nccad
             // The label gives 0 to 1023 as the range; the typed value is sent as parsed, with no
             // range check here.
             sollwert = mySU.StringToInt32(tbxSollwert1.Text);
-            myOutCOM.HzHeizungEinSetzeSollwert(1, sollwert, ref ErrorCode);
+            myOutCOM.HzHeizungEinSetzeSollwert(1, sollwert, out ErrorCode);
         }
 
         private void btnHzSetzeParameter_Click(object sender, System.EventArgs e)
@@ -486,7 +486,7 @@ namespace nccad
             int toleranz = mySU.StringToInt32(tbxToleranz1.Text);
             int overrideFaktor = mySU.StringToInt32(tbxOverrideFaktor1.Text);
             int tempHotpoint = mySU.StringToInt32(tbxTempHotpoint1.Text);
-            myOutCOM.HzSetzeParameterHeizung(1, hysterese, toleranz, overrideFaktor, tempHotpoint, ref ErrorCode);
+            myOutCOM.HzSetzeParameterHeizung(1, hysterese, toleranz, overrideFaktor, tempHotpoint, out ErrorCode);
             // The new parameters are copied into the shared status only after the device reports
             // success, so the form's next load shows the last accepted values.
             if (ErrorCode == 0)

@@ -486,7 +486,7 @@ namespace nccad
                     if (DAT.A.WLRefX == 0 && DAT.A.WLRefY == 0 && DAT.A.WLRefZ == 0) message = "\t - Die Position des WzL-Sensors ist nicht eingelernt!\r\n\r\n";
                     if (DAT.A.CheckWZL) message += "\t - Die Option WERKZEUGLÄNGEMESSUNG MONTIERT ist ausgewählt!\r\n\r\n";
                     if (!DAT.A.CheckWzKorrEinf_aktiv) message += "\t - Wz-Korrekturspeicher \"einfach\" ist nicht aktiv!\r\n\r\n";
-                    WZLConnected = myOutCOM.CheckWZLConnectedAndTripped(ref WZLIsTripped, ref ErrorCode);
+                    WZLConnected = myOutCOM.CheckWZLConnectedAndTripped(out WZLIsTripped, out ErrorCode);
                     if (!WZLConnected) message += "\t - WzL-Sensor ist nicht angeschlossen!";
                     else if (WZLIsTripped) message += "\t - WzL-Sensor ist bereits ausgelöst!";
                     if (message.Length > 0)

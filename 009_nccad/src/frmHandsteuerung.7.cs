@@ -64,7 +64,7 @@ namespace nccad
                     if (DAT.A.intHauptschleifeAn)
                     {
                         // prüfen, ob von der Kosy etwas gesendet wurde
-                        anz = myOutCOM.WievielEmpfangenVonMaschine(ref myError);
+                        anz = myOutCOM.WievielEmpfangenVonMaschine(out myError);
                         if (anz > 0)
                         {
                             //auslesen
@@ -108,7 +108,7 @@ namespace nccad
                                     break;
                                 case 0x18:
                                     // Cancel                                      
-                                    myOutCOM.HandleCancel(ref myError);
+                                    myOutCOM.HandleCancel(out myError);
                                     break;
                                 // End of message. Direction and handwheel stage are cleared here,
                                 // so a move counts as finished only after this byte.
@@ -126,7 +126,7 @@ namespace nccad
                                     if ((DAT.COMD.ControlProps & 8192u) == 8192u)
                                     {
                                         // Versionsabhängig werden erst jetzt die Fehlerbytes empfangen                               
-                                        myOutCOM.ReceiveErrorBytes(ref myError);
+                                        myOutCOM.ReceiveErrorBytes(out myError);
                                         if (myError != 0)
                                         {
                                             // A reported error leaves the servos marked as off,
@@ -458,7 +458,7 @@ namespace nccad
                                     }
                                     // Called after every end-of-message, whether or not an error
                                     // was found. myError is passed by ref and may change here.
-                                    myOutCOM.SetVersionFunctions(ref myError);
+                                    myOutCOM.SetVersionFunctions(out myError);
                                     break;
                                 // A coordinate update without an end-of-message. A failed read
                                 // stops the machine.
@@ -492,7 +492,7 @@ namespace nccad
                             // KOSY initialisieren                                       
                             myOutCOM.InitKOSY();
                             // Betriebszeit aus Kosy-Versionsbyte extrahieren                                                  
-                            myOutCOM.ReceiveOpTime(ref myError);
+                            myOutCOM.ReceiveOpTime(out myError);
                         }
 
                         // Only once the controller is known to be present are the buttons enabled
@@ -601,7 +601,7 @@ namespace nccad
                     {
                         // In automatic mode the host is told about the error before any local
                         // dialog appears.
-                        TCP_Client.SendAndWait("ERROR", false, ref HostReplyStatus);
+                        TCP_Client.SendAndWait("ERROR", false, out HostReplyStatus);
                     }
                     // Codes 0x8000 and 0x8001 show no message, but still get the focus and clip
                     // restore below.
@@ -1142,7 +1142,7 @@ namespace nccad
                         // The mode is set before the controller is told, so other code sees
                         // handwheel mode during HandradEin.
                         DAT.A.ManualOpMode = 1;
-                        myOutCOM.HandradEin(ref errAnz);
+                        myOutCOM.HandradEin(out errAnz);
                     }
                     else
                     {

@@ -187,7 +187,7 @@ namespace nccad
       // DAT.A -> IniFile-Write
       FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName,
         DAT.A.SaveSections.All,
-        out er);
+        ref er);
     }
 
     /// <summary>

@@ -91,9 +91,9 @@ namespace nccad
 
                 // aktuelle Rampe setzen
                 if (DAT.A.LookAheadParameter.RampType == 1)
-                    myOutCOM.SetKosyRampe_Linear(ref DAT.A.KosyRampe, ref ErrorCode);
+                    myOutCOM.SetKosyRampe_Linear(ref DAT.A.KosyRampe, out ErrorCode);
                 else
-                    myOutCOM.SetKosyRampe(ref DAT.A.KosyRampe, true, ref ErrorCode);
+                    myOutCOM.SetKosyRampe(ref DAT.A.KosyRampe, true, out ErrorCode);
             }
 
             this.Close();

@@ -59,7 +59,7 @@ namespace nccad
             if (!Directory.Exists(Path.GetDirectoryName(DAT.A.IniPathFileName))) Directory.CreateDirectory(Path.GetDirectoryName(DAT.A.IniPathFileName));
 
             FileImportExport.SavePrivateIniXMLFile(
-                DAT.A.IniPathFileName, DAT.A.SaveSections.iniFile, out errori);
+                DAT.A.IniPathFileName, DAT.A.SaveSections.iniFile, ref errori);
 
             // The basic macros are checked only after the ini file has been written.
             myMakro.CheckBasicMakro();

@@ -341,7 +341,7 @@ namespace nccad
                             mySTLViewer.Visible = false;
                             Fensterstatus.STLViewer_Sichtbar = mySTLViewer.Visible;
                         }
-                        ok = FileImportExport.SaveDrawing(NeuerDateiname, DAT.A.FileNr, EasyRunSTL[DAT.A.FileNr], out ErrMsgText);
+                        ok = FileImportExport.SaveDrawing(NeuerDateiname, DAT.A.FileNr, EasyRunSTL[DAT.A.FileNr], ref ErrMsgText);
                         if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 15)   // STL-Viewer
                         {
                             mySTLViewer.Visible = true;
@@ -531,7 +531,7 @@ namespace nccad
             {
                 System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(DAT.A.IniPathFileName));
             }
-            MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.SAVE_ALL, out ErrorCode);
+            MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.SAVE_ALL, ref ErrorCode);
             // Fensterafangsizstand der letzten Sitzung abspeichern
             Fensterpositionen_Save();
             // Window positions and the wizard video settings are saved between the two ini files.
@@ -540,7 +540,7 @@ namespace nccad
             {
                 System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(DAT.A.UserIniFileName));
             }
-            MISC.FileImportExport.SaveUserIniXMLFile(DAT.A.UserIniFileName, out ErrorCode);
+            MISC.FileImportExport.SaveUserIniXMLFile(DAT.A.UserIniFileName, ref ErrorCode);
         }
         //-------------------------------------------------------------
         private void btnSTART_DXF_Click(object sender, System.EventArgs e)

@@ -705,7 +705,7 @@ namespace nccad
                 }
                 else
                 {
-                    IFH.Load_IsDrehbank_IniFile(DAT.A.ListedMachineFiles[Nr], 65535, out FileCount, ref DAT.A.Maschine.TempMaschinentyp);
+                    IFH.Load_IsDrehbank_IniFile(DAT.A.ListedMachineFiles[Nr], 65535, ref FileCount, ref DAT.A.Maschine.TempMaschinentyp);
                 }
                 // The parameters are loaded only if the file's lathe flag fits the application
                 // version: version 3 wants a lathe, versions 2 and 4 a non-lathe.

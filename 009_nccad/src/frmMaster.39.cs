@@ -628,7 +628,7 @@ private void mnuParameterSpeichernUnter_Click(object sender, System.EventArgs e)
         if (!System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(sPfad))) {
             System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(sPfad));
         }
-        FileImportExport.SavePrivateIniXMLFile(sPfad, DAT.A.SaveSections.NCCAD, out iSaveSec);
+        FileImportExport.SavePrivateIniXMLFile(sPfad, DAT.A.SaveSections.NCCAD, ref iSaveSec);
         System.Windows.Forms.MessageBox.Show(Sprache_nccad.TexteNccad.GetTextVar1("10101", sPfad));
     }
 }

@@ -288,7 +288,7 @@ namespace nccad
             bool bFlag = false;
             // BLDCerlaubt is changed only when the command line has the option. Otherwise the
             // existing setting stays.
-            if (MISC.SetupHelper.CheckCmdLineBLDC(out bFlag)) DAT.A.CustSet.BLDCerlaubt = bFlag;
+            if (MISC.SetupHelper.CheckCmdLineBLDC(ref bFlag)) DAT.A.CustSet.BLDCerlaubt = bFlag;
 
             myHandSteuerung = new frmHandsteuerung(this);
             // HSF gets myOutCOM, myMoveKosy and myNcDI as they are at this point, so those must be

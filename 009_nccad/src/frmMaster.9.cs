@@ -402,11 +402,11 @@ namespace nccad
                 }
 
                 // Version 0 is treated as an unreadable or invalid file and rejected below.
-                MISC.FileImportExport.LoadFileVersion(strFilePathName, out Version);
+                MISC.FileImportExport.LoadFileVersion(strFilePathName, ref Version);
 
                 // ermöglicht das Lesen des internen Programminhalts
                 if(DAT.A.DevFlagCADdateiInhalt)
-                    MISC.FileImportExport.LoadFileContentFlag(strFilePathName, out DAT.A.File_Data[0].FileContentFlag);
+                    MISC.FileImportExport.LoadFileContentFlag(strFilePathName, ref DAT.A.File_Data[0].FileContentFlag);
 
                 //Versionsfehler
                 if (Version == 0)

@@ -478,7 +478,7 @@ namespace nccad
         private void mnuLizenzdatenEingeben_Click(object sender, EventArgs e)
         {
             NCEditorAndocken_nurSim();
-            frmLizenz Lizenz = new frmLizenz(1);
+            MISC.frmLizenz Lizenz = new MISC.frmLizenz(1);
             Lizenz.ShowDialog(this);
         }
 

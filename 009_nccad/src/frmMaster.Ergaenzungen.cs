@@ -249,7 +249,7 @@ namespace nccad
                     return;
                 }
             }
-            else if (!MISC.FileImportExport.SaveDrawing(Dateiname, FileNr, EasyRunSTL[FileNr], out ErrMsgText))
+            else if (!MISC.FileImportExport.SaveDrawing(Dateiname, FileNr, EasyRunSTL[FileNr], ref ErrMsgText))
             {
                 MessageBox.Show(TexteNccad.GetText(10690) + "\r\n" + ErrMsgText, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

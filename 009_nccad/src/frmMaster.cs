@@ -112,7 +112,7 @@ namespace nccad
 		/// Starts as null, so callers check it before use.
 		/// </summary>
 		public static frmAssistentRalraTia myWebCam = null;
-		public static frmRegCodeNotFound myRegNotFound;
+		public static MISC.frmRegCodeNotFound myRegNotFound;
 		public static frmRegCodeInsert myRegCodeInsert;
 
 		/// <summary>

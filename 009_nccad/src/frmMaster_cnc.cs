@@ -665,7 +665,7 @@ namespace nccad
                             sb.AppendLine("Möchten Sie die Anschluß-Einstellungen jetzt speichern?");
                             msgResult = MessageBox.Show(sb.ToString(), sbCap, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Information);
                             if (msgResult == DialogResult.Yes)
-                                MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.allSections, out ErrorCode);
+                                MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.allSections, ref ErrorCode);
                             break;
                         }
 

@@ -109,7 +109,7 @@ namespace nccad
 			A.InitTabulatorBreite	= A.TabulatorBreite;
 			// All sections are written, not only these two values; an error code comes back in
 			// Err.
-			MISC.FileImportExport.SavePrivateIniXMLFile(A.IniPathFileName, A.SaveSections.All, out Err);
+			MISC.FileImportExport.SavePrivateIniXMLFile(A.IniPathFileName, A.SaveSections.All, ref Err);
 
 			Close();
 		}

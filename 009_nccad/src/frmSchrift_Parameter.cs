@@ -203,7 +203,7 @@ namespace nccad
                 DAT.A.InitStandardBemassNachkomma = DAT.A.StandardBemassNachkomma;
             // -----------------------------------
 
-            MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.Complete, out Dummy);
+            MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.Complete, ref Dummy);
 
             // The scale is written to the data of the current file only, after the ini file has
             // already been saved.

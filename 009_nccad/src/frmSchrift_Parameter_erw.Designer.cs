@@ -469,7 +469,7 @@ namespace nccad
 
                 DAT.A.InitStandardBemassNachkomma = DAT.A.StandardBemassNachkomma;
 
-                MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.spStandardwerte, out anr);
+                MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.spStandardwerte, ref anr);
             }
 
             DAT.A.File_Data[DAT.A.FileNr].BemassMasstabZ = myStrUtls.StringToDouble(txtDrawing.Text);

@@ -245,7 +245,7 @@ namespace nccad
                 DAT.A.InitPfade.pfnLIZENZ = DAT.A.Pfade.pfnLIZENZ;
                 DAT.A.InitPfade.UseIndividualPathes = DAT.A.Pfade.UseIndividualPathes;
                 //
-                MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.InitPfade, out frmMaster.ErrorCode);
+                MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.InitPfade, ref frmMaster.ErrorCode);
             }
             // The form closes even when the save has set an error code.
             Close();

@@ -382,7 +382,7 @@ namespace nccad
                      MISC.FileImportExport.SavePrivateIniXMLFile(
                         DAT.A.IniPathFileName,
                         DAT.A.SaveSections.InitPfade,
-                        out nccad.frmMaster.ErrorCode);
+                        ref nccad.frmMaster.ErrorCode);
             }
 
             // ------------------------------------------------

@@ -309,7 +309,7 @@ namespace nccad
 
 			// The coordinates are read back only if setting the counter reported no error. The
 			// dialog closes either way.
-			myOutCOM .SetzeSchrittZaehlerIndividuell(errAddr, errZaehler, ref ErrorCode);
+			myOutCOM .SetzeSchrittZaehlerIndividuell(errAddr, errZaehler, out ErrorCode);
             if (ErrorCode == 0)
             {
                 myOutCOM.ReceiveKoordinaten(out ErrorCode);

@@ -872,7 +872,7 @@ namespace nccad
             DAT.A.TMRaMaxRegelSchritte = mySU.StringToInt32(tbxMaxRegelSchritte.Text);
 
             // Lösen
-            myOutCOM.TMRaLoesen(DAT.A.TMRaSchrittWeiteProZyklus, DAT.A.TMRaMaxRegelSchritte, ref ErrorCode);
+            myOutCOM.TMRaLoesen(DAT.A.TMRaSchrittWeiteProZyklus, DAT.A.TMRaMaxRegelSchritte, out ErrorCode);
 
             // HandleStep follows the move so that its result is processed with the same ErrorCode.
             myOutCOM.HandleStep(ref ErrorCode);
@@ -1027,7 +1027,7 @@ namespace nccad
             DAT.A.TMRaSchrittWeiteProZyklus = mySU.StringToInt32(tbxStepsPerCycle.Text);
             DAT.A.TMRaMindAenderung = mySU.StringToInt32(tbxTMRaMindAenderung.Text);
 
-            myOutCOM.SendTMRaParameter(ref ErrorCode);
+            myOutCOM.SendTMRaParameter(out ErrorCode);
         }
 
         /// <summary>

@@ -2179,7 +2179,7 @@ namespace nccad
             string _TempCad = _Temp.Replace(".tmp", ".cad");
             System.IO.File.Move(_Temp, _TempCad);
 
-            Loadflag = MISC.FileImportExport.SaveDrawing(_TempCad, Zufahren, frmMaster.EasyRunSTL[DAT.A.FileNr], out str_Message);
+            Loadflag = MISC.FileImportExport.SaveDrawing(_TempCad, Zufahren, frmMaster.EasyRunSTL[DAT.A.FileNr], ref str_Message);
             if (!Loadflag)
             {
                 string Text = Sprache_nccad.TexteNccad.GetText(10690) + Microsoft.VisualBasic.Constants.vbNewLine + str_Message;

@@ -477,7 +477,7 @@ namespace nccad
 					fupathTarget = Path.Combine(fupathTarget, iniFileNameOnly);
 
 					int erg = 0;
-					FileImportExport.SavePrivateIniXMLFile(fupathTarget, A.SaveSections.nurNeu, out erg);
+					FileImportExport.SavePrivateIniXMLFile(fupathTarget, A.SaveSections.nurNeu, ref erg);
 					// Speicher die individuel umgebogene Pfaden in xml-File
 				}
 			}

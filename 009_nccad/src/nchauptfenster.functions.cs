@@ -703,7 +703,7 @@ namespace nccad
             // registration dialogs are cancelled.
             if (!DAT.A.IsRegistred && DAT.A.OEMmajNccad != 9)
             {
-                myRegNotFound = new frmRegCodeNotFound();
+                myRegNotFound = new MISC.frmRegCodeNotFound();
                 // Only a Retry result from the not-found dialog opens the form for entering a
                 // registration code.
                 var res = myRegNotFound.ShowDialog();

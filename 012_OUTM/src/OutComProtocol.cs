@@ -181,3 +181,19 @@ namespace OUTM
         public const byte STX = 0x02;   // controller: handshake done
     }
 }
+
+namespace OUTM
+{
+    /// <summary>
+    /// Step-handler commands of the manual control (HandleStepError). HS_BEGIN_MEAS, sent after a
+    /// work zero is taken over (009 Werkstück-Nullpunkttabelle), starts the hand wheel again: the
+    /// same byte as the hand-wheel start of the interpreter (STEPNO.dHandrad_Ein).
+    /// </summary>
+    public static class OUT
+    {
+        public enum _HandS : byte
+        {
+            HS_BEGIN_MEAS = 27,
+        }
+    }
+}
