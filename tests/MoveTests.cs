@@ -44,6 +44,9 @@ public sealed class MoveFixture : IDisposable
         A.KosyRampeStart = 1000;
         A.MaxFreq = 400000;
         A.DevFlagKommRevised = true;        // the eight-axis move of controllers from version 660
+        // The simulator starts at 0 on every axis; earlier tests leave other positions in A.
+        A.StepsIstX = A.StepsIstY = A.StepsIstZ = 0;
+        A.PosIstX = A.PosIstY = A.PosIstZ = 0;
 
         Out = new OutCOM();
         int err;
