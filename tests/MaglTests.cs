@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.InteropServices;
 using Xunit;
 
@@ -124,6 +125,52 @@ namespace CadCam.Tests
         public void TheMathLibraryIsFoundUnderItsWindowsName()
         {
             Assert.Equal(1.0, DRATAVAN.Imports.sinus(Math.PI / 2), 12);
+        }
+
+        static STRUDAT.Strukturen.PUNKT P(double x, double y)
+        {
+            return new STRUDAT.Strukturen.PUNKT { X = x, Y = y };
+        }
+
+        [Fact]
+        public void LinesAndCirclesIntersectWhereWorkedOutByHand()
+        {
+            var g1 = new STRUDAT.Strukturen.GERADE { P1 = P(0, 0), P2 = P(10, 10) };
+            var g2 = new STRUDAT.Strukturen.GERADE { P1 = P(0, 10), P2 = P(10, 0) };
+            var ps = P(-1, -1);
+            Assert.True(MAGL.TrigonometrieGeometrie.BerechneSchnittpunktGeraden(g1, g2, ref ps));
+            Assert.Equal(5.0, ps.X, 9);
+            Assert.Equal(5.0, ps.Y, 9);
+            g2.P1 = P(0, 1); g2.P2 = P(10, 11);             // parallel: no point, ps unchanged
+            Assert.False(MAGL.TrigonometrieGeometrie.BerechneSchnittpunktGeraden(g1, g2, ref ps));
+            Assert.Equal(5.0, ps.X, 9);
+
+            // Circles r 5 round (0,0) and (8,0) cross at (4,-3) right and (4,3) left of the centre line.
+            double x1 = 0, y1 = 0, x2 = 0, y2 = 0; int err = -1;
+            MAGL.TrigonometrieGeometrie.SchnittpunkteKreisKreisBerechnen(0, 0, 5, 8, 0, 5, ref x1, ref y1, ref x2, ref y2, ref err);
+            Assert.Equal(0, err);
+            Assert.Equal(new[] { 4.0, -3.0, 4.0, 3.0 }, new[] { x1, y1, x2, y2 }.Select(v => Math.Round(v, 9)));
+            MAGL.TrigonometrieGeometrie.SchnittpunkteKreisKreisBerechnen(0, 0, 5, 20, 0, 5, ref x1, ref y1, ref x2, ref y2, ref err);
+            Assert.Equal(1, err);
+        }
+
+        [Fact]
+        public void AnArcFollowsItsStartCentreAndEndClockwise()
+        {
+            // Start (10,0), centre (0,0), end (0,10): radius 10, running clockwise 270 degrees.
+            var kb = new STRUDAT.Strukturen.KREISUNDBOGEN { Startpunkt = P(10, 0), M = P(0, 0), Endpunkt = P(0, 10) };
+            kb = MAGL.TrigonometrieGeometrie.KreisBogenBerechnen(kb);
+            Assert.Equal(10.0, kb.Radius, 9);
+            Assert.Equal(0.0, kb.Startwinkel, 9);
+            Assert.Equal(Math.PI / 2, kb.Endwinkel, 9);
+            Assert.Equal(1.5 * Math.PI, kb.Zentriwinkel, 9);
+
+            // From (0,0) to (10,0) over 90 degrees clockwise: centre (5,-5), radius 5 * sqrt 2.
+            kb = new STRUDAT.Strukturen.KREISUNDBOGEN { Startpunkt = P(0, 0), Endpunkt = P(10, 0), Zentriwinkel = 90 };
+            kb = MAGL.TrigonometrieGeometrie.BogenAusP1P2Winkel(kb);
+            Assert.Equal(5.0, kb.M.X, 9);
+            Assert.Equal(-5.0, kb.M.Y, 9);
+            Assert.Equal(5 * Math.Sqrt(2), kb.Radius, 9);
         }
     }
 }
