@@ -52,20 +52,40 @@ public class TextsTests : IDisposable
     }
 
     [Fact]
-    public void A_catalogue_written_by_TextDatei_is_read_back_by_TexteNccad()
+    public void The_developer_tool_writes_a_catalogue_that_TexteNccad_reads_back()
     {
-        // The order of the developer tool (frmEntwickler4): header, entries through XMLCheck, end.
-        var datei = new TextDatei();
-        datei.SchreibeXmlHeader(katalog);
-        datei.SchreibeXmlEintragDEFFin(katalog, "3834", datei.XMLCheck("OK"), datei.XMLCheck("OK"), datei.XMLCheck("D'accord"), "", false);
-        datei.SchreibeXmlEintragDEFFin(katalog, "HHS600", datei.XMLCheck("Datei <1> & Co"), datei.XMLCheck("File <1> & Co"), "", datei.XMLCheck("Tiedosto"), true);
-        datei.SchreibeXmlSchluss(katalog);
+        File.WriteAllText(katalog,
+            "<?xml version=\"1.0\" encoding=\"utf-8\"?><Sprachtexte><Texte>" +
+            "<Text id=\"3834\"><D>OK</D><GB>OK</GB><F>D'accord</F></Text>" +
+            "<Text id=\"600\"><D>Datei &lt;1&gt; &amp; Co</D><GB>File &lt;1&gt; &amp; Co</GB><F>Fichier</F></Text>" +
+            "</Texte></Sprachtexte>");
+        string ziel = Path.Combine(Path.GetTempPath(), "TextsTests_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(ziel);
+        string neu = Path.Combine(ziel, "TexteNccadNeu.xml");
+        try
+        {
+            // frmEntwickler4 copies each text from the catalogue in use into TexteNccadNeu.xml
+            // in its target folder, between the header and the end that TextDatei writes.
+            var tool = new nccad.frmEntwickler4();
+            typeof(nccad.frmEntwickler4).GetField("ZielPfad", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(tool, ziel);
+            var datei = new TextDatei();
+            File.Create(neu).Close();
+            datei.SchreibeXmlHeader(neu);
+            tool.SchreibeEntwTexte(3834, false);
+            tool.SchreibeEntwTexte(600, false);
+            datei.SchreibeXmlSchluss(neu);
+            tool.Dispose();
 
-        DAT.A.Sprache = "F";
-        Assert.Equal("D'accord", TexteNccad.GetText(3834));
-        DAT.A.Sprache = "GB";
-        Assert.Equal("File <1> & Co", TexteNccad.GetText("HHS600"));
-        DAT.A.Sprache = "FIN";
-        Assert.Equal("Tiedosto", TexteNccad.GetText("HHS600"));
+            TexteNccad.KatalogPfad = neu;
+            DAT.A.Sprache = "F";
+            Assert.Equal("D'accord", TexteNccad.GetText(3834));
+            DAT.A.Sprache = "GB";
+            Assert.Equal("File <1> & Co", TexteNccad.GetText(600));
+            Assert.Equal("4318", TexteNccad.GetText(4318));     // not copied: its key
+        }
+        finally
+        {
+            Directory.Delete(ziel, true);
+        }
     }
 }
