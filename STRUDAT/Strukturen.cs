@@ -7,6 +7,7 @@ namespace STRUDAT.Strukturen
     /// <summary>
     /// A point with the nine axes X, Y, Z, A, B, C, U, V, W.
     /// </summary>
+    [Serializable]
     public struct PUNKT
     {
         public double X;
@@ -24,6 +25,7 @@ namespace STRUDAT.Strukturen
     /// One drawing object. Typ selects which of the geometry fields holds it (2 line, 3 rectangle,
     /// 4 circle, 5 arc, 6 polygon, ... as in STRUDAT.CAD_TYPEN); Technologie holds how it is machined.
     /// </summary>
+    [Serializable]
     public struct CAD_DATEN
     {
         public int ActiveCoord;
@@ -75,6 +77,7 @@ namespace STRUDAT.Strukturen
         }
     }
 
+    [Serializable]
     public struct RECHTECK
     {
         public double Breite;
@@ -91,6 +94,7 @@ namespace STRUDAT.Strukturen
         public double Winkel2;
     }
 
+    [Serializable]
     public struct KREISUNDBOGEN
     {
         public PUNKT Endpunkt;
@@ -105,6 +109,7 @@ namespace STRUDAT.Strukturen
     /// <summary>
     /// An engraving text and its font settings.
     /// </summary>
+    [Serializable]
     public struct KOSYTEXT
     {
         public int FolgeNumSim;
@@ -141,6 +146,7 @@ namespace STRUDAT.Strukturen
     /// <summary>
     /// One element of a tool path with its NC command.
     /// </summary>
+    [Serializable]
     public struct BahnTyp
     {
         public int Befehl;
@@ -163,6 +169,7 @@ namespace STRUDAT.Strukturen
         }
     }
 
+    [Serializable]
     public struct GERADE
     {
         public int Flag_BP;
@@ -176,6 +183,7 @@ namespace STRUDAT.Strukturen
     /// <summary>
     /// How an object or group is machined: tool, feeds, depths, direction.
     /// </summary>
+    [Serializable]
     public struct TECHNOLOGIE
     {
         public bool Achsentausch;
@@ -271,6 +279,7 @@ namespace STRUDAT.Strukturen
     /// <summary>
     /// One element of a path (line or arc by Typ) with its start (A), end (E) and arc centre (M).
     /// </summary>
+    [Serializable]
     public struct FILLTYP
     {
         public int IDNr;
@@ -372,6 +381,7 @@ namespace STRUDAT.Strukturen
         public int ZParam;
     }
 
+    [Serializable]
     public struct BEMASSUNG
     {
         public double Winkel;
@@ -835,6 +845,7 @@ namespace STRUDAT.Strukturen
     /// <summary>
     /// A polygon or point list; LastIndex is the highest valid index of Points.
     /// </summary>
+    [Serializable]
     public struct POLYLINE
     {
         public int LastIndex;
@@ -903,6 +914,7 @@ namespace STRUDAT.Strukturen
         public bool Visible;
     }
 
+    [Serializable]
     public struct ELLIPSE
     {
         public PUNKT M;
@@ -1263,6 +1275,7 @@ namespace STRUDAT.Strukturen
         public int TempMaschinentyp;
     }
 
+    [Serializable]
     public struct LANGLOCH
     {
         public PUNKT EP1;
@@ -1272,6 +1285,7 @@ namespace STRUDAT.Strukturen
         public int SpiegelFlag;
     }
 
+    [Serializable]
     public struct BOHRUNG
     {
         public PUNKT M;
@@ -1317,6 +1331,7 @@ namespace STRUDAT.Strukturen
     {
     }
 
+    [Serializable]
     public struct STL
     {
         public int Endindex;
@@ -1418,6 +1433,7 @@ namespace STRUDAT.Strukturen
         public float Top;
     }
 
+    [Serializable]
     public struct GRAVURBOGEN
     {
         public PUNKT Endpunkt;
@@ -1616,11 +1632,13 @@ namespace STRUDAT.Strukturen
         public double Y2;
     }
 
+    [Serializable]
     public struct AUSSPANNUNG
     {
         public bool FlagXZ;
     }
 
+    [Serializable]
     public struct BITMAP
     {
         public short BitmapIndex;
@@ -1628,6 +1646,7 @@ namespace STRUDAT.Strukturen
         public int MirrorFlag;
     }
 
+    [Serializable]
     public struct GEWINDE
     {
         public double Kerndurchmesser;
@@ -1637,12 +1656,14 @@ namespace STRUDAT.Strukturen
         public int Typ;
     }
 
+    [Serializable]
     public struct NC_PUNKT
     {
         public string NCcode;
         public bool ohnePosition;
     }
 
+    [Serializable]
     public struct SYMBOL
     {
         public int Index;
@@ -1832,6 +1853,7 @@ namespace STRUDAT.Strukturen
     /// (Points.P = new PUNKT[LastIndex + 1]); the indexer hands out the element of P itself, so
     /// Points[i] = p and Points[i].X = x both write into P.
     /// </summary>
+    [Serializable]
     public struct PUNKTE
     {
         public PUNKT[] P;
@@ -1846,6 +1868,7 @@ namespace STRUDAT.Strukturen
     /// The object numbers that make up a symbol. S is allocated by the caller
     /// (SymbolArray.S = new int[LastIndex + 1]); the indexer hands out the element of S itself.
     /// </summary>
+    [Serializable]
     public struct SYMBOL_INDIZES
     {
         public int[] S;
