@@ -27,7 +27,9 @@ namespace DllImport
         static Font ZeichenFont(RichTextBox rtb, int index)
         {
             int s = rtb.SelectionStart, l = rtb.SelectionLength;
-            rtb.Select(index, 1);
+            // At the end of the text (an empty last line) the font is that of the insertion point:
+            // Mono's SelectionFont fails on a one-character selection there.
+            rtb.Select(index, index < rtb.TextLength ? 1 : 0);
             Font f = rtb.SelectionFont ?? rtb.Font;
             rtb.Select(s, l);
             return f;
