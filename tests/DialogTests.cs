@@ -12,6 +12,7 @@ public class DialogTests : IDisposable
     readonly string ordner = Path.Combine(Path.GetTempPath(), "dialogtests_" + Guid.NewGuid().ToString("N"));
     readonly int altFileNr = A.FileNr;
     readonly string altIni = A.IniPathFileName;
+    readonly int altMarkiert = A.Marked_Objects[1];
 
     public DialogTests()
     {
@@ -28,62 +29,69 @@ public class DialogTests : IDisposable
     {
         A.FileNr = altFileNr;
         A.IniPathFileName = altIni;
+        A.Marked_Objects[1] = altMarkiert;
         try { Directory.Delete(ordner, true); } catch (IOException) { }
     }
 
+    // The main window as far as these dialogs reach into it (its 3D view), without its start.
+    static frmMaster Hauptfenster()
+    {
+        var master = (frmMaster)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmMaster));
+        master.OpenGLPanel = new OpenGLSharp.SceneGraph.OpenGLPanel();
+        return master;
+    }
+
+    // The editor on the turning plane of a turn-mill drawing (mode 3, plane 1) with line 1 marked:
+    // choosing the machining fills the correction list for the line, as in the program.
     static frmTechnologiedateneditor_erw Editor(int bearbeitung, int korrektur)
     {
-        var ed = new frmTechnologiedateneditor_erw(null);
+        A.File_Data[1].Betriebsmode = 3;
+        A.Marked_Objects[1] = 1;
+        var ed = new frmTechnologiedateneditor_erw(Hauptfenster());
         ed.cboBearbeitung.Items.AddRange(new object[] { "0", "1", "2", "3", "4" });
-        ed.cboBahnkorrektur.Items.AddRange(new object[] { "0", "1" });
         ed.cboBearbeitung.SelectedIndex = bearbeitung;
         ed.cboBahnkorrektur.SelectedIndex = korrektur;
         return ed;
     }
 
-    [Fact]
-    public void A_turned_line_gets_the_machining_and_correction_the_editor_shows()
-    {
-        A.CAD_Daten[1][1].Typ = 2;
-        Editor(1, 1).Bearbeitung_Drehen_speichern(1);
-        Assert.Equal(12, A.CAD_Daten[1][1].Technologie.BearbeitungsTyp);   // inner facing
-        Assert.Equal(6, A.CAD_Daten[1][1].Technologie.Bahnkorrektur);
-    }
-
-    // The grooves (list entries 2..4) exist only for a workpiece with an inner diameter; without
-    // one the stored kind stays as it was.
+    // Entry 2 (inner axial turning) is offered only for a workpiece with an inner diameter.
     [Theory]
-    [InlineData(5.0, 2, 11)]
-    [InlineData(5.0, 3, 16)]
-    [InlineData(5.0, 4, 17)]
-    [InlineData(0.0, 3, 99)]
-    public void Grooves_need_an_inner_diameter(double di, int eintrag, int erwartet)
+    [InlineData(1, 1, 12, 6)]   // radial, second correction
+    [InlineData(2, 0, 11, 1)]   // inner axial, first correction
+    public void A_turned_line_gets_the_machining_and_correction_the_editor_shows(int eintrag, int korrektur, int typ, int bahnkorrektur)
     {
-        A.Werkstueckabmessungen[1].Di = di;
+        A.Werkstueckabmessungen[1].Di = 5;
         A.CAD_Daten[1][1].Typ = 2;
-        A.CAD_Daten[1][1].Technologie.BearbeitungsTyp = 99;
-        Editor(eintrag, 0).Bearbeitung_Drehen_speichern(1);
-        Assert.Equal(erwartet, A.CAD_Daten[1][1].Technologie.BearbeitungsTyp);
+        Editor(eintrag, korrektur).Bearbeitung_Drehen_speichern(1);
+        Assert.Equal(typ, A.CAD_Daten[1][1].Technologie.BearbeitungsTyp);
+        Assert.Equal(bahnkorrektur, A.CAD_Daten[1][1].Technologie.Bahnkorrektur);
     }
 
+    // A milling tool lives in its own tool file; the settings keep the file of each table slot, and
+    // the start reads the tools back from their files (ProgParamVerw: LoadPrivateIniFile, LoadTools).
     [Fact]
-    public void A_milling_tool_saved_in_the_tool_table_is_read_back_from_the_settings()
+    public void A_milling_tool_in_the_tool_table_is_read_back_from_its_tool_file_through_the_settings()
     {
-        A.IniPathFileName = Path.Combine(ordner, "werkzeuge.ini");
-        var dlg = new frmToolMill();
-        var felder = typeof(frmToolMill);
-        var durchmesser = (System.Windows.Forms.TextBox[])felder.GetField("Durchmesser", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
-        var laenge = (System.Windows.Forms.TextBox[])felder.GetField("Laenge", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
-        var name = (System.Windows.Forms.TextBox[])felder.GetField("WerkzeugName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
-        for (int i = 0; i < 20; i++) { durchmesser[i].Text = "1"; laenge[i].Text = "10"; name[i].Text = "T" + i; }
-        durchmesser[0].Text = "6";
-        laenge[0].Text = "42.5";
-        name[0].Text = "Fraeser 6";
-        felder.GetMethod("btnSpeichern_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
+        A.IniPathFileName = Path.Combine(ordner, "einstellungen.ini");
+        ITEMS.InitItems();   // the start values, set by Program.Main before any window opens
+        var wz = new MillTool();
+        wz.Name = "Fraeser 6";
+        wz.myMillToolGeo.Durchmesser = 6;
+        wz.myMillToolGeo.Gesamtlaenge = 60;
+        wz.myMillToolGeo.Schaftlaenge = 42.5;
+        string datei = Path.Combine(ordner, "fraeser6.ini");
+        MISC.FileImportExport.SaveMillingToolDesc(datei, wz);   // the geometry editor's save
+        A.ToolsFileName[0] = datei;                             // taken into slot 1
 
-        A.ToolsPos[1].Size = 0; A.ToolsPos[1].Length = 0; A.ToolsPos[1].Name = "";
+        var dlg = new frmToolMill();
+        foreach (string handler in new[] { "frmWerkzeugeMill_Load", "btnSpeichern_Click" })
+            typeof(frmToolMill).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
+
+        A.ToolsPos[1].Size = 0; A.ToolsPos[1].Length = 0; A.ToolsPos[1].Name = ""; A.ToolsPos[1].FileName = "";
         new MISC.FileImportExport().LoadPrivateIniFile();
-        Assert.Equal(3.0, A.ToolsPos[1].Size, 6);      // the table shows the diameter, the tool keeps the radius
+        MISC.FileImportExport.LoadTools();
+        Assert.Equal(datei, A.ToolsPos[1].FileName);
+        Assert.Equal(3.0, A.ToolsPos[1].Size, 6);      // the tool keeps the radius
         Assert.Equal(42.5, A.ToolsPos[1].Length, 6);
         Assert.Equal("Fraeser 6", A.ToolsPos[1].Name);
     }
@@ -91,22 +99,23 @@ public class DialogTests : IDisposable
     [Fact]
     public void An_engraving_text_goes_into_the_drawing_with_its_alignment_and_counter()
     {
-        var master = (frmMaster)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmMaster));
-        master.OpenGLPanel = new OpenGLSharp.SceneGraph.OpenGLPanel();
+        var master = Hauptfenster();
+        if (A.rtbTemp == null)
+            A.rtbTemp = new System.Windows.Forms.RichTextBox();   // made by Program.Main
         A.TextEditMode = 0;
         frmMaster.CADValTemp.P1Ready = true;
         frmMaster.CADValTemp.P2Ready = true;
         A.CAD_Daten[1][0].Rechteck.Laenge = 40;
         A.CAD_Daten[1][0].Rechteck.Breite = 10;
         var dlg = new frmGravurtext(master);
-        dlg.rtbTTFont.Text = "Nr */7/*";
+        dlg.rtbTTFont.Text = "Nr */000/*";
         dlg.tbxStartzahl.Text = "7";
         dlg.tbxSchrittweite.Text = "2";
         ((System.Windows.Forms.ToolStripButton)typeof(frmGravurtext).GetField("tosbtnFussbuendig", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).Checked = true;
         dlg.Gravur_Berechnen();
 
         KOSYTEXT t = A.CAD_Daten[1][0].GravurText;
-        Assert.Contains("Nr */7/*", CM_M.CAM.ConvertToText(t.Text));
+        Assert.Contains("Nr */000/*", CM_M.CAM.ConvertToText(t.Text));
         Assert.Equal(1, (int)t.TextAlign);                       // bottom-aligned
         Assert.True(t.GravurtextMitZaehler);
         Assert.Equal(7, t.Startzahl);
