@@ -17,6 +17,8 @@ public class CamTests : IDisposable
     readonly PFADE altPfade = DAT.A.Pfade;
     readonly int altVersion = DAT.A.NCCADVERSION;
     readonly bool altWzWechsel = DAT.A.CheckWzWechsel;
+    readonly bool altVGZ = DAT.A.UseVGZActive;
+    readonly bool altRegeln = DAT.A.CheckRegeln;
 
     public CamTests()
     {
@@ -30,6 +32,8 @@ public class CamTests : IDisposable
         DAT.A.MMDosierungFlag = false;
         DAT.A.MitMassstab = false;
         DAT.A.AktSichAbstand = 10;
+        DAT.A.UseVGZActive = false; // the plunge runs at the plane feed (the settings may turn it on)
+        DAT.A.CheckRegeln = false;
     }
 
     public void Dispose()
@@ -39,6 +43,8 @@ public class CamTests : IDisposable
         DAT.A.Pfade = altPfade;
         DAT.A.NCCADVERSION = altVersion;
         DAT.A.CheckWzWechsel = altWzWechsel;
+        DAT.A.UseVGZActive = altVGZ;
+        DAT.A.CheckRegeln = altRegeln;
     }
 
     static TECHNOLOGIE Technologie(int bearbeitungsTyp, int bahnkorrektur)
