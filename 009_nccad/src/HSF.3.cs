@@ -37,7 +37,7 @@ namespace nccad
                 System.Windows.Forms.DialogResult intMsgOK = System.Windows.Forms.DialogResult.No;
                 int i = 0;
                 int k = 0;
-                int intKeyCode = localKeyEvent.KeyValue;
+                int intKeyCode = (int)localKeyEvent.KeyCode; // the key without modifiers (Mono's KeyValue keeps them)
                 string strMeldung = null;
 
 
@@ -60,7 +60,7 @@ namespace nccad
                 intMsgOK = System.Windows.Forms.DialogResult.No;
                 i = 0;
                 k = 0;
-                intKeyCode = localKeyEvent.KeyValue;
+                intKeyCode = (int)localKeyEvent.KeyCode;
                 // The keyboard buffer is cleared before the key is handled. Keys typed ahead do
                 // not build up while a long action below runs.
                 myKBU.ClearKeys();
