@@ -194,8 +194,9 @@ namespace OUTM{
 
     /// <summary>
     /// Client-side counterpart of WarteAufMessage: repeatedly opens a connection, sends an empty
-    /// line and compares the reply with servermessage. Returns 0 on a match and -1 on a TCP error
-    /// or stop.
+    /// line and compares the reply with servermessage; an empty reply is no message, an empty
+    /// servermessage takes any. The reply taken is left in DAT.A.TCPinMessage. Returns 0 on a
+    /// match and -1 on a TCP error or stop.
     /// </summary>
     public static int WarteAufServerMessage(string servermessage)
     {
@@ -215,8 +216,9 @@ namespace OUTM{
                 {
                     break;
                 }
-                if (servermessage.ToLower().Equals(strin.ToLower()))
+                if (strin.Length > 0 && (servermessage.Length == 0 || servermessage.ToLower().Equals(strin.ToLower())))
                 {
+                    DAT.A.TCPinMessage = strin;
                     data_available = true;
                     retVal = 0;
                 }
