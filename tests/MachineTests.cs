@@ -22,7 +22,7 @@ using Xunit;
 // zero X 50, Y 50 and 100 mm down.
 public sealed class MachineFixture : IDisposable
 {
-    public const string Port = "COM49";
+    public const int Port = 49;
     readonly Process sim;
     readonly List<string> log = new List<string>();
     public readonly HSF Hsf;
@@ -32,7 +32,7 @@ public sealed class MachineFixture : IDisposable
         string bin = Path.GetDirectoryName(typeof(frmMaster).Assembly.Location);
         string exe = Path.Combine(bin, "simcontroller");
         if (!File.Exists(exe)) exe = Path.Combine(bin, "..", "..", "bin", "simcontroller");
-        var psi = new ProcessStartInfo(exe, "-p 49 -t 0 -v -d " + Environment.CurrentDirectory)
+        var psi = new ProcessStartInfo(exe, "-p " + Port + " -t 0 -v -d " + Environment.CurrentDirectory)
         { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
         sim = Process.Start(psi);
         sim.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (log) log.Add(e.Data); };
@@ -59,13 +59,21 @@ public sealed class MachineFixture : IDisposable
         A.AutoHomeLaufAn = 0;                   // no reference run before a program
         A.UseSpooler = false;
 
+        // The link as frmMaster's InitHandSteuerung makes it: all relays and outputs off (a clear
+        // bit is an output on), the baud rate check on COM<intKosyCOM>, then InitKOSY (the
+        // controller's set-up: positions, limits).
+        A.RelaisWort = A.DoutWort = 255;
         int err;
-        frmMaster.myOutCOM.CheckBaudRate(Port, true, out err);
+        A.intKosyCOM = Port;
+        frmMaster.myOutCOM.CheckBaudRate(false, out err);
         Assert.Equal(0, err);
-        frmMaster.myOutCOM.InitSerKosy(Port, A.KosyBaudRate, false, out err);
-        Assert.Equal(0, err);
+        frmMaster.myOutCOM.InitKOSY();
+        Assert.Equal(-1, A.intKosyIstDa);
         frmMaster.myHandSteuerung = new frmHandsteuerung(null);
         Hsf = frmMaster.myHSF = new HSF(frmMaster.myHandSteuerung, frmMaster.myOutCOM, frmMaster.myMoveKosy, frmMaster.myNcDI);
+        // What the manual control's Load does for the moves (the window itself needs frmMaster):
+        // the axis factors per 100 steps from the axis factors.
+        MISC.MiscUtils.AbgleichAchsfaktoren();
     }
 
     public int Mark() { lock (log) return log.Count; }
