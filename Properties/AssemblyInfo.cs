@@ -6,12 +6,13 @@ using System.Runtime.InteropServices;
 // version from its sixth character on); ProductVersion is the usage key OEM major.OEM minor.
 // main version.minor version (Program.VerwendungsSchluesselAuswerten): main version 60 is that of
 // the controller firmware it goes with (frmSystemInfo compares them) and passes the check
-// VersionHaupt >= 50 of the command line; OEM minor 33 = application 3, performance level 3.
+// VersionHaupt >= 50 of the command line; OEM minor 23 = application 2 (milling; 3 is the lathe,
+// STRUDAT ANWENDUNGS_VERSION), performance level 3.
 [assembly: AssemblyTitle("CadCam")]
 [assembly: AssemblyProduct("nccad8")]
 [assembly: AssemblyCopyright("Copyright © 2020")]
-[assembly: AssemblyVersion("9.33.60.0")]
-[assembly: AssemblyFileVersion("9.33.60.0")]
+[assembly: AssemblyVersion("9.23.60.0")]
+[assembly: AssemblyFileVersion("9.23.60.0")]
 [assembly: ComVisible(false)]
 
 /// <summary>The program's assembly attributes as texts (frmSystemInfo).</summary>
