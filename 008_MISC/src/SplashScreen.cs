@@ -10,7 +10,7 @@ namespace MISC
     /// UdpateStatusText and CloseSplashScreen are called from the loading thread and pass their
     /// work to the window's thread. Both may be called before the window exists or when no
     /// window was started at all (Develop mode): a status text is then kept for the window, and
-    /// a close keeps the window from opening. Once closed it does not open again; further
+    /// a close keeps the window from opening and returns once the window is closed. Once closed it does not open again; further
     /// closes do nothing.
     /// </summary>
     public class SplashScreen : Form
@@ -99,14 +99,17 @@ namespace MISC
 
         public static void CloseSplashScreen()
         {
+            SplashScreen form;
             lock (sync)
             {
                 if (geschlossen) return;
                 geschlossen = true;
-                SplashScreen form = splash;
-                if (form != null && form.IsHandleCreated && !form.IsDisposed)
-                    form.BeginInvoke((MethodInvoker)delegate { form.Close(); });
+                form = splash;
             }
+            // The close waits until the window's thread has closed it: a dialog that the loading
+            // thread opens next goes through the open forms, which the close changes.
+            if (form != null && form.IsHandleCreated && !form.IsDisposed)
+                form.Invoke((MethodInvoker)delegate { form.Close(); });
         }
     }
 }
