@@ -37,7 +37,7 @@ namespace nccad
         }
 
         /// <summary>
-        /// Shared by OK and Cancel. Only OK writes to DAT.A.BahnDTyp. The finally block disposes
+        /// Shared by OK and Cancel. Only OK writes to DAT.A.BahnDTyp. The finally block closes
         /// the form in every case, even after an error, so the dialog always closes.
         /// </summary>
         private void ParameterAnpassen(bool parameter_aendern)
@@ -67,7 +67,7 @@ namespace nccad
 
             finally
             {
-                this.Dispose();
+                this.Close();
             }
 
         }
