@@ -291,6 +291,12 @@ namespace nccad
             this.label46.AutoSize = false;
             // cboGruppenauswahl
             this.cboGruppenauswahl.Name = "cboGruppenauswahl";
+            this.cboGruppenauswahl.Items.AddRange(new object[] {
+            "1",
+            "2",
+            "3",
+            "4",
+            "5"});
             this.cboGruppenauswahl.Location = new System.Drawing.Point(120, 44);
             this.cboGruppenauswahl.Size = new System.Drawing.Size(265, 21);
             this.cboGruppenauswahl.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
