@@ -320,6 +320,7 @@ public class CoreTests : IDisposable
         A.InitVG00Max1Achs = 3000;
         try
         {
+            if (A.NC_Daten.Length < 5) Array.Resize(ref A.NC_Daten, 5);   // reading a program sizes it
             A.NC_Daten[1] = Satz(0, 0, 0, 0, 0);
             A.NC_Daten[2] = Satz(0, 30, 40, 0, 1);   // 50 mm rapid at 3000 mm/min: 1 s
             A.NC_Daten[3] = Satz(1, 30, 40, -5, 300); // 5 mm at F300: 1 s

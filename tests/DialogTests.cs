@@ -74,6 +74,7 @@ public class DialogTests : IDisposable
     {
         A.IniPathFileName = Path.Combine(ordner, "einstellungen.ini");
         ITEMS.InitItems();   // the start values, set by Program.Main before any window opens
+        A.IsDrehBank = A.InitIsDrehBank = false;   // a milling machine (a lathe loads turning tools)
         var wz = new MillTool();
         wz.Name = "Fraeser 6";
         wz.myMillToolGeo.Durchmesser = 6;

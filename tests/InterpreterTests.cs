@@ -57,7 +57,8 @@ public sealed class InterpreterFixture : IDisposable
         NcDI = new NcDatenInterpreter(outCom, new Move_Kosy(outCom));
     }
 
-    public int Mark() { lock (log) return log.Count; }
+    // The controller's lines of the commands before the mark may still be on their way.
+    public int Mark() { Thread.Sleep(100); lock (log) return log.Count; }
 
     /// <summary>The controller's log since the mark: moves as "X 6000 Y 6000 Z 9500" (the targets
     /// of the axes moved), relay words as "relays 3".</summary>

@@ -76,7 +76,8 @@ public sealed class MachineFixture : IDisposable
         MISC.MiscUtils.AbgleichAchsfaktoren();
     }
 
-    public int Mark() { lock (log) return log.Count; }
+    // The controller's lines of the commands before the mark may still be on their way.
+    public int Mark() { Thread.Sleep(100); lock (log) return log.Count; }
 
     /// <summary>The controller's log since the mark: moves as "X 6000 Y 6000" (the targets of the
     /// axes moved), homing runs as "home", relay words as "relays 1".</summary>

@@ -59,7 +59,8 @@ public sealed class MoveFixture : IDisposable
     }
 
     /// <summary>The moves the controller has run since the mark: axis letter to (from, to) steps.</summary>
-    public int Mark() { lock (log) return log.Count; }
+    // The controller's lines of the commands before the mark may still be on their way.
+    public int Mark() { Thread.Sleep(100); lock (log) return log.Count; }
     public List<Dictionary<char, int[]>> MovesSince(int mark)
     {
         Thread.Sleep(100);
