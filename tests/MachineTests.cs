@@ -50,6 +50,9 @@ public sealed class MachineFixture : IDisposable
         A.KosyRampeStart = 1000;
         A.MaxFreq = 400000;
         A.DevFlagKommRevised = true;
+        // The simulator starts at 0 on every axis; earlier tests leave other positions in A.
+        A.StepsIstX = A.StepsIstY = A.StepsIstZ = 0;
+        A.PosIstX = A.PosIstY = A.PosIstZ = 0;
         A.CustSet.DevFlag |= 1;                 // the window does not hold the mouse
         // A run starts without the start question and is not offered again.
         A.CustSet.ZeigeStartKontrolle = false;
