@@ -106,6 +106,8 @@ public class InterpreterTests : IClassFixture<InterpreterFixture>, IDisposable
         A.TempPosRefX = A.TempPosRefY = A.TempPosRefZ = 0.0;
         A.RelaisWort = 255;
         A.intHandBetrieb = 0;
+        A.StopHandbedM05 = false;               // the M05 test leaves its manual stop set
+        A.IndexStopHandbed = 0;
         // The axis positions in A are shared with the other controllers the tests drive: this
         // controller's are put back (it starts at 0) and kept again after the test.
         A.StepsIstX = f.Steps[0]; A.StepsIstY = f.Steps[1]; A.StepsIstZ = f.Steps[2];
