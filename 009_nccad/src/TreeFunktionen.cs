@@ -248,9 +248,6 @@ namespace nccad
                 Tree.EndUpdate();
                 frmMaster.Tree_Redraw = AlterRedraw;
             }
-            // The group list of the drawing-part dialog shows the same groups as the tree: a new
-            // drawing's preset groups reach it only here.
-            myMaster.Gruppennamen_anzeigen();
         }
 
         /// <summary>The scale of the current file into the extra tab of the tree dialog (the fields tbpZusatz shows).</summary>
