@@ -501,20 +501,22 @@ namespace STRUDAT
     /// <summary>
     /// Operating modes (FILE_DATA.Betriebsmode, numbered as DAT.A.Mode) as the scene drawing
     /// (009 OPGL_Draw.Scene_Draw) names them: Part the milling and Lathe the turning side of the
-    /// CAD (4/5), CAD/CAM (1/2) and NC (7/8) modes, Reserved_Lathe turning and milling 3,
+    /// CAD (4/5), CAD/CAM (CNC, 1/2: the drawing modes that make the NC program, so they get the
+    /// drawing tools' preview and the workpiece grid) and NC (CAM, 7/8) modes, Reserved_Lathe
+    /// turning and milling 3,
     /// EasyLiteFraesen the quick mode 11 and EasyRunFraesen the STL rotation mode 16 (both with
     /// EasyRunSTL), CAD3D_Part the 3D project mode 15, CAD_Paper the 2D drawing mode 17. The two
     /// modes no other code knows keep numbers apart from those.
     /// </summary>
     public enum Modi
     {
-        CAM_Part = 1,
-        CAM_Lathe = 2,
+        CNC_Part = 1,
+        CNC_Lathe = 2,
         Reserved_Lathe = 3,
         CAD_Part = 4,
         CAD_Lathe = 5,
-        CNC_Part = 7,
-        CNC_Lathe = 8,
+        CAM_Part = 7,
+        CAM_Lathe = 8,
         EasyLiteFraesen = 11,
         CAD3D_Part = 15,
         EasyRunFraesen = 16,

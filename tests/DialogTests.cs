@@ -67,6 +67,31 @@ public class DialogTests : IDisposable
         Assert.Equal(bahnkorrektur, A.CAD_Daten[1][1].Technologie.Bahnkorrektur);
     }
 
+    // A new line in a milling drawing: as the line tool picks the active group (the part dialog's
+    // group list), the editor fills its milling lists and shows the group's machining and correction.
+    [Fact]
+    public void A_new_milling_line_shows_the_machining_and_correction_of_its_group()
+    {
+        A.File_Data[1].Betriebsmode = 1;
+        A.CAD_Daten[1][0].Typ = 2;
+        A.CAD_Groups[1][1, 1].Technologie.BearbeitungsTyp = 1;   // outer contour
+        A.CAD_Groups[1][1, 1].Technologie.Bahnkorrektur = 2;     // left
+        frmMaster.Gruppe_geladen_f_Bearbeitung = -1;   // no group loaded for editing
+        frmMaster.Zeichnungsteil_geladen_f_Bearbeitung = 0;
+        var master = Hauptfenster();
+        foreach (FieldInfo f in typeof(frmMaster).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+            if (f.FieldType == typeof(System.Windows.Forms.ToolStripButton))
+                f.SetValue(master, new System.Windows.Forms.ToolStripButton());   // the drawing tools, none on
+        master.btnCADGerade.Checked = true;
+        var ed = new frmTechnologiedateneditor_erw(master);
+        ed.Werkzeuge_einlesen_in_Auswahlbox();   // as at the program's start
+        ed.Gruppentechnologie__definierte_Eingabefelder_sperren(1);
+        Assert.Equal(5, ed.cboBearbeitung.Items.Count);
+        Assert.Equal(0, ed.cboBearbeitung.SelectedIndex);
+        Assert.Equal(3, ed.cboBahnkorrektur.Items.Count);
+        Assert.Equal(1, ed.cboBahnkorrektur.SelectedIndex);
+    }
+
     // A milling tool lives in its own tool file; the settings keep the file of each table slot, and
     // the start reads the tools back from their files (ProgParamVerw: LoadPrivateIniFile, LoadTools).
     [Fact]

@@ -241,6 +241,11 @@ namespace nccad
                 {
                     CADValTemp.M = MausPunkt(DialogZeichnungsteil.txtObjekteditor2);
                     CADValTemp.MReady = true;
+                    // The circle's preview reads its centre from the first row (MouseMove writes
+                    // only the rim point's row), so the click puts it there.
+                    if (btnCADKreis.Checked)
+                        DialogZeichnungsteil.txtObjekteditor1.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3},{1:F3}",
+                            CADValTemp.M.X - ZeichBezugX, CADValTemp.M.Y - ZeichBezugY);
                 }
                 else if (!CADValTemp.RReady)
                 {

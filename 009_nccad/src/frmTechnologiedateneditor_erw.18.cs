@@ -227,7 +227,8 @@ namespace nccad
             }
 
             // Called after the machining type and path correction controls are set, so it sees
-            // their final enabled state.
+            // their final enabled state; the lists it selects in are filled first.
+            BearbeitungFraesenBefuellen(Gruppennummer);
             BearbeitungBahnkorrektur_zu_neuesElement(Gruppennummer);
 
             // Schlicht-Aufmaß

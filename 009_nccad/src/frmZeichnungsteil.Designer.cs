@@ -301,6 +301,7 @@ namespace nccad
             this.cboGruppenauswahl.Size = new System.Drawing.Size(265, 21);
             this.cboGruppenauswahl.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboGruppenauswahl.SelectionChangeCommitted += new System.EventHandler(this.cboGruppenauswahl_SelectionChangeCommitted);
+            this.cboGruppenauswahl.SelectedIndexChanged += new System.EventHandler(this.cboGruppenauswahl_SelectedIndexChanged);
             // labCADObjekteditor1
             this.labCADObjekteditor1.Name = "labCADObjekteditor1";
             this.labCADObjekteditor1.Location = new System.Drawing.Point(2, 83);

@@ -528,6 +528,30 @@ namespace nccad
             myMaster.OpenGLPanel.Refresh();
         }
 
+        /// <summary>
+        /// As in the NC point dialog: the group chosen here (also by the drawing tools through
+        /// GruppePruefen_Anlegen) sets up the technology editor, with its defined fields locked
+        /// while no group is marked in the drawing.
+        /// </summary>
+        private void cboGruppenauswahl_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (DAT.A.FileNr <= 0 || cboGruppenauswahl.SelectedIndex < 0 || frmMaster.DialogTechnologie == null)
+                return;
+            int Modus = DAT.A.File_Data[DAT.A.FileNr].Betriebsmode;
+            bool Drehen = Modus == 2 || (Modus == 3 && DAT.A.File_Data[DAT.A.FileNr].ActivePlane == 1);
+            if (Modus != 1 && Modus != 2 && Modus != 3)
+                return;
+            if (DAT.A.CAD_Group_Select >= 1)
+            {
+                if (Drehen) frmMaster.DialogTechnologie.Gruppentechnologie__Eingabefelder_Drehen_entsperren();
+                else frmMaster.DialogTechnologie.Gruppentechnologie__Eingabefelder_entsperren();
+            }
+            else if (Drehen)
+                frmMaster.DialogTechnologie.Gruppentechnologie__definierte_Eingabefelder_Drehen_sperren(cboGruppenauswahl.SelectedIndex);
+            else
+                frmMaster.DialogTechnologie.Gruppentechnologie__definierte_Eingabefelder_sperren(cboGruppenauswahl.SelectedIndex);
+        }
+
         /// <summary>The colour of the group being edited; the closing dialog stores it.</summary>
         private void GroupColor_Click(object sender, EventArgs e)
         {
