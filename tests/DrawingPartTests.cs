@@ -1,4 +1,7 @@
 using System;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
 using DAT;
 using nccad;
 using STRUDAT.Strukturen;
@@ -45,6 +48,75 @@ public class DrawingPartTests : IDisposable
         Assert.Equal(1, frmMaster.Zeichnungsteile_Count.Kreise);
         Assert.Equal(1, frmMaster.Zeichnungsteile_Count.GewindeAussen);
         Assert.Equal(2, new TreeFunktionen(null).Gruppe_AnzahlElemente(1, 1));
+    }
+
+    // The last click of a drawing tool stores the part (CADObjektSave(-1)): in a milling drawing it
+    // takes the technology editor's values, is checked (Definiert) and numbered in the tree's
+    // production order, all of which the NC generation machines by. A value typed into the editor
+    // while the part is drawn (CADObjektSave(0)) stores nothing.
+    [Fact]
+    public void A_drawn_line_is_stored_with_the_editors_technology_ready_for_the_NC_generation()
+    {
+        A.File_Data[Datei].Betriebsmode = 1;
+        A.CAD_Groups[Datei] = new CAD_GROUPS[4, 7];
+        A.CAD_Planes[Datei] = new CAD_PLANES[7];
+        A.CAD_Daten_Undo[Datei] = new CAD_DATEN[20, A.Undo_Depth_Possible + 1];
+        A.ObjektNr_Undo[Datei] = new int[A.Undo_Depth_Possible + 1];
+        Teil(4, 1);   // a circle drawn before, in the same group
+        A.CAD_Daten[Datei][1].Technologie.InterGroupOrderNr = 1;
+        var master = (frmMaster)FormatterServices.GetUninitializedObject(typeof(frmMaster));
+        foreach (FieldInfo f in typeof(frmMaster).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+            if (f.FieldType == typeof(ToolStripButton))
+                f.SetValue(master, new ToolStripButton());
+        master.OpenGLPanel = new OpenGLSharp.SceneGraph.OpenGLPanel();
+        frmTree baum = (frmTree)FormatterServices.GetUninitializedObject(typeof(frmTree));
+        baum.treeCADObjekte = new TreeView();
+        var alt = new object[] { frmMaster.DialogBaum, frmMaster.DialogZeichnungsteil, frmMaster.DialogTechnologie, frmMaster.myTreeFunk };
+        try
+        {
+            frmMaster.DialogBaum = baum;
+            frmMaster.DialogZeichnungsteil = new frmZeichnungsteil(master);
+            frmMaster.DialogTechnologie = new frmTechnologiedateneditor_erw(master);
+            frmMaster.myTreeFunk = new TreeFunktionen(master);
+            frmMaster.Zeichnungsteil_geladen_f_Bearbeitung = 0;
+            frmMaster.Gruppe_aktiv = 1;
+            frmTechnologiedateneditor_erw ed = frmMaster.DialogTechnologie;
+            for (int i = 0; i < 8; i++)   // the relay boxes, taken from the editor at the start
+            {
+                frmMaster.cboRelaisVor[i] = frmMaster.cboRelaisVor[i] ?? new CheckBox();
+                frmMaster.cboRelaisNach[i] = frmMaster.cboRelaisNach[i] ?? new CheckBox();
+                frmMaster.cboDosRelVor[i] = frmMaster.cboDosRelVor[i] ?? new CheckBox();
+            }
+            ed.cboBearbeitungseinheit.Items.Add("1");   // the machining units, listed at the start
+            ed.cboBearbeitungseinheit.SelectedIndex = 0;
+            ed.txtToolDurchmesser.Text = "2";
+            ed.txtToolTiefe.Text = "1";
+            ed.txtToolZustellung.Text = "0.5";
+            ed.txtToolVorschub.Text = "300";
+            A.CAD_Daten[Datei][0].Typ = 2;
+            A.CAD_Daten[Datei][0].Gerade.P2.X = 10;
+
+            Assert.False(master.CADObjektSave(0));
+            Assert.Equal(1, A.File_Data[Datei].CAD_Daten_Count);
+
+            Assert.True(master.CADObjektSave(-1));
+            TECHNOLOGIE t = A.CAD_Daten[Datei][2].Technologie;
+            Assert.Equal(2, A.File_Data[Datei].CAD_Daten_Count);
+            Assert.Equal(2.0, t.Werkzeugdurchmesser, 6);
+            Assert.Equal(1.0, t.Tiefe, 6);
+            Assert.Equal(300.0, t.Vorschub, 3);
+            Assert.True(t.Definiert);
+            Assert.Equal(1, t.Group);
+            Assert.Equal(2, t.NR_Fertigung);   // after the circle, as the tree shows them
+            Assert.Equal(1, A.CAD_Daten[Datei][1].Technologie.NR_Fertigung);
+        }
+        finally
+        {
+            frmMaster.DialogBaum = (frmTree)alt[0];
+            frmMaster.DialogZeichnungsteil = (frmZeichnungsteil)alt[1];
+            frmMaster.DialogTechnologie = (frmTechnologiedateneditor_erw)alt[2];
+            frmMaster.myTreeFunk = (TreeFunktionen)alt[3];
+        }
     }
 
     [Theory]

@@ -190,6 +190,9 @@ namespace nccad
 
                 foreach (int p in EbenenListe)
                 {
+                    // The tree shows a plane's parts in production order; the numbers the NC
+                    // generation runs by (NR_Fertigung, 1 up per plane) follow it.
+                    int Fertigung = 0;
                     TreeNode EbeneKnoten = new TreeNode(DAT.A.CAD_Planes[FileNr][p].Name ?? p.ToString(CultureInfo.InvariantCulture));
                     EbeneKnoten.Tag = TagEbene(p);
                     Tree.Nodes.Add(EbeneKnoten);
@@ -217,6 +220,7 @@ namespace nccad
                             ? DAT.A.CAD_Daten[FileNr][a].Technologie.InterGroupOrderNr.CompareTo(DAT.A.CAD_Daten[FileNr][b].Technologie.InterGroupOrderNr) : a.CompareTo(b));
                         foreach (int i in GruppeTeile)
                         {
+                            DAT.A.CAD_Daten[FileNr][i].Technologie.NR_Fertigung = ++Fertigung;
                             STRUDAT.Strukturen.CAD_DATEN Teil = DAT.A.CAD_Daten[FileNr][i];
                             TreeNode TeilKnoten = new TreeNode(Teil.TreeName ?? "");
                             TeilKnoten.Tag = TagZTeil(p, g, i);

@@ -77,15 +77,18 @@ namespace nccad
 
         /// <summary>
         /// Stores the part in slot 0 of the current file in the drawing: over part Objektnummer
-        /// when it is above 0, else over the part loaded for editing, else as a new part of the
-        /// active group on the active plane. Returns false, storing nothing, when slot 0 holds no
-        /// part. The part counters are recounted by the tree (CADTreeFill).
+        /// when it is above 0, else over the part loaded for editing, else (Objektnummer -1, the
+        /// part just finished) as a new part of the active group on the active plane. With 0 (a
+        /// value of the part changed in a dialog) only a loaded part is updated: the part being
+        /// drawn keeps its values in slot 0. Returns false, storing nothing, when slot 0 holds no
+        /// part. The stored part's technology is checked (TechnologiePruefen sets Definiert); the
+        /// part counters are recounted by the tree (CADTreeFill).
         /// </summary>
         public bool CADObjektSave(int Objektnummer)
         {
             int FileNr = DAT.A.FileNr;
             STRUDAT.Strukturen.CAD_DATEN Teil = DAT.A.CAD_Daten[FileNr][0];
-            if (Teil.Typ == 0)
+            if (Teil.Typ == 0 || (Objektnummer == 0 && Zeichnungsteil_geladen_f_Bearbeitung <= 0))
                 return false;
 
             int Ziel = Objektnummer > 0 ? Objektnummer : Zeichnungsteil_geladen_f_Bearbeitung;
@@ -96,6 +99,11 @@ namespace nccad
 
             if (DialogZeichnungsteil.txtZeichnungsteilName.Text.Length > 0)
                 Teil.TreeName = DialogZeichnungsteil.txtZeichnungsteilName.Text;
+            int Modus = DAT.A.File_Data[FileNr].Betriebsmode;
+            // As for a group (Aenderung_uebernehmen), modes 4 and 5 store no machining values.
+            bool MitTechnologie = !Teil.Dokumentation && Modus != 4 && Modus != 5;
+            if (MitTechnologie)
+                TechnologieAusDialog(ref Teil.Technologie);
 
             if (Neu)
             {
@@ -114,14 +122,30 @@ namespace nccad
                 // Taken after the part is stored, so the count of the group includes it.
                 DAT.A.CAD_Daten[FileNr][Ziel].Technologie.InterGroupOrderNr =
                     myTreeFunk.Gruppe_AnzahlElemente(Teil.EbeneNr, Teil.Technologie.Group);
-                // The new part takes over what its group defines of the technology.
-                if (!Teil.Dokumentation)
-                    DialogTechnologie.Technologie_Gruppe_zu_Gruppenelementen(Teil.Technologie.Group);
             }
             else
             {
                 DAT.A.CAD_Daten[FileNr][Ziel] = Teil;
             }
+            if (MitTechnologie)
+            {
+                // The editor's lists go in as the codes of the part's kind.
+                if (Modus == 2 || Modus == 8 || (Modus == 3 && DAT.A.File_Data[FileNr].ActivePlane == 1))
+                {
+                    DialogTechnologie.Bearbeitung_Drehen_speichern(Ziel);
+                    DialogTechnologie.Bearbeitungsrichtung_Drehen_speichern(Ziel);
+                }
+                else
+                {
+                    DialogTechnologie.Bearbeitung_speichern(Ziel);
+                    DialogTechnologie.Bearbeitungsrichtung_speichern(Ziel);
+                }
+            }
+            // The new part takes over what its group defines of the technology.
+            if (Neu && !Teil.Dokumentation)
+                DialogTechnologie.Technologie_Gruppe_zu_Gruppenelementen(Teil.Technologie.Group);
+            // The stored part's technology is checked: only a defined one is machined (CAM).
+            TechnologiePruefen(Ziel);
 
             Dirtflag_CAD = false;
             Flag_CAD_Changed = true;
@@ -130,6 +154,25 @@ namespace nccad
             myTreeFunk.CADTreeFill(1);
             OpenGLPanel.Refresh();
             return true;
+        }
+
+        /// <summary>
+        /// The technology editor's values into a part's technology, taken as a group's are in
+        /// Aenderung_uebernehmen (unit, speed, tool, feeds, depth, infeed, clearances, Z offset).
+        /// </summary>
+        private void TechnologieAusDialog(ref STRUDAT.Strukturen.TECHNOLOGIE Technologie)
+        {
+            frmTechnologiedateneditor_erw D = DialogTechnologie;
+            Technologie.Bearbeitungseinheit = D.IndexZuBae(D.cboBearbeitungseinheit.SelectedIndex);
+            Technologie.Spindeldrehzahl = (int)myStrUtls.StringToDouble(D.txtBAE_Drehzahl.Text);
+            Technologie.Werkzeugdurchmesser = myStrUtls.StringToDouble(D.txtToolDurchmesser.Text);
+            Technologie.Vorschub = myStrUtls.StringToFloat(D.txtToolVorschub.Text);
+            Technologie.VorschubZ = myStrUtls.StringToFloat(D.txtToolVorschubZ.Text);
+            Technologie.Tiefe = myStrUtls.StringToDouble(D.txtToolTiefe.Text);
+            Technologie.Zustellung = myStrUtls.StringToDouble(D.txtToolZustellung.Text);
+            Technologie.SichAbstand = myStrUtls.StringToDouble(D.txtSicherheitsabstand.Text);
+            Technologie.SichAbstandZ = myStrUtls.StringToDouble(D.txtSichAbstZ.Text);
+            Technologie.ZNullpunktVersch = myStrUtls.StringToDouble(D.txtZNullpunktVersch.Text);
         }
 
         #endregion
