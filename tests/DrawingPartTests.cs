@@ -109,6 +109,17 @@ public class DrawingPartTests : IDisposable
             Assert.Equal(1, t.Group);
             Assert.Equal(2, t.NR_Fertigung);   // after the circle, as the tree shows them
             Assert.Equal(1, A.CAD_Daten[Datei][1].Technologie.NR_Fertigung);
+
+            // Loaded for editing and changed, the line keeps its own technology (the editor's
+            // fields change it one by one, through slot 0): the editor's feed is not taken over.
+            frmMaster.Zeichnungsteil_geladen_f_Bearbeitung = 2;
+            A.CAD_Daten[Datei][0] = A.CAD_Daten[Datei][2];
+            A.CAD_Daten[Datei][0].Gerade.P2.X = 20;
+            ed.txtToolVorschub.Text = "999";
+            Assert.True(master.CADObjektSave(0));
+            Assert.Equal(2, A.File_Data[Datei].CAD_Daten_Count);
+            Assert.Equal(20.0, A.CAD_Daten[Datei][2].Gerade.P2.X, 6);
+            Assert.Equal(300.0, A.CAD_Daten[Datei][2].Technologie.Vorschub, 3);
         }
         finally
         {

@@ -429,6 +429,13 @@ namespace nccad
                 myMaster.ObjektdatenFelderEbeneAnzeigen(DAT.A.CAD_Plane_Select);
                 myMaster.Bedienpanel_CAD_CAM_Tree_anpassen(true, false, true);
             }
+            else if (frmMaster.Zeichnungsteil_geladen_f_Bearbeitung > 0)
+            {
+                // A part loaded for editing (CAD_Objektdaten_anzeigen filled its rows): its dialog,
+                // with its name, and the technology editor are shown.
+                Dialog.txtZeichnungsteilName.Text = DAT.A.CAD_Daten[FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].TreeName;
+                myMaster.Bedienpanel_CAD_CAM_Tree_anpassen(true, true, true);
+            }
         }
 
         /// <summary>The part under the mouse in the tree is the part marked in the drawing.</summary>

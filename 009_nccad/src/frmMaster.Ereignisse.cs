@@ -78,6 +78,7 @@ namespace nccad
                     DAT.A.Marked_Objects[1] = DAT.A.Marked_Objects[0];
                     Marked_Objects_Count = 1;
                     CAD_Objektdaten_anzeigen((int)NODEINFO.ZTEIL);
+                    myTreeFunk.TreeCADObjekte_Selektion();   // as a click on its tree node
                 }
                 return;
             }

@@ -100,8 +100,10 @@ namespace nccad
             if (DialogZeichnungsteil.txtZeichnungsteilName.Text.Length > 0)
                 Teil.TreeName = DialogZeichnungsteil.txtZeichnungsteilName.Text;
             int Modus = DAT.A.File_Data[FileNr].Betriebsmode;
-            // As for a group (Aenderung_uebernehmen), modes 4 and 5 store no machining values.
-            bool MitTechnologie = !Teil.Dokumentation && Modus != 4 && Modus != 5;
+            // A new part takes its technology from the editor (as a group does in
+            // Aenderung_uebernehmen, where modes 4 and 5 store none); a stored part keeps its own,
+            // which the editor's fields change one by one (CADObjektSave(0)).
+            bool MitTechnologie = Neu && !Teil.Dokumentation && Modus != 4 && Modus != 5;
             if (MitTechnologie)
                 TechnologieAusDialog(ref Teil.Technologie);
 
