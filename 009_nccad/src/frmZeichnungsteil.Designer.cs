@@ -291,7 +291,10 @@ namespace nccad
             this.label46.AutoSize = false;
             // cboGruppenauswahl
             this.cboGruppenauswahl.Name = "cboGruppenauswahl";
+            // Until the group names are listed (frmMaster.Gruppennamen_anzeigen) the entries are the
+            // group numbers: the index is the group (0 = no group), as GruppePruefen_Anlegen sets it.
             this.cboGruppenauswahl.Items.AddRange(new object[] {
+            "0",
             "1",
             "2",
             "3",
