@@ -147,4 +147,29 @@ public class DialogTests : IDisposable
         Assert.Equal(7, t.Startzahl);
         Assert.Equal(2, t.Schrittweite);
     }
+
+    // The contour tool opens its catch-radius dialog modally over the main window: OK stores the
+    // typed radius (BahnDTyp.FangRad, which the tracing hands on) and gives the window back.
+    [Fact]
+    public void The_contour_tools_catch_radius_is_stored_and_its_dialog_hands_the_main_window_back()
+    {
+        double alt = A.BahnDTyp.FangRad;
+        try
+        {
+            using (var hauptfenster = new System.Windows.Forms.Form())
+            using (var dlg = new frmKonturVerfolgen())
+            {
+                dlg.Shown += (s, e) =>
+                {
+                    dlg.Controls["tbxFangradius"].Text = "0.5";
+                    ((System.Windows.Forms.Button)dlg.Controls["btnOK"]).PerformClick();
+                };
+                hauptfenster.Show();
+                dlg.ShowDialog(hauptfenster);
+                Assert.Equal(0.5, A.BahnDTyp.FangRad, 6);
+                Assert.True(hauptfenster.Enabled);
+            }
+        }
+        finally { A.BahnDTyp.FangRad = alt; }
+    }
 }

@@ -57,7 +57,7 @@ namespace nccad
 			finally
 			{
 				// Runs after a parse error or on Abbrechen too, so every path closes the dialog.
-				Dispose();	// Fenster schliessen
+				Close();	// Fenster schliessen
 			}
 		}
 

@@ -665,6 +665,11 @@ namespace nccad
             labStatus0.Text = btnCADKonturVerfolgen.ToolTipText;
             labStatus1.Text = TexteNccad.GetText(3155);
             SuchCursorSetzen();
+
+            // The catch radius of the contour following (BahnDTyp.FangRad), as the thinning tool
+            // shows its own settings first (frmVerduennen).
+            frmKonturVerfolgen FrmKonturVerfolgen = new frmKonturVerfolgen();
+            FrmKonturVerfolgen.ShowDialog();
         }
 
         #endregion
