@@ -133,7 +133,10 @@ public class MiscTests : IDisposable
         Assert.Equal("Spannstock", DAT.A.RefListe[3].Bemerkung);
         Assert.Equal("Kuehlung", DAT.A.InitRelaisText[2]);
         Assert.True(DAT.A.InitIsDrehBank);
-        Assert.Equal(4 | 64, DAT.A.InitAchsBremsenFlag);
+        int bremsen = DAT.A.InitAchsBremsenFlag;
+        DAT.A.InitAchsBremsenFlag = DAT.A.AchsBremsenFlag = 0;   // the later tests' machine: no axis brakes,
+        DAT.A.InitIsDrehBank = false;                               // no lathe
+        Assert.Equal(4 | 64, bremsen);
         Assert.Equal((int)MachineConfig.MachineType.M4040MP, DAT.A.Maschine.Maschinentyp);
     }
 

@@ -118,8 +118,11 @@ public class OutTcpTests : IDisposable
 
     public void Dispose()
     {
-        DAT.A.TCPdoReceive = true;      // lets a client thread see its closed connection
-        server.StopServer();
+        // Until the server has stopped, a client thread is let read its closed connection (it
+        // clears the flag again when a line comes in late).
+        var stop = System.Threading.Tasks.Task.Run(() => server.StopServer());
+        while (!stop.Wait(50))
+            DAT.A.TCPdoReceive = true;
     }
 
     [Fact]

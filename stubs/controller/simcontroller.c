@@ -673,6 +673,7 @@ static void cmd_spool(void)
                        break;
             case 0x28: relays = relay_word(q_b()); log_relays(); break;
             case 0x6D: case 0x84: case 0x8B: logf_("  output %02X: %02X\n", c, q_b()); break;
+            case 0x83: { int m = q_b(); logf_("  axis outputs %02X: %02X\n", m, q_b()); } break;
             case 0x64: spool_wait(q_w() / 55000.0); break;      /* pause, ms * 55 */
             case 0x29: spool_wait(q_l() / 1000.0); break;       /* pause, ms */
             default:
