@@ -7,7 +7,9 @@ namespace DllImport
 {
     /// <summary>
     /// The program's path library (tool-radius compensation, pocket clearing), the TrueType
-    /// outlines of the engraving text, the dongle access and the window messages it needs.
+    /// outlines of the engraving text, the dongle access and the window messages it needs. The
+    /// dongle access is a stand-in for the hardware dongle, which can't be reached here: it
+    /// answers "no dongle".
     ///
     /// Path records, 36 bytes each, native byte order: Int32 Typ, then the doubles X1, Y1, X2, Y2.
     /// Typ 0 start point (X1, Y1) / rapid move, 1 line to (X1, Y1), 2 clockwise arc (G02) to
