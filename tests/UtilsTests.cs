@@ -1,23 +1,45 @@
 using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DAT;
+using nccad;
 using System.IO;
 using System.Threading;
 using Xunit;
 
 public class UtilsTests
 {
-    // The registration check refuses a code of the wrong form, the default code and a code
-    // whose check digits do not belong to its number.
+    // Every registration code is refused through the dialog's own path: a well-formed one (it
+    // passed an earlier made-up check rule), a malformed one, empty fields; nothing is written
+    // and the program stays unregistered.
     [Theory]
-    [InlineData(null)]
-    [InlineData("")]
-    [InlineData("00000-00")]
-    [InlineData("12345-99")]
-    [InlineData("1234-567")]
-    [InlineData("12a45-12")]
-    public void RegCodeCheckRefusesWrongCode(string code)
+    [InlineData("12345", "18")]
+    [InlineData("1234", "567")]
+    [InlineData("", "")]
+    public void RegistrationDialogRefusesEveryCode(string nummer, string pruef)
     {
-        Assert.False(MISC.RegCodeFunctions.VerifyRegCode(code));
+        string alt = A.Pfade.pfnLIZENZ;
+        A.Pfade.pfnLIZENZ = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "lizenz.ini");
+        A.IsRegistred = false;
+        var dlg = new frmRegCodeInsert();
+        var timer = new System.Windows.Forms.Timer { Interval = 50 };
+        timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) if (f != dlg) f.Close(); };
+        try
+        {
+            Feld(dlg, "tbxRegCodeNummer").Text = nummer;
+            Feld(dlg, "tbxRegCodeVerify").Text = pruef;
+            timer.Start();
+            typeof(frmRegCodeInsert).GetMethod("VerifyAndReport", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, null);
+            Assert.False(A.IsRegistred);
+            Assert.Equal("-----", Feld(dlg, "tbxRegCodeNummer").Text);
+            Assert.False(File.Exists(A.Pfade.pfnLIZENZ));
+        }
+        finally { timer.Dispose(); dlg.Dispose(); A.Pfade.pfnLIZENZ = alt; }
     }
+
+    static TextBox Feld(Form f, string name) =>
+        (TextBox)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
 
     // The slicer G-code is converted as the 3D-print chain calls the converter: the axis letter
     // is replaced in the code, the comment after ';' stays.
