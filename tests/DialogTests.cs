@@ -172,4 +172,51 @@ public class DialogTests : IDisposable
         }
         finally { A.BahnDTyp.FangRad = alt; }
     }
+
+    // Texts that file dialogs take as their Filter, read from the shipped catalogue in each
+    // language the program offers, are filters (issue 27); the STL import opens its dialog with one.
+    [Fact]
+    public void Texts_taken_as_file_dialog_filters_are_filters_and_the_STL_import_opens_its_dialog()
+    {
+        string altSprache = A.Sprache;
+        bool altWechsel = A.CheckWzWechsel;
+        PFADE altPfade = A.Pfade;
+        var dlg = new System.Windows.Forms.OpenFileDialog();
+        try
+        {
+            foreach (string sprache in new[] { "D", "GB", "F", "E", "RU", "FIN", "CZ" })
+            {
+                A.Sprache = sprache;
+                foreach (string id in new[] { "HHS656", "4690", "10110", "10095", "10096", "10097", "10098", "10137", "4149", "4440", "10277", "STL Datei (*.stl)|*.stl" })
+                    dlg.Filter = Sprache_nccad.TexteNccad.GetText(id);
+            }
+            var master = Hauptfenster();
+            foreach (FieldInfo f in typeof(frmMaster).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+                if (f.FieldType == typeof(System.Windows.Forms.TextBox) || f.FieldType == typeof(System.Windows.Forms.CheckBox))
+                    f.SetValue(master, Activator.CreateInstance(f.FieldType));   // the fields ResetEingaben clears
+            master.OpenFileDialog = dlg;
+            A.CheckWzWechsel = true;   // a machine with tool change
+            A.Pfade.UseIndividualPathes = true;
+            A.Pfade.pSTLpfad = ordner;
+            bool offen = false;
+            var zeit = new System.Windows.Forms.Timer { Interval = 100 };
+            zeit.Tick += (s, e) =>
+            {
+                foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+                    if (f.Modal) { offen = true; f.DialogResult = System.Windows.Forms.DialogResult.Cancel; break; }
+            };
+            zeit.Start();
+            master.STLQuickNSimpleLaden(true);   // EasyRunSTL, replacing the file's STL
+            zeit.Dispose();
+            Assert.True(offen);
+            Assert.Equal(Sprache_nccad.TexteNccad.GetText(4440), dlg.Filter);
+        }
+        finally
+        {
+            A.Sprache = altSprache;
+            A.CheckWzWechsel = altWechsel;
+            A.Pfade = altPfade;
+            dlg.Dispose();
+        }
+    }
 }
