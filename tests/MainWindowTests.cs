@@ -1,5 +1,11 @@
+using System;
 using System.Drawing;
+using System.Reflection;
 using System.Resources;
+using System.Windows.Forms;
+using DAT;
+using nccad;
+using STRUDAT.Strukturen;
 using Xunit;
 
 public class MainWindowTests
@@ -15,5 +21,38 @@ public class MainWindowTests
         Assert.Equal("toolStripComboBox2.Items4", res.GetString("toolStripComboBox2.Items4"));
         Assert.IsType<Bitmap>(res.GetObject("btnDelete.Image"));
         Assert.IsType<Bitmap>(res.GetObject("mnuAnsichtWerkstueckUnbearbeitet.Image"));
+    }
+
+    // The simulation tab's 3D button (issue 26): the window opens (its autoscaling resizes it
+    // inside InitializeComponent) and the NC data run through it, here one cut from the start point.
+    [Fact]
+    public void The_3D_simulation_button_opens_the_window_and_runs_the_NC_data()
+    {
+        int altFileNr = A.FileNr, altZaehler = A.NC_Daten_Zaehler;
+        A.FileNr = 1;
+        A.File_Data[1] = new FILE_DATA();
+        var satz = new NC_DATEN();
+        satz.Befehl = 1;
+        satz.X = 30; satz.Y = 40; satz.Z = -1;
+        satz.X_gel = satz.Y_gel = satz.Z_gel = true;
+        A.NC_Daten[1] = satz;
+        A.NC_Daten_Zaehler = 1;
+        var master = (frmMaster)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmMaster));
+        master.btnSIMULATION_OPGL = new ToolStripButton();
+        try
+        {
+            typeof(frmMaster).GetMethod("btnSIMULATION_OPGL_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(master, new object[] { master.btnSIMULATION_OPGL, EventArgs.Empty });
+            Assert.True(frmMaster.myfrmOPGL_Sim.Visible);
+            Assert.True(A.OPGLsimIsOpen);
+            // The tool starts above the blank at its shank length (25 mm); the cut is absolute to it.
+            Assert.Equal(new[] { 30.0, 40.0, 24.0 }, OPGL_Simulation.ActPos);
+        }
+        finally
+        {
+            frmMaster.myfrmOPGL_Sim?.Close();
+            A.FileNr = altFileNr;
+            A.NC_Daten_Zaehler = altZaehler;
+        }
     }
 }

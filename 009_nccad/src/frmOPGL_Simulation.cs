@@ -209,8 +209,10 @@ namespace nccad
 		private void frmOPGLSimulation_Resize(System.Object sender, System.EventArgs e)
 		{
 			// A resize also needs a new title, because the file path is shortened to fit the
-			// current client width.
-			OPGL_Simulation.AktualisiereAnzeige();
+			// current client width. Autoscaling resizes the form already inside InitializeComponent,
+			// before it is the open simulation window that AktualisiereAnzeige shows again.
+			if (DAT.A.OPGLsimIsOpen)
+				OPGL_Simulation.AktualisiereAnzeige();
 			SetzeTexte();
 		}
 		private void btnSimStart_Click(object sender, System.EventArgs e)
