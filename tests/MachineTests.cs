@@ -19,10 +19,10 @@ using Xunit;
 // output tab's start, and a remote job over TCP, against the simulated controller
 // (stubs/controller, -t 0: no motion time), which logs each move as "move ... X from->to" and each
 // relay word as "relays on: ..." (-v). Machine: 0.01 mm per step on X, Y, Z, 400 mm travel; work
-// zero X 50, Y 50 and 100 mm down.
+// zero X 50, Y 50 and 100 mm down; the probe and the tool-length sensor switch 120 mm down (-s).
 public sealed class MachineFixture : IDisposable
 {
-    public const int Port = 49;
+    public const int Port = 49, Sensor = 12000;
     readonly Process sim;
     readonly List<string> log = new List<string>();
     public readonly HSF Hsf;
@@ -32,7 +32,7 @@ public sealed class MachineFixture : IDisposable
         string bin = Path.GetDirectoryName(typeof(frmMaster).Assembly.Location);
         string exe = Path.Combine(bin, "simcontroller");
         if (!File.Exists(exe)) exe = Path.Combine(bin, "..", "..", "bin", "simcontroller");
-        var psi = new ProcessStartInfo(exe, "-p " + Port + " -t 0 -v -d " + Environment.CurrentDirectory)
+        var psi = new ProcessStartInfo(exe, "-p " + Port + " -t 0 -v -s " + Sensor + " -d " + Environment.CurrentDirectory)
         { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
         sim = Process.Start(psi);
         sim.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (log) log.Add(e.Data); };
@@ -66,6 +66,7 @@ public sealed class MachineFixture : IDisposable
         // bit is an output on), the baud rate check on COM<intKosyCOM>, then InitKOSY (the
         // controller's set-up: positions, limits).
         A.RelaisWort = A.DoutWort = 255;
+        new[] { 1, 2, 3, 4, 5, 6, 7, 0, 8, 9, 10, 11, 12, 13, 14 }.CopyTo(A.Adresse, 0);  // standard bus addresses
         int err;
         A.intKosyCOM = Port;
         frmMaster.myOutCOM.CheckBaudRate(false, out err);
@@ -185,6 +186,64 @@ public class MachineTests : IClassFixture<MachineFixture>
         // Work zero X 50 Y 50, Z 100 mm down; the relays go off again after the run.
         Assert.Equal(new[] { "X 6000 Y 6000 Z 9500", "relays 3", "X 8000", "Z 9000", "relays" }, f.Since(mark).Distinct());
         Assert.Equal(new[] { 8000, 6000, 9000 }, new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ });
+    }
+
+    [Fact]
+    public void ProbingRunsZDownUntilTheProbeAndReturnsWhereItTouched()
+    {
+        int err = 0;
+        frmMaster.myNcDI.NcSatzAusfuehren("G00 X10 Y10 Z5", ref err);
+        Assert.Equal(0, err);
+        // As the scan of HSF probes: Z down by 30 mm at most until the probe opens (input 4).
+        var antasten = new A.ABTAST_PARAMETER_MOVE { Motor = 4, Weg = -30, Geschwindigkeit = A.KosyRampeStart, Maske = 4, Muster = 4, Bedingungen = 18 };
+
+        Assert.True(frmMaster.myMoveKosy.TasteAn(antasten, ref err));
+
+        Assert.Equal(0, err);
+        Assert.Equal(MachineFixture.Sensor, A.StepsIstZ);
+        Assert.Equal(120.0, A.PosIstZ, 6);
+    }
+
+    [Fact]
+    public void F12MeasuresTheToolLengthDownToTheSensor()
+    {
+        A.CheckWZL = A.NoToolMeasured = true;
+        A.WzL_istOeffner = true;                            // an opener, as the settings' default
+        A.WLRefX = 200; A.WLRefY = 300; A.WLRefZ = 50;       // the taught point above the sensor
+        try
+        {
+            f.Hsf.HandleEingabe(new KeyEventArgs(Keys.F12));
+        }
+        finally
+        {
+            A.CheckWZL = false;
+        }
+
+        Assert.Equal(120.0, A.WLAbsZAlt, 6);                // where the tool touched the sensor
+        Assert.Equal(new[] { 20000, 30000, 0 }, new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ });
+    }
+
+    [Fact]
+    public void YLedFeedMovesReachTheirXAndY()
+    {
+        int err = 0;
+        frmMaster.myNcDI.NcSatzAusfuehren("G00 X10 Y10 Z5", ref err);
+        int mark = f.Mark();
+        A.DevFlagKommRevised = false;                       // the three-axis move 0x21
+        try
+        {
+            frmMaster.myNcDI.NcSatzAusfuehren("G01 X12 Y20 F100", ref err);
+            frmMaster.myNcDI.NcSatzAusfuehren("G01 X0 Y35", ref err);
+        }
+        finally
+        {
+            A.DevFlagKommRevised = true;
+        }
+
+        Assert.Equal(0, err);
+        // Each move after its backlash compensation (no axis moved).
+        Assert.Equal(new[] { "X 6200 Y 7000", "X 5000 Y 8500" }, f.Since(mark).Where(m => m != ""));
+        Assert.Equal(new[] { 5000, 8500, 9500 }, new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ });
     }
 
     /// <summary>Job host at 127.0.0.1: answers the first poll with the job, later polls with an

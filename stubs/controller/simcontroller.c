@@ -15,13 +15,18 @@
  *   spool run         E9 -> 16, then blocks of commands without handshakes (see cmd_spool)
  *
  * It keeps the axis positions from the steps it is sent (moves, homing, set-position), the
- * limits, relays, outputs and its EEPROM values, and reports what follows from them. The line
- * only answers at its own baud rate (read from the pty's settings, as the host set them).
+ * limits, relays, outputs, the axes' bus addresses and its EEPROM values, and reports what follows
+ * from them. The probe (input bit 2) and the tool-length sensor (input bit 0) are openers that
+ * open (read 1) where Z comes down to the switch position given with -s; the moves that run until
+ * an input (0xC9, 0x44 to the sensor) stop there. The line only answers at its own baud rate (read
+ * from the pty's settings, as the host set them).
  *
- *   simcontroller [-p N] [-d DIR] [-b BAUD] [-t SCALE] [-o MAJ.MIN] [-e FILE] [-v]
+ *   simcontroller [-p N] [-d DIR] [-b BAUD] [-t SCALE] [-o MAJ.MIN] [-e FILE] [-s STEPS] [-v]
  *     -p  COM number (default 1), link DIR/COM<N>      -b  line rate (default 38400)
  *     -t  motion time factor (1 = real time, 0 = none)  -o  OEM version reported (default 0.0)
  *     -e  file that keeps the EEPROM values             -v  log the traffic to stderr
+ *     -s  Z position in steps (down from the upper switch at 0) where the probe and the
+ *         tool-length sensor switch (default: none, they never switch)
  */
 #define _GNU_SOURCE
 #include <errno.h>
@@ -67,6 +72,10 @@ static int status_byte = 0x01;          /* reset state: full initialisation need
 static int32_t pos[NAX];                /* axis positions in steps */
 static int32_t lim[NAX];                /* travel in steps (0 = not set) */
 static int endswitchdir;
+static int32_t sw_pos = -1;             /* Z where the probe and the tool-length sensor open */
+/* Bus addresses per slot (0xDC: X Y Z U C A B, ..., V at 11, W at 12); the standard table until
+   the host sends its own. */
+static int addr[15] = { 1, 2, 3, 4, 5, 6, 7, 0, 8, 9, 10, 11, 12, 13, 14 };
 static int relays = 0xFF;               /* relay word, bit = 0: relay on */
 static struct {
     uint8_t feature_flag;
@@ -381,10 +390,13 @@ static void run_motion(const int32_t *target, int mask, int lead_steps, double f
         report_coords();
 }
 
-/* Lead-axis encoding of the 3- and 4-axis commands: 3 * (lead + base) + slow offset, where a
-   depth-corrected 3-axis move uses base 42 instead of 3. */
+/* Lead-axis encoding of the 3- and 4-axis commands: 3 * (lead + base), where a depth-corrected
+   3-axis move uses base 42 instead of 3, plus 0x80 for the slow start/stop timer in the low 8
+   bits (which leaves the code 2, or wrapped 1, above a multiple of 3). */
 static int lead_of(int code, int base)
 {
+    if (code % 3)
+        code += code % 3 == 2 ? -128 : 128;
     int m = code / 3;
     if (base == 3 && m >= 42)
         return m - 42;
@@ -487,17 +499,71 @@ static void cmd_home(int mask)
     run_motion(target, mask, lead, timer_freq(timer));
 }
 
-/* 0x44: Z runs up to its upper switch (speed, mode, flags, step parameters). */
+/* Inputs of the moves that run until an input: bit 0 the tool-length sensor, bit 2 the probe,
+   both open (1) from the switch position down. */
+static int inputs_at(int32_t z) { return sw_pos >= 0 && z >= sw_pos ? 0x05 : 0x00; }
+
+/* Where a move of axis a to goal stops that ends once (inputs & mask) == (pattern & mask): at
+   once if they match already, else on the first step at which the inputs change to match. */
+static int32_t stop_at(int a, int32_t goal, int mask, int pattern)
+{
+    int32_t z = pos[AZ], edge;
+    if (((inputs_at(z) ^ pattern) & mask) == 0)
+        return pos[a];
+    if (a != AZ || sw_pos < 0)
+        return goal;
+    if (z < sw_pos && sw_pos <= goal)
+        edge = sw_pos;
+    else if (goal < sw_pos && sw_pos <= z)
+        edge = sw_pos - 1;
+    else
+        return goal;
+    return ((inputs_at(edge) ^ pattern) & mask) == 0 ? edge : goal;
+}
+
+/* Axis of a bus address, -1 for none. */
+static int axis_of(int adr)
+{
+    static const int slot_axis[13] = { AX, AY, AZ, AU, AC, AA, AB, -1, -1, -1, -1, AV, AW };
+    for (int i = 0; i < 13; i++)
+        if (slot_axis[i] >= 0 && addr[i] == adr)
+            return slot_axis[i];
+    logf_("  no axis at address %d\n", adr);
+    return -1;
+}
+
+/* 0x44: Z runs to a switch: speed, direction (FF up, 0 down), mode, level. Mode 64 runs down to
+   the tool-length sensor until its input reads the level (flag 4: 0, else 1), at the latest to
+   the end of the travel; the other modes run up to the upper switch at 0. */
 static void cmd_z_to_switch(void)
 {
     int32_t target[NAX];
     par_begin();
     int speed = rb();
-    skip(3);
+    rb();
+    int mode = rb(), level = rb();
     wb(0x06);
     memcpy(target, pos, sizeof pos);
-    target[AZ] = 0;
-    run_motion(target, 1 << AZ, abs(pos[AZ]), speed > 0 ? speed * 10.0 : 1000.0);
+    target[AZ] = mode == 64 ? stop_at(AZ, lim[AZ], 0x01, (level & 4) ? 0 : 1) : 0;
+    run_motion(target, 1 << AZ, abs(target[AZ] - pos[AZ]), speed > 0 ? speed * 10.0 : 1000.0);
+}
+
+/* 0xC9: one axis runs its steps or until the inputs match: address, direction (1: minus), steps,
+   timer, condition, mask, pattern. */
+static void cmd_move_to_din(void)
+{
+    int32_t target[NAX];
+    par_begin();
+    int a = axis_of(rb()), dir = rb();
+    int32_t steps = rl();
+    int timer = rw();
+    int cond = rb(), mask = rb(), pattern = rb();
+    wb(0x06);
+    logf_("  until inputs & %02X = %02X (condition %02X)\n", mask, pattern, cond);
+    memcpy(target, pos, sizeof pos);
+    if (a >= 0)
+        target[a] = stop_at(a, pos[a] + (dir ? -steps : steps), mask, pattern);
+    run_motion(target, a >= 0 ? 1 << a : 0, a >= 0 ? abs(target[a] - pos[a]) : 0, timer_freq(timer));
 }
 
 /* ---------------------------------------------------------------- spool run */
@@ -797,10 +863,25 @@ static void dispatch(int c)
         wb(0x15); wb(0x05);
         break;
 
-    case 0x2E:                          /* AIN 1: supply voltage, present with relay 1 on */
-        d[0] = (relays & 0x01) ? 0 : 204;
-        query_c(d, 1);
+    case 0x2E: {                        /* with 16 at once: AIN 1, the supply voltage (present
+                                           with relay 1 on); alone: set one axis' step counter
+                                           (address, steps) */
+        int c2 = rd(200);
+        if (c2 >= 0)
+            pushed = c2;
+        if (c2 == 0x16) {
+            d[0] = (relays & 0x01) ? 0 : 204;
+            query_c(d, 1);
+            break;
+        }
+        par_begin();
+        int a = axis_of(rb());
+        int32_t v = a == AC ? rl_signed() : rl();
+        if (a >= 0)
+            pos[a] = v;
+        par_end();
         break;
+    }
     case 0x2F:
         d[0] = 0;
         query_c(d, 1);
@@ -890,7 +971,12 @@ static void dispatch(int c)
         par_end();
         break;
     }
-    case 0xDC: params("slave addresses", 15); break;
+    case 0xDC:
+        par_begin();
+        for (int i = 0; i < 15; i++)
+            addr[i] = rb();
+        par_end();
+        break;
     case 0xF1: params("v.ref, parallel axes", 4 + naxes()); break;
     case 0xE2: params("C-axis parameters", 8); break;
     case 0xE3: params("end switches", 5 * naxes()); break;
@@ -909,6 +995,8 @@ static void dispatch(int c)
         par_end();
         break;
     }
+    case 0x31: params("PWM 1 (inverted)", 1); break;
+    case 0x32: params("PWM 2 (inverted)", 1); break;
     case 0x8E: {                        /* PWM: 1 period+duty, 2 duty, 3/4 stop/start */
         par_begin();
         int sub = rb();
@@ -923,6 +1011,7 @@ static void dispatch(int c)
     case 0xF4: cmd_move8(); break;
     case 0xD1: cmd_backlash(); break;
     case 0x44: cmd_z_to_switch(); break;
+    case 0xC9: cmd_move_to_din(); break;
     case 0x38: cmd_home(1 << AX); break;
     case 0x39: cmd_home(1 << AY); break;
     case 0x3A: cmd_home(1 << AZ); break;
@@ -961,7 +1050,7 @@ int main(int argc, char **argv)
 {
     int port = 1, opt;
     const char *dir = ".";
-    while ((opt = getopt(argc, argv, "p:d:b:t:o:e:v")) != -1) {
+    while ((opt = getopt(argc, argv, "p:d:b:t:o:e:s:v")) != -1) {
         switch (opt) {
         case 'p': port = atoi(optarg); break;
         case 'd': dir = optarg; break;
@@ -969,9 +1058,10 @@ int main(int argc, char **argv)
         case 't': tscale = atof(optarg); break;
         case 'o': sscanf(optarg, "%d.%d", &oem_major, &oem_minor); break;
         case 'e': eeprom_file = optarg; break;
+        case 's': sw_pos = atoi(optarg); break;
         case 'v': verbose = 1; break;
         default:
-            fprintf(stderr, "usage: %s [-p N] [-d DIR] [-b BAUD] [-t SCALE] [-o MAJ.MIN] [-e FILE] [-v]\n", argv[0]);
+            fprintf(stderr, "usage: %s [-p N] [-d DIR] [-b BAUD] [-t SCALE] [-o MAJ.MIN] [-e FILE] [-s STEPS] [-v]\n", argv[0]);
             return 2;
         }
     }
