@@ -920,6 +920,8 @@ namespace MISC
 
             mb = PrnSetting.DefaultPageSettings.PrintableArea;
             ps = PrnSetting.DefaultPageSettings.PaperSize;
+            // Mono leaves the printable area empty: the printer then prints on the whole paper.
+            if (mb.IsEmpty) mb = new RectangleF(0, 0, ps.Width, ps.Height);
 
             PI.Left = CentiInchToMillimeter(mb.Left);
             PI.Top = CentiInchToMillimeter(mb.Top);

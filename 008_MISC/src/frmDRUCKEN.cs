@@ -390,9 +390,14 @@ namespace MISC
 
             }
             this.printPreviewDialog1.Document = DAT.A.PrntDoc;
-            // ShowDialog blocks until the preview is closed; only then is the form disposed.
+            // The print button (tag 0) of Mono's preview (a ToolBar) does not print, and its preview
+            // keeps its own print controller on the document: it prints here, to the printer.
+            foreach (Control Leiste in this.printPreviewDialog1.Controls)
+                if (Leiste is ToolBar) ((ToolBar)Leiste).ButtonClick += (s, a) => { if (0.Equals(a.Button.Tag))
+                    { DAT.A.PrntDoc.PrintController = new StandardPrintController(); DAT.A.PrntDoc.Print(); } };
+            // ShowDialog blocks until the preview is closed; only then is the form closed.
             this.printPreviewDialog1.ShowDialog();
-            base.Dispose();
+            Close();
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace MISC
         {
             // Cancel leaves DAT.A unchanged, except for any zoom values already written by the
             // Leave handlers.
-            Dispose();
+            Close();
         }
 
         private void frmSeiteEinrichten_Load(object sender, EventArgs e)
@@ -208,7 +208,7 @@ namespace MISC
             // This step runs for both OK and Save, after all values are set, so the print area is
             // computed from the new settings.
             Print.SetzeDruckBereich(out errorCode);
-            Dispose();
+            Close();
         }
 
         private void tbxZeichnung_Leave(object sender, EventArgs e)
