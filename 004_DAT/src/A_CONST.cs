@@ -366,8 +366,10 @@ namespace DAT
             Misc_Ausgabe = SectionPrinting,
             DRUCKKONFIGURATION = SectionPrinting,
             SaveToolListe = SectionToolHandling,
-            MaschineBAE = SectionMachines,
-            Printer3D = SectionMachines,
+            // The machining-unit dialogs save the units, which the save writes whatever it is told
+            // to restrict; the file they save keeps all its sections.
+            MaschineBAE = AllSection,
+            Printer3D = AllSection,
             Externe_Hardware = SectionElectronics,
             Misc = SectionMiscellaneous
         }

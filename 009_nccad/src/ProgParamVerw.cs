@@ -1483,6 +1483,8 @@ namespace nccad
             DAT.A.CustSet.TorrifenAutoStart = false;
             DAT.A.CustSet.MaxPCBFlag = false;
             GetParamFromCommandline(out FileName);
+            // The language of the command line (Program.Main) stands over the one the settings gave.
+            if (Program.KommandozeilenSprache.Length > 0) DAT.A.InitSprache = DAT.A.Sprache = Program.KommandozeilenSprache;
         }
         //==========================================================
         // Standard-Parameter-Setzung

@@ -18,6 +18,10 @@ namespace nccad
         // IPC: alle KopierVerzeichnisse werden überwacht und ggf. automatisch Laufzeit-Dateien erzeugt
         public static VerzeichnisWaechter IPC_myVW = null;
 
+        // The language /lang= gives, empty without one or when it is refused. Loading the settings
+        // sets the language again; ProgParamVerw.GetParam puts this one back over theirs.
+        internal static string KommandozeilenSprache = "";
+
         [DllImport("user32.dll", EntryPoint = "GetAsyncKeyState")]
         private static extern ushort GetAsyncKeyState(int vKey);
 
@@ -131,7 +135,7 @@ namespace nccad
                 if (DAT.A.VersionHaupt >= 50)
                 {
                     L_Sprache = DAT.A.Sprache;
-                    if (MISC.SetupHelper.CheckCmdLineLanguage(ref L_Sprache)) DAT.A.Sprache = L_Sprache;
+                    if (MISC.SetupHelper.CheckCmdLineLanguage(ref L_Sprache)) DAT.A.Sprache = KommandozeilenSprache = L_Sprache;
                     MISC.SetupHelper.CheckCmdLineSetup(ref DAT.A.SetupMode);
                     DAT.A.UseDeveloperSettings = MISC.SetupHelper.CheckCmdLineUseDeveloperSettings();
                 }

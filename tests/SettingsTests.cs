@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using MISC;
+using Xunit;
+
+// The start's settings: the command-line language, the machine file the unit dialogs save, the
+// machine templates the setup and the first start use, and the 3D printing of the extruder machine.
+public class SettingsTests : IDisposable
+{
+    readonly string dir = Path.Combine(Path.GetTempPath(), "SettingsTests-" + Guid.NewGuid().ToString("N"));
+    // The program's folder (bin/), where the build links in Slic3r, and the machine templates as the
+    // build ships them (the setup rewrites those in bin/).
+    static readonly string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin"));
+    static readonly string vorlagen = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "ProgramData", "ParamFiles", "WeldeRa");
+    readonly int altIndexBAE = DAT.A.IndexBAE, altInitIndexBAE = DAT.A.InitIndexBAE;
+
+    public SettingsTests() { Directory.CreateDirectory(dir); }
+
+    public void Dispose()
+    {
+        DAT.A.IndexBAE = altIndexBAE;
+        DAT.A.InitIndexBAE = altInitIndexBAE;
+        Directory.Delete(dir, true);
+    }
+
+    // Runs job while every window it opens (message boxes, file dialogs) is closed at once; gives
+    // the titles of those windows.
+    static List<string> FensterSchliessend(Action job)
+    {
+        var titel = new List<string>();
+        var timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                titel.Add(f.Text);
+                f.Close();
+            }
+        };
+        timer.Start();
+        try { job(); }
+        finally { timer.Dispose(); }
+        return titel;
+    }
+
+    [Fact]
+    public void The_language_of_the_command_line_stands_over_the_one_the_settings_gave()
+    {
+        string[] altArgumente = DAT.A.KommandoZeilenArgumente;
+        string altSprache = DAT.A.Sprache, altInitSprache = DAT.A.InitSprache;
+        try
+        {
+            // Program.Main: the language of /lang=, taken before the settings are loaded.
+            DAT.A.KommandoZeilenArgumente = new[] { "CadCam.exe", "/lang=f" };
+            string sprache = "";
+            if (SetupHelper.CheckCmdLineLanguage(ref sprache)) DAT.A.Sprache = nccad.Program.KommandozeilenSprache = sprache;
+            // The user's settings (nccaduser.ini) give GB; then the start reads its command line.
+            DAT.A.InitSprache = DAT.A.Sprache = "GB";
+            string menue, datei;
+            nccad.ProgParamVerw.GetParam(out menue, out datei);
+
+            Assert.Equal("F", DAT.A.Sprache);
+            Assert.Equal("F", DAT.A.InitSprache);
+        }
+        finally
+        {
+            nccad.Program.KommandozeilenSprache = "";
+            DAT.A.KommandoZeilenArgumente = altArgumente;
+            DAT.A.Sprache = altSprache;
+            DAT.A.InitSprache = altInitSprache;
+        }
+    }
+
+    [Fact]
+    public void The_save_of_the_machining_unit_dialogs_keeps_every_section_of_the_machine_file()
+    {
+        foreach (var teil in new[] { DAT.A.SaveSections.MaschineBAE, DAT.A.SaveSections.Printer3D })
+        {
+            string datei = Path.Combine(dir, teil + ".ini");
+            int fehler = 0;
+            FileImportExport.SavePrivateIniXMLFile(datei, teil, ref fehler);
+
+            var sektionen = XDocument.Load(datei).Root.Elements().Select(e => e.Name.LocalName).ToList();
+            foreach (string s in new[] { "MACHININGUNITS", "TABLESIZE", "ZEROPOINTS", "RELAYS", "MISCELLANEOUS", "CADSettings", "HANDWHEELS", "Workpiece", "Printing", "PAPER" })
+                Assert.Contains(s, sektionen);
+        }
+    }
+
+    [Fact]
+    public void The_setup_rewrites_the_shipped_machine_templates_without_an_error_and_each_keeps_its_unit()
+    {
+        string kopie = Path.Combine(dir, "WeldeRa");
+        Directory.CreateDirectory(kopie);
+        foreach (string v in Directory.GetFiles(vorlagen, "*.ini"))
+            File.Copy(v, Path.Combine(kopie, Path.GetFileName(v)));
+
+        // As DoSetup does for a milling machine.
+        DAT.ITEMS.InitBAEs();
+        var fenster = FensterSchliessend(() => SetupHelper.ToolsPfadeAnpassen(kopie, Path.Combine(dir, "Tools", "Milling")));
+
+        Assert.Empty(fenster);
+        var einheiten = new Dictionary<string, int>();
+        foreach (string v in Directory.GetFiles(kopie, "*.ini"))
+        {
+            int art = 0;
+            Assert.Equal(1, FileImportExport.CheckIniFileType(v, ref art));
+            FileImportExport.LoadIniXMLFile(v);
+            einheiten[Path.GetFileNameWithoutExtension(v)] = DAT.A.InitIndexBAE;
+            Assert.False(DAT.A.InitIsDrehBank);
+        }
+        Assert.Equal(0, einheiten["Fraesmaschine"]);
+        Assert.Equal((int)DAT.A.BAE_TYPE.Extruder_Typ10, einheiten["3D-Drucker"]);
+    }
+
+    [Fact]
+    public void The_extruder_machine_of_the_first_start_has_the_print_start_and_slices_a_cube_into_G_code()
+    {
+        // The machine choice of the first start loads the template it copied.
+        DAT.ITEMS.InitBAEs();
+        int fehler = 0;
+        FileImportExport.LadenParameterMitPfad(Path.Combine(vorlagen, "3D-Drucker.ini"), ref fehler);
+        // The main window shows the print start for the extruder units 7 and 12 (frmMaster.38).
+        Assert.Equal((int)DAT.A.BAE_TYPE.Extruder_Typ10, DAT.A.IndexBAE);
+        // The print start's STL dialog takes its filter.
+        using (var dialog = new OpenFileDialog()) dialog.Filter = Sprache_nccad.TexteNccad.GetText(4440);
+
+        // What the print start's assistant then runs: a 20 mm cube, sliced with the Slic3r
+        // settings of the extruder (Slicer/CONFIG) into the printing folder.
+        string stl = Path.Combine(dir, "wuerfel.stl");
+        var w = new List<string> { "solid wuerfel" };
+        int[][] seiten = { new[] { 0, 2, 3, 1 }, new[] { 4, 5, 7, 6 }, new[] { 0, 1, 5, 4 }, new[] { 2, 6, 7, 3 }, new[] { 0, 4, 6, 2 }, new[] { 1, 3, 7, 5 } };
+        Func<int, string> ecke = i => "vertex " + (i & 1) * 20 + " " + (i >> 1 & 1) * 20 + " " + (i >> 2 & 1) * 20;
+        foreach (int[] q in seiten)
+            foreach (int[] t in new[] { new[] { q[0], q[1], q[2] }, new[] { q[0], q[2], q[3] } })
+                w.AddRange(new[] { "facet normal 0 0 0", "outer loop", ecke(t[0]), ecke(t[1]), ecke(t[2]), "endloop", "endfacet" });
+        w.Add("endsolid wuerfel");
+        File.WriteAllLines(stl, w);
+        DAT.A.Pfade.pPublicPathRootPrinting = dir;
+        STL3Dfunktionen.Set_STL3Dslice_Inits();
+        DAT.A.InitSTL3Dslice.SLICERPROGRAMMpfad = Path.Combine(bin, "Slicer", "Slic3r", "Slic3r.exe");
+        DAT.A.InitSTL3Dslice.CONFIGpfad = Path.Combine(bin, "Slicer", Path.GetFileName(DAT.A.InitSTL3Dslice.CONFIGpfad), "SlicerConfiguration1.ini");
+        DAT.A.ArbSTL3Dslice = DAT.A.InitSTL3Dslice;
+        DAT.A.ArbSTL3Dslice.STLpfad = stl;
+        nccad.frmMaster.Fortschritt = new frmFortschrittsAnzeige("10082", "HHS130506_13", "10085");
+
+        // The slicing ends in the dialog for the print file, which is cancelled here.
+        FensterSchliessend(() => new nccad.STL3DprintFunktionen().Konvertiere());
+
+        string gcode = Path.Combine(dir, "GCODE", "wuerfel.gcode");
+        Assert.True(File.Exists(gcode), DAT.A.ArbSTL3Dslice.returnErr.ToString());
+        Assert.Contains(File.ReadLines(gcode), z => z.StartsWith("G1 ") && z.Contains(" E"));
+    }
+}
