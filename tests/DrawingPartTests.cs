@@ -130,6 +130,48 @@ public class DrawingPartTests : IDisposable
         }
     }
 
+    // The first click of a rectangle (as of a slot or a point) and of an engraving text goes where
+    // the preview (OPGL_TempObjektZeichnen) reads that point back, "X,Y" from the drawing origin:
+    // the part dialog's first row, the text dialog's first position. Left empty, the clicked parts
+    // were stored at 0,0 (issue 24).
+    [Fact]
+    public void The_first_click_of_a_rectangle_or_a_text_goes_where_the_preview_reads_it()
+    {
+        A.File_Data[Datei].Betriebsmode = 1;
+        A.CAD_Daten[Datei][0].Typ = 3;   // as the tool's button sets it
+        var master = (frmMaster)FormatterServices.GetUninitializedObject(typeof(frmMaster));
+        foreach (FieldInfo f in typeof(frmMaster).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+            if (f.FieldType == typeof(ToolStripButton))
+                f.SetValue(master, new ToolStripButton());
+        master.OpenGLPanel = new OpenGLSharp.SceneGraph.OpenGLPanel();
+        MethodInfo klick = typeof(frmMaster).GetMethod("ZeichenpunktSetzen", BindingFlags.Instance | BindingFlags.NonPublic);
+        var alt = new object[] { frmMaster.DialogZeichnungsteil, frmMaster.GravurDialog };
+        try
+        {
+            frmMaster.DialogZeichnungsteil = new frmZeichnungsteil(master);
+            frmMaster.GravurDialog = new frmGravurtext(master);
+            frmMaster.ZeichBezugX = 1;
+            frmMaster.MouseData.Pos_X = 11;
+            frmMaster.MouseData.Pos_Y = 22;
+            foreach (ToolStripButton werkzeug in new[] { master.btnCADRechteck2P, master.btnCADGravurtext })
+            {
+                master.btnCADRechteck2P.Checked = werkzeug == master.btnCADRechteck2P;
+                master.btnCADGravurtext.Checked = werkzeug == master.btnCADGravurtext;
+                frmMaster.CADValTemp = new ARBEITSWERTE_CAD();
+                klick.Invoke(master, null);
+                Assert.True(frmMaster.CADValTemp.P1Ready);
+            }
+            Assert.Equal("10.000,22.000", frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text);
+            Assert.Equal("10.000,22.000", frmMaster.GravurDialog.txtPosition1.Text);
+        }
+        finally
+        {
+            frmMaster.CADValTemp = new ARBEITSWERTE_CAD();
+            frmMaster.DialogZeichnungsteil = (frmZeichnungsteil)alt[0];
+            frmMaster.GravurDialog = (frmGravurtext)alt[1];
+        }
+    }
+
     [Theory]
     [InlineData(1, "10,20", "-3", 10, 20, -3)]   // milling: "X,Y" and the depth beside it
     [InlineData(2, "5", "40", 5, 20, 0)]         // turning: Z and the diameter, which is twice Y

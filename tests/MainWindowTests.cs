@@ -1,9 +1,19 @@
+using System;
 using System.Drawing;
+using System.Reflection;
 using System.Resources;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using DAT;
+using nccad;
+using STRUDAT.Strukturen;
+using XPExplorerBar;
 using Xunit;
 
 public class MainWindowTests
 {
+    const BindingFlags Alle = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
     // The designer code of the main window casts these resources without a check: a help flag
     // read as (bool), combo box items added as strings, tool button pictures through ApplyResources.
     [Fact]
@@ -15,5 +25,89 @@ public class MainWindowTests
         Assert.Equal("toolStripComboBox2.Items4", res.GetString("toolStripComboBox2.Items4"));
         Assert.IsType<Bitmap>(res.GetObject("btnDelete.Image"));
         Assert.IsType<Bitmap>(res.GetObject("mnuAnsichtWerkstueckUnbearbeitet.Image"));
+    }
+
+    // The main window with the controls its designer code makes, without its start.
+    static frmMaster Hauptfenster()
+    {
+        var master = (frmMaster)FormatterServices.GetUninitializedObject(typeof(frmMaster));
+        typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(master, null);
+        typeof(frmMaster).GetMethod("InitializeComponent", Alle).Invoke(master, null);
+        return master;
+    }
+
+    static T Feld<T>(frmMaster master, string name) => (T)typeof(frmMaster).GetField(name, Alle).GetValue(master);
+
+    // The CAD task panes (XPExplorerBar): a click on the title bar of a collapsed pane expands it,
+    // and then every row of its tool strip shows below the bar: the ellipse (11th item of
+    // "Besonderes"), fillet and chamfer ("Umwandlung"). The strip covered the bar (issue 24).
+    [Fact]
+    public void A_click_on_a_collapsed_task_pane_shows_all_of_its_buttons()
+    {
+        frmMaster master = Hauptfenster();
+        using (var form = new Form { ClientSize = new Size(253, 900) })
+        {
+            var pane = Feld<TaskPane>(master, "taskPaneCAD");
+            pane.Parent = form;
+            pane.Dock = DockStyle.Fill;
+            form.Show();
+            foreach (var fall in new[] {
+                Tuple.Create("expandoCADBesonderes", new[] { master.btnCADEllipse }),
+                Tuple.Create("expandoCADUmwandlung", new[] { master.btnAbrunden, master.btnFasen }) })
+            {
+                var pane1 = Feld<Expando>(master, fall.Item1);
+                Assert.True(pane1.Collapsed);
+                var balken = new Point(pane1.Width / 2, Expando.HeaderHeight / 2);
+                Control ziel = pane1.GetChildAtPoint(balken) ?? pane1;
+                typeof(Control).GetMethod("OnMouseUp", Alle).Invoke(ziel, new object[] { new MouseEventArgs(MouseButtons.Left, 1, balken.X, balken.Y, 0) });
+                Application.DoEvents();
+                foreach (ToolStripButton knopf in fall.Item2)
+                {
+                    Assert.Equal(ToolStripItemPlacement.Main, knopf.Placement);
+                    Rectangle r = knopf.Bounds;
+                    r.Offset(knopf.Owner.Location);
+                    Assert.True(r.Top >= Expando.HeaderHeight && r.Bottom <= pane1.Height, fall.Item1 + " " + r + " in " + pane1.Height);
+                }
+            }
+        }
+    }
+
+    // A new drawing (CAD_Neu, which File > New > drawing and the start page's button call) takes
+    // the drawing mode that Betriebsmodusumgebung_umstellen sets up, so the CAD page joins the
+    // process tabs and is selected; the mode left it parked and the left pane on START (issue 24).
+    [Fact]
+    public void A_new_drawing_opens_on_the_CAD_page()
+    {
+        frmMaster master = Hauptfenster();
+        var alt = new object[] { frmMaster.DialogZeichnungsteil, frmMaster.DialogTechnologie, frmMaster.myTreeFunk, frmMaster.DialogBaum };
+        int altNr = A.FileNr, altAnzahl = A.FileNrCount;
+        try
+        {
+            frmMaster.DialogZeichnungsteil = new frmZeichnungsteil(master);
+            frmMaster.DialogTechnologie = new frmTechnologiedateneditor_erw(master);
+            frmMaster.myTreeFunk = new TreeFunktionen(master);
+            frmMaster.DialogBaum = (frmTree)FormatterServices.GetUninitializedObject(typeof(frmTree));
+            frmMaster.DialogBaum.treeCADObjekte = new TreeView();
+            A.FileNr = A.FileNrCount = 0;
+            A.CAD_Daten[1] = new CAD_DATEN[200];
+            A.CAD_Planes[1] = new CAD_PLANES[2];
+            A.CAD_Groups[1] = new CAD_GROUPS[4, 7];
+            A.File_Data[1] = new FILE_DATA();
+            // The start parks every process page but START (MasterForm_Shown).
+            foreach (string seite in new[] { "tabpageAssistent", "tabpageCAD", "tabpageSIMULATION", "tabpageAUSGABE", "tabpageContinue" })
+                Feld<TabPage>(master, seite).Parent = Feld<TabControl>(master, "tabctrlAblage");
+
+            Assert.True((bool)typeof(frmMaster).GetMethod("CAD_Neu", Alle).Invoke(master, new object[] { false }));
+            Assert.Same(master.tabpageCAD, master.tabctrlProzesskette.SelectedTab);
+        }
+        finally
+        {
+            A.FileNr = altNr;
+            A.FileNrCount = altAnzahl;
+            frmMaster.DialogZeichnungsteil = (frmZeichnungsteil)alt[0];
+            frmMaster.DialogTechnologie = (frmTechnologiedateneditor_erw)alt[1];
+            frmMaster.myTreeFunk = (TreeFunktionen)alt[2];
+            frmMaster.DialogBaum = (frmTree)alt[3];
+        }
     }
 }

@@ -53,7 +53,7 @@ namespace DAT
                 DREHEN = 2,
                 NC_CODE_VIEWER_FRAESEN = 7,
                 NC_CODE_VIEWER_TU = 8,
-                ZEICHNEN = 17,
+                ZEICHNEN = 4,
                 // Modes without a drawing that A.Mode does not number; kept apart from its numbers.
                 SIMULATION_INT = 18,
                 ROHTEIL_HOBELN = 19,

@@ -810,6 +810,9 @@ namespace nccad
                 DAT.A.File_Data[DAT.A.FileNr].Viewing.Scalefactor = 1; // Zusatzzoomfaktor wird jeweils auf 1 gesetzt
                 OPGL_Ansicht_zuruecksetzen();
                 myTreeFunk.CADTreeFill(1);
+                // Focused first, so the switch leaves the start page (tabpageSTART_Leave hides its
+                // picture) instead of entering it again when the tab control takes the focus.
+                tabctrlProzesskette.Focus();
                 tabctrlProzesskette.SelectedTab = tabpageCAD;
 				tabpageCAD.Show();
                 // Forces an immediate redraw of the panel with the new, empty drawing.

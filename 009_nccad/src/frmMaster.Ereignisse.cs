@@ -209,6 +209,7 @@ namespace nccad
                 {
                     CADValTemp.P1 = MausPunkt(DialogZeichnungsteil.txtObjekteditor2);
                     CADValTemp.P1Ready = true;
+                    ErstenPunktEintragen(CADValTemp.P1);
                 }
                 else if (!CADValTemp.P2Ready)
                 {
@@ -242,11 +243,7 @@ namespace nccad
                 {
                     CADValTemp.M = MausPunkt(DialogZeichnungsteil.txtObjekteditor2);
                     CADValTemp.MReady = true;
-                    // The circle's preview reads its centre from the first row (MouseMove writes
-                    // only the rim point's row), so the click puts it there.
-                    if (btnCADKreis.Checked)
-                        DialogZeichnungsteil.txtObjekteditor1.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3},{1:F3}",
-                            CADValTemp.M.X - ZeichBezugX, CADValTemp.M.Y - ZeichBezugY);
+                    ErstenPunktEintragen(CADValTemp.M);
                 }
                 else if (!CADValTemp.RReady)
                 {
@@ -260,9 +257,29 @@ namespace nccad
             {
                 CADValTemp.P1 = MausPunkt(DialogZeichnungsteil.txtObjekteditor2);
                 CADValTemp.P1Ready = true;
+                ErstenPunktEintragen(CADValTemp.P1);
                 Fertig = true;
             }
             ZeichnungsteilAbschliessen(Fertig);
+        }
+
+        /// <summary>
+        /// The preview (OPGL_TempObjektZeichnen) reads the first point of a circle (its centre), a
+        /// rectangle, a slot, a point or an engraving text back from the dialog row where it is
+        /// typed (MouseMove fills only the rows of the later points), so the click puts it there,
+        /// as "X,Y" from the drawing origin.
+        /// </summary>
+        private void ErstenPunktEintragen(STRUDAT.Strukturen.PUNKT P)
+        {
+            string XY = string.Format(CultureInfo.InvariantCulture, "{0:F3},{1:F3}", P.X - ZeichBezugX, P.Y - ZeichBezugY);
+            if (btnCADKreis.Checked || btnCADRechteck2P.Checked || btnCADLangloch.Checked || btnCADPunkt.Checked)
+                DialogZeichnungsteil.txtObjekteditor1.Text = XY;
+            else if (btnCADGravurtext.Checked)
+                GravurDialog.txtPosition1.Text = XY;
+            else if (btnCADGravurtextmaxmz.Checked || btnCADBeschriftungMaxMz.Checked)
+                GravurDialog_max_mz.txtPosition1.Text = XY;
+            else if (btnCADGravurtextmaxez.Checked || btnCadBeschriftugMaxEz.Checked)
+                GravurDialog_max_ez.txtPosition.Text = XY;
         }
 
         /// <summary>

@@ -69,6 +69,17 @@ namespace XPExplorerBar
             }
         }
 
+        /// <summary>The room below the title bar, where docked items (a task pane's tool strip)
+        /// are placed, so the bar stays free to click.</summary>
+        public override Rectangle DisplayRectangle
+        {
+            get
+            {
+                Rectangle r = base.DisplayRectangle;
+                return new Rectangle(r.X, r.Y + HeaderHeight, r.Width, Math.Max(0, r.Height - HeaderHeight));
+            }
+        }
+
         /// <summary>Whether the Expando was made visible itself (Visible also depends on the
         /// parents), which decides whether its TaskPane gives it room.</summary>
         internal bool Shown { get; private set; } = true;
