@@ -295,18 +295,18 @@ namespace nccad
             // set up before the constructor reaches this line.
             myHSF = new HSF(myHandSteuerung, myOutCOM, myMoveKosy, myNcDI);
 
-            // Modes 25536 and 26002 only pump pending messages here. Mode 666 shows the form and
-            // the touch start-up dialog.
+            // Modes 25536 and 26002 only pump pending messages here. Mode 666 shows the touch
+            // start-up dialog; the form itself is shown by Application.Run once it is complete
+            // (a Show here ran its Load before GeladeneMaschinen was set).
             if ((DAT.A.CustSet.TouchScreenMode == 25536) || (DAT.A.CustSet.TouchScreenMode == 26002)) // Extra aufpoppende LANRABEX Toolbox
             {
                 Application.DoEvents();
             }
             else if (DAT.A.CustSet.TouchScreenMode == 666) // Startup-Dialog für Touch-Panel einblenden
             {
-                // A failure to show or activate is ignored so start-up goes on.
+                // A failure to activate is ignored so start-up goes on.
                 try
                 {
-                    Show();
                     MISC.SplashScreen.CloseSplashScreen();
                     Activate();
                 }
