@@ -187,6 +187,36 @@ public class MachineTests : IClassFixture<MachineFixture>
         Assert.Equal(new[] { 8000, 6000, 9000 }, new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ });
     }
 
+    // The HMI panel of the touch modes 25536/26002 (issue 31) reads the chosen program through
+    // HMI_NC_einlesen: two programs read, a third with a syntax error in line 3 is shown with its
+    // line and leaves nothing to start; Start runs the last one read on the machine and shows its
+    // running time.
+    [Fact]
+    public void TheHmiPanelReadsItsProgramsShowsASyntaxErrorWithItsLineAndRunsTheProgramWithItsTime()
+    {
+        string erstes = Programm("G90\nG00 X12 Y12\n"), zweites = Programm("G90\nG00 X16 Y14 Z6\nG01 X22 F500\n");
+        string fehlerhaft = Programm("G90\nG00 X5\nQ7 X3\n");
+        using (var hmi = new frmMB_HMI())
+        {
+            Assert.True(hmi.ProgrammLaden(erstes));
+            Assert.True(hmi.ProgrammLaden(zweites));
+            Assert.True(A.MB_HMI_Status.WarteAufBenutzeraktion);
+            Assert.False(hmi.ProgrammLaden(fehlerhaft));
+            Assert.Equal(Sprache_nccad.TexteNccad.GetText("WH279") + "3\n\r19\n", A.MB_HMI_Status.ErrorMessage);
+            Assert.False(A.MB_HMI_Status.WarteAufBenutzeraktion);
+            hmi.ProgrammLaden(zweites);
+            int mark = f.Mark();
+
+            hmi.ProgrammStarten();
+
+            Assert.Equal(new[] { "X 6600 Y 6400 Z 9400", "X 7200" }, f.Since(mark));
+            Assert.False(A.MB_HMI_Status.LastActionWithError);
+            Assert.True(A.MB_HMI_Status.aktProgrammZeit > TimeSpan.Zero);
+            Assert.Equal(KOSY_UTILS.StringUtils.FormatTimeSpan(A.MB_HMI_Status.aktProgrammZeit, false), hmi.Controls.Find("lblZeit", true)[0].Text);
+        }
+        foreach (string datei in new[] { erstes, zweites, fehlerhaft }) File.Delete(datei);
+    }
+
     /// <summary>Job host at 127.0.0.1: answers the first poll with the job, later polls with an
     /// empty line (no job). Returns the listener; the lines polled are collected.</summary>
     static TcpListener JobHost(string job, List<string> polls)
