@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
@@ -53,6 +54,37 @@ public class MainWindowTests
             frmMaster.myfrmOPGL_Sim?.Close();
             A.FileNr = altFileNr;
             A.NC_Daten_Zaehler = altZaehler;
+        }
+    }
+
+    // The NC editor's tool strip (issue 26), which the demo mode disables: its save button saves
+    // the current file as the main tool bar's does, for an NC program the editor's text into it.
+    // The window is its designer code alone, so the strip's buttons are joined as in the program.
+    [Fact]
+    public void The_NC_editor_strip_saves_the_program_into_its_file()
+    {
+        int altFileNr = A.FileNr;
+        string datei = Path.GetTempFileName();
+        var master = (frmMaster)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmMaster));
+        typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(master, null);
+        typeof(frmMaster).GetMethod("InitializeComponent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(master, null);
+        try
+        {
+            A.FileNr = 1;
+            A.File_Data[1] = new FILE_DATA();
+            A.File_Data[1].Betriebsmode = 7;   // a new NC milling program
+            A.File_Data[1].PathFileName = datei;
+            master.rtbSIMULATIONNCData.Text = "G90\nG00 X14 Y19 Z5\nG01 Z-1 F100\nG01 X36 Y29\nM30\n";
+            var tosNC = (ToolStrip)typeof(frmMaster).GetField("tosNC", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(master);
+            tosNC.Enabled = true;   // as without the demo mode
+            tosNC.Items["btnNC_Save"].PerformClick();
+            Assert.Contains("G01 X36 Y29", File.ReadAllText(datei));
+            Assert.False(A.File_Data[1].Saveflag);
+        }
+        finally
+        {
+            A.FileNr = altFileNr;
+            File.Delete(datei);
         }
     }
 }

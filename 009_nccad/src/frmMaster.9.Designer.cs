@@ -926,6 +926,7 @@ namespace nccad
             resources.ApplyResources(this.btnNC_Save, "btnNC_Save");
             this.btnNC_Save.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.btnNC_Save.Name = "btnNC_Save";
+            this.btnNC_Save.Click += new System.EventHandler(this.btnSave_Click);
             // 
             // btnNC_SaveAs
             // 
