@@ -158,7 +158,7 @@ namespace nccad
 					SelektierteObjekte_zuruecksetzen(); // Selektierte Objekte zurücksetzen -- aber noch anzeigen dass die drin sind
 				}
 			}
-			else if (btnCADKopieren.Checked || btnSpiegelnVertiKopie.Checked ||
+			else if (btnCADKopieren.Checked || btnSpiegelnVertiKopie.Checked || btnCADSymbolLaden.Checked ||
 			         btnSpiegelnHorizKopie.Checked || btnKreisfoermigAnordnen.Checked || Konvertierung == 1 ||
 			         Konvertierung == 2 || Konvertierung == 3 || btnCADKonturVerfolgen.Checked ||
 			         btnCADZahnradAussenverzahnt.Checked || btnCADZahnradInnenverzahnt.Checked ||

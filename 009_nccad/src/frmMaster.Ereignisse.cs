@@ -83,6 +83,18 @@ namespace nccad
                 return;
             }
 
+            if (ZeichnungsteilWahlWerkzeugAktiv())
+            {
+                ZeichnungsteilWaehlen();
+                return;
+            }
+
+            if (btnCADSymbolLaden.Checked || btnCADBemassungHorizontal.Checked || btnCADBemassungVertikal.Checked)
+            {
+                EinfuegepunktSetzen();
+                return;
+            }
+
             if (CADValTemp.MarkiertReady)
             {
                 BearbeitungspunktSetzen();
@@ -148,7 +160,9 @@ namespace nccad
         /// <summary>
         /// The next point of the selected parts' edit: the base point of moving, copying and
         /// scaling, then their target; the centre of rotating, then its angle; the axis point of
-        /// mirroring and the centre of the circular array, which complete the edit.
+        /// mirroring, the centre of the circular array, the fixed point of squeezing and
+        /// stretching and the insertion point of a symbol to save, which complete the edit
+        /// (BearbeitungAusfuehren).
         /// </summary>
         private void BearbeitungspunktSetzen()
         {
@@ -159,7 +173,12 @@ namespace nccad
                 CADValTemp.P1Ready = true;
                 Fertig = btnSpiegelnHoriz.Checked || btnSpiegelnHorizKopie.Checked ||
                          btnSpiegelnVerti.Checked || btnSpiegelnVertiKopie.Checked ||
-                         btnKreisfoermigAnordnen.Checked;
+                         btnKreisfoermigAnordnen.Checked || btnCADStauchenStrecken.Checked ||
+                         btnCADSymbolSpeichern.Checked;
+                // The parts to scale are taken relative to the base point; the scaled frame
+                // then follows the cursor (MouseMove) up to the target.
+                if (btnCADSkalieren.Checked && !DAT.A.DevFlagSkalierenAnders)
+                    Bearbeiten.CAD_Objekt_skalieren_vorbereiten(CADValTemp.P1.X, CADValTemp.P1.Y, this);
             }
             else if (btnCADRotieren.Checked && !CADValTemp.AlphaReady)
             {
@@ -173,6 +192,8 @@ namespace nccad
                 CADValTemp.P2Ready = true;
                 Fertig = true;
             }
+            if (Fertig)
+                BearbeitungAusfuehren();
             ZeichnungsteilAbschliessen(Fertig);
         }
 
@@ -357,6 +378,185 @@ namespace nccad
             OpenGLPanel.Refresh();
             if (Fertig)
                 Aenderung_uebernehmen();
+        }
+
+        #endregion
+
+        #region Zeichenfenster: Bearbeitungswerkzeuge
+
+        /// <summary>
+        /// Works out the edit that the last point completed with the tool's own method. Moving,
+        /// rotating, mirroring, copying and the circular array put the changed parts into
+        /// CAD_Daten_Temp[1..ObjektNrTemp], one per marked part (per copy), which
+        /// CAD_Daten_Aktualisieren then writes over the marked parts or appends to the drawing
+        /// (Aenderung_uebernehmen). Scaling (but the developer variant, which takes the temporary
+        /// list too), squeezing and stretching change the parts in place; the symbol to save goes
+        /// to the file chosen in its dialog. Vertical mirroring mirrors about the vertical line
+        /// through the clicked point, horizontal mirroring about the horizontal one.
+        /// </summary>
+        private void BearbeitungAusfuehren()
+        {
+            int Anzahl = Marked_Objects_Count;
+            double dx = CADValTemp.P2.X - CADValTemp.P1.X, dy = CADValTemp.P2.Y - CADValTemp.P1.Y;
+            // The circular array leaves the list as long as its copies.
+            if (CAD_Daten_Temp.Length <= Anzahl)
+                Array.Resize(ref CAD_Daten_Temp, Anzahl + 1);
+            int[] SymbolIndex = new int[Anzahl + 1];
+            for (int i = 1; i <= Anzahl; i++)
+            {
+                if (btnCADVerschieben.Checked)
+                    Bearbeiten.CAD_Objekt_Verschieben(DAT.A.Marked_Objects[i], dx, dy, i);
+                else if (btnCADRotieren.Checked)
+                    Bearbeiten.CAD_Objekt_drehen(DAT.A.Marked_Objects[i], CADValTemp.Alpha * Math.PI / 180, CADValTemp.P1, this, i, ref SymbolIndex);
+            }
+            ObjektNrTemp = Anzahl;
+            if (btnCADKopieren.Checked)
+                Bearbeiten.CAD_Objekt_Kopieren(dx, dy, this);
+            else if (btnSpiegelnVerti.Checked || btnSpiegelnVertiKopie.Checked)
+                Bearbeiten.CAD_Objekt_Spiegeln(CADValTemp.P1.X, 1, this);
+            else if (btnSpiegelnHoriz.Checked || btnSpiegelnHorizKopie.Checked)
+                Bearbeiten.CAD_Objekt_Spiegeln(CADValTemp.P1.Y, 0, this);
+            else if (btnKreisfoermigAnordnen.Checked)
+                Bearbeiten.KreisFoermigAnordnen(CADValTemp.P1, this, Anzahl);
+            else if (btnCADSkalieren.Checked)
+                Bearbeiten.CAD_Objekt_skalieren(CADValTemp.P1.X, CADValTemp.P1.Y, CADValTemp.P2.X, CADValTemp.P2.Y, this);
+            else if (btnCADStauchenStrecken.Checked)
+                Bearbeiten.CAD_Objekt_SkalierenStreckenStauchen(CADValTemp.P1.X, CADValTemp.P1.Y, this);
+            else if (btnCADSymbolSpeichern.Checked)
+                Symbol.SymbolSpeichern(CADValTemp.P1, this);
+        }
+
+        /// <summary>The tools of the Umwandlung pane whose parts are picked one by one (ZeichnungsteilWaehlen).</summary>
+        private bool ZeichnungsteilWahlWerkzeugAktiv()
+        {
+            return btnTrimmen.Checked || btnVerlaengern.Checked || btnTrimmenVerlaengern.Checked ||
+                   btnTrimmen2Zeichnungsteile.Checked || btnVerlaengern2Zeichnungsteile.Checked ||
+                   btnAbrunden.Checked || btnFasen.Checked || btnAbrundenSelektiv.Checked ||
+                   btnFasenSelektiv.Checked || btnCADVerduennen.Checked;
+        }
+
+        /// <summary>
+        /// A click on a part for the tools of the Umwandlung pane. Trimming and extending take
+        /// the snap point of the part under the cursor (Objekt_fangen): first the part to change,
+        /// at its end that is to move, then the part it is cut at or extended to, whose picked end
+        /// the two-part tools move as well. The selective fillet and chamfer take two lines
+        /// (Gerade_selektieren), the fillet and chamfer of a contour the part found under the
+        /// cursor while hovering, each with the radius or length of its dialog; thinning takes
+        /// the path under the cursor. The changed drawing is shown and the tool stays on.
+        /// </summary>
+        private void ZeichnungsteilWaehlen()
+        {
+            STRUDAT.Strukturen.PUNKT P = new STRUDAT.Strukturen.PUNKT();
+            bool Runden = btnAbrunden.Checked || btnAbrundenSelektiv.Checked;
+            int Teil;
+            if (btnAbrunden.Checked || btnFasen.Checked)
+            {
+                Teil = DAT.A.Marked_Objects[0];
+                if (Teil <= 0 || Teil > DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count)
+                    return;
+                Umwandlung.GetRundFasBahn(Teil, Runden ? Radius_Abrunden : Laenge_Fasen, Runden, this);
+            }
+            else if (btnAbrundenSelektiv.Checked || btnFasenSelektiv.Checked)
+            {
+                Gerade_selektieren(MouseData.Pos_X, MouseData.Pos_Y, FangDistanz);
+                OpenGLPanel.Refresh();
+                if (AnzahlGerade < 2)
+                    return;
+                Umwandlung.RundFasGeraden(DAT.A.Marked_Objects[1], DAT.A.Marked_Objects[2], Runden ? Radius_Abrunden : Laenge_Fasen, Runden, this);
+            }
+            else
+            {
+                Teil = Objekt_fangen(MouseData.Pos_X, MouseData.Pos_Y, FangDistanz, 0, ref P);
+                if (Teil <= 0)
+                    return;
+                int Teil1 = DAT.A.Marked_Objects[1];
+                if (btnCADVerduennen.Checked)
+                {
+                    DAT.A.Marked_Objects[1] = Teil;
+                    Marked_Objects_Count = 1;
+                    Umwandlung.Verduennen();
+                }
+                else if (!CADValTemp.MarkiertReady)
+                {
+                    // The first part is kept while the second is looked for.
+                    DAT.A.Marked_Objects[1] = Teil;
+                    Marked_Objects_Count = 1;
+                    CADValTemp.P1 = P;
+                    CADValTemp.P1Ready = CADValTemp.MarkiertReady = true;
+                    OpenGLPanel.Refresh();
+                    return;
+                }
+                else if (btnTrimmen.Checked)
+                    Umwandlung.Trimmen(Teil1, Teil, CADValTemp.P1.X, CADValTemp.P1.Y, this);
+                else if (btnVerlaengern.Checked)
+                    Umwandlung.Verlaengern(Teil1, Teil, CADValTemp.P1.X, CADValTemp.P1.Y, this);
+                else if (btnTrimmenVerlaengern.Checked)
+                    Umwandlung.TrimmenVerlaengern(Teil1, Teil, CADValTemp.P1.X, CADValTemp.P1.Y, P.X, P.Y, this);
+                else if (btnTrimmen2Zeichnungsteile.Checked)
+                    Umwandlung.TrimmenZweiTeile(Teil1, Teil, CADValTemp.P1.X, CADValTemp.P1.Y, P.X, P.Y, this);
+                else
+                    Umwandlung.VerlaengernZweiTeile(Teil1, Teil, CADValTemp.P1.X, CADValTemp.P1.Y, P.X, P.Y, this);
+            }
+            CADArbeitswerteDelete();
+            SelektierteObjekte_zuruecksetzen();
+            Flag_CAD_Changed = true;
+            Flag_CAM_Changed = true;
+            DAT.A.File_Data[DAT.A.FileNr].Saveflag = true;
+            myTreeFunk.CADTreeFill(1);
+            OpenGLPanel.Refresh();
+        }
+
+        /// <summary>
+        /// A click of the symbol insertion and of the horizontal and vertical dimensions. The
+        /// symbol: the first click fixes its insertion point (its frame then scales with the
+        /// cursor while Space is held, MouseMove), the second inserts it there
+        /// (Symbol.SymbolEinfuegen), appended to the drawing by CAD_Daten_Aktualisieren. The
+        /// dimension: the two points measured, then the position of its dimension line (the
+        /// preview draws it from slot 0 once the three points are set), stored as the drawing
+        /// tools store their parts. A horizontal dimension line runs at y1 between x1 and x2, its
+        /// extension lines come from y2; a vertical one runs at x1 between y1 and y2, its
+        /// extension lines come from x2 (OPGL_BemassungHor / OPGL_BemassungVer).
+        /// </summary>
+        private void EinfuegepunktSetzen()
+        {
+            STRUDAT.Strukturen.PUNKT P = MausPunkt(DialogZeichnungsteil.txtObjekteditor2);
+            if (!CADValTemp.P1Ready)
+            {
+                TeilVorbereiten();
+                CADValTemp.P1 = P;
+                CADValTemp.P1Ready = true;
+            }
+            else if (btnCADSymbolLaden.Checked)
+            {
+                Symbol.SymbolEinfuegen(CADValTemp.P1, ref CAD_Daten_Temp, CAD_Daten_TempSymbol, sk_sy_gr);
+                ObjektNrTemp = CAD_Daten_Temp.Length - 1;
+                CAD_Daten_Aktualisieren();
+                Flag_CAM_Changed = true;
+                DAT.A.File_Data[DAT.A.FileNr].Saveflag = true;
+            }
+            else if (!CADValTemp.P2Ready)
+            {
+                CADValTemp.P2 = P;
+                CADValTemp.P2Ready = true;
+            }
+            else
+            {
+                CADValTemp.P3 = P;
+                CADValTemp.P3Ready = true;
+                bool Horizontal = btnCADBemassungHorizontal.Checked;
+                STRUDAT.Strukturen.CAD_DATEN Teil = DAT.A.CAD_Daten[DAT.A.FileNr][0];
+                Teil.Bemassung.x1 = Horizontal ? CADValTemp.P1.X : CADValTemp.P3.X;
+                Teil.Bemassung.x2 = Horizontal ? CADValTemp.P2.X : CADValTemp.P1.X;
+                Teil.Bemassung.y1 = Horizontal ? CADValTemp.P3.Y : CADValTemp.P1.Y;
+                Teil.Bemassung.y2 = Horizontal ? CADValTemp.P1.Y : CADValTemp.P2.Y;
+                Teil.Origin.X = Teil.Bemassung.x1;
+                Teil.Origin.Y = Teil.Bemassung.y1;
+                Teil.GravurText.FontHeight = DAT.A.StandardBemassFontHeight;
+                DAT.A.CAD_Daten[DAT.A.FileNr][0] = Teil;
+                ZeichnungsteilAbschliessen(true);
+                return;
+            }
+            OpenGLPanel.Refresh();
         }
 
         #endregion

@@ -1,0 +1,185 @@
+using System;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using DAT;
+using nccad;
+using STRUDAT.Strukturen;
+using Xunit;
+
+// The editing tools of the CAD and Umwandlung panes, clicked in the drawing panel (issue 25): the
+// main window's mouse handler (OpenGLPanel_MouseDown) hands each click to the tool's own method.
+public class EditToolTests : IDisposable
+{
+    const int Datei = 1;
+    readonly int altFileNr = A.FileNr;
+    readonly object[] alt = { frmMaster.DialogBaum, frmMaster.DialogZeichnungsteil, frmMaster.DialogTechnologie, frmMaster.myTreeFunk };
+    readonly frmMaster master;
+
+    public EditToolTests()
+    {
+        A.FileNr = Datei;
+        A.CAD_Daten[Datei] = new CAD_DATEN[200];
+        A.CAD_Daten_Undo[Datei] = new CAD_DATEN[200, A.Undo_Depth_Possible + 1];
+        A.ObjektNr_Undo[Datei] = new int[A.Undo_Depth_Possible + 1];
+        A.CAD_Groups[Datei] = new CAD_GROUPS[4, 7];
+        A.CAD_Planes[Datei] = new CAD_PLANES[7];
+        A.File_Data[Datei] = new FILE_DATA();
+        A.File_Data[Datei].ActivePlane = 1;
+        A.File_Data[Datei].Betriebsmode = 0;   // no mode: the window's panes are left as they are
+        frmMaster.ZeichBezugX = frmMaster.ZeichBezugY = 0;
+        frmMaster.Zeichnungsteil_geladen_f_Bearbeitung = 0;
+        frmMaster.Gruppe_geladen_f_Bearbeitung = -1;
+        frmMaster.Ebene_geladen_f_Bearbeitung = 0;
+        frmMaster.SelektierteObjekte_zuruecksetzen();
+
+        // The main window as far as the clicks reach it: its tool buttons, status labels, panel,
+        // process tabs (on the CAD tab) and dialogs.
+        master = (frmMaster)FormatterServices.GetUninitializedObject(typeof(frmMaster));
+        foreach (FieldInfo f in typeof(frmMaster).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+            if (f.FieldType == typeof(ToolStripButton) || f.FieldType == typeof(ToolStripStatusLabel))
+                f.SetValue(master, Activator.CreateInstance(f.FieldType));
+        master.OpenGLPanel = new OpenGLSharp.SceneGraph.OpenGLPanel();
+        master.tabctrlProzesskette = new TabControl();
+        master.tabpageCAD = new TabPage();
+        master.tabctrlProzesskette.TabPages.Add(master.tabpageCAD);
+        frmTree baum = (frmTree)FormatterServices.GetUninitializedObject(typeof(frmTree));
+        baum.treeCADObjekte = new TreeView();
+        frmMaster.DialogBaum = baum;
+        frmMaster.DialogZeichnungsteil = new frmZeichnungsteil(master);
+        frmMaster.DialogTechnologie = new frmTechnologiedateneditor_erw(master);
+        frmMaster.myTreeFunk = new TreeFunktionen(master);
+        for (int i = 0; i < 8; i++)   // the relay boxes, taken from the editor at the start
+        {
+            frmMaster.cboRelaisVor[i] = frmMaster.cboRelaisVor[i] ?? new CheckBox();
+            frmMaster.cboRelaisNach[i] = frmMaster.cboRelaisNach[i] ?? new CheckBox();
+            frmMaster.cboDosRelVor[i] = frmMaster.cboDosRelVor[i] ?? new CheckBox();
+        }
+        frmMaster.DialogTechnologie.cboBearbeitungseinheit.Items.Add("1");   // listed at the start
+        frmMaster.DialogTechnologie.cboBearbeitungseinheit.SelectedIndex = 0;
+    }
+
+    public void Dispose()
+    {
+        frmMaster.SelektierteObjekte_zuruecksetzen();
+        master.CADArbeitswerteDelete();
+        A.FileNr = altFileNr;
+        frmMaster.DialogBaum = (frmTree)alt[0];
+        frmMaster.DialogZeichnungsteil = (frmZeichnungsteil)alt[1];
+        frmMaster.DialogTechnologie = (frmTechnologiedateneditor_erw)alt[2];
+        frmMaster.myTreeFunk = (TreeFunktionen)alt[3];
+    }
+
+    static PUNKT P(double x, double y) { var p = new PUNKT(); p.X = x; p.Y = y; return p; }
+
+    static int Linie(double x1, double y1, double x2, double y2)
+    {
+        int i = ++A.File_Data[Datei].CAD_Daten_Count;
+        A.CAD_Daten[Datei][i].Typ = 2;
+        A.CAD_Daten[Datei][i].Visible = true;
+        A.CAD_Daten[Datei][i].EbeneNr = 1;
+        A.CAD_Daten[Datei][i].Gerade.P1 = P(x1, y1);
+        A.CAD_Daten[Datei][i].Gerade.P2 = P(x2, y2);
+        return i;
+    }
+
+    static GERADE G(int i) => A.CAD_Daten[Datei][i].Gerade;
+
+    void Werkzeug(string name) => ((ToolStripButton)typeof(frmMaster).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(master)).Checked = true;
+
+    // A left click at (x,y) of the drawing, where MouseMove has put the (snapped) cursor.
+    void Klick(double x, double y)
+    {
+        frmMaster.MouseData.Pos_X = x;
+        frmMaster.MouseData.Pos_Y = y;
+        typeof(frmMaster).GetMethod("OpenGLPanel_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(master, new object[] { master.OpenGLPanel, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+    }
+
+    // Two lines boxed with the tool (OpenGLPanel_MouseUp marks them), then its points clicked:
+    // moved, turned and mirrored over themselves, copied and arranged in a circle as copies.
+    [Theory]
+    [InlineData("btnCADVerschieben", 2, 10, 8, 30, 8)]
+    [InlineData("btnCADRotieren", 2, 0, 0, 0, 20)]
+    [InlineData("btnSpiegelnVerti", 2, 60, 0, 40, 0)]
+    [InlineData("btnSpiegelnHorizKopie", 4, 0, 10, 20, 10)]
+    [InlineData("btnCADKopieren", 4, 10, 8, 30, 8)]
+    [InlineData("btnKreisfoermigAnordnen", 8, 0, 0, 0, -20)]
+    public void Marked_parts_are_edited_by_their_points(string werkzeug, int anzahl, double x1, double y1, double x2, double y2)
+    {
+        Linie(0, 0, 20, 0);
+        Linie(0, 5, 20, 5);
+        Werkzeug(werkzeug);
+        A.KreisFoermigAnzahl = 4;
+        A.KreisFoermigWinkel = 360;
+        frmMaster.Marked_Objects_Count = 2;
+        A.Marked_Objects[1] = 1;
+        A.Marked_Objects[2] = 2;
+        frmMaster.CADValTemp.MarkiertReady = true;
+
+        Klick(werkzeug == "btnSpiegelnVerti" ? 30 : 0, werkzeug == "btnSpiegelnHorizKopie" ? 5 : 0);
+        frmMaster.CADValTemp.Alpha = 90;   // the angle MouseMove shows for a cursor straight above
+        Klick(10, 8);
+
+        int teil = anzahl - 1;   // the first line's last copy, or the line itself
+        Assert.Equal(anzahl, A.File_Data[Datei].CAD_Daten_Count);
+        Assert.Equal(x1, G(teil).P1.X, 6);
+        Assert.Equal(y1, G(teil).P1.Y, 6);
+        Assert.Equal(x2, G(teil).P2.X, 6);
+        Assert.Equal(y2, G(teil).P2.Y, 6);
+    }
+    // Trimming and extending: the part to change is clicked at its end that moves, then the part
+    // it meets; the clicks take the snap points the drawing records (here the lines' ends).
+    [Theory]
+    [InlineData("btnTrimmen", 20)]
+    [InlineData("btnVerlaengern", 5)]
+    public void A_line_is_trimmed_or_extended_to_the_line_clicked_second(string werkzeug, double ende)
+    {
+        Linie(0, 0, ende, 0);
+        Linie(10, -5, 10, 5);
+        frmMaster.Fang_Punkte[Datei] = new FANGPUNKT[4];
+        PUNKT[] punkte = { P(0, 0), P(ende, 0), P(10, -5), P(10, 5) };
+        for (int i = 0; i < 4; i++)
+        {
+            frmMaster.Fang_Punkte[Datei][i].KP = punkte[i];
+            frmMaster.Fang_Punkte[Datei][i].ObjektNummer = i / 2 + 1;
+            frmMaster.Fang_Punkte[Datei][i].Visible = true;
+        }
+        A.File_Data[Datei].FangPunkteNr = 4;
+        frmMaster.DurchsuchtePunkte = 0;
+        Werkzeug(werkzeug);
+
+        Klick(ende + 0.3, 0.2);
+        Klick(9.8, 5.1);
+
+        Assert.Equal(0.0, G(1).P1.X, 6);
+        Assert.Equal(10.0, G(1).P2.X, 6);
+        Assert.Equal(0.0, G(1).P2.Y, 6);
+        Assert.Equal(5.0, G(2).P2.Y, 6);
+    }
+
+    // A horizontal and a vertical dimension: the two points measured and the place of the
+    // dimension line, stored as a documentation part of its kind.
+    [Theory]
+    [InlineData("btnCADBemassungHorizontal", 19, 5, 2, 20, 5)]
+    [InlineData("btnCADBemassungVertikal", 20, 12, 5, 5, 15)]
+    public void A_dimension_is_placed_by_three_clicks(string werkzeug, int typ, double x1, double y1, double x2, double y2)
+    {
+        Werkzeug(werkzeug);
+        A.StandardBemassFontHeight = 6;
+
+        Klick(5, 5);
+        Klick(typ == 19 ? 20 : 5, typ == 19 ? 5 : 15);
+        Klick(12, 2);
+
+        CAD_DATEN teil = A.CAD_Daten[Datei][1];
+        Assert.Equal(1, A.File_Data[Datei].CAD_Daten_Count);
+        Assert.Equal(typ, teil.Typ);
+        Assert.True(teil.Dokumentation);
+        Assert.Equal(x1, teil.Bemassung.x1, 6);
+        Assert.Equal(y1, teil.Bemassung.y1, 6);
+        Assert.Equal(x2, teil.Bemassung.x2, 6);
+        Assert.Equal(y2, teil.Bemassung.y2, 6);
+        Assert.Equal(6.0, teil.GravurText.FontHeight, 6);
+    }
+}
