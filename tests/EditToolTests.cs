@@ -97,7 +97,8 @@ public class EditToolTests : IDisposable
     }
 
     // Two lines boxed with the tool (OpenGLPanel_MouseUp marks them), then its points clicked:
-    // moved, turned and mirrored over themselves, copied and arranged in a circle as copies.
+    // moved, turned, mirrored, scaled (by 1.6 = 8 / 5, the target's distance over the extent)
+    // and stretched over themselves, copied and arranged in a circle as copies.
     [Theory]
     [InlineData("btnCADVerschieben", 2, 10, 8, 30, 8)]
     [InlineData("btnCADRotieren", 2, 0, 0, 0, 20)]
@@ -105,6 +106,8 @@ public class EditToolTests : IDisposable
     [InlineData("btnSpiegelnHorizKopie", 4, 0, 10, 20, 10)]
     [InlineData("btnCADKopieren", 4, 10, 8, 30, 8)]
     [InlineData("btnKreisfoermigAnordnen", 8, 0, 0, 0, -20)]
+    [InlineData("btnCADSkalieren", 2, 0, 0, 32, 0)]
+    [InlineData("btnCADStauchenStrecken", 2, 0, 0, 40, 0)]
     public void Marked_parts_are_edited_by_their_points(string werkzeug, int anzahl, double x1, double y1, double x2, double y2)
     {
         Linie(0, 0, 20, 0);
@@ -112,6 +115,8 @@ public class EditToolTests : IDisposable
         Werkzeug(werkzeug);
         A.KreisFoermigAnzahl = 4;
         A.KreisFoermigWinkel = 360;
+        frmMaster.ScaleX = 2;   // as the squeeze/stretch dialog sets them
+        frmMaster.ScaleY = 1;
         frmMaster.Marked_Objects_Count = 2;
         A.Marked_Objects[1] = 1;
         A.Marked_Objects[2] = 2;
@@ -181,5 +186,46 @@ public class EditToolTests : IDisposable
         Assert.Equal(x2, teil.Bemassung.x2, 6);
         Assert.Equal(y2, teil.Bemassung.y2, 6);
         Assert.Equal(6.0, teil.GravurText.FontHeight, 6);
+    }
+    // The corner of two lines rounded (radius 2) or chamfered (a chamfer 2 long) by the selective
+    // tools, each line clicked: the lines are hidden and the contour through the corner takes
+    // their place.
+    [Theory]
+    [InlineData("btnAbrundenSelektiv", 5, 8)]
+    [InlineData("btnFasenSelektiv", 2, 8.585786)]
+    public void The_corner_of_two_clicked_lines_is_rounded_or_chamfered(string werkzeug, int eckteil, double ende)
+    {
+        Linie(0, 0, 10, 0);
+        Linie(10, 0, 10, 10);
+        frmMaster.Radius_Abrunden = frmMaster.Laenge_Fasen = 2;
+        Werkzeug(werkzeug);
+
+        Klick(5, 0);
+        Klick(10, 5);
+
+        Assert.False(A.CAD_Daten[Datei][1].Visible);
+        Assert.False(A.CAD_Daten[Datei][2].Visible);
+        Assert.Equal(ende, G(4).P2.X, 5);
+        Assert.Equal(eckteil, A.CAD_Daten[Datei][5].Typ);
+        Assert.Equal(10 - ende, G(6).P1.Y, 5);
+    }
+
+    // A loaded symbol (here one line 20 long from its insertion point) is placed by two clicks:
+    // its insertion point, then the click that inserts it there.
+    [Fact]
+    public void A_loaded_symbol_is_inserted_at_the_clicked_point()
+    {
+        Linie(0, 0, 20, 0);
+        frmMaster.CAD_Daten_TempSymbol = new CAD_DATEN[] { new CAD_DATEN(), A.CAD_Daten[Datei][1] };
+        frmMaster.sk_sy_gr.ScaleX = frmMaster.sk_sy_gr.ScaleY = 1;
+        Werkzeug("btnCADSymbolLaden");
+
+        Klick(10, 5);
+        Klick(30, 30);
+
+        Assert.Equal(2, A.File_Data[Datei].CAD_Daten_Count);
+        Assert.Equal(10.0, G(2).P1.X, 6);
+        Assert.Equal(5.0, G(2).P1.Y, 6);
+        Assert.Equal(30.0, G(2).P2.X, 6);
     }
 }

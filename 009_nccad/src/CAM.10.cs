@@ -223,7 +223,7 @@ namespace nccad
         {
         }
 
-        public void VerduenneBahn(STRUDAT.Strukturen.FILLTYP[] TempList, int SIndex, int LIndex, STRUDAT.Strukturen.BahnDuennTyp Duenn, out int ErrorCode)
+        public void VerduenneBahn(ref STRUDAT.Strukturen.FILLTYP[] TempList, int SIndex, ref int LIndex, STRUDAT.Strukturen.BahnDuennTyp Duenn, out int ErrorCode)
         {
             int ergebnis;
             int i,p;
@@ -569,7 +569,8 @@ namespace nccad
                 FillTemp[i].YE = FillTemp[i].YA + tempY;
             }
 
-            VerduenneBahn(FillTemp, 0, FillTemp.Length - 1, DuennPara1, out ErrorCode);
+            int Letzter = FillTemp.Length - 1;
+            VerduenneBahn(ref FillTemp, 0, ref Letzter, DuennPara1, out ErrorCode);
         }
 
         private void _AendereDateiExtension(string pathfilename, string newExtension, bool mitDatum)

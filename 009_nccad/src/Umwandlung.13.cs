@@ -260,7 +260,62 @@ namespace nccad {
 
 		}
 		//**************************************************************************
+		/// <summary>
+		/// Thins the marked lines and arcs, in their order as one path, with the settings of
+		/// frmVerduennen (DAT.A.BahnDTyp) by the thinning of the NC paths (CAM.VerduenneBahn). The
+		/// thinned path goes into CAD_Daten_Temp[1..ObjektNrTemp] as parts like the first marked
+		/// one; ObjektNrTemp stays 0 when the routine fails, which the program's message says
+		/// (150 without its dongle).
+		/// </summary>
 		public static void Verduennen() {
+			Strukturen.FILLTYP[] Bahn = new Strukturen.FILLTYP[frmMaster.Marked_Objects_Count + 1];
+			Strukturen.CAD_DATEN Vorlage = new Strukturen.CAD_DATEN();
+			int Letzter = -1, Fehler;
+			frmMaster.ObjektNrTemp = 0;
+			for (int i = 1; i <= frmMaster.Marked_Objects_Count; i++) {
+				Strukturen.CAD_DATEN T = DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[i]];
+				if (T.Typ != 2 && T.Typ != 5)
+					continue;
+				Vorlage = T;
+				Letzter++;
+				// Lines go as kind 1, arcs (start, centre, end) as kind 2, as the routine reads them.
+				Bahn[Letzter].Typ = T.Typ == 2 ? 1 : 2;
+				Bahn[Letzter].XA = T.Typ == 2 ? T.Gerade.P1.X : T.KreisBogen.Startpunkt.X;
+				Bahn[Letzter].YA = T.Typ == 2 ? T.Gerade.P1.Y : T.KreisBogen.Startpunkt.Y;
+				Bahn[Letzter].XE = T.Typ == 2 ? T.Gerade.P2.X : T.KreisBogen.Endpunkt.X;
+				Bahn[Letzter].YE = T.Typ == 2 ? T.Gerade.P2.Y : T.KreisBogen.Endpunkt.Y;
+				Bahn[Letzter].XM = T.KreisBogen.M.X;
+				Bahn[Letzter].YM = T.KreisBogen.M.Y;
+			}
+			if (Letzter < 0)
+				return;
+			new CAM().VerduenneBahn(ref Bahn, 0, ref Letzter, DAT.A.BahnDTyp, out Fehler);
+			if (Fehler != 0) {
+				MessageBox.Show(frmMaster.myMiscutil.GetNccadError(Fehler), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			Array.Resize(ref frmMaster.CAD_Daten_Temp, Letzter + 2);
+			for (int k = 0; k <= Letzter; k++) {
+				Strukturen.CAD_DATEN T = Vorlage;
+				if (Bahn[k].Typ == 1) {
+					T.Typ = 2;
+					T.Gerade.P1.X = Bahn[k].XA; T.Gerade.P1.Y = Bahn[k].YA;
+					T.Gerade.P2.X = Bahn[k].XE; T.Gerade.P2.Y = Bahn[k].YE;
+					MAGL.TrigonometrieGeometrie.GeradeBerechnenP1P2(ref T.Gerade);
+				}
+				else {
+					// Kind 3 runs from the end to the start (508).
+					T.Typ = 5;
+					T.KreisBogen.M.X = Bahn[k].XM; T.KreisBogen.M.Y = Bahn[k].YM;
+					T.KreisBogen.Startpunkt.X = Bahn[k].Typ == 2 ? Bahn[k].XA : Bahn[k].XE;
+					T.KreisBogen.Startpunkt.Y = Bahn[k].Typ == 2 ? Bahn[k].YA : Bahn[k].YE;
+					T.KreisBogen.Endpunkt.X = Bahn[k].Typ == 2 ? Bahn[k].XE : Bahn[k].XA;
+					T.KreisBogen.Endpunkt.Y = Bahn[k].Typ == 2 ? Bahn[k].YE : Bahn[k].YA;
+					T.KreisBogen = MAGL.TrigonometrieGeometrie.KreisBogenBerechnen(T.KreisBogen);
+				}
+				frmMaster.CAD_Daten_Temp[k + 1] = T;
+			}
+			frmMaster.ObjektNrTemp = Letzter + 1;
 		}
 	}
 }

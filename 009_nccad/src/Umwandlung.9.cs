@@ -214,11 +214,14 @@ namespace nccad
 
                         DAT.A.CAD_Daten[DAT.A.FileNr][NewNummer].nichtImBaumAnzeigen = false;
                         DAT.A.CAD_Daten[DAT.A.FileNr][NewNummer].ZugehoerigeFase_Abrunden = j;
-                        // The new lines take the tree names of the originals in order. This
-                        // assumes the first line output corresponds to Objektnummer1 and the
-                        // second to Objektnummer2.
-                        DAT.A.CAD_Daten[DAT.A.FileNr][NewNummer].TreeName = TreeName[ZeichnungsteilNameCounter];
-                        ZeichnungsteilNameCounter++;
+                        // The first and the last line take the tree names of the originals in
+                        // order (the first output line corresponds to Objektnummer1, the last to
+                        // Objektnummer2); a chamfer's line between them gets a fresh name from
+                        // the line counter, as the rounding arc does from the arc counter.
+                        if (x > 0 && x < LastTempList)
+                            MyForm.ZeichnungsteilNameAendern(2, ++frmMaster.Zeichnungsteile_Count.Geraden, NewNummer);
+                        else
+                            DAT.A.CAD_Daten[DAT.A.FileNr][NewNummer].TreeName = TreeName[ZeichnungsteilNameCounter++];
                         DAT.A.CAD_Daten[DAT.A.FileNr][NewNummer].Technologie.InterGroupOrderNr = frmMaster.myTreeFunk.Gruppe_AnzahlElemente(
                             DAT.A.CAD_Daten[DAT.A.FileNr][NewNummer].EbeneNr, DAT.A.CAD_Daten[DAT.A.FileNr][NewNummer].Technologie.Group);
                         break;

@@ -160,7 +160,7 @@ namespace nccad
 			}
 			else if (btnCADKopieren.Checked || btnSpiegelnVertiKopie.Checked || btnCADSymbolLaden.Checked ||
 			         btnSpiegelnHorizKopie.Checked || btnKreisfoermigAnordnen.Checked || Konvertierung == 1 ||
-			         Konvertierung == 2 || Konvertierung == 3 || btnCADKonturVerfolgen.Checked ||
+			         Konvertierung == 2 || Konvertierung == 3 || btnCADKonturVerfolgen.Checked || btnCADVerduennen.Checked ||
 			         btnCADZahnradAussenverzahnt.Checked || btnCADZahnradInnenverzahnt.Checked ||
 			         btnCADZahnstange.Checked || btnCADPolygon.Checked && KonturVerfielfachen == true)
 			{

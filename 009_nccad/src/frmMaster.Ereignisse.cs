@@ -424,6 +424,9 @@ namespace nccad
                 Bearbeiten.CAD_Objekt_SkalierenStreckenStauchen(CADValTemp.P1.X, CADValTemp.P1.Y, this);
             else if (btnCADSymbolSpeichern.Checked)
                 Symbol.SymbolSpeichern(CADValTemp.P1, this);
+            // The parts changed in place show unmarked again, as those written back do.
+            if (btnCADStauchenStrecken.Checked || btnCADSymbolSpeichern.Checked)
+                SelektierteObjekte_zuruecksetzen();
         }
 
         /// <summary>The tools of the Umwandlung pane whose parts are picked one by one (ZeichnungsteilWaehlen).</summary>
@@ -475,6 +478,12 @@ namespace nccad
                     DAT.A.Marked_Objects[1] = Teil;
                     Marked_Objects_Count = 1;
                     Umwandlung.Verduennen();
+                    // The thinned path takes the part's place.
+                    if (ObjektNrTemp > 0)
+                    {
+                        Objekt_loeschen(Teil);
+                        CAD_Daten_Aktualisieren();
+                    }
                 }
                 else if (!CADValTemp.MarkiertReady)
                 {
