@@ -158,9 +158,9 @@ namespace nccad
 					SelektierteObjekte_zuruecksetzen(); // Selektierte Objekte zurücksetzen -- aber noch anzeigen dass die drin sind
 				}
 			}
-			else if (btnCADKopieren.Checked || btnSpiegelnVertiKopie.Checked ||
+			else if (btnCADKopieren.Checked || btnSpiegelnVertiKopie.Checked || btnCADSymbolLaden.Checked ||
 			         btnSpiegelnHorizKopie.Checked || btnKreisfoermigAnordnen.Checked || Konvertierung == 1 ||
-			         Konvertierung == 2 || Konvertierung == 3 || btnCADKonturVerfolgen.Checked ||
+			         Konvertierung == 2 || Konvertierung == 3 || btnCADKonturVerfolgen.Checked || btnCADVerduennen.Checked ||
 			         btnCADZahnradAussenverzahnt.Checked || btnCADZahnradInnenverzahnt.Checked ||
 			         btnCADZahnstange.Checked || btnCADPolygon.Checked && KonturVerfielfachen == true)
 			{
