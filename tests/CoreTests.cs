@@ -305,6 +305,77 @@ public class CoreTests : IDisposable
         Assert.Equal(zeit, frmMaster.NC_Fertigungszeit);
     }
 
+    // A turned contour (issue 33): two lines of a turning drawing take the outer turning from the
+    // technology editor's turning list, and the turning NC generation cuts them on a lathe: X is
+    // the diameter, Z the drawing's X, the last pass runs along the contour.
+    [Fact]
+    public void A_turned_contour_takes_the_editors_turning_and_is_cut_along_it()
+    {
+        bool altDrehbank = A.IsDrehBank;
+        WERKSTUECKABMESSUNGEN altWerkstueck = A.Werkstueckabmessungen[Datei];
+        var master = (frmMaster)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmMaster));
+        foreach (var f in typeof(frmMaster).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
+            if (f.FieldType == typeof(System.Windows.Forms.ToolStripButton) || f.FieldType == typeof(System.Windows.Forms.ToolStripMenuItem)
+                || f.FieldType == typeof(System.Windows.Forms.RadioButton) || f.FieldType == typeof(System.Windows.Forms.PictureBox))
+                f.SetValue(master, Activator.CreateInstance(f.FieldType));   // the drawing tools and line styles
+        master.OpenGLPanel = new OpenGLSharp.SceneGraph.OpenGLPanel();
+        frmZeichnungsteil altDialog = frmMaster.DialogZeichnungsteil;
+        try
+        {
+            frmMaster.DialogZeichnungsteil = new frmZeichnungsteil(master);   // its line style picture
+            A.IsDrehBank = true;
+            A.File_Data[Datei].Betriebsmode = 2;
+            A.Werkstueckabmessungen[Datei] = new WERKSTUECKABMESSUNGEN { Da = 40, Length = 60 };
+            Hinzufuegen(Gerade(0, 10, -20, 10));
+            Hinzufuegen(Gerade(-20, 10, -30, 15));
+            frmMaster.Gruppe_geladen_f_Bearbeitung = -1;
+            frmMaster.Zeichnungsteil_geladen_f_Bearbeitung = 0;
+            A.CAD_Daten[Datei][0].Typ = 2;
+            master.btnCADGerade.Checked = true;
+            var ed = new frmTechnologiedateneditor_erw(master);
+            ed.Werkzeuge_einlesen_in_Auswahlbox();
+            ed.Gruppentechnologie__definierte_Eingabefelder_Drehen_sperren(1);
+            ed.cboBearbeitung.SelectedIndex = 0;   // outer turning, as picked in the list
+            ed.cboBahnkorrektur.SelectedIndex = 0;
+            for (int i = 1; i <= 2; i++)
+            {
+                ed.Bearbeitung_Drehen_speichern(i);
+                A.CAD_Daten[Datei][i].Technologie.Group = 1;
+                A.CAD_Daten[Datei][i].Technologie.Definiert = true;
+                A.CAD_Daten[Datei][i].Technologie.NR_Fertigung = i;
+                A.CAD_Daten[Datei][i].Technologie.Bearbeitungseinheit = A.IndexBAE;
+                A.CAD_Daten[Datei][i].Technologie.Vorschub = 100;
+                A.CAD_Daten[Datei][i].Technologie.VorschubZ = 50;
+                A.CAD_Daten[Datei][i].Technologie.Zustellung = 1;
+                A.CAD_Daten[Datei][i].Technologie.SichAbstand = 5;
+                A.CAD_Daten[Datei][i].Technologie.RelaisVor = A.CAD_Daten[Datei][i].Technologie.RelaisNach = 255;
+            }
+            A.CAD_Groups_StopHandb[Datei] = new bool[1, 2];   // [sequence, plane]
+            frmMaster.TempCamFileName = Path.Combine(ordner, "cam.nc");
+            frmMaster.TempCamRepFileName = Path.Combine(ordner, "cam.rep");
+            frmMaster.fsTempCam = new FileStream(frmMaster.TempCamFileName, FileMode.Create);
+            frmMaster.fsTempCamRep = new FileStream(frmMaster.TempCamRepFileName, FileMode.Create);
+
+            int fehler = 0;
+            CAM.CAM_Drehen_erzeugen(ref fehler);
+
+            Assert.Equal(0, fehler);
+            string[] nc = File.ReadAllLines(frmMaster.TempCamFileName);
+            int schlicht = Array.LastIndexOf(nc, "G01 Z-20");   // Ø20 to Z-20, then the cone
+            Assert.True(schlicht > 0, string.Join("|", nc));
+            Assert.Equal("G01 X20", nc[schlicht - 1]);
+            Assert.Equal("G01 X30 Z-30", nc[schlicht + 1]);
+            Assert.Contains("G01 X38 Z0 F100", nc);   // the first pass, 1 mm below the blank's radius
+            Assert.Equal("G99", nc[nc.Length - 1]);
+        }
+        finally
+        {
+            frmMaster.DialogZeichnungsteil = altDialog;
+            A.IsDrehBank = altDrehbank;
+            A.Werkstueckabmessungen[Datei] = altWerkstueck;
+        }
+    }
+
     static NC_DATEN Satz(int befehl, double x, double y, double z, double f)
     {
         var s = new NC_DATEN();

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using DAT;
 using STRUDAT.Strukturen;
@@ -90,6 +91,67 @@ public class DialogTests : IDisposable
         Assert.Equal(0, ed.cboBearbeitung.SelectedIndex);
         Assert.Equal(3, ed.cboBahnkorrektur.Items.Count);
         Assert.Equal(1, ed.cboBahnkorrektur.SelectedIndex);
+    }
+
+    // A turned line loaded for editing on the turning plane (mode 3, plane 1, turned as in a
+    // turning drawing): the editor fills its turning list (two entries without an inner diameter)
+    // and shows the line's own machining and correction, not its group's.
+    [Fact]
+    public void A_turned_line_loaded_for_editing_shows_its_own_turning_machining()
+    {
+        A.File_Data[1].Betriebsmode = 3;
+        A.CAD_Daten[1][1].Typ = 2;
+        A.CAD_Daten[1][1].Technologie.BearbeitungsTyp = 12;      // radial (facing)
+        A.CAD_Daten[1][1].Technologie.Bahnkorrektur = 6;
+        A.CAD_Groups[1][1, 1].Technologie.BearbeitungsTyp = 10;  // axial
+        A.CAD_Groups[1][1, 1].Technologie.Bahnkorrektur = 1;
+        frmMaster.Gruppe_geladen_f_Bearbeitung = -1;
+        frmMaster.Zeichnungsteil_geladen_f_Bearbeitung = A.Marked_Objects[1] = 1;   // loaded by a click
+        var master = Hauptfenster();
+        foreach (FieldInfo f in typeof(frmMaster).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+            if (f.FieldType == typeof(System.Windows.Forms.ToolStripButton))
+                f.SetValue(master, new System.Windows.Forms.ToolStripButton());   // no drawing tool on
+        var ed = new frmTechnologiedateneditor_erw(master);
+        ed.Werkzeuge_einlesen_in_Auswahlbox();
+        try
+        {
+            ed.Gruppentechnologie__definierte_Eingabefelder_Drehen_sperren(1);
+        }
+        finally { frmMaster.Zeichnungsteil_geladen_f_Bearbeitung = 0; }
+        Assert.Equal(2, ed.cboBearbeitung.Items.Count);
+        Assert.Equal(1, ed.cboBearbeitung.SelectedIndex);
+        Assert.Equal(1, ed.cboBahnkorrektur.SelectedIndex);
+    }
+
+    // The first start's machine choice (issue 33) lists the shipped machine templates, as the start
+    // copies them into the parameter folder: the turning edition (application 3) the lathe, the
+    // milling edition (2) the milling table.
+    [Theory]
+    [InlineData(3, "Drehmaschine")]
+    [InlineData(2, "Fraesmaschine")]
+    public void The_machine_choice_offers_the_templates_of_its_edition(int anwendung, string maschine)
+    {
+        int altAnwendung = A.AnwendungVers;
+        string altIniPath = A.IniPath;
+        string vorlagen = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "ProgramData", "ParamFiles", "WeldeRa");
+        foreach (string vorlage in Directory.GetFiles(vorlagen, "*.ini"))
+            File.Copy(vorlage, Path.Combine(ordner, Path.GetFileName(vorlage)));
+        try
+        {
+            A.IniPath = ordner;
+            A.AnwendungVers = anwendung;
+            using (var auswahl = new frmMaschinenAuswahl())
+            {
+                typeof(System.Windows.Forms.Form).GetMethod("OnLoad", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(auswahl, new object[] { EventArgs.Empty });
+                var liste = (System.Windows.Forms.ListBox)auswahl.Controls["lstMaschinen"];
+                Assert.Equal(new object[] { Path.Combine(ordner, maschine + ".ini") }, liste.Items.Cast<object>());
+            }
+        }
+        finally
+        {
+            A.AnwendungVers = altAnwendung;
+            A.IniPath = altIniPath;
+        }
     }
 
     // A milling tool lives in its own tool file; the settings keep the file of each table slot, and

@@ -117,7 +117,7 @@ namespace nccad
                 if (DAT.A.ActiveMachineIndex == 0)
                 {
                     isDrehbankIniFile = MISC.FileImportExport.LoadIsDrehbank_IniFile();
-                    if (!isDrehbankIniFile && !DAT.A.IsDrehBank)
+                    if (!isDrehbankIniFile)
                     {
                         // Only OEM major 9 copies the ini files before the selection dialog opens.
                         if (DAT.A.OEMmajNccad == 9) MISC.SetupHelper.KopiereIniDateien(false);

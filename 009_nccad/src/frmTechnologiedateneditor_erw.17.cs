@@ -195,8 +195,12 @@ namespace nccad
 				btnTechnoBahn.Enabled = true;
 			}
 			// This is called after the path-correction controls are set, so it sees their final
-			// Enabled state.
+			// Enabled state; the lists it selects in are filled first, and a part loaded for
+			// editing shows its own machining.
+			BearbeitungDrehenBefuellen();
 			BearbeitungBahnkorrekturDrehen_zu_neuesElement(Gruppennummer);
+			if (frmMaster.Zeichnungsteil_geladen_f_Bearbeitung > 0)
+				Bearbeitung_zuweisen_Drehen(frmMaster.Zeichnungsteil_geladen_f_Bearbeitung);
 
 			if (DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.SchlichtenAufmass)
 			{

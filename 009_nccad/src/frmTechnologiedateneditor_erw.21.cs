@@ -747,6 +747,35 @@ namespace nccad
             }
         }
 
+        //--------------------------------------------------------------------------
+
+        //Wählbare Drehbearbeitungen anhand des Zeichnungselements: die Reihenfolge, die
+        //Bearbeitung_Drehen_speichern und Bearbeitung_zuweisen_Drehen lesen (Kontur 10, Plan 12,
+        //nur mit Innendurchmesser Kontur innen 11, Bohren 16 und 17; Gewinde 13/14, Abstechen 15).
+        //Die Texte tragen die Namen der Hinweisbilder dieser Bearbeitungen.
+        private void BearbeitungDrehenBefuellen()
+        {
+            int Typ = DAT.A.CAD_Daten[DAT.A.FileNr][Math.Max(frmMaster.Zeichnungsteil_geladen_f_Bearbeitung, 0)].Typ;
+            bool Innen = DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Di != 0;
+            string[] Bearbeitungen;
+            if (myMaster.btnCADGerade.Checked || Typ == 2) //Linie
+                Bearbeitungen = Innen ? new[] { "Drehkontur_Aussen", "Drehkontur_Plan", "Drehkontur_Innen", "Bohren", "Bohren_Spanentl" } : new[] { "Drehkontur_Aussen", "Drehkontur_Plan" };
+            else if (myMaster.btnCADPolygon.Checked || myMaster.btnCADBogen.Checked || myMaster.btnKurveInterpolation.Checked || myMaster.btnKurveApproximation.Checked
+                     || Typ == 6 || Typ == 5 || Typ == 14 || Typ == 15) //Polygon, Bogen, Kurven
+                Bearbeitungen = Innen ? new[] { "Drehkontur_Aussen", "Drehkontur_Plan", "Drehkontur_Innen" } : new[] { "Drehkontur_Aussen", "Drehkontur_Plan" };
+            else if (myMaster.btnCADGewindeAussen.Checked || Typ == 104)
+                Bearbeitungen = new[] { "Gewindedrehen_Aussen" };
+            else if (myMaster.btnCADGewindeInnen.Checked || Typ == 103)
+                Bearbeitungen = new[] { "Gewindedrehen_Innen" };
+            else if (myMaster.btnCADAbstechen.Checked || Typ == 51)
+                Bearbeitungen = new[] { "EinstechAbstech" };
+            else
+                return;
+            cboBearbeitung.Items.Clear();
+            foreach (string Bearbeitung in Bearbeitungen)
+                cboBearbeitung.Items.Add(Sprache_nccad.TexteNccad.GetText(Bearbeitung));
+        }
+
 
         //--------------------------------------------------------------------------
 
