@@ -110,9 +110,10 @@ public class SettingsTests : IDisposable
             Assert.Equal(1, FileImportExport.CheckIniFileType(v, ref art));
             FileImportExport.LoadIniXMLFile(v);
             einheiten[Path.GetFileNameWithoutExtension(v)] = DAT.A.InitIndexBAE;
-            Assert.False(DAT.A.InitIsDrehBank);
+            Assert.Equal(Path.GetFileNameWithoutExtension(v) == "Drehmaschine", DAT.A.InitIsDrehBank);
         }
         Assert.Equal(0, einheiten["Fraesmaschine"]);
+        Assert.Equal(0, einheiten["Drehmaschine"]);
         Assert.Equal((int)DAT.A.BAE_TYPE.Extruder_Typ10, einheiten["3D-Drucker"]);
     }
 
