@@ -120,6 +120,17 @@ public class DrawingPartTests : IDisposable
             Assert.Equal(2, A.File_Data[Datei].CAD_Daten_Count);
             Assert.Equal(20.0, A.CAD_Daten[Datei][2].Gerade.P2.X, 6);
             Assert.Equal(300.0, A.CAD_Daten[Datei][2].Technologie.Vorschub, 3);
+
+            // A body the STL tool reads in (the print start's load, mode 12) is stored as an STL
+            // part with its triangles: the print assistant's size page and Apply read it there.
+            A.File_Data[Datei].Betriebsmode = 12;
+            frmMaster.Zeichnungsteil_geladen_f_Bearbeitung = 0;
+            A.CAD_Daten[Datei][0] = new CAD_DATEN();
+            A.CAD_Daten[Datei][0].STL.Endindex = 12;
+            master.btnCADSTL.Checked = true;
+            Assert.True(master.CADObjektSave(-1));
+            Assert.Equal(101, A.CAD_Daten[Datei][3].Typ);
+            Assert.Equal(12, A.CAD_Daten[Datei][3].STL.Endindex);
         }
         finally
         {

@@ -27,9 +27,9 @@ public class SettingsTests : IDisposable
         Directory.Delete(dir, true);
     }
 
-    // Runs job while every window it opens (message boxes, file dialogs) is closed at once; gives
-    // the titles of those windows.
-    static List<string> FensterSchliessend(Action job)
+    // Runs job while every window it opens (message boxes, file dialogs) is closed at once, the one
+    // titled bestaetigen confirmed with its default button; gives the titles of those windows.
+    static List<string> FensterSchliessend(Action job, string bestaetigen = null)
     {
         var titel = new List<string>();
         var timer = new Timer { Interval = 50 };
@@ -37,8 +37,9 @@ public class SettingsTests : IDisposable
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
+                if (f.Text != bestaetigen) f.Close();
+                else if (!titel.Contains(f.Text)) f.BeginInvoke((Action)((Button)f.AcceptButton).PerformClick);
                 titel.Add(f.Text);
-                f.Close();
             }
         };
         timer.Start();
@@ -129,7 +130,8 @@ public class SettingsTests : IDisposable
         using (var dialog = new OpenFileDialog()) dialog.Filter = Sprache_nccad.TexteNccad.GetText(4440);
 
         // What the print start's assistant then runs: a 20 mm cube, sliced with the Slic3r
-        // settings of the extruder (Slicer/CONFIG) into the printing folder.
+        // settings of the extruder (Slicer/CONFIG) into the printing folder, then converted into
+        // the print file the assistant imports into the simulation.
         string stl = Path.Combine(dir, "wuerfel.stl");
         var w = new List<string> { "solid wuerfel" };
         int[][] seiten = { new[] { 0, 2, 3, 1 }, new[] { 4, 5, 7, 6 }, new[] { 0, 1, 5, 4 }, new[] { 2, 6, 7, 3 }, new[] { 0, 4, 6, 2 }, new[] { 1, 3, 7, 5 } };
@@ -140,18 +142,30 @@ public class SettingsTests : IDisposable
         w.Add("endsolid wuerfel");
         File.WriteAllLines(stl, w);
         DAT.A.Pfade.pPublicPathRootPrinting = dir;
+        Directory.CreateDirectory(Path.Combine(dir, "1_Eigene_MyFiles"));
+        STL3Dfunktionen.Set_STL3Dslice_defaults();
         STL3Dfunktionen.Set_STL3Dslice_Inits();
         DAT.A.InitSTL3Dslice.SLICERPROGRAMMpfad = Path.Combine(bin, "Slicer", "Slic3r", "Slic3r.exe");
         DAT.A.InitSTL3Dslice.CONFIGpfad = Path.Combine(bin, "Slicer", Path.GetFileName(DAT.A.InitSTL3Dslice.CONFIGpfad), "SlicerConfiguration1.ini");
+        var druck = new nccad.STL3DprintFunktionen();   // made at the main window's start
         DAT.A.ArbSTL3Dslice = DAT.A.InitSTL3Dslice;
         DAT.A.ArbSTL3Dslice.STLpfad = stl;
         nccad.frmMaster.Fortschritt = new frmFortschrittsAnzeige("10082", "HHS130506_13", "10085");
 
-        // The slicing ends in the dialog for the print file, which is cancelled here.
-        FensterSchliessend(() => new nccad.STL3DprintFunktionen().Konvertiere());
+        // The slicing ends in the dialog for the print file, saved under the name it offers.
+        DAT.A.PrintDatei = "";
+        FensterSchliessend(druck.Konvertiere, "3D Druckdatei speichern unter ...");
 
         string gcode = Path.Combine(dir, "GCODE", "wuerfel.gcode");
         Assert.True(File.Exists(gcode), DAT.A.ArbSTL3Dslice.returnErr.ToString());
-        Assert.Contains(File.ReadLines(gcode), z => z.StartsWith("G1 ") && z.Contains(" E"));
+        Assert.Contains(File.ReadLines(gcode), z => z.StartsWith("G1 ") && z.Contains(" A"));
+        // The print file, its extruder on the machine's axis C, is named for the assistant's
+        // import, and the NC reader of the simulation takes it.
+        string druckdatei = Path.Combine(dir, "1_Eigene_MyFiles", "wuerfel.pnc");
+        Assert.Equal(druckdatei, DAT.A.PrintDatei);
+        Assert.Contains(File.ReadLines(druckdatei), z => z.StartsWith("G1 ") && z.Contains(" C"));
+        int zeile = 0, fehler2 = 0;
+        FensterSchliessend(() => new INTERPRETER.NCEditorFunktionen().NC_einlesen(druckdatei, ref zeile, ref fehler2, true));
+        Assert.Equal(0, fehler2);
     }
 }

@@ -352,7 +352,8 @@ namespace nccad
                         CodeConverter.frmCodeConverter N = new CodeConverter.frmCodeConverter(myArgs);
                         // wenn fertig neues Füllbild
                         A.File_Data[A.FileNr].STL3DprintStatus = 3;
-
+                        // The assistant imports the print file it names (frmMaster.WeiterAssistentClick).
+                        A.PrintDatei = GLOBALS.PNCpfad;
                     }
                     catch (Exception Ex)
                     {

@@ -88,6 +88,10 @@ namespace nccad
         {
             int FileNr = DAT.A.FileNr;
             STRUDAT.Strukturen.CAD_DATEN Teil = DAT.A.CAD_Daten[FileNr][0];
+            // A body the STL tool has read in (stored with -1; the load gives it no kind) is a part
+            // of kind 101, as the tree counts it.
+            if (Teil.Typ == 0 && Objektnummer < 0 && btnCADSTL.Checked)
+                Teil.Typ = 101;
             if (Teil.Typ == 0 || (Objektnummer == 0 && Zeichnungsteil_geladen_f_Bearbeitung <= 0))
                 return false;
 
