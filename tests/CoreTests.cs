@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using DAT;
 using nccad;
 using STRUDAT.Strukturen;
@@ -361,11 +362,13 @@ public class CoreTests : IDisposable
 
             Assert.Equal(0, fehler);
             string[] nc = File.ReadAllLines(frmMaster.TempCamFileName);
+            Assert.Contains("G01 X38 Z0 F100", nc);   // the first pass, 1 mm below the blank's radius
+            // The passes without their feeds (written where the feed changes).
+            nc = nc.Select(z => System.Text.RegularExpressions.Regex.Replace(z, " F[0-9.]+$", "")).ToArray();
             int schlicht = Array.LastIndexOf(nc, "G01 Z-20");   // Ø20 to Z-20, then the cone
             Assert.True(schlicht > 0, string.Join("|", nc));
             Assert.Equal("G01 X20", nc[schlicht - 1]);
             Assert.Equal("G01 X30 Z-30", nc[schlicht + 1]);
-            Assert.Contains("G01 X38 Z0 F100", nc);   // the first pass, 1 mm below the blank's radius
             Assert.Equal("G99", nc[nc.Length - 1]);
         }
         finally

@@ -32,6 +32,7 @@ public class EditToolTests : IDisposable
         frmMaster.Gruppe_geladen_f_Bearbeitung = -1;
         frmMaster.Ebene_geladen_f_Bearbeitung = 0;
         frmMaster.SelektierteObjekte_zuruecksetzen();
+        frmMaster.CADValTemp = new ARBEITSWERTE_CAD();   // no point of an earlier tool
 
         // The main window as far as the clicks reach it: its tool buttons, status labels, panel,
         // process tabs (on the CAD tab) and dialogs.
