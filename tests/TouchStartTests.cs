@@ -19,6 +19,7 @@ using Xunit;
 public class TouchStart : MarshalByRefObject
 {
     readonly List<string> dialoge = new List<string>();
+    readonly Timer antworten = new Timer { Interval = 200 };
 
     void Vorbereiten(string touch)
     {
@@ -35,8 +36,7 @@ public class TouchStart : MarshalByRefObject
         ITEMS.InitItems();
         var text = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm")
             .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-        var t = new Timer { Interval = 200 };
-        t.Tick += (s, e) =>
+        antworten.Tick += (s, e) =>
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
             {
@@ -45,11 +45,14 @@ public class TouchStart : MarshalByRefObject
                                : f is MISC.frmLizenz ? DialogResult.Ignore : DialogResult.Cancel;
             }
         };
-        t.Start();
+        antworten.Start();
     }
 
     /// <summary>Touch mode 666: the main window as Program.Main makes it, then shown as
-    /// Application.Run shows it. Gives whether the constructor left it unshown, then the dialogs.</summary>
+    /// Application.Run shows it. Behind its demo check the manual control as InitHandSteuerung
+    /// shows it, on the simulated controller linked as the machine tests link it; in its loop the
+    /// touch screen is left for the manual control (Ctrl+Shift+S), which Escape ends. Gives whether
+    /// the constructor left the window unshown, the dialogs, the windows in the loop and after it.</summary>
     public string[] Hauptfenster666()
     {
         Vorbereiten("/touch=666");
@@ -58,6 +61,42 @@ public class TouchStart : MarshalByRefObject
             bool gebaut = !hauptfenster.Created && frmMaster.myTouchScreen_StartUp.Visible;
             dialoge.Add("gebaut " + gebaut);
             hauptfenster.Show();
+            antworten.Stop();                   // the manual control's dialog is not answered
+
+            // The fixture makes a manual control of its own: the main window's is kept. A loop
+            // that Escape does not end is ended through Quit instead of hanging the run.
+            var handsteuerung = frmMaster.myHandSteuerung;
+            var hsf = frmMaster.myHSF;
+            using (new MachineFixture())
+            using (new System.Threading.Timer(_ => A.Quit = true, null, 30000, System.Threading.Timeout.Infinite))
+            {
+                frmMaster.myHandSteuerung = handsteuerung;
+                frmMaster.myHSF = hsf;
+                var verlassen = new Timer { Interval = 200 };
+                verlassen.Tick += (s, e) =>
+                {
+                    if (!A.KosySchleifeAktiv) return;
+                    verlassen.Stop();
+                    dialoge.Add("Schleife: Start " + frmMaster.myTouchScreen_StartUp.Visible + ", Touch " + frmMaster.myTouchScreen.Visible + ", Hand " + handsteuerung.Visible + ", Haupt " + hauptfenster.Visible);
+                    frmMaster.myTouchScreen.HandleEingabe(new KeyEventArgs(Keys.S | Keys.Control | Keys.Shift));
+                    hsf.HandleEingabe(new KeyEventArgs(Keys.Escape));
+                };
+                verlassen.Start();
+                // Xvfb has no window manager, whose activation Mono turns into Activated: once
+                // shown, the window is activated as that message activates it.
+                EventHandler aktivieren = null;
+                aktivieren = (s, e) =>
+                {
+                    handsteuerung.Shown -= aktivieren;
+                    typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(handsteuerung, new object[] { EventArgs.Empty });
+                };
+                handsteuerung.Shown += aktivieren;
+                handsteuerung.ShowDialog(hauptfenster);
+                // With the line's own thread (the default) the hidden dialog has ended, and the
+                // loop comes from its worker: messages are pumped as Application.Run pumps them.
+                for (var bis = DateTime.Now.AddSeconds(20); verlassen.Enabled && DateTime.Now < bis; ) Application.DoEvents();
+                dialoge.Add("danach: Schleife " + A.KosySchleifeAktiv + ", Handsteuerung " + A.HandsteuerungAn + ", Fenster " + handsteuerung.IsDisposed + " " + frmMaster.myTouchScreen.IsDisposed);
+            }
             return Beenden();
         }
     }
@@ -112,16 +151,21 @@ public class TouchStartTests : IDisposable
     // The constructor showed the window for the start-up dialog of mode 666, so its Load ran
     // before the machine buttons were set: after the demo button the program ended. Now the
     // window is shown once it is built; its start checks the licence, stays in the demo version
-    // and refuses the manual control there, from which the touch screen would open.
+    // and refuses the manual control there (WH241). Behind that check, the manual control's first
+    // activation closes the start-up window and shows the touch screen over the main window (the
+    // start-up window stayed: Mono ignores Close for a window the modal manual control disabled);
+    // its loop runs (from its worker it was marshalled onto the manual control, whose window was
+    // gone with its hidden dialog) and ends when the touch screen is left and Escape pressed.
     [Fact]
-    public void Touch_mode_666_builds_the_main_window_before_its_start_which_checks_the_licence()
+    public void Touch_mode_666_checks_the_licence_and_behind_it_the_manual_control_opens_and_leaves_the_touch_screen()
     {
         string[] dialoge = start.Hauptfenster666();
 
         Assert.Equal("gebaut True", dialoge.First(d => d.StartsWith("gebaut")));
         var danach = dialoge.SkipWhile(d => !d.StartsWith("gebaut")).ToList();
         Assert.Equal("frmLizenz", danach[1]);
-        Assert.Equal("Meldung WH241", danach.Last());
+        Assert.Equal(new[] { "Meldung WH241", "Schleife: Start False, Touch True, Hand False, Haupt True",
+            "danach: Schleife False, Handsteuerung False, Fenster True True" }, danach.Skip(danach.Count - 3));
     }
 
     // The HMI start took no licence check. Now it checks the licence as the main window does:

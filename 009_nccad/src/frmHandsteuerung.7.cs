@@ -14,12 +14,14 @@ namespace nccad
     {
         /// <summary>
         /// Runs the receive loop on the UI thread. A call from another thread is marshalled through
-        /// Invoke, and the loop blocks there until Quit is set. In RS232 or COM-threading mode the
-        /// background worker is started and disposed around this loop.
+        /// Invoke on the main window, and the loop blocks there until Quit is set: the modes that hide
+        /// this window (touch screen, TCP, stealth) end its dialog, and its window with it, before the
+        /// worker gets here. In RS232 or COM-threading mode the background worker is started and
+        /// disposed around this loop.
         /// </summary>
         public void KosySchleife()
         {
-            if ((this.InvokeRequired))
+            if ((myMaster.InvokeRequired))
             {
                 try
                 {
@@ -29,7 +31,7 @@ namespace nccad
                     {
                         KosySchleifeCallback d = new KosySchleifeCallback(KosySchleife);
                         d = new KosySchleifeCallback(KosySchleife);
-                        this.Invoke(d, null);
+                        myMaster.Invoke(d, null);
                     }
                 }
                 catch (Exception ex)
@@ -713,11 +715,12 @@ namespace nccad
                 {
                     if ((DAT.A.CustSet.TouchScreenMode > 0))
                     {
-                        // The start-up forms may already be closed or disposed. Exceptions from
-                        // Close are ignored.
+                        // The start-up forms may already be closed or disposed. Exceptions are
+                        // ignored. Disposed, not closed: this dialog disables the other windows,
+                        // and Mono ignores Close for a disabled window.
                         try
                         {
-                            frmMaster.myTouchScreen_StartUp.Close();
+                            frmMaster.myTouchScreen_StartUp.Dispose();
                         }
                         catch
                         {
