@@ -94,7 +94,9 @@ public class TouchStart : MarshalByRefObject
                 handsteuerung.ShowDialog(hauptfenster);
                 // With the line's own thread (the default) the hidden dialog has ended, and the
                 // loop comes from its worker: messages are pumped as Application.Run pumps them.
-                for (var bis = DateTime.Now.AddSeconds(20); verlassen.Enabled && DateTime.Now < bis; ) Application.DoEvents();
+                // Then until the loop has ended and closed its windows.
+                for (var bis = DateTime.Now.AddSeconds(20); (verlassen.Enabled || A.KosySchleifeAktiv || !handsteuerung.IsDisposed
+                    || !frmMaster.myTouchScreen.IsDisposed) && DateTime.Now < bis; ) Application.DoEvents();
                 dialoge.Add("danach: Schleife " + A.KosySchleifeAktiv + ", Handsteuerung " + A.HandsteuerungAn + ", Fenster " + handsteuerung.IsDisposed + " " + frmMaster.myTouchScreen.IsDisposed);
             }
             return Beenden();
