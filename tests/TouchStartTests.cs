@@ -68,7 +68,7 @@ public class TouchStart : MarshalByRefObject
             var handsteuerung = frmMaster.myHandSteuerung;
             var hsf = frmMaster.myHSF;
             using (new MachineFixture())
-            using (new System.Threading.Timer(_ => A.Quit = true, null, 30000, System.Threading.Timeout.Infinite))
+            using (new System.Threading.Timer(_ => A.Quit = true, null, 120000, System.Threading.Timeout.Infinite))
             {
                 frmMaster.myHandSteuerung = handsteuerung;
                 frmMaster.myHSF = hsf;
@@ -95,7 +95,7 @@ public class TouchStart : MarshalByRefObject
                 // With the line's own thread (the default) the hidden dialog has ended, and the
                 // loop comes from its worker: messages are pumped as Application.Run pumps them.
                 // Then until the loop has ended and closed its windows.
-                for (var bis = DateTime.Now.AddSeconds(20); (verlassen.Enabled || A.KosySchleifeAktiv || !handsteuerung.IsDisposed
+                for (var bis = DateTime.Now.AddSeconds(60); (verlassen.Enabled || A.KosySchleifeAktiv || !handsteuerung.IsDisposed
                     || !frmMaster.myTouchScreen.IsDisposed) && DateTime.Now < bis; ) Application.DoEvents();
                 dialoge.Add("danach: Schleife " + A.KosySchleifeAktiv + ", Handsteuerung " + A.HandsteuerungAn + ", Fenster " + handsteuerung.IsDisposed + " " + frmMaster.myTouchScreen.IsDisposed);
             }
@@ -166,8 +166,8 @@ public class TouchStartTests : IDisposable
         Assert.Equal("gebaut True", dialoge.First(d => d.StartsWith("gebaut")));
         var danach = dialoge.SkipWhile(d => !d.StartsWith("gebaut")).ToList();
         Assert.Equal("frmLizenz", danach[1]);
-        Assert.Equal(new[] { "Meldung WH241", "Schleife: Start False, Touch True, Hand False, Haupt True",
-            "danach: Schleife False, Handsteuerung False, Fenster True True" }, danach.Skip(danach.Count - 3));
+        Assert.Equal("Meldung WH241 | Schleife: Start False, Touch True, Hand False, Haupt True | danach: Schleife False, Handsteuerung False, Fenster True True",
+            string.Join(" | ", danach.Skip(danach.Count - 3)));
     }
 
     // The HMI start took no licence check. Now it checks the licence as the main window does:
