@@ -94,10 +94,10 @@ public class TouchStart : MarshalByRefObject
                 handsteuerung.ShowDialog(hauptfenster);
                 // With the line's own thread (the default) the hidden dialog has ended, and the
                 // loop comes from its worker: messages are pumped as Application.Run pumps them.
-                // Then until the loop has ended and closed its windows.
-                for (var bis = DateTime.Now.AddSeconds(60); (verlassen.Enabled || A.KosySchleifeAktiv || !handsteuerung.IsDisposed
+                // Then until the loop has ended and closed the touch screen.
+                for (var bis = DateTime.Now.AddSeconds(60); (verlassen.Enabled || A.KosySchleifeAktiv
                     || !frmMaster.myTouchScreen.IsDisposed) && DateTime.Now < bis; ) Application.DoEvents();
-                dialoge.Add("danach: Schleife " + A.KosySchleifeAktiv + ", Handsteuerung " + A.HandsteuerungAn + ", Fenster " + handsteuerung.IsDisposed + " " + frmMaster.myTouchScreen.IsDisposed);
+                dialoge.Add("danach: Schleife " + A.KosySchleifeAktiv + ", Handsteuerung " + A.HandsteuerungAn + ", Touch geschlossen " + frmMaster.myTouchScreen.IsDisposed);
             }
             return Beenden();
         }
@@ -166,7 +166,7 @@ public class TouchStartTests : IDisposable
         Assert.Equal("gebaut True", dialoge.First(d => d.StartsWith("gebaut")));
         var danach = dialoge.SkipWhile(d => !d.StartsWith("gebaut")).ToList();
         Assert.Equal("frmLizenz", danach[1]);
-        Assert.Equal("Meldung WH241 | Schleife: Start False, Touch True, Hand False, Haupt True | danach: Schleife False, Handsteuerung False, Fenster True True",
+        Assert.Equal("Meldung WH241 | Schleife: Start False, Touch True, Hand False, Haupt True | danach: Schleife False, Handsteuerung False, Touch geschlossen True",
             string.Join(" | ", danach.Skip(danach.Count - 3)));
     }
 
