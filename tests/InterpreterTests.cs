@@ -226,6 +226,26 @@ public class InterpreterTests : IClassFixture<InterpreterFixture>, IDisposable
         Assert.Equal(1, A.intHandBetrieb);
     }
 
+    // G65 NAME #n=value calls the macro NAME loaded with MakroLaden, its [#n] given the call's
+    // values (#1 = 20 mm for X and Z, #2 = 5 mm for Y); the program goes on after it.
+    [Fact]
+    public void AG65CallRunsTheLoadedMacroOfItsNameWithTheCallsParameters()
+    {
+        string ordner = Path.Combine(Path.GetTempPath(), "makro" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(ordner);
+        File.WriteAllText(Path.Combine(ordner, "Tasche.ncm"), "G00 X[#1] Y[#2]\nG00 Z[#1]\n");
+        int err;
+        new Makro().InitMakro();
+        new Makro().MakroLadenAusPfad(Path.Combine(ordner, "Tasche.ncm"), false, out err);
+        Directory.Delete(ordner, true);
+        int mark = f.Mark();
+
+        err = Run("G90\nG65 TASCHE #1=20 #2=5\nG00 X4\n");
+
+        Assert.Equal(0, err);
+        Assert.Equal(new[] { "X 7000 Y 5500", "Z 8000", "X 5400" }, f.Since(mark));
+    }
+
     [Fact]
     public void G60TakesEveryEngravingFontCountedFromOne()
     {

@@ -42,9 +42,11 @@ namespace INTERPRETER
         public const int G24 = 24;
         public const int G30 = 30;
         public const int G54 = 54;
+        public const int G65 = 65;
         public const int G74 = 74;
         public const int G76 = 76;
         public const int G77 = 77;
+        public const int G78 = 78;
         public const int G90 = 90;
         public const int G91 = 91;
         public const int G98 = 98;

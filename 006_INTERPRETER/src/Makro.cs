@@ -156,8 +156,8 @@ namespace INTERPRETER
                         sr.Close();
 
                         A.MakroAnzahlGeladen++;
-                        // New macros only take slots 1 and up, because the count is raised before
-                        // it is used as the index.
+                        // The count (-1 while none is loaded) is raised before it is used as the
+                        // index, so the first macro takes slot 0.
                         A.MakroNamen[A.MakroAnzahlGeladen] = strmakro.ToUpperInvariant();
                         selMakro = A.MakroAnzahlGeladen;
                     }

@@ -17,7 +17,7 @@ namespace INTERPRETER
         /// </summary>
         /// <param name="RunsAsIndividualMacro">the records are a user macro</param>
         /// <param name="RunsAsBasicMacro">the records are a basic macro (G76, G77, cleaning ...);
-        /// G76 and G77 inside it do not call their macro again</param>
+        /// G76, G77 and G78 inside it do not call their macro again</param>
         /// <param name="DirektEingabe">one directly entered line (NcSatzAusfuehren): no line
         /// display, no M05 stop bookkeeping</param>
         /// <param name="KopieEins">set by the copy runs of HSF while further copies follow; the
@@ -144,6 +144,13 @@ namespace INTERPRETER
                         if (spool) SpoolBeenden(out ErrorCode);
                         if (ErrorCode == 0)
                             Referenzfahrt(locNcDat[locIndex], RunsAsBasicMacro, out ErrorCode);
+                        break;
+
+                    case NC_BEFEHLE.G65:        // G65 Up/Down: the dosing macros; G65 NAME: the macro NAME
+                    case NC_BEFEHLE.G78:        // G78: the user's G78 macro
+                        if (spool) SpoolBeenden(out ErrorCode);
+                        if (ErrorCode == 0)
+                            MakroAufruf(locNcDat[locIndex], RunsAsBasicMacro, out ErrorCode);
                         break;
 
                     case NC_BEFEHLE.G30:        // G30 P<n>: the cleaning macro G30_P<n>.ncm
@@ -481,6 +488,61 @@ namespace INTERPRETER
                 myMoveKosy.WerkStueckFrei(out ErrorCode);
             }
             OnNcDI_ValueChanged(4);
+        }
+
+        /// <summary>
+        /// G78 runs the user's G78 macro when it is active and loaded (inside a basic macro not, as
+        /// G76 and G77); G65 Up and G65 Down, which CamUtil writes for the dosing unit, the Up and
+        /// Down macros; G65 NAME the macro NAME loaded with MakroLaden, with the call's parameters.
+        /// A macro that is not loaded is not run (for the basic macros Makro.CheckBasicMakro has
+        /// warned so when loading them).
+        /// </summary>
+        private void MakroAufruf(NC_DATEN nc, bool RunsAsBasicMacro, out int ErrorCode)
+        {
+            NC_DATEN[] makro = null;
+            int nr = -1;
+            ErrorCode = 0;
+
+            if (nc.Befehl == NC_BEFEHLE.G78)
+            {
+                if (DAT.A.MakroManager.G78active && DAT.A.MakroManager.G78loaded && !RunsAsBasicMacro)
+                    makro = DAT.A.G78MakroNcDaten;
+            }
+            else if (nc.Text == "Up" && DAT.A.MakroManager.G65UpLoaded)
+                makro = DAT.A.G65UpMakroNcDaten;
+            else if (nc.Text == "Down" && DAT.A.MakroManager.G65DownLoaded)
+                makro = DAT.A.G65DownMakroNcDaten;
+            else if (nc.Makro_gel && DAT.A.MakroNamen != null && (nr = Array.IndexOf(DAT.A.MakroNamen, nc.Text.ToUpperInvariant())) >= 0)
+                makro = MakroMitParametern(nc, nr, out ErrorCode);
+
+            if (makro != null && ErrorCode == 0)
+                NcDatenAusfuehren(makro, 0, makro.Length - 1, nr >= 0, nr < 0, false, out ErrorCode);
+        }
+
+        /// <summary>
+        /// The lines of loaded macro nr (as MakroLaden read them) with each [#n] replaced by the
+        /// value the G65 call gives #n, read into records as MakroLaden reads them, so a value
+        /// counts as if it were written in the macro. The call brings its parameters in its A..Z
+        /// slots (AParam = n, A = value, ...); a parameter it does not give stays [#n].
+        /// </summary>
+        private NC_DATEN[] MakroMitParametern(NC_DATEN nc, int nr, out int ErrorCode)
+        {
+            int[] nummern = { nc.AParam, nc.BParam, nc.CParam, nc.DParam, nc.FParam, nc.IParam, nc.JParam, nc.KParam, nc.NParam, nc.OParam,
+                nc.PParam, nc.RParam, nc.SParam, nc.TParam, nc.UParam, nc.VParam, nc.WParam, nc.XParam, nc.YParam, nc.ZParam };
+            double[] werte = { nc.A, nc.B, nc.C, nc.D, nc.F, nc.I, nc.J, nc.K, nc.N, nc.O, nc.P, nc.R, nc.S, nc.T, nc.U, nc.V, nc.W, nc.X, nc.Y, nc.Z };
+            System.Collections.ArrayList zeilen = new System.Collections.ArrayList();
+            NC_DATEN[] makro = new NC_DATEN[1];
+
+            foreach (string zeile in DAT.A.MakroArrayList[nr])
+            {
+                string z = zeile;
+                for (int k = 0; k < nummern.Length; k++)
+                    if (nummern[k] > 0)
+                        z = z.Replace("[#" + nummern[k] + "]", KOSY_UTILS.StringUtils.DoubleInString(werte[k]));
+                zeilen.Add(z);
+            }
+            ErrorCode = new Makro().NcDatenStructAusArrayList(zeilen, ref makro);
+            return makro;
         }
 
         /// <summary>
