@@ -188,6 +188,40 @@ public class MachineTests : IClassFixture<MachineFixture>
         Assert.Equal(new[] { 8000, 6000, 9000 }, new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ });
     }
 
+    // The program start and end macros of the macro settings, loaded as the start loads them
+    // (Makro.CheckBasicMakro, in the edition Program.Main sets), run before and after the
+    // output tab's run; the relays go off after the end macro.
+    [Fact]
+    public void TheProgramStartAndEndMacrosRunBeforeAndAfterTheOutputTabsRun()
+    {
+        var altMakros = A.MakroManager;
+        var altPfade = A.Pfade;
+        int altVersion = A.NCCADVERSION, line = 0, err = 0;
+        string start = Programm("G00 X2 Y3 Z1\n"), ende = Programm("G00 Z7\n"), file = Programm("G90\nG00 X6 Y8\n");
+        try
+        {
+            A.NCCADVERSION = 1;
+            A.Pfade.pfnMAKROS_PROGRAM_START = start;
+            A.Pfade.pfnMAKROS_PROGRAM_END = ende;
+            A.MakroManager.ProgStartActive = A.MakroManager.ProgEndActive = true;
+            new Makro().CheckBasicMakro();
+            A.NC_Daten_Zaehler = frmMaster.myNcEditorFunkt.NC_einlesen(file, ref line, ref err, true);
+            Assert.Equal(0, err);
+            int mark = f.Mark();
+
+            f.Hsf.HandleEingabe(new KeyEventArgs(Keys.A | Keys.Alt));
+
+            Assert.Equal(new[] { "X 5200 Y 5300 Z 9900", "X 5600 Y 5800", "Z 9300", "relays" }, f.Since(mark).Distinct());
+        }
+        finally
+        {
+            A.MakroManager = altMakros;
+            A.Pfade = altPfade;
+            A.NCCADVERSION = altVersion;
+            foreach (string datei in new[] { start, ende, file }) File.Delete(datei);
+        }
+    }
+
     [Fact]
     public void ProbingRunsZDownUntilTheProbeAndReturnsWhereItTouched()
     {

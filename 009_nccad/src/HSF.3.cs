@@ -1275,6 +1275,14 @@ namespace nccad
                                                 & DAT.A.CustomerMode != 2)
                                                     myHDSTRG.BringToFront();
 
+                                                // The program start macro of the macro settings runs
+                                                // before a fresh start that the start question lets
+                                                // go on; its error keeps the program from running.
+                                                if (i == 0 && intA != System.Windows.Forms.DialogResult.Cancel
+                                                && (localKeyEvent.KeyCode == Keys.A & localKeyEvent.Alt | DAT.A.IndexStopHandbed == 0)
+                                                && DAT.A.MakroManager.ProgStartActive && DAT.A.MakroManager.ProgStartLoaded)
+                                                    frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.ProgramStartMakroNcDaten, 0, DAT.A.ProgramStartMakroNcDaten.Length - 1, false, true, false, out i);
+
                                                 // The run starts only when preparation left i at 0
                                                 // and no stop came in meanwhile.
                                                 if (i == 0 & !DAT.A.StopFlag)
@@ -1678,6 +1686,16 @@ namespace nccad
 
                                                 DAT.A.MitZAchse = true;
                                                 DAT.A.StopFlag = false;
+                                                // The program end macro runs after the program has
+                                                // ended without error, with "always" after an error
+                                                // too; not when the start question was cancelled.
+                                                if (intA != System.Windows.Forms.DialogResult.Cancel && (i == 0 || DAT.A.MakroManager.ProgEndAlways)
+                                                && DAT.A.MakroManager.ProgEndActive && DAT.A.MakroManager.ProgEndLoaded)
+                                                {
+                                                    frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.ProgramEndMakroNcDaten, 0, DAT.A.ProgramEndMakroNcDaten.Length - 1, false, true, false, out k);
+                                                    if (i == 0)
+                                                        i = k;
+                                                }
                                                 // ProgAusfNachbereiten runs after every run and may
                                                 // set i. Errors are counted from this point.
                                                 ProgAusfNachbereiten(ref i);
