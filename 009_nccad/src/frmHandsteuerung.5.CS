@@ -519,6 +519,9 @@ namespace nccad
 			{
 				if (DAT.A.MakroManager.ManualCtrlOpenLoaded)
 				{
+					// NothaltError above has set the stop flag (the first activation clears it), which
+					// ends a run before its first record: cleared here, so the macro runs.
+					DAT.A.StopFlag = false;
 					frmMaster.myNcDI.NcDatenAusfuehren(A.ManualOpenMakroNcDaten, 0, (A.ManualOpenMakroNcDaten.Length - 1), false, true, false, out ErrorCode);
 					if (ErrorCode != 0)
 					{
