@@ -109,19 +109,20 @@ public class PrintTests : IDisposable
         }
     }
 
-    // A line 80 mm long under a circle of 40 mm (together 80 x 50 mm) prints at scale 1: portrait
-    // turns the drawing upright, landscape prints it as drawn.
+    // A line of 250 mm under a circle of 40 mm (together 250 x 50 mm) prints at scale 1 as the
+    // print frame shows it: landscape (frame 277 x 190 mm) turns it onto the upright page, the line
+    // whole along the long side; portrait (frame 190 x 277 mm) prints it upright, cut at 190 mm.
     [Fact]
     public void A_drawing_of_two_parts_prints_from_the_preview_as_the_page_setup_turns_it()
     {
         Assert.NotEmpty(PrinterSettings.InstalledPrinters.Cast<string>());
-        Teil(2, i => { A.CAD_Daten[1][i].Gerade.P2.X = 80; });
+        Teil(2, i => { A.CAD_Daten[1][i].Gerade.P1.X = -85; A.CAD_Daten[1][i].Gerade.P2.X = 165; });
         Teil(4, i => { A.CAD_Daten[1][i].KreisBogen.M.X = 40; A.CAD_Daten[1][i].KreisBogen.M.Y = 30; A.CAD_Daten[1][i].KreisBogen.Radius = 20; });
 
         RectangleF quer = Drucken("rbtQuerFormat"), hoch = Drucken("rbtHochformat");
-        Assert.InRange(quer.Width, 78, 82);
-        Assert.InRange(quer.Height, 48, 52);
-        Assert.InRange(hoch.Width, 48, 52);
-        Assert.InRange(hoch.Height, 78, 82);
+        Assert.InRange(quer.Width, 48, 52);
+        Assert.InRange(quer.Height, 248, 252);
+        Assert.InRange(hoch.Width, 188, 192);
+        Assert.InRange(hoch.Height, 48, 52);
     }
 }

@@ -24,14 +24,16 @@ namespace MISC
         /// The choices of the page setup as DAT.A.PrintOption and DAT.A.PrintOrientation hold them:
         /// 0 variable scale and section (the selection fitted to the page), 2 fixed scale with the
         /// selection, 1 fixed scale and section (centred); orientation 0 is landscape, -1 portrait.
+        /// The paper stays upright, so the landscape frame (0) prints turned by 90° onto it
+        /// (PRINT_PORTRAIT) and the portrait frame (-1) as drawn.
         /// </summary>
         public enum PrintSettingsOptions
         {
             PRINTCUT_OBJEKT = 0,
             PRINTCUT_CENTER = 1,
             PRINTCUT_WORKAREA = 2,
-            PRINT_LANDSCAPE = 0,
-            PRINT_PORTRAIT = -1,
+            PRINT_LANDSCAPE = -1,
+            PRINT_PORTRAIT = 0,
         }
 
         const double LaengePfeil = 2.5;
