@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -16,10 +17,11 @@ using Xunit;
 
 // The machine jobs of the program as its windows start them: the manual control (frmHandsteuerung
 // and HSF, joined to frmMaster's OutCOM, Move_Kosy and interpreter as frmMaster joins them), the
-// output tab's start, and a remote job over TCP, against the simulated controller
-// (stubs/controller, -t 0: no motion time), which logs each move as "move ... X from->to" and each
-// relay word as "relays on: ..." (-v). Machine: 0.01 mm per step on X, Y, Z, 400 mm travel; work
-// zero X 50, Y 50 and 100 mm down; the probe and the tool-length sensor switch 120 mm down (-s).
+// output tab's start, the scan assistant's scan and a remote job over TCP, against the simulated
+// controller (stubs/controller, -t 0: no motion time), which logs each move as "move ... X
+// from->to" and each relay word as "relays on: ..." (-v). Machine: 0.01 mm per step on X, Y, Z,
+// 400 mm travel, a rotary table C of 0.05° per step; work zero X 50, Y 50 and 100 mm down; the
+// probe and the tool-length sensor switch 120 mm down (-s).
 public sealed class MachineFixture : IDisposable
 {
     public const int Port = 49, Sensor = 12000;
@@ -43,7 +45,9 @@ public sealed class MachineFixture : IDisposable
         A.AchsFaktorX = A.AchsFaktorY = A.AchsFaktorZ = 0.01;
         A.StepsMaxX = A.StepsMaxY = A.StepsMaxZ = 40000;
         A.PosMaxX = A.PosMaxY = A.PosMaxZ = 400.0;
-        A.BremsFaktor = A.BremsXFaktor = A.BremsYFaktor = A.BremsZFaktor = A.BremsUFaktor = 100;
+        A.AchsFaktorC = 0.05;
+        A.StepsMaxC = 1048575;
+        A.BremsFaktor = A.BremsXFaktor = A.BremsYFaktor = A.BremsZFaktor = A.BremsUFaktor = A.BremsCFaktor = 100;
         A.VG00Max1Achs = A.VG00Max2Achs = A.VG00Max3Achs = A.VG00Max4Achs = 2000;
         A.VG01Max1Achs = A.VG01Max2Achs = A.VG01Max3Achs = A.VG01Max4Achs = 2000;
         A.LowSpeed = 1000;
@@ -51,8 +55,8 @@ public sealed class MachineFixture : IDisposable
         A.MaxFreq = 400000;
         A.DevFlagKommRevised = true;
         // The simulator starts at 0 on every axis; earlier tests leave other positions in A.
-        A.StepsIstX = A.StepsIstY = A.StepsIstZ = 0;
-        A.PosIstX = A.PosIstY = A.PosIstZ = 0;
+        A.StepsIstX = A.StepsIstY = A.StepsIstZ = A.StepsIstC = 0;
+        A.PosIstX = A.PosIstY = A.PosIstZ = A.PosIstC = 0;
         A.CustSet.DevFlag |= 1;                 // the window does not hold the mouse
         // A run starts without the start question and is not offered again.
         A.CustSet.ZeigeStartKontrolle = false;
@@ -91,7 +95,7 @@ public sealed class MachineFixture : IDisposable
         lock (log)
             return log.Skip(mark).Where(l => l.StartsWith("  move ") || l.StartsWith("  relays on:"))
                 .Select(l => l.StartsWith("  move ")
-                    ? string.Join(" ", Regex.Matches(l, @"([XYZ]) -?\d+->(-?\d+)").Cast<Match>().Select(m => m.Groups[1].Value + " " + m.Groups[2].Value))
+                    ? string.Join(" ", Regex.Matches(l, @"([XYZC]) -?\d+->(-?\d+)").Cast<Match>().Select(m => m.Groups[1].Value + " " + m.Groups[2].Value))
                     : "relays" + l.Substring("  relays on:".Length))
                 .ToList();
     }
@@ -244,6 +248,28 @@ public class MachineTests : IClassFixture<MachineFixture>
         // Each move after its backlash compensation (no axis moved).
         Assert.Equal(new[] { "X 6200 Y 7000", "X 5000 Y 8500" }, f.Since(mark).Where(m => m != ""));
         Assert.Equal(new[] { 5000, 8500, 9500 }, new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ });
+    }
+
+    // The scan assistant's automatic scan (issue 37): 4 pictures, the rotary table turned by 90°
+    // before each (Move_Kosy.UCGerade_IF5 with C only: the controller's move 0x43).
+    [Fact]
+    public void TheScanTurnsTheTableByAQuarterBeforeEachOfItsFourPictures()
+    {
+        string ordner = A.Pfade.pS3D_SCANPROJEKTESPEICHERPFAD = Path.Combine(Path.GetTempPath(), "scan" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(ordner);
+        int mark = f.Mark();
+        using (var scan = new frmAssistentRalraTia(false))
+        {
+            const BindingFlags privat = BindingFlags.NonPublic | BindingFlags.Instance;
+            ((Control)typeof(frmAssistentRalraTia).GetField("cmb1_05_Anzahl", privat).GetValue(scan)).Text = "4";
+            ((Control)typeof(frmAssistentRalraTia).GetField("tbx1_05_VorschubScan", privat).GetValue(scan)).Text = "200";
+            typeof(frmAssistentRalraTia).GetMethod("btnScanStart_Click", privat).Invoke(scan, new object[] { null, EventArgs.Empty });
+        }
+
+        Assert.Equal(new[] { "C 1800", "C 3600", "C 5400", "C 7200" }, f.Since(mark));
+        Assert.Equal(7200, A.StepsIstC);
+        Assert.Equal(4, Directory.GetFiles(ordner).Length);
+        Directory.Delete(ordner, true);
     }
 
     // The HMI panel of the touch modes 25536/26002 (issue 31) reads the chosen program through

@@ -390,9 +390,10 @@ static void run_motion(const int32_t *target, int mask, int lead_steps, double f
         report_coords();
 }
 
-/* Lead-axis encoding of the 3- and 4-axis commands: 3 * (lead + base), where a depth-corrected
-   3-axis move uses base 42 instead of 3, plus 0x80 for the slow start/stop timer in the low 8
-   bits (which leaves the code 2, or wrapped 1, above a multiple of 3). */
+/* Lead-axis encoding of the 3-, 4- and 5-axis commands: 3 * (lead + base), base 3, 32 or 33 (C
+   leads as 4), where a depth-corrected 3-axis move uses base 42 instead of 3, plus 0x80 for the
+   slow start/stop timer in the low 8 bits (which leaves the code 2, or wrapped 1, above a
+   multiple of 3). */
 static int lead_of(int code, int base)
 {
     if (code % 3)
@@ -403,12 +404,18 @@ static int lead_of(int code, int base)
     return m - base;
 }
 
-/* 0x21 (X Y Z) and 0x41 (X Y Z U): mode, mask, ramp (3), speed 1, speed 2, timer, direction
-   bits, then the lead axis' steps and the other axes' steps in axis order. */
-static void cmd_move_lead(int four)
+/* 0x21 (X Y Z), 0x41 (X Y Z U) and 0x43 or, on the machining units 7 and 12, 0xBE (X Y Z U C),
+   n axes: mode, mask (C in bit 5), ramp (3), speed 1, speed 2, timer, direction bits (C in bit
+   4), then the lead axis' steps and the other axes' steps in axis order. */
+static int lead_base(int n) { return n == 3 ? 3 : 28 + n; }
+static int move_mask(int mask, int n)
 {
-    int n = four ? 4 : 3;
-    int32_t d[4], target[NAX];
+    return (mask & 15 & ((1 << n) - 1)) | (n == 5 ? (mask & 32) >> 1 : 0);
+}
+
+static void cmd_move_lead(int n)
+{
+    int32_t d[5], target[NAX];
     par_begin();
     int mode = rb(), mask = rb();
     skip(3 + 2 + 2);
@@ -418,16 +425,16 @@ static void cmd_move_lead(int four)
         d[i] = rl();
     wb(0x06);
 
-    int lead = four ? lead_of(mode, 32) : lead_of(mode, 3);
+    int lead = lead_of(mode, lead_base(n));
     if (lead < 0 || lead >= n)
         lead = 0;
-    int order[4], k = 1;
+    int order[5], k = 1;
     order[0] = lead;
     for (int i = 0; i < n; i++)
         if (i != lead)
             order[k++] = i;
     memcpy(target, pos, sizeof pos);
-    mask &= (1 << n) - 1;
+    mask = move_mask(mask, n);
     for (int i = 0; i < n; i++) {
         int a = order[i];
         if (mask & (1 << a))
@@ -671,16 +678,16 @@ static void spool_apply(const int32_t *target, double s)
         spool_error();
 }
 
-static void spool_move_lead(int four)
+static void spool_move_lead(int n)
 {
-    int n = four ? 4 : 3, order[4], k = 1;
-    int32_t d[4];
-    int mode = q_b(), mask = q_b();
+    int order[5], k = 1;
+    int32_t d[5];
+    int mode = q_b(), mask = move_mask(q_b(), n);
     q_l(); q_w(); q_w();
     int timer = q_w(), dir = q_b();
     for (int i = 0; i < n; i++)
         d[i] = q_l();
-    int lead = four ? lead_of(mode, 32) : lead_of(mode, 3);
+    int lead = lead_of(mode, lead_base(n));
     if (lead < 0 || lead >= n)
         lead = 0;
     order[0] = lead;
@@ -730,8 +737,9 @@ static void cmd_spool(void)
             if (c == 0x00)
                 break;
             switch (c) {
-            case 0x21: spool_move_lead(0); break;
-            case 0x41: spool_move_lead(1); break;
+            case 0x21: spool_move_lead(3); break;
+            case 0x41: spool_move_lead(4); break;
+            case 0x43: case 0xBE: spool_move_lead(5); break;
             case 0xF4: spool_move8(); break;
             case 0xD1: q_b(); q_b(); q_l(); q_w(); q_w(); { int t = q_w(); q_b();
                        int32_t a = q_l(), b = q_l(), cc = q_l();
@@ -1006,8 +1014,9 @@ static void dispatch(int c)
     }
 
     case 0xE9: cmd_spool(); break;
-    case 0x21: cmd_move_lead(0); break;
-    case 0x41: cmd_move_lead(1); break;
+    case 0x21: cmd_move_lead(3); break;
+    case 0x41: cmd_move_lead(4); break;
+    case 0x43: case 0xBE: cmd_move_lead(5); break;
     case 0xF4: cmd_move8(); break;
     case 0xD1: cmd_backlash(); break;
     case 0x44: cmd_z_to_switch(); break;
