@@ -141,12 +141,12 @@ public class DrawingPartTests : IDisposable
         }
     }
 
-    // The first click of a rectangle (as of a slot or a point) and of an engraving text goes where
-    // the preview (OPGL_TempObjektZeichnen) reads that point back, "X,Y" from the drawing origin:
-    // the part dialog's first row, the text dialog's first position. Left empty, the clicked parts
-    // were stored at 0,0 (issue 24).
+    // The first click of a rectangle (as of a slot or a point), of an ellipse (its centre) and of
+    // an engraving text goes where the preview (OPGL_TempObjektZeichnen) reads that point back,
+    // "X,Y" from the drawing origin: the part dialog's first row, the text dialog's first
+    // position. Left empty, the clicked parts were stored at 0,0 (issues 24, 36).
     [Fact]
-    public void The_first_click_of_a_rectangle_or_a_text_goes_where_the_preview_reads_it()
+    public void The_first_click_of_a_rectangle_an_ellipse_or_a_text_goes_where_the_preview_reads_it()
     {
         A.File_Data[Datei].Betriebsmode = 1;
         A.CAD_Daten[Datei][0].Typ = 3;   // as the tool's button sets it
@@ -164,15 +164,18 @@ public class DrawingPartTests : IDisposable
             frmMaster.ZeichBezugX = 1;
             frmMaster.MouseData.Pos_X = 11;
             frmMaster.MouseData.Pos_Y = 22;
-            foreach (ToolStripButton werkzeug in new[] { master.btnCADRechteck2P, master.btnCADGravurtext })
+            foreach (ToolStripButton werkzeug in new[] { master.btnCADRechteck2P, master.btnCADEllipse, master.btnCADGravurtext })
             {
                 master.btnCADRechteck2P.Checked = werkzeug == master.btnCADRechteck2P;
+                master.btnCADEllipse.Checked = werkzeug == master.btnCADEllipse;
                 master.btnCADGravurtext.Checked = werkzeug == master.btnCADGravurtext;
                 frmMaster.CADValTemp = new ARBEITSWERTE_CAD();
+                frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text = "X,Y";   // as the tool's button sets it
                 klick.Invoke(master, null);
-                Assert.True(frmMaster.CADValTemp.P1Ready);
+                Assert.True(frmMaster.CADValTemp.P1Ready || frmMaster.CADValTemp.MReady);
+                if (werkzeug != master.btnCADGravurtext)
+                    Assert.Equal("10.000,22.000", frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text);
             }
-            Assert.Equal("10.000,22.000", frmMaster.DialogZeichnungsteil.txtObjekteditor1.Text);
             Assert.Equal("10.000,22.000", frmMaster.GravurDialog.txtPosition1.Text);
         }
         finally

@@ -285,15 +285,15 @@ namespace nccad
         }
 
         /// <summary>
-        /// The preview (OPGL_TempObjektZeichnen) reads the first point of a circle (its centre), a
-        /// rectangle, a slot, a point or an engraving text back from the dialog row where it is
-        /// typed (MouseMove fills only the rows of the later points), so the click puts it there,
-        /// as "X,Y" from the drawing origin.
+        /// The preview (OPGL_TempObjektZeichnen) reads the first point of a circle or an ellipse
+        /// (its centre), a rectangle, a slot, a point or an engraving text back from the dialog row
+        /// where it is typed (MouseMove fills only the rows of the later points), so the click puts
+        /// it there, as "X,Y" from the drawing origin.
         /// </summary>
         private void ErstenPunktEintragen(STRUDAT.Strukturen.PUNKT P)
         {
             string XY = string.Format(CultureInfo.InvariantCulture, "{0:F3},{1:F3}", P.X - ZeichBezugX, P.Y - ZeichBezugY);
-            if (btnCADKreis.Checked || btnCADRechteck2P.Checked || btnCADLangloch.Checked || btnCADPunkt.Checked)
+            if (btnCADKreis.Checked || btnCADEllipse.Checked || btnCADRechteck2P.Checked || btnCADLangloch.Checked || btnCADPunkt.Checked)
                 DialogZeichnungsteil.txtObjekteditor1.Text = XY;
             else if (btnCADGravurtext.Checked)
                 GravurDialog.txtPosition1.Text = XY;
