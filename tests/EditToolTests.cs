@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -228,5 +229,56 @@ public class EditToolTests : IDisposable
         Assert.Equal(10.0, G(2).P1.X, 6);
         Assert.Equal(5.0, G(2).P1.Y, 6);
         Assert.Equal(30.0, G(2).P2.X, 6);
+    }
+
+    // Two inserted symbols (two lines and their prototype each, after a line of the drawing)
+    // marked and saved as one symbol (issue 36): the file holds their four lines and one
+    // prototype naming them by their places in the file, as inserting reads them; the save
+    // dissolves the two prototypes, and the list it leaves is shorter than the marked set.
+    [Fact]
+    public void Marked_symbols_are_saved_as_one_symbol_of_their_parts()
+    {
+        Linie(0, 30, 5, 30);
+        for (int s = 0; s < 2; s++)
+        {
+            int a = Linie(s * 20, 0, s * 20 + 10, 0), b = Linie(s * 20, 0, s * 20, 10), p = ++A.File_Data[Datei].CAD_Daten_Count;
+            A.CAD_Daten[Datei][a].IstSymbol = A.CAD_Daten[Datei][b].IstSymbol = true;
+            A.CAD_Daten[Datei][p].Typ = 31;
+            A.CAD_Daten[Datei][p].EbeneNr = 1;
+            A.CAD_Daten[Datei][p].Symbol.SymbolArray.S = new[] { a, b };
+            A.CAD_Daten[Datei][p].Symbol.LastIndex = 1;
+        }
+        string datei = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "issue36.sy8");
+        master.SaveFileDialog = new SaveFileDialog();
+        System.IO.File.Delete(datei);
+        var zeit = new Timer { Interval = 100 };
+        zeit.Tick += (o, e) =>   // the file name typed into the save dialog, then its Save button
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f.Modal)
+                {
+                    zeit.Stop();
+                    f.Controls.OfType<ComboBox>().First(c => c.Text == "noname").Text = datei;
+                    ((Button)f.AcceptButton).PerformClick();
+                    break;
+                }
+        };
+        Werkzeug("btnCADSymbolSpeichern");
+        frmMaster.Marked_Objects_Count = 6;   // as the box marks them: the parts, then their prototype
+        for (int i = 1; i <= 6; i++) A.Marked_Objects[i] = i + 1;
+        frmMaster.CADValTemp.MarkiertReady = true;
+
+        zeit.Start();
+        Klick(0, 0);
+        zeit.Dispose();
+
+        int anzahl = 0;
+        var teile = new CAD_DATEN[1];
+        var groesse = new SKALIEREN_SYMBOL_GROESSE();
+        Assert.True(MISC.FileImportExport.LoadSymbol(datei, ref anzahl, ref teile, ref groesse, 1));
+        Assert.Equal(5, anzahl);
+        Assert.Equal(4, Array.FindAll(teile, t => t.Typ == 2).Length);
+        Assert.Equal(new[] { 1, 2, 3, 4 }, teile[5].Symbol.SymbolArray.S);
+        System.IO.File.Delete(datei);
     }
 }

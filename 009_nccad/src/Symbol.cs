@@ -1163,6 +1163,11 @@ namespace nccad
                     // saved symbol file contains its prototypes too.
                     Array.Resize<STRUDAT.Strukturen.CAD_DATEN>(ref frmMaster.CAD_Daten_Temp, frmMaster.Marked_Objects_Count + i + 1);
                     frmMaster.CAD_Daten_Temp[frmMaster.Marked_Objects_Count + i] = DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count];
+                    // There it names its parts by their places in the list, 1 to n (the drawing's
+                    // numbers mean nothing in the file), as inserting the symbol reads them.
+                    frmMaster.CAD_Daten_Temp[frmMaster.Marked_Objects_Count + i].Symbol.SymbolArray.S = new int[SymbolArray.Length];
+                    for (int k = 0; k < SymbolArray.Length; k++)
+                        frmMaster.CAD_Daten_Temp[frmMaster.Marked_Objects_Count + i].Symbol.SymbolArray[k] = k + 1;
 
                 }
             }

@@ -440,7 +440,12 @@ namespace nccad
             else if (btnCADStauchenStrecken.Checked)
                 Bearbeiten.CAD_Objekt_SkalierenStreckenStauchen(CADValTemp.P1.X, CADValTemp.P1.Y, this);
             else if (btnCADSymbolSpeichern.Checked)
+            {
                 Symbol.SymbolSpeichern(CADValTemp.P1, this);
+                // The save leaves the symbol file's parts and prototypes in the list, fewer than
+                // were marked where it dissolved marked symbols; CADArbeitswerteDelete clears them.
+                ObjektNrTemp = CAD_Daten_Temp.Length - 1;
+            }
             // The parts changed in place show unmarked again, as those written back do.
             if (btnCADStauchenStrecken.Checked || btnCADSymbolSpeichern.Checked)
                 SelektierteObjekte_zuruecksetzen();
