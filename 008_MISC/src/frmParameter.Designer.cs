@@ -216,6 +216,7 @@ namespace MISC
                 }
             }
             this.pnlWarnung.BringToFront();
+            this.btnAbbrechen.DialogResult = DialogResult.Cancel;
             this.btnLoadConfigFile.Click += this.btnLoadConfigFile_Click;
             this.btnNext.Click += this.btnNext_Click;
             this.btnOK.Click += this.btnOK_Click;
