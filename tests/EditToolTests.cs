@@ -251,17 +251,28 @@ public class EditToolTests : IDisposable
         string datei = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "issue36.sy8");
         master.SaveFileDialog = new SaveFileDialog();
         System.IO.File.Delete(datei);
+        string altOrdner = A.Pfade.pSYMBOLEpfad;
+        A.Pfade.pSYMBOLEpfad = System.IO.Path.GetTempPath();   // the dialog's folder (else Mono's last one, which may be gone)
+        string meldung = null;
         var zeit = new Timer { Interval = 100 };
-        zeit.Tick += (o, e) =>   // the file name typed into the save dialog, then its Save button
-        {
-            foreach (Form f in Application.OpenForms)
-                if (f.Modal)
+        zeit.Tick += (o, e) =>   // the file name typed into the save dialog, then its Save button; a message
+        {                        // it gives is kept and closed, and then the dialog too
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+            {
+                ComboBox name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.Text == "noname");
+                if (name != null && meldung == null)
                 {
-                    zeit.Stop();
-                    f.Controls.OfType<ComboBox>().First(c => c.Text == "noname").Text = datei;
-                    ((Button)f.AcceptButton).PerformClick();
-                    break;
+                    name.Text = datei;
+                    f.BeginInvoke((Action)((Button)f.AcceptButton).PerformClick);
                 }
+                else if (f.GetType().Name == "MessageBoxForm")
+                {
+                    meldung = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                    f.Close();
+                }
+                else if (meldung != null)
+                    f.Close();
+            }
         };
         Werkzeug("btnCADSymbolSpeichern");
         frmMaster.Marked_Objects_Count = 6;   // as the box marks them: the parts, then their prototype
@@ -271,6 +282,8 @@ public class EditToolTests : IDisposable
         zeit.Start();
         Klick(0, 0);
         zeit.Dispose();
+        A.Pfade.pSYMBOLEpfad = altOrdner;
+        Assert.Null(meldung);
 
         int anzahl = 0;
         var teile = new CAD_DATEN[1];
