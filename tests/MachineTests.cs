@@ -295,7 +295,11 @@ public class MachineTests : IClassFixture<MachineFixture>
         using (var scan = new frmAssistentRalraTia(false))
         {
             const BindingFlags privat = BindingFlags.NonPublic | BindingFlags.Instance;
-            ((Control)typeof(frmAssistentRalraTia).GetField("cmb1_05_Anzahl", privat).GetValue(scan)).Text = "4";
+            var anzahl = (Control)typeof(frmAssistentRalraTia).GetField("cmb1_05_Anzahl", privat).GetValue(scan);
+            anzahl.Text = "4";
+            var buchstabe = new KeyEventArgs(Keys.A);           // a letter key is refused (issue 42)
+            typeof(Control).GetMethod("OnKeyDown", privat).Invoke(anzahl, new object[] { buchstabe });
+            Assert.True(buchstabe.SuppressKeyPress);
             ((Control)typeof(frmAssistentRalraTia).GetField("tbx1_05_VorschubScan", privat).GetValue(scan)).Text = "200";
             typeof(frmAssistentRalraTia).GetMethod("btnScanStart_Click", privat).Invoke(scan, new object[] { null, EventArgs.Empty });
         }

@@ -1119,6 +1119,7 @@ namespace nccad
             this.tbx1_06_Differenzwert.Size = new System.Drawing.Size(49, 20);
             this.tbx1_06_Differenzwert.TabIndex = 42;
             this.tbx1_06_Differenzwert.Text = "40";
+            this.tbx1_06_Differenzwert.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbx1_06_Differenzwert_KeyDown);
             //  
             // lbl1_06_Differenzwert 
             //  
@@ -1136,6 +1137,7 @@ namespace nccad
             this.tbx1_06_Schwellwert.Size = new System.Drawing.Size(49, 20);
             this.tbx1_06_Schwellwert.TabIndex = 40;
             this.tbx1_06_Schwellwert.Text = "200";
+            this.tbx1_06_Schwellwert.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbx1_06_Schwellwert_KeyDown);
             //  
             // lbl1_06_Schwellwert 
             //  
