@@ -7,8 +7,9 @@ using System.Xml.Linq;
 using MISC;
 using Xunit;
 
-// The start's settings: the command-line language, the machine file the unit dialogs save, the
-// machine templates the setup and the first start use, and the 3D printing of the extruder machine.
+// The start's settings: the command-line language, the machine file the unit dialogs and the
+// parameter dialog save, the machine templates the setup and the first start use, and the 3D
+// printing of the extruder machine.
 public class SettingsTests : IDisposable
 {
     readonly string dir = Path.Combine(Path.GetTempPath(), "SettingsTests-" + Guid.NewGuid().ToString("N"));
@@ -89,6 +90,44 @@ public class SettingsTests : IDisposable
             foreach (string s in new[] { "MACHININGUNITS", "TABLESIZE", "ZEROPOINTS", "RELAYS", "MISCELLANEOUS", "CADSettings", "HANDWHEELS", "Workpiece", "Printing", "PAPER" })
                 Assert.Contains(s, sektionen);
         }
+    }
+
+    [Fact]
+    public void The_parameter_dialog_saves_the_V_axis_emergency_ramp_the_machine_file_gave()
+    {
+        // A machine file whose V axis has the emergency ramp 3.
+        string datei = Path.Combine(dir, "Fraesmaschine.ini");
+        Func<XDocument, XElement> rampe = d => d.Root.Element("V-AXIS").Element("ServoMotor").Element("EmergencyRamp");
+        string altDatei = DAT.A.IniPathFileName;
+        try
+        {
+            var fenster = FensterSchliessend(() =>
+            {
+                DAT.ITEMS.InitItems();   // the start values, set by Program.Main before any window opens
+                int fehler = 0;
+                INI_FILE_HANDLING.IFH.SetInitParams();
+                FileImportExport.SavePrivateIniXMLFile(datei, DAT.A.SaveSections.COMPLETE, ref fehler);
+                var xml = XDocument.Load(datei);
+                rampe(xml).SetAttributeValue("Value", 3);
+                xml.Save(datei);
+
+                // Loaded as the start loads it, into a program whose working value is still its start value.
+                DAT.A.ServoRampeNothaltVAxis = 0;
+                FileImportExport.LadenParameterMitPfad(datei, ref fehler);
+                DAT.A.IniPathFileName = datei;
+                // The parameter dialog, filled as the menu fills it, saved with its Save button.
+                using (var dlg = new frmParameter(null))
+                {
+                    dlg.InitFormKosyPara();
+                    foreach (string handler in new[] { "frmParameter_Load", "btnSpeichern_Click" })
+                        typeof(frmParameter).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
+                }
+            });
+            Assert.Empty(fenster);
+        }
+        finally { DAT.A.IniPathFileName = altDatei; }
+
+        Assert.Equal("3", rampe(XDocument.Load(datei)).Attribute("Value").Value);
     }
 
     [Fact]

@@ -591,6 +591,7 @@ namespace MISC
             DAT.A.NoVEndSwitch = DAT.A.InitNoVEndSwitch;
             DAT.A.VRampe = DAT.A.InitVRampe;
             DAT.A.VRampeStart = DAT.A.InitVRampeStart;
+            DAT.A.ServoRampeNothaltVAxis = DAT.A.InitServoRampeNothaltVAxis;
 
             DAT.A.VGDrehenMaxV = DAT.A.InitVGDrehenMaxV;
             DAT.A.VGDrehenMaxServoV = DAT.A.InitVGDrehenMaxServoV;
