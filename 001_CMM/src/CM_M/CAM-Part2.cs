@@ -615,8 +615,8 @@ namespace CM_M
             if (Tech.AnAbfahren)
             {
               // The midpoint variant reads BeforeWC[0] and BeforeWC[1], so it needs at least two
-              // elements; with fewer it falls into the index check and throws.
-              if ((BeforeWC[0].Typ == 0) && (BeforeWC[1].Typ == 1))
+              // elements; with fewer the start contour index is used instead.
+              if ((BeforeWC.Length >= 2) && (BeforeWC[0].Typ == 0) && (BeforeWC[1].Typ == 1))
               {
                 ausgabepfad = KOSY_UTILS.StringUtils.DoubleInString((BeforeWC[0].X1 + BeforeWC[1].X1) / 2);
                 ausgabepfad = ausgabepfad.Trim();
@@ -625,14 +625,14 @@ namespace CM_M
                 para += "Startpunkt," + ausgabepfad + ",";
                 ausgabepfad = KOSY_UTILS.StringUtils.DoubleInString((BeforeWC[0].Y1 + BeforeWC[1].Y1) / 2);
                 ausgabepfad = ausgabepfad.Trim();
-                para += ausgabepfad;
+                para += ausgabepfad + ";";
 
                 ausgabepfad = KOSY_UTILS.StringUtils.DoubleInString((BeforeWC[0].X1 + BeforeWC[1].X1) / 2);
                 ausgabepfad = ausgabepfad.Trim();
                 para += "Endpunkt," + ausgabepfad + ",";
                 ausgabepfad = KOSY_UTILS.StringUtils.DoubleInString((BeforeWC[0].Y1 + BeforeWC[1].Y1) / 2);
                 ausgabepfad = ausgabepfad.Trim();
-                para += ausgabepfad;
+                para += ausgabepfad + ";";
               }
               else
               {
