@@ -639,8 +639,8 @@ namespace CM_M
 						{
 							num = 0.0;
 							pUNKT18.X = pUNKT19.X;
-							pUNKT18.Z = pUNKT19.Z;
-							pUNKT18.Y = 0.0 - Tech.SichAbstand;
+							pUNKT18.Y = pUNKT19.Y;
+							pUNKT18.Z = 0.0 - Tech.SichAbstand;
 							CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, false, Tech, false);
 							pUNKT19 = pUNKT18;
 							MindermengendosierungAktivieren(writer);
