@@ -238,7 +238,8 @@ namespace CM_M
             PUNKT p1 = new PUNKT();
             PUNKT p2 = new PUNKT(); //Muss so gemacht werden, sonst hat man Compilerfehler --> keine Zuweisung... :-/
 
-            // A glyph with no contours or no points writes nothing and leaves TempList as it was.
+            // A glyph with no contours or no points writes nothing and leaves TempList empty.
+            Array.Resize(ref TempList, 0);
             if (NumContours > 0 & NumPoints > 0)
             {
                 TTKonturType[] Contour = new TTKonturType[NumContours];
@@ -449,7 +450,7 @@ namespace CM_M
                         // Only the first pass writes the start point, the stop/zero point block
                         // and turns on minimum-quantity lubrication. Later passes move from p2,
                         // the end point left by the previous pass.
-                        if (zz == (T.Startwert - T.Zustellung))
+                        if (zz == Math.Max((T.Startwert - T.Tiefe), (T.Startwert - T.Zustellung)))
                         {
                             CamUtil.StartpunktInDatei(p1.X, p1.Y, T.Achsentausch, writer);
                             StopHandbedFraesen_Teilapparat_Nullpunkt(p1.X, p1.Y, _z_hoch, T, writer);
@@ -914,8 +915,9 @@ namespace CM_M
                                     halbeBreite = textLaenge / 2;
                                     dummyWinkel = Math.Atan(halbeBreite / reallybaseline);
                                     win = dummyWinkel * 180 / Math.PI;
-                                    xyWinkel = TrigonometrieGeometrie.AddWinkelDeg(xyWinkel, -(newalpha + win));
+                                    xyWinkel = TrigonometrieGeometrie.AddWinkelDeg(xyWinkel, newalpha + win);
                                     newalpha = win;
+                                    continue;
                                 }
                                 else if (ret >= 32)
                                 {
@@ -945,8 +947,12 @@ namespace CM_M
                                     xyWinkel = TrigonometrieGeometrie.AddWinkelDeg(xyWinkel, newalpha + win);
                                     newalpha = win;
                                 }
-                                // The milling step runs for every return value of 0 or more, tabs
-                                // too, and each time uses the last xoff/yoff and glyph data.
+                                else
+                                {
+                                    continue;
+                                }
+                                // The milling step runs only for printable characters and uses
+                                // the xoff/yoff and glyph data set just above.
                                 if ((T.BearbeitungsTyp == 6 | T.BearbeitungsTyp == 5) && draw == false)
                                 {
                                     RtfMillCharFilled(xoff, yoff, vsin, vc, ref temp, T, writer, ZAusspannposition, ref ErrorCode);
