@@ -624,8 +624,8 @@ namespace CM_M
         }
 
         /// <summary>
-        /// Lathe form of the manual stop. The spindle is not restarted here; only relays, DIN
-        /// checks and lubrication are written again. The once-per-group/level flag works as in the
+        /// Lathe form of the manual stop. The spindle, relays, DIN checks and lubrication are
+        /// written again. The once-per-group/level flag works as in the
         /// milling form.
         /// </summary>
         private static void StopHandbedDrehen(double X, double Z, TECHNOLOGIE Tech, StreamWriter writer)
@@ -648,6 +648,7 @@ namespace CM_M
                     DAT.A.DosierRelais = 0xFF;
                     DAT.A.MainSpindleLastRPM = 0;
 
+                    SpindelChangeStart(Tech, true, writer);
                     RelaisStatusAendern(Tech.RelaisVor, writer);
                     DinAbfrageGenerieren(Tech.DINvorherOffen, true, writer);
                     DinAbfrageGenerieren(Tech.DINvorherGeschl, false, writer);
