@@ -799,7 +799,7 @@ namespace CM_M
 
                     // The first layer of each pass writes the start point, the manual stop and the
                     // coolant start; later layers only move back to the start point.
-                    if (Tiefe == Tech.Startwert - Tech.Zustellung)
+                    if (Tiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                     {
                         CamUtil.StartpunktInDatei(Start.X, Start.Y, Tech.Achsentausch, writer);
                         StopHandbedFraesen_Teilapparat_Nullpunkt(Start.X, Start.Y, SicherAbstand, Tech, writer);
