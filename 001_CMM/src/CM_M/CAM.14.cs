@@ -328,7 +328,7 @@ namespace CM_M
 
                     do
                     {
-                        dXAbstandAussen = Math.Min(dZTiefenAbstandAussen, dXAbstandAussen + schlichtH);
+                        dXAbstandAussen = schlichtH > 0 ? Math.Min(dZTiefenAbstandAussen, dXAbstandAussen + schlichtH) : dZTiefenAbstandAussen;
 
                         ArrPos.X = XZ;
                         ArrPos.Y = YZ;
@@ -536,7 +536,7 @@ namespace CM_M
                     {
                         // The external passes shrink inward from the major radius by schlichtH,
                         // clamped at the core tool-centre radius.
-                        dXAbstandAussen = Math.Max(dZTiefenAbstandAussen, dXAbstandAussen - schlichtH);
+                        dXAbstandAussen = schlichtH > 0 ? Math.Max(dZTiefenAbstandAussen, dXAbstandAussen - schlichtH) : dZTiefenAbstandAussen;
 
                         ArrPos.X = XStart;
                         ArrPos.Y = YZ;
@@ -733,8 +733,8 @@ namespace CM_M
                     MAGL.TrigonometrieGeometrie.CCalcApproximation(polygon, Punkt, ref i);
                 }
 
-                // The array is sized to i + 1 entries, one more than the count returned by the
-                // interpolation or approximation routine.
+                // The interpolation or approximation routine returns the index of the last point
+                // it wrote, so the array is sized to i + 1 points.
                 Array.Resize(ref Punkt, i + 1);
             }
 
@@ -935,7 +935,7 @@ namespace CM_M
                             volleTiefe = Math.Max(Tech.Startwert - Tech.Tiefe, volleTiefe - Tech.Zustellung);
 
                             //------------------   1. Zeile
-                            if (volleTiefe == Tech.Startwert - Tech.Zustellung)
+                            if (volleTiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                             {
                                 CamUtil.StartpunktInDatei(startPos.X, startPos.Y, Tech.Achsentausch, writer);
 
@@ -1053,7 +1053,7 @@ namespace CM_M
                         volleTiefe = Math.Max(Tech.Startwert - Tech.Tiefe, volleTiefe - Tech.Zustellung);
 
                         //------------------   1. Zeile
-                        if (volleTiefe == Tech.Startwert - Tech.Zustellung)
+                        if (volleTiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                         {
                             CamUtil.StartpunktInDatei(Punkt[0].X, Punkt[0].Y, Tech.Achsentausch, writer);
                             //------------------ Stop beim Handbedienen
