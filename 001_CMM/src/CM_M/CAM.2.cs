@@ -625,6 +625,7 @@ namespace CM_M
 
 
                     ZEilgang(dblRueckVersatz, ZAusspannposition, false, Tech.Achsentausch, writer);
+                    ZAkkuStartWert = ZAnfahrLevel;
 
                     do
                     {
