@@ -507,7 +507,7 @@ namespace CM_M
 
                         }
 
-                    } while (!(System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(dbAktZ)) <= DAT.A.LimitCAM));//solange Tiefe nicht vollständig erreicht haben
+                    } while (!(System.Math.Abs((Tech.Startwert - Tech.Tiefe) - dbAktZ) <= DAT.A.LimitCAM));//solange Tiefe nicht vollständig erreicht haben
 
 
 
@@ -753,13 +753,13 @@ namespace CM_M
                             tST_Punkt1 = Winkelpunkt_Lauf;
                             // Before another depth pass the tool returns to the center start
                             // point. After the final depth it stays on the contour.
-                            if (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(dbAktZ)) > DAT.A.LimitCAM)
+                            if (System.Math.Abs((Tech.Startwert - Tech.Tiefe) - dbAktZ) > DAT.A.LimitCAM)
                             {
                                 Winkelpunkt_Lauf = GeradeGedreht(db_x_Winkelpunkt_Lauf, db_y_Winkelpunkt_Lauf, db_WinkelRad, tST_Mittelpunkt);
                                 SchreibenInDatei(Winkelpunkt_Lauf, tST_Punkt1, writer, true, Tech, false);
                                 tST_Punkt1 = Winkelpunkt_Lauf;
                             }
-                        } while (!(System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(dbAktZ)) <= DAT.A.LimitCAM));
+                        } while (!(System.Math.Abs((Tech.Startwert - Tech.Tiefe) - dbAktZ) <= DAT.A.LimitCAM));
 
                         TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
@@ -972,7 +972,7 @@ namespace CM_M
                             Winkelpunkt_Lauf = GeradeGedreht(db_x_Winkelpunkt_Lauf, db_y_Winkelpunkt_Lauf, db_WinkelRad, tST_Mittelpunkt);
                             SchreibenInDatei(Winkelpunkt_Lauf, tST_Punkt1, writer, true, Tech, false);
                             tST_Punkt1 = Winkelpunkt_Lauf;
-                        } while (!(System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(dbAktZ)) <= DAT.A.LimitCAM));
+                        } while (!(System.Math.Abs((Tech.Startwert - Tech.Tiefe) - dbAktZ) <= DAT.A.LimitCAM));
 
                         // Finishing uses the full size and depth again, with finishing feed and
                         // the extra flag on the moves.
@@ -1140,7 +1140,7 @@ namespace CM_M
                             SchreibenInDatei(Winkelpunkt_Lauf, tST_Punkt1, writer, true, Tech, false, true);
 
                             tST_Punkt1 = Winkelpunkt_Lauf;
-                        } while (!(System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(dbAktZ)) <= DAT.A.LimitCAM));
+                        } while (!(System.Math.Abs((Tech.Startwert - Tech.Tiefe) - dbAktZ) <= DAT.A.LimitCAM));
 
                         if (DAT.A.EwigUpdate) writer.WriteLine(";Ende Schlichten Rechteck, Sackloch");//Ende schlichten
                         TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
