@@ -42,9 +42,9 @@ namespace CM_M
             CRueckZug = default(PUNKT);
             Pr7 = default(PUNKT);
 
-            // A zero or negative feed would produce motion lines the machine cannot run, so the
-            // method stops before any line is written.
-            if (Tech.Vorschub <= 0 || Tech.VorschubZ <= 0)
+            // A zero or negative feed, or a missing depth step with a positive depth, would produce
+            // motion lines the machine cannot run, so the method stops before any line is written.
+            if (Tech.Vorschub <= 0 || Tech.VorschubZ <= 0 || (Tech.Zustellung <= 0 && Tech.Tiefe > 0))
             {
                 ErrorCode = 352;
                 return;
@@ -345,6 +345,7 @@ namespace CM_M
             {
                 PUNKT TPunkt;
 
+                if (Tech.Werkzeugdurchmesser <= 0) { ErrorCode = 165; return; }
                 // A pocket smaller than the tool is rejected with its own error code.
                 if (TKreis.Radius < RR) { ErrorCode = 130; return; }
                 System.Math.Max(Tech.SichAbstand / 10, MinRueckZug);
