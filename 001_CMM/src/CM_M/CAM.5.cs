@@ -73,6 +73,7 @@ namespace CM_M
             {
                 gesAnzU++;
                 Tech.GesamtAnzahlU = Tech.GesamtAnzahlU + 1;
+                Tech1.GesamtAnzahlU = Tech.GesamtAnzahlU;
             }
 
             if (Tech.BearbeitungsTyp == 1)
@@ -394,6 +395,12 @@ namespace CM_M
             }
             else if (Tech.BearbeitungsTyp == 2)
             {
+                if (Tech.Werkzeugdurchmesser <= 0)
+                {
+                    ErrorCode = 165;
+                    return;
+                }
+
                 // A pocket smaller than the tool radius cannot be cleared, so error 78 is
                 // reported.
                 if (Kreis.Radius < Durchmesser)
@@ -922,6 +929,8 @@ namespace CM_M
                     }
                     else /* Fraeser in Mitte */
                     {
+                        Tech.Tiefe = Tech1.Tiefe;
+                        SpindelChangeStart(Tech, true, writer);
                         do
                         {
                             ii = Tech.Startwert;
