@@ -237,12 +237,13 @@ namespace CM_M
 							// Tiefe. With Startwert 0, Zustellung 2 and Tiefe 5 the passes are at
 							// -2, -4 and -5.
 							dp_TeilUmgang = Math.Max(Tech.Startwert - Tech.Tiefe, dp_TeilUmgang - Tech.Zustellung);
-							// Only the first infeed lands exactly on Startwert - Zustellung, so
-							// the approach, stop and dosing activation are written once per round.
+							// Only the first infeed lands exactly on the larger of Startwert -
+							// Zustellung and Startwert - Tiefe, so the approach, stop and dosing
+							// activation are written once per round.
 							// Later passes only travel from the last path point back to the start.
 							// When Tiefe is smaller than Zustellung, the first pass is clamped to
-							// the final depth and this branch is never taken.
-							if (dp_TeilUmgang == Tech.Startwert - Tech.Zustellung)
+							// the final depth and still takes this branch.
+							if (dp_TeilUmgang == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
 							{
 								CamUtil.StartpunktInDatei(TempP.X, TempP.Y, Tech.Achsentausch, writer);
 								StopHandbedFraesen_Teilapparat_Nullpunkt(TempP.X, TempP.Y, dp_AbsolutZWert, Tech, writer);
@@ -325,7 +326,7 @@ namespace CM_M
 					do
 					{
 						dp_TeilUmgang = Math.Max(Tech.Startwert - Tech.Tiefe, dp_TeilUmgang - Tech.Zustellung);
-						if (dp_TeilUmgang == Tech.Startwert - Tech.Zustellung)
+						if (dp_TeilUmgang == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
 						{
 							CamUtil.StartpunktInDatei(lPolygone5.Points[0].X, lPolygone5.Points[0].Y, Tech.Achsentausch, writer);
 							StopHandbedFraesen_Teilapparat_Nullpunkt(lPolygone5.Points[0].X, lPolygone5.Points[0].Y, dp_AbsolutZWert, Tech, writer);
@@ -989,10 +990,9 @@ namespace CM_M
 						}
 						dp_TeilUmgang = Math.Max((Tech.Startwert - Tech.Tiefe), (dp_TeilUmgang - dpZustellung));
 
-						// The approach is only written when the first step equals the full
-						// Zustellung. Because of the clamp, a Tiefe smaller than Zustellung skips
-						// it.
-						if (dp_TeilUmgang == Tech.Startwert - Tech.Zustellung)
+						// The approach is only written on the first step: the full Zustellung, or
+						// the final depth when Tiefe is smaller.
+						if (dp_TeilUmgang == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
 						{
 							CamUtil.StartpunktInDatei(newP1.X, newP1.Y, Tech.Achsentausch, writer);
 							StopHandbedFraesen_Teilapparat_Nullpunkt(newP1.X, newP1.Y, dp_AbsolutZWert, Tech, writer);
