@@ -109,6 +109,8 @@ namespace CM_M {
 				ZNullpunktVersch(ref EilgangZ, Tech.ZNullpunktVersch, writer);
 
 				for (int i = 0; i <= PL.LastIndex; i++) {
+					KonturAnz = Tech.GesamtAnzahlU;
+					WinkelU = 0;
 					#region U-Achsenschleife
 
 					// Each point is machined once per U-axis pass. WinkelU advances by
@@ -123,9 +125,8 @@ namespace CM_M {
 								UAchseInWinkelstellung(Tech.StartwinkelU + WinkelU, Tech.VorschubZ, writer);
 							}
 						}
-						// Because KonturAnz is shared and not reset per point, the do-while runs
-						// all passes only for the first point. Every later point takes exactly one
-						// pass.
+						// KonturAnz and WinkelU are reset per point, so every point runs all
+						// passes.
 						KonturAnz -= 1;
 
 						ZZustellung = Tech.Startwert;
@@ -169,10 +170,11 @@ namespace CM_M {
 							ZZustellung = Math.Max(Tech.Startwert - Tech.Tiefe,
 											   ZZustellung - NeueZustellung);
 
-							// This equality holds only on the first infeed, and only when that
-							// step is a full Zustellung not cut short by the depth clamp. Only
+							// This equality holds only on the first infeed, whose step is a full
+							// Zustellung clamped to the final depth. Only
 							// then is the start position approached and lubrication switched on.
-							if (ZZustellung == Tech.Startwert - Tech.Zustellung) {
+							if (ZZustellung == Math.Max(Tech.Startwert - Tech.Tiefe,
+											   Tech.Startwert - Tech.Zustellung)) {
 								// Anfahren Start-Position
 								// sichere Z-Achse verfahren
 								CamUtil.StartpunktInDatei(PL.Points[i].X, PL.Points[i].Y,
@@ -451,7 +453,7 @@ namespace CM_M {
 					// Only the first infeed approaches the start point. Later infeeds move from
 					// next_cpoint, where the previous run along the path ended, back to
 					// last_cpoint.
-					if (ZZustellung == Tech.Startwert - Tech.Zustellung) {
+					if (ZZustellung == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung)) {
 						// Anfahren Start-Position
 						// sichere Z-Achse verfahren
 						CamUtil.StartpunktInDatei(last_cpoint.X, last_cpoint.Y,
