@@ -324,7 +324,7 @@ namespace CM_M
 
                         // Only the first depth step writes the start point and the stop. Later
                         // steps move from the last end point PE back to PS.
-                        if (temptiefe == Tech.Startwert - Tech.Zustellung)
+                        if (temptiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                         {
                             CamUtil.StartpunktInDatei(PS.X, PS.Y, Tech.Achsentausch, writer);
                             StopHandbedFraesen_Teilapparat_Nullpunkt(PS.X, PS.Y, abstandZNull, Tech, writer);
@@ -583,7 +583,7 @@ namespace CM_M
 
                         // The same first-step test as in the single pass. It relies on temptiefe
                         // being reset to the start value just above.
-                        if (temptiefe == Tech.Startwert - Tech.Zustellung)
+                        if (temptiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                         {
                             CamUtil.StartpunktInDatei(PS.X, PS.Y, Tech.Achsentausch, writer);
                             StopHandbedFraesen_Teilapparat_Nullpunkt(PS.X, PS.Y, abstandZNull, Tech, writer);
@@ -925,9 +925,9 @@ namespace CM_M
                     PE.X = TempBahnList[BAind].TeilBahn.XE;
                     PE.Y = TempBahnList[BAind].TeilBahn.YE;
                 }
-                // The first segment and the last segment never trigger a retract. The last one has
-                // no successor, and the caller retracts after the pass.
-                if (BAind != 0 && BAind < TempBahnList.Length - 1 && TempBahnList[BAind + 1].TeilBahn.KonNr != TempBahnList[BAind].TeilBahn.KonNr)
+                // The last segment never triggers a retract: it has no successor, and the caller
+                // retracts after the pass.
+                if (BAind < TempBahnList.Length - 1 && TempBahnList[BAind + 1].TeilBahn.KonNr != TempBahnList[BAind].TeilBahn.KonNr)
                 {
                     //ende der aktuellen Kontur, im eilgang wieder zurueck auf tiefe
                     CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
