@@ -112,14 +112,14 @@ namespace CM_M
                     else if (TempBahnList[i].TeilBahn.Typ == 5)
                     {
                         // For arcs the direction (2 or 3) comes from Befehl, and the coordinates
-                        // are copied without the Masstab scale applied to lines.
+                        // are scaled by Masstab like lines.
                         fillList[j].Typ = TempBahnList[i].Befehl;
-                        fillList[j].YA = TempBahnList[i].TeilBahn.YA;
-                        fillList[j].YM = TempBahnList[i].TeilBahn.YM;
-                        fillList[j].YE = TempBahnList[i].TeilBahn.YE;
-                        fillList[j].XA = TempBahnList[i].TeilBahn.XA;
-                        fillList[j].XM = TempBahnList[i].TeilBahn.XM;
-                        fillList[j].XE = TempBahnList[i].TeilBahn.XE;
+                        fillList[j].YA = TempBahnList[i].TeilBahn.YA * DAT.A.Masstab;
+                        fillList[j].YM = TempBahnList[i].TeilBahn.YM * DAT.A.Masstab;
+                        fillList[j].YE = TempBahnList[i].TeilBahn.YE * DAT.A.Masstab;
+                        fillList[j].XA = TempBahnList[i].TeilBahn.XA * DAT.A.Masstab;
+                        fillList[j].XM = TempBahnList[i].TeilBahn.XM * DAT.A.Masstab;
+                        fillList[j].XE = TempBahnList[i].TeilBahn.XE * DAT.A.Masstab;
                         if ((fillList[j].XA != fillList[j].XE) ||
                              (fillList[j].YA != fillList[j].YE))
                         {//Bogen
@@ -146,9 +146,9 @@ namespace CM_M
                             {
 
 
-                                fillList[j].XA = TempBahnList[i].TeilBahn.XA;
-                                fillList[j].XM = TempBahnList[i].TeilBahn.XM;
-                                fillList[j].XE = TempBahnList[i].TeilBahn.XM;
+                                fillList[j].XA = TempBahnList[i].TeilBahn.XA * DAT.A.Masstab;
+                                fillList[j].XM = TempBahnList[i].TeilBahn.XM * DAT.A.Masstab;
+                                fillList[j].XE = TempBahnList[i].TeilBahn.XM * DAT.A.Masstab;
                                 fillList[j + 2] = fillList[j];
                                 // For G02 crossing in +X the apex lies at YM + Radius; for G03 it
                                 // lies at YM - Radius.
@@ -163,9 +163,9 @@ namespace CM_M
                                 j++;
                                 fillList[j].Typ = -1;
                                 j++;
-                                fillList[j].XA = TempBahnList[i].TeilBahn.XM;
-                                fillList[j].XM = TempBahnList[i].TeilBahn.XM;
-                                fillList[j].XE = TempBahnList[i].TeilBahn.XE;
+                                fillList[j].XA = TempBahnList[i].TeilBahn.XM * DAT.A.Masstab;
+                                fillList[j].XM = TempBahnList[i].TeilBahn.XM * DAT.A.Masstab;
+                                fillList[j].XE = TempBahnList[i].TeilBahn.XE * DAT.A.Masstab;
                                 if (TempBahnList[i].Befehl == 2) //G02 +Z / LIX)
                                 {
                                     fillList[j].YA = fillList[j].YM + Radius;
@@ -183,9 +183,9 @@ namespace CM_M
                             }
                             else if ((fillList[j].XA > fillList[j].XM) && (fillList[j].XE < fillList[j].XM))
                             {
-                                fillList[j].XA = TempBahnList[i].TeilBahn.XA;
-                                fillList[j].XM = TempBahnList[i].TeilBahn.XM;
-                                fillList[j].XE = TempBahnList[i].TeilBahn.XM;
+                                fillList[j].XA = TempBahnList[i].TeilBahn.XA * DAT.A.Masstab;
+                                fillList[j].XM = TempBahnList[i].TeilBahn.XM * DAT.A.Masstab;
+                                fillList[j].XE = TempBahnList[i].TeilBahn.XM * DAT.A.Masstab;
                                 fillList[j + 2] = fillList[j];
                                 if (TempBahnList[i].Befehl == 2)//G02 +Z / LIX)
                                 {
@@ -198,9 +198,9 @@ namespace CM_M
                                 j++;
                                 fillList[j].Typ = -1;
                                 j++;
-                                fillList[j].XA = TempBahnList[i].TeilBahn.XM;
-                                fillList[j].XM = TempBahnList[i].TeilBahn.XM;
-                                fillList[j].XE = TempBahnList[i].TeilBahn.XE;
+                                fillList[j].XA = TempBahnList[i].TeilBahn.XM * DAT.A.Masstab;
+                                fillList[j].XM = TempBahnList[i].TeilBahn.XM * DAT.A.Masstab;
+                                fillList[j].XE = TempBahnList[i].TeilBahn.XE * DAT.A.Masstab;
                                 if (TempBahnList[i].Befehl == 2)//G02 +Z / LIX)
                                 {
                                     fillList[j].YA = fillList[j].YM - Radius;
