@@ -684,8 +684,7 @@ namespace CM_M
                 P2 = Pfang2;
                 Tech = TechFang;
                 //Schlichten------------------------------------------------------
-                Pfang1 = Ak;
-                Pfang2 = Ende;
+                PUNKT AkSchruppen = Ak;
 
                 // je nach Bahnkorrektur
                 if (DAT.A.EwigUpdate)
@@ -742,7 +741,7 @@ namespace CM_M
                 // Passing false here sets up the spindle for finishing without the start flag used
                 // for roughing.
                 SpindelChangeStart(Tech, false, writer);
-                CamUtil.SchreibenInDatei(Ak, Pfang1, writer, true, Tech, false, true);
+                CamUtil.SchreibenInDatei(Ak, AkSchruppen, writer, true, Tech, false, true);
 
                 // Zustellung is not reset before this loop, so finishing continues downward from
                 // the last roughing level to the full depth. The first-step branch runs here only
