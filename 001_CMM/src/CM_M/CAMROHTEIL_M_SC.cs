@@ -137,10 +137,9 @@ namespace CM_M
                     {
                         // Z-Position neu festlegen
                         z2 = System.Math.Max((Tech.Startwert - Tech.Tiefe), (z2 - Tech.Zustellung));
-                        // True only on the first infeed step, unless depth equals one infeed, so
-                        // the full start sequence with stop, zero point and lubrication is written
-                        // once per angle pass.
-                        if (z2 == (Tech.Startwert - Tech.Zustellung))
+                        // True only on the first infeed step, so the full start sequence with
+                        // stop, zero point and lubrication is written once per angle pass.
+                        if (z2 == System.Math.Max((Tech.Startwert - Tech.Tiefe), (Tech.Startwert - Tech.Zustellung)))
                         {
                             CamUtil.StartpunktInDatei(PE.X, PE.Y, Tech.Achsentausch, writer);
                             StopHandbedFraesen_Teilapparat_Nullpunkt(PE.X, PE.Y, Stepdown, Tech, writer);
@@ -254,7 +253,7 @@ namespace CM_M
                     {
                         // Z-Position neu festlegen
                         z2 = System.Math.Max((Tech.Startwert - Tech.Tiefe), (z2 - Tech.Zustellung));
-                        if (z2 == (Tech.Startwert - Tech.Zustellung))
+                        if (z2 == System.Math.Max((Tech.Startwert - Tech.Tiefe), (Tech.Startwert - Tech.Zustellung)))
                         {	// MTA-P09-597
                             CamUtil.StartpunktInDatei(PE.X, PE.Y, Tech.Achsentausch, writer);
                             StopHandbedFraesen_Teilapparat_Nullpunkt(PE.X, PE.Y, Stepdown, Tech, writer);
@@ -414,7 +413,7 @@ namespace CM_M
                 // The shared safety distance is changed here and must be restored by
                 // ZNullpunktZuruecksetzen with the same value.
                 DAT.A.AktSichAbstand -= ZNullPunktVersch;
-                Sicherheitsabstand = DAT.A.AktSichAbstand;
+                Sicherheitsabstand -= ZNullPunktVersch;
             }
         }
         /// <summary>
@@ -517,9 +516,9 @@ namespace CM_M
                 XE = CAD_Daten.Gerade.P1.X;
             }
 
-            // The turn is based on the distance from P2.X to XA, so the left direction gives the
-            // full length and the right direction gives zero turn.
-            Double dX = CAD_Daten.Gerade.P2.X - XA;
+            // The turn is based on the distance from XA to XE, so both directions give the
+            // full length.
+            Double dX = XE - XA;
             // U degrees equal length divided by pitch times 360; for example 10 mm at pitch 2
             // gives 1800.
             Double dU = System.Math.Abs(dX / CAD_Daten.Gewinde.Steigung) * 360;
