@@ -523,6 +523,7 @@ namespace CM_M
                do
                {
                   Tiefe = Tech.Startwert;
+                  TiefeLetzt = Zeilenabstand;
                   if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 3)
                   {
                      if ((Tech.GesamtAnzahlU == 1 && Tech.LastEbeneNr != Tech.EbeneNr) || Tech.GesamtAnzahlU > 1)
@@ -721,6 +722,8 @@ namespace CM_M
                TiefeLetzt = Zeilenabstand;
                StopHandbedFraesen_Teilapparat_Nullpunkt(PunktA.X, PunktA.Y, b, Tech, writer);
                PunktE = PunktA;
+               double SchruppX1 = x_Kante1, SchruppX2 = x_Kante2, SchruppY1 = y_Kante1, SchruppY2 = y_Kante2, SchruppBetr = Betr, SchruppStartX = StartX, SchruppStartY = StartY, SchruppVersatz = Tiefenversatz;
+               PUNKT SchruppPunktA = PunktA, SchruppAnfahren = PunktAnfahren;
 
                do
                {
@@ -731,6 +734,10 @@ namespace CM_M
                   Tech = TechSchlichten;
                   Tech.Tiefe -= Tech.SchlichtenAufmass;
                   Tiefe = Tech.Startwert;
+                  TiefeLetzt = Zeilenabstand;
+                  x_Kante1 = SchruppX1; x_Kante2 = SchruppX2; y_Kante1 = SchruppY1; y_Kante2 = SchruppY2;
+                  Betr = SchruppBetr; StartX = SchruppStartX; StartY = SchruppStartY; Tiefenversatz = SchruppVersatz;
+                  PunktA = SchruppPunktA; PunktAnfahren = SchruppAnfahren;
                   if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 3)
                   {
                      if ((Tech.GesamtAnzahlU == 1 && Tech.LastEbeneNr != Tech.EbeneNr) || Tech.GesamtAnzahlU > 1)
