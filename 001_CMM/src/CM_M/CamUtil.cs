@@ -713,9 +713,9 @@ namespace CM_M
                         if (i == (PK.Length - 1))
                             dZW = Tiefe;
 
-                        // With Achsentausch the polyline X goes to Z and the depth goes to X,
-                        // while Y keeps its name.
-                        if (!Achsentausch) { s = "G01 X" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].X) + " Y" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].Y) + " Z" + KOSY_UTILS.StringUtils.DoubleInString(dZW); } else { s = "G01 Z" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].X) + " Y" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].Y) + " X" + KOSY_UTILS.StringUtils.DoubleInString(dZW); }
+                        // With Achsentausch the polyline X goes to Y, the polyline Y goes to Z
+                        // and the depth goes to X.
+                        if (!Achsentausch) { s = "G01 X" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].X) + " Y" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].Y) + " Z" + KOSY_UTILS.StringUtils.DoubleInString(dZW); } else { s = "G01 Y" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].X) + " Z" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].Y) + " X" + KOSY_UTILS.StringUtils.DoubleInString(dZW); }
                         // The feed is checked for each point, but after the first line the cached
                         // value matches and no further F words are written.
                         if ((VorschubZ != DAT.A.CAMSpeedCurrent) && DAT.A.UseVGZActive)
@@ -827,7 +827,7 @@ namespace CM_M
                         if (i == (PK.Length - 1))
                             dZW = Tiefe;
 
-                        if (!Achsentausch) { s = "G01 X" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].X) + " Y" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].Y) + " Z" + KOSY_UTILS.StringUtils.DoubleInString(dZW); } else { s = "G01 Z" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].X) + " Y" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].Y) + " X" + KOSY_UTILS.StringUtils.DoubleInString(dZW); }
+                        if (!Achsentausch) { s = "G01 X" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].X) + " Y" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].Y) + " Z" + KOSY_UTILS.StringUtils.DoubleInString(dZW); } else { s = "G01 Y" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].X) + " Z" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].Y) + " X" + KOSY_UTILS.StringUtils.DoubleInString(dZW); }
                         if ((VorschubZ != DAT.A.CAMSpeedCurrent) && DAT.A.UseVGZActive)
                         {
                             writer.WriteLine(s + " F" + KOSY_UTILS.StringUtils.DoubleInString(VorschubZ));
@@ -933,7 +933,7 @@ namespace CM_M
                         if (i == (PK.Length - 1))
                             dZW = Tiefe;
 
-                        if (!Achsentausch) { s = "G01 X" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].X) + " Y" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].Y) + " Z" + KOSY_UTILS.StringUtils.DoubleInString(dZW); } else { s = "G01 Z" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].X) + " Y" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].Y) + " X" + KOSY_UTILS.StringUtils.DoubleInString(dZW); }
+                        if (!Achsentausch) { s = "G01 X" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].X) + " Y" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].Y) + " Z" + KOSY_UTILS.StringUtils.DoubleInString(dZW); } else { s = "G01 Y" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].X) + " Z" + KOSY_UTILS.StringUtils.DoubleInString(PK[i].Y) + " X" + KOSY_UTILS.StringUtils.DoubleInString(dZW); }
                         if ((VorschubZ != DAT.A.CAMSpeedCurrent) && DAT.A.UseVGZActive)
                         {
                             writer.WriteLine(s + " F" + KOSY_UTILS.StringUtils.DoubleInString(VorschubZ));
