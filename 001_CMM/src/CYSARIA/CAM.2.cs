@@ -280,19 +280,19 @@ namespace CM_M
                         tKontur[z] = Kontur[0];
                         xMax = tKontur[z].XA;
                         yMax = tKontur[z].YA;
-                        // These three link moves go from the roughing end: along Z to the contour
-                        // start, retract to yStart, then feed in with type 1 (a straight) to the
-                        // contour start.
+                        // These three link moves go from the roughing end: retract along Z to
+                        // yStart, move radially to the contour start, then feed in with type 1 (a
+                        // straight) to the contour start.
                         z = z - 3;
                         tKontur[z].Typ = (Int32)MODUL.DREHEN;
                         tKontur[z].XA = xMin;
                         tKontur[z].YA = yMin;
-                        tKontur[z].XE = xMax;
-                        tKontur[z].YE = yMin;
+                        tKontur[z].XE = xMin;
+                        tKontur[z].YE = yStart;
                         z++;
                         tKontur[z].Typ = (Int32)MODUL.ANFAHREN;
-                        tKontur[z].XA = xMax;
-                        tKontur[z].YA = yMin;
+                        tKontur[z].XA = xMin;
+                        tKontur[z].YA = yStart;
                         tKontur[z].XE = xMax;
                         tKontur[z].YE = yStart;
                         z++;
@@ -332,6 +332,7 @@ namespace CM_M
                     tKontur[z].YE = Math.Max(yMin, SicherAbstand - WerkstueckAb.Da / 2);
                 } //end if
                 yMax = tKontur[z].YE;
+                Maximum = tKontur.GetUpperBound(0);
                 z++;
                 if (z > Maximum)
                 {
@@ -599,12 +600,11 @@ namespace CM_M
                             yM = tKontur[z].YE;
                             if ((tKontur[z].XA < tKontur[z].XM) && (tKontur[z].XE > tKontur[z].XM))
                             {
-                                // The split arc halves take X values from the input without
-                                // A.Masstab. These are only consistent with the scaled values when
-                                // the scale is 1.
-                                tKontur[z].XA = TempBahnList[i].TeilBahn.XA;
-                                tKontur[z].XM = TempBahnList[i].TeilBahn.XM;
-                                tKontur[z].XE = TempBahnList[i].TeilBahn.XM;
+                                // The split arc halves take X values from the input scaled by
+                                // A.Masstab, consistent with the other scaled values.
+                                tKontur[z].XA = TempBahnList[i].TeilBahn.XA * A.Masstab;
+                                tKontur[z].XM = TempBahnList[i].TeilBahn.XM * A.Masstab;
+                                tKontur[z].XE = TempBahnList[i].TeilBahn.XM * A.Masstab;
                                 tKontur[z + 2] = tKontur[z];
                                 if (TempBahnList[i].Befehl == (Int32)MODUL.KREISPOS)
                                     tKontur[z].YE = tKontur[z].YM + Drad;
@@ -613,9 +613,9 @@ namespace CM_M
                                 z++;
                                 tKontur[z].Typ = -1;
                                 z++;
-                                tKontur[z].XA = TempBahnList[i].TeilBahn.XM;
-                                tKontur[z].XM = TempBahnList[i].TeilBahn.XM;
-                                tKontur[z].XE = TempBahnList[i].TeilBahn.XE;
+                                tKontur[z].XA = TempBahnList[i].TeilBahn.XM * A.Masstab;
+                                tKontur[z].XM = TempBahnList[i].TeilBahn.XM * A.Masstab;
+                                tKontur[z].XE = TempBahnList[i].TeilBahn.XE * A.Masstab;
                                 if (TempBahnList[i].Befehl == (Int32)MODUL.KREISPOS)
                                     tKontur[z].YA = tKontur[z].YM + Drad;
                                 else
@@ -633,9 +633,9 @@ namespace CM_M
                             } //end if
                             else if ((tKontur[z].XA > tKontur[z].XM) && (tKontur[z].XE < tKontur[z].XM))
                             {
-                                tKontur[z].XA = TempBahnList[i].TeilBahn.XA;
-                                tKontur[z].XM = TempBahnList[i].TeilBahn.XM;
-                                tKontur[z].XE = TempBahnList[i].TeilBahn.XM;
+                                tKontur[z].XA = TempBahnList[i].TeilBahn.XA * A.Masstab;
+                                tKontur[z].XM = TempBahnList[i].TeilBahn.XM * A.Masstab;
+                                tKontur[z].XE = TempBahnList[i].TeilBahn.XM * A.Masstab;
                                 tKontur[z + 2] = tKontur[z];
                                 if (TempBahnList[i].Befehl == (Int32)MODUL.KREISPOS)
                                     tKontur[z].YE = tKontur[z].YM - Drad;
@@ -644,9 +644,9 @@ namespace CM_M
                                 z++;
                                 tKontur[z].Typ = -1;
                                 z++;
-                                tKontur[z].XA = TempBahnList[i].TeilBahn.XM;
-                                tKontur[z].XM = TempBahnList[i].TeilBahn.XM;
-                                tKontur[z].XE = TempBahnList[i].TeilBahn.XE;
+                                tKontur[z].XA = TempBahnList[i].TeilBahn.XM * A.Masstab;
+                                tKontur[z].XM = TempBahnList[i].TeilBahn.XM * A.Masstab;
+                                tKontur[z].XE = TempBahnList[i].TeilBahn.XE * A.Masstab;
                                 if (TempBahnList[i].Befehl == (Int32)MODUL.KREISPOS)
                                     tKontur[z].YA = tKontur[z].YM - Drad;
                                 else
@@ -796,6 +796,7 @@ namespace CM_M
                   tKontur[z].YE = Math.Max(yMin, - (WerkstueckAb.Di / 2 - RueckZug));
               } //end if
               yMax = tKontur[z].YE;
+              Maximum = tKontur.GetUpperBound(0);
 
               z++;
               if (z > Maximum)
