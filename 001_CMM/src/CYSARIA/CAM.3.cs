@@ -449,18 +449,18 @@ namespace CM_M
                                 CamUtil.SchreibenInDatei(P1, P2, writer, true, Tech, false);
                                 P2 = P1;
 
-                                CamUtil.SchreibeInDateiKreisBogen(writer, ArcCorrTypLL, l_x, l_y, XAbstand, YAbstand, achstauschtyp, Tech.Vorschub, false);
+                                CamUtil.SchreibeInDateiKreisBogen(writer, ArcCorrTypLL, k_x, k_y, X1Abstand, Y1Abstand, achstauschtyp, Tech.Vorschub, false);
 
                                 //schreiben der Koordinaten des zweiten Bogen
-                                P1.X = l_x;
-                                P1.Y = l_y;
+                                P1.X = k_x;
+                                P1.Y = k_y;
                                 P2 = P1;
                                 P1.X = j_x;
                                 P1.Y = j_y;
                                 CamUtil.SchreibenInDatei(P1, P2, writer, true, Tech, false);
                                 P2 = P1;
 
-                                CamUtil.SchreibeInDateiKreisBogen(writer, ArcCorrTypLL, i_x, i_y, X1Abstand, Y1Abstand, achstauschtyp, Tech.Vorschub, false);
+                                CamUtil.SchreibeInDateiKreisBogen(writer, ArcCorrTypLL, i_x, i_y, XAbstand, YAbstand, achstauschtyp, Tech.Vorschub, false);
 
                                 P1.X = i_x;
                                 P1.Y = i_y;
@@ -841,8 +841,8 @@ namespace CM_M
                                     CamUtil.SchreibenInDatei(P1, P2, writer, true, Tech, false);
                                     P2 = P1;
 
-                                    if (Hoehe_absenk <= Tech.Tiefe)
-                                        return;
+                                    if (Hoehe_absenk <= Tech.Startwert - Tech.Tiefe)
+                                        break;
 
                                     Hoehe_absenk = Math.Max(Tech.Startwert - Tech.Tiefe, Hoehe_absenk - Tech.Zustellung);
 
@@ -1255,9 +1255,9 @@ namespace CM_M
                                 CamUtil.SchreibenInDatei(P1, P2, writer, true, Tech, false);
                                 P2 = P1;
 
-                                if (Hoehe_absenk <= Tech.Tiefe)
+                                if (Hoehe_absenk <= Tech.Startwert - Tech.Tiefe)
 
-                                    return;
+                                    break;
 
                                 Hoehe_absenk = Math.Max(Tech.Startwert - Tech.Tiefe, Hoehe_absenk - Tech.Zustellung);
                                 P1.X = P2.X;
@@ -1599,8 +1599,8 @@ namespace CM_M
                                 CamUtil.SchreibenInDatei(P1, P2, writer, true, Tech, false, true);
                                 P2 = P1;
 
-                                if (Hoehe_absenk <= Tech.Tiefe)
-                                    return;
+                                if (Hoehe_absenk <= Tech.Startwert - Tech.Tiefe)
+                                    break;
 
                                 Hoehe_absenk = Math.Max(Tech.Startwert - Tech.Tiefe, Hoehe_absenk - Tech.Zustellung);
                                 P1.X = P2.X;
