@@ -220,7 +220,10 @@ namespace CM_M
 			}
 			if (FilterFlag)
 			{
+				int AltLIndex = LIndex;
 				LoescheListenTeileFill(TempList, SIndex, ref LIndex);
+				Array.Copy(TempList, AltLIndex + 1, TempList, LIndex + 1, TempList.Length - AltLIndex - 1);
+				Array.Resize<BahnTyp>(ref TempList, TempList.Length - (AltLIndex - LIndex));
 			}
 
 			if (IstKorrekt)
@@ -495,7 +498,7 @@ namespace CM_M
 				TTKonturType[] K2 = new TTKonturType[NumContours];
 				TTPointType[] P1 = new TTPointType[NumPoints];
 				TTPointTypeDouble[] P = new TTPointTypeDouble[NumPoints];
-				KonturFlagTyp[] KFlag = new KonturFlagTyp[6];
+				KonturFlagTyp[] KFlag = new KonturFlagTyp[NumContours];
 
 				BahnTyp[] Work = new BahnTyp[2];
 
@@ -698,9 +701,9 @@ namespace CM_M
 							// give -0.2, -0.4, -0.5.
 							ZSchr = Math.Max(T.Startwert - T.Tiefe, ZSchr - T.Zustellung);
 
-							// Only the first pass writes the start point, the stop and the minimum
-							// quantity lubrication on. Later passes just move to P0.
-							if (ZSchr == (T.Startwert - T.Zustellung))
+							// Only the first pass writes the start point and the stop. Later passes
+							// just move to P0. Every pass switches the minimum quantity lubrication on.
+							if (ZSchr == Math.Max(T.Startwert - T.Tiefe, T.Startwert - T.Zustellung))
 							{
 								CamUtil.StartpunktInDatei(P0.X, P0.Y, T.Achsentausch, writer);
 								StopHandbedFraesen_Teilapparat_Nullpunkt(P0.X, P0.Y, ZAkt, T, writer);
@@ -709,6 +712,7 @@ namespace CM_M
 							else
 							{
 								CamUtil.SchreibenInDatei(P0, Pmitte, writer, false, T, false);
+								MindermengendosierungAktivieren(writer);
 							}
 							ZEilgang(ZSchr0, ZAusspannposition, false, T.Achsentausch, writer);
 							CamUtil.SchreibeInDateiZZustellung(ZSchr, writer, T.VorschubZ, T.Vorschub, T.Tiefenregelung, T.Achsentausch, false);
@@ -717,7 +721,7 @@ namespace CM_M
 							MindermengendosierungDeaktivieren(writer);
 							ZEilgang(ZAkt, ZAusspannposition, false, T.Achsentausch, writer);
 						}
-						while (Math.Abs((Math.Abs(T.Startwert - T.Tiefe) - Math.Abs(ZSchr))) > 0);
+						while (ZSchr > T.Startwert - T.Tiefe);
 					}
 				}
 			}
@@ -910,7 +914,10 @@ namespace CM_M
 			}
 			if (FilterFlag)
 			{
+				int AltLIndex = LIndex;
 				LoescheListenTeileFill(TempList, SIndex, ref LIndex);
+				Array.Copy(TempList, AltLIndex + 1, TempList, LIndex + 1, TempList.Length - AltLIndex - 1);
+				Array.Resize<BahnTyp>(ref TempList, TempList.Length - (AltLIndex - LIndex));
 			}
 
 			//Umlenkfakor bestimmen
