@@ -874,7 +874,7 @@ namespace CM_M
 
                     // The exact equality only holds on the first depth step. That step writes the
                     // start point and the stop, and enables minimum-quantity lubrication.
-                    if (zst == Tech.Startwert - Tech.Zustellung)
+                    if (zst == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                     {
                         CamUtil.StartpunktInDatei(pos_s.X, pos_s.Y, Tech.Achsentausch, writer);
                         StopHandbedFraesen_Teilapparat_Nullpunkt(pos_s.X, pos_s.Y, zAbstandEnde, Tech, writer);
@@ -885,7 +885,7 @@ namespace CM_M
                         CamUtil.SchreibenInDatei(pos_s, pos_e, writer, false, Tech);
                     }
 
-                    if (zst == Tech.Startwert - Tech.Zustellung)
+                    if (zst == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                         ZEilgang(zAbstandStart, ZAusspannposition, false, Tech.Achsentausch, writer);
                     else
                         ZEilgang(zst + Tech.Zustellung + Tech.SichAbstand / 10, ZAusspannposition, false, Tech.Achsentausch, writer);
