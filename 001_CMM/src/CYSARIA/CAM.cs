@@ -32,6 +32,12 @@ namespace CM_M
                 ErrorCode = 352;
                 return;
             }
+            // Without an infeed the passes never reach the depth, so code 129 is returned.
+            if (Tech.Zustellung <= 0 && Tech.Tiefe != 0)
+            {
+                ErrorCode = (int)DAT.ERROR.ZustellungNull;
+                return;
+            }
 
             Zustellung = 0;
 
