@@ -617,7 +617,7 @@ namespace CM_M
                 // finishing passes need their own prepared path.
                 helixEintauchen = Tech.HelixEintauchen;
                 UAnZaehler = Tech.GesamtAnzahlU;        // Initialwert retten
-                if (UAnZaehler == 0) { UAnZaehler++; Tech.GesamtAnzahlU = Tech.GesamtAnzahlU + 1; }// mindestens eine Bearbeitung	
+                if (UAnZaehler == 0) { UAnZaehler++; Tech.GesamtAnzahlU = Tech.GesamtAnzahlU + 1; TechTemp.GesamtAnzahlU = Tech.GesamtAnzahlU; }// mindestens eine Bearbeitung	
 
                 // Suchpunkt muss in der Startebene liegen
                 SuchTiefe = DAT.A.AktSichAbstand + Tech.Startwert;
