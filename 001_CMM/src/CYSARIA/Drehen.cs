@@ -1035,6 +1035,11 @@ namespace CM_M
                         BahnSchnittPunktBerechnen(Bahn[NN], YTop, ref Schnitt);
                         k = 0;
                     }
+                    else if (NN == Elemente)
+                    {
+                        Schnitt.X = Bahn[NN].XE;
+                        Schnitt.Y = Bahn[NN].YE;
+                    }
 
                     for (I = I1; I <= NN; I++)
                     {
@@ -2822,7 +2827,8 @@ namespace CM_M
                 if (DYM < discr)
                     GetTangente(ref XS, ref YS, Bogen.XM, Bogen.YM, Bogen.XA - Bogen.XM, Bogen.YA - Bogen.YM,
                                 Gerade.XE, Gerade.YE, Gerade.XA, Gerade.YA);
-
+                else
+                {
                 YS1 = Bogen.YM + Math.Sqrt(DYM - discr);
                 YS = Bogen.YM - Math.Sqrt(DYM - discr);
 
@@ -2845,6 +2851,7 @@ namespace CM_M
                         if (Math.Abs(YS1 - Gerade.YE) < Math.Abs(YS - Gerade.YE))
                             YS = YS1;
                     }
+                }
                 }
             }
             else if (tempDY == 0)           // waagrechte Gerade über oder unter der Startgeraden (Y = const)
