@@ -293,20 +293,20 @@ namespace CmodSTL {
                     DAT.A.STL[FileNr][i].P1 = Punkt_Drehen(DAT.A.STL[FileNr][i].P1, Drehwinkel, X_Achse_rot: true, Y_Achse_rot: false, Z_Achse_rot: false, Drehpunkt);
                     DAT.A.STL[FileNr][i].P2 = Punkt_Drehen(DAT.A.STL[FileNr][i].P2, Drehwinkel, X_Achse_rot: true, Y_Achse_rot: false, Z_Achse_rot: false, Drehpunkt);
                     DAT.A.STL[FileNr][i].P3 = Punkt_Drehen(DAT.A.STL[FileNr][i].P3, Drehwinkel, X_Achse_rot: true, Y_Achse_rot: false, Z_Achse_rot: false, Drehpunkt);
-                    // The normal goes through the same call, including the shift by Drehpunkt.
-                    DAT.A.STL[FileNr][i].NV = Punkt_Drehen(DAT.A.STL[FileNr][i].NV, Drehwinkel, X_Achse_rot: true, Y_Achse_rot: false, Z_Achse_rot: false, Drehpunkt);
+                    // The normal goes through the same call, but about the origin, because it is a direction.
+                    DAT.A.STL[FileNr][i].NV = Punkt_Drehen(DAT.A.STL[FileNr][i].NV, Drehwinkel, X_Achse_rot: true, Y_Achse_rot: false, Z_Achse_rot: false, default(Strukturen.PUNKT_FLOAT_XYZ));
                 }
                 if (Y_Achse_rot) {
                     DAT.A.STL[FileNr][i].P1 = Punkt_Drehen(DAT.A.STL[FileNr][i].P1, Drehwinkel, X_Achse_rot: false, Y_Achse_rot: true, Z_Achse_rot: false, Drehpunkt);
                     DAT.A.STL[FileNr][i].P2 = Punkt_Drehen(DAT.A.STL[FileNr][i].P2, Drehwinkel, X_Achse_rot: false, Y_Achse_rot: true, Z_Achse_rot: false, Drehpunkt);
                     DAT.A.STL[FileNr][i].P3 = Punkt_Drehen(DAT.A.STL[FileNr][i].P3, Drehwinkel, X_Achse_rot: false, Y_Achse_rot: true, Z_Achse_rot: false, Drehpunkt);
-                    DAT.A.STL[FileNr][i].NV = Punkt_Drehen(DAT.A.STL[FileNr][i].NV, Drehwinkel, X_Achse_rot: false, Y_Achse_rot: true, Z_Achse_rot: false, Drehpunkt);
+                    DAT.A.STL[FileNr][i].NV = Punkt_Drehen(DAT.A.STL[FileNr][i].NV, Drehwinkel, X_Achse_rot: false, Y_Achse_rot: true, Z_Achse_rot: false, default(Strukturen.PUNKT_FLOAT_XYZ));
                 }
                 if (Z_Achse_rot) {
                     DAT.A.STL[FileNr][i].P1 = Punkt_Drehen(DAT.A.STL[FileNr][i].P1, Drehwinkel, X_Achse_rot: false, Y_Achse_rot: false, Z_Achse_rot: true, Drehpunkt);
                     DAT.A.STL[FileNr][i].P2 = Punkt_Drehen(DAT.A.STL[FileNr][i].P2, Drehwinkel, X_Achse_rot: false, Y_Achse_rot: false, Z_Achse_rot: true, Drehpunkt);
                     DAT.A.STL[FileNr][i].P3 = Punkt_Drehen(DAT.A.STL[FileNr][i].P3, Drehwinkel, X_Achse_rot: false, Y_Achse_rot: false, Z_Achse_rot: true, Drehpunkt);
-                    DAT.A.STL[FileNr][i].NV = Punkt_Drehen(DAT.A.STL[FileNr][i].NV, Drehwinkel, X_Achse_rot: false, Y_Achse_rot: false, Z_Achse_rot: true, Drehpunkt);
+                    DAT.A.STL[FileNr][i].NV = Punkt_Drehen(DAT.A.STL[FileNr][i].NV, Drehwinkel, X_Achse_rot: false, Y_Achse_rot: false, Z_Achse_rot: true, default(Strukturen.PUNKT_FLOAT_XYZ));
                 }
             }
         }
@@ -630,6 +630,9 @@ namespace CmodSTL {
             // Acos gives 0..180 degrees, measured from the X axis. The length must not be 0, or
             // the angle becomes NaN.
             double drehwinkel = Math.Acos((P2.x - P1.x) / laenge);
+            if (P2.y < P1.y) {
+                drehwinkel = -drehwinkel;
+            }
             drehwinkel *= 180.0 / Math.PI;
             int anzahl = 0;
             for (segment = 1; segment <= 32; segment++) {
@@ -649,12 +652,12 @@ namespace CmodSTL {
                 DAT.A.STL[FileNr][STL_Startindex + anzahl].P1.x = P1.x;
                 DAT.A.STL[FileNr][STL_Startindex + anzahl].P1.y = P1.y + dy1;
                 DAT.A.STL[FileNr][STL_Startindex + anzahl].P1.z = P1.z + dz1;
-                // The rod is first built along X, from P1.x to P2.x at the height of P1, and then
-                // turned about Z around P1.
-                DAT.A.STL[FileNr][STL_Startindex + anzahl].P2.x = P2.x;
+                // The rod is first built along X, from P1.x over the length laenge at the height of
+                // P1, and then turned about Z around P1.
+                DAT.A.STL[FileNr][STL_Startindex + anzahl].P2.x = P1.x + (float)laenge;
                 DAT.A.STL[FileNr][STL_Startindex + anzahl].P2.y = P1.y + dy2;
                 DAT.A.STL[FileNr][STL_Startindex + anzahl].P2.z = P1.z + dz2;
-                DAT.A.STL[FileNr][STL_Startindex + anzahl].P3.x = P2.x;
+                DAT.A.STL[FileNr][STL_Startindex + anzahl].P3.x = P1.x + (float)laenge;
                 DAT.A.STL[FileNr][STL_Startindex + anzahl].P3.y = P1.y + dy1;
                 DAT.A.STL[FileNr][STL_Startindex + anzahl].P3.z = P1.z + dz1;
                 DAT.A.STL[FileNr][STL_Startindex + anzahl].Visible = true;
@@ -668,7 +671,7 @@ namespace CmodSTL {
                 DAT.A.STL[FileNr][STL_Startindex + anzahl].P2.x = P1.x;
                 DAT.A.STL[FileNr][STL_Startindex + anzahl].P2.y = P1.y + dy2;
                 DAT.A.STL[FileNr][STL_Startindex + anzahl].P2.z = P1.z + dz2;
-                DAT.A.STL[FileNr][STL_Startindex + anzahl].P3.x = P2.x;
+                DAT.A.STL[FileNr][STL_Startindex + anzahl].P3.x = P1.x + (float)laenge;
                 DAT.A.STL[FileNr][STL_Startindex + anzahl].P3.y = P1.y + dy2;
                 DAT.A.STL[FileNr][STL_Startindex + anzahl].P3.z = P1.z + dz2;
                 DAT.A.STL[FileNr][STL_Startindex + anzahl].Visible = true;
@@ -1078,8 +1081,8 @@ namespace CmodSTL {
         }
 
         /// <summary>
-        /// Matrix = T * Rz * Ry * Rx * S. InvMa is built from the same parameters in the reverse
-        /// order S * Rx * Ry * Rz * T.
+        /// Matrix = T * Rz * Ry * Rx * S. InvMa is its inverse, built in the reverse order
+        /// S * Rx * Ry * Rz * T from the reciprocal scale and the negated angles and shift.
         /// </summary>
         private static void STLMatPrepare(Strukturen.VEKTOR PTranslate, Strukturen.VEKTOR PScale, Strukturen.VEKTOR PRotate, ref double[,] Matrix, ref double[,] InvMa) {
             double[,] MatA = new double[4, 4];
@@ -1089,25 +1092,27 @@ namespace CmodSTL {
             StlMatRotateX(PRotate.x, ref MatB);
             // MatMultiply writes into MatC while reading MatA and MatB, so the three work matrices
             // are rotated between calls and no input is also the output.
-            MatMultiply(MatA, MatB, ref MatC);
+            MatMultiply(MatB, MatA, ref MatC);
             StlMatRotateY(PRotate.y, ref MatA);
             MatMultiply(MatA, MatC, ref MatB);
             StlMatRotateZ(PRotate.z, ref MatA);
             MatMultiply(MatA, MatB, ref MatC);
             MatTranslate(PTranslate.x, PTranslate.y, PTranslate.z, ref MatA);
             MatMultiply(MatA, MatC, ref Matrix);
-            MatTranslate(PTranslate.x, PTranslate.y, PTranslate.z, ref MatA);
-            StlMatRotateZ(PRotate.z, ref MatB);
-            MatMultiply(MatA, MatB, ref MatC);
-            StlMatRotateY(PRotate.y, ref MatA);
+            MatTranslate(-PTranslate.x, -PTranslate.y, -PTranslate.z, ref MatA);
+            StlMatRotateZ(-PRotate.z, ref MatB);
+            MatMultiply(MatB, MatA, ref MatC);
+            StlMatRotateY(-PRotate.y, ref MatA);
             MatMultiply(MatA, MatC, ref MatB);
-            StlMatRotateX(PRotate.x, ref MatA);
+            StlMatRotateX(-PRotate.x, ref MatA);
             MatMultiply(MatA, MatB, ref MatC);
-            MatScale(PScale.x, PScale.y, PScale.z, ref MatA);
+            MatClear(MatA);
+            MatScale(1.0 / PScale.x, 1.0 / PScale.y, 1.0 / PScale.z, ref MatA);
             MatMultiply(MatA, MatC, ref InvMa);
         }
 
         private static void MatTranslate(double TX, double TY, double TZ, ref double[,] Mat) {
+            MatClear(Mat);
             for (int i = 0; i <= 3; i++) {
                 Mat[i, i] = 1.0;
             }
@@ -1121,6 +1126,7 @@ namespace CmodSTL {
         /// angle, that turns the opposite way to Punkt_Drehen.
         /// </summary>
         private static void StlMatRotateZ(double Angle, ref double[,] Mat) {
+            MatClear(Mat);
             double cos = Math.Cos(Angle * Math.PI / 180.0);
             double sin = Math.Sin(Angle * Math.PI / 180.0);
             Mat[3, 3] = 1.0;
@@ -1132,10 +1138,11 @@ namespace CmodSTL {
         }
 
         private static void StlMatRotateY(double Angle, ref double[,] Mat) {
+            MatClear(Mat);
             double cos = Math.Cos(Angle * Math.PI / 180.0);
             double sin = Math.Sin(Angle * Math.PI / 180.0);
             Mat[3, 3] = 1.0;
-            Mat[0, 0] = 1.0;
+            Mat[1, 1] = 1.0;
             Mat[2, 2] = cos;
             Mat[2, 0] = sin;
             Mat[0, 0] = cos;
@@ -1158,6 +1165,7 @@ namespace CmodSTL {
         }
 
         private static void StlMatRotateX(double Angle, ref double[,] Mat) {
+            MatClear(Mat);
             double cos = Math.Cos(Angle * Math.PI / 180.0);
             double sin = Math.Sin(Angle * Math.PI / 180.0);
             Mat[3, 3] = 1.0;
@@ -1188,8 +1196,8 @@ namespace CmodSTL {
 
         /// <summary>
         /// Applies InvMatrix to the vertices and InvMatrixNV to the normals of the range, and at
-        /// the same time collects the new extent. The extent is seeded from the start triangle
-        /// before that triangle is transformed.
+        /// the same time collects the new extent. The extent restarts at the transformed start
+        /// triangle; the untransformed seed only remains for an empty range.
         /// </summary>
         public static void STLKoerperZuruecksetzen(ref Strukturen.CAD_DATEN caddaten, double[,] InvMatrix, double[,] InvMatrixNV, int FileNr, ref float X_min, ref float X_max, ref float Y_min,
                                                    ref float Y_max, ref float Z_min, ref float Z_max) {
@@ -1236,12 +1244,12 @@ namespace CmodSTL {
                 DAT.A.STL[FileNr][i].NV.x = (float)VectB.x;
                 DAT.A.STL[FileNr][i].NV.y = (float)VectB.y;
                 DAT.A.STL[FileNr][i].NV.z = (float)VectB.z;
-                X_min = (float)Math.Min(X_min, Math.Min(DAT.A.STL[FileNr][i].P1.x, Math.Min(DAT.A.STL[FileNr][i].P2.x, DAT.A.STL[FileNr][i].P3.x)));
-                Y_min = (float)Math.Min(Y_min, Math.Min(DAT.A.STL[FileNr][i].P1.y, Math.Min(DAT.A.STL[FileNr][i].P2.y, DAT.A.STL[FileNr][i].P3.y)));
-                Z_min = (float)Math.Min(Z_min, Math.Min(DAT.A.STL[FileNr][i].P1.z, Math.Min(DAT.A.STL[FileNr][i].P2.z, DAT.A.STL[FileNr][i].P3.z)));
-                X_max = (float)Math.Max(X_max, Math.Max(DAT.A.STL[FileNr][i].P1.x, Math.Max(DAT.A.STL[FileNr][i].P2.x, DAT.A.STL[FileNr][i].P3.x)));
-                Y_max = (float)Math.Max(Y_max, Math.Max(DAT.A.STL[FileNr][i].P1.y, Math.Max(DAT.A.STL[FileNr][i].P2.y, DAT.A.STL[FileNr][i].P3.y)));
-                Z_max = (float)Math.Max(Z_max, Math.Max(DAT.A.STL[FileNr][i].P1.z, Math.Max(DAT.A.STL[FileNr][i].P2.z, DAT.A.STL[FileNr][i].P3.z)));
+                X_min = (float)Math.Min(i == caddaten.STL.Startindex ? float.MaxValue : X_min, Math.Min(DAT.A.STL[FileNr][i].P1.x, Math.Min(DAT.A.STL[FileNr][i].P2.x, DAT.A.STL[FileNr][i].P3.x)));
+                Y_min = (float)Math.Min(i == caddaten.STL.Startindex ? float.MaxValue : Y_min, Math.Min(DAT.A.STL[FileNr][i].P1.y, Math.Min(DAT.A.STL[FileNr][i].P2.y, DAT.A.STL[FileNr][i].P3.y)));
+                Z_min = (float)Math.Min(i == caddaten.STL.Startindex ? float.MaxValue : Z_min, Math.Min(DAT.A.STL[FileNr][i].P1.z, Math.Min(DAT.A.STL[FileNr][i].P2.z, DAT.A.STL[FileNr][i].P3.z)));
+                X_max = (float)Math.Max(i == caddaten.STL.Startindex ? float.MinValue : X_max, Math.Max(DAT.A.STL[FileNr][i].P1.x, Math.Max(DAT.A.STL[FileNr][i].P2.x, DAT.A.STL[FileNr][i].P3.x)));
+                Y_max = (float)Math.Max(i == caddaten.STL.Startindex ? float.MinValue : Y_max, Math.Max(DAT.A.STL[FileNr][i].P1.y, Math.Max(DAT.A.STL[FileNr][i].P2.y, DAT.A.STL[FileNr][i].P3.y)));
+                Z_max = (float)Math.Max(i == caddaten.STL.Startindex ? float.MinValue : Z_max, Math.Max(DAT.A.STL[FileNr][i].P1.z, Math.Max(DAT.A.STL[FileNr][i].P2.z, DAT.A.STL[FileNr][i].P3.z)));
             }
         }
 
