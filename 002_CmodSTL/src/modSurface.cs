@@ -654,9 +654,15 @@ namespace CmodSTL
 				// changes seen so far, so adding 2 gives 1, 2, 3 and so on.
 				dataTable.Rows[i]["PolyNr"] = anzahlSchnitte + 2;
 			}
-			// The last section is checked only implicitly. After the loop, anzahlSchnitte + 2 is
-			// the section count, because one change separates two sections. A shorter trailing
-			// section is not caught here.
+			// The last section is checked after the loop. After the loop, anzahlSchnitte + 2 is
+			// the section count, because one change separates two sections. A trailing section
+			// of another size is caught here.
+			if (isOK && anzahlSchnitte > -1 && dataTable.Rows.Count - maxAnzahlPunkte != firstPointNr)
+			{
+				MessageBox.Show("Anzahl der Punkte im Schnitt ist nicht gleich!", "Anzahl Punkte unterschiedlich",
+					MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				isOK = false;
+			}
 			if (isOK)
 			{
 				maxAnzahlPunkte = firstPointNr;
@@ -682,8 +688,8 @@ namespace CmodSTL
 				DAT.A.M3DCABprojekt[0].Projekttyp = 2;
 				DAT.A.M3DCABprojekt[0].ProjektName = "Import_Surface";
 				DAT.A.M3DCABprojekt[0].AnzahlKonturen = AnzahlSchnitte;
-				DAT.A.M3DCABprojekt[0].LaengeY = (float)MinMaxRange.YMax;
-				DAT.A.M3DCABprojekt[0].LaengeZ = (float)MinMaxRange.ZMax;
+				DAT.A.M3DCABprojekt[0].LaengeY = (float)(MinMaxRange.YMax - MinMaxRange.YMin);
+				DAT.A.M3DCABprojekt[0].LaengeZ = (float)(MinMaxRange.ZMax - MinMaxRange.ZMin);
 				DAT.A.M3DCABprojekt[DAT.A.FileNr] = DAT.A.M3DCABprojekt[0];
 
 				Array.Resize(ref DAT.A.Konturen, DAT.A.M3DCABprojekt[DAT.A.FileNr].AnzahlKonturen);
@@ -706,6 +712,7 @@ namespace CmodSTL
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message, "Sorry!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return;
 			}
 
 			try
@@ -839,6 +846,7 @@ namespace CmodSTL
 				else
 				{
 					MessageBox.Show("Fehler in der Auswertung!", "Sorry", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					return;
 				}
 				//die Min-Max-Koordinatenwerte ermitteln und anwenden
 				//d.h. die Punktemenge wird an den Ursprung geschoben
