@@ -194,12 +194,12 @@ namespace INTERPRETER
                 }
 
                 //Und jetzt noch das Makro aktivieren ...
-                if (NcDatenStructAusArrayList(selMakro) != 0)
+                if (selMakro < 0 || NcDatenStructAusArrayList(selMakro) != 0)
                 {
-                    // After a failed conversion, the entry at the current count is cleared and the
-                    // count drops by one.
-                    A.MakroNamen[A.MakroAnzahlGeladen] = "";
-                    A.MakroAnzahlGeladen--;
+                    // After a failed read or conversion, the name of the affected macro is cleared.
+                    // The count drops by one only for a newly added macro.
+                    if (selMakro >= 0) A.MakroNamen[selMakro] = "";
+                    if (selMakro >= 0 && nmakro < 0) A.MakroAnzahlGeladen--;
 
                     // MessageBox ausgeben:
                     Console.Beep(7500, 500);
@@ -291,12 +291,12 @@ namespace INTERPRETER
                 }
             }
             //Und jetzt noch das Makro aktivieren ...
-            if (NcDatenStructAusArrayList(selMakro) != 0)
+            if (selMakro < 0 || NcDatenStructAusArrayList(selMakro) != 0)
             {
-                // After a failed conversion, the entry at the current count is cleared and the
-                // count drops by one, just as in MakroLaden.
-                A.MakroNamen[A.MakroAnzahlGeladen] = "";
-                A.MakroAnzahlGeladen--;
+                // After a failed read or conversion, the name of the affected macro is cleared and,
+                // for a newly added macro only, the count drops by one, just as in MakroLaden.
+                if (selMakro >= 0) A.MakroNamen[selMakro] = "";
+                if (selMakro >= 0 && nmakro < 0) A.MakroAnzahlGeladen--;
 
                 // MessageBox ausgeben:
                 Console.Beep(7500, 500);
@@ -774,6 +774,11 @@ namespace INTERPRETER
                         case "R":
                             {
                                 MakroNcDaten.RParam = A_Parameter;
+                                break;
+                            }
+                        case "S":
+                            {
+                                MakroNcDaten.SParam = A_Parameter;
                                 break;
                             }
                         case "T":
