@@ -472,9 +472,9 @@ namespace INTERPRETER
             ErrorCode = 0;
 
             // The G61, M01/M1, M10 C0 and M15 C0 forms carry free text, so they are handled before
-            // the per-word loop, which would reject their text words as bad values. G61, M10 and
-            // M15 index into lokalNcWorte without a length check.
-            if (lokalNcWorte[0].Equals("G61"))    // Fahrmode
+            // the per-word loop, which would reject their text words as bad values. Each form is
+            // taken only when its text word is present.
+            if (lokalNcWorte[0].Equals("G61") && lokalNcWorte.Length >= 2)    // Fahrmode
             {
                 localNcDaten[0].Befehl = 61;
                 localNcDaten[0].Text = lokalNcWorte[1];
@@ -486,7 +486,7 @@ namespace INTERPRETER
                 localNcDaten[0].Text = lokalNcWorte[1];
                 localNcDaten[0].Text_gel = true;
             }
-            else if (lokalNcWorte[0].Equals("M10") && lokalNcWorte[1].Equals("C0"))
+            else if (lokalNcWorte.Length >= 3 && lokalNcWorte[0].Equals("M10") && lokalNcWorte[1].Equals("C0"))
             {
                 localNcDaten[0].Befehl = 210;
                 localNcDaten[0].C_gel = true;
@@ -494,7 +494,7 @@ namespace INTERPRETER
                 localNcDaten[0].Text = lokalNcWorte[2];       //Meldung
                 localNcDaten[0].Text_gel = true;
             }
-            else if (lokalNcWorte[0].Equals("M15") && lokalNcWorte[1].Equals("C0"))
+            else if (lokalNcWorte.Length >= 3 && lokalNcWorte[0].Equals("M15") && lokalNcWorte[1].Equals("C0"))
             {
                 localNcDaten[0].Befehl = 215;
                 localNcDaten[0].C_gel = true;
@@ -622,9 +622,9 @@ namespace INTERPRETER
                                     {
                                         // If the word after G65 does not start with "#", it is
                                         // taken as the macro name and skipped over before
-                                        // parameters are read. This index is not bounds-checked,
-                                        // so a G65 that is the last word of the line throws.
-                                        if (!lokalNcWorte[zaehlNcWorte + 1].StartsWith("#"))        // ist es ein externer Makroname?
+                                        // parameters are read. A G65 that is the last word of
+                                        // the line has no name and no parameters.
+                                        if (zaehlNcWorte + 1 < lokalNcWorte.Length && !lokalNcWorte[zaehlNcWorte + 1].StartsWith("#"))        // ist es ein externer Makroname?
                                         {
                                             zaehlNcWorte++;                                     // nächstes Wort ist dann der Name
                                             localNcDaten[0].Text = lokalNcWorte[zaehlNcWorte];
@@ -634,8 +634,8 @@ namespace INTERPRETER
                                         for (zaehlNcWorte2 = (zaehlNcWorte + 1); zaehlNcWorte2 < lokalNcWorte.Length; zaehlNcWorte2++)
                                         {
                                             // Each parameter word must have the form "#nr=value".
-                                            // A word that fails here is skipped, and its ErrorCode
-                                            // remains set for the next check.
+                                            // A word that fails here ends the parameter scan, and
+                                            // its ErrorCode remains set.
                                             paramnr = GetParamNummer(lokalNcWorte[zaehlNcWorte2], out ErrorCode);
                                             if (ErrorCode == 0)
                                             {
@@ -755,6 +755,8 @@ namespace INTERPRETER
                                                     }
                                                 }
                                             }
+                                            if (ErrorCode != 0)
+                                                break;
                                         } // for (zaehlNcWorte2 = ...
 
                                         // zaehlNcWorte auf  aktuelle Aresse setzen, damit bearbeitet wird die diese zeitweise übersprungen sind (MAKROS)
