@@ -2081,7 +2081,10 @@ namespace INTERPRETER
                 GeneriereNcDatenStructAusZeile(ref NcDatenStructArray[NCDatenIndex], AnzParameter, lokalNcWorte, Found_At_Line, mitSyntaxCheck, out Error);
 
                 if (Error != 0)
+                {
+                  NcDatenStructArray[NCDatenIndex] = default(NC_DATEN);
                   break;                      // Ende der for-Schleife
+                }
               }
 
               NCDatenIndex++;       // nächstes NC_Daten-Element wird aktiviert.
@@ -3157,11 +3160,11 @@ namespace INTERPRETER
       X_min = string.Format(MyCI, "{0:F3}", Werkstueckabmessungen.X_min);
       Y_min = string.Format(MyCI, "{0:F3}", Werkstueckabmessungen.Y_min);
       Z_min = string.Format(MyCI, "{0:F3}", Werkstueckabmessungen.Z_min);
-      // The file stores sizes for X and Y, written as max minus min, which matches how the reader
+      // The file stores sizes for X, Y and Z, written as max minus min, which matches how the reader
       // adds them back.
       X_max = string.Format(MyCI, "{0:F3}", Werkstueckabmessungen.X_max - Werkstueckabmessungen.X_min);
       Y_max = string.Format(MyCI, "{0:F3}", Werkstueckabmessungen.Y_max - Werkstueckabmessungen.Y_min);
-      Z_max = string.Format(MyCI, "{0:F3}", Werkstueckabmessungen.Z_max + Werkstueckabmessungen.Z_min);
+      Z_max = string.Format(MyCI, "{0:F3}", Werkstueckabmessungen.Z_max - Werkstueckabmessungen.Z_min);
       Da_ = string.Format(MyCI, "{0:F3}", Werkstueckabmessungen.Da);
       Di_ = string.Format(MyCI, "{0:F3}", Werkstueckabmessungen.Di);
       L_ = string.Format(MyCI, "{0:F3}", Werkstueckabmessungen.Length);
@@ -3415,6 +3418,9 @@ namespace INTERPRETER
 
       int Unterprogramme = 0;                   // Anzahl der NC_Daten-Elemente.
 
+      FileStream sr = null;                     // Dateistrom
+      TextReader text = null;                   // Leser auf dem Dateistrom
+
       int i = 0;                                // Marker
 
       #endregion    // Variablendefinition
@@ -3454,8 +3460,8 @@ namespace INTERPRETER
 
         #endregion    // Arraygröße für Anzahl der NC-Daten festlegen.
 
-        FileStream sr = new FileStream(FileName, FileMode.Open, FileAccess.Read);
-        TextReader text = new StreamReader(sr);
+        sr = new FileStream(FileName, FileMode.Open, FileAccess.Read);
+        text = new StreamReader(sr);
 
         Array.Resize(ref DAT.A.NC_Daten, Unterprogramme);
 
@@ -3612,6 +3618,13 @@ namespace INTERPRETER
         MessageBox.Show(TexteNccad.GetText("WH498") + "\r\n" + ex.Message, "Sorry!", MessageBoxButtons.OK, MessageBoxIcon.Error);
         ErrorCode = -5;
       }
+      finally
+      {
+        if (text != null)
+          text.Close();
+        else if (sr != null)
+          sr.Close();
+      }
 
       // NC_LinesRead is one past the last filled index, so the result is the element count. For
       // example, three parsed lines return 3.
@@ -3641,6 +3654,9 @@ namespace INTERPRETER
       string MsgSt = "";                        // Meldungsstring
 
       int zeilenCounter = 0;                    // Anzahl der NC-Ents.
+
+      FileStream sr = null;                     // Dateistrom
+      TextReader text = null;                   // Leser auf dem Dateistrom
 
       int i = 0;                                // Marker
 
@@ -3677,8 +3693,8 @@ namespace INTERPRETER
 
         #endregion    // Arraygröße für Anzahl der NC-Daten festlegen.
 
-        FileStream sr = new FileStream(FileName, FileMode.Open, FileAccess.Read);
-        TextReader text = new StreamReader(sr);
+        sr = new FileStream(FileName, FileMode.Open, FileAccess.Read);
+        text = new StreamReader(sr);
 
         Array.Resize(ref local_NC_Daten, zeilenCounter);
 
@@ -3779,6 +3795,13 @@ namespace INTERPRETER
       {
         MessageBox.Show(TexteNccad.GetText("WH498") + "\r\n" + ex.Message, "Sorry!", MessageBoxButtons.OK, MessageBoxIcon.Error);
         ErrorCode = -5;
+      }
+      finally
+      {
+        if (text != null)
+          text.Close();
+        else if (sr != null)
+          sr.Close();
       }
 
       return NC_LinesRead - 1;
