@@ -23,7 +23,9 @@ namespace INTERPRETER
             {
                 //Parameterdefinition (#0, #1, #2,... #9999) ist immmer in Nachbarspalte zu finden
                 //Buchstaben der NC-Adressen stehen immer in Spalte 0
-                if (!(char.IsLetter(lokalNcWorte[i], 0)) && char.IsLetter(lokalNcWorte[i], 1))
+                if (lokalNcWorte[i].Length > 0 &&
+                    (char.IsLetter(lokalNcWorte[i], 0) || lokalNcWorte[i].StartsWith("#")) &&
+                    (lokalNcWorte[i].Length < 2 || !(char.IsLetter(lokalNcWorte[i], 1))))
                 {
                     // The word's first character is taken as the address key, so "X10" and "X20"
                     // count as the same address X and are reported as a repeat.
@@ -40,7 +42,7 @@ namespace INTERPRETER
                     if (ValidiereAdressen(s1, out ErrorCode))
                     {
                         // Only later words are compared against word i, so each pair is checked
-                        // once. The first repeat found ends the inner loop with ErrorCode 27.
+                        // once. The first repeat found ends the check with ErrorCode 27.
                         for (int j = i + 1; j < lokalNcWorte.Length; j++)
                         {
                             // ErrorCode may already be nonzero from ValidiereAdressen even when it
@@ -52,13 +54,13 @@ namespace INTERPRETER
                                 // definitions clash only when the text before '=' is identical,
                                 // e.g. "#5=1" and "#5=2".
                                 k1 = lokalNcWorte[j].IndexOf("#", 0);
-                                k2 = lokalNcWorte[j].IndexOf("=", k1);
-                                s2 = lokalNcWorte[j].Substring(k1, k2);
+                                k2 = k1 < 0 ? -1 : lokalNcWorte[j].IndexOf("=", k1);
+                                s2 = k2 < 0 ? lokalNcWorte[j] : lokalNcWorte[j].Substring(k1, k2);
                                 if (s1.Equals(s2))
                                 {
                                     ErrorCode = 27;
                                     OnNcDI_ShowError(ErrorCode);
-                                    break;
+                                    return;
                                 }
                             }
                             else
@@ -69,7 +71,7 @@ namespace INTERPRETER
                                 {
                                     ErrorCode = 27;
                                     OnNcDI_ShowError(ErrorCode);
-                                    break;
+                                    return;
                                 }
                             }
                         }
@@ -513,14 +515,15 @@ namespace INTERPRETER
             // Only the first element of NcDatenDirekt is reset here; the whole array is replaced
             // later by GeneriereNcDatenStruct.
             System.Array.Clear(DAT.A.NcDatenDirekt, 0, 1);
+            bool ohneText = false;
             // These commands carry free text after them that SplitString would break up, so the
-            // rest of the line is kept as one word. Remove(0, 4) assumes one separator after "G61"
-            // and throws if the line is shorter than four characters.
+            // rest of the line is kept as one word. Remove(0, 4) assumes one separator after "G61";
+            // a line shorter than four characters gives an empty text word.
             if (NcSatz.StartsWith("G61"))
             {
                 NcWorte = new string[2];
                 NcWorte[0] = "G61";
-                NcWorte[1] = NcSatz.Remove(0, 4);
+                NcWorte[1] = NcSatz.Length >= 4 ? NcSatz.Remove(0, 4) : "";
             }
             else if (NcSatz.StartsWith("M01 "))
             {
@@ -533,17 +536,18 @@ namespace INTERPRETER
                 NcWorte = new string[3];
                 NcWorte[0] = "M10";
                 NcWorte[1] = "C0";
-                NcWorte[2] = NcSatz.Remove(0, 7);
+                NcWorte[2] = NcSatz.Length >= 7 ? NcSatz.Remove(0, 7) : "";
             }
             else if (NcSatz.StartsWith("M15 C0"))
             {
                 NcWorte = new string[3];
                 NcWorte[0] = "M15";
                 NcWorte[1] = "C0";
-                NcWorte[2] = NcSatz.Remove(0, 7);
+                NcWorte[2] = NcSatz.Length >= 7 ? NcSatz.Remove(0, 7) : "";
             }
             else
             {
+                ohneText = true;
                 NcWorte = myStrUtls.SplitString(NcSatz);
                 // Every word must begin with a letter or '#'. An empty word would throw here
                 // instead, because char.IsLetter(s, 0) needs at least one character.
@@ -567,7 +571,8 @@ namespace INTERPRETER
                 // left ErrorCode at 0.
                 if (ValidiereNcSatzAnfang(NcWorte[0], out ErrorCode))
                 {
-                    PruefeNcAdressenMehrfachVorkommen(NcWorte, out ErrorCode);
+                    // The free text of G61, M01, M10 C0 and M15 C0 holds no addresses.
+                    if (ohneText) PruefeNcAdressenMehrfachVorkommen(NcWorte, out ErrorCode);
                     if (ErrorCode == 0)
                     {
                         DAT.A.NcDatenDirekt = GeneriereNcDatenStruct(NcWorte, out ErrorCode);
