@@ -156,7 +156,7 @@ namespace INTERPRETER
                 tempBezugsPunkt = bezugsPunkt;
 
             // With machine reference, the raw actual positions are returned without any offset.
-            if (bezugsPunkt == (int)REF_PUNKTE.REF_PUNKT_MASCHINENBEZUG)
+            if (tempBezugsPunkt == (int)REF_PUNKTE.REF_PUNKT_MASCHINENBEZUG)
             {
                 Coord[0] = DAT.A.PosIstX;
                 Coord[1] = DAT.A.PosIstY;
@@ -167,7 +167,7 @@ namespace INTERPRETER
                 Coord[6] = DAT.A.PosIstA; // => Mdatum:08.05.2019 v01.01.4821 
                 Coord[7] = DAT.A.PosIstV; // => Mdatum:08.05.2019 v01.01.4821
             }
-            else if (bezugsPunkt == (int)REF_PUNKTE.REF_PUNKT_ABS)
+            else if (tempBezugsPunkt == (int)REF_PUNKTE.REF_PUNKT_ABS)
             {
                 // Absolute coordinates are the actual position minus the selected RefListe entry.
                 // Example: PosIstX 100.0 and RefListe X 30.0 give 70.0.
@@ -180,8 +180,8 @@ namespace INTERPRETER
                 Coord[6] = DAT.A.PosIstA - DAT.A.RefListe[tempBezugsPunkt].A; // => Mdatum:08.05.2019 v01.01.4821 
                 Coord[7] = DAT.A.PosIstV - DAT.A.RefListe[tempBezugsPunkt].V; // => Mdatum:08.05.2019 v01.01.4821
             }
-            else if (bezugsPunkt >= (int)REF_PUNKTE.REF_PUNKT_INC_MIDDLE &&
-                     bezugsPunkt <= (int)REF_PUNKTE.REF_PUNKT_INC_BACK)
+            else if (tempBezugsPunkt >= (int)REF_PUNKTE.REF_PUNKT_INC_MIDDLE &&
+                     tempBezugsPunkt <= (int)REF_PUNKTE.REF_PUNKT_INC_BACK)
             {
                 Coord[0] = DAT.A.PosIstX - DAT.A.RefListe[tempBezugsPunkt].X - DAT.A.RefListe[(int)REF_PUNKTE.REF_PUNKT_ABS].X;
                 Coord[1] = DAT.A.PosIstY - DAT.A.RefListe[tempBezugsPunkt].Y - DAT.A.RefListe[(int)REF_PUNKTE.REF_PUNKT_ABS].Y;
