@@ -41,7 +41,7 @@ namespace INTERPRETER
 				localNcDaten[0].Text = lokalNcWorte[1];
 				localNcDaten[0].Text_gel = true;
 			}
-			else if (lokalNcWorte[0].Equals("M10") && lokalNcWorte[1].Equals("C0"))
+			else if (lokalNcWorte[0].Equals("M10") && (lokalNcWorte.Length >= 3) && lokalNcWorte[1].Equals("C0"))
 			{
 				localNcDaten[0].Befehl = 210;
 				localNcDaten[0].C_gel = true;
@@ -49,7 +49,7 @@ namespace INTERPRETER
 				localNcDaten[0].Text = lokalNcWorte[2];
 				localNcDaten[0].Text_gel = true;
 			}
-			else if (lokalNcWorte[0].Equals("M15") && lokalNcWorte[1].Equals("C0"))
+			else if (lokalNcWorte[0].Equals("M15") && (lokalNcWorte.Length >= 3) && lokalNcWorte[1].Equals("C0"))
 			{
 				localNcDaten[0].Befehl = 215;
 				localNcDaten[0].C_gel = true;
@@ -88,12 +88,13 @@ namespace INTERPRETER
 							try
 							{
 								// InvariantCulture means '.' is always the decimal separator. A
-								// failed parse is swallowed, so NC_ValueD keeps the value of the
-								// previous word, or 0 for the first one.
+								// failed parse sets error 19.
 								NC_ValueD = System.Convert.ToDouble(TempNc, System.Globalization.CultureInfo.InvariantCulture);
 							}
 							catch
-							{}
+							{
+								ErrorCode = 19;
+							}
 							switch (TempLetter.ToUpper())
 							{
 								// An axis letter as the first word of a line makes the line a
@@ -168,14 +169,14 @@ namespace INTERPRETER
 											// following word that does not start with '#' is
 											// stored as the macro name. All later words are read
 											// as '#' parameters.
-											if (!lokalNcWorte[j + 1].StartsWith("#"))
+											if ((j + 1 < lokalNcWorte.Length) && !lokalNcWorte[j + 1].StartsWith("#"))
 											{
 												j++;
 												localNcDaten[0].Text = lokalNcWorte[j];
 												localNcDaten[0].Makro_gel = true;
 											}
 											// die restlichen Parameter einlesen
-											for (u = j + 1; u <= (lokalNcWorte.Length - 1); u++)
+											for (u = j + 1; (u <= (lokalNcWorte.Length - 1)) && (ErrorCode == 0); u++)
 											{
 												TempNcCode = GetParamNummer(lokalNcWorte[u], out ErrorCode);
 												if (ErrorCode == 0)
@@ -298,7 +299,7 @@ namespace INTERPRETER
 											}
 											// j points past the last word, so the outer loop ends
 											// after its increment. No word is parsed twice.
-											j = u;
+											j = lokalNcWorte.Length;
 										}
 									}
 									break;
@@ -530,9 +531,10 @@ namespace INTERPRETER
 			for (int i = 0; i <= (lokalNcWorte.Length - 1); i++)
 			{
 				Application.DoEvents();
-				// Only words whose first character is not a letter and whose second one is get
-				// checked. Other words skip the search.
-				if (!(Char.IsLetter(lokalNcWorte[i], 0)) && (Char.IsLetter(lokalNcWorte[i], 1)))
+				// Words whose first character is not a letter and whose second one is, and words
+				// whose first character is a letter and whose second one is not, get checked.
+				// Other words skip the search.
+				if ((!(Char.IsLetter(lokalNcWorte[i], 0)) && (Char.IsLetter(lokalNcWorte[i], 1))) || ((Char.IsLetter(lokalNcWorte[i], 0)) && !((lokalNcWorte[i].Length > 1) && (Char.IsLetter(lokalNcWorte[i], 1)))))
 				{
 					Buchstabe = lokalNcWorte[i].Substring(0, 1);
 					if (Buchstabe.Equals("#"))
@@ -554,7 +556,7 @@ namespace INTERPRETER
 							{
 								return;
 							}
-							if (Buchstabe.StartsWith("#"))
+							if (Buchstabe.StartsWith("#") && lokalNcWorte[j].StartsWith("#"))
 							{
 								Index = lokalNcWorte[j].IndexOf("#", 0);
 								Index1 = lokalNcWorte[j].IndexOf("=", Index);
@@ -606,7 +608,7 @@ namespace INTERPRETER
 			{
 				NcWorte = new string[2];
 				NcWorte[0] = "G61";
-				NcWorte[1] = NcSatz.Remove(0, 4);
+				NcWorte[1] = (NcSatz.Length >= 4) ? NcSatz.Remove(0, 4) : "";
 			}
 			else if (NcSatz.StartsWith("M1 "))
 			{
@@ -625,14 +627,14 @@ namespace INTERPRETER
 				NcWorte = new string[3];
 				NcWorte[0] = "M10";
 				NcWorte[1] = "C0";
-				NcWorte[2] = NcSatz.Remove(0, 7);
+				NcWorte[2] = (NcSatz.Length >= 7) ? NcSatz.Remove(0, 7) : "";
 			}
 			else if (NcSatz.StartsWith("M15 C0"))
 			{
 				NcWorte = new string[3];
 				NcWorte[0] = "M15";
 				NcWorte[1] = "C0";
-				NcWorte[2] = NcSatz.Remove(0, 7);
+				NcWorte[2] = (NcSatz.Length >= 7) ? NcSatz.Remove(0, 7) : "";
 			}
 			else
 			{
