@@ -198,7 +198,7 @@ namespace INTERPRETER
                     }
                     else
                     {
-                        zCutDepth = AbstandDruckluftSpitze;
+                        zCutDepth = AbstandDruckluftSpitze > 0 ? AbstandDruckluftSpitze : zykdat.Z_GesamttiefeTasche;
 
                         // Dosierung
                         DAT.A.DosierFlag = (DAT.A.DosierFlag & 0xFC) + 2;
