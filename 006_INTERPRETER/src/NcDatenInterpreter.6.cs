@@ -480,7 +480,7 @@ namespace INTERPRETER
                             // ERR_KEINE_FREIGABE and a hint text.
                             if (DAT.A.DevFlagKommRevised && DAT.A.DevFlagMNP && DAT.A.ControlVersion >= 660)
                             {
-                                if (locNcDat[locIndex].Befehl == 1)
+                                if (locNcDat[locIndex].Befehl == NC_BEFEHLE.G101)
                                     locTCPflag = 1;
                                 else
                                     locTCPflag = 0;
@@ -488,10 +488,10 @@ namespace INTERPRETER
                                 if (locNcDat[locIndex].F > 0.0)
                                     DAT.A.LowSpeed = locNcDat[locIndex].F;
 
-                                // locAchse was reset to 0 at the start of this iteration and is
-                                // not set before this test, so the check as written always takes
-                                // the else branch with ERR_INVALID_PARAMETER.
-                                if (locAchse > 0 && locAchse <= 255)
+                                // locAchse was reset to 0 at the start of this iteration, so the
+                                // check tests the given axes directly and the mask is built below.
+                                if (locNcDat[locIndex].X_gel || locNcDat[locIndex].Y_gel || locNcDat[locIndex].Z_gel || locNcDat[locIndex].U_gel
+                                    || locNcDat[locIndex].C_gel || locNcDat[locIndex].B_gel || locNcDat[locIndex].A_gel || locNcDat[locIndex].V_gel)
                                 {
                                     if (locNcDat[locIndex].X_gel)
                                     {
