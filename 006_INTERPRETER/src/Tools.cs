@@ -124,7 +124,7 @@ namespace INTERPRETER
                                 // always go to the jump label list.
                                 if (Func.Length > 4)
                                 {
-                                    switch (Func.ToUpper())
+                                    switch (Func.ToUpper().StartsWith("LOADTOOL") ? "LOADTOOL" : Func.ToUpper())
                                     {
                                         case "TMEASURE":
                                             DAT.A.ToolsPos[0].Index = posC;
@@ -140,10 +140,10 @@ namespace INTERPRETER
                                         case "LOADTOOL":
                                             DAT.A.ToolBestuecken = true;
                                             // Reads the number after the first eight characters of
-                                            // Func. The case label matches only the exact text
-                                            // "LOADTOOL", so this Substring yields an empty string
-                                            // and Convert.ToInt32 throws; the outer catch then
-                                            // reports it.
+                                            // Func. Numbered labels such as "LOADTOOL5" reach this
+                                            // case; for a bare "LOADTOOL" this Substring yields an
+                                            // empty string and Convert.ToInt32 throws; the outer
+                                            // catch then reports it.
                                             tool_nbr = Convert.ToInt32(Func.Substring(8));
                                             if (tool_nbr > 0 && tool_nbr <= 20)
                                             {
@@ -354,10 +354,10 @@ namespace INTERPRETER
                     }
                 }
 
-                // On success the array is cut to posC, which also drops the end record set above;
+                // On success the array is cut to posC + 1, which keeps the end record set above;
                 // on any error all records are cleared so the file is discarded.
                 if (errorCode == 0)
-                    Array.Resize<STRUDAT.Strukturen.NC_DATEN>(ref DAT.A.ToolsNcDaten, posC);
+                    Array.Resize<STRUDAT.Strukturen.NC_DATEN>(ref DAT.A.ToolsNcDaten, posC + 1);
                 else
                     Array.Clear(DAT.A.ToolsNcDaten, 0, DAT.A.ToolsNcDaten.Length);
             }
@@ -366,10 +366,13 @@ namespace INTERPRETER
                 MISC.SplashScreen.CloseSplashScreen();
                 MessageBox.Show("Beim Laden der Tools.knc sind Fehler aufgetreten\n\r" + ex.Message, "Entwickler-Info",
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                errorCode = 28; // falscher Wert
+                if (DAT.A.ToolsNcDaten != null)
+                    Array.Clear(DAT.A.ToolsNcDaten, 0, DAT.A.ToolsNcDaten.Length);
             }
 
             // Non-zero means the tool file was rejected; an exception caught above returns
-            // whatever code was set before it.
+            // error 28.
             return errorCode;
         }
 
