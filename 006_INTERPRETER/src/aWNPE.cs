@@ -331,9 +331,10 @@ namespace INTERPRETER
             #endregion
 
             #region Messung der Messlänge des SchieberMesstasters im Nullsystem
-            // The slide probe reading. Its ErrorCode is not checked here, because the G76 block
-            // that follows overwrites ErrorCode.
+            // The slide probe reading. Its ErrorCode is checked before the G76 block that follows
+            // overwrites ErrorCode.
             tempWert = WZLSensorAntasten(out ErrorCode);
+            if (ErrorCode != 0 || StopFlag) return -1;
 
             #region Z Verschiebung wieder auf 0 stellen, sonst kommt es beim Fahren von X-Achse zu Kollision
             // The Z shift must be cleared again before X moves back. Otherwise the move to G00 X0
@@ -583,11 +584,10 @@ namespace INTERPRETER
             #region adapt X
             int achsmaske = (int)(Achsen.P_ACHSE | Achsen.P_ACHSE_Y);
             myMoveKosy.Move2axis(achsmaske, 0, 0, aWNPE_BezPkt.X, aWNPE_BezPkt.Y, true, ref ErrorCode);
-            // A move failure is only recorded as error 17 here. The sequence continues, and a
-            // later check decides whether to abort.
-            if (ErrorCode != 0 || StopFlag) ErrorCode = 17;
+            // A move failure is recorded as error 17 and ends the search.
+            if (ErrorCode != 0 || StopFlag) { ErrorCode = 17; return false; }
             myMoveKosy.Move1axis((int)Achsen.P_ACHSE, 1, 0, -helfer, true, ref ErrorCode);
-            if (ErrorCode != 0 || StopFlag) ErrorCode = 17;
+            if (ErrorCode != 0 || StopFlag) { ErrorCode = 17; return false; }
             #endregion
 
             aWNPE_BezPkt.X = DAT.A.PosIstX;
@@ -919,7 +919,7 @@ namespace INTERPRETER
             tempPara.Weg = 0;
 
             myMoveKosy.Move2axis(achsmaske, 0, 0, koordX, koordY, true, ref ErrorCode);
-            if (ErrorCode != 0 || StopFlag) ErrorCode = 17;
+            if (ErrorCode != 0 || StopFlag) { ErrorCode = 17; return -1; }
             if( !myOutcom.AbtasterBereit(ref ErrorCode) )
             {
                 ErrorCode = 374;
@@ -931,7 +931,7 @@ namespace INTERPRETER
             // the shared field.
             antastParams.Weg = -(PosMaxZ - PosIstZ);
             ret = myMoveKosy.TasteAn(antastParams, ref ErrorCode);
-            if (ErrorCode != 0 || StopFlag) ErrorCode = 17;
+            if (ErrorCode != 0 || StopFlag) { ErrorCode = 17; return -1; }
 
             tempWert = PosIstZ;
 
