@@ -294,7 +294,10 @@ namespace KOSY_MOVE
                         {
                             if (DAT.A.ServoAusUAchse != 0)
                             {
-                                SpoolUServoAnAus(1, out ErrorCode);
+                                int UServoErr;
+                                SpoolUServoAnAus(1, out UServoErr);
+                                if (ErrorCode == 0)
+                                    ErrorCode = UServoErr;
                                 DAT.A.ServoAusUAchse = 0;
                             }
                         }
@@ -342,7 +345,10 @@ namespace KOSY_MOVE
                         {
                             if (DAT.A.ServoIstAus != 0)
                             {
-                                myOutCOM.SpoolSendServoAnAus(1, ref ErrorCode);
+                                int CServoErr = 0;
+                                myOutCOM.SpoolSendServoAnAus(1, ref CServoErr);
+                                if (ErrorCode == 0)
+                                    ErrorCode = CServoErr;
                                 DAT.A.ServoIstAus = 0;
                             }
                         }
