@@ -242,13 +242,15 @@ namespace KOSY_MOVE
                     else
                     {
                         // The U servo is switched on before a U move, but only when U is not the
-                        // drive motor and the servo is marked as off. This call can overwrite
-                        // ErrorFlag.
+                        // drive motor and the servo is marked as off. Its result is returned only
+                        // when no limit error is set.
                         if (DAT.A.UAxisAntriebsmotor == 0)
                         {
                             if (DAT.A.ServoAusUAchse != 0)
                             {
-                                SpoolUServoAnAus(1, out ErrorFlag); /* Servo der U-Achse einschalten */
+                                int ServoFehler;
+                                SpoolUServoAnAus(1, out ServoFehler); /* Servo der U-Achse einschalten */
+                                if (ErrorFlag == 0) ErrorFlag = ServoFehler;
                                 DAT.A.ServoAusUAchse = 0;
                             }
                         }
@@ -1343,6 +1345,7 @@ namespace KOSY_MOVE
 
 
                     // Arbeite die Look Ahead Moves ab, falls es welche gibt
+                    ThisMove.Befehl = 0;
 
                     if ((LastMove.Befehl == 1))
                     {
