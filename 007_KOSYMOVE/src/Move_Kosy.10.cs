@@ -481,9 +481,9 @@ namespace KOSY_MOVE
             ZyklusEndTiefe = Math.Abs(EndX - XAnfang);
             Steps = ZyklusEndTiefe / Steigung * 360.0;
             ZStart = (double)A.PosRefZ + (double)A.TempPosRefZ - A.SpoolPosIstZ;
-            // The target depth is negated here, but Tiefe starts at 0 and only grows. So with a
-            // positive input, Math.Min ends the infeed at once on the first pass.
-            SollTiefe = -SollTiefe;
+            // The target depth is used as a magnitude, since Tiefe starts at 0 and only grows.
+            // The Z moves below apply the negative direction.
+            SollTiefe = Math.Abs(SollTiefe);
             ActZyklus = ZStart;
             ZEnd = EndZ;
             ZlZyklus = ZEnd - ActZyklus;
@@ -574,9 +574,8 @@ namespace KOSY_MOVE
                     this.SpoolUextGerade(13, 0, 1, EndX + VSatz, 0.0, NewZyklus, Steps, out ErrorCode);
                     if (ErrorCode != 0 || A.StopFlag)
                         break;
-                    // This retract uses UGerade instead of the spooled call that every other move
-                    // uses.
-                    this.UGerade(4, 0, 0, 0.0, 0.0, Sicherheitsabstand - ZlAnz, 0.0, out ErrorCode);
+                    // This retract is spooled like every other move.
+                    this.SpoolUGerade(4, 0, 0, 0.0, 0.0, Sicherheitsabstand - ZlAnz, 0.0, out ErrorCode);
                     if (ErrorCode != 0 || A.StopFlag)
                         break;
                 }
