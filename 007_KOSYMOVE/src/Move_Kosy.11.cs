@@ -197,7 +197,9 @@ namespace KOSY_MOVE
 						  mstep = mstep | 8;
 						  if (DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0 )
 						  {
-								SpoolUServoAnAus(1, out ErrorCode);
+								SpoolUServoAnAus(1, out TempErrorCodeR);
+								if (ErrorCode == 0)
+									ErrorCode = TempErrorCodeR;
 								DAT.A.ServoAusUAchse = 0;
 						  }
 					}
@@ -226,7 +228,10 @@ namespace KOSY_MOVE
 						{
 							if ((DAT.A.ServoIstAus != 0) )
 							{
-								myOutCOM.SpoolSendServoAnAus( 1, ref ErrorCode); 
+								TempErrorCodeR = 0;
+								myOutCOM.SpoolSendServoAnAus( 1, ref TempErrorCodeR); 
+								if (ErrorCode == 0)
+									ErrorCode = TempErrorCodeR;
 							    DAT.A.ServoIstAus = 0;
 							}
 						}
