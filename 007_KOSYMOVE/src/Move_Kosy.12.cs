@@ -130,7 +130,7 @@ namespace KOSY_MOVE
             //berechne radius = schritte
             iPosSum = Convert.ToInt32(Math.Sqrt(
                                                     Math.Pow(Convert.ToDouble(iPosDifX), 2) +
-                                                    Math.Pow(Convert.ToDouble(iPosDifZ), 2)) + 0.5);
+                                                    Math.Pow(Convert.ToDouble(iPosDifZ), 2)));
 
             //fahre zwei bogen, daher zwei iPosSum
             iIgn = iPosSum * 4 * 2;
