@@ -204,7 +204,7 @@ namespace KOSY_MOVE
 				else
 				{
 					if((ModusByte & 1) == 0) bogenwinkel = 360-(bogenwinkelStart - bogenwinkelEnd);
-					else bogenwinkel = bogenwinkelEnd - bogenwinkelStart;
+					else bogenwinkel = (bogenwinkelEnd == bogenwinkelStart) ? 360 : bogenwinkelEnd - bogenwinkelStart;
 				}
 			}
 			else if(wTemp3 == 1)		//Quadrantendiff == 1
