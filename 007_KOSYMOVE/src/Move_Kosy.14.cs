@@ -320,9 +320,9 @@ namespace KOSY_MOVE
                 else if (QuadStart == 4 && QuadEnd == 2)
                 {
                     if ((Richtungen & 1) == 0)
-                        Grad = 360 - Winkel2 + Winkel1;
+                        Grad = 360 - Winkel1 + Winkel2;
                     else
-                        Grad = Winkel2 - Winkel1;
+                        Grad = Winkel1 - Winkel2;
                 }
             }
             else if (Octant == 3)
@@ -520,7 +520,7 @@ namespace KOSY_MOVE
                         if ((Richtungen & 1) == 0)
                             Schritte += KatX1 - X1 + Y1 + X3 + (KatY1 - Y3);
                         else
-                            Schritte += KatX1 - X1 + Y1 + X3 + (KatY1 - Y3);
+                            Schritte += X1 + (KatX1 - Y1) + (KatY1 - X3) + Y3;
                     }
                     else if (QuadStart == 4 && QuadEnd == 2)
                     {
