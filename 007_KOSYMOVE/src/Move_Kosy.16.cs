@@ -230,7 +230,10 @@ namespace KOSY_MOVE
 						{
 							if (DAT.A.ServoAusUAchse != 0)
 							{
-								SpoolUServoAnAus( 1, out ErrorFlag );
+								int ServoFehler = 0;
+								SpoolUServoAnAus( 1, out ServoFehler );
+								if ( ErrorFlag == 0 )
+									ErrorFlag = ServoFehler;
 								DAT.A.ServoAusUAchse = 0;
 							}
 						}
@@ -1585,7 +1588,8 @@ namespace KOSY_MOVE
 
 						// Start Spulbefehle USB-Bus
 						// 1.0
-						myOutCOM.SpoolByte( Move.BefCode, ref ErrorFlag );
+						if ( ErrorFlag == 0 )
+							myOutCOM.SpoolByte( Move.BefCode, ref ErrorFlag );
 						if ( ErrorFlag == 0 )
 						{
 							myOutCOM.SpoolByte( Move.SubCode, ref ErrorFlag );
@@ -1649,6 +1653,8 @@ namespace KOSY_MOVE
 
 					// The planned move becomes the reference for the next call's blending
 					// decision.
+					if ( SpeedFlag2 == 0 )
+						Move.Befehl = 2;
 					LastMove = Move;
 
 					//  auf AktuelleKoordinaten prüfen   
