@@ -217,7 +217,12 @@ public void SpoolUBGerade(int MotorSave, int MassArt, int SpeedFlag, double XSav
         // a real U move. Its flag is cleared so this happens only once.
         if (DAT.A.UAxisAntriebsmotor == 0) {
           if (DAT.A.ServoAusUAchse != 0) {
-            SpoolUServoAnAus(1, out ErrorCode);
+            int ServoErrorCode;
+            SpoolUServoAnAus(1, out ServoErrorCode);
+            if (ServoErrorCode != 0) {
+              ErrorCode = ServoErrorCode;
+              return;
+            }
             DAT.A.ServoAusUAchse = 0;
           }
         }
