@@ -819,7 +819,7 @@ namespace KOSY_MOVE
 						break;
 					case 3: Geschw=tempLowSpeed*DAT.A.AchsFaktorA;
 						break;
-					case 4: Geschw=tempLowSpeed*DAT.A.AchsFaktorB/100;
+					case 4: Geschw=tempLowSpeed*DAT.A.AchsFaktorB;
 						break;
 				}
 	      		// RealLowSpeed is the path length divided by the time of the leading axis. It is
@@ -883,9 +883,9 @@ namespace KOSY_MOVE
 							}
 							else // gehe runter
 							{
+								LastMove.FeedEnd = tempLastMove.FeedMax;
 								tempLastMove.FeedStart = LastMove.FeedEnd;
 								tempLastMove.FeedEnd = tempLastMove.FeedMax;
-								tempLastMove.FeedMax = LastMove.FeedEnd;
 							}
 
 							MaxHz = LastMove.FeedStart * 10;// die konstante Zeit beginnt beim FeedStart
