@@ -123,7 +123,7 @@ namespace KOSY_MOVE {
         DAT.A.StepsSollX = (int)(DAT.A.PosSollX / DAT.A.AchsFaktorX + 0.5);
         // Two steps above StepsMax are tolerated so that rounding at the end of travel is not
         // reported as an error. An out-of-range axis only sets its error bit and keeps its mask
-        // bit, so the brake call below overwrites ErrorCode in that case.
+        // bit; any range bit stops the move before the brake call below.
         if ((0 <= DAT.A.StepsSollX) & (DAT.A.StepsSollX <= DAT.A.StepsMaxX + 2)) {
           DAT.A.StepsDiffX = DAT.A.StepsSollX - DAT.A.RealSpoolSchritteX;
           if (DAT.A.StepsDiffX < 0)
@@ -201,9 +201,9 @@ namespace KOSY_MOVE {
 
 
 
-      // When every axis already sits at its target, nothing is sent and ErrorCode keeps any range
-      // bits set above.
-      if (help_iMitUL == 0) {
+      // When every axis already sits at its target, or any axis is out of range, nothing is sent
+      // and ErrorCode keeps any range bits set above.
+      if ((help_iMitUL == 0) | (ErrorCode != 0)) {
       }
       else
       {
