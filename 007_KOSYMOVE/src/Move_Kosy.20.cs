@@ -1012,7 +1012,7 @@ namespace KOSY_MOVE
                     if ((Motor & 1) == 1 || (Motor & 2) == 2)
                         UGerade(locmotor, 0, 0, freferenceX, freferenceY, 0, 0, out ErrorCode);
 
-                    if ((Motor & 4) == 4)
+                    if ((Motor & 4) == 4 && ErrorCode == 0 && !DAT.A.StopFlag)
                     {
                         freferenceZ = DAT.A.WLRefZ - ((DAT.A.PosRefZ + DAT.A.TempPosRefZ) - DAT.A.RefListe[1].Z);
                         locmotor = 0x4;
@@ -1073,7 +1073,7 @@ namespace KOSY_MOVE
                     if ((Motor & 1) == 1 || (Motor & 2) == 2)
                         UGerade(locmotor, 0, 0, freferenceX, freferenceY, 0, 0, out ErrorCode);
 
-                    if ((Motor & 4) == 4)
+                    if ((Motor & 4) == 4 && ErrorCode == 0 && !DAT.A.StopFlag)
                     {
                         // Unlike WZLAnfahren, the Z target here is not corrected by reference 1,
                         // so WLRefZ is reached relative to the current reference only.
