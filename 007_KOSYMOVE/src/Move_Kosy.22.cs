@@ -62,7 +62,7 @@ namespace KOSY_MOVE
 			// tiny arc that is sent as a single straight move.
 			if ((Math.Abs(EX - SX) <= 0.005) && (Math.Abs(EY - SY) <= 0.005))
 			{
-				if (-DirFlag != (int)Arc_Circle.CCW)
+				if (-DirFlag == (int)Arc_Circle.CCW)
 				{
 					E = SX;
 					F = SY;
