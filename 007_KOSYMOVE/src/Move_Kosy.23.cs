@@ -168,7 +168,7 @@ namespace KOSY_MOVE
                     {
                         Achsen &= 247;
                     }
-                    else if (DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0)
+                    else if (ErrorCode == 0 && DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0)
                     {
                         // Servo der U-Achse wieder einschalten
                         SpoolUServoAnAus(1, out ErrorCode);
@@ -205,6 +205,10 @@ namespace KOSY_MOVE
             DeltaAbsY = DAT.A.StepsDiffAbsY;
             DeltaAbsZ = DAT.A.StepsDiffAbsZ;
             DeltaAbsU = DAT.A.StepsDiffAbsU;
+
+            // Extruder steps are derived from the path length in mm.
+            SMOTSchritte = BerechneSMOTSchritteExtruder(DeltaL, out ErrorCode);
+            if (ErrorCode != 0) return;
 
             // Achswerte für die nächste Bewegung speichern
             if ((Achsen & 1) == 1)
@@ -401,9 +405,6 @@ namespace KOSY_MOVE
                     Bytes_Reihenfolge += 28;
                     break;
             }
-
-            // Extruder steps are derived from the path length in mm.
-            SMOTSchritte = BerechneSMOTSchritteExtruder(DeltaL, out ErrorCode);
 
             // Richtungsbits der Achsen
             Richtung = 0;
