@@ -52,7 +52,7 @@ namespace KOSY_MOVE
             if ((Math.Abs((double)(EX - SX)) <= 0.005) && (Math.Abs((double)(EY - SY)) <= 0.005))
             {
                 direction = -DirFlag;
-                if (direction != 0)
+                if (direction == 0)
                 {
                     startX = SX;
                     startY = SY;
