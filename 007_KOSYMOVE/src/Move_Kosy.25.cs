@@ -246,9 +246,8 @@ namespace KOSY_MOVE
             else DAT.A.StepsDiffAbsU = 0;
 
             // The low nine bits are tested rather than the whole mask. V is always set and must
-            // never be counted as motion on its own, but with V among those nine bits a move where
-            // no axis changes still passes this check.
-            if ((MotorSave & 511) == 0) return;
+            // never be counted as motion on its own, so its bit is left out of this check.
+            if ((MotorSave & 511 & ~DAT.MotorCodes.GenSchrittV) == 0) return;
 
             if (ErrorCode != ErrorConst.AllOK)
             {
@@ -914,7 +913,7 @@ namespace KOSY_MOVE
                     case DAT.MotorCodes.GenSchrittXY | DAT.MotorCodes.GenSchrittV: //XM1YM1VM1
                     case DAT.MotorCodes.GenSchrittXZ | DAT.MotorCodes.GenSchrittV: //XM1ZM1VM1
                     case DAT.MotorCodes.GenSchrittYZ | DAT.MotorCodes.GenSchrittV: //YM1ZM1VM1
-                    case DAT.MotorCodes.GenSchrittXYZ | DAT.MotorCodes.GenSchrittV: //XM1YM1ZM1VM1
+                    case DAT.MotorCodes.GenSchrittX | DAT.MotorCodes.GenSchrittU | DAT.MotorCodes.GenSchrittV: //XM1UM1VM1
                     case DAT.MotorCodes.GenSchrittY | DAT.MotorCodes.GenSchrittU | DAT.MotorCodes.GenSchrittV: //YM1UM1VM1
                     case DAT.MotorCodes.GenSchrittZ | DAT.MotorCodes.GenSchrittU | DAT.MotorCodes.GenSchrittV: //ZM1UM1VM1
                         DriveFreqRamp = Math.Min(DriveFreqRamp, DAT.A.VG01Max3Achs);
