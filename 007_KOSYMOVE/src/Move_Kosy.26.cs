@@ -218,7 +218,9 @@ namespace KOSY_MOVE
               {
                 if (DAT.A.ServoAusUAchse != 0)
                 {
-                  SpoolUServoAnAus(1, out ErrorCode);
+                  int anServoError;
+                  SpoolUServoAnAus(1, out anServoError);
+                  ErrorCode = ErrorCode | anServoError;
                   DAT.A.ServoAusUAchse = 0;
                 }
               }
@@ -926,7 +928,7 @@ namespace KOSY_MOVE
 
             // adQU is extruder steps per path step. Example: V 600 steps over a 300-step path
             // gives 2.0, and the speed is scaled up by it further down.
-            if (anLeitAchse == 4)
+            if (anLeitAchse == 4 && adQSqrt > 0)
               adQU = adVStepsG / adQSqrt;
 
             // Berechnung der realen Geschwindigkeit  Vmin
