@@ -1118,6 +1118,10 @@ namespace KOSY_MOVE
 									this.myOutCOM.HandleStep(ref ErrorCode);
 								}
 							}
+							if (!DAT.A.StopFlag && ErrorCode == 0)
+							{
+								this.SetzeBremsen(num37, false, out ErrorCode);
+							}
 							return;
 						}
 						else
