@@ -303,7 +303,7 @@ namespace KOSY_MOVE
                     {
                         if (DAT.A.UAxisAntriebsmotor == 0)
                         {
-                            if (DAT.A.ServoAusUAchse != 0)
+                            if ((DAT.A.ServoAusUAchse != 0) && (ErrorCode == 0))
                             {
                                 SpoolUServoAnAus(1, out ErrorCode);
                                 DAT.A.ServoAusUAchse = 0;
