@@ -348,6 +348,7 @@ namespace KOSY_MOVE
                             KettenWert3 = ZRegisterWert;
                         }
                     }
+                    IndexMaxX += 28;
                     break;
 
                 case 15: // XYZU
