@@ -162,6 +162,7 @@ namespace KOSY_MOVE
 				{
 					//SpoolInit
 					myOutCOM.StartSpool(ref ErrorCode);
+					if (ErrorCode != 0) return;
 				}
 				switch (motor)
 				{
