@@ -199,7 +199,7 @@ namespace KOSY_MOVE
 							// 0x20. Either byte goes out before the 0x16 handshake.
 							myOutCOM.SendByte (0x21); // lastSpeed
 
-							APulse = Distance / StepTime;
+							APulse = (float) Distance / StepTime;
 							APulse_100 = Distance / APulse;
 						}
 						else
@@ -390,6 +390,10 @@ namespace KOSY_MOVE
 								{
 									Timerwert = StepTime;
 									Factorial = 3;
+								}
+								else
+								{
+									StepCount = StepTime - Timerwert + 1;
 								}
 							}
 						}
