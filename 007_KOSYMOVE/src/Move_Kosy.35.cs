@@ -426,6 +426,8 @@ namespace KOSY_MOVE
         // the end.
         zeitVg00u = GV.LowSpeed;
         GV.LowSpeed = 5.0;
+        try
+        {
 		
 		//Anfahren Ref wird aus IRQ-Mode=1 heraus aufgerufen, daher nicht via Messagemechanismus, da wird Aufruf nachgelagert!
 
@@ -573,7 +575,11 @@ namespace KOSY_MOVE
             if( GV.StopFlag || (ErrorCode != 0) ) return;
             UCBAGerade_IF5( 192, 0, 0, 0, 0, 0, 0, 0, 0, 0, out ErrorCode);
         }
-        GV.LowSpeed = zeitVg00u;
+        }
+        finally
+        {
+            GV.LowSpeed = zeitVg00u;
+        }
 
 	}
 	}
