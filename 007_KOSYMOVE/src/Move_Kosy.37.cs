@@ -976,7 +976,8 @@ namespace KOSY_MOVE
             if (DAT.A.ToolsPos[DAT.A.ActiveTool].Length == 0)
             {
                 WZLRunterBisZu(out ErrorFlag);
-                DAT.A.ToolsPos[DAT.A.ActiveTool].Length = DAT.A.PosIstZ;
+                if (ErrorFlag == 0 && !DAT.A.StopFlag)
+                    DAT.A.ToolsPos[DAT.A.ActiveTool].Length = DAT.A.PosIstZ;
             }
             else
             {
