@@ -207,14 +207,15 @@ namespace KOSY_MOVE
                     else
                     {
                         // Before a nonzero U move, the U servo is switched on if it is recorded as
-                        // off. This happens only when U is not driven by a drive motor. The call
-                        // writes ErrorCode, so a failure here replaces any limit bits already
-                        // collected.
+                        // off. This happens only when U is not driven by a drive motor. A failure
+                        // here is added to any limit bits already collected.
                         if (A.UAxisAntriebsmotor == 0)
                         {
                             if (A.ServoAusUAchse != 0)
                             {
-                                SpoolUServoAnAus(1, out ErrorCode);
+                                int uServoError;
+                                SpoolUServoAnAus(1, out uServoError);
+                                ErrorCode |= uServoError;
                                 A.ServoAusUAchse = 0;
                             }
                         }
