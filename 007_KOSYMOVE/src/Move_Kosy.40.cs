@@ -505,6 +505,8 @@ namespace KOSY_MOVE
 								// Direction 1 and others go back to Startkoord before every new
 								// depth level and always sweep the same way.
 								UGerade(1, 0, 0, Startkoord, 0, 0, 0, out ErrorCode);
+								if (ErrorCode != 0 || DAT.A.StopFlag)
+									break;
 								Poskoord=Startkoord;
 
 								if (tiefe>EndTiefe) {
