@@ -222,7 +222,7 @@ namespace KOSY_MOVE
             }
             if ((MotorToMove & 32) == 32)
             {
-                DAT.A.StepsSollC = (int)(DAT.A.PosSollC / DAT.A.AchsFaktorC + 0.5);
+                DAT.A.StepsSollC = (int)System.Math.Floor(DAT.A.PosSollC / DAT.A.AchsFaktorC + 0.5);
                 // C is the only axis with a negative lower bound, so its step target may go down
                 // to -1048575.
                 if (-1048575 <= DAT.A.StepsSollC && DAT.A.StepsSollC <= DAT.A.StepsMaxC + 2)
