@@ -929,9 +929,9 @@ namespace KOSY_MOVE
                         case 6:
                             if (DAT.A.BAxisMode == 0)
                             {
-                                // This path divides by AchsFaktorB, while the other speed path
-                                // divides by AchsFaktorB_100.
-                                UU2 = (int)System.Math.Max(1.0, UU2 / DAT.A.AchsFaktorB);
+                                // This path divides by AchsFaktorB_100, like the other speed
+                                // path.
+                                UU2 = (int)System.Math.Max(1.0, UU2 / DAT.A.AchsFaktorB_100);
                             }
                             break;
                     }
