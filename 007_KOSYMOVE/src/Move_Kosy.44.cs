@@ -164,7 +164,7 @@ namespace KOSY_MOVE
 							}
 							else
 							{
-								Speed1 = Speed0_Mod + 1;
+								Speed1 = StepsUsed - Speed0_Mod + 1;
 							}
 						}
 					}
@@ -296,8 +296,7 @@ namespace KOSY_MOVE
 					// a whole base value and a divisor by GetSlowSpeedParam, and no ramp is used.
 					if (VGKosyMax <= A.KosyRampeStart)
 					{
-						DeltaX_M = (int)(VGKosyMax * 100.0);
-						GetSlowSpeedParam(DeltaX_M, out StepsUsed, out Vorteiler1);
+						GetSlowSpeedParam((int)(VGKosyMax * 100.0), out StepsUsed, out Vorteiler1);
 						Speed0_Mod = StepsUsed;
 						Speed1 = StepsUsed;
 						Speed3 = 3;
