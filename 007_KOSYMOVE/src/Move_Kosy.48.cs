@@ -868,7 +868,7 @@ public void UCBAGerade_IF5_PulseB(int MotorSave,int MassArt,int	 SpeedFlag,doubl
 				 break;
 	   case 5:
 		       if(DAT.A.AAxisMode == 0)
-				MotorPulse = (int)Math.Max(1,MotorPulse/ DAT.A.AchsFaktorA);
+				MotorPulse = (int)Math.Max(1,MotorPulse/ DAT.A.AchsFaktorA_100);
 			   break;
 	   }
 
