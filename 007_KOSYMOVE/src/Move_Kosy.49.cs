@@ -270,10 +270,13 @@ namespace KOSY_MOVE
                 xPos = DAT.A.WLRefX - (DAT.A.PosRefX + DAT.A.TempPosRefX);
                 yPos = DAT.A.WLRefY - (DAT.A.PosRefY + DAT.A.TempPosRefY);
                 zPos = DAT.A.WLRefZ - (DAT.A.PosRefZ + DAT.A.TempPosRefZ);
-                // The result of the X/Y move is overwritten by the Z move, so only the Z move's
-                // error code is checked next.
+                // The Z move runs only when the X/Y move succeeded, so the error code checked next
+                // is that of the last move made.
                 UGerade(3, 0, 0, xPos, yPos, 0,0, out EC);
-                UGerade(4, 0, 0, 0, 0, zPos,0, out EC);
+                if ((EC == 0) && !DAT.A.StopFlag)
+                {
+                    UGerade(4, 0, 0, 0, 0, zPos,0, out EC);
+                }
                 if ((EC == 0) && !DAT.A.StopFlag)
                 {
                     WZLMessung(out EC);
