@@ -70,7 +70,7 @@ namespace KOSY_MOVE
             // difference and no direction for the rest of the move.
             if (!(DAT.A.MitZAchse))
             {
-                MotorControl = MotorControl & (0xFF - 4);
+                MotorControl = MotorControl & (0xFFFF - 4);
             }
 
             // A nonzero MassArt means relative moves: each selected axis's target is its current
@@ -129,7 +129,7 @@ namespace KOSY_MOVE
                     // neither for the leading-axis group nor for the speed limits, and if every
                     // axis ends up at zero the method returns without sending anything.
                     if (DAT.A.StepsDiffAbsX == 0)
-                        MotorControl = MotorControl & (0xFF - MotX);
+                        MotorControl = MotorControl & (0xFFFF - MotX);
                 }
                 else
                 {
@@ -163,7 +163,7 @@ namespace KOSY_MOVE
                     DAT.A.StepsDiffAbsY = Math.Abs(DAT.A.StepsDiffY);
 
                     if (DAT.A.StepsDiffAbsY == 0)
-                        MotorControl = MotorControl & (0xFF - MotY);
+                        MotorControl = MotorControl & (0xFFFF - MotY);
                 }
                 else
                 {
@@ -196,7 +196,7 @@ namespace KOSY_MOVE
 
                     if (DAT.A.StepsDiffAbsZ == 0)
                     {
-                        MotorControl = MotorControl & (0xFF - MotZ);
+                        MotorControl = MotorControl & (0xFFFF - MotZ);
                     }
                 }
                 else
@@ -228,7 +228,7 @@ namespace KOSY_MOVE
                     DAT.A.StepsDiffAbsU = Math.Abs(DAT.A.StepsDiffU);
 
                     if (DAT.A.StepsDiffAbsU == 0)
-                        MotorControl = MotorControl & (0xFF - MotU);
+                        MotorControl = MotorControl & (0xFFFF - MotU);
                     else
                     {
                         // If the U axis uses drive motor 0 and its servo is off, the servo is
@@ -496,7 +496,7 @@ namespace KOSY_MOVE
                     case (MotX + MotY + MotV):
                     case (MotX + MotZ + MotV):
                     case (MotY + MotZ + MotV):
-                    case (MotX + MotY + MotZ + MotV):
+                    case (MotX + MotU + MotV):
                     case (MotY + MotU + MotV):
                     case (MotZ + MotU + MotV):
                         IndexFreqOut = Math.Min(IndexFreqOut, DAT.A.VG01Max3Achs);
