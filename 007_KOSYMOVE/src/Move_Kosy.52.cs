@@ -159,7 +159,7 @@ namespace KOSY_MOVE
         /// </summary>
         public void FahreBisDinOderWegErreicht_OBSOLET(int motor, double maxWeg, int terms, int mustermaske, out int ErrorCode)
         {
-            int StepsDiff;
+            int StepsDiff = 0;
 
             int BremsWert = 0;
             byte BaseCommand = 0;
@@ -228,7 +228,6 @@ namespace KOSY_MOVE
                     myOutCOM.SendByte(terms);
                     myOutCOM.SendByte(mustermaske);
                     // hoch
-                    StepsDiff = (int)(DAT.A.ToolsPos[DAT.A.ActiveTool].Length + 2 * DAT.A.ToolsTolerance / DAT.A.AchsFaktorZ + 0.5) - DAT.A.StepsIstZ;
 
                     myOutCOM.SendLong(StepsDiff, ref ErrorCode);
                     myOutCOM.WaitCode((byte)DAT.GLOB_ENUMS.STATUSCODES.READY_TO_EXECUTE, out ErrorCode);
