@@ -46,9 +46,9 @@ namespace KOSY_MOVE
 			wegkonisch2 = wegX / Steigung * 360;
 			
 			wegkonisch = DAT.A.PosRefZ + DAT.A.TempPosRefZ - DAT.A.PosIstZ;
-			// Depth is handled as a negative Z offset from here on. This is why the clamp below
-			// uses Math.Min and not Math.Max.
-			SollTiefe = -SollTiefe;
+			// Depth is handled as a positive amount from here on and subtracted from Z in the
+			// moves. The clamp below uses Math.Min so the depth never passes SollTiefe.
+			SollTiefe = Math.Abs(SollTiefe);
 			double Zvonwo = wegkonisch;
 			double ZRHinAblauf = EndZ;
 			double ZHinAblauf = ZRHinAblauf - Zvonwo;
