@@ -513,6 +513,13 @@ namespace KOSY_MOVE
                 compare = ((COMD.ControlProps & 64) == 0);
                 if (compare == true)  // hier soll keine Berechnung kommen (zum Testen) vlg IF3
                 {
+                    compare = ((DAT.A.StepsDiffAbsU < DAT.A.StepsDiffAbsX) || (DAT.A.StepsDiffAbsU < DAT.A.StepsDiffAbsZ));
+                    if (compare == true)
+                    {
+                        ErrorCode = 179; // u,x,z-Falsch
+                        return;
+                    }
+
                     compare = ((K & 1) == 1);
                     if (compare == true)
                     {
@@ -565,9 +572,8 @@ namespace KOSY_MOVE
                     }
 
                     // The rotary axis has to carry the most steps, because the controller uses its
-                    // count as the leading axis. If X or Z needs more, error 179 is returned and
-                    // nothing is sent. Y is not checked. Note that the tracked positions have
-                    // already been moved at this point.
+                    // count as the leading axis. If X or Z needs more, error 179 is returned above,
+                    // before the tracked positions move, and nothing is sent. Y is not checked.
                     compare = ((DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsX) && (DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsZ));
                     if (compare == true)
                     {
@@ -896,6 +902,13 @@ namespace KOSY_MOVE
             }
             else
             {
+                compare = ((DAT.A.StepsDiffAbsU < DAT.A.StepsDiffAbsX) || (DAT.A.StepsDiffAbsU < DAT.A.StepsDiffAbsZ));
+                if (compare == true)
+                {
+                    ErrorCode = 179; // u,x,z-Falsch
+                    return;
+                }
+
                 compare = ((K & 1) == 1);
                 if (compare == true)
                 {
