@@ -935,6 +935,8 @@ namespace KOSY_MOVE
                                 // to start and then retracts to RueckStell above the last depth
                                 // before the next plunge.
                                 this.SpoolUGerade(1, 0, 0, start, 0.0, 0.0, 0.0, out ErrorCode);
+                                if (ErrorCode != 0 || DAT.A.StopFlag)
+                                    break;
                                 posX = start;
                                 if (RueckStell > 0.0)
                                 {
