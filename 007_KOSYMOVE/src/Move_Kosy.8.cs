@@ -202,7 +202,7 @@ namespace KOSY_MOVE
             }
             // A single travel move at the end places the tool at the start of the next character
             // position.
-            SpoolUGerade(3, 0, 0, NewPos.X, NewPos.Y, 0, 0, out ErrorCode);
+            if (BufferLength > 0) SpoolUGerade(3, 0, 0, NewPos.X, NewPos.Y, 0, 0, out ErrorCode);
         }
         public void SpoolDoutPuls(int PulsSlaveNummer, ref int ErrorCode)
         {
