@@ -217,7 +217,9 @@ namespace KOSY_MOVE
 			                if(DAT.A.ServoAusUAchse != 0)
 			                {
 			                    /*Servopuls EIN*/
-			                    SpoolUServoAnAus(1, out ErrorCode);
+			                    int ServoFehler = 0;
+			                    SpoolUServoAnAus(1, out ServoFehler);
+			                    if(ErrorCode == 0) ErrorCode = ServoFehler;
 			                    DAT.A.ServoAusUAchse = 0;
 			                }
 			            }
@@ -244,6 +246,7 @@ namespace KOSY_MOVE
 			    return;
 			}
 			SpoolSetzeBremsen(Master, true, out ErrorCode);
+			if(ErrorCode != 0) return;
 			GeschwMasterStepsAchs1 = DAT.A.StepsDiffAbsX;
 			GeschwMasterStepsAchs2 = DAT.A.StepsDiffAbsY;
 			GeschwMasterStepsAchs3 = DAT.A.StepsDiffAbsZ;
