@@ -326,7 +326,9 @@ namespace KOSY_MOVE
        {
         //Servo an für Schrittbetrieb; Achtung: Dabei nicht verklemmen oder so irgendetwas
         //speziell am Faltenabzug darf man nicht dagegen fahren z.B. am Falter fest oder an/ins Grüppchenmesser
-        SpoolUServoAnAus(1,out ErrorCode);
+        int ServoErrorCode=0;
+        SpoolUServoAnAus(1,out ServoErrorCode);
+        ErrorCode=ErrorCode | ServoErrorCode;
         // The servo is switched on only if it was off, and the state flag is cleared so the next
         // move does not switch it again.
         DAT.A.ServoAusUAchse=0;
