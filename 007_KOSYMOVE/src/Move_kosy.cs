@@ -44,7 +44,7 @@ namespace KOSY_MOVE
         /// Runs the arc in a background worker and pumps the message loop until it ends, so the
         /// window keeps drawing and stop buttons keep working while the caller still waits. A
         /// nested call can start while the first one runs, because DoEvents lets events through.
-        /// ErrorCode is set to 0 here and the worker result is not read back.
+        /// ErrorCode is the worker result, or 0 when the worker sets none.
         /// </summary>
         public void Call_SpoolArcToPolyIF5(Int32 Ebene, Int32 DirFlag, Double SX, Double SY, Double MX, Double MY, Double EX, Double EY, out Int32 ErrorCode)
         {
@@ -60,15 +60,19 @@ namespace KOSY_MOVE
             arg._EX = EX;
             arg._EY = EY;
 
-            bgwSpoolArcToPolyIF5 = new System.ComponentModel.BackgroundWorker();
+            Int32 workerResult = 0;
+            System.ComponentModel.BackgroundWorker worker = new System.ComponentModel.BackgroundWorker();
+            bgwSpoolArcToPolyIF5 = worker;
             bgwSpoolArcToPolyIF5.WorkerReportsProgress = true;
             bgwSpoolArcToPolyIF5.DoWork += new DoWorkEventHandler(bgwSpoolArcToPolyIF5_DoWork);
+            worker.DoWork += (s, ev) => { if (ev.Result != null) workerResult = (Int32)ev.Result; };
             bgwSpoolArcToPolyIF5.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwSpoolArcToPolyIF5_RunWorkerCompleted);
             bgwSpoolArcToPolyIF5.RunWorkerAsync(arg);
-            while (bgwSpoolArcToPolyIF5.IsBusy)
+            while (worker.IsBusy)
             {
                 Application.DoEvents();
             }
+            ErrorCode = workerResult;
         }
 
         private void bgwSpoolArcToPolyIF5_DoWork(object sender, DoWorkEventArgs e)
@@ -159,14 +163,15 @@ namespace KOSY_MOVE
                 Sweep = EndWinkel - StartWinkel;
 
                 // With start and end almost equal, a sweep below half a turn is taken as a short
-                // move and sent as one straight line to the end in the plane with motor code 3.
+                // move and sent as one straight line to the end in the plane with the motor code
+                // of that plane.
                 // With DevFlagG2 set, a sweep of 10 or less is not sent as a line and stays a full
                 // circle.
                 if (DAT.A.DevFlagG2)
                 {
                     if (Sweep < 180000 && Sweep > 10)
                     {
-                        SpoolUGerade(3, MassArt, 1, EX, EY, 0, 0, out ErrorCode);
+                        SpoolPlaneLine(Ebene, MassArt, EX, EY, out ErrorCode);
                         return;
                     }
                 }
@@ -174,7 +179,7 @@ namespace KOSY_MOVE
                 {
                     if (Sweep < 180000)
                     {
-                        SpoolUGerade(3, MassArt, 1, EX, EY, 0, 0, out ErrorCode);
+                        SpoolPlaneLine(Ebene, MassArt, EX, EY, out ErrorCode);
                         return;
                     }
                 }
@@ -527,7 +532,7 @@ namespace KOSY_MOVE
                 {
                     if (Sweep < 180000 && Sweep > 10)
                     {
-                        SpoolUGerade(3, MassArt, 1, EX, EY, 0, 0, out ErrorCode);
+                        SpoolPlaneLine(Ebene, MassArt, EX, EY, out ErrorCode);
                         return;
                     }
                 }
@@ -535,7 +540,7 @@ namespace KOSY_MOVE
                 {
                     if (Sweep < 180000)
                     {
-                        SpoolUGerade(3, MassArt, 1, EX, EY, 0, 0, out ErrorCode);
+                        SpoolPlaneLine(Ebene, MassArt, EX, EY, out ErrorCode);
                         return;
                     }
                 }
@@ -817,6 +822,22 @@ namespace KOSY_MOVE
             else if ((COMD.ControlProps & 32u) == 0u)
             {
                 UGerade_IF3(MotorSave, MassArt, SpeedFlag, XSave, YSave, ZSave, USave, out ErrorCode);
+            }
+        }
+
+        private void SpoolPlaneLine(Int32 Ebene, Int32 MassArt, Double PX, Double PY, out Int32 ErrorCode)
+        {
+            switch (Ebene)
+            {
+                case 0:
+                    SpoolUGerade(6, MassArt, 1, 0, PX, -PY, 0, out ErrorCode);
+                    break;
+                case 1:
+                    SpoolUGerade(5, MassArt, 1, PX, 0, -PY, 0, out ErrorCode);
+                    break;
+                default:
+                    SpoolUGerade(3, MassArt, 1, PX, PY, 0, 0, out ErrorCode);
+                    break;
             }
         }
 
