@@ -29,13 +29,15 @@ namespace MISC
         {
             bool OK = true;
             bool Done = false;
+            bool SchonGelesen = false;
 
             // The entry is marked as text (type 30) before any child is read, so it keeps that
             // type even when some values fail to read.
             DAT.A.CAD_Daten[FileNr][i].Typ = 30;
 
-            while (reader.Read())
+            while (SchonGelesen || reader.Read())
             {
+                SchonGelesen = false;
                 switch (reader.NodeType)
                 {
                     case XmlNodeType.Element:
@@ -123,6 +125,7 @@ namespace MISC
                             // foreign tags do not stop the import.
                             default:
                                 reader.Skip();
+                                SchonGelesen = !reader.EOF;
                                 break;
                         }
                         break;
