@@ -327,13 +327,22 @@ namespace MISC
 						}
 						else
 						{
-							reader.Skip();
+							goto default;
 						}
+						break;
+					// The copied entries lie inside CAD_DATA, so it is entered, not skipped.
+					case "CAD_DATA":
 						break;
 					// Elements with unknown names are skipped along with their whole subtree, so
 					// nothing is added for them.
 					default:
-						reader.Skip();
+						if (!reader.IsEmptyElement)
+						{
+							int skipDepth = reader.Depth;
+							while (reader.Read() && reader.Depth > skipDepth)
+							{
+							}
+						}
 						break;
 					}
 					break;
