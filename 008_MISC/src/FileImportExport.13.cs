@@ -824,6 +824,8 @@ namespace MISC
                   Xml.WriteTextElement(xw, "NC_Code", DAT.A.CAD_Daten[FileNr][i].NCpunkt.NCcode);
                   Xml.WriteElementWithSimpleAttribute(xw, "WITHOUTPOSITION", DAT.A.CAD_Daten[FileNr][i].NCpunkt.ohnePosition);
                 }
+                else
+                  xw.WriteStartElement("UNKNOWN");
                 break;
               default:
                 // An unrecognised type still gets an element, so COMMONDATA and the closing end
