@@ -534,8 +534,8 @@ namespace MISC
             DAT.A.StepsIstC = (int)(DAT.A.PosIstC / DAT.A.AchsFaktorC);
 
             // The C axis check is set to -1 when a stepper or a servo C axis is enabled in the
-            // loaded settings.
-            if (DAT.A.InitCAxisActivated != 0 || DAT.A.InitServoCAxisActivated != 0)
+            // loaded settings and BAE 3, 4 or 5 is not selected.
+            if ((DAT.A.InitCAxisActivated != 0 || DAT.A.InitServoCAxisActivated != 0) && DAT.A.IndexBAE != 3 && DAT.A.IndexBAE != 4 && DAT.A.IndexBAE != 5)
                 DAT.A.CheckCAchse = -1;
 
             // LookAheadIsActive mirrors the boolean InitUseLookAhead as 1 or 0.
