@@ -109,7 +109,7 @@ namespace MISC
 
             Array.Resize(ref DAT.A.STL[FileNr], Endindex);
 
-            Array.Resize(ref DAT.A.STL, (AnzahlBytesZuLesen / 50));
+            Array.Resize(ref DAT.A.STL, Math.Max(DAT.A.STL.Length, FileNr + 1));
 
 
 
@@ -118,7 +118,7 @@ namespace MISC
             {
 
 
-                for (cnt = Startindex; cnt < AnzahlBytesZuLesen / 50; cnt++)
+                for (cnt = Startindex; cnt < Endindex; cnt++)
                 {
                     DAT.A.STL[FileNr][cnt].NV.x = BitConverter.ToSingle(Datenblock, Offset);
 
@@ -181,7 +181,7 @@ namespace MISC
 
 
             }
-            catch { }
+            catch { Result = false; }
 
             return Result;
         }
