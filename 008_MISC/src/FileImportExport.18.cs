@@ -367,11 +367,13 @@ namespace MISC
         /// <returns></returns>
         private static int BetriebsmodusLadenAlteDatei(string FileName, short OldCadFileType)
             {
-            FileStream fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read);
-            BinaryReader binaryReader = new BinaryReader(fileStream);
             int Betriebsmodus = (int)CAmb.NCcad;
 
-            ReadOldCadFileHeader(binaryReader, OldCadFileType, ref OldCadZeichHeader);
+            using (FileStream fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read))
+            using (BinaryReader binaryReader = new BinaryReader(fileStream))
+                {
+                ReadOldCadFileHeader(binaryReader, OldCadFileType, ref OldCadZeichHeader);
+                }
 
             if (OldCadZeichHeader.ZTeilAnz == 0)
                 {
@@ -785,10 +787,11 @@ namespace MISC
             else if (ResultGetCadFileVersion <= 8)
                 {
                 // alte Zeichnungen haben Versionsnummer <= 806
-                FileStream fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read);
-                BinaryReader binaryReader = new BinaryReader(fileStream);
-
-                ReadOldCadFileHeader(binaryReader, ResultGetCadFileVersion, ref OldCadZeichHeader);
+                using (FileStream fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read))
+                using (BinaryReader binaryReader = new BinaryReader(fileStream))
+                    {
+                    ReadOldCadFileHeader(binaryReader, ResultGetCadFileVersion, ref OldCadZeichHeader);
+                    }
                 FileVersion = OldCadZeichHeader.Version;
                 }
             else
