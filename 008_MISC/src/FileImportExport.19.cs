@@ -361,6 +361,7 @@ namespace MISC
                                 // inner loop and again after it, so the end of DRAWINGSELEMENT
                                 // does not also end the SYMBOL loop.
                                 ende = false;
+                                if (reader.IsEmptyElement) break;
                                 while (reader.Read())
                                 {
                                     switch (reader.NodeType)
