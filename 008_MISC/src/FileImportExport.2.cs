@@ -29,7 +29,7 @@ namespace MISC
             int nByte0;
             int nByte1;
             int nByte2;
-            string[] strMessageUAxis = new string[8];
+            string[] strMessageUAxis = new string[16];
 
             // The writer is declared outside the try block so the finally block can close it. This
             // releases the file handle even when a write throws part-way through, although the
