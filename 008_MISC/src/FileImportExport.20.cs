@@ -417,7 +417,7 @@ namespace MISC
                 // PlaneNr stored in the file.
                 CADDatenTempSym[i].EbeneNr = EbeneNr;
             }
-            return LESEN;
+            return result;
         }
     }
 }
