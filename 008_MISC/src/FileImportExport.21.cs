@@ -307,7 +307,7 @@ namespace MISC
 
                                 // Unknown elements are skipped with their whole subtree, so nested
                                 // children of an unknown tag are never taken as symbol elements.
-                                reader.Skip();
+                                using (XmlReader sub = reader.ReadSubtree()) { while (sub.Read()) { } }
                                 break;
                         }
                         break;
