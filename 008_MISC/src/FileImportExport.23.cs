@@ -157,6 +157,7 @@ namespace  MISC
 							// falls das ende des vorhandenen Segments gleich dem anfang des neuen Segments ist so lade es einfach als neues segment
 						else if((OldCadZTeilTypAlt[t - 1].X2 == OldCadZTeilTypAlt[t].X1) && (OldCadZTeilTypAlt[t - 1].Y2 == OldCadZTeilTypAlt[t].Y1))
 						{
+							EndIndex = t;
 							TextIndex = OldCadZTeilTypAlt[t].TextIndex;
 						}
 						else // anderes neues segment (keine aneinanderhängung)
