@@ -108,6 +108,7 @@ namespace MISC
                 System.Xml.XmlReaderSettings xmlReaderSettings = new System.Xml.XmlReaderSettings();
                 // With DTD validation on, a file that breaks its declared DTD throws while it is
                 // being read. That lands in the catch below.
+                xmlReaderSettings.DtdProcessing = System.Xml.DtdProcessing.Parse;
                 xmlReaderSettings.ValidationType = System.Xml.ValidationType.DTD;
                 var xmlreader = XmlReader.Create(FileName, xmlReaderSettings);
                 while (xmlreader.Read())
