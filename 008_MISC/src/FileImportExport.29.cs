@@ -270,7 +270,7 @@ namespace MISC {
                             default:
                                 // Unknown elements are skipped as a whole subtree, so newer files
                                 // with extra entries still load.
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                             break;
                         }
                     break;
@@ -390,7 +390,7 @@ namespace MISC {
                             break;
 
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                             break;
                         }
                     break;
@@ -447,7 +447,7 @@ namespace MISC {
                             break;
 
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                             break;
                         }
                     break;
@@ -500,7 +500,7 @@ namespace MISC {
                             break;
                             
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                             break;
                         }
                     break;
