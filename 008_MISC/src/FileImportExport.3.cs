@@ -93,7 +93,11 @@ namespace MISC
                                 // Unknown elements are skipped together with their whole subtree,
                                 // so nested content is never mistaken for a coordinate of the
                                 // current zero point.
-                                reader.Skip();
+                                if (!reader.IsEmptyElement)
+                                {
+                                    int depth = reader.Depth;
+                                    while (reader.Read() && reader.Depth > depth) { }
+                                }
                                 break;
                         }
                         break;
