@@ -61,10 +61,10 @@ namespace MISC
 
                             default:
                                 {
-                                    // Skip moves past the whole unknown element, including nested
-                                    // children, so their end tags are never seen by the
-                                    // end-element test.
-                                    withBlock.Skip();
+                                    // Closing the subtree reader leaves the reader on the end tag
+                                    // of the unknown element, past its nested children, so their
+                                    // end tags are never seen by the end-element test.
+                                    using (withBlock.ReadSubtree()) { }
                                     break;
                                 }
                         }
