@@ -315,7 +315,7 @@ namespace MISC
 				}
 			}
 
-			if (Tnum > 0)
+			if (Tnum >= 0)
 			{
 				TeilNr = Tnum;
 				// The chosen label is marked consumed so that repeated calls walk through the
