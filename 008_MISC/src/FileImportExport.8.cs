@@ -29,6 +29,7 @@ namespace MISC
                     GFont.Length = CheckedLength(r, r.ReadInt32());
 
                     Byte[] c = new Byte[GFont.Length];
+                    c = r.ReadBytes(GFont.Length);
                     s = StringUtils.ByteArrayToString(c, (Int32)0, (Int32)GFont.Length, (Byte)3);
 
                     if(RTFFlag)
