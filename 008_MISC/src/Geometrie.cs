@@ -41,9 +41,9 @@ namespace MISC
 
         // The mirrored half needs j more slots after LastPointNum, so the array must reach index
         // LastPointNum + j.
-        if ((LastPointNum + j) > Points.GetUpperBound(0))
+        if ((LastPointNum + j) > Points.GetUpperBound(1))
         {
-          AllgUtils.ResizeMultidArrayDouble(ref Points, LastPointNum + j + 1, Points.GetUpperBound(1) + 1);
+          AllgUtils.ResizeMultidArrayDouble(ref Points, Points.GetUpperBound(0) + 1, LastPointNum + j + 1);
         }
 
         // ret is reused here as the write index and counts down from the last slot, which reverses
