@@ -64,8 +64,8 @@ namespace MISC
         }
         /// <summary>
         /// Runs the same first-match search once for each entry of imgScanBildReiheOriginal. Each
-        /// pass reads the same passed image and writes into DAT.A.Konturen[i]. index is shared
-        /// across all passes.
+        /// pass reads the same passed image and writes into DAT.A.Konturen[i]. index restarts
+        /// with each pass.
         /// </summary>
         public void SucheLinie_wh(System.Drawing.Image image)
         {
@@ -77,6 +77,7 @@ namespace MISC
 
             //Winkelschritte:
             for (int i = 0; i < DAT.M3DS_ITEMS.imgScanBildReiheOriginal.Length; i++){
+                index = 0;
                 for (int j = 0; j < Hoehe; j++)
                 {
                     for (int k = 0; k < Breite; k++)
@@ -94,8 +95,8 @@ namespace MISC
 
                     }
                 }
+                System.Array.Resize(ref DAT.A.Konturen[i], index);
             }
-            System.Array.Resize(ref DAT.M3DS_ITEMS.LinienPunkte, index);
             Console.Beep(2500, 250);
         }
 
@@ -354,9 +355,8 @@ namespace MISC
                     }
                 }
 
-                // This loop runs to the full image height, while the array has only Hoehe - 2
-                // entries.
-                for (int z = rechtsUnten.Y; z < image.Height; z++)
+                // This loop runs to Hoehe, the number of entries in the array.
+                for (int z = rechtsUnten.Y; z < Hoehe; z++)
                 {
                     System.Windows.Forms.Application.
                         DoEvents();
@@ -612,7 +612,7 @@ namespace MISC
             }
 
 
-            for (int z = linksOben.Y; z < rechtsUnten.Y/zeilensprung; z+=zeilensprung)
+            for (int z = linksOben.Y/zeilensprung; z < rechtsUnten.Y/zeilensprung; z++)
             {
                 zY = Hoehe - z*zeilensprung;
                 bB = 0;
@@ -620,7 +620,7 @@ namespace MISC
                 {
                     System.Windows.Forms.Application.
                     DoEvents();
-                    clrTestPixel = btmpSourceBMP.GetPixel(i, z);
+                    clrTestPixel = btmpSourceBMP.GetPixel(i, z*zeilensprung);
                     Kontur[z].gefunden = false;
                     Kontur[z].x = (float)indexX;
                     Kontur[z].y = zY;
@@ -661,7 +661,7 @@ namespace MISC
                 }
             }
 
-            for (int z = rechtsUnten.Y; z < Hoehe/zeilensprung; z+=zeilensprung)
+            for (int z = rechtsUnten.Y/zeilensprung; z < Hoehe/zeilensprung; z++)
             {
                 zY = Hoehe - z*zeilensprung;
                 Kontur[z].gefunden = false;
