@@ -56,6 +56,7 @@ namespace MISC
             tmrMsgbx.Start();
 
             ShowDialog();
+            tmrMsgbx.Stop();
         }
 
         /// <summary>
