@@ -71,10 +71,10 @@ bool copySubDirs, bool overwrite)
             {
                 // File.Move throws if the target exists, so an existing target is deleted first
                 // and is lost even if the move then fails.
-                if (File.Exists(ziel)) File.Delete(ziel);
+                if (File.Exists(ziel) && !IstGleicherPfad(ziel, cuB)) File.Delete(ziel);
                 // The move always starts from the unchanged original path; only the target carries
                 // the timestamp.
-                File.Move(cuB, ziel);
+                if (!IstGleicherPfad(ziel, cuB)) File.Move(cuB, ziel);
             }
             catch (Exception ex)
             {
@@ -99,8 +99,8 @@ bool copySubDirs, bool overwrite)
                 }
 
                 ziel = Path.ChangeExtension(pathfilename, newExtension);
-                if (File.Exists(ziel)) File.Delete(ziel);
-                File.Move(cuB, ziel);
+                if (File.Exists(ziel) && !IstGleicherPfad(ziel, cuB)) File.Delete(ziel);
+                if (!IstGleicherPfad(ziel, cuB)) File.Move(cuB, ziel);
             }
             catch (Exception ex)
             {
@@ -111,6 +111,11 @@ bool copySubDirs, bool overwrite)
             // Returns an empty string if the failure came before the target was built, otherwise
             // the target even when the move failed.
             return ziel;
+        }
+
+        private static bool IstGleicherPfad(string a, string b)
+        {
+            return string.Equals(Path.GetFullPath(a), Path.GetFullPath(b), StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
@@ -221,7 +226,10 @@ bool copySubDirs, bool overwrite)
                 // With no match the path is empty, so opening throws and the error box shows
                 // instead.
                 System.IO.FileStream fs = new System.IO.FileStream(zuZeigendeDatei, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                meinBild = System.Drawing.Image.FromStream(fs);
+                using (Image geladen = System.Drawing.Image.FromStream(fs))
+                {
+                    meinBild = new Bitmap(geladen);
+                }
                 fs.Close();
             }
             catch (Exception ex)
