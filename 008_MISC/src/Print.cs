@@ -126,7 +126,7 @@ namespace MISC
                         b = 0;
                         CadDat.Color = r + g + b;
                     }
-                    else
+                    else if (CadDat.Technologie.Group >= 0)
                     {
                         // Group colour components are scaled by 255 and packed as 0xRRGGBB, which
                         // is the layout GetPrintColor unpacks; a component of 0.5 becomes 127
@@ -137,8 +137,8 @@ namespace MISC
                         CadDat.Color = r + g + b;
                     }
 
-                    // The group colour lookup above runs before this check, so a negative group
-                    // index is used as an array index before it is rejected here.
+                    // The group colour lookup above runs only for a group index of 0 or more;
+                    // elements with a negative group index are rejected here.
                     if (CadDat.Technologie.Group >= 0)
                     {
                         if (CadDat.Visible == true)
