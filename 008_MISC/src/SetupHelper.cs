@@ -1500,6 +1500,7 @@ namespace MISC
             catch (Exception ex)
             {
                 if (DAT.A.Develop) System.Windows.Forms.MessageBox.Show(ex.Message, "Sorry!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                throw;
             }
 
         } // END: private static void MakeBackup(string sourceDirectory)
@@ -1524,9 +1525,9 @@ namespace MISC
                     File.Copy(file, dirTarget + "\\" + Path.GetFileName(file), true);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                System.Windows.Forms.MessageBox.Show(ex.Message, "Sorry!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                throw;
             }
 
         } // END: private static void CopyDirectory(string dirSource, string dirTarget)
