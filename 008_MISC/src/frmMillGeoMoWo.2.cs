@@ -11,6 +11,7 @@ namespace MISC
         #region   Properties
 
         string m_sToolFileName;
+        bool m_bLaden;
         
         #endregion
 
@@ -43,7 +44,8 @@ namespace MISC
             // cboFraesertyp_SelectedIndexChanged when "WO" is chosen.
             gbxEckradiusTyp.Enabled = false;
             // Setting SelectedIndex raises SelectedIndexChanged, which rebuilds the dialog from a
-            // new tool and saves it, before any file is loaded below.
+            // new tool; saving is held back while an existing file is about to be loaded below.
+            m_bLaden = File.Exists(m_sToolFileName);
             cboFraesertyp.SelectedIndex = 0;
             cboSchaftart.SelectedIndex = 0;
             if (m_sToolFileName != null)
@@ -58,6 +60,7 @@ namespace MISC
                     }
                 }
             }
+            m_bLaden = false;
 
         }
 
@@ -96,7 +99,9 @@ namespace MISC
 
                 clsFraese.FromFile(dialog.FileName);
 
+                m_bLaden = true;
                 FraeseToDialog(clsFraese);
+                m_bLaden = false;
 
                 this.DialogResult = DialogResult.OK;
                 this.Close();
@@ -110,6 +115,11 @@ namespace MISC
          /// </summary>
          void btnSpeichern_Click(object sender, EventArgs e)
         {
+            // Nothing is written while a tool file is being loaded into the dialog.
+            if (m_bLaden)
+            {
+                return;
+            }
             // m_sToolFileName is read without a null check, so assigning null through ToolFileName
             // would make this throw.
             if (m_sToolFileName.Length == 0)
@@ -130,7 +140,7 @@ namespace MISC
             // keep the defaults of Werkzeug_Fraese.
             PARAMETER.Werkzeug_Fraese clsFraese = new PARAMETER.Werkzeug_Fraese();
 
-            if (DialogToFraese(clsFraese))
+            if (DialogToFraeseGeprueft(clsFraese))
             {
                 if (clsFraese.ToFile(m_sToolFileName))
                 {
@@ -144,7 +154,8 @@ namespace MISC
             }
             else
             {
-                // Shown when CheckInputData rejects the tool, so no file is written.
+                // Shown when CheckInputData rejects the tool or a field holds no number, so no
+                // file is written.
                 MessageBox.Show("Fräser noch nicht vollständig Tool-File: " + m_sToolFileName + " konnte nicht geöffnet werden.", "Achtung Fehler!!");
             }
         }
@@ -159,9 +170,7 @@ namespace MISC
         {
             bool bReturn = false;
 
-            // CheckInputData runs on the still-empty object passed in, before any control value is
-            // copied, so it checks the defaults of Werkzeug_Fraese, not what the user typed.
-            if (CheckInputData(clsFraese))
+            // The control values are copied first; CheckInputData then checks what the user typed.
             {
                 clsFraese.Bezeichnung = txtMillToolName.Text;
 
@@ -298,10 +307,22 @@ namespace MISC
                     clsFraese.TIEFE_TEIL = Convert.ToDouble(txtSchruppHartToolZustellung.Text);
                 }
                 
-                // bReturn is only used for the failure path.
-                return true ;
+                // bReturn holds the result of CheckInputData.
+                bReturn = CheckInputData(clsFraese);
             }
             return bReturn;
+        }
+
+        private bool DialogToFraeseGeprueft(PARAMETER.Werkzeug_Fraese clsFraese)
+        {
+            try
+            {
+                return DialogToFraese(clsFraese);
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
         }
 
 
@@ -555,14 +576,13 @@ namespace MISC
             // Fields are filled from the tool object regardless of which ones the branches above
             // enabled, so disabled fields still show the loaded values.
             txtDurchmesser.Text = clsFraese.D2.ToString();
-            // The flat-area diameter field is filled from LS while DialogToFraese writes that
-            // field to D3, so a save followed by a load does not return the same value in this
-            // box.
-            txtFlachbereichdurchmesser.Text = clsFraese.LS.ToString();
+            txtSchaftdurchmesser.Text = clsFraese.D1.ToString();
+            // The flat-area diameter field is filled from D3, where DialogToFraese writes it.
+            txtFlachbereichdurchmesser.Text = clsFraese.D3.ToString();
             txtGesamtlaenge.Text = clsFraese.LE.ToString();
-            // The shank-length field is filled from LA, but DialogToFraese stores this field into
-            // LS and the shoulder length into LA.
-            txtSchaftlaenge.Text = clsFraese.LA.ToString();
+            // The shank-length field is filled from LS, where DialogToFraese stores it; the
+            // shoulder length goes into LA.
+            txtSchaftlaenge.Text = clsFraese.LS.ToString();
             txtKegelwinkel.Text = clsFraese.V.ToString();
             // Spitzenwinkel is never read by DialogToFraese, so it is cleared here rather than
             // taken from the tool.
@@ -572,9 +592,8 @@ namespace MISC
             // lines above.
             txtSchneidenlaenge.Text = clsFraese.D2.ToString();
             txtAchsellaenge.Text = clsFraese.LS.ToString();
-            // The shoulder length always comes back as the fixed text "0.000" rather than from the
-            // tool, even though DialogToFraese saves this field into LA.
-            txtSchulterlaenge.Text = "0.000";
+            // The shoulder length comes back from LA, where DialogToFraese saves this field.
+            txtSchulterlaenge.Text = clsFraese.LA.ToString();
             txtEckradius.Text = clsFraese.R.ToString();
             txtProfilradius.Text = clsFraese.R1.ToString();
 
@@ -1946,8 +1965,8 @@ namespace MISC
 
 
         /// <summary>
-        /// Any shank change saves at once. This also fires during load when FraeseToDialog sets the
-        /// index.
+        /// Any shank change saves at once, except while a tool file is being loaded. This also
+        /// fires during load when FraeseToDialog sets the index.
         /// </summary>
         private void cboSchaftart_SelectedIndexChanged(object sender, EventArgs e)
         {
