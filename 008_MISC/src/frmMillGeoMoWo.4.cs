@@ -483,7 +483,7 @@ namespace MISC
 
                 // The cone cutter has the most right-column fields. Cone angle, outer diameter,
                 // corner radius and diameter fill rows 256, 296, 339 and 379, so the stepped-shank
-                // shoulder length at 296 shares its row with the outer diameter.
+                // shoulder length moves down to row 316.
                 this.txtAeussererDurchmesser.Location = new System.Drawing.Point(371, 296);
                 this.lblAeussererDurchmesser.Location = new System.Drawing.Point(432, 298);
                 this.lblUnit13.Location = new System.Drawing.Point(542, 298);
@@ -535,9 +535,9 @@ namespace MISC
                     this.lblSchaftdurchmesser.Location = new System.Drawing.Point(432, 220);
                     this.lblUnit1.Location = new System.Drawing.Point(542, 220);
 
-                    this.txtAchsellaenge.Location = new System.Drawing.Point(371, 296);
-                    this.lblAchsellaenge.Location = new System.Drawing.Point(432, 298);
-                    this.lblUnit9.Location = new System.Drawing.Point(513, 298);
+                    this.txtAchsellaenge.Location = new System.Drawing.Point(371, 316);
+                    this.lblAchsellaenge.Location = new System.Drawing.Point(432, 318);
+                    this.lblUnit9.Location = new System.Drawing.Point(513, 318);
 
                     if (myMillTool.myMillToolGeo.EckradiusTyp == 0)
                     {
