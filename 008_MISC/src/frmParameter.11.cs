@@ -249,11 +249,12 @@ namespace MISC
         {
             double tmpWert = 0.0;
             // The text is parsed with the invariant culture, so the period is the decimal
-            // separator. Empty or non-numeric text throws, because there is no catch.
-            tmpWert = Double.Parse(tbxAntastweg.Text, CultureInfo.InvariantCulture);  //stellfehlerfrei umwandeln (bei Komma als Dezimaltrenner
+            // separator. Empty or non-numeric text is treated as an invalid entry.
+            bool parsed = Double.TryParse(tbxAntastweg.Text, NumberStyles.Float | NumberStyles.AllowThousands,
+                                          CultureInfo.InvariantCulture, out tmpWert);  //stellfehlerfrei umwandeln (bei Komma als Dezimaltrenner
 
             //Prüfung auf Plausibilität der Eingabe:
-            if (tmpWert < 0.0)
+            if (!parsed || tmpWert < 0.0)
             {
                 MessageBox.Show("Die Eingabe ist unzulässig!\nDer Wert muss größer als/ gleich 0 sein!");
                 tbxAntastweg.Focus();
@@ -785,8 +786,9 @@ namespace MISC
             // example, spindle 1, 200 steps and motor 90 give 360 * 1 / (200 * 90) = 0.02. The
             // same formula runs when either field is left, so both inputs always feed the shown
             // factor.
-            DAT.A.AchsFaktorB = 360.0 * DAT.A.BAxisSpindel /
-                                (DAT.A.SchritteProUmdrehungBAchsenMotors * DAT.A.BAxisMotor);
+            if (DAT.A.SchritteProUmdrehungBAchsenMotors * DAT.A.BAxisMotor != 0)
+                DAT.A.AchsFaktorB = 360.0 * DAT.A.BAxisSpindel /
+                                    (DAT.A.SchritteProUmdrehungBAchsenMotors * DAT.A.BAxisMotor);
             txtWegProSchrittB.Text = DAT.A.AchsFaktorB.ToString(CultureInfo.InvariantCulture);
         }
 
@@ -795,8 +797,9 @@ namespace MISC
             DAT.A.BAxisSpindel = myStrUtls.StringToDouble(txtSpindelB.Text);
             // This recomputes the B factor with the new spindle value and the motor value already
             // stored, so leaving either field yields the same result for the same pair.
-            DAT.A.AchsFaktorB = 360.0 * DAT.A.BAxisSpindel /
-                                (DAT.A.SchritteProUmdrehungBAchsenMotors * DAT.A.BAxisMotor);
+            if (DAT.A.SchritteProUmdrehungBAchsenMotors * DAT.A.BAxisMotor != 0)
+                DAT.A.AchsFaktorB = 360.0 * DAT.A.BAxisSpindel /
+                                    (DAT.A.SchritteProUmdrehungBAchsenMotors * DAT.A.BAxisMotor);
             txtWegProSchrittB.Text = DAT.A.AchsFaktorB.ToString(CultureInfo.InvariantCulture);
         }
 
