@@ -21,7 +21,13 @@ namespace MISC
         }
         private void txtSchritteProUmdrehungV_Leave(object sender, EventArgs e)
         {
-            A.SchritteProUmdrehungVAchsenMotor = Convert.ToInt32(txtSchritteProUmdrehungV.Text);
+            int schritte;
+            if (!int.TryParse(txtSchritteProUmdrehungV.Text, out schritte))
+            {
+                txtSchritteProUmdrehungV.Text = A.SchritteProUmdrehungVAchsenMotor.ToString();
+                return;
+            }
+            A.SchritteProUmdrehungVAchsenMotor = schritte;
             BerechneWegProSchrittV();
         }
         private void txtMotorV_KeyDown(object sender, KeyEventArgs e)
