@@ -159,6 +159,15 @@ namespace MISC
         {
             int errorCode = 0;
 
+            // Der Zeichnungswert muss größer als 0 sein, sonst wird nichts übernommen.
+            if (!(myStrUtls.StringToFloat(tbxZeichnung.Text) > 0.0f))
+            {
+                MessageBox.Show(Sprache_nccad.TexteNccad.GetText(4375));
+                tbxZeichnung.Focus();
+                tbxZeichnung.SelectAll();
+                return;
+            }
+
             //set default printer
             SetDefaultPrinter(tmpPrinterName);
             //hier neue Druckerdaten übernehmen
@@ -184,8 +193,7 @@ namespace MISC
             DAT.A.PrintZoomDraw = myStrUtls.StringToFloat(tbxZeichnung.Text);
             DAT.A.PrintZoomPrinter = myStrUtls.StringToFloat(tbxDrucker.Text);
             // PrintZoom is the printer-to-drawing ratio, e.g. drawing 2 and printer 1 give 0.5. A
-            // drawing value of 0 gives a division by zero, and the Leave check only warns and does
-            // not stop OK from running.
+            // drawing value that is not greater than 0 is rejected at the start of this method.
             DAT.A.PrintZoom = DAT.A.PrintZoomPrinter / DAT.A.PrintZoomDraw;
             if (rbtQuerFormat.Checked)
                 DAT.A.PrintOrientation = 0;
