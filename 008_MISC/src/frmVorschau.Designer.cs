@@ -65,8 +65,7 @@ namespace MISC
             // 
             // lblPfad
             // 
-            this.lblPfad.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
-            | System.Windows.Forms.AnchorStyles.Left) 
+            this.lblPfad.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.lblPfad.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblPfad.Location = new System.Drawing.Point(6, 21);
