@@ -227,6 +227,11 @@ namespace nccad
 			n = 1;
 			for ( NrCount = 1; NrCount <= frmMaster.Marked_Objects_Count; NrCount++ )
 			{
+				if ( ! ( DAT.A.Marked_Objects[NrCount] > 0 && DAT.A.Marked_Objects[NrCount] <= DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count ) )
+				{
+					continue;
+				}
+
 				if ( frmMaster.CAD_Daten_Temp[n].Typ == 6 || frmMaster.CAD_Daten_Temp[n].Typ == 14 || frmMaster.CAD_Daten_Temp[n].Typ == 15 )
 				{
 					DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[NrCount]] = frmMaster.CAD_Daten_Temp[n];
