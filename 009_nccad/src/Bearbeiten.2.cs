@@ -247,12 +247,13 @@ namespace nccad {
                     DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Langloch = TrigonometrieGeometrie.LanglochBerechnen(DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Rechteck);
                 }
                 else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 104 || DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 103) {
-                    // Typ 103 and 104 only get dx added to P1 and P2. Their Y values and dy are
-                    // not applied here, so a vertical move leaves these objects where they are.
+                    // Typ 103 and 104 get dx and dy added to P1 and P2.
                     DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.X += dx;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.Y += dy;
                     DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.X += dx;
-                    // The angle and midpoint are computed again from the shifted X values. If only
-                    // X moves, both ends get the same dx, so the angle is the same as before.
+                    DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.Y += dy;
+                    // The angle and midpoint are computed again from the shifted values. Both
+                    // ends get the same dx/dy, so the angle is the same as before.
                     // Flag_BP 1 puts Origin on P2, and any other value puts it on P1.
                     DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.GradWinkel = (TrigonometrieGeometrie.DrehWink(DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.X - DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.X, DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.Y - DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.Y) * 180.0) / 3.1415926535897931;
                     DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.M.X = (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.X + DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.X) / 2.0;
