@@ -361,8 +361,10 @@ namespace nccad
                     frmMaster.CAD_Daten_Temp[Nr].Typ = (int)e.im_Kreuz;
                 }
                 frmMaster.CAD_Daten_Temp[Nr].Gerade.P1.X = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.X + dx;
+                frmMaster.CAD_Daten_Temp[Nr].Gerade.P1.Y = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.Y + dy;
                 frmMaster.CAD_Daten_Temp[Nr].Gerade.P1.Z = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.Z;
                 frmMaster.CAD_Daten_Temp[Nr].Gerade.P2.X = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.X + dx;
+                frmMaster.CAD_Daten_Temp[Nr].Gerade.P2.Y = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.Y + dy;
                 frmMaster.CAD_Daten_Temp[Nr].Gerade.P2.Z = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.Z;
                 // Degrees from the P2 - P1 direction, converted from the DrehWink result as in the
                 // line branch.
