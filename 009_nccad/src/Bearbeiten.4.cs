@@ -339,9 +339,9 @@ namespace nccad
             int j = 1;
             while (j <= frmMaster.Marked_Objects_Count)
             {
-                // i and j advance together here, so temporary entry i goes back to the j-th marked
-                // object. This pairing holds only when every marked index passed the range check
-                // in the preparation step.
+                // Marks skipped by the range check in the preparation step are skipped here too,
+                // so temporary entry i goes back to the marked object it was copied from.
+                if (!(PFAD.Marked_Objects[j] > 0 && PFAD.Marked_Objects[j] <= PFAD.File_Data[PFAD.FileNr].CAD_Daten_Count)) { j = j + 1; continue; }
                 if ((frmMaster.CAD_Daten_Temp[i].Typ == (int)ENUM_CAD.CAD_NCTEILKONTUR || frmMaster.CAD_Daten_Temp[i].Typ == (int)ENUM_CAD.CAD_PLINIE || frmMaster.CAD_Daten_Temp[i].Typ == (int)ENUM_CAD.CAD_PARALLELST))
                 {
                     PFAD.CAD_Daten[PFAD.FileNr][PFAD.Marked_Objects[j]] = frmMaster.CAD_Daten_Temp[i];
@@ -392,8 +392,10 @@ namespace nccad
                 Y_Fak = System.Math.Abs(Y2 - EinfuegePunktY1) / Hoehe;
             }
             // The larger of the two factors is used for both axes, so shapes keep their
-            // proportions. Example: X_Fak 1.5 and Y_Fak 1.2 give 1.5. If Breite or Hoehe is zero,
-            // the division yields infinity or NaN in double arithmetic.
+            // proportions. Example: X_Fak 1.5 and Y_Fak 1.2 give 1.5. An axis whose extent is zero
+            // gives no factor and is left out.
+            if (Breite == 0) X_Fak = 0;
+            if (Hoehe == 0) Y_Fak = 0;
             Skalierung = Math.Max(X_Fak, Y_Fak);
 
 
