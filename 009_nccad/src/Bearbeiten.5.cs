@@ -118,8 +118,8 @@ namespace nccad
                     {
                         frmMaster.CAD_Daten_Temp[Temp_ObjektNr] = A.CAD_Daten[A.FileNr][A.Marked_Objects[i]];
                     }
-                    Temp_ObjektNr++;
                 }
+                Temp_ObjektNr++;
             }
 
             // Trims the list to one slot per marked object plus the unused slot 0. The loops below
@@ -315,7 +315,7 @@ namespace nccad
             // The factor is the target size divided by the current extent. For example, a target
             // of 60 with MaxLen_X = 30 gives a factor of 2.
             SKmaxW = SKx2 / MaxLen_X;
-            SKmaxH = SKy2 / MaxLen_Y;
+            SKmaxH = MaxLen_Y > 0 ? SKy2 / MaxLen_Y : SKmaxW;
 
             // Mode 1 fits the width. The same factor is applied to both axes, so the proportions
             // stay the same, and Temp returns the resulting height. For example, with MaxLen_Y =
