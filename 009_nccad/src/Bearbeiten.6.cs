@@ -219,8 +219,8 @@ namespace nccad
 					ZI = 270;
 				else
 					ZI = 360;
-				// The loop body always runs at least once, so the first boundary is always added.
-				do
+				// The loop body runs only while the boundary lies before the end angle.
+				while (ZI < ZEW)
 				{
 					// Values above 360 are left over from the wrap-around, so each extreme appears
 					// twice, once for each turn. For 350° to 100°, ZI takes 360 (right extreme),
@@ -255,7 +255,7 @@ namespace nccad
 					CadYMax = System.Math.Max(CadYMax, ZMY);
 					
 					ZI += 90;
-				} while (ZI < ZEW);
+				}
 				
 				ZMX = XMit + System.Math.Cos(EWinkel) * ZR;
 				ZMY = YMit + System.Math.Sin(EWinkel) * ZR;
