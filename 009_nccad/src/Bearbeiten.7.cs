@@ -365,10 +365,12 @@ namespace nccad
 							// TEXT auf Linie
 							// Kopieren mit Offset
 							Gerade = A.CAD_Daten[A.FileNr][i].Gerade;
-							// Only X is shifted for text on a line. The Y values and the Y part of
-							// the midpoint stay at the source position.
+							// Both ends of text on a line are shifted, and the midpoint is rebuilt
+							// from them.
 							Gerade.P1.X += dx;
+							Gerade.P1.Y += dy;
 							Gerade.P2.X += dx;
+							Gerade.P2.Y += dy;
 							Gerade.GradWinkel = TrigonometrieGeometrie.DrehWink((Gerade.P2.X - Gerade.P1.X), (Gerade.P2.Y - Gerade.P1.Y)) * 180 / Math.PI;
 							Gerade.M.X = (Gerade.P2.X + Gerade.P1.X) / 2;
 							Gerade.M.Y = (Gerade.P2.Y + Gerade.P1.Y) / 2;
