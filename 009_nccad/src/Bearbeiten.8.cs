@@ -73,7 +73,7 @@ namespace nccad
                     if (Achsentyp == 0)
                     {
                         //y achse (x = 0)
-                        if (DAT.A.CAD_Daten[DAT.A.FileNr][MyObject].Typ == 3 || DAT.A.CAD_Daten[DAT.A.FileNr][MyObject].Typ == 48)
+                        if (DAT.A.CAD_Daten[DAT.A.FileNr][MyObject].Typ == 3 || DAT.A.CAD_Daten[DAT.A.FileNr][MyObject].Typ == 51 || DAT.A.CAD_Daten[DAT.A.FileNr][MyObject].Typ == 48)
                         {
                             ////y-Achse - Rechteck
                             tmpRechteck = DAT.A.CAD_Daten[DAT.A.FileNr][MyObject].Rechteck;
@@ -667,8 +667,8 @@ namespace nccad
                             ////X-Achse - Rechteck
                             tmpRechteck = DAT.A.CAD_Daten[DAT.A.FileNr][MyObject].Rechteck;
                             // Reflection about a vertical line: x' = 2 * AchsenKoord - x, e.g.
-                            // with AchsenKoord = 10, x = 4 becomes 16. Type 51 is only handled in
-                            // this axis direction.
+                            // with AchsenKoord = 10, x = 4 becomes 16. Type 51 is handled like a
+                            // rectangle in both axis directions.
                             tmpRechteck.P1.X = 2.0d * AchsenKoord - tmpRechteck.P1.X;
 
                             // berechnung unterschiedlich
