@@ -257,7 +257,14 @@ namespace nccad
                 }
             }
             if (FillFlag)
+            {
+                int Geloescht = 0;
+                for (int i4 = SIndex; i4 <= LIndex; i4++)
+                    if (TempList[i4].Typ == -1)
+                        Geloescht++;
                 LoescheListenTeileFill(ref TempList, SIndex, LIndex);
+                LIndex = LIndex - Geloescht;
+            }
             // The three temporary files must exist before the parameter text is built, because
             // that text names the input and output files.
             CreateNcsTempFiles(out ParaFileName, out NCSTempFile, out BahnFileName);
