@@ -125,6 +125,8 @@ namespace nccad
             {
                 FS_.Flush();
                 FS_.Close();
+                FrFortschritt.Close();
+                return;
             }
 
             FS_.WriteLine("G90");
