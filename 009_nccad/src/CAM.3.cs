@@ -930,6 +930,11 @@ namespace nccad
 															MAGL.Allgemein.Swap(ref TempBahnList[k].TeilBahn.XA, ref TempBahnList[k].TeilBahn.XE);
 															MAGL.Allgemein.Swap(ref TempBahnList[k].TeilBahn.YA, ref TempBahnList[k].TeilBahn.YE);
 															MAGL.Allgemein.Swap(ref TempBahnList[k].TeilBahn.ZA, ref TempBahnList[k].TeilBahn.ZE);
+															if (TempBahnList[k].Befehl == 2 || TempBahnList[k].Befehl == 3)
+															{
+																TempBahnList[k].I = TempBahnList[k].TeilBahn.XM - TempBahnList[k].TeilBahn.XA;
+																TempBahnList[k].J = TempBahnList[k].TeilBahn.YM - TempBahnList[k].TeilBahn.YA;
+															}
 															if (TempBahnList[k].Befehl == 2)
 															{
 																TempBahnList[k].Befehl = 3;
