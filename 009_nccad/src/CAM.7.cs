@@ -120,12 +120,14 @@ namespace nccad
             strw.WriteLine(TexteNccad.GetTextVar1("hhs121017_3", Application.ProductName));
             strw.WriteLine(";");
 
-            // With no parts, the writer is closed here but the method goes on and writes to it
-            // next.
+            // With no parts, the writer is closed here and the method ends.
             if (DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count < 0)
             {
+                frmBus.Close();
+                prg.Close();
                 strw.Flush();
                 strw.Close();
+                return;
             }
 
             strw.WriteLine("G90");
