@@ -342,8 +342,8 @@ namespace nccad
                         }
                         else
                         {
-                            my_TeilBahnListe[i].I = my_TeilBahnListe[i].TeilBahn.XM - my_TeilBahnListe[i].TeilBahn.XE;
-                            my_TeilBahnListe[i].J = my_TeilBahnListe[i].TeilBahn.YM - my_TeilBahnListe[i].TeilBahn.YE;
+                            my_TeilBahnListe[i].I = my_TeilBahnListe[i].TeilBahn.XM - my_TeilBahnListe[i].TeilBahn.XA;
+                            my_TeilBahnListe[i].J = my_TeilBahnListe[i].TeilBahn.YM - my_TeilBahnListe[i].TeilBahn.YA;
                             my_TeilBahnListe[i].Befehl = 3;
                         }
                     }
