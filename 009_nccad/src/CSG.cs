@@ -125,7 +125,8 @@ namespace nccad
         public static void drawPrim(int i)
         {
             OpenGL.glPushMatrix();
-            OpenGL.glColor3f(0.6f, 0.0f, 0.0f);
+            OpenGL.glTranslatef(CAD_Daten[i].Translate_X, CAD_Daten[i].Translate_Y, CAD_Daten[i].Translate_Z);
+            OpenGL.glColor3f(CAD_Daten[i].Color_R, CAD_Daten[i].Color_G, CAD_Daten[i].Color_B);
 
             if (CAD_Daten[i].Typ == 0)
                 DRATAVAN.Basics.CSGDrawBox(5.0f);
@@ -259,10 +260,9 @@ namespace nccad
 
             OpenGL.glDisable(OpenGL.GL_CULL_FACE);
             OpenGL.glDisable(OpenGL.GL_DEPTH_TEST);
-            // The assignment overwrites isComplemented, so the stencil reference is always 1 <<
-            // sPShift whatever the caller passes; markProductPixels passes the primitive index,
-            // which has no effect here.
-            OpenGL.glStencilFunc(OpenGL.GL_ALWAYS, isComplemented = 1 << sPShift, 0); /* programmable complement control */
+            // The stencil reference is isComplemented << sPShift, so zero requests an intersection
+            // trim and one a subtraction; markProductPixels passes the primitive index.
+            OpenGL.glStencilFunc(OpenGL.GL_ALWAYS, isComplemented << sPShift, 0); /* programmable complement control */
             OpenGL.glStencilOp(OpenGL.GL_KEEP, OpenGL.GL_KEEP, OpenGL.GL_REPLACE);
             drawFarRect();                                             // mark all pixels, 
                                                                        // because complement
