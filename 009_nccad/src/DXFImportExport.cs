@@ -2753,10 +2753,12 @@ namespace nccad
 			if (P.Length == 1)
 			{
 				DXFImportExport.WritePoint(sw, P[0].x, P[0].y, GroupName);
+				return;
 			}
 			else if (P.Length == 2)
 			{
 				DXFImportExport.WriteLine(sw, P[0].x, P[0].y, P[1].x, P[1].y, GroupName);
+				return;
 			}
 			sw.WriteLine("0");
 			sw.WriteLine("POLYLINE");
