@@ -35,8 +35,7 @@ namespace nccad
             int[] SymbolArray = new int[20];
 
             // matchingArray is indexed by the old object index (1..CAD_Daten_Count). An entry is
-            // set only when an object moves, so it stays 0 both for objects that keep their index
-            // and for deleted ones.
+            // set for every kept object, so it stays 0 only for deleted ones.
             Array.Resize<int>(ref matchingArray, A.File_Data[A.FileNr].CAD_Daten_Count + 1);
 
             // j starts at the old count and drops by one for each deleted object, so it ends as
@@ -139,8 +138,8 @@ namespace nccad
                     {
 
                         A.CAD_Daten[A.FileNr][i] = A.CAD_Daten[A.FileNr][k];
-                        matchingArray[k] = i;
                     }
+                    matchingArray[k] = i;
 
                     i++;
                 }
@@ -625,6 +624,7 @@ namespace nccad
 
             // The search resumes at DurchsuchtePunkte instead of 0, so repeated calls can step
             // through overlapping points near the same spot.
+            int startPunkt = DurchsuchtePunkte;
             for (j = DurchsuchtePunkte; j < A.File_Data[A.FileNr].FangPunkteNr; j++)
             {
 
@@ -671,6 +671,12 @@ namespace nccad
             if (DurchsuchtePunkte == A.File_Data[A.FileNr].FangPunkteNr - 1)
             { // von Neu
                 DurchsuchtePunkte = 0;
+            }
+
+            if (i == -1 && startPunkt > 0)
+            {
+                DurchsuchtePunkte = 0;
+                return Objekt_fangen(POSITION_FADENKREUZ_X, POSITION_FADENKREUZ_Y, Fangdistanz, Typ, ref PunktGefangen);
             }
 
             return i;
@@ -812,6 +818,7 @@ namespace nccad
 
             // The Y value is passed to gluUnProject as it is. gluUnProject counts window Y from
             // the bottom of the viewport.
+            OpenGL.glPopMatrix();
             OpenGL.gluUnProject(X, Y, 0.5f, modelview, projection, viewport, worldX, worldY, worldZ);
 
 
@@ -865,6 +872,7 @@ namespace nccad
 
 
 
+            OpenGL.glPopMatrix();
             OpenGL.gluProject((X + OPGL_Verschieben_X), (Y + OPGL_Verschieben_Y), 0.5f, modelview, projection, viewport, worldX, worldY, worldZ);
 
             xe = worldX[0];
