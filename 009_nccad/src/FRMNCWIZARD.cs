@@ -142,7 +142,7 @@ namespace nccad
                 // Only the first matching file is used; with no match destFile is empty, the open
                 // throws, and the message lists the empty path.
                 System.IO.FileStream sr = new System.IO.FileStream(destFile, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                im = System.Drawing.Image.FromStream(sr);
+                using (System.Drawing.Image tmp = System.Drawing.Image.FromStream(sr)) im = new System.Drawing.Bitmap(tmp);
                 // The stream is only closed on success; a decode failure leaves it open until
                 // collected.
                 sr.Close();
