@@ -381,10 +381,10 @@ namespace nccad
                                 MATH.PI * 3.0 / 2.0 ||
                                 DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Rechteck.Winkel1 == MATH.PI / 2.0)
                             {
-                                // Flag_BP is taken from element 0, not from this element.
+                                // Flag_BP is taken from this element.
                                 // Recalculating the rectangle may reset the flag, so the value
                                 // read here is written back afterwards.
-                                int n_FlagBP = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Flag_BP;
+                                int n_FlagBP = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Rechteck.Flag_BP;
 
                                 DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Rechteck =
                                     TrigonometrieGeometrie.RechteckBerechnen(
