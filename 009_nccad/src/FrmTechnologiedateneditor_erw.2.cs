@@ -154,9 +154,9 @@ namespace nccad
 							frmMaster.cboDosRelVor[1].Enabled = false;
 						}
 
-						// Only the four range values are copied here, with no whole-entry
-						// assignment as in the other units. kSteuerspannungMax keeps whatever the
-						// previously active set held when the voltage is computed below.
+						// The whole entry becomes active first, so kSteuerspannungMax matches this
+						// unit when the voltage is computed below.
+						DAT.A.BaeValuesActive = DAT.A.BaeValues[(int)BAE.BAEArray.CRC06];
 						DAT.A.BaeValuesActive.DrehzahlMin = DAT.A.BaeValues[(int)BAE.BAEArray.CRC06].DrehzahlMin;
 						DAT.A.BaeValuesActive.DrehzahlMax = DAT.A.BaeValues[(int)BAE.BAEArray.CRC06].DrehzahlMax;
 						DAT.A.BaeValuesActive.SpannungMin = DAT.A.BaeValues[(int)BAE.BAEArray.CRC06].SpannungMin;
@@ -189,8 +189,9 @@ namespace nccad
 							frmMaster.cboDosRelVor[1].Enabled = false;
 						}
 
-						// As with the unit above, only the four range values are copied;
-						// kSteuerspannungMax is left from the previous active set.
+						// As with the unit above, the whole entry becomes active first, so
+						// kSteuerspannungMax matches this unit.
+						DAT.A.BaeValuesActive = DAT.A.BaeValues[(int)BAE.BAEArray.CRC07];
 						DAT.A.BaeValuesActive.DrehzahlMin = DAT.A.BaeValues[(int)BAE.BAEArray.CRC07].DrehzahlMin;
 						DAT.A.BaeValuesActive.DrehzahlMax = DAT.A.BaeValues[(int)BAE.BAEArray.CRC07].DrehzahlMax;
 						DAT.A.BaeValuesActive.SpannungMin = DAT.A.BaeValues[(int)BAE.BAEArray.CRC07].SpannungMin;
