@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 using System.Windows.Forms;
 using KOSY_MOVE;
 using KOSY_UTILS;
@@ -135,8 +136,8 @@ namespace nccad
                     }
                     if (OK > 0)
                     {
-                        X = Convert.ToDouble(tempX);
-                        Y = Convert.ToDouble(tempY);
+                        X = Convert.ToDouble(tempX, CultureInfo.InvariantCulture);
+                        Y = Convert.ToDouble(tempY, CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -190,13 +191,13 @@ namespace nccad
                         // = 10.
                         if (DAT.A.HpglInchFlag != 0)
                         {
-                            X = Convert.ToDouble(tempX) * 0.025;
-                            Y = Convert.ToDouble(tempY) * 0.025;
+                            X = Convert.ToDouble(tempX, CultureInfo.InvariantCulture) * 0.025;
+                            Y = Convert.ToDouble(tempY, CultureInfo.InvariantCulture) * 0.025;
                         }
                         else
                         {
-                            X = Convert.ToDouble(tempX);
-                            Y = Convert.ToDouble(tempY);
+                            X = Convert.ToDouble(tempX, CultureInfo.InvariantCulture);
+                            Y = Convert.ToDouble(tempY, CultureInfo.InvariantCulture);
                         }
                     }
                 }
@@ -599,7 +600,7 @@ namespace nccad
                 HPGLMove[Start].ID = 0;
             }
 
-            for (I = (int)Start + 1; I < HPGLMove.Length; I++)
+            for (I = (int)Start + 1; I <= MoveIndex; I++)
             {
                 // A run ends at the first entry that either has another ID or has PIndex 1, which
                 // is the start of the next run. Entries with PIndex 0 also end the run.
@@ -703,8 +704,9 @@ namespace nccad
             string HPGLWertTrennZeichen = "+-,. ";
             MoveID = 0;
             MoveIndex = -1;
-            // The move buffer and counters are static and are reset on each import, but
-            // HPGLCadGroupsIndex and HPGLCadDataCount are not reset here.
+            HPGLCadGroupsIndex = 0;
+            // The move buffer, counters and HPGLCadGroupsIndex are static and are reset on each
+            // import, but HPGLCadDataCount is not reset here.
             Array.Resize(ref HPGLMove, HPGLMoveAddCount);
             HPGLMoveCount = HPGLMoveAddCount;
             HPGLEntitiColors = new int[128];
