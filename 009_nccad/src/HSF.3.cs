@@ -910,7 +910,7 @@ namespace nccad
                                                 myKBU.ClearKeys();
                                                 TMRaAntastPunktAnfahren(true);
                                                 intTMRaTest = myOutCOM.GetTMRaValue(ref k);
-                                                if (i == 0)
+                                                if (k == 0)
                                                 {
                                                     DAT.A.TMRaIst = intTMRaTest;
                                                     MessageBox.Show("TMRa-Referenz angefahren!\r\nTMRa-Referenz:" + DAT.A.TMRaReferenz + "\r\nTMRa-Ist:" + DAT.A.TMRaIst.ToString(), "TMRanalog",
@@ -938,7 +938,7 @@ namespace nccad
                                                 myKBU.ClearKeys();
                                                 TMRaAntastPunktAnfahren(false);
                                                 intTMRaTest = myOutCOM.GetTMRaValue(ref k);
-                                                if (i == 0)
+                                                if (k == 0)
                                                 {
                                                     DAT.A.TMRaIst = intTMRaTest;
                                                     MessageBox.Show("TMRa-Referenz angefahren!\r\nTMRa-Referenz:" + DAT.A.TMRaReferenz + "\r\nTMRa-Ist:" + DAT.A.TMRaIst.ToString(), "TMRanalog",
