@@ -113,7 +113,6 @@ namespace nccad {
                         else
                             this.myHDSTRG.lblKoordWert3.Text = "-.---";
 
-                        this.myHDSTRG.lblKoordWert3.Text = KOSY_UTILS.StringUtils.DoubleInString(DAT.A.PosIstA - (DAT.A.PosRefA + DAT.A.TempPosRefA));
                         this.myHDSTRG.lblKoordWert4.Text = KOSY_UTILS.StringUtils.DoubleInString(DAT.A.PosIstB - (DAT.A.PosRefB + DAT.A.TempPosRefB));
                         // C is shown only while a C axis or servo C axis is active, the main
                         // spindle is off and FraesBohrBetriebFlag is 0. In any other state the
@@ -124,8 +123,6 @@ namespace nccad {
                             this.myHDSTRG.lblKoordWert5.Text = KOSY_UTILS.StringUtils.DoubleInString(DAT.A.PosIstC - (DAT.A.PosRefC + DAT.A.TempPosRefC));
                         else
                             this.myHDSTRG.lblKoordWert5.Text = "-.---";
-                        this.myHDSTRG.lblKoordWert4.Text = KOSY_UTILS.StringUtils.DoubleInString(DAT.A.PosIstV - (DAT.A.PosRefV + DAT.A.TempPosRefV));
-                        this.myHDSTRG.lblKoordWert5.Text = KOSY_UTILS.StringUtils.DoubleInString(DAT.A.PosIstW - (DAT.A.PosRefW + DAT.A.TempPosRefW));
 
                         // Probing counters are updated only when IndexBAE is 9. The remaining
                         // count is total minus captured, for example 40 - 15 = 25.
