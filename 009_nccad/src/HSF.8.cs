@@ -294,10 +294,10 @@ namespace nccad
                 x = DAT.A.WLRefX - (DAT.A.PosRefX + DAT.A.TempPosRefX);
                 y = DAT.A.WLRefY - (DAT.A.PosRefY + DAT.A.TempPosRefY);
                 z = DAT.A.WLRefZ - (DAT.A.PosRefZ + DAT.A.TempPosRefZ);
-                // The XY move and the Z move run back to back, and only the second error code is
-                // checked. An XY failure is overwritten if the Z move returns 0.
+                // The Z move runs only after the XY move has succeeded and was not stopped.
                 myMoveKosy.UGerade(3, 0, 0, x, y, 0.0, 0.0, out err);
-                myMoveKosy.UGerade(4, 0, 0, 0.0, 0.0, z, 0.0, out err);
+                if (err == 0 && !DAT.A.StopFlag)
+                    myMoveKosy.UGerade(4, 0, 0, 0.0, 0.0, z, 0.0, out err);
                 if (err == 0 && !DAT.A.StopFlag)
                 {
                     myMoveKosy.WZLMessung(out err);
@@ -461,7 +461,9 @@ namespace nccad
                 }
                 
                 frmMaster.myHSF.ProgAusfVorbereiten(out ErrorCode);
-                frmMaster.myOutCOM.SendRunMode(255, out ErrorCode);		// Anzeige für Einzelschrittmodus löschen
+                frmMaster.myOutCOM.SendRunMode(255, out localError);		// Anzeige für Einzelschrittmodus löschen
+                if (ErrorCode == 0)
+                    ErrorCode = localError;
                 ButtonsAus(1);
                 if (ErrorCode == 0)
                 {
