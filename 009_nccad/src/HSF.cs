@@ -88,18 +88,17 @@ namespace nccad
             else
                 SchrittY = (DAT.A.AbtastRechteck.AufloesungY);
 
-            // Divisors are length/step rounded to the nearest integer, with ties going to the even
-            // number, so they can overshoot. With length 10 and step 6, 10/6 = 1.67 rounds to 2,
-            // and the residue below becomes 10 - 12 = -2. With step 4, 10/4 = 2.5 rounds to 2 and
-            // the residue is +2.
-            ErstAufloesungsteiler = Convert.ToInt32(DAT.A.AbtastRechteck.Abtastlaenge.X / DAT.A.AbtastRechteck.AufloesungX);
-            ZweitAufloesungsteiler = Convert.ToInt32(DAT.A.AbtastRechteck.Abtastlaenge.Y / DAT.A.AbtastRechteck.AufloesungY);
+            // Divisors are length/step truncated toward zero, so they do not overshoot. With
+            // length 10 and step 6, 10/6 = 1.67 gives 1, and the residue below becomes
+            // 10 - 6 = 4. With step 4, 10/4 = 2.5 gives 2 and the residue is +2.
+            ErstAufloesungsteiler = Convert.ToInt32(Math.Truncate(DAT.A.AbtastRechteck.Abtastlaenge.X / DAT.A.AbtastRechteck.AufloesungX));
+            ZweitAufloesungsteiler = Convert.ToInt32(Math.Truncate(DAT.A.AbtastRechteck.Abtastlaenge.Y / DAT.A.AbtastRechteck.AufloesungY));
             AufloesungsteilerHilfsparameter = ErstAufloesungsteiler;
             ZweitAufloesungsteilerHilfsparameter = ZweitAufloesungsteiler;
             // calculate residues
             ResiduX = ErstAufloesungsteiler * DAT.A.AbtastRechteck.AufloesungX;
             // The residue is the leftover distance that full steps cannot cover. It is signed, so
-            // a negative value moves back by the overshoot of the rounded divisor.
+            // it follows the sign of the scan length.
             ResiduX = DAT.A.AbtastRechteck.Abtastlaenge.X - ResiduX;
             if (ResiduX != 0.0)
                 resX = true;
@@ -295,6 +294,7 @@ namespace nccad
                                     {
                                         ErrorFlag = myMoveKosy.TasteAnPosition(DAT.A.Antasten, 0.0, ref ErrorCode);
 
+                                        spalte = spalte - spaltezaehler;
                                         if (ErrorCode == 0 && ErrorFlag == true)
                                             VerarbeiteAntastpunkt(spalte, zeile);
                                         else
@@ -460,7 +460,7 @@ namespace nccad
                                     {
                                         ErrorFlag = myMoveKosy.TasteAnPosition(DAT.A.Antasten, 0.0, ref ErrorCode);
 
-                                        zeile = zeile + zeilenzaehler;
+                                        zeile = zeile - zeilenzaehler;
                                         if (ErrorCode == 0 && ErrorFlag == true)
                                             VerarbeiteAntastpunkt(spalte, zeile);
                                         else
