@@ -374,7 +374,7 @@ namespace nccad
             }
             else if ((NrDIN >= 9) & (NrDIN <= 16) & ((DAT.COMD.ControlProps & DAT.COMD.conFullPorts) == DAT.COMD.conFullPorts))
             {
-                Mask = NrDIN >> 8;
+                Mask = 1 << (NrDIN - 9);
                 do
                 {
                     System.Windows.Forms.Application.DoEvents();
