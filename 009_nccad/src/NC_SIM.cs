@@ -696,7 +696,7 @@ namespace nccad
                             }
                             else if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 2 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 5 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 8)
                             {
-                                if (!DAT.A.Maschine.Schraegbettmaschine)
+                                if (!DAT.A.Maschine.Schraegbettmaschine && DAT.A.NC_Daten[index].Z_gel)
                                     Z_Outp *= -1;
                                 if (!bAbsolute)
                                 {
@@ -717,7 +717,7 @@ namespace nccad
                                 {
                                     dWinkel2 = dWinkel1 - D_Outp * Math.PI / 180d;
                                     X_Outp = (float)(myPunkt.x + (dRadiusSichtbahn * Math.Cos(dWinkel2)));
-                                    Y_Outp = (float)(myPunkt.y + (dRadiusSichtbahn * Math.Sin(dWinkel2)));
+                                    Z_Outp = (float)(myPunkt.y + (dRadiusSichtbahn * Math.Sin(dWinkel2)));
                                 }
                                 else
                                 {
@@ -1024,7 +1024,7 @@ namespace nccad
                             }
                             else if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 2 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 5 || DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 8)
                             {
-                                if (!DAT.A.Maschine.Schraegbettmaschine)
+                                if (!DAT.A.Maschine.Schraegbettmaschine && DAT.A.NC_Daten[index].Z_gel)
                                     Z_Outp *= -1;
                                 if (!bAbsolute)
                                 {
@@ -1043,7 +1043,7 @@ namespace nccad
                                 {
                                     dWinkel2 = dWinkel1 + D_Outp * Math.PI / 180d;
                                     X_Outp = (float)(myPunkt.x + (dRadiusSichtbahn * Math.Cos(dWinkel2)));
-                                    Y_Outp = (float)(myPunkt.y + (dRadiusSichtbahn * Math.Sin(dWinkel2)));
+                                    Z_Outp = (float)(myPunkt.y + (dRadiusSichtbahn * Math.Sin(dWinkel2)));
                                 }
                                 else
                                 {
@@ -1489,7 +1489,7 @@ namespace nccad
                             {
                                 if ((DAT.A.CheckWzKorrErw_aktiv || DAT.A.CheckWzWechsel || DAT.A.CheckWzKorrEinf_aktiv))
                                 {
-                                    if (System.IO.File.Exists(DAT.A.ToolsFileName[frmMaster.Tool_Select - 1])==true)
+                                    if (frmMaster.Tool_Select >= 1 && System.IO.File.Exists(DAT.A.ToolsFileName[frmMaster.Tool_Select - 1])==true)
                                     {
                                         myMillTool.DurchmesserSchneide = DAT.A.myMillTool[frmMaster.Tool_Select].myMillToolGeo.Durchmesser;
                                         myMillTool.DurchmesserSchaft = DAT.A.myMillTool[frmMaster.Tool_Select].myMillToolGeo.Schaftdurchmesser;
@@ -1513,7 +1513,7 @@ namespace nccad
                                 // Werkzeuge für Drehwerkzeuge aus den Tooldateien laden
                                 if ((DAT.A.CheckWzKorrErw_aktiv || DAT.A.CheckWzWechsel || DAT.A.CheckWzKorrEinf_aktiv))
                                 {
-                                    if (System.IO.File.Exists(DAT.A.ToolsFileName[frmMaster.Tool_Select - 1]))
+                                    if (frmMaster.Tool_Select >= 1 && System.IO.File.Exists(DAT.A.ToolsFileName[frmMaster.Tool_Select - 1]))
                                     {
                                         myLatheTool.Angle1 = DAT.A.myLatheTool[frmMaster.Tool_Select].myLatheToolGeo.Angle1;
                                         myLatheTool.Angle2 = DAT.A.myLatheTool[frmMaster.Tool_Select].myLatheToolGeo.Angle2;
@@ -3021,6 +3021,9 @@ namespace nccad
             else
             {
                 dZPar = distZ;
+                // Without an infeed the full depth is taken in one step.
+                if ((dZPar == 0))
+                    dZPar = minTiefe;
             }
 
             WerkzeugbahnFarben(1);
@@ -3047,7 +3050,7 @@ namespace nccad
                 else
                 {
                     // berechnung des Z Punktes
-                    Z_Outp = TempZ + dActDepth;
+                    Z_Outp = zykdat.Mitte_Z + dActDepth;
                     Gerade_Rendern((float)Last_Out_X, (float)Last_Out_Y, (float)Last_Out_Z, (float)X_Outp, (float)Y_Outp, (float)Z_Outp);
                     Last_Out_Z = Z_Outp;
                 }
