@@ -199,12 +199,15 @@ namespace nccad
 	                }
 	        }
 
-	        // The reset runs only when nothing threw before it. After an exception the
-	        // transformation set by Transformation_Setzen stays in place.
-	        Transformation_Zuruecksetzen(EbeneNr);
         }
         catch (Exception e)
         {
+        }
+        finally
+        {
+	        // The reset also runs after an exception, so the transformation set by
+	        // Transformation_Setzen does not stay in place.
+	        Transformation_Zuruecksetzen(EbeneNr);
         }
         }
 
