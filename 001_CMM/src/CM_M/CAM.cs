@@ -274,7 +274,7 @@ namespace CM_M
 					// Startwert before the subtraction. Only then is the start point written and
 					// minimum-quantity lubrication switched on. Later steps instead return from
 					// the end point to the start.
-					if (Zustellung == Tech.Startwert - Tech.Zustellung)
+					if (Zustellung == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
 					{
                         CamUtil.StartpunktInDatei(Ak.X, Ak.Y, Tech.Achsentausch, writer);
                         StopHandbedFraesen_Teilapparat_Nullpunkt(Ak.X, Ak.Y, interneSicherheitZ, Tech, writer);
@@ -483,7 +483,7 @@ namespace CM_M
                 do
                 {
                     Zustellung = Math.Max(Tech.Startwert - Tech.Tiefe, Zustellung - Tech.Zustellung);
-                    if (Zustellung == Tech.Startwert - Tech.Zustellung)
+                    if (Zustellung == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                     {
                         CamUtil.StartpunktInDatei(Ak.X, Ak.Y, Tech.Achsentausch, writer);
                         StopHandbedFraesen_Teilapparat_Nullpunkt(Ak.X, Ak.Y, interneSicherheitZ, Tech, writer);
@@ -636,7 +636,7 @@ namespace CM_M
                 do
                 {
                     Zustellung = Math.Max(Tech.Startwert - Tech.Tiefe, Zustellung - Tech.Zustellung);
-                    if (Zustellung == Tech.Startwert - Tech.Zustellung)
+                    if (Zustellung == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                     {
                         CamUtil.StartpunktInDatei(Ak.X, Ak.Y, Tech.Achsentausch, writer);
                         StopHandbedFraesen_Teilapparat_Nullpunkt(Ak.X, Ak.Y, interneSicherheitZ, Tech, writer);
