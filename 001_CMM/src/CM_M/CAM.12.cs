@@ -161,9 +161,9 @@ namespace CM_M
                         Tiefe = Math.Max(Tech.Startwert - Tech.Tiefe, Tiefe - Tech.Zustellung);
 
                         //Anfahr- und Aus-(Weg)Punkt
-                        if (Tiefe == Tech.Startwert - Tech.Zustellung)
+                        if (Tiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                         {
-                            // The exact-equality test holds only on the first full step. Only then
+                            // The exact-equality test holds only on the first step. Only then
                             // are the start point, the manual stop and minimum-quantity
                             // lubrication written.
                             CamUtil.StartpunktInDatei(P0.X, P0.Y, Tech.Achsentausch, writer);
@@ -174,7 +174,7 @@ namespace CM_M
                             CamUtil.SchreibenInDatei(P0, P_aktuell, writer, false, Tech, false);
 
                         //Eilgang
-                        if (Tiefe == Tech.Startwert - Tech.Zustellung)
+                        if (Tiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                             ZEilgang(SchabAbstZ, ZAusspannposition,
                                                                   false, Tech.Achsentausch, writer);
                         else
@@ -283,7 +283,7 @@ namespace CM_M
                         Tiefe = Math.Max(Tech.Startwert - Tech.Tiefe, Tiefe - Tech.Zustellung);
 
                         //Anfahr- und Aus-(Weg)Punkt
-                        if (Tiefe == Tech.Startwert - Tech.Zustellung)
+                        if (Tiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                         {
                             CamUtil.StartpunktInDatei(P0.X, P0.Y, Tech.Achsentausch, writer);
                             StopHandbedFraesen_Teilapparat_Nullpunkt(P0.X, P0.Y, TauchfZust, Tech, writer);
@@ -294,7 +294,7 @@ namespace CM_M
 
 
                         //Eilgang
-                        if (Tiefe == Tech.Startwert - Tech.Zustellung)
+                        if (Tiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                             ZEilgang(SchabAbstZ, ZAusspannposition, false,
                                                                Tech.Achsentausch, writer);
                         else
