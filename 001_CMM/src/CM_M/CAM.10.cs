@@ -408,7 +408,7 @@ namespace CM_M
 								pUNKT19 = pUNKT18;
 							}
 						}
-						while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(num)) > A.LimitCAM);
+						while (Math.Abs((Tech.Startwert - Tech.Tiefe) - num) > A.LimitCAM);
 						CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
 						CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
 						ZEilgang(num10, ZAusspannposition, false, Tech.Achsentausch, writer);
@@ -520,7 +520,7 @@ namespace CM_M
 							CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
 							ZEilgang(num10, ZAusspannposition, false, Tech.Achsentausch, writer);
 						}
-						while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(num)) > A.LimitCAM);
+						while (Math.Abs((Tech.Startwert - Tech.Tiefe) - num) > A.LimitCAM);
 						CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
 						CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
 						ZEilgang(num10, ZAusspannposition, false, Tech.Achsentausch, writer);
@@ -737,7 +737,7 @@ namespace CM_M
 								CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
 								CamUtil.SchreibenInDatei(pUNKT18, pUNKT19, writer, true, Tech, false);
 								pUNKT19 = pUNKT18;
-								if (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(num)) > A.LimitCAM)
+								if (Math.Abs((Tech.Startwert - Tech.Tiefe) - num) > A.LimitCAM)
 								{
 									pUNKT18.X = x;
 									pUNKT18.Y = y;
@@ -746,7 +746,7 @@ namespace CM_M
 									pUNKT19 = pUNKT18;
 								}
 							}
-							while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(num)) > A.LimitCAM);
+							while (Math.Abs((Tech.Startwert - Tech.Tiefe) - num) > A.LimitCAM);
 						}
 						else
 						{
@@ -864,7 +864,7 @@ namespace CM_M
 									}
 								}
 							}
-							while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(num)) > A.LimitCAM);
+							while (Math.Abs((Tech.Startwert - Tech.Tiefe) - num) > A.LimitCAM);
 						}
 						if ((wert_LL.SpiegelFlag & 2) == 2)
 						{
