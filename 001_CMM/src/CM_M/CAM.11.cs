@@ -466,7 +466,7 @@ namespace CM_M
                         MindermengendosierungDeaktivieren(writer);
                         ZEilgang(_z_hoch, ZAusspannposition, false, T.Achsentausch, writer);
 
-                    } while (Math.Abs((Math.Abs(T.Startwert - T.Tiefe) - Math.Abs(zz))) > 0);
+                    } while (Math.Abs((T.Startwert - T.Tiefe) - zz) > 0);
                 }
             }
         }
