@@ -212,7 +212,7 @@ namespace CM_M
                         ZEilgang(TauchfZust, ZAusspannposition,
                                                               false, Tech.Achsentausch, writer);
 
-                    } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
 
                     //Nächste Umdrehung
                     Winkeladdition += Tech.WinkelVersatzU;
@@ -327,7 +327,7 @@ namespace CM_M
                         ZEilgang(TauchfZust, ZAusspannposition, false,
                                                            Tech.Achsentausch, writer);
 
-                    } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
                     if (DAT.A.EwigUpdate) writer.WriteLine(";Ende Schruppen Tasche");
 
 
@@ -417,7 +417,7 @@ namespace CM_M
                         ZEilgang(TauchfZust, ZAusspannposition, false,
                                                            Tech.Achsentausch, writer);
 
-                    } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
 
                     if (DAT.A.EwigUpdate) writer.WriteLine(";Ende Schlichten Tasche");
                     
