@@ -845,7 +845,7 @@ namespace CM_M
                     CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                     ZEilgang(SicherAbstand, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-                } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+                } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
 
                 // Each further pass turns the rotary axis by another WinkelVersatzU from the start
                 // angle.
