@@ -967,7 +967,7 @@ namespace CM_M
 
                             ZEilgang(newSichAbstand, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-                        } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(volleTiefe)) > DAT.A.LimitCAM);
+                        } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - volleTiefe) > DAT.A.LimitCAM);
 
                         // aktuellen Bearbeitungswinkel aufsummieren
                         dWinkelVers += Tech.WinkelVersatzU;
@@ -1092,7 +1092,7 @@ namespace CM_M
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                         ZEilgang(newSichAbstand, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-                    } while (Math.Abs((Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(volleTiefe))) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - volleTiefe) > DAT.A.LimitCAM);
 
                     dWinkelVers += Tech.WinkelVersatzU;
 
