@@ -474,7 +474,7 @@ namespace CM_M
                             ZEilgang(ZCurrentpos, ZAusspannposition, false, Tech.Achsentausch, writer);
                         }
 
-                    } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(ZZustellung)) > DAT.A.LimitCAM); //zweiter Schreibschleife
+                    } while (System.Math.Abs((Tech.Startwert - Tech.Tiefe) - ZZustellung) > DAT.A.LimitCAM); //zweiter Schreibschleife
                     
                     //Floppy für Z
 
@@ -741,7 +741,7 @@ namespace CM_M
                         CamUtil.SchreibenInDatei(PunktArray, pAnfagSpr, writer, true, Tech, false);
                         pAnfagSpr = PunktArray;
 
-                    } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(ZZustellung)) > DAT.A.LimitCAM);
+                    } while (System.Math.Abs((Tech.Startwert - Tech.Tiefe) - ZZustellung) > DAT.A.LimitCAM);
 
                     CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                     CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
