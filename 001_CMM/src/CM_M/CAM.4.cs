@@ -275,7 +275,7 @@ namespace CM_M
                                 // re-enters through Pr6.
                                 ZEilgang(ZUs, ZAusspannposition, false, Tech.Achsentausch, writer);
                             }
-                        } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(KreisZust)) > DAT.A.LimitCAM);
+                        } while (System.Math.Abs((Tech.Startwert - Tech.Tiefe) - KreisZust) > DAT.A.LimitCAM);
 
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
@@ -331,7 +331,7 @@ namespace CM_M
                             }
                             Pr7.Z = KreisZust;
                             zm1 = Pr7;
-                        } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(KreisZust)) > DAT.A.LimitCAM);
+                        } while (System.Math.Abs((Tech.Startwert - Tech.Tiefe) - KreisZust) > DAT.A.LimitCAM);
 
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
@@ -475,13 +475,13 @@ namespace CM_M
                             // Between depth passes the tool goes back to the centre so the next
                             // plunge lands in already-cleared material. After the final pass it
                             // stays at the wall.
-                            if (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(KreisZust)) > DAT.A.LimitCAM)
+                            if (System.Math.Abs((Tech.Startwert - Tech.Tiefe) - KreisZust) > DAT.A.LimitCAM)
                             {
                                 Pr6.X = TKreis.M.X;
                                 CamUtil.SchreibenInDatei(Pr6, Pr8, writer, true, Tech, false);
                                 Pr8 = Pr6;
                             }
-                        } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(KreisZust)) > DAT.A.LimitCAM);
+                        } while (System.Math.Abs((Tech.Startwert - Tech.Tiefe) - KreisZust) > DAT.A.LimitCAM);
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                         ZEilgang(ZUs, ZAusspannposition, false, Tech.Achsentausch, writer);
@@ -533,7 +533,7 @@ namespace CM_M
                             Pr6.Z = KreisZust;
                             Pr8 = Pr6;
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
-                        } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(KreisZust)) > DAT.A.LimitCAM);
+                        } while (System.Math.Abs((Tech.Startwert - Tech.Tiefe) - KreisZust) > DAT.A.LimitCAM);
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
 
