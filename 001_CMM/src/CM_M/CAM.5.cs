@@ -324,7 +324,7 @@ namespace CM_M
                                 CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                                 ZEilgang(Startz, ZAusspannposition, false, Tech.Achsentausch, writer);      /* Rueckzugebene		*/
                             }
-                        } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM);
+                        } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM);
 
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
@@ -382,7 +382,7 @@ namespace CM_M
                             a.Z = ii;
                             b = a;
 
-                        } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM);
+                        } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM);
 
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
@@ -556,13 +556,13 @@ namespace CM_M
 
                                 // The tool returns to the centre between depth steps, but not
                                 // after the last one. There the retract follows directly.
-                                if (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM)
+                                if (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM)
                                 {
                                     a.X = Kreis.M.X;
                                     CamUtil.SchreibenInDatei(a, b, writer, true, Tech, false);
                                     b = a;
                                 }
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM);
+                            } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM);
 
                             CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
@@ -616,7 +616,7 @@ namespace CM_M
                                 a.Z = ii;
                                 b = a;
                                 CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM);
+                            } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM);
 
                             CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
@@ -804,7 +804,7 @@ namespace CM_M
                                 a.X = copyK.M.X;
                                 CamUtil.SchreibenInDatei(a, b, writer, true, copyT, false);
                                 b = a;
-                            } while (Math.Abs(Math.Abs(copyT.Startwert - copyT.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM);
+                            } while (Math.Abs((copyT.Startwert - copyT.Tiefe) - ii) > DAT.A.LimitCAM);
                             if (DAT.A.EwigUpdate)
                             {
                                 writer.WriteLine(";Ende Schruppen, Kreis Sackloch");
@@ -904,13 +904,13 @@ namespace CM_M
                                     }
                                 } while ((R - rest) > 0);
 
-                                if (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM)
+                                if (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM)
                                 {
                                     a.X = Kreis.M.X;
                                     CamUtil.SchreibenInDatei(a, b, writer, true, Tech, false, true);
                                     b = a;
                                 }
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM);
+                            } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM);
                             if (DAT.A.EwigUpdate)
                             {
                                 writer.WriteLine(";Ende Schlichten Kreis, Sackloch");
@@ -971,7 +971,7 @@ namespace CM_M
                                 CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
                                 a.Z = ii;
                                 b = a;
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM);
+                            } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM);
                             CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                             ZEilgang(Startz, ZAusspannposition, false, Tech.Achsentausch, writer);      /* Rueckzugebene		*/
