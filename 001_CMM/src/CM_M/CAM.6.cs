@@ -266,7 +266,7 @@ namespace CM_M
 
 							ZEilgang(dp_AbsolutZWert, ZAusspannposition, false, Tech.Achsentausch, writer);
 						}
-						while (!(Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(dp_TeilUmgang)) <= DAT.A.LimitCAM));
+						while (!(Math.Abs((Tech.Startwert - Tech.Tiefe) - dp_TeilUmgang) <= DAT.A.LimitCAM));
 
 						wWinkelAbs = wWinkelAbs + Tech.WinkelVersatzU;
 						MindermengendosierungDeaktivieren(writer);
@@ -359,7 +359,7 @@ namespace CM_M
 
 						ZEilgang(dp_AbsolutZWert, ZAusspannposition, false, Tech.Achsentausch, writer);
 					}
-					while (!(Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(dp_TeilUmgang)) <= DAT.A.LimitCAM));
+					while (!(Math.Abs((Tech.Startwert - Tech.Tiefe) - dp_TeilUmgang) <= DAT.A.LimitCAM));
 
 					wWinkelAbs = wWinkelAbs + Tech.WinkelVersatzU;
 					MindermengendosierungDeaktivieren(writer);
@@ -1038,7 +1038,7 @@ namespace CM_M
 	                        }
 	                    }
 					}
-					while (!(Math.Abs(Math.Abs((Tech.Startwert - Tech.Tiefe)) - Math.Abs((dp_TeilUmgang))) <= DAT.A.LimitCAM));
+					while (!(Math.Abs((Tech.Startwert - Tech.Tiefe) - dp_TeilUmgang) <= DAT.A.LimitCAM));
 
 					CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
 					ZEilgang(dp_AbsolutZWert, ZAusspannposition, false, Tech.Achsentausch, writer);
