@@ -131,8 +131,8 @@ namespace CM_M {
 
 						ZZustellung = Tech.Startwert;
 						reduzierungCount = 0;
-						// The depth loop ends once |ZZustellung| is within A.LimitCAM of
-						// |Startwert - Tiefe|. This works because the Math.Max clamp always lands
+						// The depth loop ends once ZZustellung is within A.LimitCAM of
+						// Startwert - Tiefe. This works because the Math.Max clamp always lands
 						// exactly on the final depth.
 						do {
 
@@ -219,8 +219,8 @@ namespace CM_M {
 									CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
 								}
 							}
-						} while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe)
-							   - Math.Abs(ZZustellung)) > A.LimitCAM);
+						} while (Math.Abs((Tech.Startwert - Tech.Tiefe)
+							   - ZZustellung) > A.LimitCAM);
 
 						CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
 						ZEilgang(EilgangZ, ZAusspannposition, false, Tech.Achsentausch, writer);
@@ -478,7 +478,7 @@ namespace CM_M {
 					CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
 					ZEilgang(EilgangZ, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-				} while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ZZustellung)) > A.LimitCAM);
+				} while (Math.Abs((Tech.Startwert - Tech.Tiefe) - ZZustellung) > A.LimitCAM);
 				#endregion
 				// The U-axis angle advances after all depth passes of one revolution.
 				Winkel += Tech.WinkelVersatzU;
