@@ -356,7 +356,7 @@ namespace CM_M
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                         ZEilgang(abstandZNull, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-                    } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(temptiefe)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - temptiefe) > DAT.A.LimitCAM);
 
                     winkelsumme = winkelsumme + Tech.WinkelVersatzU;
                 } while (anzElemente > 0);
@@ -613,7 +613,7 @@ namespace CM_M
 
                         ZEilgang(abstandZNull, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-                    } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(temptiefe)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - temptiefe) > DAT.A.LimitCAM);
                     if (DAT.A.EwigUpdate) writer.WriteLine(";Ende Schruppen, Bahn offen");
 
                     //Letzter Punkt
@@ -832,7 +832,7 @@ namespace CM_M
                         MindermengendosierungDeaktivieren(writer);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                         ZEilgang(abstandZNull, ZAusspannposition, false, Tech.Achsentausch, writer);
-                    } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(temptiefe)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - temptiefe) > DAT.A.LimitCAM);
 
                     if (DAT.A.EwigUpdate) writer.WriteLine("; Ende Schlichten, Bahn offen");
 
