@@ -291,7 +291,7 @@ namespace CM_M
 					CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
   					CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
 					ZEilgang(interneSicherheitZ, ZAusspannposition, false, Tech.Achsentausch, writer);
-				} while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Zustellung)) > DAT.A.LimitCAM);
+				} while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Zustellung) > DAT.A.LimitCAM);
 				// Each further version is positioned WinkelVersatzU beyond the previous one. For
 				// example, StartwinkelU 0 and WinkelVersatzU 90 give U 0, 90, 180 for three
 				// versions.
@@ -500,7 +500,7 @@ namespace CM_M
                     CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                     CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                     ZEilgang(interneSicherheitZ, ZAusspannposition, false, Tech.Achsentausch, writer);
-                } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Zustellung)) > DAT.A.LimitCAM);
+                } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Zustellung) > DAT.A.LimitCAM);
                 UAchse_version_Z_Start = UAchse_version_Z_Start + Tech.WinkelVersatzU;
 
                 // Mindermengendosierung ausschalten
@@ -653,7 +653,7 @@ namespace CM_M
                     CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                     CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                     ZEilgang(interneSicherheitZ, ZAusspannposition, false, Tech.Achsentausch, writer);
-                } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Zustellung)) > DAT.A.LimitCAM);
+                } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Zustellung) > DAT.A.LimitCAM);
                 if (DAT.A.EwigUpdate)
                 {
                     writer.WriteLine(";Ende Schruppen, Linie mit Bahnkorrektur");
@@ -768,7 +768,7 @@ namespace CM_M
                     CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                     CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                     ZEilgang(interneSicherheitZ, ZAusspannposition, false, Tech.Achsentausch, writer);
-                } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Zustellung)) > DAT.A.LimitCAM);
+                } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Zustellung) > DAT.A.LimitCAM);
                 if (DAT.A.EwigUpdate)
                 {
                     writer.WriteLine(";Ende Schlichten, Linie mit Bahnkorrektur");
