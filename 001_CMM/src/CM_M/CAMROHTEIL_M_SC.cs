@@ -188,7 +188,7 @@ namespace CM_M
                         // Retract to the safety height after each depth level.
                         ZEilgang(Stepdown, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-                    } while (Math.Abs(Math.Abs((Tech.Startwert - Tech.Tiefe)) - Math.Abs(z2)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - z2) > DAT.A.LimitCAM);
 
                     // Each further pass turns the part by this offset; for example start 0 and
                     // offset 90 with four passes gives 0, 90, 180 and 270.
@@ -294,7 +294,7 @@ namespace CM_M
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         ZEilgang(Stepdown, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-                    } while (Math.Abs(Math.Abs((Tech.Startwert - Tech.Tiefe)) - Math.Abs(z2)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - z2) > DAT.A.LimitCAM);
                     if (DAT.A.EwigUpdate) writer.WriteLine(";Ende Schruppen Tasche mit Inseln");
                     #endregion
                     #region Schlichten
@@ -368,7 +368,7 @@ namespace CM_M
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         ZEilgang(Stepdown, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-                    } while (Math.Abs(Math.Abs((Tech.Startwert - Tech.Tiefe)) - Math.Abs(z2)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - z2) > DAT.A.LimitCAM);
                     if (DAT.A.EwigUpdate) writer.WriteLine(";Ende Schlichten Tasche mit Inseln");
                     #endregion
 
