@@ -417,7 +417,7 @@ namespace CM_M
                   }
 
 
-               } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+               } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
 
                CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                MindermengendosierungDeaktivieren(writer);
@@ -627,14 +627,14 @@ namespace CM_M
                      PunktE = PunktA;
                      // Between levels the tool returns to the start point, unless this was the
                      // last level.
-                     if (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM)
+                     if (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM)
                      {
 
                         PunktA = GeradeGedreht(StartX, StartY, Tiefenversatz, PunktMitte);
                         CamUtil.SchreibenInDatei(PunktA, PunktE, writer, true, Tech, false);
                         PunktE = PunktA;
                      }
-                  } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+                  } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
                   CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                   MindermengendosierungDeaktivieren(writer);
                   ZEilgang(b, ZAusspannposition, false, Tech.Achsentausch, writer);
@@ -843,7 +843,7 @@ namespace CM_M
                      PunktE = PunktA;
 
 
-                  } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+                  } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
                   if (DAT.A.EwigUpdate == true) writer.WriteLine(";Beginn Schlichten Rechteck, Sackloch");//Zwangskanal printe ich aus
 
                   // Finishing uses the full rectangle and full depth again, so the geometry is
@@ -1002,7 +1002,7 @@ namespace CM_M
                      PunktA = GeradeGedreht(x_Innen2, Zustellung, Tiefenversatz, PunktMitte);
                      CamUtil.SchreibenInDatei(PunktA, PunktE, writer, true, Tech, false, true);
                      PunktE = PunktA;
-                  } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+                  } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
                   CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                   MindermengendosierungDeaktivieren(writer);
                   ZEilgang(b, ZAusspannposition, false, Tech.Achsentausch, writer);
