@@ -101,6 +101,70 @@ public class CamTests : IDisposable
     }
 
     [Fact]
+    public void A_line_shallower_than_one_infeed_is_cut_from_its_start_point()
+    {
+        int err = 0;
+        TECHNOLOGIE t = Technologie(0, 3);
+        t.Tiefe = 1;
+        string[] nc = Nc(w => CM_M.CAM.Linie(new PUNKT { X = 10, Y = 10 }, new PUNKT { X = 50, Y = 10 }, t, w, ref err, 0));
+
+        // the single pass, clamped to the depth 1, still approaches the start (10,12) first
+        Assert.Equal(0, err);
+        Assert.Equal(Zeilen("M03 C0 S10000", "G00 Z10", "G00 X10 Y12", "G00 Z2", "G01 Z-1 F300", "G01 X50", "G00 Z10"), nc);
+    }
+
+    [Fact]
+    public void A_line_from_a_raised_start_is_cut_down_to_the_start_less_the_depth()
+    {
+        int err = 0;
+        TECHNOLOGIE t = Technologie(0, 1);
+        t.Startwert = 3;
+        t.Tiefe = 4;
+        string[] nc = Nc(w => CM_M.CAM.Linie(new PUNKT { X = 10, Y = 10 }, new PUNKT { X = 50, Y = 10 }, t, w, ref err, 0));
+
+        // start 3, depth 4: the passes are at Z1 and Z-1, above them the safe height 13 and the approach height 5
+        Assert.Equal(0, err);
+        Assert.Equal(Zeilen("M03 C0 S10000", "G00 Z13", "G00 X10 Y10", "G00 Z5", "G01 Z1 F300", "G01 X50", "G00 Z13",
+            "G00 X10", "G00 Z5", "G01 Z-1", "G01 X50", "G00 Z13"), nc);
+    }
+
+    [Fact]
+    public void With_a_Z_zero_offset_a_line_from_a_raised_start_retracts_to_the_same_height()
+    {
+        int err = 0;
+        TECHNOLOGIE t = Technologie(0, 1);
+        t.Startwert = 1;
+        t.ZNullpunktVersch = 2;
+        string[] nc = Nc(w => CM_M.CAM.Linie(new PUNKT { X = 10, Y = 10 }, new PUNKT { X = 50, Y = 10 }, t, w, ref err, 0));
+
+        // the safe height 10 + start 1 = 11 is written before G54 Z2 and becomes 9 after it, for every retract
+        Assert.Equal(0, err);
+        Assert.Equal(Zeilen("M03 C0 S10000", "G00 Z11", "G54 Z2", "G00 X10 Y10", "G00 Z3",
+            "G01 Z-1 F300", "G01 X50", "G00 Z9", "G00 X10", "G00 Z3", "G01 Z-3", "G01 X50", "G00 Z9",
+            "G00 X10", "G00 Z3", "G01 Z-4", "G01 X50", "G00 Z9", "G54 Z-2"), nc);
+    }
+
+    [Fact]
+    public void A_thread_turned_to_the_right_turns_the_rotary_axis_over_its_length()
+    {
+        int err = 0;
+        TECHNOLOGIE t = Technologie(0, 1);
+        t.Zustellung = 0.5;
+        t.Bearbeitungsrichtung = 1;
+        CAD_DATEN gewinde = new CAD_DATEN();
+        gewinde.Gerade.P1 = new PUNKT { X = 0, Y = 5 };
+        gewinde.Gerade.P2 = new PUNKT { X = 10, Y = 5 };
+        gewinde.Gewinde.Steigung = 2;
+        gewinde.Gewinde.Tiefe = 1;
+        string[] nc = Nc(w => CM_M.CAM.GewindeDrehen(t, new WERKSTUECKABMESSUNGEN(), gewinde, 0, w, ref err));
+
+        // from P2 (X10) to P1 (X0): 10 mm at the pitch 2 are 5 turns, U1800, and back to U0
+        Assert.Equal(0, err);
+        Assert.Equal(Zeilen("M03 C0 S10000", "G00 Z25", "G76 U0", "G00 U0", "G00 Z15", "G00 X10 Y0", "G00 Z7",
+            "G01 Z4.5 F300", "G01 X0 U1800", "G01 Z4", "G01 X10 U0", "G00 Z25"), nc);
+    }
+
+    [Fact]
     public void A_circle_cut_inside_runs_at_its_radius_less_the_tool_radius()
     {
         int err = 0;
