@@ -634,6 +634,7 @@ namespace CM_M
                     do
                     {
                         dbAktZ = Tech.Startwert;
+                        dbSetzHoehenBetrag_Umrechn = dbHAbstand;
 
                         if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 3)
                         {
