@@ -425,6 +425,7 @@ namespace CM_M
                         MindermengendosierungAktivieren(writer);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                         ZEilgang(ZUe, ZAusspannposition, false, Tech.Achsentausch, writer);
+                        Pr6.Z = ZUe; Pr8 = Pr6;
                         do
                         {
                             KreisZust = System.Math.Max(Tech.Startwert - Tech.Tiefe, KreisZust - Tech.Zustellung);
@@ -512,6 +513,7 @@ namespace CM_M
                         MindermengendosierungAktivieren(writer);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                         ZEilgang(ZUe, ZAusspannposition, false, Tech.Achsentausch, writer);
+                        Pr6.Z = ZUe; Pr8 = Pr6;
                         do
                         {
                             KreisZust = System.Math.Max(Tech.Startwert - Tech.Tiefe, KreisZust - Tech.Zustellung);
