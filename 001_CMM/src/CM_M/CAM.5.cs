@@ -499,6 +499,7 @@ namespace CM_M
                             MindermengendosierungAktivieren(writer);
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                             ZEilgang(Abstand, ZAusspannposition, false, Tech.Achsentausch, writer);      /* Rueckzugebene		*/
+                            a.Z = Abstand; b = a;
 
                             do
                             {
@@ -595,6 +596,7 @@ namespace CM_M
                             MindermengendosierungAktivieren(writer);
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                             ZEilgang(Abstand, ZAusspannposition, false, Tech.Achsentausch, writer);      /* Rueckzugebene		*/
+                            a.Z = Abstand; b = a;
 
                             do
                             {
@@ -746,6 +748,7 @@ namespace CM_M
                             MindermengendosierungAktivieren(writer);
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, copyT.Bearbeitungseinheit);
                             ZEilgang(Abstand, ZAusspannposition, false, copyT.Achsentausch, writer);      /* Rueckzugebene		*/
+                            a.Z = Abstand; b = a;
 
                             do
                             {
@@ -950,6 +953,7 @@ namespace CM_M
                             MindermengendosierungAktivieren(writer);
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                             ZEilgang(Abstand, ZAusspannposition, false, Tech.Achsentausch, writer);      /* Rueckzugebene		*/
+                            a.Z = Abstand; b = a;
 
                             do
                             {
