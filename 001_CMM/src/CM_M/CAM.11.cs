@@ -447,9 +447,9 @@ namespace CM_M
                         // Example: Startwert 0, Tiefe 0.5, Zustellung 0.2 gives the depths -0.2,
                         // -0.4, -0.5.
                         zz = Math.Max((T.Startwert - T.Tiefe), (zz - T.Zustellung));
-                        // Only the first pass writes the start point, the stop/zero point block
-                        // and turns on minimum-quantity lubrication. Later passes move from p2,
-                        // the end point left by the previous pass.
+                        // Only the first pass writes the start point and the stop/zero point
+                        // block. Later passes move from p2, the end point left by the previous
+                        // pass. Every pass turns on minimum-quantity lubrication.
                         if (zz == Math.Max((T.Startwert - T.Tiefe), (T.Startwert - T.Zustellung)))
                         {
                             CamUtil.StartpunktInDatei(p1.X, p1.Y, T.Achsentausch, writer);
@@ -457,7 +457,7 @@ namespace CM_M
 
                             MindermengendosierungAktivieren(writer);
                         }
-                        else CamUtil.SchreibenInDatei(p1, p2, writer, false, T, false);
+                        else { CamUtil.SchreibenInDatei(p1, p2, writer, false, T, false); MindermengendosierungAktivieren(writer); }
                         ZEilgang(_z_runter, ZAusspannposition, false, T.Achsentausch, writer);
                         CamUtil.SchreibeInDateiZZustellung(zz, writer, T.VorschubZ, T.Vorschub, T.Tiefenregelung, T.Achsentausch, false);
                         Bahn_abfahren(mTempList, ref p2, writer, _z_hoch, zz, _z_runter, T);
