@@ -467,7 +467,7 @@ namespace CM_M
                                 P2 = P1;
                             }
 
-                        } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                        } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         // Depth control is switched off and coolant output stopped before the
                         // retract, so neither stays active during the rapid move.
@@ -590,7 +590,7 @@ namespace CM_M
                             // A full retract follows every depth pass, because the next pass has
                             // to approach again through the lead-in.
                             ZEilgang(SicherheitsAbstand, ZAusspannposition, false, Tech.Achsentausch, writer);
-                        } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                        } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
@@ -855,7 +855,7 @@ namespace CM_M
 
                                     // The stroke back is only made when another step will follow.
                                     // The final depth ends at the far arc centre.
-                                    if (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM)
+                                    if (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM)
                                     {
                                         P1.X = X_MitteBog1;
                                         P1.Y = Y_MitteBog1;
@@ -864,7 +864,7 @@ namespace CM_M
                                         P2 = P1;
                                     }
 
-                                } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                                } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                             }
                             else
@@ -1001,7 +1001,7 @@ namespace CM_M
                                         }
 
                                     }
-                                } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                                } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                             }
                             // langloch muss gespiegelt werden
@@ -1267,7 +1267,7 @@ namespace CM_M
                                 CamUtil.SchreibenInDatei(P1, P2, writer, true, Tech, false);
                                 P2 = P1;
 
-                                if (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM)
+                                if (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM)
                                 {
                                     P1.X = X_MitteBog1;
                                     P1.Y = Y_MitteBog1;
@@ -1276,7 +1276,7 @@ namespace CM_M
                                     P2 = P1;
                                 }
 
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                            } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         }
                         else
@@ -1398,7 +1398,7 @@ namespace CM_M
                                     }
 
                                 }
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                            } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         }
 
@@ -1610,7 +1610,7 @@ namespace CM_M
                                 CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                                 P2 = P1;
 
-                                if (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM)
+                                if (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM)
                                 {
                                     P1.X = X_MitteBog1;
                                     P1.Y = Y_MitteBog1;
@@ -1619,7 +1619,7 @@ namespace CM_M
                                     P2 = P1;
                                 }
 
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                            } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         }
                         else
@@ -1743,7 +1743,7 @@ namespace CM_M
                                     }
 
                                 }
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                            } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         }
 
