@@ -917,7 +917,7 @@ namespace CM_M
                     ZEilgang(zAbstandEnde, ZAusspannposition, false, Tech.Achsentausch, writer);
 
                 }
-                while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(zst)) > DAT.A.LimitCAM);
+                while (zst - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
                 // Each revolution moves the rotary axis on by WinkelVersatzU. For example, a start
                 // of 0 and an offset of 90 give 0, 90, 180.
                 WinkelFaktor += Tech.WinkelVersatzU;
