@@ -290,10 +290,10 @@ namespace CM_M
                 PLast = P1;
 
                 CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
-                // Loops until |Z| equals |Startwert - Tiefe|, so the last level is the clamped
+                // Loops until Z equals Startwert - Tiefe, so the last level is the clamped
                 // final depth.
                 NurEllipseFraesen(MitteX, MitteY, RX, RY, Dreh, 0, winkel, pm, ref P1, ref PLast, writer, Tech, ErrorCode);
-            } while ((System.Math.Abs(Math.Abs(Tech.Startwert - tiefe) - System.Math.Abs(Z)) > 0));
+            } while ((Z > Tech.Startwert - tiefe));
         }
 
        
@@ -555,7 +555,7 @@ namespace CM_M
 
         
           
-            } while ((Math.Abs(Math.Abs(Tech.Startwert - tiefe) - System.Math.Abs(Z)) > DAT.A.LimitCAM));
+            } while ((Z - (Tech.Startwert - tiefe) > DAT.A.LimitCAM));
           
         }
         #endregion EllipseTasche
