@@ -187,7 +187,7 @@ namespace CM_M
 
 
                         // Stoppen Teilapparat - Nullpunkt
-                        if (Zustellung == Tech.Startwert - Tech.Zustellung)
+                        if (Zustellung == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                         {
                             StopHandbedFraesen_Teilapparat_Nullpunkt(Kreisbahn.Startpunkt.X, Kreisbahn.Startpunkt.Y, ZEilend, Tech, writer);
                         }
@@ -211,7 +211,7 @@ namespace CM_M
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                         ZEilgang(ZEilend, ZAusspannposition, false, Tech.Achsentausch, writer);
-                    } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Zustellung)) > DAT.A.LimitCAM);
+                    } while (Zustellung - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
 
                     Winkelx += Tech.WinkelVersatzU;
