@@ -175,7 +175,7 @@ namespace CM_M
 						// Later passes are always deeper than Startwert - Zustellung, so only the
 						// first pass of each angle matches exactly. That pass alone writes the
 						// start point, the stop and the dosing activation.
-						if (ZielTiefe == Tech.Startwert - Tech.Zustellung)
+						if (ZielTiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
 						{
 							// Startpunkt in Datei
 							CamUtil.StartpunktInDatei(Start.X, Start.Y, Tech.Achsentausch, writer);
@@ -240,7 +240,7 @@ namespace CM_M
 						// height.
 						ZEilgang(SuchTiefe, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-					} while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(ZielTiefe)) > DAT.A.LimitCAM);
+					} while (ZielTiefe - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
 					// The angle advances after each repetition. Example: StartwinkelU 0,
 					// WinkelVersatzU 90 and 4 repetitions give 0, 90, 180 and 270.
@@ -274,7 +274,7 @@ namespace CM_M
 						ZielTiefe = Math.Max(Tech.Startwert - Tech.Tiefe, ZielTiefe - Tech.Zustellung);
 						// The clearance rapid happens only on the first pass here. Later passes
 						// feed down directly from the current position.
-						if (ZielTiefe == Tech.Startwert - Tech.Zustellung)
+						if (ZielTiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
 						{
 							// Startpunkt in Datei
 							CamUtil.StartpunktInDatei(Start.X, Start.Y, Tech.Achsentausch, writer);
@@ -297,7 +297,7 @@ namespace CM_M
 						CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
 						Bahn_abfahren(TempBahnList, ref AkualPunkt, writer, SuchTiefe, ZielTiefe, SichZE, Tech);
 
-					} while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(ZielTiefe)) > DAT.A.LimitCAM);
+					} while (ZielTiefe - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
 					// Dosing and depth control are switched off once per angle, after all depth
 					// passes.
@@ -484,7 +484,7 @@ namespace CM_M
                             // Tiefenschleife
                             ZielTiefe = Math.Max(Tech.Startwert - Tech.Tiefe, ZielTiefe - Tech.Zustellung);
 
-                            if (ZielTiefe == Tech.Startwert - Tech.Zustellung)
+                            if (ZielTiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                             {
                                 // Startpunkt in Datei
                                 CamUtil.StartpunktInDatei(Start.X, Start.Y, Tech.Achsentausch, writer);
@@ -530,7 +530,7 @@ namespace CM_M
                             // Retract after every pass in the approach variant.
                             ZEilgang(SuchTiefe, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-                        } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(ZielTiefe)) > DAT.A.LimitCAM);
+                        } while (ZielTiefe - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         UWinkel = UWinkel + Tech.WinkelVersatzU;
 
@@ -560,7 +560,7 @@ namespace CM_M
                         {
                             // Tiefenschleife
                             ZielTiefe = Math.Max(Tech.Startwert - Tech.Tiefe, ZielTiefe - Tech.Zustellung);
-                            if (ZielTiefe == Tech.Startwert - Tech.Zustellung)
+                            if (ZielTiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                             {
                                 // Startpunkt in Datei
                                 CamUtil.StartpunktInDatei(Start.X, Start.Y, Tech.Achsentausch, writer);
@@ -586,7 +586,7 @@ namespace CM_M
                             Bahn_abfahren(TempBahnList, ref AkualPunkt, writer, SuchTiefe, ZielTiefe, SichZE, Tech);
 
 
-                        } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(ZielTiefe)) > DAT.A.LimitCAM);
+                        } while (ZielTiefe - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
@@ -720,7 +720,7 @@ namespace CM_M
                             // Tiefenschleife
                             ZielTiefe = Math.Max(Tech.Startwert - Tech.Tiefe, ZielTiefe - Tech.Zustellung);
 
-                            if (ZielTiefe == Tech.Startwert - Tech.Zustellung)
+                            if (ZielTiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                             {
                                 // Startpunkt in Datei
                                 CamUtil.StartpunktInDatei(Start.X, Start.Y, Tech.Achsentausch, writer);
@@ -760,7 +760,7 @@ namespace CM_M
 
                             ZEilgang(SuchTiefe, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-                        } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(ZielTiefe)) > DAT.A.LimitCAM);
+                        } while (ZielTiefe - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         // After the last roughing depth, the tool is brought back to the start
                         // point and fed to the final roughing depth again, using the same plunge
@@ -792,7 +792,7 @@ namespace CM_M
                         {
                             // Tiefenschleife
                             ZielTiefe = Math.Max(Tech.Startwert - Tech.Tiefe, ZielTiefe - Tech.Zustellung);
-                            if (ZielTiefe == Tech.Startwert - Tech.Zustellung)
+                            if (ZielTiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                             {
                                 // Startpunkt in Datei
                                 CamUtil.StartpunktInDatei(Start.X, Start.Y, Tech.Achsentausch, writer);
@@ -817,7 +817,7 @@ namespace CM_M
                             // retract comes only after the finishing pass.
                             Bahn_abfahren(TempBahnList, ref AkualPunkt, writer, SuchTiefe, ZielTiefe, SichZE, Tech);
 
-                        } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(ZielTiefe)) > DAT.A.LimitCAM);
+                        } while (ZielTiefe - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
                     }
 
                     // Section markers are written only when EwigUpdate is set.
@@ -934,7 +934,7 @@ namespace CM_M
 
                             ZEilgang(SuchTiefe, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-                        } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(ZielTiefe)) > DAT.A.LimitCAM);
+                        } while (ZielTiefe - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                     }
                     else
@@ -964,7 +964,7 @@ namespace CM_M
 
                             Bahn_abfahren(TempBahnList, ref AkualPunkt, writer, SuchTiefe, ZielTiefe, SichZE, Tech, true);
 
-                        } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(ZielTiefe)) > DAT.A.LimitCAM);
+                        } while (ZielTiefe - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         // Depth control off and retract once, after the finishing passes without
                         // approach.
