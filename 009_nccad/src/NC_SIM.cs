@@ -3021,8 +3021,8 @@ namespace nccad
             else
             {
                 dZPar = distZ;
-                // Without an infeed the full depth is taken in one step.
-                if ((dZPar == 0))
+                // Without an infeed (zero or negative) the full depth is taken in one step.
+                if ((dZPar >= 0))
                     dZPar = minTiefe;
             }
 
