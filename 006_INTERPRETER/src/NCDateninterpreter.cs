@@ -534,8 +534,7 @@ namespace INTERPRETER
 
                     if (ErrorCode == 0)     // kein Fehler bei der Adresspr. ?
                     {
-                        // A value that cannot be converted, such as "#3=5", leaves Dvalue as it
-                        // was from the previous word, so the letter gets that earlier number.
+                        // A value that cannot be converted, such as "1.2.3", sets error 19.
                         try
                         {
                             // String in float umwandeln (falls es sich um einen Zahlenwert handelt)
@@ -544,6 +543,7 @@ namespace INTERPRETER
                         catch
                         {
                             // soll keine Zahl enthalten, z.B. L-Wort
+                            ErrorCode = 19;
                         }
 
                         switch (adresse.ToUpper())          // entsprechendem Wert zuordnen
