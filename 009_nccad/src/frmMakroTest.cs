@@ -394,10 +394,9 @@ namespace nccad
 
             if (myMakro.NcDatenStructAusArrayList(DAT.A.MakroAktiv) != 0)
             {
-                // When rebuilding fails, the last loaded slot is cleared and the count goes down
-                // by one.
-                DAT.A.MakroNamen[DAT.A.MakroAnzahlGeladen] = "";
-                DAT.A.MakroAnzahlGeladen--;
+                // When rebuilding fails, the name of the rebuilt macro is cleared; the count of
+                // loaded macros stays.
+                DAT.A.MakroNamen[DAT.A.MakroAktiv] = "";
 
                 System.Windows.Forms.MessageBox.Show("Es sind Fehler beim Laden des Makros aufgetreten!\n\rDas Makro wurde verworfen!");
             }
