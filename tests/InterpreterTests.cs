@@ -213,6 +213,27 @@ public class InterpreterTests : IClassFixture<InterpreterFixture>, IDisposable
     }
 
     [Fact]
+    public void ADirectLineThatRepeatsAnAddressIsRefusedAndSendsNothing()
+    {
+        int mark = f.Mark(), err = 0;
+
+        f.NcDI.NcSatzAusfuehren("G00 X15 X5", ref err);
+
+        Assert.Equal(27, err);
+        Assert.Empty(f.Since(mark));
+    }
+
+    [Fact]
+    public void ABareG61LineIsTakenWithoutText()
+    {
+        int err = -1;
+
+        f.NcDI.NcSatzAusfuehren("G61", ref err);
+
+        Assert.Equal(0, err);
+    }
+
+    [Fact]
     public void M05StopsTheProgramInManualModeAtTheNextLine()
     {
         int mark = f.Mark();
