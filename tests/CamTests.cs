@@ -165,6 +165,26 @@ public class CamTests : IDisposable
     }
 
     [Fact]
+    public void A_slot_cut_counterclockwise_runs_its_end_arcs_from_their_own_start_points()
+    {
+        int err = 0;
+        TECHNOLOGIE t = Technologie(1, 1);
+        t.Bearbeitungsrichtung = 1;
+        RECHTECK r = new RECHTECK { Mittelpunkt = new PUNKT { X = 30, Y = 20 }, Laenge = 40, Breite = 10 };
+        LANGLOCH l = new LANGLOCH { SP1 = new PUNKT { X = 15, Y = 15 }, EP1 = new PUNKT { X = 15, Y = 25 },
+            SP2 = new PUNKT { X = 45, Y = 25 }, EP2 = new PUNKT { X = 45, Y = 15 } };
+        string[] nc = Nc(w => CM_M.CAM.Langloch_Aufmass(r, l, t, w, 0, ref err));
+
+        // from SP1 along the lower edge, the right arc from EP2 to SP2 (centre 5 above EP2), the
+        // upper edge, the left arc from EP1 back to SP1 (centre 5 below EP1)
+        Func<string, string[]> ebene = z => Zeilen(z, "G01 X45", "G03 X45 Y25 I0 J5", "G01 X15", "G03 X15 Y15 I0 J-5");
+        string[] erwartet = Zeilen("M03 C0 S10000", "G00 Z10", "G00 X15 Y15", "G00 Z2")
+            .Concat(Tiefen(ebene)).Concat(Zeilen("G00 Z10")).ToArray();
+        Assert.Equal(0, err);
+        Assert.Equal(erwartet, nc);
+    }
+
+    [Fact]
     public void A_circle_cut_inside_runs_at_its_radius_less_the_tool_radius()
     {
         int err = 0;
