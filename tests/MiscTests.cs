@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Xml;
 using MISC;
 using Strukturen = STRUDAT.Strukturen;
 using Xunit;
@@ -100,6 +101,39 @@ public class MiscTests : IDisposable
 
         Assert.Equal(1, DAT.A.File_Data[f].CAD_Daten_Count);
         Assert.Equal(2, DAT.A.CAD_Daten[f][1].Punkt.Y);
+    }
+
+    [Fact]
+    public void A_copied_line_after_a_part_the_copy_writes_as_unknown_is_pasted()
+    {
+        const int f = 3;
+        string datei = Path.Combine(dir, "kopie.xml");
+        // The layout of frmTree.CreateXML_Temp: a part without a case of its own is an UNKNOWN element.
+        using (var w = XmlWriter.Create(datei, new XmlWriterSettings { Indent = true, IndentChars = "  " }))
+        {
+            w.WriteStartDocument();
+            w.WriteStartElement("CADGROUPS_CAD_DATA");
+            w.WriteStartElement("CADGROUPS");
+            w.WriteEndElement();
+            w.WriteStartElement("CAD_DATA");
+            w.WriteStartElement("UNKNOWN");
+            w.WriteComment("Spezifische Daten");
+            w.WriteEndElement();
+            w.WriteStartElement("LINE");
+            INI_FILE_HANDLING.Xml.WritePUNKT(w, "P1", P(0, 0));
+            INI_FILE_HANDLING.Xml.WritePUNKT(w, "P2", P(30, 40));
+            w.WriteEndElement();
+            w.WriteEndDocument();
+        }
+        NeueZeichnung(f);
+        var sk = new Strukturen.SKALIEREN_SYMBOL_GROESSE();
+        // The reader of frmTree.PasteCAD_Daten.
+        using (var r = XmlReader.Create(datei, new XmlReaderSettings { IgnoreWhitespace = true, IgnoreComments = true }))
+            FileImportExport.PasteCAD_DATA(r, f, ref sk);
+
+        Assert.Equal(1, DAT.A.File_Data[f].CAD_Daten_Count);
+        Assert.Equal(KOSY_UTILS.Konstanten.Gerade, DAT.A.CAD_Daten[f][1].Typ);
+        Assert.Equal(40, DAT.A.CAD_Daten[f][1].Gerade.P2.Y);
     }
 
     [Fact]
