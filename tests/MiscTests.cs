@@ -137,6 +137,28 @@ public class MiscTests : IDisposable
     }
 
     [Fact]
+    public void A_drawing_with_an_nc_point_is_saved_while_nc_points_are_switched_off()
+    {
+        const int f = 4;
+        string datei = Path.Combine(dir, "ncpunkt.zdat");
+        NeueZeichnung(f);
+        DAT.A.DevFlagNcPunkt = false;
+        DAT.A.CAD_Daten[f][1].Typ = KOSY_UTILS.Konstanten.NCpunkte;
+        DAT.A.CAD_Daten[f][2].Typ = KOSY_UTILS.Konstanten.Punkt;
+        DAT.A.CAD_Daten[f][2].Punkt = P(3, 4);
+        DAT.A.File_Data[f].CAD_Daten_Count = 2;
+        string fehler = "";
+        Assert.True(FileImportExport.SaveDrawing(datei, f, new Strukturen.EASYRUNSTL(), ref fehler), fehler);
+
+        NeueZeichnung(f);
+        var sk = new Strukturen.SKALIEREN_SYMBOL_GROESSE();
+        var easy = new Strukturen.EASYRUNSTL();
+        FileImportExport.LoadDrawing(datei, f, ref sk, ref easy);
+        Assert.Equal(1, DAT.A.File_Data[f].CAD_Daten_Count);
+        Assert.Equal(4, DAT.A.CAD_Daten[f][1].Punkt.Y);
+    }
+
+    [Fact]
     public void A_machine_parameter_file_written_is_read_back_into_the_init_values()
     {
         string datei = Path.Combine(dir, "nccad8.ini");
