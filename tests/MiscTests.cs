@@ -159,6 +159,34 @@ public class MiscTests : IDisposable
     }
 
     [Fact]
+    public void The_stl_facets_of_a_drawing_in_a_later_slot_are_loaded_back()
+    {
+        const int f = 3;
+        string datei = Path.Combine(dir, "stl.zdat");
+        NeueZeichnung(f);
+        var facetten = new Strukturen.VERTEX_PUFFER[2];
+        facetten[1].P3.z = 7.5f;
+        facetten[1].Visible = true;
+        DAT.A.STL[f] = facetten;
+        DAT.A.CAD_Daten[f][1].Typ = KOSY_UTILS.Konstanten.STLobjekt;
+        DAT.A.CAD_Daten[f][1].STL.Startindex = 0;
+        DAT.A.CAD_Daten[f][1].STL.Endindex = 2;
+        DAT.A.File_Data[f].CAD_Daten_Count = 1;
+        string fehler = "";
+        Assert.True(FileImportExport.SaveDrawing(datei, f, new Strukturen.EASYRUNSTL(), ref fehler), fehler);
+
+        NeueZeichnung(f);
+        DAT.A.STL[f] = null;
+        DAT.A.STL_Count[f] = 0;
+        var sk = new Strukturen.SKALIEREN_SYMBOL_GROESSE();
+        var easy = new Strukturen.EASYRUNSTL();
+        FileImportExport.LoadDrawing(datei, f, ref sk, ref easy);
+        Assert.Equal(2, DAT.A.STL_Count[f]);
+        Assert.Equal(7.5f, DAT.A.STL[f][1].P3.z);
+        Assert.True(DAT.A.STL[f][1].Visible);
+    }
+
+    [Fact]
     public void A_machine_parameter_file_written_is_read_back_into_the_init_values()
     {
         string datei = Path.Combine(dir, "nccad8.ini");
