@@ -248,7 +248,7 @@ namespace MISC
       {
         string sString = "";
         int ziTemp1, ziTemp2, ziTemp3;
-        string [] pszInterfaceNames = new string [8];
+        string [] pszInterfaceNames = new string [16];
 			
         writer.WriteStartElement ("VERSIONS");
         // The program's own version is written whether or not a controller is known.
