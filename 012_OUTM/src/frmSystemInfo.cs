@@ -306,7 +306,7 @@ namespace OUTM
 			string u = string.Empty;
 			// Indexed by the 4-bit interface field of each slave word. Only slots 0–4 are filled
 			// below, and only in the 0x2000 branch.
-			string[] InterfaceString = new string[8];
+			string[] InterfaceString = new string[16];
 			int err = 0;
             // The controller is only queried when TouchScreenMode is zero or below. Otherwise err
             // stays 0 and the values already held in DAT are shown unchanged.
