@@ -158,11 +158,12 @@ namespace MISC
                             else
                             {
                                 // The index is out of sequence but the previous end point equals
-                                // this start point. The record is treated as lying inside the open
-                                // polygon: only PolyIndex resyncs, and PolyEnd stays where it was.
+                                // this start point. The record joins the open polygon and PolyIndex
+                                // resyncs to it.
                                 if (OldCadZTeil[i - 1].X2 == OldCadZTeil[i].X1 && OldCadZTeil[i - 1].Y2 == OldCadZTeil[i].Y1)
                                 {
                                     // schon im Polygon drin, werden wahrscheinlich Koordinatenfehler drin sein.
+                                    PolyEnd = i;
                                     PolyIndex = OldCadZTeil[i].PolyIndex;//darf nicht noch hochgez?hlt werden !!!
                                 }
                                 else
