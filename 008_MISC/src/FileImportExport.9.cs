@@ -138,11 +138,11 @@ namespace MISC
                                 }
                                 break;
 
-                            // Skip jumps over the whole unknown subtree, so its end tag can never
+                            // The whole unknown subtree is passed over, so its end tag can never
                             // be taken for the 'material' end tag.
                             default:
                                 // Suche alle uninteressanten Tags ab zum 'material'-Tag
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -283,7 +283,7 @@ namespace MISC
                                 break;
 
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -335,7 +335,7 @@ namespace MISC
                         switch (reader.Name.ToUpper(CultureInfo.InvariantCulture))
                         {
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -837,7 +837,7 @@ namespace MISC
                                 break;
 
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
