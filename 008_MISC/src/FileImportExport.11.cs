@@ -556,9 +556,9 @@ namespace MISC
 									}
 									else
 									{
-										// Skip moves past the element and its children. The
+										// The element is passed over with its children. The
 										// following Read then goes on with the next sibling.
-										reader.Skip();
+										reader.ReadSubtree().Close();
 									}
 									break;
 								}
@@ -568,7 +568,7 @@ namespace MISC
 									// Unknown element names are skipped together with their whole
 									// subtree, so that newer files with unknown entries can still
 									// load.
-									reader.Skip();
+									reader.ReadSubtree().Close();
 									break;
 								}
 
