@@ -236,7 +236,7 @@ namespace MISC
                                         }
                                         break;
                                     default:
-                                        reader.Skip();
+                                        reader.ReadSubtree().Close();
                                         break;
                                 }
                                 break;
@@ -343,7 +343,7 @@ namespace MISC
                                 }
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -394,7 +394,7 @@ namespace MISC
                                 Erfolgreich = ReadCADPlane(reader, "CADPLANE", ref CP[anzCAD_Planes]);
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -501,7 +501,7 @@ namespace MISC
                                 }
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -601,7 +601,7 @@ namespace MISC
                                 }
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
