@@ -419,11 +419,11 @@ namespace MISC
                                 case "OPENGLSIMDISPLAY":// Schalter für OpenGl-Anzeige im STL und Musterteile-Programm
                                     Xml.ReadElementWithSimpleAttribute(reader, ref DAT.A.OpenGLAnzeigen);
                                     break;
-                                // Skip jumps over an unknown element together with all of its
+                                // An unknown element is passed over together with all of its
                                 // children. This lets files that contain extra sections still
                                 // load.
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                             }
                             break;
@@ -522,7 +522,7 @@ namespace MISC
                                     rc = false;
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -591,7 +591,7 @@ namespace MISC
                                     false) rc = false;
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -652,7 +652,7 @@ namespace MISC
                                     false) rc = false;
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -706,7 +706,7 @@ namespace MISC
                                     false) rc = false;
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
