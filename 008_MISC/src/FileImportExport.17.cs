@@ -42,7 +42,7 @@ namespace MISC
                                     { Result = false; }
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -258,7 +258,7 @@ namespace MISC
                                 }
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -397,7 +397,7 @@ namespace MISC
                                 Result = ReadCOMMONDATA(reader, ref DAT.A.CAD_Daten[FileNr][i], ref AnzahlGruppenErreicht);
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -499,7 +499,7 @@ namespace MISC
                                 break;
 
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -600,7 +600,7 @@ namespace MISC
                                 Result = ReadCOMMONDATA(reader, ref DAT.A.CAD_Daten[FileNr][i], ref AnzahlGruppenErreicht);
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
