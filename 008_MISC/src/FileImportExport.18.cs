@@ -338,7 +338,7 @@ namespace MISC
 
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                                 }
 
@@ -465,7 +465,7 @@ namespace MISC
 
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                             }
 
@@ -741,7 +741,7 @@ namespace MISC
 
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                             }
                         break;
@@ -819,7 +819,7 @@ namespace MISC
 
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                                 }
 
@@ -864,7 +864,7 @@ namespace MISC
                                         FileContentFlag = 0;
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                                 }
                             break;
