@@ -69,9 +69,9 @@ namespace MISC
                                 break;
 
                             default:
-                                // Skip moves past the whole unknown element, children included, so
+                                // The whole unknown element is passed over, children included, so
                                 // nested tags are not misread as known ones.
-                                reader.Skip(); // unknown, not required
+                                reader.ReadSubtree().Close(); // unknown, not required
                                 break;
                         } // switch
                         break;
@@ -160,7 +160,7 @@ namespace MISC
                                 break;
 
                             default:
-                                reader.Skip(); // unknown, not required
+                                reader.ReadSubtree().Close(); // unknown, not required
                                 break;
                         } // switch
                         break;
@@ -245,7 +245,7 @@ namespace MISC
                                 break;
 
                             default:
-                                reader.Skip(); // unknown, not required
+                                reader.ReadSubtree().Close(); // unknown, not required
                                 break;
                         } // switch
                         break;
@@ -396,7 +396,7 @@ namespace MISC
                                                     break;
 
                                                 default:
-                                                    reader.Skip(); // unknown, not required
+                                                    reader.ReadSubtree().Close(); // unknown, not required
                                                     break;
                                             }
                                             break;
@@ -431,7 +431,7 @@ namespace MISC
                                 if (!ReadCOMMONDATA(reader, ref CAD_Daten, ref AnzahlGruppenErreicht)) Result = false;
                                 break;
                             default:
-                                reader.Skip(); // unknown, not required
+                                reader.ReadSubtree().Close(); // unknown, not required
                                 break;
                         } // switch
                         break;
