@@ -383,10 +383,10 @@ namespace MISC
                                 break;
 
                             default:
-                                // Skip moves past the whole unknown element including its
+                                // The whole unknown element is passed over including its
                                 // children, so unrecognized content is ignored rather than parsed
                                 // piecewise.
-                                xmlreader.Skip();
+                                xmlreader.ReadSubtree().Close();
                                 break;
                         }
                         break;
