@@ -49,7 +49,7 @@ namespace MISC
                                     }
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                             }
                             break;
@@ -251,7 +251,7 @@ namespace MISC
                                     // subtree, so newer files with extra tags still load.
                                     default:
                                         {
-                                            xmlreader.Skip();
+                                            xmlreader.ReadSubtree().Close();
                                             break;
                                         }
                                 }
@@ -560,7 +560,7 @@ namespace MISC
                                     ErrorOccured = Xml.ReadTextElement(reader, "PUBLIC_ROOT_TURN", ref DAT.A.InitPfade.pPublicPathRootTurning);
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                             }
 
@@ -772,7 +772,7 @@ namespace MISC
                                     ErrorOccured = ReadRelay(reader, "RELAY");
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                             }
 
@@ -842,7 +842,7 @@ namespace MISC
                                     if (remark.Length > 0) DAT.A.InitRelaisText[num - 1] = remark;
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                             }
 
@@ -903,7 +903,7 @@ namespace MISC
                                     ErrorOccured = ReadDoutRelay(reader, "DOUTRELAY");
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                             }
 
