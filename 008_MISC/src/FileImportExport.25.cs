@@ -58,7 +58,7 @@ namespace MISC
                                 if (Remark.Length > 0) DAT.A.InitDOutRelaisText[DoutRelay - 1] = Remark;
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -116,7 +116,7 @@ namespace MISC
                                 ok = ReadDoutAxis(reader, "DOUTAXIS");
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -183,7 +183,7 @@ namespace MISC
                                 if (Remark.Length > 0) DAT.A.InitDOutAxisText[DoutAxis - 1] = Remark;
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -256,7 +256,7 @@ namespace MISC
                                 }
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -787,7 +787,7 @@ namespace MISC
                                 exit_loop = true;
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -911,7 +911,7 @@ namespace MISC
                                 }
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -988,7 +988,7 @@ namespace MISC
                                 }
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -1065,7 +1065,7 @@ namespace MISC
                                 }
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
