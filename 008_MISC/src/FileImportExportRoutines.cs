@@ -233,7 +233,7 @@ namespace MISC
                                 RetVal = INI_FILE_HANDLING.Xml.ReadElementWithSimpleAttribute(reader, ref prmtr.G78alsMakro);
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
