@@ -594,7 +594,7 @@ namespace INI_FILE_HANDLING
         {
           case XmlNodeType.Element:
             {
-              reader.Skip();
+              reader.ReadSubtree().Close();
               break;
             }
           case XmlNodeType.CDATA:
@@ -685,7 +685,7 @@ namespace INI_FILE_HANDLING
                   }
                 default:
                   {
-                    reader.Skip();
+                    reader.ReadSubtree().Close();
                     break;
                   }
               }
@@ -750,7 +750,7 @@ namespace INI_FILE_HANDLING
                   }
                 default:
                   {
-                    reader.Skip();
+                    reader.ReadSubtree().Close();
                     break;
                   }
               }
@@ -832,7 +832,7 @@ namespace INI_FILE_HANDLING
                   }
                 default:
                   {
-                    reader.Skip();
+                    reader.ReadSubtree().Close();
                     break;
                   }
               }
@@ -1004,7 +1004,7 @@ namespace INI_FILE_HANDLING
                   }
                 default:
                   {
-                    reader.Skip();
+                    reader.ReadSubtree().Close();
                     break;
                   }
               }
