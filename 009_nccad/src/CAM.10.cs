@@ -597,6 +597,7 @@ namespace nccad
                 pathfilename = Path.Combine(path, filename);
             }
             newPathFilename = Path.ChangeExtension(pathfilename, newExtension);
+            if (string.Equals(newPathFilename, oldPathFilename, StringComparison.OrdinalIgnoreCase)) return;
             try
             {
                 // File.Move throws if the target exists, so an existing target is deleted first.
