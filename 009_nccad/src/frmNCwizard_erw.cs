@@ -112,7 +112,7 @@ namespace nccad
 
                 // Picturebox to stream (continue loading when form closed)(read only)
                 FileStream fs = new FileStream(f, FileMode.Open, FileAccess.Read);
-                pic = Image.FromStream(fs);
+                using (Image tmp = Image.FromStream(fs)) pic = new Bitmap(tmp);
                 fs.Close();
 
             }
