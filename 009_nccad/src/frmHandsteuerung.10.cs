@@ -715,9 +715,8 @@ namespace nccad
 				}
 				// Picture einlesen
 				System.IO.FileStream localFileStream = new System.IO.FileStream(localFilename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-				// Image.FromStream needs its stream to stay open for the image's lifetime. Closing
-				// it straight after can make later drawing or saving fail.
-				localLoadPicture = System.Drawing.Image.FromStream(localFileStream);
+				// Image.FromStream needs its stream for the image's lifetime, so a copy is kept.
+				using (System.Drawing.Image tmp = System.Drawing.Image.FromStream(localFileStream)) localLoadPicture = new System.Drawing.Bitmap(tmp);
 				localFileStream.Close();
 			}
 			catch (Exception ex)
