@@ -898,9 +898,14 @@ namespace MISC
 		//This function updates the value of the step motor gain factor for the C axis, on field content modification
 		private void txtSchritteProUmdrehung_Leave(object sender, System.EventArgs e)
 		{
-			// The text is parsed with Convert.ToInt32, so the field must hold a whole number; a
-			// non-integer or empty text throws here.
-			DAT.A.SchritteProUmdrehungCAchsenMotor = Convert.ToInt32(this.txtSchritteProUmdrehung.Text);
+			// A text that is no whole number (or empty) gets the stored value back.
+			int schritte;
+			if (!int.TryParse(this.txtSchritteProUmdrehung.Text, out schritte))
+			{
+				this.txtSchritteProUmdrehung.Text = DAT.A.SchritteProUmdrehungCAchsenMotor.ToString();
+				return;
+			}
+			DAT.A.SchritteProUmdrehungCAchsenMotor = schritte;
 			// Degrees of C-axis travel per motor step: 360 times the spindel ratio over steps per
 			// revolution times the motor ratio. Example: spindel 1, 200 steps, motor 90 gives 360
 			// / 18000 = 0.02 degrees per step. CAxisSpindel and CAxisMotor are doubles, so the
@@ -966,9 +971,13 @@ namespace MISC
 		//This function updates the value of the step motor gain factor for the U axis, on field content modification
 		private void txtSchritteProUmdrehungU_Leave(object sender, System.EventArgs e)
 		{
-			// Parsed as a whole number with Convert.ToInt32; the key filter below keeps the field
-			// numeric.
-			DAT.A.SchritteProUmdrehungUAchsenMotor = Convert.ToInt32(this.txtSchritteProUmdrehungU.Text);
+			int schritte;
+			if (!int.TryParse(this.txtSchritteProUmdrehungU.Text, out schritte))
+			{
+				this.txtSchritteProUmdrehungU.Text = DAT.A.SchritteProUmdrehungUAchsenMotor.ToString();
+				return;
+			}
+			DAT.A.SchritteProUmdrehungUAchsenMotor = schritte;
 			// Degrees of U-axis travel per motor step, same formula as for the C axis: 360 *
 			// UAxisSpindel / (steps per revolution * UAxisMotor). Example: spindel 2, 400 steps,
 			// motor 36 gives 720 / 14400 = 0.05.
