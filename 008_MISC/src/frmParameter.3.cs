@@ -543,7 +543,8 @@ namespace MISC
                 // This is the same ratio as for A and W, written as 360 x Spindel / (steps x
                 // Motor). For example, 200 steps with Motor 2 and Spindel 1 gives 0.9 degrees per
                 // step.
-                DAT.A.AchsFaktorB = 360.0 * DAT.A.BAxisSpindel / (DAT.A.SchritteProUmdrehungBAchsenMotors * DAT.A.BAxisMotor);
+                if (DAT.A.SchritteProUmdrehungBAchsenMotors * DAT.A.BAxisMotor != 0)
+                    DAT.A.AchsFaktorB = 360.0 * DAT.A.BAxisSpindel / (DAT.A.SchritteProUmdrehungBAchsenMotors * DAT.A.BAxisMotor);
             }
             if (rbtnOeffnerB.Checked)
             {
