@@ -1182,7 +1182,7 @@ namespace MISC
 			
 			txtSchritteProUmdrehungB.Text = DAT.A.SchritteProUmdrehungBAchsenMotors.ToString(CultureInfo.InvariantCulture);
 			
-			if (DAT.A.BAxisMode != 0) 
+			if (DAT.A.BAxisMode != 0 && DAT.A.SchritteProUmdrehungBAchsenMotors * DAT.A.BAxisMotor != 0) 
 			{
 				DAT.A.AchsFaktorB = (360d * DAT.A.BAxisSpindel) / (DAT.A.SchritteProUmdrehungBAchsenMotors * DAT.A.BAxisMotor);	
 			}
