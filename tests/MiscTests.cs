@@ -224,6 +224,16 @@ public class MiscTests : IDisposable
         Assert.Equal((int)MachineConfig.MachineType.M4040MP, DAT.A.Maschine.Maschinentyp);
     }
 
+    // The status file gets its extension again (HSF): the file is its own target and stays.
+    [Fact]
+    public void A_file_given_the_extension_it_has_stays()
+    {
+        string datei = Path.Combine(dir, "Scan.status");
+        File.WriteAllText(datei, "12");
+        Assert.Equal(datei, PathAndFile.AendereDateiExtension(datei, ".status", false));
+        Assert.Equal("12", File.ReadAllText(datei));
+    }
+
     [Fact]
     public void A_wrong_licence_key_is_refused()
     {
