@@ -130,6 +130,35 @@ public class SettingsTests : IDisposable
         Assert.Equal("3", rampe(XDocument.Load(datei)).Attribute("Value").Value);
     }
 
+    // Sets a field of the parameter dialog and leaves it, as the operator does.
+    static void Verlassen(string feld, string text, string handler)
+    {
+        const System.Reflection.BindingFlags privat = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+        using (var dlg = new frmParameter(null))
+        {
+            ((TextBox)typeof(frmParameter).GetField(feld, privat).GetValue(dlg)).Text = text;
+            typeof(frmParameter).GetMethod(handler, privat).Invoke(dlg, new object[] { null, EventArgs.Empty });
+        }
+    }
+
+    // A steps-per-turn field cleared and left keeps the axis's steps.
+    [Theory]
+    [InlineData("txtSchritteProUmdrehungV", "SchritteProUmdrehungVAchsenMotor")]
+    [InlineData("txtSchritteProUmdrehung", "SchritteProUmdrehungCAchsenMotor")]
+    [InlineData("txtSchritteProUmdrehungU", "SchritteProUmdrehungUAchsenMotor")]
+    public void A_cleared_steps_per_turn_field_keeps_the_steps_of_its_axis(string feld, string schritte)
+    {
+        var wert = typeof(DAT.A).GetField(schritte);
+        object alt = wert.GetValue(null);
+        try
+        {
+            wert.SetValue(null, 400);
+            Verlassen(feld, "", feld + "_Leave");
+            Assert.Equal(400, wert.GetValue(null));
+        }
+        finally { wert.SetValue(null, alt); }
+    }
+
     [Fact]
     public void The_setup_rewrites_the_shipped_machine_templates_without_an_error_and_each_keeps_its_unit()
     {
