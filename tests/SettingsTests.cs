@@ -159,6 +159,20 @@ public class SettingsTests : IDisposable
         finally { wert.SetValue(null, alt); }
     }
 
+    // A B axis motor field left at 0 keeps the B axis's degrees per step.
+    [Fact]
+    public void A_B_axis_motor_of_0_keeps_the_B_axis_factor()
+    {
+        double faktor = DAT.A.AchsFaktorB, motor = DAT.A.BAxisMotor;
+        try
+        {
+            DAT.A.AchsFaktorB = 0.9;
+            Verlassen("txtMotorB", "0", "txtMotorB_Leave");
+            Assert.Equal(0.9, DAT.A.AchsFaktorB);
+        }
+        finally { DAT.A.AchsFaktorB = faktor; DAT.A.BAxisMotor = motor; }
+    }
+
     [Fact]
     public void The_setup_rewrites_the_shipped_machine_templates_without_an_error_and_each_keeps_its_unit()
     {
