@@ -184,6 +184,23 @@ public class DialogTests : IDisposable
         Assert.Equal("Fraeser 6", A.ToolsPos[1].Name);
     }
 
+    // The geometry editor on a cone cutter with a stepped shank: its shoulder length box is not
+    // placed over its outer diameter box.
+    [Fact]
+    public void The_shoulder_length_of_a_stepped_cone_cutter_lies_apart_from_its_outer_diameter()
+    {
+        var wz = new MillTool();
+        wz.myMillToolGeo.Fraesertyp = 7;
+        wz.myMillToolGeo.Schaftart = 1;
+        using (var dlg = new MISC.frmMillGeoMoWo(wz))
+        {
+            const BindingFlags privat = BindingFlags.NonPublic | BindingFlags.Instance;
+            typeof(MISC.frmMillGeoMoWo).GetMethod("FraeserBildAktualisieren_FelderPositionieren", privat).Invoke(dlg, null);
+            Func<string, System.Drawing.Rectangle> feld = n => ((System.Windows.Forms.Control)typeof(MISC.frmMillGeoMoWo).GetField(n, privat).GetValue(dlg)).Bounds;
+            Assert.False(feld("txtAchsellaenge").IntersectsWith(feld("txtAeussererDurchmesser")));
+        }
+    }
+
     [Fact]
     public void An_engraving_text_goes_into_the_drawing_with_its_alignment_and_counter()
     {
