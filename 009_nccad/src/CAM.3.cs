@@ -143,11 +143,13 @@ namespace nccad
 			fs.WriteLine(TexteNccad.GetTextVar1("hhs121017_3", Application.ProductName));
 			fs.WriteLine(";");
 
-			// An empty drawing closes the writer here, but the code below still writes to it.
+			// An empty drawing closes the writer here and ends the run.
 			if (DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count < 0)
 			{
 				fs.Flush();
 				fs.Close();
+				frmAnzeige.Close();
+				return;
 			}
 
 			fs.WriteLine("G90");
