@@ -654,6 +654,11 @@ namespace nccad
                                                     MAGL.Allgemein.Swap(ref TempBahnList[Index1].TeilBahn.XA, ref TempBahnList[Index1].TeilBahn.XE);
                                                     MAGL.Allgemein.Swap(ref TempBahnList[Index1].TeilBahn.YA, ref TempBahnList[Index1].TeilBahn.YE);
                                                     MAGL.Allgemein.Swap(ref TempBahnList[Index1].TeilBahn.ZA, ref TempBahnList[Index1].TeilBahn.ZE);
+                                                    if (TempBahnList[Index1].Befehl == 2 || TempBahnList[Index1].Befehl == 3)
+                                                    {
+                                                        TempBahnList[Index1].I = TempBahnList[Index1].TeilBahn.XM - TempBahnList[Index1].TeilBahn.XA;
+                                                        TempBahnList[Index1].J = TempBahnList[Index1].TeilBahn.YM - TempBahnList[Index1].TeilBahn.YA;
+                                                    }
                                                     if (TempBahnList[Index1].Befehl == 2)
                                                         TempBahnList[Index1].Befehl = 3;
                                                     else if (TempBahnList[Index1].Befehl == 3)
