@@ -525,6 +525,7 @@ namespace nccad
             OpenGL.glGetDoublev(OpenGL.GL_PROJECTION_MATRIX, pjctn);
             OpenGL.glGetDoublev(OpenGL.GL_MODELVIEW_MATRIX, modelview);
             OpenGL.glGetIntegerv(OpenGL.GL_VIEWPORT, viewport);
+            OpenGL.glPopMatrix();
             OpenGL.gluUnProject(X, Y, 0.5, modelview, pjctn, viewport, World_X_f, World_Y_f, World_Z_f);
             OPGL_Mouse_Pos_X_ABS_o_Pan = (float)World_X_f[0];
             OPGL_Mouse_Pos_Y_ABS_o_Pan = (float)World_Y_f[0];
