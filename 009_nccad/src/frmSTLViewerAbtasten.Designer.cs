@@ -482,6 +482,7 @@ namespace nccad
             OpenGLSharp.SceneGraph.OpenGL.glGetDoublev(OpenGLSharp.SceneGraph.OpenGL.GL_MODELVIEW_MATRIX, modelMatrix);
             OpenGLSharp.SceneGraph.OpenGL.glGetDoublev(OpenGLSharp.SceneGraph.OpenGL.GL_PROJECTION_MATRIX, projMatrix);
             OpenGLSharp.SceneGraph.OpenGL.glGetIntegerv(OpenGLSharp.SceneGraph.OpenGL.GL_VIEWPORT, viewPort);
+            OpenGLSharp.SceneGraph.OpenGL.glPopMatrix();
             OpenGLSharp.SceneGraph.OpenGL.gluUnProject(X, Y, 0.5, modelMatrix, projMatrix, viewPort, CallbackX, CallbackY, CallbackZ);
 
             OPGL_Mouse_Pos_X_ABS_o_Pan = (float)CallbackX[0];
