@@ -391,8 +391,6 @@ namespace nccad
 			double[] wy = new double[1];
 			double[] wz = new double[1];
 			OpenGLPanel.OpenGL.MakeCurrent();
-			// The matrix is pushed but never popped in this method; the read matrices are those
-			// current at the push.
 			OpenGLSharp.SceneGraph.OpenGL.glPushMatrix();
 			double[] projection = new double[16];
 			double[] modelview = new double[16];
@@ -414,6 +412,7 @@ namespace nccad
 			OpenGLSharp.SceneGraph.OpenGL.glGetDoublev(OpenGLSharp.SceneGraph.OpenGL.GL_PROJECTION_MATRIX, projection);
 			OpenGLSharp.SceneGraph.OpenGL.glGetIntegerv(OpenGLSharp.SceneGraph.OpenGL.GL_VIEWPORT, v);
 			OpenGLSharp.SceneGraph.OpenGL.gluUnProject(v[2], v[3], 0.5, modelview, projection, v, wx, wy, wz);
+			OpenGLSharp.SceneGraph.OpenGL.glPopMatrix();
 
 			X_2 = wx[0] - OPGL_Verschieben_X;
 			Y_2 = wy[0] - OPGL_Verschieben_Y;
