@@ -212,6 +212,21 @@ public class CoreTests : IDisposable
         Assert.Equal(5.0, Teil(linie).Gerade.P1.X, 9);
     }
 
+    // A thread (Typ 104) is a line: moved by (5,3) both its ends move up by 3.
+    [Fact]
+    public void A_thread_is_moved_in_both_directions()
+    {
+        var gewinde = Gerade(-20, 10, 0, 10);
+        gewinde.Typ = 104;
+        int i = Hinzufuegen(gewinde);
+
+        Bearbeiten.CAD_Objekt_Verschieben(i, 5, 3);
+
+        Assert.Equal(-15.0, Teil(i).Gerade.P1.X, 9);
+        Assert.Equal(13.0, Teil(i).Gerade.P1.Y, 9);
+        Assert.Equal(13.0, Teil(i).Gerade.P2.Y, 9);
+    }
+
     [Fact]
     public void Moving_a_circle_keeps_its_radius_and_closes_it_at_the_start()
     {
