@@ -394,6 +394,32 @@ public class CoreTests : IDisposable
         }
     }
 
+    // A clockwise facing arc from (0,10) to (10,0) about (0,0), run the other way (direction 5):
+    // it becomes counter-clockwise from (10,0), its centre offset taken from there.
+    [Fact]
+    public void A_reversed_turning_arc_takes_its_centre_offset_from_its_new_start()
+    {
+        BahnTyp bogen = new BahnTyp();
+        bogen.Befehl = 2;
+        bogen.TeilBahn.Typ = 5;
+        bogen.TeilBahn.YA = 10;
+        bogen.TeilBahn.XE = 10;
+        BahnTyp[] alt = CAM.TempBahnList;
+        CAM.TempBahnList = new[] { bogen };
+        try
+        {
+            typeof(CAM).GetMethod("RichtungBahnAussenInnen", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(null, new object[] { 5 });
+            bogen = CAM.TempBahnList[0];
+        }
+        finally { CAM.TempBahnList = alt; }
+
+        Assert.Equal(3, bogen.Befehl);
+        Assert.Equal(10.0, bogen.TeilBahn.XA, 9);
+        Assert.Equal(-10.0, bogen.I, 9);
+        Assert.Equal(0.0, bogen.J, 9);
+    }
+
     static NC_DATEN Satz(int befehl, double x, double y, double z, double f)
     {
         var s = new NC_DATEN();
