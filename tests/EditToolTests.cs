@@ -135,6 +135,23 @@ public class EditToolTests : IDisposable
         Assert.Equal(x2, G(teil).P2.X, 6);
         Assert.Equal(y2, G(teil).P2.Y, 6);
     }
+    // A flat selection (one horizontal line, no height) is scaled by its width alone: 10 / 20.
+    [Fact]
+    public void A_single_horizontal_line_is_scaled_by_its_width()
+    {
+        Linie(0, 0, 20, 0);
+        Werkzeug("btnCADSkalieren");
+        frmMaster.Marked_Objects_Count = 1;
+        A.Marked_Objects[1] = 1;
+        frmMaster.CADValTemp.MarkiertReady = true;
+
+        Klick(0, 0);
+        Klick(10, 8);
+
+        Assert.Equal(10.0, G(1).P2.X, 6);
+        Assert.Equal(0.0, G(1).P2.Y, 6);
+    }
+
     // Trimming and extending: the part to change is clicked at its end that moves, then the part
     // it meets; the clicks take the snap points the drawing records (here the lines' ends).
     [Theory]
