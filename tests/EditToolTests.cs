@@ -182,6 +182,28 @@ public class EditToolTests : IDisposable
         Assert.Equal(5.0, G(2).P2.Y, 6);
     }
 
+    // The cursor snaps to a line's end, then to its other end, which comes earlier in the list.
+    [Fact]
+    public void After_a_snap_an_earlier_snap_point_is_caught_too()
+    {
+        Linie(0, 0, 20, 0);
+        frmMaster.Fang_Punkte[Datei] = new FANGPUNKT[2];
+        frmMaster.Fang_Punkte[Datei][0].KP = P(0, 0);
+        frmMaster.Fang_Punkte[Datei][1].KP = P(20, 0);
+        for (int i = 0; i < 2; i++)
+        {
+            frmMaster.Fang_Punkte[Datei][i].ObjektNummer = 1;
+            frmMaster.Fang_Punkte[Datei][i].Visible = true;
+        }
+        A.File_Data[Datei].FangPunkteNr = 2;
+        frmMaster.DurchsuchtePunkte = 0;
+        MethodInfo fangen = typeof(frmMaster).GetMethod("Objekt_fangen", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        Assert.Equal(1, fangen.Invoke(master, new object[] { 19.8, 0.1, 0.5, 0, new PUNKT() }));
+        Assert.Equal(1, fangen.Invoke(master, new object[] { 0.2, 0.1, 0.5, 0, new PUNKT() }));
+        Assert.Equal(0.0, frmMaster.MouseData.Pos_X, 6);
+    }
+
     // A horizontal and a vertical dimension: the two points measured and the place of the
     // dimension line, stored as a documentation part of its kind.
     [Theory]
