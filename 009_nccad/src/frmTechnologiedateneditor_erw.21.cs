@@ -177,6 +177,7 @@ namespace nccad
                 DAT.A.BaeValuesActive.DrehzahlMax = DAT.A.BaeValues[3].DrehzahlMax;
                 DAT.A.BaeValuesActive.SpannungMin = DAT.A.BaeValues[3].SpannungMin;
                 DAT.A.BaeValuesActive.SpannungMax = DAT.A.BaeValues[3].SpannungMax;
+                DAT.A.BaeValuesActive = DAT.A.BaeValues[3];
 
 
                 // The start speed is the middle of the allowed range. For example, DrehzahlMin 0
@@ -249,6 +250,7 @@ namespace nccad
                 DAT.A.BaeValuesActive.DrehzahlMax = DAT.A.BaeValues[4].DrehzahlMax;
                 DAT.A.BaeValuesActive.SpannungMin = DAT.A.BaeValues[4].SpannungMin;
                 DAT.A.BaeValuesActive.SpannungMax = DAT.A.BaeValues[4].SpannungMax;
+                DAT.A.BaeValuesActive = DAT.A.BaeValues[4];
 
 
                 // Midpoint of the range of type 4. For example, 500 and 2500 give 1500.
