@@ -323,8 +323,8 @@ namespace nccad
             double loRueckzugRauf = 0;
             bool ok = true;
             //
-            Spalten = Convert.ToInt32(DAT.A.AbtastRechteck.Abtastlaenge.X / DAT.A.AbtastRechteck.AufloesungX);
-            Zeilen = Convert.ToInt32(DAT.A.AbtastRechteck.Abtastlaenge.Y / DAT.A.AbtastRechteck.AufloesungY);
+            Spalten = Convert.ToInt32(Math.Truncate(DAT.A.AbtastRechteck.Abtastlaenge.X / DAT.A.AbtastRechteck.AufloesungX));
+            Zeilen = Convert.ToInt32(Math.Truncate(DAT.A.AbtastRechteck.Abtastlaenge.Y / DAT.A.AbtastRechteck.AufloesungY));
             //
             Rest_X = Spalten * DAT.A.AbtastRechteck.AufloesungX;
             Rest_X = DAT.A.AbtastRechteck.Abtastlaenge.X - Rest_X;
@@ -846,8 +846,8 @@ namespace nccad
             else
                 Intervall_Y = DAT.A.AbtastRechteck.AufloesungY;
             //
-            Spalten = Convert.ToInt32(DAT.A.AbtastRechteck.Abtastlaenge.X / DAT.A.AbtastRechteck.AufloesungX);
-            Zeilen = Convert.ToInt32(DAT.A.AbtastRechteck.Abtastlaenge.Y / DAT.A.AbtastRechteck.AufloesungY);
+            Spalten = Convert.ToInt32(Math.Truncate(DAT.A.AbtastRechteck.Abtastlaenge.X / DAT.A.AbtastRechteck.AufloesungX));
+            Zeilen = Convert.ToInt32(Math.Truncate(DAT.A.AbtastRechteck.Abtastlaenge.Y / DAT.A.AbtastRechteck.AufloesungY));
             // nur um den nacher nicht verändern zu müssen -> für optimiertes
             Int32 schleifenSpalte = Spalten;
             Int32 schleifenZeile = Zeilen;
@@ -1123,8 +1123,8 @@ namespace nccad
             else
                 Intervall_Y = DAT.A.AbtastRechteck.AufloesungY;
             //
-            Spalten = Convert.ToInt32(DAT.A.AbtastRechteck.Abtastlaenge.X / DAT.A.AbtastRechteck.AufloesungX);
-            Zeilen = Convert.ToInt32(DAT.A.AbtastRechteck.Abtastlaenge.Y / DAT.A.AbtastRechteck.AufloesungY);
+            Spalten = Convert.ToInt32(Math.Truncate(DAT.A.AbtastRechteck.Abtastlaenge.X / DAT.A.AbtastRechteck.AufloesungX));
+            Zeilen = Convert.ToInt32(Math.Truncate(DAT.A.AbtastRechteck.Abtastlaenge.Y / DAT.A.AbtastRechteck.AufloesungY));
             // nur um den nacher nicht verändern zu müssen -> für optimiertes
             Int32 schleifenSpalte = Spalten;
             Int32 schleifenZeile = Zeilen;
@@ -1414,8 +1414,8 @@ namespace nccad
             else
                 Intervall_Y = DAT.A.AbtastRechteck.AufloesungY;
             //
-            Spalten = Convert.ToInt32(DAT.A.AbtastRechteck.Abtastlaenge.X / DAT.A.AbtastRechteck.AufloesungX);
-            Zeilen = Convert.ToInt32(DAT.A.AbtastRechteck.Abtastlaenge.Y / DAT.A.AbtastRechteck.AufloesungY);
+            Spalten = Convert.ToInt32(Math.Truncate(DAT.A.AbtastRechteck.Abtastlaenge.X / DAT.A.AbtastRechteck.AufloesungX));
+            Zeilen = Convert.ToInt32(Math.Truncate(DAT.A.AbtastRechteck.Abtastlaenge.Y / DAT.A.AbtastRechteck.AufloesungY));
             // nur um den nacher nicht verändern zu müssen -> für optimiertes
             Int32 schleifenSpalte = Spalten;
             Int32 schleifenZeile = Zeilen;
@@ -1548,8 +1548,8 @@ namespace nccad
                                     {
                                         ok = myMoveKosy.TasteAnPosition(DAT.A.Antasten, 0d, ref ErrorCode);
                                         // The point probed back on the regular grid after the
-                                        // remainder reuses the current aktSpalte and aktZeile, so
-                                        // it overwrites the cell of the row-change point.
+                                        // remainder lies one column back from the row-change point.
+                                        aktSpalte = aktSpalte - xDirection;
                                         if (ErrorCode == 0 && ok) VerarbeiteAntastpunkt(aktSpalte, aktZeile); else return;
                                     }
                                     else return;
@@ -1664,7 +1664,7 @@ namespace nccad
                                     if (ErrorCode == 0 && ok)
                                     {
                                         ok = myMoveKosy.TasteAnPosition(DAT.A.Antasten, 0d, ref ErrorCode);
-                                        aktZeile = aktZeile + yDirection;
+                                        aktZeile = aktZeile - yDirection;
                                         if (ErrorCode == 0 && ok) VerarbeiteAntastpunkt(aktSpalte, aktZeile); else return;
                                     }
                                     else return;
