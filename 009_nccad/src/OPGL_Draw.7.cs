@@ -630,10 +630,13 @@ namespace nccad
                         }
                     }
                 }
-                Transformation_Zuruecksetzen(EbeneNr);
             }
             catch (Exception Ex)
             {
+            }
+            finally
+            {
+                Transformation_Zuruecksetzen(EbeneNr);
             }
         }
     }
