@@ -400,10 +400,13 @@ namespace nccad
 
                         //-----------------------------------------
                     }
-                    Transformation_Zuruecksetzen(EbeneNr);
                 }
                 catch (Exception)
                 {
+                }
+                finally
+                {
+                    Transformation_Zuruecksetzen(EbeneNr);
                 }
             }
         }
