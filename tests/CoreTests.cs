@@ -180,6 +180,34 @@ public class CoreTests : IDisposable
         Assert.Equal(10.0, Teil(1).Gerade.P2.X, 9);
     }
 
+    // HPGL writes decimals with a dot, also where the user's culture writes a comma (de-DE).
+    [Fact]
+    public void HPGL_decimals_keep_their_dot_under_a_comma_culture()
+    {
+        A.HpglInchFlag = 0;
+        var kultur = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            HPGLImportExport.HpglImport(Schreibe("dezimal.plt", "IN;SP1;PU0,0;PD10.5,0;PU;"), Datei);
+        }
+        finally { System.Threading.Thread.CurrentThread.CurrentCulture = kultur; }
+
+        Assert.Equal(10.5, Teil(1).Gerade.P2.X, 9);
+    }
+
+    // A second import in the same session brings only its own pen's group, not the first one's.
+    [Fact]
+    public void A_second_HPGL_import_has_only_its_own_groups()
+    {
+        HPGLImportExport.HpglImport(Schreibe("zwei.plt", "IN;SP1;PU0,0;PD10,0;PU;SP2;PU0,5;PD10,5;PU;"), Datei);
+        NeueDatei(Datei);
+        HPGLImportExport.HpglImport(Schreibe("eins.plt", "IN;SP3;PU0,0;PD10,0;PU;"), Datei);
+
+        Assert.Equal(1, A.CAD_Planes[Datei][1].CAD_Groups_Count);
+        Assert.Equal(1, Teil(1).Technologie.Group);
+    }
+
     [Fact]
     public void A_drawing_is_moved_rotated_and_mirrored()
     {
