@@ -123,6 +123,41 @@ public class DialogTests : IDisposable
         Assert.Equal(1, ed.cboBahnkorrektur.SelectedIndex);
     }
 
+    // The control voltage scales the spindle voltage sent to the machine: the controller at index 3,
+    // chosen after the 5 kW spindle (control voltage 4), brings its own control voltage 10, and its
+    // middle speed raises no over-voltage warning.
+    [Fact]
+    public void A_machining_unit_chosen_after_another_brings_its_own_control_voltage()
+    {
+        var altCust = A.CustSet;
+        var altBae = A.BaeValuesActive;
+        int altVersion = A.NCCADVERSION;
+        DAT.ITEMS.InitBAEs();
+        foreach (var kaesten in new[] { frmMaster.cboRelaisVor, frmMaster.cboRelaisNach, frmMaster.cboDosRelVor })
+            for (int i = 0; i < 8; i++)
+                if (kaesten[i] == null) kaesten[i] = new System.Windows.Forms.CheckBox();
+        A.CustSet.BLDCerlaubt = true;
+        A.NCCADVERSION = 0;
+        var zeit = new System.Windows.Forms.Timer { Interval = 100 };
+        try
+        {
+            var ed = new frmTechnologiedateneditor_erw(Hauptfenster());
+            ed.cboBearbeitungseinheit.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6" });
+            ed.cboBearbeitungseinheit.SelectedIndex = 6;   // 5 kW spindle
+            bool gewarnt = false;
+            zeit.Tick += (s, e) =>
+            {
+                foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+                    if (f.Modal) { gewarnt = true; f.DialogResult = System.Windows.Forms.DialogResult.OK; break; }
+            };
+            zeit.Start();
+            ed.cboBearbeitungseinheit.SelectedIndex = 3;   // controller CRC06
+            Assert.False(gewarnt);
+            Assert.Equal(10f, A.BaeValuesActive.kSteuerspannungMax);
+        }
+        finally { zeit.Dispose(); A.CustSet = altCust; A.BaeValuesActive = altBae; A.NCCADVERSION = altVersion; }
+    }
+
     // The first start's machine choice (issue 33) lists the shipped machine templates, as the start
     // copies them into the parameter folder: the turning edition (application 3) the lathe, the
     // milling edition (2) the milling table and the 3D printer.
