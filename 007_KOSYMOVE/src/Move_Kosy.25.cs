@@ -270,10 +270,9 @@ namespace KOSY_MOVE
                 WegRes = WegRes + Math.Pow(DAT.A.AchsFaktorU * DAT.A.StepsDiffAbsU, 2.0);
                 WegRes = Math.Sqrt(WegRes);
 
-                // This call overwrites ErrorCode. A failure raised by the extruder step
-                // calculation is therefore the only error the rest of the move sees from this
-                // point.
+                // A failure of the extruder step calculation ends the move before anything is sent.
                 DAT.A.StepsDiffAbsV = BerechneSMOTSchritteExtruder(WegRes, out ErrorCode);
+                if (ErrorCode != ErrorConst.AllOK) return;
 
 
             }
