@@ -259,8 +259,9 @@ namespace KOSY_MOVE
             dSqrt = Math.Sqrt(dSqrt);
 
             // Extruder steps follow from the real path length in axis units, not from a V
-            // argument. This call also sets ErrorCode.
+            // argument. A failure ends the move before the tracked positions change.
             DAT.A.StepsDiffAbsV = BerechneSMOTSchritteExtruder(dSqrt, out ErrorCode);
+            if (ErrorCode != 0) return;
 
             adXStepsV = (double)DAT.A.StepsDiffAbsX;
             adYStepsV = (double)DAT.A.StepsDiffAbsY;
