@@ -970,7 +970,7 @@ namespace KOSY_MOVE
               case 0x203: // x y v
               case 0x205: // x z v
               case 0x206: // y z v
-              case 0x207: // x y z v
+              case 0x209: // x u v
               case 0x20A: // y u v
               case 0x20C: // z u v
                 anMinSpeed = Math.Min(anMinSpeed, DAT.A.VG01Max3Achs);
