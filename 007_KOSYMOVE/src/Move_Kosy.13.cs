@@ -173,8 +173,8 @@ namespace KOSY_MOVE
 			deltaEnd2 = Math.Abs(deltaEnd2);
 
 			//Mit Pythagoras Hypotenusenlängen berechnen
-			radiusStart = Convert.ToInt32(Math.Sqrt(Math.Pow(deltaStart1,2) + Math.Pow(deltaStart2,2))+0.5);
-			radiusEnd = Convert.ToInt32(Math.Sqrt(Math.Pow(deltaEnd1,2) + Math.Pow(deltaEnd2,2))+0.5);
+			radiusStart = Convert.ToInt32(Math.Sqrt(Math.Pow(deltaStart1,2) + Math.Pow(deltaStart2,2)));
+			radiusEnd = Convert.ToInt32(Math.Sqrt(Math.Pow(deltaEnd1,2) + Math.Pow(deltaEnd2,2)));
 
 			//********** Plausibilitätsprüfung basierend auf Hypotenusenlängen ***
 			if(Math.Abs(radiusEnd-radiusStart) > koeffizient)			//Unplausibler Radius
