@@ -180,8 +180,8 @@ namespace KOSY_MOVE
             Winkel2 = Math.Round(Winkel2, 5, MidpointRounding.AwayFromZero);
 
             //Kreisradius berechnen und Absolutwert ablegen
-            KatX1 = Convert.ToInt32(Math.Sqrt(Math.Pow(X1, 2) + Math.Pow(Y1, 2)) + 0.5);
-            KatY1 = Convert.ToInt32(Math.Sqrt(Math.Pow(X3, 2) + Math.Pow(Y3, 2)) + 0.5);
+            KatX1 = Convert.ToInt32(Math.Sqrt(Math.Pow(X1, 2) + Math.Pow(Y1, 2)));
+            KatY1 = Convert.ToInt32(Math.Sqrt(Math.Pow(X3, 2) + Math.Pow(Y3, 2)));
 
             //überprüfen ob Statr-und Endradius gleichgroß sind, wenn nicht Stop
             if (Math.Abs(KatY1 - KatX1) > maxKreisDif)
