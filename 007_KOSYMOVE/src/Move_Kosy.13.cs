@@ -280,7 +280,7 @@ namespace KOSY_MOVE
 				else if(wTemp1 == 4 && wTemp2 == 2)
 				{
 					if((ModusByte&1) == 0) bogenwinkel = 360 - bogenwinkelStart + bogenwinkelEnd;
-					else bogenwinkel = bogenwinkelEnd - bogenwinkelStart;
+					else bogenwinkel = bogenwinkelStart - bogenwinkelEnd;
 				}
 			}
 			else if(wTemp3 == 3)				//Quadrantendiff == 3
