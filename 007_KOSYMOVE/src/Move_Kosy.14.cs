@@ -218,7 +218,7 @@ namespace KOSY_MOVE
                     if ((Richtungen & 1) == 0)
                         Grad = 360 - (Winkel1 - Winkel2);
                     else
-                        Grad = Winkel2 - Winkel1;
+                        Grad = (Winkel2 == Winkel1) ? 360 : Winkel2 - Winkel1;
                 }
             }
             else if (Octant == 1)
