@@ -1378,8 +1378,7 @@ namespace KOSY_MOVE
 					// correction gives (0+3)*3 = 9. Lead Y with U gives (1+28+4)*3 = 99.
 					Index_Achse = 3 * Index_Achse;
 					
-					// Lead axis speed in user units. B is divided by 100 here, unlike the other
-					// axes.
+					// Lead axis speed in user units.
 					switch ( BMover )
 					{
 						case 0:
@@ -1395,7 +1394,7 @@ namespace KOSY_MOVE
 							AchsGeschw = DrehSpeed1 * DAT.A.AchsFaktorU;
 							break;
 						case 4:
-							AchsGeschw = DrehSpeed1 * DAT.A.AchsFaktorB / 100.0;
+							AchsGeschw = DrehSpeed1 * DAT.A.AchsFaktorB;
 							break;
 					} // switch
 
