@@ -1218,7 +1218,7 @@ public void SpoolUBGerade(int MotorSave, int MassArt, int SpeedFlag, double XSav
       VorschubMaster = TendVG * DAT.A.AchsFaktorU;
       break;
     case 4:
-      VorschubMaster = TendVG * DAT.A.AchsFaktorB / 100.0;
+      VorschubMaster = TendVG * DAT.A.AchsFaktorB;
       break;
   }
 
