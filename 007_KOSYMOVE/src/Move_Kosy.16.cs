@@ -1439,7 +1439,7 @@ namespace KOSY_MOVE
 						{
 							// When the corner is flat enough, the previous move may end at its
 							// full speed and the new move starts at that speed. If the new maximum
-							// is lower, the new move runs at the previous end speed instead.
+							// is lower, the previous move ends at that maximum instead.
 							if (LastMove.Befehl == 1)
 							{
 								LastMove.FeedEnd = LastMove.FeedMax;
@@ -1452,9 +1452,9 @@ namespace KOSY_MOVE
 							}
 							else
 							{
+								LastMove.FeedEnd = Move.FeedMax;
 								Move.FeedStart = LastMove.FeedEnd;
 								Move.FeedEnd = Move.FeedMax;
-								Move.FeedMax = LastMove.FeedEnd;
 							}
 
 							F3 = LastMove.FeedStart * 10;
