@@ -1203,8 +1203,8 @@ namespace KOSY_MOVE
                                 }
 
                                 // Both branches start this move at the previous end feed. If the
-                                // previous end feed is higher, FeedMax is raised to it, so FeedMax
-                                // is never below FeedStart.
+                                // previous end feed is higher, the previous move ends at this
+                                // move's FeedMax instead.
                                 if (ThisMove.FeedMax > LastMove.FeedEnd)
                                 {
                                     ThisMove.FeedStart = LastMove.FeedEnd;
@@ -1212,9 +1212,9 @@ namespace KOSY_MOVE
                                 }
                                 else
                                 {
+                                    LastMove.FeedEnd = ThisMove.FeedMax;
                                     ThisMove.FeedStart = LastMove.FeedEnd;
                                     ThisMove.FeedEnd = ThisMove.FeedMax;
-                                    ThisMove.FeedMax = LastMove.FeedEnd;
                                 }
 
                                 int LM_Freq3 = LastMove.FeedStart * 10;
