@@ -309,7 +309,7 @@ namespace KOSY_MOVE
 					{
 						num37 &= 223;
 					}
-					else if (DAT.A.CodeCAchse_ServoCAchse == 0 && DAT.A.ServoCAxisActivated != 0 && DAT.A.ServoIstAus != 0)
+					else if (DAT.A.CodeCAchse_ServoCAchse == 0 && DAT.A.ServoCAxisActivated != 0 && DAT.A.ServoIstAus != 0 && ErrorCode == 0)
 					{
 						myOutCOM.SendServoAnAus(1, ref ErrorCode);
 						DAT.A.ServoIstAus = 0;
