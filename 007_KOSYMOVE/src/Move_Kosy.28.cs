@@ -272,7 +272,7 @@ namespace KOSY_MOVE
 						// Servo einschalten, wenn die Achse bewegt wird
     					if (DAT.A.CodeCAchse_ServoCAchse==0 && DAT.A.ServoCAxisActivated != 0)
     					{
-    						if (DAT.A.ServoIstAus!=0)
+    						if (DAT.A.ServoIstAus!=0 && ErrorCode == 0)
    							{
    								myOutCOM.SendServoAnAus(1,ref ErrorCode);
    								DAT.A.ServoIstAus=0;
@@ -308,7 +308,7 @@ namespace KOSY_MOVE
 							// Servo einschalten, wenn die Achse bewegt wird
     						if (DAT.A.CodeCAchse_ServoCAchse==0 && DAT.A.ServoCAxisActivated != 0)
     						{
-    							if (DAT.A.ServoIstAus!=0)
+    							if (DAT.A.ServoIstAus!=0 && ErrorCode == 0)
    								{
    									myOutCOM.SendServoAnAus(1,ref ErrorCode);
    									DAT.A.ServoIstAus=0;
