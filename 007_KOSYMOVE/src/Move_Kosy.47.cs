@@ -308,7 +308,7 @@ namespace KOSY_MOVE
                         // and activated, and only if it is marked off. As with U, the wait follows
                         // the switch-on before any motion is sent.
                         if ((A.CodeCAchse_ServoCAchse == 0) && (A.ServoCAxisActivated != 0))          //ServoAn
-                            if (A.ServoIstAus != 0)
+                            if (A.ServoIstAus != 0 && ErrorCode == 0)
                             {
                                 myOutCOM.SendServoAnAus(1, ref ErrorCode);
                                 A.ServoIstAus = 0;
