@@ -145,4 +145,21 @@ public class MoveTests : IClassFixture<MoveFixture>
         Assert.Equal(expected, err);
         Assert.Empty(f.MovesSince(mark));
     }
+
+    [Fact]
+    public void ASpooledMoveBeyondTheTravelWithTheUServoOffIsRefusedAndNothingIsSent()
+    {
+        A.AchsFaktorU = 0.01; A.StepsMaxU = 40000;
+        A.SpoolPosIstU = 0; A.RealSpoolSchritteU = 0;
+        A.ServoAusUAchse = 1;                   // the U servo was switched off
+        int mark = f.Mark(), err = 0;
+
+        // X 401 mm on: past the travel; U 5 mm, whose servo is switched on first.
+        f.Out.StartSpool(ref err);
+        f.Move.SpoolUGerade(MotorCodes.GenSchrittX | MotorCodes.GenSchrittU, 1, 1, 401.0, 0, 0, 5.0, out err);
+        f.Out.EndSpool(out _);
+
+        Assert.Equal(1, err);
+        Assert.Empty(f.MovesSince(mark));
+    }
 }
