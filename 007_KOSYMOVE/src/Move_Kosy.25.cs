@@ -872,7 +872,7 @@ namespace KOSY_MOVE
             MaxVektorReal = Math.Sqrt(Norm);
             if (MoveCode == 4) Norm = Norm + (WegV * WegV);
             Norm = Math.Sqrt(Norm);
-            if (MoveCode == 4) Mult = WegV / MaxVektorReal;
+            if (MoveCode == 4 && MaxVektorReal > 0) Mult = WegV / MaxVektorReal;
 
             if (SpeedFlag != 0)
             {
