@@ -244,7 +244,7 @@ namespace KOSY_MOVE
                         // for U.
                         if (DAT.A.CodeCAchse_ServoCAchse == 0 && DAT.A.ServoCAxisActivated != 0)
                         {
-                            if (DAT.A.ServoIstAus != 0)
+                            if (DAT.A.ServoIstAus != 0 && ErrorCode == 0)
                             {
                                 this.myOutCOM.SendServoAnAus(1, ref ErrorCode);
                                 DAT.A.ServoIstAus = 0;
