@@ -261,7 +261,7 @@ namespace KOSY_MOVE
                         {
                             if (DAT.A.ServoCAxisActivated != 0)
                             {
-                                if (DAT.A.ServoIstAus != 0)
+                                if (DAT.A.ServoIstAus != 0 && ErrorCode == 0)
                                 {
                                     myOutCOM.SendServoAnAus(1, ref ErrorCode);
                                     DAT.A.ServoIstAus = 0;
