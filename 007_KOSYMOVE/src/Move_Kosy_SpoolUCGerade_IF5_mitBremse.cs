@@ -382,7 +382,9 @@ namespace KOSY_MOVE
         {
          //Servo an für Schrittbetrieb; Achtung: Dabei nicht verklemmen oder so irgendetwas
          //speziell am Faltenabzug darf man nicht dagegen fahren z.B. am Falter fest oder an/ins Grüppchenmesser
-         myOutCOM.SpoolSendServoAnAus(1,ref ErrorCode);
+         int CServoErrorCode=0;
+         myOutCOM.SpoolSendServoAnAus(1,ref CServoErrorCode);
+         ErrorCode=ErrorCode | CServoErrorCode;
          DAT.A.ServoIstAus=0;
         } //if //Servo an
        } //if
