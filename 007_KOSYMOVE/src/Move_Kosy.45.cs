@@ -289,7 +289,7 @@ namespace KOSY_MOVE
 						// disabled.
 						if (DAT.A.UAxisAntriebsmotor == 0)
 						{
-							if (DAT.A.ServoAusUAchse != 0)
+							if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0)
 							{
 							    myOutCOM.UServoAnAus((int)(1) , ref ErrorCode);
 								DAT.A.ServoAusUAchse = (int)(0);
