@@ -179,7 +179,7 @@ namespace KOSY_MOVE
 						// When UAxisAntriebsmotor is 0 and the U servo is off, the servo is
 						// switched on and the code waits before any U steps are planned.
 						if (DAT.A.UAxisAntriebsmotor == 0) {
-							if (DAT.A.ServoAusUAchse != 0) {
+							if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0) {
 								myOutCOM.UServoAnAus((byte) 1, ref ErrorCode);
 								DAT.A.ServoAusUAchse = 0;
 								myOutCOM.WarteNachServoAn();
