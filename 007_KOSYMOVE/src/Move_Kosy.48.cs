@@ -242,7 +242,7 @@ public void UCBAGerade_IF5_PulseB(int MotorSave,int MassArt,int	 SpeedFlag,doubl
 
   if((byte)(MotorAktiv  & 32) == 32)  // Achse C aktiv 
   {
-    DAT.A.StepsSollC = (int)(DAT.A.PosSollC /DAT.A.AchsFaktorC + 0.5);
+    DAT.A.StepsSollC = (int)Math.Floor(DAT.A.PosSollC /DAT.A.AchsFaktorC + 0.5);
     // Unlike the other axes, C may go negative down to -1048575 steps.
     if((-1048575 <= DAT.A.StepsSollC)&&(DAT.A.StepsSollC <=(DAT.A.StepsMaxC+2)))
     {
