@@ -244,7 +244,7 @@ namespace KOSY_MOVE
             {
                 // Integer-Obergrenze beachten
                 DAT.A.StepsSollC =
-                   (int)((DAT.A.PosSollC / DAT.A.AchsFaktorC) + 0.5);
+                   (int)System.Math.Floor((DAT.A.PosSollC / DAT.A.AchsFaktorC) + 0.5);
                 // C is the only axis allowed below zero, down to -1048575 steps.
                 if ((-1048575 <= DAT.A.StepsSollC) && (DAT.A.StepsSollC <= DAT.A.StepsMaxC + 2))
                 {
