@@ -344,7 +344,7 @@ namespace KOSY_MOVE
 
    if((Motor & 32)==32) // VG032 C
    {
-    DAT.A.StepsSollC=(int)(DAT.A.PosSollC/DAT.A.AchsFaktorC+0.5);
+    DAT.A.StepsSollC=(int)Math.Floor(DAT.A.PosSollC/DAT.A.AchsFaktorC+0.5);
 
     // Grenzwert C erreicht oder überschritten
     if((DAT.A.StepsSollC<-1048575) || (DAT.A.StepsSollC>(DAT.A.StepsMaxC+2)))
