@@ -211,7 +211,7 @@ namespace KOSY_MOVE
 			//C-Achse
 			if ((i & 32) == 32 )  
 			{
-				DAT.A.StepsSollC = (int)(DAT.A.PosSollC / DAT.A.AchsFaktorC + 0.5);
+				DAT.A.StepsSollC = (int)Math.Floor(DAT.A.PosSollC / DAT.A.AchsFaktorC + 0.5);
 				if (-(1024*1024-1) <= DAT.A.StepsSollC && DAT.A.StepsSollC <= DAT.A.StepsMaxC+2)
 				{
 					DAT.A.StepsDiffC = DAT.A.StepsSollC - DAT.A.RealSpoolSchritteC;
