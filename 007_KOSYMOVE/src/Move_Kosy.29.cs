@@ -290,7 +290,7 @@ namespace KOSY_MOVE
 			}
 			if ((num37 & 32) == 32)
 			{
-				DAT.A.StepsSollC = (int)(DAT.A.PosSollC / DAT.A.AchsFaktorC + 0.5);
+				DAT.A.StepsSollC = (int)Math.Floor(DAT.A.PosSollC / DAT.A.AchsFaktorC + 0.5);
 				// C may go negative down to -1048575 steps, unlike the other axes, which have 0 as
 				// their floor.
 				if (-1048575 <= DAT.A.StepsSollC && DAT.A.StepsSollC <= DAT.A.StepsMaxC + 2)
