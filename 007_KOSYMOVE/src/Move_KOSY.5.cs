@@ -315,7 +315,7 @@ namespace KOSY_MOVE
 
 			if((MotorAct & 32)==32)
 			{
-				DAT.A.StepsSollC=(int)(DAT.A.PosSollC/DAT.A.AchsFaktorC+0.5);
+				DAT.A.StepsSollC=(int)Math.Floor(DAT.A.PosSollC/DAT.A.AchsFaktorC+0.5);
                 // Unlike the other axes, C accepts negative targets down to -1048575. When
                 // IndexBAE is 7 it has no upper limit at all.
                 if (-1048575 <= DAT.A.StepsSollC
