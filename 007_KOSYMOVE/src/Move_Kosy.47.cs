@@ -289,7 +289,7 @@ namespace KOSY_MOVE
             }
             if ((nMotor2 & 32) == 32)
             {
-                A.StepsSollC = (int)(A.PosSollC / A.AchsFaktorC + 0.5);
+                A.StepsSollC = (int)Math.Floor(A.PosSollC / A.AchsFaktorC + 0.5);
                 // C alone accepts negative step targets, down to -1048575. The other axes stop at
                 // 0.
                 if ((A.StepsSollC >= -1048575) && (A.StepsSollC <= (A.StepsMaxC + 2)))
