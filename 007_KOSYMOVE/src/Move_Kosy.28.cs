@@ -252,7 +252,7 @@ namespace KOSY_MOVE
 			// Differenz C-Achse
 			if ((Command & 32)==32)
 			{ 
-  				DAT.A.StepsSollC=(int)((DAT.A.PosSollC/DAT.A.AchsFaktorC)+0.5);
+  				DAT.A.StepsSollC=(int)Math.Floor((DAT.A.PosSollC/DAT.A.AchsFaktorC)+0.5);
 
 				// Sonderkonfiguration: ohne Pruefung der Verfahrgrenze
   				if (DAT.A.IndexBAE==7 || DAT.A.IndexBAE==12)
