@@ -66,7 +66,7 @@ namespace KOSY_MOVE
 			// delZ is the Z distance from the reference to the current position. All Z targets
 			// below are given as -delZ plus an offset.
 			delZ = (DAT.A.PosRefZ + DAT.A.TempPosRefZ) - DAT.A.PosIstZ;
-			SollTiefe=-SollTiefe;
+			SollTiefe=Math.Abs(SollTiefe);
 
 			// The run-on shift gets the sign of the travel direction, so the passes at Bin+VSatz
 			// move the same way as the thread.
