@@ -58,9 +58,9 @@ namespace KOSY_MOVE
             double SpindelPhi = xWeg / Steigung * 360;
             double PosZ = DAT.A.PosRefZ + DAT.A.TempPosRefZ - DAT.A.SpoolPosIstZ;
 
-            // The depth is negated here and compared against a running depth that starts at zero.
-            // This relies on the caller's sign convention.
-            SollTiefe = -SollTiefe;
+            // The depth is used as a magnitude, since the running depth starts at zero and only
+            // grows. The Z moves below apply the negative direction.
+            SollTiefe = Math.Abs(SollTiefe);
 
             // The offset pass is shifted against the cutting direction when the start is at or
             // past EndX.
