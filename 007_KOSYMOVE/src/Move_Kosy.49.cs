@@ -244,7 +244,7 @@ namespace KOSY_MOVE
             }
             // The final move ends the text at the origin of the character after the last one,
             // still raised.
-            UGerade(3, 0, 0, ps1.X, ps1.Y, 0, 0, out ErrorCode);
+            if (textBytes.Length > 0) UGerade(3, 0, 0, ps1.X, ps1.Y, 0, 0, out ErrorCode);
         }
 
 
