@@ -439,6 +439,7 @@ namespace KOSY_MOVE
 
      // Bremsen vor Spooleinsatz lösen
      SpoolSetzeBremsen(Motor,true,out ErrorCode);
+     if(ErrorCode!=0) return;
 
      // X-Achse im Bewegungspaket enthalten?
      if((Motor & 1)==1) // VG001 X
