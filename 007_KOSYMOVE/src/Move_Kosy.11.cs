@@ -309,6 +309,8 @@ namespace KOSY_MOVE
 				return;
 			// in CBA-Mode werden vor allem alle Bremsen betätigt
 			SpoolSetzeBremsen(mstep, true, out ErrorCode);
+			if (ErrorCode != 0)
+				return;
 			
 			
 			
