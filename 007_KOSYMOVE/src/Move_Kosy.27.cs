@@ -315,10 +315,10 @@ namespace KOSY_MOVE
 						// before the move is planned, and only when U really moves.
 						if (DAT.A.UAxisAntriebsmotor == 0)
 						{
-							if (DAT.A.ServoAusUAchse != 0)
+							if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0)
 							{
 								myOutCOM.UServoAnAus(1, ref ErrorCode);
-								DAT.A.ServoAusUAchse = 0;
+								if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
 								myOutCOM.WarteNachServoAn();
 							}
 						}//if ( DAT.A.UAxisAntriebsmotor == 0
