@@ -235,10 +235,10 @@ namespace KOSY_MOVE
                         // switched on and the code waits before the move goes out. The flag is
                         // cleared so a later move does not switch it on again.
                         if (DAT.A.UAxisAntriebsmotor == 0)
-                            if (DAT.A.ServoAusUAchse != 0)
+                            if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0)
                             {
                                 myOutCOM.UServoAnAus(1, ref ErrorCode);
-                                DAT.A.ServoAusUAchse = 0;
+                                if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
 
                                 myOutCOM.WarteNachServoAn();
                             }
