@@ -200,10 +200,10 @@ namespace KOSY_MOVE
                         // again. The wait gives the drive time before the motion command follows.
                         if (DAT.A.UAxisAntriebsmotor == 0)
                         {
-                            if (DAT.A.ServoAusUAchse != 0)
+                            if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0)
                             {
                                 this.myOutCOM.UServoAnAus(1, ref ErrorCode);
-                                DAT.A.ServoAusUAchse = 0;
+                                if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
                                 this.myOutCOM.WarteNachServoAn();
                             }
                         }
