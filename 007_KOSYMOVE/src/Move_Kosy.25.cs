@@ -233,10 +233,10 @@ namespace KOSY_MOVE
                         // WarteNachServoAn runs before any move data is sent, so the drive is
                         // settled when stepping starts.
                         if (DAT.A.UAxisAntriebsmotor == 0)  //Servomotor
-                            if (DAT.A.ServoAusUAchse != 0) //Servoantriebsmotor ist aus
+                            if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0) //Servoantriebsmotor ist aus
                             {
                                 myOutCOM.UServoAnAus(1, ref ErrorCode);   //schalte Servo ein
-                                DAT.A.ServoAusUAchse = 0;
+                                if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
                                 myOutCOM.WarteNachServoAn();
                             }
                     }
