@@ -269,10 +269,10 @@ namespace KOSY_MOVE
                         // the move command goes out and is not switched again on the next move.
                         if (A.UAxisAntriebsmotor == DAT.C.udtUAxis_Antrieb.mNippon)
                         {
-                            if (A.ServoAusUAchse != 0)         //ServoAn
+                            if (A.ServoAusUAchse != 0 && ErrorCode == 0)         //ServoAn
                             {
                                 myOutCOM.UServoAnAus(1, ref ErrorCode);
-                                A.ServoAusUAchse = 0;
+                                if (ErrorCode == 0) A.ServoAusUAchse = 0;
                                 myOutCOM.WarteNachServoAn();
                             }
                         }
