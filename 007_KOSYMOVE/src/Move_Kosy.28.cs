@@ -228,10 +228,10 @@ namespace KOSY_MOVE
     						// on only when it is marked off, and the wait afterwards comes before
     						// the move is sent, so motion never starts on an unpowered servo.
     						case 0:	// Servo
-								if (DAT.A.ServoAusUAchse != 0)
+								if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0)
   								{
   									myOutCOM.UServoAnAus(1,ref ErrorCode);
-   									DAT.A.ServoAusUAchse=0;
+   									if (ErrorCode == 0) DAT.A.ServoAusUAchse=0;
    									myOutCOM.WarteNachServoAn();
   								}
     							break;
