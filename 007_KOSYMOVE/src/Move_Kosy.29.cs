@@ -272,10 +272,10 @@ namespace KOSY_MOVE
 					{
 						num37 &= 247;
 					}
-					else if (DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0)
+					else if (DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0 && ErrorCode == 0)
 					{
 						myOutCOM.UServoAnAus(1, ref ErrorCode);
-						DAT.A.ServoAusUAchse = 0;
+						if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
 						myOutCOM.WarteNachServoAn();
 					}
 				}
