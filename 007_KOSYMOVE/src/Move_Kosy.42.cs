@@ -221,10 +221,10 @@ namespace KOSY_MOVE
                         // this.
                         if (DAT.A.UAxisAntriebsmotor == 0)
                         {
-                            if (DAT.A.ServoAusUAchse != 0)
+                            if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0)
                             {
                                 myOutCOM.UServoAnAus(1, ref ErrorCode);
-                                DAT.A.ServoAusUAchse = 0;
+                                if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
                                 myOutCOM.WarteNachServoAn();
                             }
                         }
