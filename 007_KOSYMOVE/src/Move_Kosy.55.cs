@@ -298,7 +298,7 @@ namespace KOSY_MOVE
 					{
 						// Servo wieder einschalten
 						myOutCOM.UServoAnAus(1, ref (ErrorCode));
-						DAT.A.ServoAusUAchse = 0;
+						if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
 						// Nach dem Einschalten des Servos warten
 						myOutCOM.WarteNachServoAn();
 					}
