@@ -285,7 +285,7 @@ namespace KOSY_MOVE
                     if ((MotorAchsen & 8) == 8 && DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0)
                     {
                         this.myOutCOM.UServoAnAus(1, ref ErrorCode);
-                        DAT.A.ServoAusUAchse = 0;
+                        if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
                         this.myOutCOM.WarteNachServoAn();
                     }
                     if (ErrorCode > 0)
