@@ -670,7 +670,7 @@ namespace KOSY_MOVE
                         if (DAT.A.ServoAusUAchse != 0)
                         {
                             myOutCOM.UServoAnAus(1, ref ErrorCode);
-                            DAT.A.ServoAusUAchse = 0;
+                            if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
                             myOutCOM.WarteNachServoAn();
                         }
                     }
