@@ -266,7 +266,7 @@ namespace KOSY_MOVE
                             // sent. The flag is cleared so the next move skips this.
                             if (DAT.A.UAxisAntriebsmotor == 0)
                             {
-                                if (DAT.A.ServoAusUAchse != 0)
+                                if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0)
                                 {
                                     myOutCOM.UServoAnAus(1, ref ErrorCode);
                                     if (ErrorCode == 0)
