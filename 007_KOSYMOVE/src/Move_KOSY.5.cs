@@ -298,7 +298,8 @@ namespace KOSY_MOVE
                                 SpoolUServoAnAus(1, out UServoErr);
                                 if (ErrorCode == 0)
                                     ErrorCode = UServoErr;
-                                DAT.A.ServoAusUAchse = 0;
+                                if (UServoErr == 0)
+                                    DAT.A.ServoAusUAchse = 0;
                             }
                         }
 					}
