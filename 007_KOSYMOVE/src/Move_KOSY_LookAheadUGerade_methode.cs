@@ -251,7 +251,7 @@ namespace KOSY_MOVE
                                 int ServoFehler;
                                 SpoolUServoAnAus(1, out ServoFehler); /* Servo der U-Achse einschalten */
                                 if (ErrorFlag == 0) ErrorFlag = ServoFehler;
-                                DAT.A.ServoAusUAchse = 0;
+                                if (ServoFehler == 0) DAT.A.ServoAusUAchse = 0;
                             }
                         }
                     }
