@@ -200,7 +200,8 @@ namespace KOSY_MOVE
 								SpoolUServoAnAus(1, out TempErrorCodeR);
 								if (ErrorCode == 0)
 									ErrorCode = TempErrorCodeR;
-								DAT.A.ServoAusUAchse = 0;
+								if (TempErrorCodeR == 0)
+									DAT.A.ServoAusUAchse = 0;
 						  }
 					}
 				} 
