@@ -234,7 +234,8 @@ namespace KOSY_MOVE
 								SpoolUServoAnAus( 1, out ServoFehler );
 								if ( ErrorFlag == 0 )
 									ErrorFlag = ServoFehler;
-								DAT.A.ServoAusUAchse = 0;
+								if ( ServoFehler == 0 )
+									DAT.A.ServoAusUAchse = 0;
 							}
 						}
 					}
