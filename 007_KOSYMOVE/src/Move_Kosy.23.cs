@@ -172,7 +172,7 @@ namespace KOSY_MOVE
                     {
                         // Servo der U-Achse wieder einschalten
                         SpoolUServoAnAus(1, out ErrorCode);
-                        DAT.A.ServoAusUAchse = 0;
+                        if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
                     }
                 }
             }
