@@ -221,7 +221,7 @@ namespace KOSY_MOVE
                   int anServoError;
                   SpoolUServoAnAus(1, out anServoError);
                   ErrorCode = ErrorCode | anServoError;
-                  DAT.A.ServoAusUAchse = 0;
+                  if (anServoError == 0) DAT.A.ServoAusUAchse = 0;
                 }
               }
             }
