@@ -306,7 +306,7 @@ namespace KOSY_MOVE
                             if ((DAT.A.ServoAusUAchse != 0) && (ErrorCode == 0))
                             {
                                 SpoolUServoAnAus(1, out ErrorCode);
-                                DAT.A.ServoAusUAchse = 0;
+                                if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
                             }
                         }
                     }
