@@ -216,7 +216,7 @@ namespace KOSY_MOVE
                                 int uServoError;
                                 SpoolUServoAnAus(1, out uServoError);
                                 ErrorCode |= uServoError;
-                                A.ServoAusUAchse = 0;
+                                if (uServoError == 0) A.ServoAusUAchse = 0;
                             }
                         }
                     }
