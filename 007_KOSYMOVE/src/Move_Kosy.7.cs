@@ -178,7 +178,7 @@ namespace KOSY_MOVE
                                 if (DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0)
                                 {
                                     this.SpoolUServoAnAus(1, out ErrorCode);
-                                    DAT.A.ServoAusUAchse = 0;
+                                    if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
                                 }
                                 myOutCOM.SpoolByte(59, ref ErrorCode);
                                 if (ErrorCode == 0)
@@ -235,7 +235,7 @@ namespace KOSY_MOVE
                             if (DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0)
                             {
                                 this.SpoolUServoAnAus(1, out ErrorCode);
-                                DAT.A.ServoAusUAchse = 0;
+                                if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
                             }
                             myOutCOM.SpoolByte(59, ref ErrorCode);
                             if (ErrorCode == 0)
