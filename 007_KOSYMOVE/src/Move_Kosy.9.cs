@@ -220,7 +220,7 @@ namespace KOSY_MOVE
 			                    int ServoFehler = 0;
 			                    SpoolUServoAnAus(1, out ServoFehler);
 			                    if(ErrorCode == 0) ErrorCode = ServoFehler;
-			                    DAT.A.ServoAusUAchse = 0;
+			                    if(ServoFehler == 0) DAT.A.ServoAusUAchse = 0;
 			                }
 			            }
 			        }
