@@ -62,7 +62,7 @@ namespace KOSY_MOVE
             if ((MotorAchsen & 8) == 8 && DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0)
             {
                 SpoolUServoAnAus(1, out ErrorCode);
-                DAT.A.ServoAusUAchse = 0;
+                if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
                 if (ErrorCode > 0) return;
             }
             if ((MotorAchsen & 16) == 16 && DAT.A.CodeCAchse_ServoCAchse == 0 && DAT.A.ServoCAxisActivated != 0 && DAT.A.ServoIstAus != 0)
