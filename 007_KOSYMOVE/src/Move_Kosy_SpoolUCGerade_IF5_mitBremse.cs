@@ -331,7 +331,7 @@ namespace KOSY_MOVE
         ErrorCode=ErrorCode | ServoErrorCode;
         // The servo is switched on only if it was off, and the state flag is cleared so the next
         // move does not switch it again.
-        DAT.A.ServoAusUAchse=0;
+        if(ServoErrorCode==0) DAT.A.ServoAusUAchse=0;
        } //if //Servo an
       } //if
      } //else //U_Achse soll verfahren werden
