@@ -653,7 +653,8 @@ namespace OUTM {
       ErrorCode = 0;
       if( DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0 ) {
         this.UServoAnAus( 1, ref ErrorCode );
-        DAT.A.ServoAusUAchse = 0;
+        if( ErrorCode == 0 )
+          DAT.A.ServoAusUAchse = 0;
         this.WarteNachServoAn();
       }
       this.SendBef( (byte) 59, (byte) 22, out ErrorCode, NormTOut );
