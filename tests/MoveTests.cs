@@ -132,6 +132,19 @@ public class MoveTests : IClassFixture<MoveFixture>
         Assert.Equal(0.0, A.PosIstZ, 6);
     }
 
+    [Fact]
+    public void AStoppedReferenceRunGivesBackTheLowSpeed()
+    {
+        A.PosRefX = A.PosRefY = A.PosRefZ = 0;
+        A.TempPosRefX = A.TempPosRefY = A.TempPosRefZ = 0;
+        double speed = A.LowSpeed;
+        A.StopFlag = true;                      // the operator stops the run
+
+        f.Move.RefPunktAnfahren(out _);
+
+        Assert.Equal(speed, A.LowSpeed);        // the run's own 5.0 ends with it
+    }
+
     [Theory]
     [InlineData(MotorCodes.GenSchrittX, 1)]
     [InlineData(MotorCodes.GenSchrittZ, 4)]
