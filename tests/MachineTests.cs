@@ -310,6 +310,22 @@ public class MachineTests : IClassFixture<MachineFixture>
         Directory.Delete(ordner, true);
     }
 
+    [Fact]
+    public void TheTableTurnsToANegativeAngleToTheStep()
+    {
+        A.PosRefC = A.TempPosRefC = 0;
+        int mark = f.Mark();
+
+        // -10° at 0.05° per step: 200 steps below zero, and back.
+        frmMaster.myMoveKosy.UCGerade_IF5(0x20, 0, 1, 0, 0, 0, 0, -10.0, out int err);
+        Assert.Equal(0, err);
+        Assert.Equal(-200, A.StepsIstC);
+        frmMaster.myMoveKosy.UCGerade_IF5(0x20, 0, 1, 0, 0, 0, 0, 0.0, out err);
+
+        Assert.Equal(0, err);
+        Assert.Equal(new[] { "C -200", "C 0" }, f.Since(mark));
+    }
+
     // The HMI panel of the touch modes 25536/26002 (issue 31) reads the chosen program through
     // HMI_NC_einlesen: two programs read, a third with a syntax error in line 3 is shown with its
     // line and leaves nothing to start; Start runs the last one read on the machine and shows its
