@@ -180,6 +180,34 @@ public class CoreTests : IDisposable
         Assert.Equal(10.0, Teil(1).Gerade.P2.X, 9);
     }
 
+    // HPGL writes decimals with a dot, also where the user's culture writes a comma (de-DE).
+    [Fact]
+    public void HPGL_decimals_keep_their_dot_under_a_comma_culture()
+    {
+        A.HpglInchFlag = 0;
+        var kultur = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            HPGLImportExport.HpglImport(Schreibe("dezimal.plt", "IN;SP1;PU0,0;PD10.5,0;PU;"), Datei);
+        }
+        finally { System.Threading.Thread.CurrentThread.CurrentCulture = kultur; }
+
+        Assert.Equal(10.5, Teil(1).Gerade.P2.X, 9);
+    }
+
+    // A second import in the same session brings only its own pen's group, not the first one's.
+    [Fact]
+    public void A_second_HPGL_import_has_only_its_own_groups()
+    {
+        HPGLImportExport.HpglImport(Schreibe("zwei.plt", "IN;SP1;PU0,0;PD10,0;PU;SP2;PU0,5;PD10,5;PU;"), Datei);
+        NeueDatei(Datei);
+        HPGLImportExport.HpglImport(Schreibe("eins.plt", "IN;SP3;PU0,0;PD10,0;PU;"), Datei);
+
+        Assert.Equal(1, A.CAD_Planes[Datei][1].CAD_Groups_Count);
+        Assert.Equal(1, Teil(1).Technologie.Group);
+    }
+
     [Fact]
     public void A_drawing_is_moved_rotated_and_mirrored()
     {
@@ -210,6 +238,21 @@ public class CoreTests : IDisposable
         Assert.Equal(35.0, gespiegelt.P2.X, 9);
         Assert.Equal(13.0, gespiegelt.P2.Y, 9);
         Assert.Equal(5.0, Teil(linie).Gerade.P1.X, 9);
+    }
+
+    // A thread (Typ 104) is a line: moved by (5,3) both its ends move up by 3.
+    [Fact]
+    public void A_thread_is_moved_in_both_directions()
+    {
+        var gewinde = Gerade(-20, 10, 0, 10);
+        gewinde.Typ = 104;
+        int i = Hinzufuegen(gewinde);
+
+        Bearbeiten.CAD_Objekt_Verschieben(i, 5, 3);
+
+        Assert.Equal(-15.0, Teil(i).Gerade.P1.X, 9);
+        Assert.Equal(13.0, Teil(i).Gerade.P1.Y, 9);
+        Assert.Equal(13.0, Teil(i).Gerade.P2.Y, 9);
     }
 
     [Fact]
@@ -377,6 +420,32 @@ public class CoreTests : IDisposable
             A.IsDrehBank = altDrehbank;
             A.Werkstueckabmessungen[Datei] = altWerkstueck;
         }
+    }
+
+    // A clockwise facing arc from (0,10) to (10,0) about (0,0), run the other way (direction 5):
+    // it becomes counter-clockwise from (10,0), its centre offset taken from there.
+    [Fact]
+    public void A_reversed_turning_arc_takes_its_centre_offset_from_its_new_start()
+    {
+        BahnTyp bogen = new BahnTyp();
+        bogen.Befehl = 2;
+        bogen.TeilBahn.Typ = 5;
+        bogen.TeilBahn.YA = 10;
+        bogen.TeilBahn.XE = 10;
+        BahnTyp[] alt = CAM.TempBahnList;
+        CAM.TempBahnList = new[] { bogen };
+        try
+        {
+            typeof(CAM).GetMethod("RichtungBahnAussenInnen", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(null, new object[] { 5 });
+            bogen = CAM.TempBahnList[0];
+        }
+        finally { CAM.TempBahnList = alt; }
+
+        Assert.Equal(3, bogen.Befehl);
+        Assert.Equal(10.0, bogen.TeilBahn.XA, 9);
+        Assert.Equal(-10.0, bogen.I, 9);
+        Assert.Equal(0.0, bogen.J, 9);
     }
 
     static NC_DATEN Satz(int befehl, double x, double y, double z, double f)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Xml;
 using MISC;
 using Strukturen = STRUDAT.Strukturen;
 using Xunit;
@@ -103,6 +104,89 @@ public class MiscTests : IDisposable
     }
 
     [Fact]
+    public void A_copied_line_after_a_part_the_copy_writes_as_unknown_is_pasted()
+    {
+        const int f = 3;
+        string datei = Path.Combine(dir, "kopie.xml");
+        // The layout of frmTree.CreateXML_Temp: a part without a case of its own is an UNKNOWN element.
+        using (var w = XmlWriter.Create(datei, new XmlWriterSettings { Indent = true, IndentChars = "  " }))
+        {
+            w.WriteStartDocument();
+            w.WriteStartElement("CADGROUPS_CAD_DATA");
+            w.WriteStartElement("CADGROUPS");
+            w.WriteEndElement();
+            w.WriteStartElement("CAD_DATA");
+            w.WriteStartElement("UNKNOWN");
+            w.WriteComment("Spezifische Daten");
+            w.WriteEndElement();
+            w.WriteStartElement("LINE");
+            INI_FILE_HANDLING.Xml.WritePUNKT(w, "P1", P(0, 0));
+            INI_FILE_HANDLING.Xml.WritePUNKT(w, "P2", P(30, 40));
+            w.WriteEndElement();
+            w.WriteEndDocument();
+        }
+        NeueZeichnung(f);
+        var sk = new Strukturen.SKALIEREN_SYMBOL_GROESSE();
+        // The reader of frmTree.PasteCAD_Daten.
+        using (var r = XmlReader.Create(datei, new XmlReaderSettings { IgnoreWhitespace = true, IgnoreComments = true }))
+            FileImportExport.PasteCAD_DATA(r, f, ref sk);
+
+        Assert.Equal(1, DAT.A.File_Data[f].CAD_Daten_Count);
+        Assert.Equal(KOSY_UTILS.Konstanten.Gerade, DAT.A.CAD_Daten[f][1].Typ);
+        Assert.Equal(40, DAT.A.CAD_Daten[f][1].Gerade.P2.Y);
+    }
+
+    [Fact]
+    public void A_drawing_with_an_nc_point_is_saved_while_nc_points_are_switched_off()
+    {
+        const int f = 4;
+        string datei = Path.Combine(dir, "ncpunkt.zdat");
+        NeueZeichnung(f);
+        DAT.A.DevFlagNcPunkt = false;
+        DAT.A.CAD_Daten[f][1].Typ = KOSY_UTILS.Konstanten.NCpunkte;
+        DAT.A.CAD_Daten[f][2].Typ = KOSY_UTILS.Konstanten.Punkt;
+        DAT.A.CAD_Daten[f][2].Punkt = P(3, 4);
+        DAT.A.File_Data[f].CAD_Daten_Count = 2;
+        string fehler = "";
+        Assert.True(FileImportExport.SaveDrawing(datei, f, new Strukturen.EASYRUNSTL(), ref fehler), fehler);
+
+        NeueZeichnung(f);
+        var sk = new Strukturen.SKALIEREN_SYMBOL_GROESSE();
+        var easy = new Strukturen.EASYRUNSTL();
+        FileImportExport.LoadDrawing(datei, f, ref sk, ref easy);
+        Assert.Equal(1, DAT.A.File_Data[f].CAD_Daten_Count);
+        Assert.Equal(4, DAT.A.CAD_Daten[f][1].Punkt.Y);
+    }
+
+    [Fact]
+    public void The_stl_facets_of_a_drawing_in_a_later_slot_are_loaded_back()
+    {
+        const int f = 3;
+        string datei = Path.Combine(dir, "stl.zdat");
+        NeueZeichnung(f);
+        var facetten = new Strukturen.VERTEX_PUFFER[2];
+        facetten[1].P3.z = 7.5f;
+        facetten[1].Visible = true;
+        DAT.A.STL[f] = facetten;
+        DAT.A.CAD_Daten[f][1].Typ = KOSY_UTILS.Konstanten.STLobjekt;
+        DAT.A.CAD_Daten[f][1].STL.Startindex = 0;
+        DAT.A.CAD_Daten[f][1].STL.Endindex = 2;
+        DAT.A.File_Data[f].CAD_Daten_Count = 1;
+        string fehler = "";
+        Assert.True(FileImportExport.SaveDrawing(datei, f, new Strukturen.EASYRUNSTL(), ref fehler), fehler);
+
+        NeueZeichnung(f);
+        DAT.A.STL[f] = null;
+        DAT.A.STL_Count[f] = 0;
+        var sk = new Strukturen.SKALIEREN_SYMBOL_GROESSE();
+        var easy = new Strukturen.EASYRUNSTL();
+        FileImportExport.LoadDrawing(datei, f, ref sk, ref easy);
+        Assert.Equal(2, DAT.A.STL_Count[f]);
+        Assert.Equal(7.5f, DAT.A.STL[f][1].P3.z);
+        Assert.True(DAT.A.STL[f][1].Visible);
+    }
+
+    [Fact]
     public void A_machine_parameter_file_written_is_read_back_into_the_init_values()
     {
         string datei = Path.Combine(dir, "nccad8.ini");
@@ -138,6 +222,16 @@ public class MiscTests : IDisposable
         DAT.A.InitIsDrehBank = false;                               // no lathe
         Assert.Equal(4 | 64, bremsen);
         Assert.Equal((int)MachineConfig.MachineType.M4040MP, DAT.A.Maschine.Maschinentyp);
+    }
+
+    // The status file gets its extension again (HSF): the file is its own target and stays.
+    [Fact]
+    public void A_file_given_the_extension_it_has_stays()
+    {
+        string datei = Path.Combine(dir, "Scan.status");
+        File.WriteAllText(datei, "12");
+        Assert.Equal(datei, PathAndFile.AendereDateiExtension(datei, ".status", false));
+        Assert.Equal("12", File.ReadAllText(datei));
     }
 
     [Fact]

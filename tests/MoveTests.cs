@@ -132,6 +132,19 @@ public class MoveTests : IClassFixture<MoveFixture>
         Assert.Equal(0.0, A.PosIstZ, 6);
     }
 
+    [Fact]
+    public void AStoppedReferenceRunGivesBackTheLowSpeed()
+    {
+        A.PosRefX = A.PosRefY = A.PosRefZ = 0;
+        A.TempPosRefX = A.TempPosRefY = A.TempPosRefZ = 0;
+        double speed = A.LowSpeed;
+        A.StopFlag = true;                      // the operator stops the run
+
+        f.Move.RefPunktAnfahren(out _);
+
+        Assert.Equal(speed, A.LowSpeed);        // the run's own 5.0 ends with it
+    }
+
     [Theory]
     [InlineData(MotorCodes.GenSchrittX, 1)]
     [InlineData(MotorCodes.GenSchrittZ, 4)]
@@ -143,6 +156,23 @@ public class MoveTests : IClassFixture<MoveFixture>
         f.Move.Move1axis(axis, 0, 1, 401.0, true, ref err);
 
         Assert.Equal(expected, err);
+        Assert.Empty(f.MovesSince(mark));
+    }
+
+    [Fact]
+    public void ASpooledMoveBeyondTheTravelWithTheUServoOffIsRefusedAndNothingIsSent()
+    {
+        A.AchsFaktorU = 0.01; A.StepsMaxU = 40000;
+        A.SpoolPosIstU = 0; A.RealSpoolSchritteU = 0;
+        A.ServoAusUAchse = 1;                   // the U servo was switched off
+        int mark = f.Mark(), err = 0;
+
+        // X 401 mm on: past the travel; U 5 mm, whose servo is switched on first.
+        f.Out.StartSpool(ref err);
+        f.Move.SpoolUGerade(MotorCodes.GenSchrittX | MotorCodes.GenSchrittU, 1, 1, 401.0, 0, 0, 5.0, out err);
+        f.Out.EndSpool(out _);
+
+        Assert.Equal(1, err);
         Assert.Empty(f.MovesSince(mark));
     }
 }

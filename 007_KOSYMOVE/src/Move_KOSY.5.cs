@@ -294,8 +294,12 @@ namespace KOSY_MOVE
                         {
                             if (DAT.A.ServoAusUAchse != 0)
                             {
-                                SpoolUServoAnAus(1, out ErrorCode);
-                                DAT.A.ServoAusUAchse = 0;
+                                int UServoErr;
+                                SpoolUServoAnAus(1, out UServoErr);
+                                if (ErrorCode == 0)
+                                    ErrorCode = UServoErr;
+                                if (UServoErr == 0)
+                                    DAT.A.ServoAusUAchse = 0;
                             }
                         }
 					}
@@ -312,7 +316,7 @@ namespace KOSY_MOVE
 
 			if((MotorAct & 32)==32)
 			{
-				DAT.A.StepsSollC=(int)(DAT.A.PosSollC/DAT.A.AchsFaktorC+0.5);
+				DAT.A.StepsSollC=(int)Math.Floor(DAT.A.PosSollC/DAT.A.AchsFaktorC+0.5);
                 // Unlike the other axes, C accepts negative targets down to -1048575. When
                 // IndexBAE is 7 it has no upper limit at all.
                 if (-1048575 <= DAT.A.StepsSollC
@@ -342,7 +346,10 @@ namespace KOSY_MOVE
                         {
                             if (DAT.A.ServoIstAus != 0)
                             {
-                                myOutCOM.SpoolSendServoAnAus(1, ref ErrorCode);
+                                int CServoErr = 0;
+                                myOutCOM.SpoolSendServoAnAus(1, ref CServoErr);
+                                if (ErrorCode == 0)
+                                    ErrorCode = CServoErr;
                                 DAT.A.ServoIstAus = 0;
                             }
                         }

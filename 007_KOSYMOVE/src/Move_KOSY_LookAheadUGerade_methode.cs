@@ -242,14 +242,16 @@ namespace KOSY_MOVE
                     else
                     {
                         // The U servo is switched on before a U move, but only when U is not the
-                        // drive motor and the servo is marked as off. This call can overwrite
-                        // ErrorFlag.
+                        // drive motor and the servo is marked as off. Its result is returned only
+                        // when no limit error is set.
                         if (DAT.A.UAxisAntriebsmotor == 0)
                         {
                             if (DAT.A.ServoAusUAchse != 0)
                             {
-                                SpoolUServoAnAus(1, out ErrorFlag); /* Servo der U-Achse einschalten */
-                                DAT.A.ServoAusUAchse = 0;
+                                int ServoFehler;
+                                SpoolUServoAnAus(1, out ServoFehler); /* Servo der U-Achse einschalten */
+                                if (ErrorFlag == 0) ErrorFlag = ServoFehler;
+                                if (ServoFehler == 0) DAT.A.ServoAusUAchse = 0;
                             }
                         }
                     }
@@ -1201,8 +1203,8 @@ namespace KOSY_MOVE
                                 }
 
                                 // Both branches start this move at the previous end feed. If the
-                                // previous end feed is higher, FeedMax is raised to it, so FeedMax
-                                // is never below FeedStart.
+                                // previous end feed is higher, the previous move ends at this
+                                // move's FeedMax instead.
                                 if (ThisMove.FeedMax > LastMove.FeedEnd)
                                 {
                                     ThisMove.FeedStart = LastMove.FeedEnd;
@@ -1210,9 +1212,9 @@ namespace KOSY_MOVE
                                 }
                                 else
                                 {
+                                    LastMove.FeedEnd = ThisMove.FeedMax;
                                     ThisMove.FeedStart = LastMove.FeedEnd;
                                     ThisMove.FeedEnd = ThisMove.FeedMax;
-                                    ThisMove.FeedMax = LastMove.FeedEnd;
                                 }
 
                                 int LM_Freq3 = LastMove.FeedStart * 10;
@@ -1343,6 +1345,7 @@ namespace KOSY_MOVE
 
 
                     // Arbeite die Look Ahead Moves ab, falls es welche gibt
+                    ThisMove.Befehl = 0;
 
                     if ((LastMove.Befehl == 1))
                     {

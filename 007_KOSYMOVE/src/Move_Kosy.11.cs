@@ -197,8 +197,11 @@ namespace KOSY_MOVE
 						  mstep = mstep | 8;
 						  if (DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0 )
 						  {
-								SpoolUServoAnAus(1, out ErrorCode);
-								DAT.A.ServoAusUAchse = 0;
+								SpoolUServoAnAus(1, out TempErrorCodeR);
+								if (ErrorCode == 0)
+									ErrorCode = TempErrorCodeR;
+								if (TempErrorCodeR == 0)
+									DAT.A.ServoAusUAchse = 0;
 						  }
 					}
 				} 
@@ -209,7 +212,7 @@ namespace KOSY_MOVE
 			//C-Achse
 			if ((i & 32) == 32 )  
 			{
-				DAT.A.StepsSollC = (int)(DAT.A.PosSollC / DAT.A.AchsFaktorC + 0.5);
+				DAT.A.StepsSollC = (int)Math.Floor(DAT.A.PosSollC / DAT.A.AchsFaktorC + 0.5);
 				if (-(1024*1024-1) <= DAT.A.StepsSollC && DAT.A.StepsSollC <= DAT.A.StepsMaxC+2)
 				{
 					DAT.A.StepsDiffC = DAT.A.StepsSollC - DAT.A.RealSpoolSchritteC;
@@ -226,7 +229,10 @@ namespace KOSY_MOVE
 						{
 							if ((DAT.A.ServoIstAus != 0) )
 							{
-								myOutCOM.SpoolSendServoAnAus( 1, ref ErrorCode); 
+								TempErrorCodeR = 0;
+								myOutCOM.SpoolSendServoAnAus( 1, ref TempErrorCodeR); 
+								if (ErrorCode == 0)
+									ErrorCode = TempErrorCodeR;
 							    DAT.A.ServoIstAus = 0;
 							}
 						}
@@ -304,6 +310,8 @@ namespace KOSY_MOVE
 				return;
 			// in CBA-Mode werden vor allem alle Bremsen betätigt
 			SpoolSetzeBremsen(mstep, true, out ErrorCode);
+			if (ErrorCode != 0)
+				return;
 			
 			
 			

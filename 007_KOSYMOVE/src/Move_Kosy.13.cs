@@ -173,8 +173,8 @@ namespace KOSY_MOVE
 			deltaEnd2 = Math.Abs(deltaEnd2);
 
 			//Mit Pythagoras Hypotenusenlängen berechnen
-			radiusStart = Convert.ToInt32(Math.Sqrt(Math.Pow(deltaStart1,2) + Math.Pow(deltaStart2,2))+0.5);
-			radiusEnd = Convert.ToInt32(Math.Sqrt(Math.Pow(deltaEnd1,2) + Math.Pow(deltaEnd2,2))+0.5);
+			radiusStart = Convert.ToInt32(Math.Sqrt(Math.Pow(deltaStart1,2) + Math.Pow(deltaStart2,2)));
+			radiusEnd = Convert.ToInt32(Math.Sqrt(Math.Pow(deltaEnd1,2) + Math.Pow(deltaEnd2,2)));
 
 			//********** Plausibilitätsprüfung basierend auf Hypotenusenlängen ***
 			if(Math.Abs(radiusEnd-radiusStart) > koeffizient)			//Unplausibler Radius
@@ -204,7 +204,7 @@ namespace KOSY_MOVE
 				else
 				{
 					if((ModusByte & 1) == 0) bogenwinkel = 360-(bogenwinkelStart - bogenwinkelEnd);
-					else bogenwinkel = bogenwinkelEnd - bogenwinkelStart;
+					else bogenwinkel = (bogenwinkelEnd == bogenwinkelStart) ? 360 : bogenwinkelEnd - bogenwinkelStart;
 				}
 			}
 			else if(wTemp3 == 1)		//Quadrantendiff == 1
@@ -280,7 +280,7 @@ namespace KOSY_MOVE
 				else if(wTemp1 == 4 && wTemp2 == 2)
 				{
 					if((ModusByte&1) == 0) bogenwinkel = 360 - bogenwinkelStart + bogenwinkelEnd;
-					else bogenwinkel = bogenwinkelEnd - bogenwinkelStart;
+					else bogenwinkel = bogenwinkelStart - bogenwinkelEnd;
 				}
 			}
 			else if(wTemp3 == 3)				//Quadrantendiff == 3

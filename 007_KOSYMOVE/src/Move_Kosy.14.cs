@@ -180,8 +180,8 @@ namespace KOSY_MOVE
             Winkel2 = Math.Round(Winkel2, 5, MidpointRounding.AwayFromZero);
 
             //Kreisradius berechnen und Absolutwert ablegen
-            KatX1 = Convert.ToInt32(Math.Sqrt(Math.Pow(X1, 2) + Math.Pow(Y1, 2)) + 0.5);
-            KatY1 = Convert.ToInt32(Math.Sqrt(Math.Pow(X3, 2) + Math.Pow(Y3, 2)) + 0.5);
+            KatX1 = Convert.ToInt32(Math.Sqrt(Math.Pow(X1, 2) + Math.Pow(Y1, 2)));
+            KatY1 = Convert.ToInt32(Math.Sqrt(Math.Pow(X3, 2) + Math.Pow(Y3, 2)));
 
             //überprüfen ob Statr-und Endradius gleichgroß sind, wenn nicht Stop
             if (Math.Abs(KatY1 - KatX1) > maxKreisDif)
@@ -218,7 +218,7 @@ namespace KOSY_MOVE
                     if ((Richtungen & 1) == 0)
                         Grad = 360 - (Winkel1 - Winkel2);
                     else
-                        Grad = Winkel2 - Winkel1;
+                        Grad = (Winkel2 == Winkel1) ? 360 : Winkel2 - Winkel1;
                 }
             }
             else if (Octant == 1)
@@ -320,9 +320,9 @@ namespace KOSY_MOVE
                 else if (QuadStart == 4 && QuadEnd == 2)
                 {
                     if ((Richtungen & 1) == 0)
-                        Grad = 360 - Winkel2 + Winkel1;
+                        Grad = 360 - Winkel1 + Winkel2;
                     else
-                        Grad = Winkel2 - Winkel1;
+                        Grad = Winkel1 - Winkel2;
                 }
             }
             else if (Octant == 3)
@@ -520,7 +520,7 @@ namespace KOSY_MOVE
                         if ((Richtungen & 1) == 0)
                             Schritte += KatX1 - X1 + Y1 + X3 + (KatY1 - Y3);
                         else
-                            Schritte += KatX1 - X1 + Y1 + X3 + (KatY1 - Y3);
+                            Schritte += X1 + (KatX1 - Y1) + (KatY1 - X3) + Y3;
                     }
                     else if (QuadStart == 4 && QuadEnd == 2)
                     {

@@ -230,8 +230,12 @@ namespace KOSY_MOVE
 						{
 							if (DAT.A.ServoAusUAchse != 0)
 							{
-								SpoolUServoAnAus( 1, out ErrorFlag );
-								DAT.A.ServoAusUAchse = 0;
+								int ServoFehler = 0;
+								SpoolUServoAnAus( 1, out ServoFehler );
+								if ( ErrorFlag == 0 )
+									ErrorFlag = ServoFehler;
+								if ( ServoFehler == 0 )
+									DAT.A.ServoAusUAchse = 0;
 							}
 						}
 					}
@@ -1375,8 +1379,7 @@ namespace KOSY_MOVE
 					// correction gives (0+3)*3 = 9. Lead Y with U gives (1+28+4)*3 = 99.
 					Index_Achse = 3 * Index_Achse;
 					
-					// Lead axis speed in user units. B is divided by 100 here, unlike the other
-					// axes.
+					// Lead axis speed in user units.
 					switch ( BMover )
 					{
 						case 0:
@@ -1392,7 +1395,7 @@ namespace KOSY_MOVE
 							AchsGeschw = DrehSpeed1 * DAT.A.AchsFaktorU;
 							break;
 						case 4:
-							AchsGeschw = DrehSpeed1 * DAT.A.AchsFaktorB / 100.0;
+							AchsGeschw = DrehSpeed1 * DAT.A.AchsFaktorB;
 							break;
 					} // switch
 
@@ -1437,7 +1440,7 @@ namespace KOSY_MOVE
 						{
 							// When the corner is flat enough, the previous move may end at its
 							// full speed and the new move starts at that speed. If the new maximum
-							// is lower, the new move runs at the previous end speed instead.
+							// is lower, the previous move ends at that maximum instead.
 							if (LastMove.Befehl == 1)
 							{
 								LastMove.FeedEnd = LastMove.FeedMax;
@@ -1450,9 +1453,9 @@ namespace KOSY_MOVE
 							}
 							else
 							{
+								LastMove.FeedEnd = Move.FeedMax;
 								Move.FeedStart = LastMove.FeedEnd;
 								Move.FeedEnd = Move.FeedMax;
-								Move.FeedMax = LastMove.FeedEnd;
 							}
 
 							F3 = LastMove.FeedStart * 10;
@@ -1585,7 +1588,8 @@ namespace KOSY_MOVE
 
 						// Start Spulbefehle USB-Bus
 						// 1.0
-						myOutCOM.SpoolByte( Move.BefCode, ref ErrorFlag );
+						if ( ErrorFlag == 0 )
+							myOutCOM.SpoolByte( Move.BefCode, ref ErrorFlag );
 						if ( ErrorFlag == 0 )
 						{
 							myOutCOM.SpoolByte( Move.SubCode, ref ErrorFlag );
@@ -1649,6 +1653,8 @@ namespace KOSY_MOVE
 
 					// The planned move becomes the reference for the next call's blending
 					// decision.
+					if ( SpeedFlag2 == 0 )
+						Move.Befehl = 2;
 					LastMove = Move;
 
 					//  auf AktuelleKoordinaten prüfen   

@@ -217,7 +217,12 @@ public void SpoolUBGerade(int MotorSave, int MassArt, int SpeedFlag, double XSav
         // a real U move. Its flag is cleared so this happens only once.
         if (DAT.A.UAxisAntriebsmotor == 0) {
           if (DAT.A.ServoAusUAchse != 0) {
-            SpoolUServoAnAus(1, out ErrorCode);
+            int ServoErrorCode;
+            SpoolUServoAnAus(1, out ServoErrorCode);
+            if (ServoErrorCode != 0) {
+              ErrorCode = ServoErrorCode;
+              return;
+            }
             DAT.A.ServoAusUAchse = 0;
           }
         }
@@ -1213,7 +1218,7 @@ public void SpoolUBGerade(int MotorSave, int MassArt, int SpeedFlag, double XSav
       VorschubMaster = TendVG * DAT.A.AchsFaktorU;
       break;
     case 4:
-      VorschubMaster = TendVG * DAT.A.AchsFaktorB / 100.0;
+      VorschubMaster = TendVG * DAT.A.AchsFaktorB;
       break;
   }
 

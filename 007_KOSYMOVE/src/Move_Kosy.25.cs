@@ -233,10 +233,10 @@ namespace KOSY_MOVE
                         // WarteNachServoAn runs before any move data is sent, so the drive is
                         // settled when stepping starts.
                         if (DAT.A.UAxisAntriebsmotor == 0)  //Servomotor
-                            if (DAT.A.ServoAusUAchse != 0) //Servoantriebsmotor ist aus
+                            if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0) //Servoantriebsmotor ist aus
                             {
                                 myOutCOM.UServoAnAus(1, ref ErrorCode);   //schalte Servo ein
-                                DAT.A.ServoAusUAchse = 0;
+                                if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
                                 myOutCOM.WarteNachServoAn();
                             }
                     }
@@ -246,9 +246,8 @@ namespace KOSY_MOVE
             else DAT.A.StepsDiffAbsU = 0;
 
             // The low nine bits are tested rather than the whole mask. V is always set and must
-            // never be counted as motion on its own, but with V among those nine bits a move where
-            // no axis changes still passes this check.
-            if ((MotorSave & 511) == 0) return;
+            // never be counted as motion on its own, so its bit is left out of this check.
+            if ((MotorSave & 511 & ~DAT.MotorCodes.GenSchrittV) == 0) return;
 
             if (ErrorCode != ErrorConst.AllOK)
             {
@@ -271,10 +270,9 @@ namespace KOSY_MOVE
                 WegRes = WegRes + Math.Pow(DAT.A.AchsFaktorU * DAT.A.StepsDiffAbsU, 2.0);
                 WegRes = Math.Sqrt(WegRes);
 
-                // This call overwrites ErrorCode. A failure raised by the extruder step
-                // calculation is therefore the only error the rest of the move sees from this
-                // point.
+                // A failure of the extruder step calculation ends the move before anything is sent.
                 DAT.A.StepsDiffAbsV = BerechneSMOTSchritteExtruder(WegRes, out ErrorCode);
+                if (ErrorCode != ErrorConst.AllOK) return;
 
 
             }
@@ -874,7 +872,7 @@ namespace KOSY_MOVE
             MaxVektorReal = Math.Sqrt(Norm);
             if (MoveCode == 4) Norm = Norm + (WegV * WegV);
             Norm = Math.Sqrt(Norm);
-            if (MoveCode == 4) Mult = WegV / MaxVektorReal;
+            if (MoveCode == 4 && MaxVektorReal > 0) Mult = WegV / MaxVektorReal;
 
             if (SpeedFlag != 0)
             {
@@ -914,7 +912,7 @@ namespace KOSY_MOVE
                     case DAT.MotorCodes.GenSchrittXY | DAT.MotorCodes.GenSchrittV: //XM1YM1VM1
                     case DAT.MotorCodes.GenSchrittXZ | DAT.MotorCodes.GenSchrittV: //XM1ZM1VM1
                     case DAT.MotorCodes.GenSchrittYZ | DAT.MotorCodes.GenSchrittV: //YM1ZM1VM1
-                    case DAT.MotorCodes.GenSchrittXYZ | DAT.MotorCodes.GenSchrittV: //XM1YM1ZM1VM1
+                    case DAT.MotorCodes.GenSchrittX | DAT.MotorCodes.GenSchrittU | DAT.MotorCodes.GenSchrittV: //XM1UM1VM1
                     case DAT.MotorCodes.GenSchrittY | DAT.MotorCodes.GenSchrittU | DAT.MotorCodes.GenSchrittV: //YM1UM1VM1
                     case DAT.MotorCodes.GenSchrittZ | DAT.MotorCodes.GenSchrittU | DAT.MotorCodes.GenSchrittV: //ZM1UM1VM1
                         DriveFreqRamp = Math.Min(DriveFreqRamp, DAT.A.VG01Max3Achs);

@@ -218,8 +218,10 @@ namespace KOSY_MOVE
               {
                 if (DAT.A.ServoAusUAchse != 0)
                 {
-                  SpoolUServoAnAus(1, out ErrorCode);
-                  DAT.A.ServoAusUAchse = 0;
+                  int anServoError;
+                  SpoolUServoAnAus(1, out anServoError);
+                  ErrorCode = ErrorCode | anServoError;
+                  if (anServoError == 0) DAT.A.ServoAusUAchse = 0;
                 }
               }
             }
@@ -257,8 +259,9 @@ namespace KOSY_MOVE
             dSqrt = Math.Sqrt(dSqrt);
 
             // Extruder steps follow from the real path length in axis units, not from a V
-            // argument. This call also sets ErrorCode.
+            // argument. A failure ends the move before the tracked positions change.
             DAT.A.StepsDiffAbsV = BerechneSMOTSchritteExtruder(dSqrt, out ErrorCode);
+            if (ErrorCode != 0) return;
 
             adXStepsV = (double)DAT.A.StepsDiffAbsX;
             adYStepsV = (double)DAT.A.StepsDiffAbsY;
@@ -926,7 +929,7 @@ namespace KOSY_MOVE
 
             // adQU is extruder steps per path step. Example: V 600 steps over a 300-step path
             // gives 2.0, and the speed is scaled up by it further down.
-            if (anLeitAchse == 4)
+            if (anLeitAchse == 4 && adQSqrt > 0)
               adQU = adVStepsG / adQSqrt;
 
             // Berechnung der realen Geschwindigkeit  Vmin
@@ -967,7 +970,7 @@ namespace KOSY_MOVE
               case 0x203: // x y v
               case 0x205: // x z v
               case 0x206: // y z v
-              case 0x207: // x y z v
+              case 0x209: // x u v
               case 0x20A: // y u v
               case 0x20C: // z u v
                 anMinSpeed = Math.Min(anMinSpeed, DAT.A.VG01Max3Achs);

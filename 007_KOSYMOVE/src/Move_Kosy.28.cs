@@ -228,10 +228,10 @@ namespace KOSY_MOVE
     						// on only when it is marked off, and the wait afterwards comes before
     						// the move is sent, so motion never starts on an unpowered servo.
     						case 0:	// Servo
-								if (DAT.A.ServoAusUAchse != 0)
+								if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0)
   								{
   									myOutCOM.UServoAnAus(1,ref ErrorCode);
-   									DAT.A.ServoAusUAchse=0;
+   									if (ErrorCode == 0) DAT.A.ServoAusUAchse=0;
    									myOutCOM.WarteNachServoAn();
   								}
     							break;
@@ -252,7 +252,7 @@ namespace KOSY_MOVE
 			// Differenz C-Achse
 			if ((Command & 32)==32)
 			{ 
-  				DAT.A.StepsSollC=(int)((DAT.A.PosSollC/DAT.A.AchsFaktorC)+0.5);
+  				DAT.A.StepsSollC=(int)Math.Floor((DAT.A.PosSollC/DAT.A.AchsFaktorC)+0.5);
 
 				// Sonderkonfiguration: ohne Pruefung der Verfahrgrenze
   				if (DAT.A.IndexBAE==7 || DAT.A.IndexBAE==12)
@@ -272,7 +272,7 @@ namespace KOSY_MOVE
 						// Servo einschalten, wenn die Achse bewegt wird
     					if (DAT.A.CodeCAchse_ServoCAchse==0 && DAT.A.ServoCAxisActivated != 0)
     					{
-    						if (DAT.A.ServoIstAus!=0)
+    						if (DAT.A.ServoIstAus!=0 && ErrorCode == 0)
    							{
    								myOutCOM.SendServoAnAus(1,ref ErrorCode);
    								DAT.A.ServoIstAus=0;
@@ -308,7 +308,7 @@ namespace KOSY_MOVE
 							// Servo einschalten, wenn die Achse bewegt wird
     						if (DAT.A.CodeCAchse_ServoCAchse==0 && DAT.A.ServoCAxisActivated != 0)
     						{
-    							if (DAT.A.ServoIstAus!=0)
+    							if (DAT.A.ServoIstAus!=0 && ErrorCode == 0)
    								{
    									myOutCOM.SendServoAnAus(1,ref ErrorCode);
    									DAT.A.ServoIstAus=0;

@@ -272,10 +272,10 @@ namespace KOSY_MOVE
 					{
 						num37 &= 247;
 					}
-					else if (DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0)
+					else if (DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0 && ErrorCode == 0)
 					{
 						myOutCOM.UServoAnAus(1, ref ErrorCode);
-						DAT.A.ServoAusUAchse = 0;
+						if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
 						myOutCOM.WarteNachServoAn();
 					}
 				}
@@ -290,7 +290,7 @@ namespace KOSY_MOVE
 			}
 			if ((num37 & 32) == 32)
 			{
-				DAT.A.StepsSollC = (int)(DAT.A.PosSollC / DAT.A.AchsFaktorC + 0.5);
+				DAT.A.StepsSollC = (int)Math.Floor(DAT.A.PosSollC / DAT.A.AchsFaktorC + 0.5);
 				// C may go negative down to -1048575 steps, unlike the other axes, which have 0 as
 				// their floor.
 				if (-1048575 <= DAT.A.StepsSollC && DAT.A.StepsSollC <= DAT.A.StepsMaxC + 2)
@@ -309,7 +309,7 @@ namespace KOSY_MOVE
 					{
 						num37 &= 223;
 					}
-					else if (DAT.A.CodeCAchse_ServoCAchse == 0 && DAT.A.ServoCAxisActivated != 0 && DAT.A.ServoIstAus != 0)
+					else if (DAT.A.CodeCAchse_ServoCAchse == 0 && DAT.A.ServoCAxisActivated != 0 && DAT.A.ServoIstAus != 0 && ErrorCode == 0)
 					{
 						myOutCOM.SendServoAnAus(1, ref ErrorCode);
 						DAT.A.ServoIstAus = 0;
@@ -1117,6 +1117,10 @@ namespace KOSY_MOVE
 								{
 									this.myOutCOM.HandleStep(ref ErrorCode);
 								}
+							}
+							if (!DAT.A.StopFlag && ErrorCode == 0)
+							{
+								this.SetzeBremsen(num37, false, out ErrorCode);
 							}
 							return;
 						}

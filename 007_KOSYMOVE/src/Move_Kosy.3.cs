@@ -303,10 +303,10 @@ namespace KOSY_MOVE
                     {
                         if (DAT.A.UAxisAntriebsmotor == 0)
                         {
-                            if (DAT.A.ServoAusUAchse != 0)
+                            if ((DAT.A.ServoAusUAchse != 0) && (ErrorCode == 0))
                             {
                                 SpoolUServoAnAus(1, out ErrorCode);
-                                DAT.A.ServoAusUAchse = 0;
+                                if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
                             }
                         }
                     }

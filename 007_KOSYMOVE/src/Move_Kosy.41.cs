@@ -200,10 +200,10 @@ namespace KOSY_MOVE
                         // again. The wait gives the drive time before the motion command follows.
                         if (DAT.A.UAxisAntriebsmotor == 0)
                         {
-                            if (DAT.A.ServoAusUAchse != 0)
+                            if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0)
                             {
                                 this.myOutCOM.UServoAnAus(1, ref ErrorCode);
-                                DAT.A.ServoAusUAchse = 0;
+                                if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
                                 this.myOutCOM.WarteNachServoAn();
                             }
                         }
@@ -222,7 +222,7 @@ namespace KOSY_MOVE
             }
             if ((MotorToMove & 32) == 32)
             {
-                DAT.A.StepsSollC = (int)(DAT.A.PosSollC / DAT.A.AchsFaktorC + 0.5);
+                DAT.A.StepsSollC = (int)System.Math.Floor(DAT.A.PosSollC / DAT.A.AchsFaktorC + 0.5);
                 // C is the only axis with a negative lower bound, so its step target may go down
                 // to -1048575.
                 if (-1048575 <= DAT.A.StepsSollC && DAT.A.StepsSollC <= DAT.A.StepsMaxC + 2)
@@ -244,7 +244,7 @@ namespace KOSY_MOVE
                         // for U.
                         if (DAT.A.CodeCAchse_ServoCAchse == 0 && DAT.A.ServoCAxisActivated != 0)
                         {
-                            if (DAT.A.ServoIstAus != 0)
+                            if (DAT.A.ServoIstAus != 0 && ErrorCode == 0)
                             {
                                 this.myOutCOM.SendServoAnAus(1, ref ErrorCode);
                                 DAT.A.ServoIstAus = 0;

@@ -221,10 +221,10 @@ namespace KOSY_MOVE
                         // this.
                         if (DAT.A.UAxisAntriebsmotor == 0)
                         {
-                            if (DAT.A.ServoAusUAchse != 0)
+                            if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0)
                             {
                                 myOutCOM.UServoAnAus(1, ref ErrorCode);
-                                DAT.A.ServoAusUAchse = 0;
+                                if (ErrorCode == 0) DAT.A.ServoAusUAchse = 0;
                                 myOutCOM.WarteNachServoAn();
                             }
                         }
@@ -244,7 +244,7 @@ namespace KOSY_MOVE
             {
                 // Integer-Obergrenze beachten
                 DAT.A.StepsSollC =
-                   (int)((DAT.A.PosSollC / DAT.A.AchsFaktorC) + 0.5);
+                   (int)System.Math.Floor((DAT.A.PosSollC / DAT.A.AchsFaktorC) + 0.5);
                 // C is the only axis allowed below zero, down to -1048575 steps.
                 if ((-1048575 <= DAT.A.StepsSollC) && (DAT.A.StepsSollC <= DAT.A.StepsMaxC + 2))
                 {
@@ -261,7 +261,7 @@ namespace KOSY_MOVE
                         {
                             if (DAT.A.ServoCAxisActivated != 0)
                             {
-                                if (DAT.A.ServoIstAus != 0)
+                                if (DAT.A.ServoIstAus != 0 && ErrorCode == 0)
                                 {
                                     myOutCOM.SendServoAnAus(1, ref ErrorCode);
                                     DAT.A.ServoIstAus = 0;
@@ -929,9 +929,9 @@ namespace KOSY_MOVE
                         case 6:
                             if (DAT.A.BAxisMode == 0)
                             {
-                                // This path divides by AchsFaktorB, while the other speed path
-                                // divides by AchsFaktorB_100.
-                                UU2 = (int)System.Math.Max(1.0, UU2 / DAT.A.AchsFaktorB);
+                                // This path divides by AchsFaktorB_100, like the other speed
+                                // path.
+                                UU2 = (int)System.Math.Max(1.0, UU2 / DAT.A.AchsFaktorB_100);
                             }
                             break;
                     }

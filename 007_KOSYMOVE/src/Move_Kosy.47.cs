@@ -269,10 +269,10 @@ namespace KOSY_MOVE
                         // the move command goes out and is not switched again on the next move.
                         if (A.UAxisAntriebsmotor == DAT.C.udtUAxis_Antrieb.mNippon)
                         {
-                            if (A.ServoAusUAchse != 0)         //ServoAn
+                            if (A.ServoAusUAchse != 0 && ErrorCode == 0)         //ServoAn
                             {
                                 myOutCOM.UServoAnAus(1, ref ErrorCode);
-                                A.ServoAusUAchse = 0;
+                                if (ErrorCode == 0) A.ServoAusUAchse = 0;
                                 myOutCOM.WarteNachServoAn();
                             }
                         }
@@ -289,7 +289,7 @@ namespace KOSY_MOVE
             }
             if ((nMotor2 & 32) == 32)
             {
-                A.StepsSollC = (int)(A.PosSollC / A.AchsFaktorC + 0.5);
+                A.StepsSollC = (int)Math.Floor(A.PosSollC / A.AchsFaktorC + 0.5);
                 // C alone accepts negative step targets, down to -1048575. The other axes stop at
                 // 0.
                 if ((A.StepsSollC >= -1048575) && (A.StepsSollC <= (A.StepsMaxC + 2)))
@@ -308,7 +308,7 @@ namespace KOSY_MOVE
                         // and activated, and only if it is marked off. As with U, the wait follows
                         // the switch-on before any motion is sent.
                         if ((A.CodeCAchse_ServoCAchse == 0) && (A.ServoCAxisActivated != 0))          //ServoAn
-                            if (A.ServoIstAus != 0)
+                            if (A.ServoIstAus != 0 && ErrorCode == 0)
                             {
                                 myOutCOM.SendServoAnAus(1, ref ErrorCode);
                                 A.ServoIstAus = 0;

@@ -326,10 +326,12 @@ namespace KOSY_MOVE
        {
         //Servo an für Schrittbetrieb; Achtung: Dabei nicht verklemmen oder so irgendetwas
         //speziell am Faltenabzug darf man nicht dagegen fahren z.B. am Falter fest oder an/ins Grüppchenmesser
-        SpoolUServoAnAus(1,out ErrorCode);
+        int ServoErrorCode=0;
+        SpoolUServoAnAus(1,out ServoErrorCode);
+        ErrorCode=ErrorCode | ServoErrorCode;
         // The servo is switched on only if it was off, and the state flag is cleared so the next
         // move does not switch it again.
-        DAT.A.ServoAusUAchse=0;
+        if(ServoErrorCode==0) DAT.A.ServoAusUAchse=0;
        } //if //Servo an
       } //if
      } //else //U_Achse soll verfahren werden
@@ -342,7 +344,7 @@ namespace KOSY_MOVE
 
    if((Motor & 32)==32) // VG032 C
    {
-    DAT.A.StepsSollC=(int)(DAT.A.PosSollC/DAT.A.AchsFaktorC+0.5);
+    DAT.A.StepsSollC=(int)Math.Floor(DAT.A.PosSollC/DAT.A.AchsFaktorC+0.5);
 
     // Grenzwert C erreicht oder überschritten
     if((DAT.A.StepsSollC<-1048575) || (DAT.A.StepsSollC>(DAT.A.StepsMaxC+2)))
@@ -380,7 +382,9 @@ namespace KOSY_MOVE
         {
          //Servo an für Schrittbetrieb; Achtung: Dabei nicht verklemmen oder so irgendetwas
          //speziell am Faltenabzug darf man nicht dagegen fahren z.B. am Falter fest oder an/ins Grüppchenmesser
-         myOutCOM.SpoolSendServoAnAus(1,ref ErrorCode);
+         int CServoErrorCode=0;
+         myOutCOM.SpoolSendServoAnAus(1,ref CServoErrorCode);
+         ErrorCode=ErrorCode | CServoErrorCode;
          DAT.A.ServoIstAus=0;
         } //if //Servo an
        } //if
@@ -435,6 +439,7 @@ namespace KOSY_MOVE
 
      // Bremsen vor Spooleinsatz lösen
      SpoolSetzeBremsen(Motor,true,out ErrorCode);
+     if(ErrorCode!=0) return;
 
      // X-Achse im Bewegungspaket enthalten?
      if((Motor & 1)==1) // VG001 X

@@ -42,7 +42,7 @@ namespace MISC
                                     { Result = false; }
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -109,7 +109,7 @@ namespace MISC
 
             Array.Resize(ref DAT.A.STL[FileNr], Endindex);
 
-            Array.Resize(ref DAT.A.STL, (AnzahlBytesZuLesen / 50));
+            Array.Resize(ref DAT.A.STL, Math.Max(DAT.A.STL.Length, FileNr + 1));
 
 
 
@@ -118,7 +118,7 @@ namespace MISC
             {
 
 
-                for (cnt = Startindex; cnt < AnzahlBytesZuLesen / 50; cnt++)
+                for (cnt = Startindex; cnt < Endindex; cnt++)
                 {
                     DAT.A.STL[FileNr][cnt].NV.x = BitConverter.ToSingle(Datenblock, Offset);
 
@@ -181,7 +181,7 @@ namespace MISC
 
 
             }
-            catch { }
+            catch { Result = false; }
 
             return Result;
         }
@@ -258,7 +258,7 @@ namespace MISC
                                 }
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -397,7 +397,7 @@ namespace MISC
                                 Result = ReadCOMMONDATA(reader, ref DAT.A.CAD_Daten[FileNr][i], ref AnzahlGruppenErreicht);
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -499,7 +499,7 @@ namespace MISC
                                 break;
 
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;
@@ -600,7 +600,7 @@ namespace MISC
                                 Result = ReadCOMMONDATA(reader, ref DAT.A.CAD_Daten[FileNr][i], ref AnzahlGruppenErreicht);
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                         }
                         break;

@@ -338,7 +338,7 @@ namespace MISC
 
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                                 }
 
@@ -367,11 +367,13 @@ namespace MISC
         /// <returns></returns>
         private static int BetriebsmodusLadenAlteDatei(string FileName, short OldCadFileType)
             {
-            FileStream fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read);
-            BinaryReader binaryReader = new BinaryReader(fileStream);
             int Betriebsmodus = (int)CAmb.NCcad;
 
-            ReadOldCadFileHeader(binaryReader, OldCadFileType, ref OldCadZeichHeader);
+            using (FileStream fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read))
+            using (BinaryReader binaryReader = new BinaryReader(fileStream))
+                {
+                ReadOldCadFileHeader(binaryReader, OldCadFileType, ref OldCadZeichHeader);
+                }
 
             if (OldCadZeichHeader.ZTeilAnz == 0)
                 {
@@ -463,7 +465,7 @@ namespace MISC
 
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                             }
 
@@ -739,7 +741,7 @@ namespace MISC
 
                                 break;
                             default:
-                                reader.Skip();
+                                reader.ReadSubtree().Close();
                                 break;
                             }
                         break;
@@ -785,10 +787,11 @@ namespace MISC
             else if (ResultGetCadFileVersion <= 8)
                 {
                 // alte Zeichnungen haben Versionsnummer <= 806
-                FileStream fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read);
-                BinaryReader binaryReader = new BinaryReader(fileStream);
-
-                ReadOldCadFileHeader(binaryReader, ResultGetCadFileVersion, ref OldCadZeichHeader);
+                using (FileStream fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read))
+                using (BinaryReader binaryReader = new BinaryReader(fileStream))
+                    {
+                    ReadOldCadFileHeader(binaryReader, ResultGetCadFileVersion, ref OldCadZeichHeader);
+                    }
                 FileVersion = OldCadZeichHeader.Version;
                 }
             else
@@ -816,7 +819,7 @@ namespace MISC
 
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                                 }
 
@@ -861,7 +864,7 @@ namespace MISC
                                         FileContentFlag = 0;
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                                 }
                             break;

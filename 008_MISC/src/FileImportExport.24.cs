@@ -49,7 +49,7 @@ namespace MISC
                                     }
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                             }
                             break;
@@ -108,6 +108,7 @@ namespace MISC
                 System.Xml.XmlReaderSettings xmlReaderSettings = new System.Xml.XmlReaderSettings();
                 // With DTD validation on, a file that breaks its declared DTD throws while it is
                 // being read. That lands in the catch below.
+                xmlReaderSettings.DtdProcessing = System.Xml.DtdProcessing.Parse;
                 xmlReaderSettings.ValidationType = System.Xml.ValidationType.DTD;
                 var xmlreader = XmlReader.Create(FileName, xmlReaderSettings);
                 while (xmlreader.Read())
@@ -250,7 +251,7 @@ namespace MISC
                                     // subtree, so newer files with extra tags still load.
                                     default:
                                         {
-                                            xmlreader.Skip();
+                                            xmlreader.ReadSubtree().Close();
                                             break;
                                         }
                                 }
@@ -559,7 +560,7 @@ namespace MISC
                                     ErrorOccured = Xml.ReadTextElement(reader, "PUBLIC_ROOT_TURN", ref DAT.A.InitPfade.pPublicPathRootTurning);
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                             }
 
@@ -771,7 +772,7 @@ namespace MISC
                                     ErrorOccured = ReadRelay(reader, "RELAY");
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                             }
 
@@ -841,7 +842,7 @@ namespace MISC
                                     if (remark.Length > 0) DAT.A.InitRelaisText[num - 1] = remark;
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                             }
 
@@ -902,7 +903,7 @@ namespace MISC
                                     ErrorOccured = ReadDoutRelay(reader, "DOUTRELAY");
                                     break;
                                 default:
-                                    reader.Skip();
+                                    reader.ReadSubtree().Close();
                                     break;
                             }
 

@@ -257,7 +257,14 @@ namespace nccad
                 }
             }
             if (FillFlag)
+            {
+                int Geloescht = 0;
+                for (int i4 = SIndex; i4 <= LIndex; i4++)
+                    if (TempList[i4].Typ == -1)
+                        Geloescht++;
                 LoescheListenTeileFill(ref TempList, SIndex, LIndex);
+                LIndex = LIndex - Geloescht;
+            }
             // The three temporary files must exist before the parameter text is built, because
             // that text names the input and output files.
             CreateNcsTempFiles(out ParaFileName, out NCSTempFile, out BahnFileName);
@@ -590,6 +597,7 @@ namespace nccad
                 pathfilename = Path.Combine(path, filename);
             }
             newPathFilename = Path.ChangeExtension(pathfilename, newExtension);
+            if (string.Equals(newPathFilename, oldPathFilename, StringComparison.OrdinalIgnoreCase)) return;
             try
             {
                 // File.Move throws if the target exists, so an existing target is deleted first.

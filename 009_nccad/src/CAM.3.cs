@@ -143,11 +143,13 @@ namespace nccad
 			fs.WriteLine(TexteNccad.GetTextVar1("hhs121017_3", Application.ProductName));
 			fs.WriteLine(";");
 
-			// An empty drawing closes the writer here, but the code below still writes to it.
+			// An empty drawing closes the writer here and ends the run.
 			if (DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count < 0)
 			{
 				fs.Flush();
 				fs.Close();
+				frmAnzeige.Close();
+				return;
 			}
 
 			fs.WriteLine("G90");
@@ -930,6 +932,11 @@ namespace nccad
 															MAGL.Allgemein.Swap(ref TempBahnList[k].TeilBahn.XA, ref TempBahnList[k].TeilBahn.XE);
 															MAGL.Allgemein.Swap(ref TempBahnList[k].TeilBahn.YA, ref TempBahnList[k].TeilBahn.YE);
 															MAGL.Allgemein.Swap(ref TempBahnList[k].TeilBahn.ZA, ref TempBahnList[k].TeilBahn.ZE);
+															if (TempBahnList[k].Befehl == 2 || TempBahnList[k].Befehl == 3)
+															{
+																TempBahnList[k].I = TempBahnList[k].TeilBahn.XM - TempBahnList[k].TeilBahn.XA;
+																TempBahnList[k].J = TempBahnList[k].TeilBahn.YM - TempBahnList[k].TeilBahn.YA;
+															}
 															if (TempBahnList[k].Befehl == 2)
 															{
 																TempBahnList[k].Befehl = 3;

@@ -161,9 +161,9 @@ namespace CM_M
                         Tiefe = Math.Max(Tech.Startwert - Tech.Tiefe, Tiefe - Tech.Zustellung);
 
                         //Anfahr- und Aus-(Weg)Punkt
-                        if (Tiefe == Tech.Startwert - Tech.Zustellung)
+                        if (Tiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                         {
-                            // The exact-equality test holds only on the first full step. Only then
+                            // The exact-equality test holds only on the first step. Only then
                             // are the start point, the manual stop and minimum-quantity
                             // lubrication written.
                             CamUtil.StartpunktInDatei(P0.X, P0.Y, Tech.Achsentausch, writer);
@@ -174,7 +174,7 @@ namespace CM_M
                             CamUtil.SchreibenInDatei(P0, P_aktuell, writer, false, Tech, false);
 
                         //Eilgang
-                        if (Tiefe == Tech.Startwert - Tech.Zustellung)
+                        if (Tiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                             ZEilgang(SchabAbstZ, ZAusspannposition,
                                                                   false, Tech.Achsentausch, writer);
                         else
@@ -212,7 +212,7 @@ namespace CM_M
                         ZEilgang(TauchfZust, ZAusspannposition,
                                                               false, Tech.Achsentausch, writer);
 
-                    } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
 
                     //Nächste Umdrehung
                     Winkeladdition += Tech.WinkelVersatzU;
@@ -283,7 +283,7 @@ namespace CM_M
                         Tiefe = Math.Max(Tech.Startwert - Tech.Tiefe, Tiefe - Tech.Zustellung);
 
                         //Anfahr- und Aus-(Weg)Punkt
-                        if (Tiefe == Tech.Startwert - Tech.Zustellung)
+                        if (Tiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                         {
                             CamUtil.StartpunktInDatei(P0.X, P0.Y, Tech.Achsentausch, writer);
                             StopHandbedFraesen_Teilapparat_Nullpunkt(P0.X, P0.Y, TauchfZust, Tech, writer);
@@ -294,7 +294,7 @@ namespace CM_M
 
 
                         //Eilgang
-                        if (Tiefe == Tech.Startwert - Tech.Zustellung)
+                        if (Tiefe == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                             ZEilgang(SchabAbstZ, ZAusspannposition, false,
                                                                Tech.Achsentausch, writer);
                         else
@@ -327,7 +327,7 @@ namespace CM_M
                         ZEilgang(TauchfZust, ZAusspannposition, false,
                                                            Tech.Achsentausch, writer);
 
-                    } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
                     if (DAT.A.EwigUpdate) writer.WriteLine(";Ende Schruppen Tasche");
 
 
@@ -417,7 +417,7 @@ namespace CM_M
                         ZEilgang(TauchfZust, ZAusspannposition, false,
                                                            Tech.Achsentausch, writer);
 
-                    } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
 
                     if (DAT.A.EwigUpdate) writer.WriteLine(";Ende Schlichten Tasche");
                     
@@ -624,8 +624,8 @@ namespace CM_M
         }
 
         /// <summary>
-        /// Lathe form of the manual stop. The spindle is not restarted here; only relays, DIN
-        /// checks and lubrication are written again. The once-per-group/level flag works as in the
+        /// Lathe form of the manual stop. The spindle, relays, DIN checks and lubrication are
+        /// written again. The once-per-group/level flag works as in the
         /// milling form.
         /// </summary>
         private static void StopHandbedDrehen(double X, double Z, TECHNOLOGIE Tech, StreamWriter writer)
@@ -648,6 +648,7 @@ namespace CM_M
                     DAT.A.DosierRelais = 0xFF;
                     DAT.A.MainSpindleLastRPM = 0;
 
+                    SpindelChangeStart(Tech, true, writer);
                     RelaisStatusAendern(Tech.RelaisVor, writer);
                     DinAbfrageGenerieren(Tech.DINvorherOffen, true, writer);
                     DinAbfrageGenerieren(Tech.DINvorherGeschl, false, writer);

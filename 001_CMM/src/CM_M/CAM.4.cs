@@ -42,9 +42,9 @@ namespace CM_M
             CRueckZug = default(PUNKT);
             Pr7 = default(PUNKT);
 
-            // A zero or negative feed would produce motion lines the machine cannot run, so the
-            // method stops before any line is written.
-            if (Tech.Vorschub <= 0 || Tech.VorschubZ <= 0)
+            // A zero or negative feed, or a missing depth step with a positive depth, would produce
+            // motion lines the machine cannot run, so the method stops before any line is written.
+            if (Tech.Vorschub <= 0 || Tech.VorschubZ <= 0 || (Tech.Zustellung <= 0 && Tech.Tiefe > 0))
             {
                 ErrorCode = 352;
                 return;
@@ -275,7 +275,7 @@ namespace CM_M
                                 // re-enters through Pr6.
                                 ZEilgang(ZUs, ZAusspannposition, false, Tech.Achsentausch, writer);
                             }
-                        } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(KreisZust)) > DAT.A.LimitCAM);
+                        } while (System.Math.Abs((Tech.Startwert - Tech.Tiefe) - KreisZust) > DAT.A.LimitCAM);
 
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
@@ -331,7 +331,7 @@ namespace CM_M
                             }
                             Pr7.Z = KreisZust;
                             zm1 = Pr7;
-                        } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(KreisZust)) > DAT.A.LimitCAM);
+                        } while (System.Math.Abs((Tech.Startwert - Tech.Tiefe) - KreisZust) > DAT.A.LimitCAM);
 
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
@@ -345,6 +345,7 @@ namespace CM_M
             {
                 PUNKT TPunkt;
 
+                if (Tech.Werkzeugdurchmesser <= 0) { ErrorCode = 165; return; }
                 // A pocket smaller than the tool is rejected with its own error code.
                 if (TKreis.Radius < RR) { ErrorCode = 130; return; }
                 System.Math.Max(Tech.SichAbstand / 10, MinRueckZug);
@@ -424,6 +425,7 @@ namespace CM_M
                         MindermengendosierungAktivieren(writer);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                         ZEilgang(ZUe, ZAusspannposition, false, Tech.Achsentausch, writer);
+                        Pr6.Z = ZUe; Pr8 = Pr6;
                         do
                         {
                             KreisZust = System.Math.Max(Tech.Startwert - Tech.Tiefe, KreisZust - Tech.Zustellung);
@@ -474,13 +476,13 @@ namespace CM_M
                             // Between depth passes the tool goes back to the centre so the next
                             // plunge lands in already-cleared material. After the final pass it
                             // stays at the wall.
-                            if (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(KreisZust)) > DAT.A.LimitCAM)
+                            if (System.Math.Abs((Tech.Startwert - Tech.Tiefe) - KreisZust) > DAT.A.LimitCAM)
                             {
                                 Pr6.X = TKreis.M.X;
                                 CamUtil.SchreibenInDatei(Pr6, Pr8, writer, true, Tech, false);
                                 Pr8 = Pr6;
                             }
-                        } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(KreisZust)) > DAT.A.LimitCAM);
+                        } while (System.Math.Abs((Tech.Startwert - Tech.Tiefe) - KreisZust) > DAT.A.LimitCAM);
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                         ZEilgang(ZUs, ZAusspannposition, false, Tech.Achsentausch, writer);
@@ -511,6 +513,7 @@ namespace CM_M
                         MindermengendosierungAktivieren(writer);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                         ZEilgang(ZUe, ZAusspannposition, false, Tech.Achsentausch, writer);
+                        Pr6.Z = ZUe; Pr8 = Pr6;
                         do
                         {
                             KreisZust = System.Math.Max(Tech.Startwert - Tech.Tiefe, KreisZust - Tech.Zustellung);
@@ -532,7 +535,7 @@ namespace CM_M
                             Pr6.Z = KreisZust;
                             Pr8 = Pr6;
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
-                        } while (System.Math.Abs(System.Math.Abs(Tech.Startwert - Tech.Tiefe) - System.Math.Abs(KreisZust)) > DAT.A.LimitCAM);
+                        } while (System.Math.Abs((Tech.Startwert - Tech.Tiefe) - KreisZust) > DAT.A.LimitCAM);
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
 

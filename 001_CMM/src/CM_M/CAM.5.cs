@@ -73,6 +73,7 @@ namespace CM_M
             {
                 gesAnzU++;
                 Tech.GesamtAnzahlU = Tech.GesamtAnzahlU + 1;
+                Tech1.GesamtAnzahlU = Tech.GesamtAnzahlU;
             }
 
             if (Tech.BearbeitungsTyp == 1)
@@ -323,7 +324,7 @@ namespace CM_M
                                 CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                                 ZEilgang(Startz, ZAusspannposition, false, Tech.Achsentausch, writer);      /* Rueckzugebene		*/
                             }
-                        } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM);
+                        } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM);
 
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
@@ -381,7 +382,7 @@ namespace CM_M
                             a.Z = ii;
                             b = a;
 
-                        } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM);
+                        } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM);
 
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
@@ -394,6 +395,12 @@ namespace CM_M
             }
             else if (Tech.BearbeitungsTyp == 2)
             {
+                if (Tech.Werkzeugdurchmesser <= 0)
+                {
+                    ErrorCode = 165;
+                    return;
+                }
+
                 // A pocket smaller than the tool radius cannot be cleared, so error 78 is
                 // reported.
                 if (Kreis.Radius < Durchmesser)
@@ -492,6 +499,7 @@ namespace CM_M
                             MindermengendosierungAktivieren(writer);
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                             ZEilgang(Abstand, ZAusspannposition, false, Tech.Achsentausch, writer);      /* Rueckzugebene		*/
+                            a.Z = Abstand; b = a;
 
                             do
                             {
@@ -549,13 +557,13 @@ namespace CM_M
 
                                 // The tool returns to the centre between depth steps, but not
                                 // after the last one. There the retract follows directly.
-                                if (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM)
+                                if (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM)
                                 {
                                     a.X = Kreis.M.X;
                                     CamUtil.SchreibenInDatei(a, b, writer, true, Tech, false);
                                     b = a;
                                 }
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM);
+                            } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM);
 
                             CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
@@ -588,6 +596,7 @@ namespace CM_M
                             MindermengendosierungAktivieren(writer);
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                             ZEilgang(Abstand, ZAusspannposition, false, Tech.Achsentausch, writer);      /* Rueckzugebene		*/
+                            a.Z = Abstand; b = a;
 
                             do
                             {
@@ -609,7 +618,7 @@ namespace CM_M
                                 a.Z = ii;
                                 b = a;
                                 CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM);
+                            } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM);
 
                             CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
@@ -739,6 +748,7 @@ namespace CM_M
                             MindermengendosierungAktivieren(writer);
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, copyT.Bearbeitungseinheit);
                             ZEilgang(Abstand, ZAusspannposition, false, copyT.Achsentausch, writer);      /* Rueckzugebene		*/
+                            a.Z = Abstand; b = a;
 
                             do
                             {
@@ -797,7 +807,7 @@ namespace CM_M
                                 a.X = copyK.M.X;
                                 CamUtil.SchreibenInDatei(a, b, writer, true, copyT, false);
                                 b = a;
-                            } while (Math.Abs(Math.Abs(copyT.Startwert - copyT.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM);
+                            } while (Math.Abs((copyT.Startwert - copyT.Tiefe) - ii) > DAT.A.LimitCAM);
                             if (DAT.A.EwigUpdate)
                             {
                                 writer.WriteLine(";Ende Schruppen, Kreis Sackloch");
@@ -897,13 +907,13 @@ namespace CM_M
                                     }
                                 } while ((R - rest) > 0);
 
-                                if (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM)
+                                if (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM)
                                 {
                                     a.X = Kreis.M.X;
                                     CamUtil.SchreibenInDatei(a, b, writer, true, Tech, false, true);
                                     b = a;
                                 }
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM);
+                            } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM);
                             if (DAT.A.EwigUpdate)
                             {
                                 writer.WriteLine(";Ende Schlichten Kreis, Sackloch");
@@ -922,6 +932,8 @@ namespace CM_M
                     }
                     else /* Fraeser in Mitte */
                     {
+                        Tech.Tiefe = Tech1.Tiefe;
+                        SpindelChangeStart(Tech, true, writer);
                         do
                         {
                             ii = Tech.Startwert;
@@ -941,6 +953,7 @@ namespace CM_M
                             MindermengendosierungAktivieren(writer);
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                             ZEilgang(Abstand, ZAusspannposition, false, Tech.Achsentausch, writer);      /* Rueckzugebene		*/
+                            a.Z = Abstand; b = a;
 
                             do
                             {
@@ -962,7 +975,7 @@ namespace CM_M
                                 CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
                                 a.Z = ii;
                                 b = a;
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(ii)) > DAT.A.LimitCAM);
+                            } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - ii) > DAT.A.LimitCAM);
                             CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                             CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                             ZEilgang(Startz, ZAusspannposition, false, Tech.Achsentausch, writer);      /* Rueckzugebene		*/

@@ -274,7 +274,7 @@ namespace CM_M
 					// Startwert before the subtraction. Only then is the start point written and
 					// minimum-quantity lubrication switched on. Later steps instead return from
 					// the end point to the start.
-					if (Zustellung == Tech.Startwert - Tech.Zustellung)
+					if (Zustellung == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
 					{
                         CamUtil.StartpunktInDatei(Ak.X, Ak.Y, Tech.Achsentausch, writer);
                         StopHandbedFraesen_Teilapparat_Nullpunkt(Ak.X, Ak.Y, interneSicherheitZ, Tech, writer);
@@ -291,7 +291,7 @@ namespace CM_M
 					CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
   					CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
 					ZEilgang(interneSicherheitZ, ZAusspannposition, false, Tech.Achsentausch, writer);
-				} while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Zustellung)) > DAT.A.LimitCAM);
+				} while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Zustellung) > DAT.A.LimitCAM);
 				// Each further version is positioned WinkelVersatzU beyond the previous one. For
 				// example, StartwinkelU 0 and WinkelVersatzU 90 give U 0, 90, 180 for three
 				// versions.
@@ -483,7 +483,7 @@ namespace CM_M
                 do
                 {
                     Zustellung = Math.Max(Tech.Startwert - Tech.Tiefe, Zustellung - Tech.Zustellung);
-                    if (Zustellung == Tech.Startwert - Tech.Zustellung)
+                    if (Zustellung == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                     {
                         CamUtil.StartpunktInDatei(Ak.X, Ak.Y, Tech.Achsentausch, writer);
                         StopHandbedFraesen_Teilapparat_Nullpunkt(Ak.X, Ak.Y, interneSicherheitZ, Tech, writer);
@@ -500,7 +500,7 @@ namespace CM_M
                     CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                     CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                     ZEilgang(interneSicherheitZ, ZAusspannposition, false, Tech.Achsentausch, writer);
-                } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Zustellung)) > DAT.A.LimitCAM);
+                } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Zustellung) > DAT.A.LimitCAM);
                 UAchse_version_Z_Start = UAchse_version_Z_Start + Tech.WinkelVersatzU;
 
                 // Mindermengendosierung ausschalten
@@ -636,7 +636,7 @@ namespace CM_M
                 do
                 {
                     Zustellung = Math.Max(Tech.Startwert - Tech.Tiefe, Zustellung - Tech.Zustellung);
-                    if (Zustellung == Tech.Startwert - Tech.Zustellung)
+                    if (Zustellung == Math.Max(Tech.Startwert - Tech.Tiefe, Tech.Startwert - Tech.Zustellung))
                     {
                         CamUtil.StartpunktInDatei(Ak.X, Ak.Y, Tech.Achsentausch, writer);
                         StopHandbedFraesen_Teilapparat_Nullpunkt(Ak.X, Ak.Y, interneSicherheitZ, Tech, writer);
@@ -653,7 +653,7 @@ namespace CM_M
                     CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                     CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                     ZEilgang(interneSicherheitZ, ZAusspannposition, false, Tech.Achsentausch, writer);
-                } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Zustellung)) > DAT.A.LimitCAM);
+                } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Zustellung) > DAT.A.LimitCAM);
                 if (DAT.A.EwigUpdate)
                 {
                     writer.WriteLine(";Ende Schruppen, Linie mit Bahnkorrektur");
@@ -684,8 +684,7 @@ namespace CM_M
                 P2 = Pfang2;
                 Tech = TechFang;
                 //Schlichten------------------------------------------------------
-                Pfang1 = Ak;
-                Pfang2 = Ende;
+                PUNKT AkSchruppen = Ak;
 
                 // je nach Bahnkorrektur
                 if (DAT.A.EwigUpdate)
@@ -742,7 +741,7 @@ namespace CM_M
                 // Passing false here sets up the spindle for finishing without the start flag used
                 // for roughing.
                 SpindelChangeStart(Tech, false, writer);
-                CamUtil.SchreibenInDatei(Ak, Pfang1, writer, true, Tech, false, true);
+                CamUtil.SchreibenInDatei(Ak, AkSchruppen, writer, true, Tech, false, true);
 
                 // Zustellung is not reset before this loop, so finishing continues downward from
                 // the last roughing level to the full depth. The first-step branch runs here only
@@ -769,7 +768,7 @@ namespace CM_M
                     CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                     CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                     ZEilgang(interneSicherheitZ, ZAusspannposition, false, Tech.Achsentausch, writer);
-                } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Zustellung)) > DAT.A.LimitCAM);
+                } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Zustellung) > DAT.A.LimitCAM);
                 if (DAT.A.EwigUpdate)
                 {
                     writer.WriteLine(";Ende Schlichten, Linie mit Bahnkorrektur");

@@ -137,10 +137,9 @@ namespace CM_M
                     {
                         // Z-Position neu festlegen
                         z2 = System.Math.Max((Tech.Startwert - Tech.Tiefe), (z2 - Tech.Zustellung));
-                        // True only on the first infeed step, unless depth equals one infeed, so
-                        // the full start sequence with stop, zero point and lubrication is written
-                        // once per angle pass.
-                        if (z2 == (Tech.Startwert - Tech.Zustellung))
+                        // True only on the first infeed step, so the full start sequence with
+                        // stop, zero point and lubrication is written once per angle pass.
+                        if (z2 == System.Math.Max((Tech.Startwert - Tech.Tiefe), (Tech.Startwert - Tech.Zustellung)))
                         {
                             CamUtil.StartpunktInDatei(PE.X, PE.Y, Tech.Achsentausch, writer);
                             StopHandbedFraesen_Teilapparat_Nullpunkt(PE.X, PE.Y, Stepdown, Tech, writer);
@@ -189,7 +188,7 @@ namespace CM_M
                         // Retract to the safety height after each depth level.
                         ZEilgang(Stepdown, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-                    } while (Math.Abs(Math.Abs((Tech.Startwert - Tech.Tiefe)) - Math.Abs(z2)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - z2) > DAT.A.LimitCAM);
 
                     // Each further pass turns the part by this offset; for example start 0 and
                     // offset 90 with four passes gives 0, 90, 180 and 270.
@@ -254,7 +253,7 @@ namespace CM_M
                     {
                         // Z-Position neu festlegen
                         z2 = System.Math.Max((Tech.Startwert - Tech.Tiefe), (z2 - Tech.Zustellung));
-                        if (z2 == (Tech.Startwert - Tech.Zustellung))
+                        if (z2 == System.Math.Max((Tech.Startwert - Tech.Tiefe), (Tech.Startwert - Tech.Zustellung)))
                         {	// MTA-P09-597
                             CamUtil.StartpunktInDatei(PE.X, PE.Y, Tech.Achsentausch, writer);
                             StopHandbedFraesen_Teilapparat_Nullpunkt(PE.X, PE.Y, Stepdown, Tech, writer);
@@ -295,7 +294,7 @@ namespace CM_M
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         ZEilgang(Stepdown, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-                    } while (Math.Abs(Math.Abs((Tech.Startwert - Tech.Tiefe)) - Math.Abs(z2)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - z2) > DAT.A.LimitCAM);
                     if (DAT.A.EwigUpdate) writer.WriteLine(";Ende Schruppen Tasche mit Inseln");
                     #endregion
                     #region Schlichten
@@ -369,7 +368,7 @@ namespace CM_M
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         ZEilgang(Stepdown, ZAusspannposition, false, Tech.Achsentausch, writer);
 
-                    } while (Math.Abs(Math.Abs((Tech.Startwert - Tech.Tiefe)) - Math.Abs(z2)) > DAT.A.LimitCAM);
+                    } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - z2) > DAT.A.LimitCAM);
                     if (DAT.A.EwigUpdate) writer.WriteLine(";Ende Schlichten Tasche mit Inseln");
                     #endregion
 
@@ -414,7 +413,7 @@ namespace CM_M
                 // The shared safety distance is changed here and must be restored by
                 // ZNullpunktZuruecksetzen with the same value.
                 DAT.A.AktSichAbstand -= ZNullPunktVersch;
-                Sicherheitsabstand = DAT.A.AktSichAbstand;
+                Sicherheitsabstand -= ZNullPunktVersch;
             }
         }
         /// <summary>
@@ -517,9 +516,9 @@ namespace CM_M
                 XE = CAD_Daten.Gerade.P1.X;
             }
 
-            // The turn is based on the distance from P2.X to XA, so the left direction gives the
-            // full length and the right direction gives zero turn.
-            Double dX = CAD_Daten.Gerade.P2.X - XA;
+            // The turn is based on the distance from XA to XE, so both directions give the
+            // full length.
+            Double dX = XE - XA;
             // U degrees equal length divided by pitch times 360; for example 10 mm at pitch 2
             // gives 1800.
             Double dU = System.Math.Abs(dX / CAD_Daten.Gewinde.Steigung) * 360;

@@ -417,7 +417,7 @@ namespace CM_M
                   }
 
 
-               } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+               } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
 
                CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                MindermengendosierungDeaktivieren(writer);
@@ -523,6 +523,7 @@ namespace CM_M
                do
                {
                   Tiefe = Tech.Startwert;
+                  TiefeLetzt = Zeilenabstand;
                   if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 3)
                   {
                      if ((Tech.GesamtAnzahlU == 1 && Tech.LastEbeneNr != Tech.EbeneNr) || Tech.GesamtAnzahlU > 1)
@@ -626,14 +627,14 @@ namespace CM_M
                      PunktE = PunktA;
                      // Between levels the tool returns to the start point, unless this was the
                      // last level.
-                     if (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM)
+                     if (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM)
                      {
 
                         PunktA = GeradeGedreht(StartX, StartY, Tiefenversatz, PunktMitte);
                         CamUtil.SchreibenInDatei(PunktA, PunktE, writer, true, Tech, false);
                         PunktE = PunktA;
                      }
-                  } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+                  } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
                   CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                   MindermengendosierungDeaktivieren(writer);
                   ZEilgang(b, ZAusspannposition, false, Tech.Achsentausch, writer);
@@ -721,6 +722,8 @@ namespace CM_M
                TiefeLetzt = Zeilenabstand;
                StopHandbedFraesen_Teilapparat_Nullpunkt(PunktA.X, PunktA.Y, b, Tech, writer);
                PunktE = PunktA;
+               double SchruppX1 = x_Kante1, SchruppX2 = x_Kante2, SchruppY1 = y_Kante1, SchruppY2 = y_Kante2, SchruppBetr = Betr, SchruppStartX = StartX, SchruppStartY = StartY, SchruppVersatz = Tiefenversatz;
+               PUNKT SchruppPunktA = PunktA, SchruppAnfahren = PunktAnfahren;
 
                do
                {
@@ -731,6 +734,10 @@ namespace CM_M
                   Tech = TechSchlichten;
                   Tech.Tiefe -= Tech.SchlichtenAufmass;
                   Tiefe = Tech.Startwert;
+                  TiefeLetzt = Zeilenabstand;
+                  x_Kante1 = SchruppX1; x_Kante2 = SchruppX2; y_Kante1 = SchruppY1; y_Kante2 = SchruppY2;
+                  Betr = SchruppBetr; StartX = SchruppStartX; StartY = SchruppStartY; Tiefenversatz = SchruppVersatz;
+                  PunktA = SchruppPunktA; PunktAnfahren = SchruppAnfahren;
                   if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 3)
                   {
                      if ((Tech.GesamtAnzahlU == 1 && Tech.LastEbeneNr != Tech.EbeneNr) || Tech.GesamtAnzahlU > 1)
@@ -836,7 +843,7 @@ namespace CM_M
                      PunktE = PunktA;
 
 
-                  } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+                  } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
                   if (DAT.A.EwigUpdate == true) writer.WriteLine(";Beginn Schlichten Rechteck, Sackloch");//Zwangskanal printe ich aus
 
                   // Finishing uses the full rectangle and full depth again, so the geometry is
@@ -995,7 +1002,7 @@ namespace CM_M
                      PunktA = GeradeGedreht(x_Innen2, Zustellung, Tiefenversatz, PunktMitte);
                      CamUtil.SchreibenInDatei(PunktA, PunktE, writer, true, Tech, false, true);
                      PunktE = PunktA;
-                  } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Tiefe)) > DAT.A.LimitCAM);
+                  } while (Math.Abs((Tech.Startwert - Tech.Tiefe) - Tiefe) > DAT.A.LimitCAM);
                   CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                   MindermengendosierungDeaktivieren(writer);
                   ZEilgang(b, ZAusspannposition, false, Tech.Achsentausch, writer);

@@ -449,25 +449,25 @@ namespace CM_M
                                 CamUtil.SchreibenInDatei(P1, P2, writer, true, Tech, false);
                                 P2 = P1;
 
-                                CamUtil.SchreibeInDateiKreisBogen(writer, ArcCorrTypLL, l_x, l_y, XAbstand, YAbstand, achstauschtyp, Tech.Vorschub, false);
+                                CamUtil.SchreibeInDateiKreisBogen(writer, ArcCorrTypLL, k_x, k_y, X1Abstand, Y1Abstand, achstauschtyp, Tech.Vorschub, false);
 
                                 //schreiben der Koordinaten des zweiten Bogen
-                                P1.X = l_x;
-                                P1.Y = l_y;
+                                P1.X = k_x;
+                                P1.Y = k_y;
                                 P2 = P1;
                                 P1.X = j_x;
                                 P1.Y = j_y;
                                 CamUtil.SchreibenInDatei(P1, P2, writer, true, Tech, false);
                                 P2 = P1;
 
-                                CamUtil.SchreibeInDateiKreisBogen(writer, ArcCorrTypLL, i_x, i_y, X1Abstand, Y1Abstand, achstauschtyp, Tech.Vorschub, false);
+                                CamUtil.SchreibeInDateiKreisBogen(writer, ArcCorrTypLL, i_x, i_y, XAbstand, YAbstand, achstauschtyp, Tech.Vorschub, false);
 
                                 P1.X = i_x;
                                 P1.Y = i_y;
                                 P2 = P1;
                             }
 
-                        } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                        } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         // Depth control is switched off and coolant output stopped before the
                         // retract, so neither stays active during the rapid move.
@@ -590,7 +590,7 @@ namespace CM_M
                             // A full retract follows every depth pass, because the next pass has
                             // to approach again through the lead-in.
                             ZEilgang(SicherheitsAbstand, ZAusspannposition, false, Tech.Achsentausch, writer);
-                        } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                        } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         CamUtil.TiefenregelungAusschalten(writer, Tech.Tiefenregelung);
                         CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
@@ -841,8 +841,8 @@ namespace CM_M
                                     CamUtil.SchreibenInDatei(P1, P2, writer, true, Tech, false);
                                     P2 = P1;
 
-                                    if (Hoehe_absenk <= Tech.Tiefe)
-                                        return;
+                                    if (Hoehe_absenk <= Tech.Startwert - Tech.Tiefe)
+                                        break;
 
                                     Hoehe_absenk = Math.Max(Tech.Startwert - Tech.Tiefe, Hoehe_absenk - Tech.Zustellung);
 
@@ -855,7 +855,7 @@ namespace CM_M
 
                                     // The stroke back is only made when another step will follow.
                                     // The final depth ends at the far arc centre.
-                                    if (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM)
+                                    if (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM)
                                     {
                                         P1.X = X_MitteBog1;
                                         P1.Y = Y_MitteBog1;
@@ -864,7 +864,7 @@ namespace CM_M
                                         P2 = P1;
                                     }
 
-                                } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                                } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                             }
                             else
@@ -1001,7 +1001,7 @@ namespace CM_M
                                         }
 
                                     }
-                                } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                                } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                             }
                             // langloch muss gespiegelt werden
@@ -1255,9 +1255,9 @@ namespace CM_M
                                 CamUtil.SchreibenInDatei(P1, P2, writer, true, Tech, false);
                                 P2 = P1;
 
-                                if (Hoehe_absenk <= Tech.Tiefe)
+                                if (Hoehe_absenk <= Tech.Startwert - Tech.Tiefe)
 
-                                    return;
+                                    break;
 
                                 Hoehe_absenk = Math.Max(Tech.Startwert - Tech.Tiefe, Hoehe_absenk - Tech.Zustellung);
                                 P1.X = P2.X;
@@ -1267,7 +1267,7 @@ namespace CM_M
                                 CamUtil.SchreibenInDatei(P1, P2, writer, true, Tech, false);
                                 P2 = P1;
 
-                                if (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM)
+                                if (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM)
                                 {
                                     P1.X = X_MitteBog1;
                                     P1.Y = Y_MitteBog1;
@@ -1276,7 +1276,7 @@ namespace CM_M
                                     P2 = P1;
                                 }
 
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                            } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         }
                         else
@@ -1398,7 +1398,7 @@ namespace CM_M
                                     }
 
                                 }
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                            } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         }
 
@@ -1599,8 +1599,8 @@ namespace CM_M
                                 CamUtil.SchreibenInDatei(P1, P2, writer, true, Tech, false, true);
                                 P2 = P1;
 
-                                if (Hoehe_absenk <= Tech.Tiefe)
-                                    return;
+                                if (Hoehe_absenk <= Tech.Startwert - Tech.Tiefe)
+                                    break;
 
                                 Hoehe_absenk = Math.Max(Tech.Startwert - Tech.Tiefe, Hoehe_absenk - Tech.Zustellung);
                                 P1.X = P2.X;
@@ -1610,7 +1610,7 @@ namespace CM_M
                                 CamUtil.SchreibeInDateiPunktBahnDosierung(writer, false, Tech.Bearbeitungseinheit);
                                 P2 = P1;
 
-                                if (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM)
+                                if (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM)
                                 {
                                     P1.X = X_MitteBog1;
                                     P1.Y = Y_MitteBog1;
@@ -1619,7 +1619,7 @@ namespace CM_M
                                     P2 = P1;
                                 }
 
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                            } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         }
                         else
@@ -1743,7 +1743,7 @@ namespace CM_M
                                     }
 
                                 }
-                            } while (Math.Abs(Math.Abs(Tech.Startwert - Tech.Tiefe) - Math.Abs(Hoehe_absenk)) > DAT.A.LimitCAM);
+                            } while (Hoehe_absenk - (Tech.Startwert - Tech.Tiefe) > DAT.A.LimitCAM);
 
                         }
 
