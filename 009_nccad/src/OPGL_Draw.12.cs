@@ -355,6 +355,8 @@ namespace nccad
                 }
                 else
                 {
+                    if (OpenGLStart)
+                        OpenGL.glBegin(OpenGL.GL_LINE_STRIP);
                     OpenGL.glVertex3f((float)BahnGerade[ZeilenNr].TeilBahn.XA, (float)BahnGerade[ZeilenNr].TeilBahn.YA, 0);
                     OpenGL.glVertex3f((float)BahnGerade[ZeilenNr].TeilBahn.XE, (float)BahnGerade[ZeilenNr].TeilBahn.YE, 0);
                     OpenGL.glEnd();
@@ -363,6 +365,13 @@ namespace nccad
                    
                 }
 
+            }
+            if (OpenGLStart && BahnGerade.Length > 0)
+            {
+                OpenGL.glBegin(OpenGL.GL_LINE_STRIP);
+                OpenGL.glVertex3f((float)BahnGerade[BahnGerade.Length - 1].TeilBahn.XA, (float)BahnGerade[BahnGerade.Length - 1].TeilBahn.YA, 0);
+                OpenGL.glVertex3f((float)BahnGerade[BahnGerade.Length - 1].TeilBahn.XE, (float)BahnGerade[BahnGerade.Length - 1].TeilBahn.YE, 0);
+                OpenGL.glEnd();
             }
             // The copy at cut depth is drawn only when neither machined-workpiece view is checked.
             // It repeats the surface pass with Z set to -Ztief, so both passes have to follow the
@@ -390,12 +399,21 @@ namespace nccad
                 }
                 else
                 {
+                        if (OpenGLStart)
+                            OpenGL.glBegin(OpenGL.GL_LINE_STRIP);
                         OpenGL.glVertex3f((float)BahnGerade[ZeilenNr].TeilBahn.XA, (float)BahnGerade[ZeilenNr].TeilBahn.YA, -Ztief);
                     OpenGL.glVertex3f((float)BahnGerade[ZeilenNr].TeilBahn.XE, (float)BahnGerade[ZeilenNr].TeilBahn.YE, -Ztief);
                     OpenGL.glEnd();
                         OpenGLStart = true;
                     }
 
+                }
+                if (OpenGLStart && BahnGerade.Length > 0)
+                {
+                    OpenGL.glBegin(OpenGL.GL_LINE_STRIP);
+                    OpenGL.glVertex3f((float)BahnGerade[BahnGerade.Length - 1].TeilBahn.XA, (float)BahnGerade[BahnGerade.Length - 1].TeilBahn.YA, -Ztief);
+                    OpenGL.glVertex3f((float)BahnGerade[BahnGerade.Length - 1].TeilBahn.XE, (float)BahnGerade[BahnGerade.Length - 1].TeilBahn.YE, -Ztief);
+                    OpenGL.glEnd();
                 }
             }
             // The shared RichTextBox is cleared so that its content does not carry over to the
@@ -503,11 +521,13 @@ namespace nccad
             }
             A.rtbTemp.RightMargin = (int)FontHandling.RtfMilliMeterToPixelReal(Laenge, A.rtbTemp);
             A.rtbTemp.Rtf = TempString;
-            Graphics g = myMaster.OpenGLPanel.CreateGraphics();
-            g.DrawString("KOSY-Test", 
-                         new Font("Arial", 72),
-                         new SolidBrush(Color.Red),
-                         120f, -120f);
+            using (Graphics g = myMaster.OpenGLPanel.CreateGraphics())
+            using (Font f = new Font("Arial", 72))
+            using (SolidBrush b = new SolidBrush(Color.Red))
+            {
+                g.DrawString("KOSY-Test", f, b, 120f, -120f);
+            }
+            Transformation_Zuruecksetzen(EbeneNr);
         }
     }
 }
