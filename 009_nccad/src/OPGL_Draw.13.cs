@@ -66,14 +66,14 @@ namespace nccad
 				ZField = (float) frmMaster.CAD_Daten_Temp[ObjektNummer].Technologie.Tiefe;
 			}
 			m = KT.MirrorFlag;
-			// The three arc points are always read from the stored drawing data, even when
-			// TempFlag selects the temporary array for text, arc and depth.
-			P0.X = DAT.A.CAD_Daten[DAT.A.FileNr][ObjektNummer].KreisBogen.Startpunkt.X;
-			P0.Y = DAT.A.CAD_Daten[DAT.A.FileNr][ObjektNummer].KreisBogen.Startpunkt.Y;
-			P1.X = DAT.A.CAD_Daten[DAT.A.FileNr][ObjektNummer].KreisBogen.Endpunkt.X;
-			P1.Y = DAT.A.CAD_Daten[DAT.A.FileNr][ObjektNummer].KreisBogen.Endpunkt.Y;
-			P2.X = DAT.A.CAD_Daten[DAT.A.FileNr][ObjektNummer].KreisBogen.M.X;
-			P2.Y = DAT.A.CAD_Daten[DAT.A.FileNr][ObjektNummer].KreisBogen.M.Y;
+			// The three arc points are read from the arc selected above, so TempFlag selects the
+			// temporary array for them as well as for text, arc and depth.
+			P0.X = BT.Startpunkt.X;
+			P0.Y = BT.Startpunkt.Y;
+			P1.X = BT.Endpunkt.X;
+			P1.Y = BT.Endpunkt.Y;
+			P2.X = BT.M.X;
+			P2.Y = BT.M.Y;
 			X = P0.X;
 			Y_P0 = P0.Y;
 			// Line width for wrapping is 2.2·π·R, 10% over the circumference. Example: R = 10
@@ -175,7 +175,7 @@ namespace nccad
 			bool L;
 			L = true;
 			// Neighbouring segments with equal KonNr and IDNr belong to one contour and form one
-			// GL_LINE_STRIP. Each strip opens at the first matching pair. When the contour
+			// GL_LINE_STRIP. Each strip opens at its first segment. When the contour
 			// changes, the current segment's start and end are emitted and the strip closes. With
 			// fewer than two segments this loop draws nothing.
 			for (ii = 0; ii < GLBahn.Length - 1; ii++)
@@ -199,6 +199,8 @@ namespace nccad
 				}
 				else
 				{
+					if (L)
+						OpenGL.glBegin(OpenGL.GL_LINE_STRIP);
 					OpenGL.glVertex3f((float) GLBahn[ii].TeilBahn.XA, (float) GLBahn[ii].TeilBahn.YA, 0F);
 					OpenGL.glVertex3f((float) GLBahn[ii].TeilBahn.XE, (float) GLBahn[ii].TeilBahn.YE, 0F);
 					OpenGL.glEnd();
@@ -229,6 +231,8 @@ namespace nccad
 					}
 					else
 					{
+						if (L)
+							OpenGL.glBegin(OpenGL.GL_LINE_STRIP);
 						OpenGL.glVertex3f((float) GLBahn[ii].TeilBahn.XA, (float) GLBahn[ii].TeilBahn.YA, (float) (0f - ZField));
 						OpenGL.glVertex3f((float) GLBahn[ii].TeilBahn.XE, (float) GLBahn[ii].TeilBahn.YE, (float) (0f - ZField));
 						OpenGL.glEnd();
