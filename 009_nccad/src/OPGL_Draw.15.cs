@@ -335,8 +335,12 @@ namespace nccad
 						i = Alle-Aktuell;
 
 						// 2008-01-26 immerdrehfutter wieder gerade ha ha ha
-						if(A.NC_Daten[myMaster.TrackBarSim[i]].Befehl != (int)Def_Befehle.DEZENTRAL)
-						_Aktueller_Winkel__A_ =(float) A.NC_Daten[myMaster.TrackBarSim[i]].A; // In rad
+						try
+						{
+							if(A.NC_Daten[myMaster.TrackBarSim[i]].Befehl != (int)Def_Befehle.DEZENTRAL)
+							_Aktueller_Winkel__A_ =(float) A.NC_Daten[myMaster.TrackBarSim[i]].A; // In rad
+						}
+						catch(Exception) {};
 					}
 
 
