@@ -461,6 +461,13 @@ public partial class OPGL_Draw
 							pdx = frmMaster.Schnittpunkt1.X;
 							pdy = frmMaster.Schnittpunkt1.Y;
 						}
+						else if (gerade.P2.Y > 0.0)
+						{
+							pdx = gerade.P2.X;
+							pdy = gerade.P2.Y;
+							x = frmMaster.Schnittpunkt1.X;
+							y = frmMaster.Schnittpunkt1.Y;
+						}
 						else
 						{
 							// No end lies above the axis, so nothing is drawn as a cylinder.
@@ -473,6 +480,13 @@ public partial class OPGL_Draw
 						pdy = gerade.P2.Y;
 						x = frmMaster.Schnittpunkt1.X;
 						y = frmMaster.Schnittpunkt1.Y;
+					}
+					else if (gerade.P1.Y > 0.0)
+					{
+						x = gerade.P1.X;
+						y = gerade.P1.Y;
+						pdx = frmMaster.Schnittpunkt1.X;
+						pdy = frmMaster.Schnittpunkt1.Y;
 					}
 					else
 					{
