@@ -559,7 +559,7 @@ namespace nccad
             if (Text.Length > 0)
             {
                 IStart = Text.IndexOf('*', 0);
-                if (IStart >= 0)
+                if (IStart >= 0 && IStart + 1 < Text.Length)
                     Start = Text.Substring(IStart, 2);
                 if (Start == "*/")
                     IStop = Text.IndexOf("/", IStart + 2);
