@@ -66,10 +66,10 @@ namespace nccad
         {
             int i = Objektnummer;
             OpenGLSharp.SceneGraph.OpenGL.glBegin(OpenGLSharp.SceneGraph.OpenGLConstants.GL_TRIANGLES);
-            // The index range is read from the current file DAT.A.FileNr, but the triangles come
-            // from FileNr. Both must refer to the same file for the range to be valid.
-            int START_INDEX = DAT.A.CAD_Daten[DAT.A.FileNr][i].STL.Startindex;
-            int END_INDEX = DAT.A.CAD_Daten[DAT.A.FileNr][i].STL.Endindex;
+            // The index range and the triangles are both read from file FileNr, so the range
+            // always matches the triangles it selects.
+            int START_INDEX = DAT.A.CAD_Daten[FileNr][i].STL.Startindex;
+            int END_INDEX = DAT.A.CAD_Daten[FileNr][i].STL.Endindex;
 
             // No Visible or Marked filtering is done here, and no colour is set. The current GL
             // colour from the caller is used.
