@@ -119,12 +119,15 @@ namespace nccad
 							
 							if(Flag_Schnittpunkt == true)
 							{
+								tmpBogen.Startwinkel = Bogen.Startwinkel;
+								tmpBogen.Endwinkel = Bogen.Endwinkel;
 								if(S.Y < 0)
 								{
 									if(frmMaster.EinSchnittpunkt == true && frmMaster.ZweiSchnittpunkte == false)
 									{
 										S.X = frmMaster.Schnittpunkt1.X;
 										S.Y = frmMaster.Schnittpunkt1.Y;
+										tmpBogen.Startwinkel = TrigonometrieGeometrie.DrehWink(S.X - M.X, S.Y - M.Y);
 									}
 									else if(frmMaster.EinSchnittpunkt == false && frmMaster.ZweiSchnittpunkte == true)
 									{
@@ -145,6 +148,7 @@ namespace nccad
 									{
 										E.X = frmMaster.Schnittpunkt1.X;
 										E.Y = frmMaster.Schnittpunkt1.Y;
+										tmpBogen.Endwinkel = TrigonometrieGeometrie.DrehWink(E.X - M.X, E.Y - M.Y);
 									}
 									else if(frmMaster.EinSchnittpunkt == false && frmMaster.ZweiSchnittpunkte == true)
 									{
@@ -159,8 +163,8 @@ namespace nccad
 								
 								// The segment count and sweep are recomputed from tmpBogen because
 								// the clipped arc is shorter. If only one intersection was found
-								// tmpBogen is still the empty arc created above, so its angles are
-								// used as they stand.
+								// tmpBogen holds the original angles with the clipped end's angle
+								// replaced by that of the intersection point.
 								if(tmpBogen.Startwinkel > tmpBogen.Endwinkel)
 								{
 									segellarc = tmpBogen.Startwinkel - tmpBogen.Endwinkel;
