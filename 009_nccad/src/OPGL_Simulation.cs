@@ -504,9 +504,8 @@ namespace nccad
                                             Uz = ActPos[cZ];  // actposz
 
                                             Vx = Ux + locNcDat[i].I;
-                                            // The centre from I/K is written to Vy here, while Vz
-                                            // keeps the value from an earlier block.
-                                            Vy = Uy + locNcDat[i].K;
+                                            // The centre from I/K is written to Vx and Vz here.
+                                            Vz = Uz + locNcDat[i].K;
 
                                             if (DAT.A.MassMerk == 0)
                                             {
