@@ -958,7 +958,7 @@ namespace nccad
 									MyForm.OpenGLPanel.Refresh();
 								break;
 							case (int)frmMaster.CADTypen.POLYLINE: // Polylinie
-								for (int pz = 1; pz < DAT.A.CAD_Daten[FileNr][i].Polygon.LastIndex; pz++)
+								for (int pz = 1; pz <= DAT.A.CAD_Daten[FileNr][i].Polygon.LastIndex; pz++)
 								{
 									BisOL++;
 									if (BisOL >= OutLines.Length)
