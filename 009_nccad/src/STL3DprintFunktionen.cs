@@ -75,9 +75,8 @@ namespace nccad
                 // "D:\pnc" and "part.stl" give "D:\pnc\part.pnc".
                 GLOBALS.PNCpfad = Path.Combine(GLOBALS.PNCpfad, Path.GetFileName(GLOBALS.STLpfad));
                 GLOBALS.PNCpfad = Path.ChangeExtension(GLOBALS.PNCpfad, "pnc");
-                // The derived full path is written back, so the stored PNCpfad becomes a file path
-                // rather than the folder it was read as.
-                A.ArbSTL3Dslice.PNCpfad = GLOBALS.PNCpfad;
+                // The derived path stays in GLOBALS only, so the stored PNCpfad stays the folder it
+                // was read as.
             }
             catch (Exception ex)
             {
@@ -240,11 +239,15 @@ namespace nccad
         private void bgwAction_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             GLOBALS.Prozess.Start();
-            // Both streams are read only after the process exits; a slicer writing more output
-            // than the pipe buffer holds would block here before exiting.
-            GLOBALS.Prozess.WaitForExit();
+            // Both streams are read while the process runs, the error stream on its own thread,
+            // so a full pipe buffer cannot stop the slicer from exiting.
+            string fehlerText = "";
+            System.Threading.Thread fehlerLeser = new System.Threading.Thread(delegate() { fehlerText = GLOBALS.Prozess.StandardError.ReadToEnd(); });
+            fehlerLeser.Start();
             GLOBALS.returnOut.AppendLine(GLOBALS.Prozess.StandardOutput.ReadToEnd());
-            GLOBALS.returnErr.AppendLine(GLOBALS.Prozess.StandardError.ReadToEnd());
+            fehlerLeser.Join();
+            GLOBALS.Prozess.WaitForExit();
+            GLOBALS.returnErr.AppendLine(fehlerText);
             // Setting Cancel only marks the worker result; the process has already finished at
             // this point.
             e.Cancel = true;
