@@ -154,15 +154,15 @@ namespace nccad
                     DAT.A.CAD_Daten[DAT.A.FileNr][itemZRUNDFAS].nichtImBaumAnzeigen = true;
 
                     //Anzahl der enthaltenen Elemente ermitteln zur weiteren Bearbeitung
-                    for (I = 1; !(I > Undo_CAD_DatenLength); I++)
+                    for (I = 0; I < IndexZTeile.Length; I++)
                     {
 
                         //aktuell FASENELEMENTE
-                        if (CAD_Daten_copy[I].nichtImBaumAnzeigen == true && CAD_Daten_copy[I].Visible == false)
+                        if (CAD_Daten_copy[IndexZTeile[I]].nichtImBaumAnzeigen == true && CAD_Daten_copy[IndexZTeile[I]].Visible == false)
                         {
                             //beteiligte Items markieren als Teil der Fase
                             BeteiligteObjCount = BeteiligteObjCount + 1;
-                            DAT.A.CAD_Daten[DAT.A.FileNr][I].ZugehoerigeFase_Abrunden = itemZRUNDFAS;
+                            DAT.A.CAD_Daten[DAT.A.FileNr][IndexZTeile[I]].ZugehoerigeFase_Abrunden = itemZRUNDFAS;
                         }
                     }
                     //aktuell FASENELEMENTE ZÄHLER 
