@@ -123,6 +123,18 @@ namespace nccad
 					if (frmMaster.EinSchnittpunkt && frmMaster.ZweiSchnittpunkte == false)
 					{
 						DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Gerade = VerkuerzenGerade1SP(DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Gerade, XVerkuerzt, YVerkuerzt);
+						if (DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Gerade.Flag_BP == 3)
+						{
+							DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Origin.X = DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Gerade.M.X;
+							DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Origin.Y = DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Gerade.M.Y;
+							DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Origin.Z = DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Gerade.M.Z;
+						}
+						else
+						{
+							DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Origin.X = DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Gerade.P1.X;
+							DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Origin.Y = DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Gerade.P1.Y;
+							DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Origin.Z = DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil1].Gerade.P1.Z;
+						}
 					}
 					else if (frmMaster.EinSchnittpunkt == false && frmMaster.ZweiSchnittpunkte)
 					{
@@ -508,8 +520,8 @@ namespace nccad
 				}
 				else
 				{
-					result.Endpunkt.X = frmMaster.Schnittpunkt1.X;
-					result.Endpunkt.Y = frmMaster.Schnittpunkt1.Y;
+					result.Endpunkt.X = frmMaster.Schnittpunkt2.X;
+					result.Endpunkt.Y = frmMaster.Schnittpunkt2.Y;
 					result.Endwinkel = TrigonometrieGeometrie.DrehWink(frmMaster.Schnittpunkt2.X - result.M.X, frmMaster.Schnittpunkt2.Y - result.M.Y);
 				}
 			}
