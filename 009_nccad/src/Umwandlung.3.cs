@@ -67,6 +67,18 @@ namespace nccad
                     if (frmMaster.EinSchnittpunkt == true && frmMaster.ZweiSchnittpunkte == false)
                     {
                         A.CAD_Daten[A.FileNr][ZTeil1].Gerade = VerlaengernGerade1SP(A.CAD_Daten[A.FileNr][ZTeil1].Gerade, XVerlaengert, YVerlaengert);
+                        if (A.CAD_Daten[A.FileNr][ZTeil1].Gerade.Flag_BP == 3)
+                        {
+                            A.CAD_Daten[A.FileNr][ZTeil1].Origin.X = A.CAD_Daten[A.FileNr][ZTeil1].Gerade.M.X;
+                            A.CAD_Daten[A.FileNr][ZTeil1].Origin.Y = A.CAD_Daten[A.FileNr][ZTeil1].Gerade.M.Y;
+                            A.CAD_Daten[A.FileNr][ZTeil1].Origin.Z = A.CAD_Daten[A.FileNr][ZTeil1].Gerade.M.Z;
+                        }
+                        else
+                        {
+                            A.CAD_Daten[A.FileNr][ZTeil1].Origin.X = A.CAD_Daten[A.FileNr][ZTeil1].Gerade.P1.X;
+                            A.CAD_Daten[A.FileNr][ZTeil1].Origin.Y = A.CAD_Daten[A.FileNr][ZTeil1].Gerade.P1.Y;
+                            A.CAD_Daten[A.FileNr][ZTeil1].Origin.Z = A.CAD_Daten[A.FileNr][ZTeil1].Gerade.P1.Z;
+                        }
                     }
                     else if (frmMaster.EinSchnittpunkt == false && frmMaster.ZweiSchnittpunkte == true)
                     {
@@ -277,6 +289,14 @@ namespace nccad
                         }
                     }
                 }
+            }
+            if (retBogen.Startwinkel > retBogen.Endwinkel)
+            {
+                retBogen.Zentriwinkel = retBogen.Startwinkel - retBogen.Endwinkel;
+            }
+            else
+            {
+                retBogen.Zentriwinkel = 2 * Math.PI - retBogen.Endwinkel + retBogen.Startwinkel;
             }
             return retBogen;
         }
