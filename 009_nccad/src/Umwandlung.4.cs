@@ -128,8 +128,8 @@ namespace nccad
                 Ergebnis = BerechneSchnittpunktGeradeBogen(A.CAD_Daten[A.FileNr][ZTeil2].Gerade, A.CAD_Daten[A.FileNr][ZTeil1].KreisBogen);
                 if (Ergebnis == true)
                 {
-                    // Unlike the line cases above, this branch does not refresh Origin for either
-                    // element after the edit.
+                    // As in the line cases above, Origin of the line element is refreshed after
+                    // the edit.
                     if (frmMaster.EinSchnittpunkt==true && frmMaster.ZweiSchnittpunkte==false)
                     {
                         A.CAD_Daten[A.FileNr][ZTeil1].KreisBogen = VerkuerzenBogen1SP(A.CAD_Daten[A.FileNr][ZTeil1].KreisBogen, XVerkuerzt, YVerkuerzt);
@@ -139,6 +139,18 @@ namespace nccad
                     {
                         SchnittpunktAmNaechsten(XVerkuerzt, YVerkuerzt);
                         TrimTeilAVerlaengernTeilB(ref A.CAD_Daten[A.FileNr][ZTeil1], XVerkuerzt, YVerkuerzt, ref A.CAD_Daten[A.FileNr][ZTeil2], XVerlaengert, YVerlaengert);
+                    }
+                    if (A.CAD_Daten[A.FileNr][ZTeil2].Gerade.Flag_BP == 3)
+                    {
+                        A.CAD_Daten[A.FileNr][ZTeil2].Origin.X = A.CAD_Daten[A.FileNr][ZTeil2].Gerade.M.X;
+                        A.CAD_Daten[A.FileNr][ZTeil2].Origin.Y = A.CAD_Daten[A.FileNr][ZTeil2].Gerade.M.Y;
+                        A.CAD_Daten[A.FileNr][ZTeil2].Origin.Z = A.CAD_Daten[A.FileNr][ZTeil2].Gerade.M.Z;
+                    }
+                    else
+                    {
+                        A.CAD_Daten[A.FileNr][ZTeil2].Origin.X = A.CAD_Daten[A.FileNr][ZTeil2].Gerade.P1.X;
+                        A.CAD_Daten[A.FileNr][ZTeil2].Origin.Y = A.CAD_Daten[A.FileNr][ZTeil2].Gerade.P1.Y;
+                        A.CAD_Daten[A.FileNr][ZTeil2].Origin.Z = A.CAD_Daten[A.FileNr][ZTeil2].Gerade.P1.Z;
                     }
                 }
                 else
