@@ -665,6 +665,13 @@ namespace nccad
             frmMyMNPEdit.txtB.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.RefListe[SelecteditemRow].B);
             frmMyMNPEdit.txtC.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.RefListe[SelecteditemRow].C);
             frmMyMNPEdit.txtBemerkung.Text = DAT.A.RefListe[SelecteditemRow].Bemerkung;
+            // Row 1 takes a delta, so its axis fields start at zero.
+            if (SelecteditemRow == 1)
+            {
+                frmMyMNPEdit.txtX.Text = frmMyMNPEdit.txtY.Text = frmMyMNPEdit.txtZ.Text = "0.000";
+                frmMyMNPEdit.txtU.Text = frmMyMNPEdit.txtV.Text = frmMyMNPEdit.txtW.Text = "0.000";
+                frmMyMNPEdit.txtA.Text = frmMyMNPEdit.txtB.Text = frmMyMNPEdit.txtC.Text = "0.000";
+            }
             // TopMost is switched off so the edit dialog can appear above this window;
             // MNP_Tabelle_Refresh turns it back on.
             TopMost = false;
