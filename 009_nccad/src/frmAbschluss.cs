@@ -22,11 +22,11 @@ namespace nccad {
 
 
         /// <summary>
-        /// Return sets DialogResult to Yes before closing, so the result is set before FormClosing
-        /// runs.
+        /// Return sets DialogResult to Yes and applies the edit through the master form, like the
+        /// Ok button.
         /// </summary>
         private void frmUebernehmen_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
-            if (e.KeyCode == System.Windows.Forms.Keys.Return) { this.DialogResult = System.Windows.Forms.DialogResult.Yes; this.Close(); }
+            if (e.KeyCode == System.Windows.Forms.Keys.Return) { this.DialogResult = System.Windows.Forms.DialogResult.Yes; myMaster.Aenderung_uebernehmen(); }
             // Escape also goes through FormClosing, and that handler raises the alarm cancel.
             if (e.KeyCode == System.Windows.Forms.Keys.Escape) Close();
         }
