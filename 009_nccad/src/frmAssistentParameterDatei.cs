@@ -345,8 +345,9 @@ namespace nccad
                 this.rbtIF5M128.Enabled = true;
                 this.rbtIF5M64.Enabled = true;
                 if (this.rbtIF5M64.Checked || this.rbtIF5M128.Checked || this.rbtIF6.Checked)
-                    return;
-                this.rbtIF6.Checked = true;
+                    this.IFtype_CheckedChanged((object)this, EventArgs.Empty);
+                else
+                    this.rbtIF6.Checked = true;
             }
         }
 
@@ -990,11 +991,10 @@ namespace nccad
             }
             else
             {
-                // In this fallback, unbekannt goes into the controller list, and the size list
-                // stays empty after the Clear above.
-                IniDatei.allKosyType.Add(KOSYtype.unbekannt);
+                // In this fallback, the size list receives the custom size.
+                IniDatei.allSizeType.Add(SIZEtype.custom);
                 this.strAnzSIZEtype = "Custom_";
-                ImageMaschine.GetImage(2);
+                this.pbxSIZEtype.Image = ImageMaschine.GetImage(2);
                 if (this.rbtKOSY2.Checked)
                     this.rtbSIZEtype.Rtf = Texte.GetTextAPD_KOSYsize(215);
                 else
