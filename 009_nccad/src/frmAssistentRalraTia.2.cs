@@ -710,7 +710,7 @@ namespace nccad
                             else DAT.M3DS_ITEMS.boolSnapshotModusIstAutomatik = false;
 
                             DAT.A.M3DCABprojekt[0].SnapshotModusAutomatisch = DAT.M3DS_ITEMS.boolSnapshotModusIstAutomatik; 
-                            myM3DsAF.M3DS_SpeichereProjektDaten(DAT.A.Pfade.pS3D_SCANPROJEKTESPEICHERPFAD);
+                            functionReturnValue = myM3DsAF.M3DS_SpeichereProjektDaten(DAT.A.Pfade.pS3D_SCANPROJEKTESPEICHERPFAD);
                             break;
                         case 5:     // Inhalt wird nur betrachtet
                             functionReturnValue = true;
