@@ -415,7 +415,7 @@ namespace nccad
             if (ErrorCode == 0)
             {
                 btn1_03_Ref0zuweisen.Enabled = btn1_03_Ref45zuweisen.Enabled = btn1_03_0gradReferenzSuchen.Enabled
-                                = btn3_05_45gradReferenzSuchen.Enabled= true;
+                                = btn1_03_45gradReferenzSuchen.Enabled = btn3_05_45gradReferenzSuchen.Enabled= true;
             }
         }
 
@@ -428,7 +428,7 @@ namespace nccad
             if (ErrorCode == 0)
             {
                 btn1_03_Ref0zuweisen.Enabled = btn1_03_Ref45zuweisen.Enabled = btn1_03_0gradReferenzSuchen.Enabled
-                                = btn3_05_45gradReferenzSuchen.Enabled = true;
+                                = btn1_03_45gradReferenzSuchen.Enabled = btn3_05_45gradReferenzSuchen.Enabled = true;
             }
         }
 
@@ -548,6 +548,7 @@ namespace nccad
                     myKosyMove.UCGerade_IF5(0x20, 1, 1, 0, 0, 0, 0, BildWinkel, out ErrorCode);
                     if (ErrorCode != 0 || Abbrechen)
                     {
+                        Abbrechen = true;
                         break;
                     }
                     if (M3DS_ITEMS.imgLiveBild != null)
