@@ -321,11 +321,19 @@ namespace nccad
         return;
       }
 
-      // Convert.ToInt32 throws on empty or non-numeric text. This method has no catch, so the
-      // exception leaves the handler before any contour is built.
-      DAT.A.M3DCABprojekt[0].intSchwellwert     = Convert.ToInt32(tbx1_06_Schwellwert.Text);
-      DAT.A.M3DCABprojekt[0].intDifferenzwert   = Convert.ToInt32(tbx1_06_Differenzwert.Text);
-      DAT.A.M3DCABprojekt[0].intReduktionsFaktor = Convert.ToInt32(cmb1_06_Reduktionsfaktor.Text);
+      // Convert.ToInt32 throws on empty or non-numeric text. The message is shown and the handler
+      // returns before any contour is built.
+      try
+      {
+        DAT.A.M3DCABprojekt[0].intSchwellwert     = Convert.ToInt32(tbx1_06_Schwellwert.Text);
+        DAT.A.M3DCABprojekt[0].intDifferenzwert   = Convert.ToInt32(tbx1_06_Differenzwert.Text);
+        DAT.A.M3DCABprojekt[0].intReduktionsFaktor = Convert.ToInt32(cmb1_06_Reduktionsfaktor.Text);
+      }
+      catch ( Exception err )
+      {
+        MessageBox.Show(err.Message, "Sorry!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        return;
+      }
       ZeichneRahmen();
       FortschrittsAnzeigeVorbereiten();
       // Order matters: contours are built and scaled first, then filtered with the reduction
