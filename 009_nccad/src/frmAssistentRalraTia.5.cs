@@ -70,33 +70,35 @@ namespace nccad
 
             try
             {
-                if(filterFaktor > 0 && filterFaktor < Konturen[0].Length)
+                if(filterFaktor > 0 && filterFaktor < konturen[0].Length)
                 {
                     CONTOURPOINT[][] konturenneu = new CONTOURPOINT[konturen.Length][];
                     l = konturen[0].Length;
                     // One slot for each sample, plus one slot for the appended end point. Example:
                     // 95 points with a factor of 10 gives 95 / 10 + 2 = 11 slots.
                     k = l / filterFaktor + 1 + 1;
-                    for (int j = 0; j < Konturen.Length; j++)
+                    for (int j = 0; j < konturen.Length; j++)
                     {
                         konturenneu[j] = new CONTOURPOINT[k];
                         c = 0;
                         int i;
                         for (i = 0; i < l; i = i + filterFaktor)
                         {
-                            konturenneu[j][c] = Konturen[j][i];
+                            konturenneu[j][c] = konturen[j][i];
                             c++;
                         }
-                        // After the loop, i has stepped past the last sampled index. If it
-                        // overshot the length, the last point was not sampled, so it is added
+                        // After the loop, i has stepped past the last sampled index. If the last
+                        // sampled index is not the last point, the last point is added
                         // here. Example: with l = 95 and a factor of 10, i ends at 100 and point
-                        // 94 is added as the 11th entry. With l = 100, i ends at 100 and nothing
-                        // is added.
-                        if(i>l)
+                        // 94 is added as the 11th entry. With l = 100, point 99 is added as the
+                        // 11th entry.
+                        if(i - filterFaktor != l - 1)
                         {
-                            konturenneu[j][c] = Konturen[j][konturen[j].Length-1];
+                            konturenneu[j][c] = konturen[j][konturen[j].Length-1];
                             c++;
                         }
+                        // A slot left unused would be an empty point at 0,0.
+                        Array.Resize(ref konturenneu[j], c);
                     }
                     konturen = null;
                     konturen = konturenneu;
@@ -176,8 +178,11 @@ namespace nccad
             trb1_03_Laserlinie.Minimum = 0;
             // The slider covers the full image width and starts at the middle. If there was no
             // live image and no earlier snapshot, BackgroundImage is null here.
-            trb1_03_Laserlinie.Maximum = pbxBE1_03_Snapshot.BackgroundImage.Width;
-            trb1_03_Laserlinie.Value = trb1_03_Laserlinie.Maximum / 2;
+            if (pbxBE1_03_Snapshot.BackgroundImage != null)
+            {
+                trb1_03_Laserlinie.Maximum = pbxBE1_03_Snapshot.BackgroundImage.Width;
+                trb1_03_Laserlinie.Value = trb1_03_Laserlinie.Maximum / 2;
+            }
         }
 
         /// <summary>
@@ -205,9 +210,10 @@ namespace nccad
             if (M3DS_ITEMS.DoErlaubt)
             {
                 M3DS_ITEMS.DoErlaubt = false;
-                if (CheckValueDifferenzwert(srcValue)) M3DCABprojekt[0].intSchwellwert = srcValue;
+                if (CheckValueSchwellwert(srcValue)) M3DCABprojekt[0].intSchwellwert = srcValue;
                 tbx3_07_Schwellwert.Text = M3DCABprojekt[0].intSchwellwert.ToString();
                 trb3_07_Schwellwert.Value = M3DCABprojekt[0].intSchwellwert;
+                M3DS_ITEMS.DoErlaubt = true;
             }
         }
 
@@ -220,6 +226,7 @@ namespace nccad
                 if (CheckValueDifferenzwert(srcValue)) M3DCABprojekt[0].intDifferenzwert = srcValue;
                 tbx3_07_Differenzwert.Text = M3DCABprojekt[0].intDifferenzwert.ToString();
                 trb3_07_Differenzwert.Value = M3DCABprojekt[0].intDifferenzwert;
+                M3DS_ITEMS.DoErlaubt = true;
             }
         }
 
@@ -456,8 +463,11 @@ namespace nccad
                 pbxBE3_04_Snapshot.BackgroundImage = M3DS_ITEMS.imgObjektOhneLinien;
             }
             trb3_04_Laserlinie.Minimum = 0;
-            trb3_04_Laserlinie.Maximum = pbxBE3_04_Snapshot.BackgroundImage.Width;
-            trb3_04_Laserlinie.Value = trb3_04_Laserlinie.Maximum / 2;
+            if (pbxBE3_04_Snapshot.BackgroundImage != null)
+            {
+                trb3_04_Laserlinie.Maximum = pbxBE3_04_Snapshot.BackgroundImage.Width;
+                trb3_04_Laserlinie.Value = trb3_04_Laserlinie.Maximum / 2;
+            }
         }
 
         void btn3_05_45gradReferenzSnapshot_Click(object sender, EventArgs e)
