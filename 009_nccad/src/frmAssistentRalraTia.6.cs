@@ -294,6 +294,7 @@ namespace nccad
                     tbx3_03_Laser.Text = tbx3_06_Laser.Text = KOSY_UTILS.StringUtils.DoubleInString1((double)(wert / 10.0));
                     SetLaser(wert);
                 }
+                DAT.M3DS_ITEMS.DoErlaubt = true;
             }
         }
 
