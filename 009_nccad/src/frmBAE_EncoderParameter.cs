@@ -33,10 +33,14 @@ namespace nccad {
             Close();
         }
         private void btnOK_Click(object sender, EventArgs e) {
-            // Convert.ToInt32 throws on empty or non-numeric text. If the interrupt field fails,
-            // the encoder value is already stored and the form stays open.
-            DAT.A.BaeValues[localIndexBae].EncoderLoops   = Convert.ToInt32(this.tbxEncoderLoops.Text);
-            DAT.A.BaeValues[localIndexBae].InterruptLoops = Convert.ToInt32(this.tbxInterruptLoops.Text);
+            // Both fields are parsed before either is stored. On empty or non-numeric text
+            // nothing is stored and the form stays open.
+            if (!int.TryParse(this.tbxEncoderLoops.Text, out localEncoderLoops)
+                || !int.TryParse(this.tbxInterruptLoops.Text, out localInterruptLoops)) {
+                return;
+            }
+            DAT.A.BaeValues[localIndexBae].EncoderLoops   = localEncoderLoops;
+            DAT.A.BaeValues[localIndexBae].InterruptLoops = localInterruptLoops;
             Close();
         }
     }
