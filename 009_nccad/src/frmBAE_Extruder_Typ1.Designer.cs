@@ -583,7 +583,7 @@ namespace nccad
             this.rbtnSlicerVersion_2.Size = new Size(117, 24);
             this.rbtnSlicerVersion_2.TabIndex = 1;
             this.rbtnSlicerVersion_2.TabStop = true;
-            this.rbtnSlicerVersion_2.Text = "Slicer-Version 1";
+            this.rbtnSlicerVersion_2.Text = "Slicer-Version 2";
             this.rbtnSlicerVersion_2.UseVisualStyleBackColor = true;
             //
             // rbtnSlicerVersion_1
