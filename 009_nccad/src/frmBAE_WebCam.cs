@@ -208,7 +208,21 @@ namespace nccad
         {
             // AForge raises NewFrame on its capture thread and reuses the frame after the handler
             // returns, so a clone is kept as the picture instead of the frame itself.
-            pbxVideo.BackgroundImage = (Bitmap)eventArgs.Frame.Clone();
+            Bitmap frame = (Bitmap)eventArgs.Frame.Clone();
+            try
+            {
+                BeginInvoke(new MethodInvoker(delegate
+                {
+                    if (pbxVideo.IsDisposed) { frame.Dispose(); return; }
+                    Image old = pbxVideo.BackgroundImage;
+                    pbxVideo.BackgroundImage = frame;
+                    if (old != null) old.Dispose();
+                }));
+            }
+            catch (InvalidOperationException)
+            {
+                frame.Dispose();
+            }
         }// private void videoSource_NewFrame(object sender, NewFrameEventArgs eventArgs)
 
         /// <summary>
@@ -314,13 +328,15 @@ namespace nccad
 
         private void CloseVideoSource()
         {
-            // The reference is cleared only for a running source. SignalToStop only asks the
-            // capture thread to stop and does not wait for it to end.
+            // The reference is cleared only for a running source. The frame handler is detached
+            // and the capture thread is waited for before returning.
             if (videoSource != null)
 
                 if (videoSource.IsRunning)
                 {
+                    videoSource.NewFrame -= new NewFrameEventHandler(videoSource_NewFrame);
                     videoSource.SignalToStop();
+                    videoSource.WaitForStop();
                     videoSource = null;
                 }
         }

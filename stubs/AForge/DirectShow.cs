@@ -60,5 +60,7 @@ namespace AForge.Video.DirectShow
         public void Start() { }
 
         public void SignalToStop() { }
+
+        public void WaitForStop() { }
     }
 }
