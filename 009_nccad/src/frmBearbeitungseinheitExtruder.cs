@@ -420,7 +420,7 @@ namespace nccad
                 DAT.A.ServoCAxisActivated = -1;
                 DAT.A.CheckCAchse = -1;
             }
-            else if (DAT.A.IndexBAE == 2)
+            else if (DAT.A.IndexBAE == 2 || DAT.A.IndexBAE == 6)
             {
                 DAT.A.CAxisActivated = 0;
                 DAT.A.ServoCAxisActivated = 0;
