@@ -100,8 +100,8 @@ namespace nccad
         {
             SetzeTexte();
 
-            // On a lathe only the circle and arc group is shown, moved to the top left, and the
-            // fields below it are left at their designer defaults.
+            // On a lathe only the circle and arc group is shown, moved to the top left, and all
+            // fields are still filled from the current values.
             if (DAT.A.IsDrehBank == true)
             {
                 this.Height = 196;
@@ -109,6 +109,13 @@ namespace nccad
                 gbxDrehFraes.Visible = false;
                 gbxAufloesung.Top = 2;
                 gbxAufloesung.Left = 3;
+                if (DAT.A.AufloesungSehnenlaenge) rbtnSehnenlaege.Checked = true;
+                else rbtnSegmentHoehe.Checked = true;
+                this.txtSehnenlaenge.Text = String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.Sehnenlaenge);
+                this.txtSegmentHoehe.Text = String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.SegmentHoehe);
+                this.txtSTLFacettierung.Text = String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.STLCalcResolX);
+                if (DAT.A.AnzahlEbenen == 2) rbtn2Ebenen.Checked = true;
+                else rbtn4Ebenen.Checked = true;
             }
             else
             {
@@ -134,6 +141,10 @@ namespace nccad
                 {
                     this.Height = 190;
                     gbxAufloesung.Visible = false;
+                    if (DAT.A.AufloesungSehnenlaenge) rbtnSehnenlaege.Checked = true;
+                    else rbtnSegmentHoehe.Checked = true;
+                    this.txtSehnenlaenge.Text = String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.Sehnenlaenge);
+                    this.txtSegmentHoehe.Text = String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.SegmentHoehe);
                 }
 
                 this.txtSTLFacettierung.Text = String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.STLCalcResolX);
