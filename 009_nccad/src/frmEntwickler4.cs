@@ -65,10 +65,16 @@ namespace nccad {
         }
 
         /// <summary>
-        /// Dispose closes the form at once without a close event. A running loop is not stopped
-        /// through doBreak first.
+        /// Dispose closes the form without a close event once the application is idle. A running
+        /// loop is stopped through doBreak first.
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e) {
+            doBreak = true;
+            Application.Idle += DisposeBeiLeerlauf;
+        }
+
+        private void DisposeBeiLeerlauf(object sender, EventArgs e) {
+            Application.Idle -= DisposeBeiLeerlauf;
             Dispose();
         }
 
