@@ -73,9 +73,9 @@ namespace nccad
                         // Fields are written with InvariantCulture so the decimal point never
                         // collides with the comma that separates X and Y, which SplitString relies
                         // on when the text is read back.
-                        this.txtMittelpunkt.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Mittelpunkt.X) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Mittelpunkt.Y);
-                        // P2, P3 and P4 are shown relative to the drawing reference, but length,
-                        // width, angle and centre are written unshifted.
+                        this.txtMittelpunkt.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Mittelpunkt.X - frmMaster.ZeichBezugX) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Mittelpunkt.Y - frmMaster.ZeichBezugY);
+                        // The centre, P2, P3 and P4 are shown relative to the drawing reference,
+                        // but length, width and angle are written unshifted.
                         this.txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.P2.X - frmMaster.ZeichBezugX) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.P2.Y - frmMaster.ZeichBezugY);
                         this.txtLaengeBreite.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Laenge) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Breite);
                         this.txtWinkel.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.GradWinkel);
@@ -165,9 +165,9 @@ namespace nccad
                                 else
                                 {
                                     // With the centre as reference, the rectangle is rebuilt from
-                                    // P2 and the centre rather than from P1, and Flag_BP is forced
+                                    // P1 and the centre, and Flag_BP is forced
                                     // to 5.
-                                    DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck = TrigonometrieGeometrie.RechteckAusP2undMittelpunkt(DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck);
+                                    DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck = TrigonometrieGeometrie.RechteckAusP1undMittelpunkt(DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck);
                                     DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Flag_BP = 5;
                                 }
                                 this.txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.P2.X - frmMaster.ZeichBezugX) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.P2.Y - frmMaster.ZeichBezugY);
