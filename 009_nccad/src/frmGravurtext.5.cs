@@ -119,6 +119,8 @@ namespace nccad
 							//Bezugspunkt / Winkelpunkt / Gegenpunkt/  vorhanden / Mittelpunkt füllen (änderung über Textfelder)!
 							//---------------------------------------------------------------------------------
 						} else if ((frmMaster.CADValTemp.MReady == false) & ((frmMaster.CADValTemp.P1Ready | frmMaster.CADValTemp.P2Ready))) {
+							DAT.A.CAD_Daten[A.FileNr][0].Rechteck.Mittelpunkt.X = withBlock.StringToDouble(KoordinatenString[0]) + frmMaster.ZeichBezugX;
+							DAT.A.CAD_Daten[A.FileNr][0].Rechteck.Mittelpunkt.Y = withBlock.StringToDouble(KoordinatenString[1]) + frmMaster.ZeichBezugY;
 							if (frmMaster.CADValTemp.P1Ready) {
 								// P1 is checked first, so when both points are ready the rectangle
 								// is built from P1.
