@@ -134,6 +134,7 @@ namespace nccad
         public string lastUsedNum;
         public string buttonStatusProjectEdit;
         public string standardGroup;
+        private bool _pruefeTextgroesse = false;
 
         #endregion
 
@@ -166,7 +167,7 @@ namespace nccad
                 if (dik[0] == " ")
                     dik[0] = "0.2";
                 DXFHoehe = _o_cad.ParseToDouble(dik[0]);
-                this.txtLaengeBreite.Text = dik[0];
+                this.txtLaengeBreite.Text = dik[0] + "," + dik[1];
                 DXFBreite = DXFHoehe * 0.666666;
                 if (dik[1] != " ")
                     this.DXFBreite = _o_cad.ParseToDouble(dik[1]);
@@ -200,8 +201,8 @@ namespace nccad
             else
             {
                 this.txtMittelpunkt.Text = _o_ini.WertLesen(Konstanten.c_IniMittelGravurText);
-                _o_ini.SetzeIniWert((this.txtMittelpunkt.Text), Konstanten.c_IniSgMittelX);
-                _o_ini.SetzeIniWert((this.txtMittelpunkt.Text), Konstanten.c_IniSgMittelY);
+                _o_ini.SetzeIniWert(this.txtMittelpunkt.Text.Split(',')[0].Trim(), Konstanten.c_IniSgMittelX);
+                _o_ini.SetzeIniWert(this.txtMittelpunkt.Text.Split(',')[1].Trim(), Konstanten.c_IniSgMittelY);
             }
 
             buttonStatusSeqActive = _o_ini.WertLesen(Konstanten.c_IniZahlenfolgeAktiv);
@@ -452,6 +453,8 @@ namespace nccad
         /// </summary>
         private void CheckTextSize()
         {
+            if (_pruefeTextgroesse)
+                return;
             // The font size is three times the height in mm, for example 0.2 mm gives 0.6.
             double size = DXFHoehe * 3;        // mm height to font size
 
@@ -486,7 +489,9 @@ namespace nccad
                         // height, and the width becomes 2/3 of the height.
                         if (d != size && d < 3)
                         {
-                            rtbTTFont.SelectedText = d.ToString();
+                            _pruefeTextgroesse = true;
+                            try { rtbTTFont.SelectedText = d.ToString(); }
+                            finally { _pruefeTextgroesse = false; }
                             rtbTTFont.SelectionColor = Color.Black;
                             DXFHoehe = d;
                             DXFBreite = d * 0.666666;
@@ -514,9 +519,9 @@ namespace nccad
             this.Cursor = _o_global.ow.tmpCursor;
             if (this.ActiveControl == rtbTTFont)
             {
-                rtbTTFont.Cut();
-                // After Cut the selection is empty, so this call sets the clipboard to empty text.
+                // The selected text is placed on the clipboard before Cut removes it.
                 Clipboard.SetDataObject(rtbTTFont.SelectedText);
+                rtbTTFont.Cut();
             }
             this.Cursor = Cursors.Default;
             // The focus is given back to the toolbar button, so further toolbar clicks see that
@@ -1095,17 +1100,17 @@ namespace nccad
                     // stored.
                     if (_o_ini.WertLesen(Konstanten.c_IniMessFormat) == "1")
                         this.txtPosition1.Text =
-                            _o_cad.round(_o_cad.ParseToDouble(this.txtPosition1.Text.Replace(",", ".")), 6)
-                                .ToString();
+                            _o_cad.round(_o_cad.ParseToDouble(this.txtPosition1.Text.Split(',')[0]), 6) + "," +
+                            _o_cad.round(_o_cad.ParseToDouble(this.txtPosition1.Text.Split(',')[1]), 6);
                     // Split(',')[1] throws IndexOutOfRangeException when the text holds no comma
                     // after KommaPunkt.
-                    _o_ini.SetzeIniWert(Konstanten.c_IniSgPos1X, this.txtPosition1.Text.Split(',')[0]);
-                    _o_ini.SetzeIniWert(Konstanten.c_IniSgPos1Y, this.txtPosition1.Text.Split(',')[1]);
+                    _o_ini.SetzeIniWert(this.txtPosition1.Text.Split(',')[0], Konstanten.c_IniSgPos1X);
+                    _o_ini.SetzeIniWert(this.txtPosition1.Text.Split(',')[1], Konstanten.c_IniSgPos1Y);
                     // With side "1" position 2 mirrors position 1.
                     if (_o_ini.WertLesen(Konstanten.c_IniSeite) == "1")
                     {
-                        _o_ini.SetzeIniWert(Konstanten.c_IniSgPos2X, this.txtPosition1.Text.Split(',')[0]);
-                        _o_ini.SetzeIniWert(Konstanten.c_IniSgPos2Y, this.txtPosition1.Text.Split(',')[1]);
+                        _o_ini.SetzeIniWert(this.txtPosition1.Text.Split(',')[0], Konstanten.c_IniSgPos2X);
+                        _o_ini.SetzeIniWert(this.txtPosition1.Text.Split(',')[1], Konstanten.c_IniSgPos2Y);
                     }
                 }
                 _o_ini.SetzeIniWert(this.txtPosition1.Text, Konstanten.c_DIKText + "X", Konstanten.c_DIKText + "Y");
@@ -1120,10 +1125,10 @@ namespace nccad
                     this.txtPosition2.Text = _o_cad.KommaPunkt(this.txtPosition2.Text);
                     if (_o_ini.WertLesen(Konstanten.c_IniMessFormat) == "1")
                         this.txtPosition2.Text =
-                            _o_cad.round(_o_cad.ParseToDouble(this.txtPosition2.Text.Replace(",", ".")), 6)
-                                .ToString();
-                    _o_ini.SetzeIniWert(Konstanten.c_IniSgPos2X, this.txtPosition2.Text.Split(',')[0]);
-                    _o_ini.SetzeIniWert(Konstanten.c_IniSgPos2Y, this.txtPosition2.Text.Split(',')[1]);
+                            _o_cad.round(_o_cad.ParseToDouble(this.txtPosition2.Text.Split(',')[0]), 6) + "," +
+                            _o_cad.round(_o_cad.ParseToDouble(this.txtPosition2.Text.Split(',')[1]), 6);
+                    _o_ini.SetzeIniWert(this.txtPosition2.Text.Split(',')[0], Konstanten.c_IniSgPos2X);
+                    _o_ini.SetzeIniWert(this.txtPosition2.Text.Split(',')[1], Konstanten.c_IniSgPos2Y);
                 }
                 if (this.txtLaengeBreite.Text == Konstanten.c_BlankString || this.txtLaengeBreite.Text == "A : B")
                 {
@@ -1146,8 +1151,8 @@ namespace nccad
                         this.txtLaengeBreite.Text = w1 + "," + w2;
 
                     }
-                    _o_ini.SetzeIniWert(Konstanten.c_IniSgTextHoehe, this.txtLaengeBreite.Text.Split(',')[0]);
-                    _o_ini.SetzeIniWert(Konstanten.c_IniSgTextBreite, this.txtLaengeBreite.Text.Split(',')[1]);
+                    _o_ini.SetzeIniWert(this.txtLaengeBreite.Text.Split(',')[0], Konstanten.c_IniSgTextHoehe);
+                    _o_ini.SetzeIniWert(this.txtLaengeBreite.Text.Split(',')[1], Konstanten.c_IniSgTextBreite);
                 }
                 if (this.txtMittelpunkt.Text == Konstanten.c_BlankString || this.txtMittelpunkt.Text == "X : Y")
                 {
@@ -1168,8 +1173,8 @@ namespace nccad
 
                         this.txtMittelpunkt.Text = m1 + "," + m2;
                     }
-                    _o_ini.SetzeIniWert(Konstanten.c_IniSgMittelX, this.txtMittelpunkt.Text.Split(',')[0]);
-                    _o_ini.SetzeIniWert(Konstanten.c_IniSgMittelY, this.txtMittelpunkt.Text.Split(',')[1]);
+                    _o_ini.SetzeIniWert(this.txtMittelpunkt.Text.Split(',')[0], Konstanten.c_IniSgMittelX);
+                    _o_ini.SetzeIniWert(this.txtMittelpunkt.Text.Split(',')[1], Konstanten.c_IniSgMittelY);
 
                 }
 
@@ -1181,7 +1186,7 @@ namespace nccad
                 else
                 {
                     this.txtWinkel.Text = _o_cad.KommaPunkt(this.txtWinkel.Text);
-                    _o_ini.SetzeIniWert(Konstanten.c_IniSgWin, this.txtWinkel.Text);
+                    _o_ini.SetzeIniWert(this.txtWinkel.Text, Konstanten.c_IniSgWin);
                 }
 
                 // These combined keys are the ones gravurtextvar reads back when the dialog opens
