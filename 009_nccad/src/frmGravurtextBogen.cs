@@ -1142,11 +1142,11 @@ namespace nccad
 				if (frmMaster.Zeichnungsteil_geladen_f_Bearbeitung > 0)
 				{
 					DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen = MAGL.TrigonometrieGeometrie.BogenAusP1MittelpunktP2(DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen);
-					// Unlike the end point, the start point is written here without subtracting
-					// the reference offset.
+					// Like the end point, the start point is written here relative to the
+					// reference offset.
 					txtPosition1.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-						"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.X) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
-								   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.Y);
+						"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.X - frmMaster.ZeichBezugX) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
+								   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.Y - frmMaster.ZeichBezugY);
 					txtPosition2.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture,
 						"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Endpunkt.X - frmMaster.ZeichBezugX) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
 								   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Endpunkt.Y - frmMaster.ZeichBezugY);
@@ -1157,8 +1157,8 @@ namespace nccad
 					if ((frmMaster.CADValTemp.P1Ready && frmMaster.CADValTemp.P2Ready))
 					{
 						txtPosition1.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-							"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.X) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
-								   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.Y);
+							"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.X - frmMaster.ZeichBezugX) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
+								   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.Y - frmMaster.ZeichBezugY);
 						txtPosition2.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture,
 							"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Endpunkt.X - frmMaster.ZeichBezugX) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
 								  "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Endpunkt.Y - frmMaster.ZeichBezugY);
