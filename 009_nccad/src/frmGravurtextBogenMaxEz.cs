@@ -328,9 +328,8 @@ namespace nccad
 
                 if (rstr.Length > 0)
                 {
-                    // Convert.ToInt16 throws on an empty or non-numeric spacing, unlike the
-                    // StringToInt32 and StringToDouble calls below.
-                    gravText.HSpacing = Convert.ToInt16(txtLaufweite.Text);
+                    // The spacing is read with StringToInt32, like the other numeric fields below.
+                    gravText.HSpacing = (short)myStrUtls.StringToInt32(txtLaufweite.Text);
                     gravText.Text = rstr;
                     gravText.FontNo = (short)cmbSchriftart.SelectedIndex;
                     // When FontUnit is 0 the combo value is in points and is turned into
@@ -664,10 +663,9 @@ namespace nccad
                 if (frmMaster.Zeichnungsteil_geladen_f_Bearbeitung > 0)
                 {
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen = TrigonometrieGeometrie.BogenAusP1MittelpunktP2(DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen);
-                    // Unlike the other fields, the start point is shown here without subtracting
-                    // ZeichBezugX/Y.
-                    txtPosition1.Text= String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.X) + ","
-                    + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.Y);
+                    // Like the other fields, the start point is shown relative to ZeichBezugX/Y.
+                    txtPosition1.Text= String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.X - frmMaster.ZeichBezugX) + ","
+                    + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.Y - frmMaster.ZeichBezugY);
 					txtPosition2.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Endpunkt.X - frmMaster.ZeichBezugX) + ","
                     + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Endpunkt.Y - frmMaster.ZeichBezugY);
 
@@ -678,8 +676,8 @@ namespace nccad
                     if (frmMaster.CADValTemp.P1Ready && frmMaster.CADValTemp.P2Ready)
                     {
                         // Startpunkt des Bogens wird in Masterseite angezeigt
-                        txtPosition1.Text= String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.X) + ","
-                        + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.Y);
+                        txtPosition1.Text= String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.X - frmMaster.ZeichBezugX) + ","
+                        + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.Y - frmMaster.ZeichBezugY);
 
                         // Endpunkt des Bogens wird in Masterseite angezeigt
                         txtPosition2.Text= String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Endpunkt.X - frmMaster.ZeichBezugX) + ","
