@@ -114,8 +114,8 @@ namespace nccad
 								
 								txtWinkel.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.GradWinkel.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 								
-								frmMaster.DialogZeichnungsteil.txtObjekteditor11.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P3.X.ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P3.Y.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-								frmMaster.DialogZeichnungsteil.txtObjekteditor12.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P4.X.ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P4.Y.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+								frmMaster.DialogZeichnungsteil.txtObjekteditor11.Text = (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P3.X - frmMaster.ZeichBezugX).ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P3.Y - frmMaster.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+								frmMaster.DialogZeichnungsteil.txtObjekteditor12.Text = (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P4.X - frmMaster.ZeichBezugX).ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P4.Y - frmMaster.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 
 								rtbTTFont.RightMargin = (int)FontHandling.RtfMilliMeterToPixelReal(DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Laenge, rtbTTFont);
 							}
@@ -148,8 +148,8 @@ namespace nccad
 									txtMittelpunkt.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.X.ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.Y.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 									txtWinkel.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.GradWinkel.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 
-									frmMaster.DialogZeichnungsteil.txtObjekteditor11.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P3.X.ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P3.Y.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-									frmMaster.DialogZeichnungsteil.txtObjekteditor12.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P4.X.ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P4.Y.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+									frmMaster.DialogZeichnungsteil.txtObjekteditor11.Text = (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P3.X - frmMaster.ZeichBezugX).ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P3.Y - frmMaster.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+									frmMaster.DialogZeichnungsteil.txtObjekteditor12.Text = (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P4.X - frmMaster.ZeichBezugX).ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P4.Y - frmMaster.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 
 									txtLaengeBreite.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Laenge.ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Breite.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 									rtbTTFont.RightMargin = (int)FontHandling.RtfMilliMeterToPixelReal(DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Laenge, rtbTTFont);
