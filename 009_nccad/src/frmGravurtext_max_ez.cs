@@ -920,9 +920,10 @@ namespace nccad
                 string zeile = test[0];
                 if (zeile.Length > 0)
                 {
-                    // Convert.ToInt16 throws on non-numeric text or on values outside
-                    // -32768..32767. The label states the range 1 - 63.
-                    GravurTextTmp.HSpacing = System.Convert.ToInt16(txtLaufweite.Text);
+                    // Non-numeric text or values outside -32768..32767 keep the previous spacing
+                    // of slot 0. The label states the range 1 - 63.
+                    short hSpacing;
+                    GravurTextTmp.HSpacing = short.TryParse(txtLaufweite.Text, out hSpacing) ? hSpacing : DAT.A.CAD_Daten[DAT.A.FileNr][0].GravurText.HSpacing;
                     //Text
                     GravurTextTmp.Text = zeile;
                     //Textart
