@@ -292,10 +292,9 @@ namespace nccad
 
                 if (KT.NumLines > 0)
                 {
-                    // Convert.ToInt16 throws FormatException on non-numeric input and
-                    // OverflowException outside -32768..32767; the other fields go through
-                    // StringToInt32 and StringToDouble instead.
-                    KT.HSpacing = Convert.ToInt16(txtLaufweite.Text);
+                    // The letter spacing is read like the other fields, rounded and kept within
+                    // -32768..32767.
+                    KT.HSpacing = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, Math.Round(myStrUtls.StringToDouble(txtLaufweite.Text))));
                     KT.Text = rtbMaxMz.Text;
                     KT.FontNo = (short)cmbSchriftart.SelectedIndex;
 
@@ -511,13 +510,14 @@ namespace nccad
                                     MAGL.Allgemein.Swap(ref DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.Y, ref DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.Y);
                                 }
 
-                                // The boxes show the sorted absolute coordinates, so what the user
-                                // sees matches the stored rectangle.
-                                txtPosition1.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.X) + "," +
-                                                     string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.Y);
+                                // The boxes show the sorted coordinates relative to the drawing
+                                // reference point, as they are entered, so what the user sees
+                                // matches the stored rectangle.
+                                txtPosition1.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.X - frmMaster.ZeichBezugX) + "," +
+                                                     string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.Y - frmMaster.ZeichBezugY);
 
-                                txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.X) + "," +
-                                                     string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.Y);
+                                txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.X - frmMaster.ZeichBezugX) + "," +
+                                                     string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.Y - frmMaster.ZeichBezugY);
 
                                 txtPosition1.Refresh();
                                 txtPosition2.Refresh();
