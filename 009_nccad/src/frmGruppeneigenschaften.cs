@@ -98,6 +98,7 @@ namespace nccad
             // The checkbox means "invisible", so it is the inverse of Visible; the OK path negates
             // it back before storing.
             chkGroupVisible.Checked = !DAT.A.CAD_Groups[DAT.A.FileNr][DAT.A.CAD_Group_Select, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Visible;
+            chkGroupGesperrt.Checked = DAT.A.CAD_Groups[DAT.A.FileNr][DAT.A.CAD_Group_Select, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Gesperrt;
             // Stored channels are floats in 0..1; scaling by 255 and truncating gives bytes, e.g.
             // 0.5 becomes 127. Alpha is not read back, so the swatch is always opaque.
             GroupColor.BackColor = Color.FromArgb(
