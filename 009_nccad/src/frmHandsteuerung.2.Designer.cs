@@ -303,8 +303,8 @@ namespace nccad
                 }
                 else
                 {
-                    lblRelais.Visible = lblDoutRelais.Visible = lblDoutAchsen.Visible = false;
-                    rbtnRelais.Visible = rbtnDoutRelais.Visible = rbtnDoutAchsen.Visible = false;
+                    lblDoutAchsen.Visible = false;
+                    rbtnDoutAchsen.Visible = false;
                 }
             }
         }
