@@ -451,9 +451,9 @@ namespace nccad
 					if (eventArgs.KeyCode == Keys.Return) {
 						n = this.mySU.StringToInt32(this.TBO_SpindleRPM.Text);
 						SpindelDrehzahlAuswerten(n);
-					} else if (DAT.A.intKosyPerBefehl) {
-						DAT.A.intNothalt = true;
 					}
+				} else if (DAT.A.intKosyPerBefehl) {
+					DAT.A.intNothalt = true;
 				}
 			}
 		}
