@@ -125,9 +125,15 @@ namespace nccad {
                             // The full parameters are loaded only after the variant check passes.
                             // Maschine_Einstellen then applies them to the master form, so it must
                             // run after loading.
+                            ErrorCode = 0;
                             FileImportExport.LadenParameterMitPfad(parameterLadePfad, ref ErrorCode);
-                            MessageBox.Show(Sprache_nccad.TexteNccad.GetText("WH349"), Sprache_nccad.TexteNccad.GetText("WH350"), MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
-                            Maschinen.Maschine_Einstellen(this.MyForm1);
+                            if (ErrorCode == 0) {
+                                MessageBox.Show(Sprache_nccad.TexteNccad.GetText("WH349"), Sprache_nccad.TexteNccad.GetText("WH350"), MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
+                                Maschinen.Maschine_Einstellen(this.MyForm1);
+                            } else {
+                                ProgParamVerw.MessageBox_FalscherParameter(parameterLadePfad);
+                                parameterLadePfad = "";
+                            }
                         } else {
                             // Benutzermessage Falscher Parameter wurde geschickt
                             ProgParamVerw.MessageBox_FalscherParameter(parameterLadePfad);
