@@ -11,8 +11,8 @@ namespace nccad
     {
         
         /// <summary>
-        /// Static, so the pending wallpaper outlives this dialog instance. Cancel does not reset
-        /// it, and a later OK in another opening still copies whatever it holds.
+        /// Static, so the pending wallpaper outlives this dialog instance. It is reset to null on
+        /// each opening, and OK only copies it when a wallpaper button was used.
         /// </summary>
         public static Bitmap imgWallpaper;
         
@@ -28,6 +28,7 @@ namespace nccad
         /// </summary>
         private void frmMB_HMI_ColorSelection_Load(object sender, System.EventArgs e)
         {
+            imgWallpaper = null;
             this.pbxGrund.BackColor = DAT.A.MB_HMI_Status.bckClr_Groundpanels;
             this.pbxHeaderFooter.BackColor = DAT.A.MB_HMI_Status.bckClr_Headfootpanels;
             this.pbxPnl600.BackColor = DAT.A.MB_HMI_Status.bckClr_Panels600;
@@ -52,9 +53,10 @@ namespace nccad
                 DAT.A.MB_HMI_Status.bckClr_Labels = this.pbxLabels.BackColor;
                 DAT.A.MB_HMI_Status.bckClr_PictureBoxes = this.pbxPictureBoxes.BackColor;
                 DAT.A.MB_HMI_Status.foreClr_Labels = this.pbxTextColor.BackColor;
-                // This is null if neither wallpaper button was pressed since the program started.
-                // After a removal, it is the blank bitmap.
-                DAT.A.imgWallpaper = imgWallpaper;
+                // This is null if neither wallpaper button was pressed in this opening; then the
+                // current wallpaper is kept. After a removal, it is the blank bitmap.
+                if (imgWallpaper != null)
+                    DAT.A.imgWallpaper = imgWallpaper;
             }
             this.Close();
         }
@@ -238,9 +240,16 @@ namespace nccad
                 // This previews the wallpaper on the dialog itself. The image is loaded a second
                 // time for imgWallpaper, so the two never share one Bitmap. Removal leaves this
                 // preview as it is.
-                this.BackgroundImage = (Image)new Bitmap(fileTousbConfigFile.FileName);
-                this.BackgroundImageLayout = ImageLayout.Stretch;
-                imgWallpaper = new Bitmap(fileTousbConfigFile.FileName); 
+                try
+                {
+                    this.BackgroundImage = (Image)new Bitmap(fileTousbConfigFile.FileName);
+                    this.BackgroundImageLayout = ImageLayout.Stretch;
+                    imgWallpaper = new Bitmap(fileTousbConfigFile.FileName); 
+                }
+                catch (ArgumentException)
+                {
+                    return;
+                }
             }
             else
                 imgWallpaper = imgWallpaperRemove;
