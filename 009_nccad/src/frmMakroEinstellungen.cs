@@ -20,7 +20,7 @@ namespace nccad
 
 
         [DllImport("shell32.dll", EntryPoint = "FindExecutable")]
-        public static extern long FindExecutableA(string lpFile, string lpDirectory, StringBuilder lpResult);
+        public static extern IntPtr FindExecutableA(string lpFile, string lpDirectory, StringBuilder lpResult);
 
 
 
@@ -188,7 +188,7 @@ namespace nccad
             StringBuilder l_objResult = new StringBuilder(1024);
             long l_lngRetVal = 0;
 
-            l_lngRetVal = FindExecutableA(pv_strFilename, string.Empty, l_objResult);
+            l_lngRetVal = FindExecutableA(pv_strFilename, string.Empty, l_objResult).ToInt64();
             // FindExecutable returns an error code below 32 on failure. Both outcomes come back as
             // a string, so callers must test for the "Error: (" prefix, e.g. "Error: (2)".
             if (l_lngRetVal >= 32)
