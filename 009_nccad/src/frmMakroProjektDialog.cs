@@ -331,9 +331,20 @@ namespace nccad
             if (ofdLadeMakroProjektFile.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 DAT.A.Pfade.pfnMAKROS_MAKRO_PROJEKT = ofdLadeMakroProjektFile.FileName;
 
-            // The tmp fields are not refreshed from DAT.A after this call. The displays below
-            // still show the values read at Load or chosen since then.
+            // The tmp fields are refreshed from DAT.A after this call, so the displays below
+            // show the values of the loaded project.
             myMakro.CheckAutoStartMakro(DAT.A.Pfade.pfnMAKROS_MAKRO_PROJEKT);
+            tmpMasterMakroPathFileName = DAT.A.Pfade.pfnMAKROS_MASTER_MAKRO;
+            tmpMakro1PathFileName = DAT.A.Pfade.pfnMAKROS_MAKRO_1;
+            tmpMakro2PathFileName = DAT.A.Pfade.pfnMAKROS_MAKRO_2;
+            tmpMakro3PathFileName = DAT.A.Pfade.pfnMAKROS_MAKRO_3;
+            tmpMakroArbeitsProgrammPathFileName = DAT.A.Pfade.pfnMAKROS_ARBEITSPROGRAMM;
+            tmpLadeMakroProjekt = DAT.A.LadeMakroProjekt;
+            tmpZeigeStangenVorschubParameter = DAT.A.CustSet.ZeigeStangenVorschubParameter;
+            tmpOpenManualControl = DAT.A.CustSet.OpenManualControl;
+            tmpZeigeMakroTestButton = DAT.A.CustSet.ZeigeMakroTestButton;
+            tmpExecuteMasterMakro = DAT.A.ExecuteMasterMakro;
+            tmpMakroParameterValuesNamesGlobal = DAT.A.MakroParameterValuesNamesGlobal;
 
             UpdateAusfuehrung();
             UpdateMakroProjektFiles();
