@@ -387,6 +387,10 @@ namespace nccad
             {
                 DAT.A.MakroArrayList[DAT.A.MakroAktiv].Clear();
             }
+            else
+            {
+                return;
+            }
 
             // The whole edited text goes back in as a single list entry, and the macro is then
             // rebuilt from that list.
