@@ -52,6 +52,7 @@ namespace nccad
 
 				DialogTechnologie.InitBAE();
 				int Startindex = DAT.A.STL_Count[DAT.A.FileNr];
+				Startindex_vor_Import = Startindex;
 				// The editor fields are preset to position 0/0/0, size 100/100/100 and 0/0/0
 				// before the model is read.
 				DialogZeichnungsteil.txtObjekteditor1.Text = "0";
