@@ -781,11 +781,11 @@ namespace nccad
                         // Breite/Laenge
                         if (DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Rechteck.Laenge > DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Rechteck.Breite)
                         {
-                            DialogZeichnungsteil.txtObjekteditor7.Text = String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Breite) + "," + String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Laenge / 2);
+                            DialogZeichnungsteil.txtObjekteditor7.Text = String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Rechteck.Breite) + "," + String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Rechteck.Laenge / 2);
                         }
                         else
                         {
-                            DialogZeichnungsteil.txtObjekteditor7.Text = String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Laenge) + "," + String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Breite);
+                            DialogZeichnungsteil.txtObjekteditor7.Text = String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Rechteck.Laenge) + "," + String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Rechteck.Breite);
                         }
                         // WINKEL
                         DialogZeichnungsteil.txtObjekteditor9.Text = String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Rechteck.GradWinkel);
