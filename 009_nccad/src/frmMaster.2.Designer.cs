@@ -160,6 +160,16 @@ namespace nccad
                     Startwinkel = Startwinkel + Erhoehung / Abstand;
                     Endwinkel = Endwinkel - Erhoehung / Abstand;
                 }
+                Gerade.P2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Endpunkt;
+                Rechteck = MAGL.Vector.RechteckUmGeradeGenerieren(Gerade, SuchDistanz);
+                Gefunden = MAGL.Vector.PunktImRechteck(Rechteck, PosX, PosY);
+                if (Gefunden)
+                {
+                    DAT.A.Marked_Objects[0] = Objektnummer;
+                    if (Gruppe_geladen_f_Bearbeitung < 0)
+                        Marked_Objects_Count = 1;
+                    return true;
+                }
             }
 
             int Objektnummer2;
@@ -333,6 +343,16 @@ namespace nccad
                     Startwinkel = Startwinkel + Erhoehung / Abstand;
                     Endwinkel = Endwinkel - Erhoehung / Abstand;
                 }
+                Gerade.P2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].KreisBogen.Endpunkt;
+                Rechteck = MAGL.Vector.RechteckUmGeradeGenerieren(Gerade, SuchDistanz);
+                Gefunden = MAGL.Vector.PunktImRechteck(Rechteck, PosX, PosY);
+                if (Gefunden)
+                {
+                    DAT.A.Marked_Objects[0] = Objektnummer;
+                    if (Gruppe_geladen_f_Bearbeitung < 0)
+                        Marked_Objects_Count = 1;
+                    return true;
+                }
                 // Ende der Suche reine Vektorkomplexe
 
 
@@ -427,6 +447,16 @@ namespace nccad
                     Startwinkel = Startwinkel + Erhoehung / Abstand;
                     Endwinkel = Endwinkel - Erhoehung / Abstand;
                 }
+                Gerade.P2 = KreisBogen_Buffer.Endpunkt;
+                Rechteck = MAGL.Vector.RechteckUmGeradeGenerieren(Gerade, SuchDistanz);
+                Gefunden = MAGL.Vector.PunktImRechteck(Rechteck, PosX, PosY);
+                if (Gefunden)
+                {
+                    DAT.A.Marked_Objects[0] = Objektnummer;
+                    if (Gruppe_geladen_f_Bearbeitung < 0)
+                        Marked_Objects_Count = 1;
+                    return true;
+                }
                 // runde Seite 2 suchen 
                 KreisBogen_Buffer1.Startpunkt.X = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer1].Langloch.SP2.X;
                 KreisBogen_Buffer1.Startpunkt.Y = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer1].Langloch.SP2.Y;
@@ -466,6 +496,16 @@ namespace nccad
                     Gerade.P1 = Gerade.P2;
                     Startwinkel = Startwinkel + Erhoehung / Abstand;
                     Endwinkel = Endwinkel - Erhoehung / Abstand;
+                }
+                Gerade.P2 = KreisBogen_Buffer1.Endpunkt;
+                Rechteck = MAGL.Vector.RechteckUmGeradeGenerieren(Gerade, SuchDistanz);
+                Gefunden = MAGL.Vector.PunktImRechteck(Rechteck, PosX, PosY);
+                if (Gefunden)
+                {
+                    DAT.A.Marked_Objects[0] = Objektnummer;
+                    if (Gruppe_geladen_f_Bearbeitung < 0)
+                        Marked_Objects_Count = 1;
+                    return true;
                 }
             }
             // Suche Rechteck
