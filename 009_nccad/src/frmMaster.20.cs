@@ -920,10 +920,9 @@ namespace nccad
 
             try
             {
-                // Only the first three mode checks index FileNummer; modes 12 and 13 are tested on
-                // the currently active file A.FileNr, so the result for those modes depends on
-                // which tab is active, not only on the file being saved.
-                if (A.File_Data[FileNummer].Betriebsmode == 7 || A.File_Data[FileNummer].Betriebsmode == 8 || A.File_Data[FileNummer].Betriebsmode == 9 || A.File_Data[A.FileNr].Betriebsmode == 12 || A.File_Data[A.FileNr].Betriebsmode == 13)
+                // All mode checks index FileNummer, so the result depends only on the file being
+                // saved, not on which tab is active.
+                if (A.File_Data[FileNummer].Betriebsmode == 7 || A.File_Data[FileNummer].Betriebsmode == 8 || A.File_Data[FileNummer].Betriebsmode == 9 || A.File_Data[FileNummer].Betriebsmode == 12 || A.File_Data[FileNummer].Betriebsmode == 13)
                 {
                     // The temporary NC path for each file comes from TempNCFile by file number, so
                     // each open file keeps its own NC backup.
@@ -956,10 +955,10 @@ namespace nccad
 
             try
             {
-                // Same condition as when saving: modes 7, 8 and 9 are tested on FileNummer, modes
-                // 12 and 13 on A.FileNr. Loading only happens when the text box holds NC data for
+                // Same condition as when saving: modes 7, 8, 9, 12 and 13 are tested on
+                // FileNummer. Loading only happens when the text box holds NC data for
                 // a file in one of these modes.
-                if (A.File_Data[FileNummer].Betriebsmode == 7 || A.File_Data[FileNummer].Betriebsmode == 8 || A.File_Data[FileNummer].Betriebsmode == 9 || A.File_Data[A.FileNr].Betriebsmode == 12 || A.File_Data[A.FileNr].Betriebsmode == 13)
+                if (A.File_Data[FileNummer].Betriebsmode == 7 || A.File_Data[FileNummer].Betriebsmode == 8 || A.File_Data[FileNummer].Betriebsmode == 9 || A.File_Data[FileNummer].Betriebsmode == 12 || A.File_Data[FileNummer].Betriebsmode == 13)
                 {
                     // TempNCFile is sized MaxFileNr + 1 and is indexed directly by the file
                     // number, so FileNummer must lie between 1 and MaxFileNr.
