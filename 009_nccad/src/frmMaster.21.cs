@@ -314,6 +314,7 @@ namespace nccad
 
         private void View2D()
         {
+            bool bereits2D = btnView2D.Checked;
             btnView2D.Checked = true;
             btnView3D.Checked = false;
 
@@ -330,8 +331,9 @@ namespace nccad
             Separator_15.Visible = false;
 
             // Hintergrundfarbe sichern und auf Grau setzen
-            for (int index = 0; index < 4; index++)
-                OPGL_ColorBackground_Sicherung[index] = OPGL_ColorBackground[index];
+            if (!bereits2D)
+                for (int index = 0; index < 4; index++)
+                    OPGL_ColorBackground_Sicherung[index] = OPGL_ColorBackground[index];
 
             // The 2D view uses an opaque grey background with RGBA 0.75, 0.75, 0.75, 1.
             OPGL_ColorBackground[0] = 0.75f;
