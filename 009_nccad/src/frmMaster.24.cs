@@ -29,9 +29,9 @@ namespace nccad
 						DAT.A.CAD_Planes[DAT.A.FileNr][Ebene_geladen_f_Bearbeitung].HilfsliniePosY = myStrUtls.StringToDouble(DialogZeichnungsteil.txtPosYHilfslinie.Text);
 						DAT.A.CAD_Planes[DAT.A.FileNr][Ebene_geladen_f_Bearbeitung].Technologie.StartwinkelU = myStrUtls.StringToDouble(DialogZeichnungsteil.txtStartwinkelU.Text);
 						DAT.A.CAD_Planes[DAT.A.FileNr][Ebene_geladen_f_Bearbeitung].Technologie.WinkelVersatzU = myStrUtls.StringToDouble(DialogZeichnungsteil.txtWinkelVersatzU.Text);
-						// Convert.ToInt32 throws on empty or non-numeric text. The other fields
-						// here go through StringToDouble instead.
-						DAT.A.CAD_Planes[DAT.A.FileNr][Ebene_geladen_f_Bearbeitung].Technologie.GesamtAnzahlU = System.Convert.ToInt32(DialogZeichnungsteil.txtAnzahl.Text);
+						// The count goes through StringToDouble like the other fields here and is
+						// truncated to an integer.
+						DAT.A.CAD_Planes[DAT.A.FileNr][Ebene_geladen_f_Bearbeitung].Technologie.GesamtAnzahlU = (int)myStrUtls.StringToDouble(DialogZeichnungsteil.txtAnzahl.Text);
 						// The selection is cleared before the tree is rebuilt, so the rebuilt tree
 						// shows no stale highlighted group or plane.
 						DAT.A.CAD_Group_Select = -1;
@@ -286,9 +286,9 @@ namespace nccad
 							// U speeds keep their previous values.
 							if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 3) {
 								if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtDrehzahlUAchseSchruppen.Text)) {
-									// Convert.ToInt32 accepts integer text only. A decimal such as
-									// "12.5" throws, even if Pruefe_String accepted it.
-									DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.DrehzahlU_Schruppen = Convert.ToInt32(DialogTechnologie.txtDrehzahlUAchseSchruppen.Text);
+									// The text is read as a double and truncated. A decimal such as
+									// "12.5" is stored as 12.
+									DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.DrehzahlU_Schruppen = (int)myStrUtls.StringToDouble(DialogTechnologie.txtDrehzahlUAchseSchruppen.Text);
 									DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.DrehzahlU = true;
 									// Below version 2 there is only one U speed, so the finishing
 									// speed is kept equal to the roughing speed.
@@ -303,12 +303,12 @@ namespace nccad
 									}
 								}
 								// The finishing U speed shares the DrehzahlU flag with the
-								// roughing speed. Whichever branch runs last decides the flag, so
-								// below version 2 the flag always ends up false.
+								// roughing speed. From version 2 on this block decides the flag;
+								// below version 2 the values set above are kept.
 								if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtDrehzahlUAchseSchlichten.Text) && DAT.A.NCCADVERSION >= 2) {
-									DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.DrehzahlU_Schlichten = Convert.ToInt32(DialogTechnologie.txtDrehzahlUAchseSchlichten.Text);
+									DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.DrehzahlU_Schlichten = (int)myStrUtls.StringToDouble(DialogTechnologie.txtDrehzahlUAchseSchlichten.Text);
 									DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.DrehzahlU = true;
-								} else {
+								} else if (DAT.A.NCCADVERSION >= 2) {
 									DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.DrehzahlU = false;
 									DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.DrehzahlU_Schlichten = 0;
 								}
