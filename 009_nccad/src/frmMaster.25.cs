@@ -100,7 +100,7 @@ namespace nccad
 							DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[i]] = CAD_Daten_Temp[i];
 
 							// Textur aktualisieren
-							if (btnSpiegelnVerti.Checked || btnSpiegelnHoriz.Checked)
+							if (btnCADRotieren.Checked || btnSpiegelnVerti.Checked || btnSpiegelnHoriz.Checked)
 							{
 								// The texture is rebuilt from the bitmap that the written-back
 								// element points to through Bitmap.BitmapIndex, so the assignment
@@ -129,6 +129,14 @@ namespace nccad
 						if (DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[i]].Typ == 52)
 						{
 							DAT.A.Marked_Objects[0] = DAT.A.Marked_Objects[i];
+						}
+
+						// Textur aktualisieren
+						if (DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[i]].Typ == 48 && (btnSpiegelnVerti.Checked || btnSpiegelnHoriz.Checked))
+						{
+							DAT.A.OPGL_Texture.Create(
+								OpenGLPanel.OpenGL,
+								DAT.A.BitmapArray[DAT.A.FileNr][DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[i]].Bitmap.BitmapIndex]); // Textur in Grafikspeicher laden
 						}
 					}
 				}
