@@ -197,7 +197,7 @@ namespace nccad
 			}
 
 			// Selektiertes Objekt kopieren oder löschen oder Spiegeln oder Drehen oder Verschieben
-			if (e.KeyValue == 17 && (tabctrlProzesskette.SelectedTab == tabpageCAD && (btnDelete.Checked | btnSpiegelnHorizKopie.Checked | btnSpiegelnHoriz.Checked | btnSpiegelnVerti.Checked | btnSpiegelnVertiKopie.Checked | btnCADRotieren.Checked | btnCADVerschieben.Checked | btnCADKopieren.Checked | btnKreisfoermigAnordnen.Checked | Konvertierung == 1 | Konvertierung == 2 | btnCADKonturVerfolgen.Checked | btnCADStauchenStrecken.Checked) | (DAT.A.DevFlagSkalierenAnders && btnCADSkalieren.Checked))) {
+			if (e.KeyValue == 17 && (tabctrlProzesskette.SelectedTab == tabpageCAD && (btnDelete.Checked | btnSpiegelnHorizKopie.Checked | btnSpiegelnHoriz.Checked | btnSpiegelnVerti.Checked | btnSpiegelnVertiKopie.Checked | btnCADRotieren.Checked | btnCADVerschieben.Checked | btnCADKopieren.Checked | btnKreisfoermigAnordnen.Checked | Konvertierung == 1 | Konvertierung == 2 | btnCADKonturVerfolgen.Checked | btnCADVerduennen.Checked | btnCADStauchenStrecken.Checked) | (DAT.A.DevFlagSkalierenAnders && btnCADSkalieren.Checked))) {
 				Flag_Mehrere_Selektieren = false;
 				CADValTemp.MarkiertReady = true;
 					// A pending command only starts once at least one object is marked. With an
@@ -750,6 +750,7 @@ namespace nccad
 				ZeichBezugY = 0;
 			}
 
+			Gefunden = false;
 			for (int i = 1; i <= DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count; i++) {
 				if (DAT.A.CAD_Daten[DAT.A.FileNr][i].Typ == 48) {
 					Gefunden = true;
