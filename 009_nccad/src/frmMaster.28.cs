@@ -413,8 +413,8 @@ namespace nccad
 		}
 		
 		/// <summary>
-		/// The 3D variant of PolygonErzeugen: each coordinate line needs at least three fields,
-		/// since the third one is read as Z. Duplicate points are still found by X and Y only.
+		/// The 3D variant of PolygonErzeugen: the third field of a coordinate line is read as Z,
+		/// and a missing third field counts as 0. Duplicate points are still found by X and Y only.
 		/// </summary>
 		public void D3DPolygonErzeugen()
 		{
@@ -525,9 +525,8 @@ namespace nccad
 					
 					xValue = myString.StringToDouble(strCoordinates[0]);
 					yValue = myString.StringToDouble(strCoordinates[1]);
-					// A line with exactly two fields reaches this index and throws, because the
-					// array has only two elements.
-					zValue = myString.StringToDouble(strCoordinates[2]);
+					// A line with exactly two fields has no Z value, so Z is taken as 0.
+					zValue = strCoordinates.Length > 2 ? myString.StringToDouble(strCoordinates[2]) : 0;
 					
 					if ( AnzahlStuetzpunkte == 1 && !FlagPolygonSet) {
 						//auf P1
