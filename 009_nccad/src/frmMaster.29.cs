@@ -42,10 +42,9 @@ namespace nccad
             // stale index throws here.
             StrZeile = Lines_1[IndexZeilennummer];
             strSplit = StrING.SplitString(StrZeile, new char[] { ',' });
-            // Both neighbour splits start as copies of the current line. On the last line
-            // strSplit2 therefore still holds the current point, which passes the length check
-            // below and yields a segment of length 0 instead of falling back to the previous line.
-            strSplit2 = strSplit;
+            // The following-line split starts empty, so on the last line the length check below
+            // fails and the previous line is used instead.
+            strSplit2 = new string[0];
             strSplit3 = strSplit;
             //wenn man sich nicht in der letzten Zeile befindet 
             if (IndexZeilennummer < (Lines_1.Length - 1))
