@@ -208,6 +208,8 @@ namespace nccad
                     (float)(DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Technologie.Tiefe + 0.01), true, true, false);
 
                 OpenGL.glTranslatef(-(float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Punkt.X, -(float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Punkt.Y, 0.01f);
+
+                myOPGLDraw.Transformation_Zuruecksetzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
             }
             else if (Obj == 22) // Polygon
             {
