@@ -121,7 +121,7 @@ namespace nccad
 							Gruppennamen_anzeigen();
 								
 							// Gruppenkennung-Index muss ganzzahlig sein und im Bereich: 1 <= G <= 20 liegen. Die Gruppendicke hängt vom Index ab.
-							if (!(DialogZeichnungsteil.cboGruppenauswahl.Items.Count < DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Technologie.Group)) {
+							if (!(DialogZeichnungsteil.cboGruppenauswahl.Items.Count <= DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Technologie.Group)) {
 								DialogZeichnungsteil.cboGruppenauswahl.SelectedIndex = DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Technologie.Group;
 							} else {
 								DialogZeichnungsteil.cboGruppenauswahl.SelectedIndex = -1;
@@ -134,10 +134,9 @@ namespace nccad
 						
 						Gruppennamen_anzeigen();
 						
-						// Same rule as in the multi-select branch. Group must be below
-						// Items.Count, because Group equal to Items.Count passes the test but is
-						// an invalid index.
-						if (!(DialogZeichnungsteil.cboGruppenauswahl.Items.Count < DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Technologie.Group)) {
+						// Same rule as in the multi-select branch. Entry 0 is "no group", so the
+						// index is the group number and must stay below Items.Count.
+						if (!(DialogZeichnungsteil.cboGruppenauswahl.Items.Count <= DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Technologie.Group)) {
 							DialogZeichnungsteil.cboGruppenauswahl.SelectedIndex = DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Technologie.Group;
 						} else {
 							DialogZeichnungsteil.cboGruppenauswahl.SelectedIndex = -1;
@@ -168,7 +167,7 @@ namespace nccad
 					DialogZeichnungsteil.txtZeichnungsteilName.Text = DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].TreeName;
 																								
 					// Gruppenkennung-Index muss ganzzahlig sein und im Bereich: 0 <= G <= 19 liegen. Die Gruppendicke hängt vom Index ab.
-					if (!(DialogZeichnungsteil.cboGruppenauswahl.Items.Count < DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Technologie.Group)) {
+					if (!(DialogZeichnungsteil.cboGruppenauswahl.Items.Count <= DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Technologie.Group)) {
 						DialogZeichnungsteil.cboGruppenauswahl.SelectedIndex = DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Technologie.Group;
 					} else {
 						DialogZeichnungsteil.cboGruppenauswahl.SelectedIndex = -1;
