@@ -420,7 +420,7 @@ namespace nccad
            
             int AnzahlElemente = myTreeFunk.Gruppe_AnzahlElemente(DAT.A.File_Data[DAT.A.FileNr].ActivePlane, Gruppe);
             int DatenArrayNr = 0;
-            for (int ElementeZaehler = 1; ElementeZaehler <= AnzahlElemente; ElementeZaehler++)
+            for (int ElementeZaehler = AnzahlElemente; ElementeZaehler >= 1; ElementeZaehler--)
             {
                 DatenArrayNr = Zeichnungsteil_zu_InterGroupOrderNr_suchen(Gruppe, ElementeZaehler, DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 DAT.A.CAD_Daten[DAT.A.FileNr][DatenArrayNr].Technologie.InterGroupOrderNr += 1;
