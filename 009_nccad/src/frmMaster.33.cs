@@ -327,6 +327,9 @@ namespace nccad
                             string ErrMsg = TexteNccad.GetText(10690);
                             ErrMsg = ErrMsg + "\r\n" + ex.Message;
                             MessageBox.Show(ErrMsg, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            if (TopmostOldEdit)
+                                DialogNC_Editor.TopMost = true;
+                            return;
                         }
                     }
 #endregion
