@@ -96,13 +96,13 @@ namespace nccad
             // The second pass wraps around from element 1 up to the last hit, e.g. with 10
             // elements and a previous hit at 7, a miss over 8..10 goes on to test 1..7. It runs
             // only if the last test of the first pass found nothing, and unlike the first pass it
-            // has no active-plane filter and no exception guard.
+            // has no exception guard.
             if (call_sucheZeichnungsteil == false)
             {
                 ZTeil_Count = 1;
                 while (ZTeil_Count <= DurchsuchteZTeile)
                 {
-                    if (DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil_Count].Visible && DAT.A.CAD_Groups[DAT.A.FileNr][DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil_Count].Technologie.Group, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Gesperrt == false)
+                    if (DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil_Count].EbeneNr == DAT.A.File_Data[DAT.A.FileNr].ActivePlane && DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil_Count].Visible && DAT.A.CAD_Groups[DAT.A.FileNr][DAT.A.CAD_Daten[DAT.A.FileNr][ZTeil_Count].Technologie.Group, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Gesperrt == false)
                     {
                         call_sucheZeichnungsteil = SucheZeichnungsteil(ZTeil_Count, FangDistanz, MouseData.Pos_X, MouseData.Pos_Y);
                         if ((call_sucheZeichnungsteil == true) && (SymbolSuchen == false))
