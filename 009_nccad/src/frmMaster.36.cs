@@ -74,9 +74,9 @@ namespace nccad
             {
                 FullLoadPfade = OpenFileDialog.FileName;
                 DAT.A.Pfade.pSYMBOLEpfad = Path.GetDirectoryName(FullLoadPfade);
-                // The extension test below is case-sensitive, so ".SY8" or ".SYM" matches neither
-                // branch and the dialog closes without loading.
-                FileNameLoaded = Path.GetExtension(FullLoadPfade);
+                // The extension is lower-cased, so ".SY8" or ".SYM" takes the same branch as
+                // ".sy8" or ".sym".
+                FileNameLoaded = Path.GetExtension(FullLoadPfade).ToLowerInvariant();
 
                 //'******File.SY8 (Symbol-File)
                 if (FileNameLoaded.Equals(".sy8") == true)
@@ -118,7 +118,29 @@ namespace nccad
                 {
                     //3.ZF-Datei in Tempspeicher laden
 
-                    FileopenOk = FileImportExport.LoadOldSymbolFile(FullLoadPfade, Zeichnungsteile_Count, ref CAD_Daten_TempSymbol, ref sk_sy_gr);
+                    // LoadOldSymbolFile itself always returns true; a file it cannot read throws instead.
+                    try
+                    {
+                        FileopenOk = FileImportExport.LoadOldSymbolFile(FullLoadPfade, Zeichnungsteile_Count, ref CAD_Daten_TempSymbol, ref sk_sy_gr);
+                    }
+                    catch (Exception)
+                    {
+                        FileopenOk = false;
+                    }
+                    if (FileopenOk == false)
+                    {
+                        //Button
+                        btnCADSymbolLaden.Checked = false;
+
+                        Abfrage_Bearbeitung_sichern();
+                        CADFunktionenZuruecksetzen();
+                        SelektierteObjekte_zuruecksetzen();
+                        EditierenSetzen();
+                        OpenGLPanel.Refresh();
+
+                        MessageBox.Show("Die " + Path.GetFileName(FullLoadPfade) + " Datei ist keine Symbol Datei!");
+                        return;
+                    }
                     sk_sy_gr.Anzeigen = true;
                     OPGL_Panel_X_min_sk_gr = (float)sk_sy_gr.Left;
                     OPGL_Panel_X_max_sk_gr = (float)sk_sy_gr.Right;
@@ -128,7 +150,7 @@ namespace nccad
                     //ArrayCount
                     GroupCount = CAD_Daten_TempSymbol.Length - 1;
 
-                    // The .sym path is taken even when LoadOldSymbolFile returns false; only an
+                    // A failed LoadOldSymbolFile returns above; after a successful load only an
                     // array of length 1 or less (GroupCount <= 0) leads to the warning branch.
                     if (GroupCount > 0)
                     {
