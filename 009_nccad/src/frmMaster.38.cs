@@ -448,9 +448,11 @@ namespace nccad
                 panelCounterQuickAndSimple = 0;
                 if (!DateiErsetzen)
                 {
-                    // The return value of CADCAMSTL_Neu is not checked. If no new file could be
-                    // opened, the rest of the load works on whichever FileNr is current.
-                    CADCAMSTL_Neu((int) Betriebsmode.EasyRunSTL); 
+                    // If no new file could be opened, the load is aborted.
+                    if (!CADCAMSTL_Neu((int) Betriebsmode.EasyRunSTL))
+                    {
+                        return;
+                    }
                 }
                 ResetEingaben();
                 DAT.A.File_Data[DAT.A.FileNr].QuickNSimpleprintStatus = 0;
