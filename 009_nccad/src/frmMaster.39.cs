@@ -176,8 +176,8 @@ private void STLDruckenLaden(bool DateiErsetzen)
         CmodSTL.STL.STLInfo(sStLStartindex, A.STL_Count[A.FileNr], ref myX_min, ref myX_max, ref myY_min, ref myY_max, ref myZ_min, ref myZ_max, A.FileNr);
 
         // Index 0 of CAD_Daten holds the range and the reset transform of the loaded model, and
-        // STL_Daten_Verschieben works on that range. The info display below, however, reads the
-        // range from index 1.
+        // STL_Daten_Verschieben works on that range. The info display below reads the same
+        // range.
         A.CAD_Daten[A.FileNr][0].STL.Startindex = sStLStartindex;
         A.CAD_Daten[A.FileNr][0].STL.Endindex = A.STL_Count[A.FileNr];
         A.CAD_Daten[A.FileNr][0].STL.STL_Rotieren_IST_X = 0;
@@ -197,7 +197,7 @@ private void STLDruckenLaden(bool DateiErsetzen)
 
         // Maße aktuelle STLDatei nach dem verschieben
         CmodSTL.STL.STLInfo(sStLStartindex, A.STL_Count[A.FileNr], ref myX_min, ref myX_max, ref myY_min, ref myY_max, ref myZ_min, ref myZ_max, A.FileNr);
-        STLInfoAnzeigenPrint(A.CAD_Daten[A.FileNr][1].STL.Startindex, A.CAD_Daten[A.FileNr][1].STL.Endindex, ref myX_min, ref myX_max, ref myY_min, ref myY_max, ref myZ_min, ref myZ_max, A.FileNr);
+        STLInfoAnzeigenPrint(A.CAD_Daten[A.FileNr][0].STL.Startindex, A.CAD_Daten[A.FileNr][0].STL.Endindex, ref myX_min, ref myX_max, ref myY_min, ref myY_max, ref myZ_min, ref myZ_max, A.FileNr);
         A.Werkstueckabmessungen[A.FileNr].X_min = myX_min;
         A.Werkstueckabmessungen[A.FileNr].X_max = myX_max;
         A.Werkstueckabmessungen[A.FileNr].Y_min = myY_min;
