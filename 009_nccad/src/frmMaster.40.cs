@@ -110,11 +110,10 @@ namespace nccad
                             {
                                 // Cancelling the dialog or an error in it leaves
                                 // lastCONFIGpfadAktiv at -1, so the slot that was active before
-                                // the search is restored and selected again. This recursive call
-                                // always takes one of cases 1 to 4, because staticIndex is 1 to 4
-                                // or the last active value, so it does not loop back into the
-                                // dialog.
-                                DAT.A.lastCONFIGpfadAktiv = staticIndex; // set configuration to the value as before the search for another individual Config-file
+                                // the search is restored and selected again, or slot 1 if that
+                                // was not one of slots 1 to 4. This recursive call always takes
+                                // one of cases 1 to 4, so it does not loop back into the dialog.
+                                DAT.A.lastCONFIGpfadAktiv = (staticIndex >= 1 && staticIndex <= 4) ? staticIndex : 1; // set configuration to the value as before the search for another individual Config-file
                                 SetzeConfiguration(DAT.A.lastCONFIGpfadAktiv, true);
                             }
                         }
