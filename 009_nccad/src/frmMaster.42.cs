@@ -247,6 +247,11 @@ namespace nccad
             if (frmKZMethoden.DialogResult != DialogResult.Cancel)
             {
                 ContourBody();
+                if (!ContourBodyErfolg)
+                {
+                    M3DCABprojekt[0].Projekttyp = 0;
+                    return;
+                }
                 // Slot 0 works as a staging area: ContourBody reads it and then it is copied into
                 // the new file slot. Projekttyp is reset afterwards so that a later call does not
                 // see the old type.
@@ -264,13 +269,16 @@ namespace nccad
                 M3DCABprojekt[0].Projekttyp = 0;
             }
         }
+        private bool ContourBodyErfolg;
         private void ContourBody()
         {
+            ContourBodyErfolg = false;
             try
             {
                 var Erfolg = ContourAndBody_Neu(true);
                 if (!Erfolg)
                     return;
+                ContourBodyErfolg = true;
                 var tempScriptsFilePath = "";
                 // Only runs after ContourAndBody_Neu has raised FileNrCount. The tab index is
                 // FileNr - 1 because file numbers start at 1 and tab pages at 0.
@@ -561,6 +569,8 @@ namespace nccad
                                 }
 
                                 ContourBody();
+                                if (!ContourBodyErfolg)
+                                    break;
                                 M3DCABprojekt[FileNr] = M3DCABprojekt[0];
                                 tempScriptsFilePath = TextMethodeSetzen(FileNr);
 
@@ -588,6 +598,11 @@ namespace nccad
                                     }
 
                                     ContourBody();
+                                    if (!ContourBodyErfolg)
+                                    {
+                                        BitmapNrCount = BitmapNrCount - 1;
+                                        break;
+                                    }
                                     M3DCABprojekt[FileNr] = M3DCABprojekt[0];
                                     if (M3DCABprojekt[0].Projekttyp == 6)
                                     {
