@@ -154,14 +154,16 @@ namespace nccad
 			string quellPfadDateiname, dateiname, tabname;
 			Bitmap mybmp = default(Bitmap);
 			if (PruefeDateiAnzahl_SchliesseLetzteDatei() == false) return;
+			bool zaehlerErhoeht = false;
 			// Raw camera data allows only one picture at a time. The check uses either the current
-			// project or project 0 and increments the counter before the file dialog opens, so
-			// cancelling the dialog still leaves the counter raised.
+			// project or project 0 and increments the counter before the file dialog opens; it is
+			// taken back if the load is cancelled.
 			if (M3DCABprojekt[FileNr].Projekttyp == MyM3Dscan.Projekttypen.RawCameraData || M3DCABprojekt[0].Projekttyp == MyM3Dscan.Projekttypen.RawCameraData)
 			{
 				if (BitmapNrCount < 1)
 				{
 					BitmapNrCount += 1;
+					zaehlerErhoeht = true;
 				}
 				else
 				{
@@ -182,12 +184,17 @@ namespace nccad
 			}
 			else
 			{
+				if (zaehlerErhoeht) BitmapNrCount -= 1;
 				return;
 			}
 			dateiname = System.IO.Path.GetFileName(quellPfadDateiname);
 			// Prüfe ob noch eine nicht gespeicherte Datei offen ist und speichere entsprechend
 			bool myFlag = ContourAndBody_Neu(true, false);
-			if (myFlag == false) return;
+			if (myFlag == false)
+			{
+				if (zaehlerErhoeht) BitmapNrCount -= 1;
+				return;
+			}
 			// This is cleared so that the loader fills in a new contour array through the ref
 			// parameter.
 			Konturen = null;
@@ -341,7 +348,16 @@ namespace nccad
 					BitmapPfad = OpenFileDialog.FileName;
 					Pfade.pBILDERpfad = System.IO.Path.GetDirectoryName(BitmapPfad);
 					Bitmap dateiBMP;
-					dateiBMP = new Bitmap(BitmapPfad);
+					try
+					{
+						dateiBMP = new Bitmap(BitmapPfad);
+					}
+					catch (Exception ex)
+					{
+						BitmapNrCount -= 1;
+						MessageBox.Show(ex.Message, Sprache_nccad.TexteNccad.GetText(4604), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						return;
+					}
 					if (!(dateiBMP == null))
 					{
 						BitmapFileName = System.IO.Path.GetFileName(BitmapPfad);
@@ -396,6 +412,7 @@ namespace nccad
 				else
 				{
 					// Abbrechen gedrückt
+					BitmapNrCount -= 1;
 					return;
 				}
 			}
