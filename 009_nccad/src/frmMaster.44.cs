@@ -207,7 +207,7 @@ namespace nccad
             // the text as changed, which KeyUp and MouseClick check before running the simulation
             // again.
             if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
-                TextWurdeGeaendert = false;
+                return;
             else
                 TextWurdeGeaendert = true;
         }
@@ -248,6 +248,7 @@ namespace nccad
                         SimluationAktualisieren(false, ref PosZurPtpPosition, SyntaxPruefen);
                     DAT.A.File_Data[DAT.A.FileNr].Saveflag = true;
                 }
+                TextWurdeGeaendert = false;
             }
         }//rtbSIMULATIONNCData_KeyUp
         private void rtbSIMULATIONNCData_MouseClick(object sender, MouseEventArgs e)//28.01.09
