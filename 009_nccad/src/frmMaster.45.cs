@@ -647,10 +647,10 @@ namespace nccad
                 {
                     for (int j = 0; j < textInside.Length; j++)
                     {
-                        // Removes the last character of every line. A line of length 0 throws
-                        // here, and because the loop sits inside the try, no further lines are
-                        // trimmed once that happens.
-                        textInside[j] = textInside[j].Remove(textInside[j].Length - 1, 1);
+                        // Removes the last character of every line. A line of length 0 is left
+                        // as it is.
+                        if (textInside[j].Length > 0)
+                            textInside[j] = textInside[j].Remove(textInside[j].Length - 1, 1);
                     }
                 }
                 catch (Exception exc)
