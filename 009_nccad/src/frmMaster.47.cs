@@ -86,9 +86,8 @@ namespace nccad
                     }
                     // Every tool that acts on a boxed selection is listed here. A new tool also
                     // needs a matching branch both in the found-objects chain and in the
-                    // nothing-found chain below. btnCADVerduennen is not in this list, so its
-                    // branches below run only when another listed tool is checked at the same
-                    // time.
+                    // nothing-found chain below. btnCADVerduennen is not in this list: thinning
+                    // picks its path by a click (ZeichnungsteilWaehlen), not by a box.
                     if (OPGL_MouseBoxP2 && (this.btnCADRotieren.Checked || this.btnSpiegelnHoriz.Checked || this.btnSpiegelnVerti.Checked || this.btnSpiegelnHorizKopie.Checked || this.btnSpiegelnVertiKopie.Checked || this.btnDelete.Checked || this.btnCADSkalieren.Checked || this.btnCADVerschieben.Checked || this.btnCADKopieren.Checked || this.btnKreisfoermigAnordnen.Checked || (Konvertierung == 1) || (Konvertierung == 2) || this.btnCADSymbolSpeichern.Checked || this.btnCADSymbolAufloesen.Checked || this.btnCADKonturVerfolgen.Checked || this.btnCADStauchenStrecken.Checked))
                     {
                         // Same box-size test as for zoom, applied to both axes together.
@@ -409,10 +408,9 @@ namespace nccad
                                 {
                                     this.labStatus0.Text = Sprache_nccad.TexteNccad.GetText(0x49d);
                                     this.labStatus1.Text = Sprache_nccad.TexteNccad.GetText(0xc4e);
-                                    // Of the nothing-found branches, only horizontal mirror sets
-                                    // MarkiertReady, which stops later boxes from selecting until
-                                    // that state is reset.
-                                    CADValTemp.MarkiertReady = true;
+                                    // As in the other nothing-found branches, MarkiertReady stays
+                                    // false, so later boxes can still select.
+                                    CADValTemp.MarkiertReady = false;
                                 }
                                 else if ((this.tabctrlProzesskette.SelectedTab == this.tabpageCAD) && this.btnSpiegelnHorizKopie.Checked)
                                 {
