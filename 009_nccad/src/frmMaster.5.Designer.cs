@@ -572,7 +572,7 @@ namespace nccad
 		{
 			pnlCAD2D.BackColor = Color.LightGray;
 			//Graphics-Object erstes Panel
-			g = pnlCAD2D.CreateGraphics();
+			g = e.Graphics;
 			SetzeTranslation();
 			SetzeNullpunkt();
 			ZeichneRechteck();
