@@ -140,7 +140,7 @@ namespace nccad
                 // Grows the array with 20 spare slots when index Nr does not exist yet.
                 Array.Resize<CAD_DATEN>(ref CADDatenTemp, Nr + 20);
             }
-            CADDatenTemp[Nr] = CAD_Daten_InfoZahn;
+            CADDatenTemp[Nr] = CADDatenInfoZahn;
             // Trims the array to exactly Nr+1 entries, so the new element is always the last one.
             // For example, with Nr = 4 afterwards, the length is 5.
             Array.Resize<CAD_DATEN>(ref CADDatenTemp, Nr + 1);
