@@ -140,7 +140,7 @@ namespace nccad
                                     DAT.A.Marked_Objects[Marked_Objects_Count] = index;
                                     DAT.A.CAD_Daten[DAT.A.FileNr][index].Markiert = true;
                                     // break only leaves the chord loop, not the method. The search
-                                    // then goes on with the closing chord and with later objects.
+                                    // then skips the closing chord and goes on with later objects.
                                     break;
                                 }
                                 gerade.P1 = gerade.P2;
@@ -152,7 +152,7 @@ namespace nccad
                             gerade.P2.Y = DAT.A.CAD_Daten[DAT.A.FileNr][index].KreisBogen.M.Y;
                             Rechteck = Vector.RechteckUmGeradeGenerieren(gerade, d);
                             line_overlaps = Vector.PunktImRechteck(Rechteck, POSITION_FADENKREUZ_X, POSITION_FADENKREUZ_Y);
-                            if (line_overlaps == true)
+                            if (line_overlaps == true && DAT.A.CAD_Daten[DAT.A.FileNr][index].Markiert == false)
                             {
                                 Marked_Objects_Count++;
                                 IncMarked_Objects(ref DAT.A.Marked_Objects, Marked_Objects_Count);
@@ -212,6 +212,21 @@ namespace nccad
                                 gerade.P1 = gerade.P2;
                                 angle = angle + (max / i);
                                 wi = wi - (max / i);
+                            }
+                            // Last chord from the final sample to the end point at Endwinkel.
+                            if (DAT.A.CAD_Daten[DAT.A.FileNr][index].Markiert == false)
+                            {
+                                gerade.P2.Y = (Math.Sin(DAT.A.CAD_Daten[DAT.A.FileNr][index].KreisBogen.Endwinkel) * Radius) + DAT.A.CAD_Daten[DAT.A.FileNr][index].KreisBogen.M.Y;
+                                gerade.P2.X = (Math.Cos(DAT.A.CAD_Daten[DAT.A.FileNr][index].KreisBogen.Endwinkel) * Radius) + DAT.A.CAD_Daten[DAT.A.FileNr][index].KreisBogen.M.X;
+                                Rechteck = Vector.RechteckUmGeradeGenerieren(gerade, d);
+                                line_overlaps = Vector.PunktImRechteck(Rechteck, POSITION_FADENKREUZ_X, POSITION_FADENKREUZ_Y);
+                                if (line_overlaps == true)
+                                {
+                                    Marked_Objects_Count++;
+                                    IncMarked_Objects(ref DAT.A.Marked_Objects, Marked_Objects_Count);
+                                    DAT.A.Marked_Objects[Marked_Objects_Count] = index;
+                                    DAT.A.CAD_Daten[DAT.A.FileNr][index].Markiert = true;
+                                }
                             }
                         }
 
@@ -449,13 +464,27 @@ namespace nccad
                                     IncMarked_Objects(ref DAT.A.Marked_Objects, Marked_Objects_Count);
                                     DAT.A.Marked_Objects[Marked_Objects_Count] = index;
                                     DAT.A.CAD_Daten[DAT.A.FileNr][index].Markiert = true;
-                                    // break ends this half arc only; the second half arc is still
-                                    // tested and can add a further entry for the same object.
+                                    // break ends this half arc only; the second half arc is then
+                                    // skipped because the object is already marked.
                                     break;
                                 }
                                 gerade.P1 = gerade.P2;
                                 angle = angle + (max / i);
                                 wi = wi - (max / i);
+                            }
+                            if (DAT.A.CAD_Daten[DAT.A.FileNr][index].Markiert == false)
+                            {
+                                gerade.P2.Y = (Math.Sin(Bogen.Endwinkel) * Radius) + Bogen.M.Y;
+                                gerade.P2.X = (Math.Cos(Bogen.Endwinkel) * Radius) + Bogen.M.X;
+                                Rechteck = Vector.RechteckUmGeradeGenerieren(gerade, d);
+                                line_overlaps = Vector.PunktImRechteck(Rechteck, POSITION_FADENKREUZ_X, POSITION_FADENKREUZ_Y);
+                                if (line_overlaps == true)
+                                {
+                                    Marked_Objects_Count++;
+                                    IncMarked_Objects(ref DAT.A.Marked_Objects, Marked_Objects_Count);
+                                    DAT.A.Marked_Objects[Marked_Objects_Count] = index;
+                                    DAT.A.CAD_Daten[DAT.A.FileNr][index].Markiert = true;
+                                }
                             }
                             Bogen1.Startpunkt.X = DAT.A.CAD_Daten[DAT.A.FileNr][index].Langloch.SP2.X;
                             Bogen1.Startpunkt.Y = DAT.A.CAD_Daten[DAT.A.FileNr][index].Langloch.SP2.Y;
@@ -480,7 +509,7 @@ namespace nccad
                                 angle = max / i;
                             }
                             wi = Bogen1.Startwinkel - angle;
-                            while (angle < max)
+                            while (angle < max && DAT.A.CAD_Daten[DAT.A.FileNr][index].Markiert == false)
                             {
                                 gerade.P2.Y = (Math.Sin(wi) * Radius) + Bogen1.M.Y;
                                 gerade.P2.X = (Math.Cos(wi) * Radius) + Bogen1.M.X;
@@ -497,6 +526,20 @@ namespace nccad
                                 gerade.P1 = gerade.P2;
                                 angle = angle + (max / i);
                                 wi = wi - (max / i);
+                            }
+                            if (DAT.A.CAD_Daten[DAT.A.FileNr][index].Markiert == false)
+                            {
+                                gerade.P2.Y = (Math.Sin(Bogen1.Endwinkel) * Radius) + Bogen1.M.Y;
+                                gerade.P2.X = (Math.Cos(Bogen1.Endwinkel) * Radius) + Bogen1.M.X;
+                                Rechteck = Vector.RechteckUmGeradeGenerieren(gerade, d);
+                                line_overlaps = Vector.PunktImRechteck(Rechteck, POSITION_FADENKREUZ_X, POSITION_FADENKREUZ_Y);
+                                if (line_overlaps == true)
+                                {
+                                    Marked_Objects_Count++;
+                                    IncMarked_Objects(ref DAT.A.Marked_Objects, Marked_Objects_Count);
+                                    DAT.A.Marked_Objects[Marked_Objects_Count] = index;
+                                    DAT.A.CAD_Daten[DAT.A.FileNr][index].Markiert = true;
+                                }
                             }
                         }
                         else if (DAT.A.CAD_Daten[DAT.A.FileNr][index].Typ == STRUDAT.Strukturen.enObjekttype.Ellipse)
@@ -531,7 +574,7 @@ namespace nccad
                             gerade.P2.Y = DAT.A.CAD_Daten[DAT.A.FileNr][index].Ellipse.M.Y;
                             Rechteck = Vector.RechteckUmGeradeGenerieren(gerade, d);
                             line_overlaps = Vector.PunktImRechteck(Rechteck, POSITION_FADENKREUZ_X, POSITION_FADENKREUZ_Y);
-                            if (line_overlaps == true)
+                            if (line_overlaps == true && DAT.A.CAD_Daten[DAT.A.FileNr][index].Markiert == false)
                             {
                                 Marked_Objects_Count++;
                                 IncMarked_Objects(ref DAT.A.Marked_Objects, Marked_Objects_Count);
