@@ -445,7 +445,7 @@ namespace nccad
                                         IncMarked_Objects(ref DAT.A.Marked_Objects, Marked_Objects_Count);
                                         DAT.A.Marked_Objects[Marked_Objects_Count] = k;
                                         DAT.A.CAD_Daten[DAT.A.FileNr][k].Markiert = true;
-                                        break;
+                                        return;
                                     }
 
                                     g.P1 = g.P2;
