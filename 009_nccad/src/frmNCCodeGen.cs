@@ -89,7 +89,9 @@ namespace nccad
 			//----------------------
 			// Tabulator-Breite
 			//----------------------
-			A.TabulatorBreite = Convert.ToInt16(tbxTabulator.Text);
+			int Wert = mySU.StringToInt32(tbxTabulator.Text);
+			if ((1 <= Wert) && (Wert <= 20))
+				A.TabulatorBreite = Wert;
 		}
 
 		/// <summary>
