@@ -86,7 +86,7 @@ namespace nccad
 				// The first reader only detects the encoding: Peek forces the byte-order-mark
 				// check, so CurrentEncoding is the detected one, or Encoding.Default when the file
 				// has no mark.
-				using (StreamReader sr = new StreamReader(textfile, true))
+				using (StreamReader sr = new StreamReader(textfile, Encoding.Default, true))
 				{
 					sr.Peek();
 					meinCodePageSystem = sr.CurrentEncoding;
