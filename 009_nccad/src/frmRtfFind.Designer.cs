@@ -56,7 +56,7 @@ namespace nccad
                 Finden = Finden | System.Windows.Forms.RichTextBoxFinds.MatchCase;
             }
 
-            Position = MyForm1.rtbTTFont.SelectionStart;
+            Position = MyForm1.rtbTTFont.SelectionStart + MyForm1.rtbTTFont.SelectionLength;
             Length = MyForm1.rtbTTFont.Text.Length;
             Length = MyForm1.rtbTTFont.Find(txtSuchen.Text, Position, Length, Finden);
 
@@ -97,7 +97,7 @@ namespace nccad
                 Finden = Finden | System.Windows.Forms.RichTextBoxFinds.MatchCase;
             }
 
-            Position = MyForm1.rtbTTFont.SelectionStart + txtErsetzen.Text.Length;
+            Position = MyForm1.rtbTTFont.SelectionStart;
             Length = MyForm1.rtbTTFont.Text.Length;
             Length = MyForm1.rtbTTFont.Find(txtSuchen.Text, Position, Length, Finden);
 
@@ -148,7 +148,8 @@ namespace nccad
                 }
 
                 MyForm1.rtbTTFont.SelectedText = txtErsetzen.Text;
-                Position = Found + 1;
+                Position = MyForm1.rtbTTFont.SelectionStart;
+                Length += txtErsetzen.Text.Length - txtSuchen.Text.Length;
                 Gefunden = true;
             }
             while (!(Found == -1));
@@ -169,7 +170,8 @@ namespace nccad
                     }
 
                     MyForm1.rtbTTFont.SelectedText = txtErsetzen.Text;
-                    Position = Found + 1;
+                    Position = MyForm1.rtbTTFont.SelectionStart;
+                    Length += txtErsetzen.Text.Length - txtSuchen.Text.Length;
                     Gefunden = true;
                 }
                 while (!(Found == -1));
