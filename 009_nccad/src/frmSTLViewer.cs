@@ -689,13 +689,14 @@ namespace nccad
         /// <summary>
         /// Applies the contour count only after the text changed, on leaving the field or pressing
         /// Enter. The flag stays set if the value is not positive, so the next leave tries again.
-        /// Convert.ToInt32 throws on empty or non-numeric text.
+        /// Empty or non-numeric text is ignored.
         /// </summary>
         private void txtAnzahlKonturenMouseLeave()
         {
             if (AnzahlTextGeaendert)
             {
-                if (Convert.ToInt32(txtAnzahlKonturen.Text) > 0)
+                int anzahl;
+                if (int.TryParse(txtAnzahlKonturen.Text, out anzahl) && anzahl > 0)
                 {
                     DAT.A.M3DCABprojekt[DAT.A.FileNr].AnzahlKonturen = Convert.ToInt32(txtAnzahlKonturen.Text);
 
@@ -786,14 +787,14 @@ namespace nccad
 
         /// <summary>
         /// Same pattern as the contour count, for the Y length. The parse uses the invariant
-        /// culture, so the decimal point must be '.'. Convert.ToSingle throws on text it cannot
-        /// parse.
+        /// culture, so the decimal point must be '.'. Text that cannot be parsed is ignored.
         /// </summary>
         private void txtLaengeYMouseLeave()
         {
             if (LaengeYTextGeaendert)
             {
-                if (Convert.ToSingle(txtLaengeY.Text, System.Globalization.CultureInfo.InvariantCulture) > 0.0f)
+                float laengeY;
+                if (float.TryParse(txtLaengeY.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out laengeY) && laengeY > 0.0f)
                 {
                     DAT.A.M3DCABprojekt[DAT.A.FileNr].LaengeY = Convert.ToSingle(txtLaengeY.Text, System.Globalization.CultureInfo.InvariantCulture);
 
@@ -928,7 +929,8 @@ namespace nccad
         {
             if (LaengeZTextGeaendert)
             {
-                if (Convert.ToSingle(txtLaengeZ.Text, System.Globalization.CultureInfo.InvariantCulture) > 0.0f)
+                float laengeZ;
+                if (float.TryParse(txtLaengeZ.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out laengeZ) && laengeZ > 0.0f)
                 {
                     DAT.A.M3DCABprojekt[DAT.A.FileNr].LaengeZ = Convert.ToSingle(txtLaengeZ.Text, System.Globalization.CultureInfo.InvariantCulture);
 
@@ -1016,8 +1018,8 @@ namespace nccad
         {
             FelderSichtbar(true, true, true);
             txtAnzahlKonturen.Text = DAT.A.M3DCABprojekt[DAT.A.FileNr].AnzahlKonturen.ToString();
-            txtLaengeY.Text = DAT.A.M3DCABprojekt[DAT.A.FileNr].LaengeY.ToString();
-            txtLaengeZ.Text = DAT.A.M3DCABprojekt[DAT.A.FileNr].LaengeZ.ToString();
+            txtLaengeY.Text = DAT.A.M3DCABprojekt[DAT.A.FileNr].LaengeY.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            txtLaengeZ.Text = DAT.A.M3DCABprojekt[DAT.A.FileNr].LaengeZ.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             if (DAT.A.File_Data[DAT.A.FileNr].Betriebsmode == 15 &&
                 (DAT.A.M3DCABprojekt[DAT.A.FileNr].Projekttyp == 1 || DAT.A.M3DCABprojekt[0].Projekttyp == 1))
