@@ -239,6 +239,7 @@ namespace nccad
 				rbtnPunkt.Checked =false;
 				rbtnMillimeter.Checked =true;
 			}
+			PunktOderMillimeter();
 
             // Any bit in the upper nibble counts as fixed mode, while OK and save only ever set
             // bit 7.
