@@ -400,7 +400,7 @@ namespace nccad
             DAT.A.StandardBeschrFontHeight = myStrUtls.StringToDouble(txtSchrifthoeheBeschriftung.Text);
 
             // Schrift: Laufweite
-            DAT.A.StandardBeschrHSpacing = Convert.ToInt16(txtLaufweiteBeschriftung.Text);
+            DAT.A.StandardBeschrHSpacing = short.TryParse(txtLaufweiteBeschriftung.Text, out short hsBeschr) ? hsBeschr : (short)20;
             if (DAT.A.StandardBeschrHSpacing < 1 || 63 < DAT.A.StandardBeschrHSpacing)
                 DAT.A.StandardBeschrHSpacing = 20;
             // Schrift: Schriftart
@@ -423,7 +423,7 @@ namespace nccad
             DAT.A.StandardBemassFontHeight = myStrUtls.StringToDouble(txtSchrifthoeheBemassung.Text);
 
             // Maß-Schrift: Laufweite        
-            DAT.A.StandardBemassHSpacing = Convert.ToInt16(txtLaufweiteBemassung.Text);
+            DAT.A.StandardBemassHSpacing = short.TryParse(txtLaufweiteBemassung.Text, out short hsBemass) ? hsBemass : (short)20;
             if (DAT.A.StandardBemassHSpacing < 1 || 63 < DAT.A.StandardBemassHSpacing)
                 DAT.A.StandardBemassHSpacing = 20;
             // Maß-Schrift: Schriftart
@@ -472,9 +472,12 @@ namespace nccad
                 MISC.FileImportExport.SavePrivateIniXMLFile(DAT.A.IniPathFileName, DAT.A.SaveSections.spStandardwerte, ref anr);
             }
 
-            DAT.A.File_Data[DAT.A.FileNr].BemassMasstabZ = myStrUtls.StringToDouble(txtDrawing.Text);
-            DAT.A.File_Data[DAT.A.FileNr].BemassMasstabN = myStrUtls.StringToDouble(txtNature.Text);
-            DAT.A.File_Data[DAT.A.FileNr].BemassMasstab = (DAT.A.File_Data[DAT.A.FileNr].BemassMasstabN / DAT.A.File_Data[DAT.A.FileNr].BemassMasstabZ);
+            if (myStrUtls.StringToDouble(txtDrawing.Text) > 0D)
+            {
+                DAT.A.File_Data[DAT.A.FileNr].BemassMasstabZ = myStrUtls.StringToDouble(txtDrawing.Text);
+                DAT.A.File_Data[DAT.A.FileNr].BemassMasstabN = myStrUtls.StringToDouble(txtNature.Text);
+                DAT.A.File_Data[DAT.A.FileNr].BemassMasstab = (DAT.A.File_Data[DAT.A.FileNr].BemassMasstabN / DAT.A.File_Data[DAT.A.FileNr].BemassMasstabZ);
+            }
             Close();
         }
         private void frmSchrift_Parameter_erw_Shown(System.Object sender, System.EventArgs e)
@@ -763,6 +766,8 @@ namespace nccad
             txtSchrifthoeheBeschriftung.TabIndex = 3;
             txtSchrifthoeheBeschriftung.Text = "6";
             txtSchrifthoeheBeschriftung.TextAlign = HorizontalAlignment.Center;
+            txtSchrifthoeheBeschriftung.Leave += new EventHandler(txtSchrifthoehe_Leave);
+            txtSchrifthoeheBeschriftung.KeyDown += new KeyEventHandler(txtSchrifthoehe_KeyDown);
             //
             // lblSchrifthoeheBeschriftung
             //
@@ -823,6 +828,8 @@ namespace nccad
             txtNachKomma.TabIndex = 17;
             txtNachKomma.Text = "6";
             txtNachKomma.TextAlign = HorizontalAlignment.Center;
+            txtNachKomma.Leave += new EventHandler(txtNachKomma_Leave);
+            txtNachKomma.KeyDown += new KeyEventHandler(txtNachKomma_KeyDown);
             //
             // lblDecimalDigits
             //
@@ -1024,6 +1031,8 @@ namespace nccad
             txtNature.TabIndex = 19;
             txtNature.Text = "6";
             txtNature.TextAlign = HorizontalAlignment.Center;
+            txtNature.Leave += new EventHandler(txtNature_Leave);
+            txtNature.KeyDown += new KeyEventHandler(txtNature_KeyDown);
             //
             // txtDrawing
             //
@@ -1033,6 +1042,8 @@ namespace nccad
             txtDrawing.TabIndex = 18;
             txtDrawing.Text = "6";
             txtDrawing.TextAlign = HorizontalAlignment.Center;
+            txtDrawing.Leave += new EventHandler(txtDrawing_Leave);
+            txtDrawing.KeyDown += new KeyEventHandler(txtDrawing_KeyDown);
             //
             // lblMasstab
             //
