@@ -235,9 +235,10 @@ namespace nccad
                 DAT.A.InitPfade.pHILFE = DAT.A.Pfade.pHILFE;
                 DAT.A.InitPfade.pLERNVIDEO = DAT.A.Pfade.pLERNVIDEO;
                 DAT.A.InitPfade.pS3D_SCANPROJEKTESPEICHERPFAD = DAT.A.Pfade.pS3D_SCANPROJEKTESPEICHERPFAD;
-                // pWERKZEUGE is taken from the printing or milling field using the same IndexBAE
-                // test as above, and only then copied to InitPfade.
-                if ((DAT.A.IndexBAE == 7) || (DAT.A.IndexBAE == 12)) DAT.A.Pfade.pWERKZEUGE = DAT.A.Pfade.pWERKZEUGE_DRUCKEN;
+                // pWERKZEUGE is taken from the lathe, printing or milling field using the same
+                // tests as above, and only then copied to InitPfade.
+                if (DAT.A.IsDrehBank) DAT.A.Pfade.pWERKZEUGE = DAT.A.Pfade.pWERKZEUGE_DREHEN;
+                else if ((DAT.A.IndexBAE == 7) || (DAT.A.IndexBAE == 12)) DAT.A.Pfade.pWERKZEUGE = DAT.A.Pfade.pWERKZEUGE_DRUCKEN;
                 else DAT.A.Pfade.pWERKZEUGE = DAT.A.Pfade.pWERKZEUGE_FRAESEN;
                 DAT.A.InitPfade.pWERKZEUGE = DAT.A.Pfade.pWERKZEUGE;
                 DAT.A.InitPfade.pMAKROS_BASIC = DAT.A.Pfade.pMAKROS_BASIC;
