@@ -324,6 +324,7 @@ namespace nccad
 			tbxZaehler.Text = "0";
 			rbtnKoordinate.Checked = true;
 			cmbAchse.Enabled = true;
+			cmbAchse.SelectedIndex = 0;
 			// Setting this raises rbtnAdresse_CheckedChanged, which disables the address list.
 			rbtnAchse.Checked = true;
 		}
