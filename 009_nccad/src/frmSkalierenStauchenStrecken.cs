@@ -40,15 +40,31 @@ namespace nccad
     {
       // Invariant culture means the decimal separator is '.' whatever the system locale, so the
       // designer default "1.000" parses as 1.
-      double XIST = Convert.ToDouble(txtXIst.Text, System.Globalization.CultureInfo.InvariantCulture);
-      double YSoll = Convert.ToDouble(txtXSoll.Text, System.Globalization.CultureInfo.InvariantCulture);
-      double YIst = Convert.ToDouble(txtYIst.Text, System.Globalization.CultureInfo.InvariantCulture);
-      double XSoll = Convert.ToDouble(txtYSoll.Text, System.Globalization.CultureInfo.InvariantCulture);
+      double XIST, YSoll, YIst, XSoll;
+      if (!LeseZahl(txtXIst, out XIST) || !LeseZahl(txtXSoll, out YSoll) ||
+          !LeseZahl(txtYIst, out YIst) || !LeseZahl(txtYSoll, out XSoll))
+      {
+        return;
+      }
       // The first row (txtXIst, txtXSoll) gives ScaleX and the second row gives ScaleY, each as
       // target over actual; e.g. actual 50, target 100 gives 2.0. A zero actual gives infinity or
       // NaN, not an exception.
       frmMaster.ScaleX = YSoll / XIST;
       frmMaster.ScaleY = XSoll / YIst;
+    }
+
+    private bool LeseZahl(TextBox txt, out double wert)
+    {
+      if (double.TryParse(txt.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands,
+                          System.Globalization.CultureInfo.InvariantCulture, out wert))
+      {
+        return true;
+      }
+      // Keep the dialog open and mark the field that holds no valid number.
+      this.DialogResult = DialogResult.None;
+      txt.Focus();
+      txt.SelectAll();
+      return false;
     }
 
     private void txtXIst_KeyDown(object sender, KeyEventArgs e)
