@@ -355,6 +355,8 @@ namespace nccad
                 nummer = iii[0];
                 // A bare & would break the XML, so it is escaped first.
                 deutsch = iii[1].Replace("&", "&amp;");
+                english = "";
+                french = "";
                 foreach (string[] vvv in liste2)
                 {
                     // Entries from the other languages are matched by their number, and only the
