@@ -144,11 +144,10 @@ namespace nccad
         /// <param name="Gruppennummer">Nummer der betreffenden Gruppe</param>
         public void GruppenTechDrehen_Bearbeitungsrichtung_speichern(int Gruppennummer)
         {
-            // The direction is marked defined before the type is checked. Only the final else
-            // clears it again, so a known type with combo index 0 keeps the flag true while
-            // Bearbeitungsrichtung keeps whatever value it had before.
+            // The direction is marked undefined first and only marked defined where a value is
+            // written below, so a combo index without a mapping leaves the flag false.
             A.CAD_Groups[A.FileNr][Gruppennummer,
-            A.File_Data[A.FileNr].ActivePlane].Technologie_Def.BearbeitungsRichtung = true;
+            A.File_Data[A.FileNr].ActivePlane].Technologie_Def.BearbeitungsRichtung = false;
             // This reads the BearbeitungsTyp value already on the group, so the type saving step
             // must run first. Types 10, 13 and 11 all map index 1 to 2 and index 2 to 3.
             if (A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == 10 ||
@@ -157,10 +156,12 @@ namespace nccad
                 if (cboBearbeitungsrichtung.SelectedIndex == 1)
                 {
                     A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie.Bearbeitungsrichtung = 2;
+                    A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie_Def.BearbeitungsRichtung = true;
                 }
                 else if (cboBearbeitungsrichtung.SelectedIndex == 2)
                 {
                     A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie.Bearbeitungsrichtung = 3;
+                    A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie_Def.BearbeitungsRichtung = true;
                 }
             }
             else if (A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == 12)
@@ -169,10 +170,12 @@ namespace nccad
                 if (cboBearbeitungsrichtung.SelectedIndex == 1)
                 {
                     A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie.Bearbeitungsrichtung = 4;
+                    A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie_Def.BearbeitungsRichtung = true;
                 }
                 else if (cboBearbeitungsrichtung.SelectedIndex == 2)
                 {
                     A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie.Bearbeitungsrichtung = 5;
+                    A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie_Def.BearbeitungsRichtung = true;
                 }
             }
             else if (A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == 11)
@@ -180,21 +183,24 @@ namespace nccad
                 if (cboBearbeitungsrichtung.SelectedIndex == 1)
                 {
                     A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie.Bearbeitungsrichtung = 2;
+                    A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie_Def.BearbeitungsRichtung = true;
                 }
                 else if (cboBearbeitungsrichtung.SelectedIndex == 2)
                 {
                     A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie.Bearbeitungsrichtung = 3;
+                    A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie_Def.BearbeitungsRichtung = true;
                 }
             }
             else if (A.CAD_Groups[A.FileNr][Gruppennummer,
                      A.File_Data[A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == 16 ||
                      A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == 17)
             {
-                // Types 16 and 17 take only direction index 1, which stores 2. Index 2 keeps the
-                // flag true but writes no value.
+                // Types 16 and 17 take only direction index 1, which stores 2. Index 2 leaves the
+                // flag false and writes no value.
                 if (cboBearbeitungsrichtung.SelectedIndex == 1)
                 {
                     A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie.Bearbeitungsrichtung = 2;
+                    A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie_Def.BearbeitungsRichtung = true;
                 }
             }
             else if (A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == 15)
@@ -204,14 +210,20 @@ namespace nccad
                 if (cboBearbeitungsrichtung.SelectedIndex == 1)
                 {
                     A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie.Bearbeitungsrichtung = 6;
+                    A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie_Def.BearbeitungsRichtung = true;
                 }
                 else if (cboBearbeitungsrichtung.SelectedIndex == 2)
                 {
                     A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie.Bearbeitungsrichtung = 7;
+                    A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie_Def.BearbeitungsRichtung = true;
                 }
             }
             else {
                 // Any type not listed above, including 14, is left without a defined direction.
+                A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie_Def.BearbeitungsRichtung = false;
+            }
+            if (!A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie_Def.BearbeitungsTyp)
+            {
                 A.CAD_Groups[A.FileNr][Gruppennummer, A.File_Data[A.FileNr].ActivePlane].Technologie_Def.BearbeitungsRichtung = false;
             }
         }
