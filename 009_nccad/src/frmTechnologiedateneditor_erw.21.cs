@@ -33,13 +33,14 @@ namespace nccad
                 frmMaster.cboRelaisNach[i].Enabled = true;
             }
 
-             // Index 5 is left out of this loop, so once cboDosRelVor[5] has been disabled by a
-             // branch below, InitBAE never enables it again.
+             // Index 5 is left out of this loop and is enabled separately after it, so a
+             // cboDosRelVor[5] disabled by a branch below is enabled again on the next call.
              for (int i = 0; i <= 7; i++)
             {
                 if ((i) != 5)
                     frmMaster.cboDosRelVor[i].Enabled = true;
             }
+            frmMaster.cboDosRelVor[5].Enabled = true;
 
 
 
