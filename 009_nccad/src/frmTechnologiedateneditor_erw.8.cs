@@ -37,12 +37,13 @@ namespace nccad
                             || frmMaster.Gruppe_geladen_f_Bearbeitung > 0)
                         {
                             ZustellungSetzen(value, value2);
+                            value2 = frmMaster.myStrUtls.StringToDouble(txtToolZustellung.Text);
                         }
 
                     }
-                    // Value stays 0.0 when the depth text fails Pruefe_String, so in that case a
-                    // zero infeed is stored and saved.
-                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie.Zustellung = value;
+                    // The infeed is stored as the box shows it, after ZustellungSetzen may have
+                    // limited it to the depth.
+                    DAT.A.CAD_Daten[DAT.A.FileNr][0].Technologie.Zustellung = value2;
                     myMaster.CADObjektSave(0);
 				}
             }
