@@ -376,22 +376,22 @@ namespace nccad
         // Leave:
         private void allTxt_Leave(object sender, EventArgs e)
         {
-            // Leave fires after focus has moved on, so the control that is Focused here may be the
-            // next box rather than the one being left. Only a box in one of the three numeric
+            // Leave fires after focus has moved on, so the box being left is taken from sender
+            // rather than from Focused. Only a box in one of the three numeric
             // columns gets reformatted.
             for (int i = 1; i <= 20; i++)
             {
-                if (Durchmesser[i - 1].Focused)
+                if (Durchmesser[i - 1] == sender)
                 {
                     // The array slot is passed by ref, so TextFormatieren may replace the element
                     // held in the array.
                     KeyboardUtils.TextFormatieren(ref Durchmesser[i - 1]);
                 }
-                else if (Laenge[i - 1].Focused)
+                else if (Laenge[i - 1] == sender)
                 {
                     KeyboardUtils.TextFormatieren(ref Laenge[i - 1]);
                 }
-                else if (Breite[i - 1].Focused)
+                else if (Breite[i - 1] == sender)
                 {
                     KeyboardUtils.TextFormatieren(ref Breite[i - 1]);
                 }
