@@ -2457,10 +2457,25 @@ namespace nccad
         {
             for (int i = 1; i <= 20; ++i)
             {
+                double wert;
+                TextBox[] boxes = { this.Durchmesser[i - 1], this.Laenge[i - 1] };
+                foreach (TextBox box in boxes)
+                {
+                    if (!double.TryParse(box.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out wert))
+                    {
+                        this.tabControl1.SelectedIndex = (i - 1) / 10;
+                        box.Focus();
+                        MessageBox.Show("Ungültiger Zahlenwert: \"" + box.Text + "\"");
+                        return;
+                    }
+                }
+            }
+            for (int i = 1; i <= 20; ++i)
+            {
                 // Size holds the radius: the box shows a diameter, so 6.000 entered here stores
                 // 3.0. Parsing uses the invariant culture, so the text must use a dot as decimal
-                // separator; an empty or non-numeric box throws here and nothing after it is
-                // saved.
+                // separator; every box is checked above, so an empty or non-numeric box stops
+                // saving before anything is changed.
                 DAT.A.ToolsPos[i].Size = Convert.ToDouble(this.Durchmesser[i - 1].Text, CultureInfo.InvariantCulture) / 2;
                 DAT.A.ToolsPos[i].Length = Convert.ToDouble(this.Laenge[i - 1].Text, CultureInfo.InvariantCulture);
                 DAT.A.ToolsPos[i].Name = this.WerkzeugName[i - 1].Text;
