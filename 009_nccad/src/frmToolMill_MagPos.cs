@@ -550,6 +550,27 @@ namespace nccad
         //------------------------------------------------------
         private void btnSpeichern_Click(object sender, EventArgs e)
         {
+            // Zahlen vorab pruefen, damit keine Zeile halb uebernommen wird
+            bool bUebernehmen = (DAT.A.CheckWzKorrEinf_aktiv && DAT.A.InitCheckWzKorrEinf_Merk)
+                                || (DAT.A.CheckWzKorrErw_aktiv && !DAT.A.InitCheckWzKorrEinf_Merk);
+            System.Globalization.NumberStyles ns = System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands;
+            double dTest;
+            for (int i = 1; i <= 20 && bUebernehmen; ++i)
+            {
+                if (!double.TryParse(Durchmesser[i].Text, ns, System.Globalization.CultureInfo.InvariantCulture, out dTest))
+                {
+                    MessageBox.Show("Ungültige Zahl bei Werkzeug T" + i.ToString(), "Problem", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    Durchmesser[i].Focus();
+                    return;
+                }
+                if (!double.TryParse(Laenge[i].Text, ns, System.Globalization.CultureInfo.InvariantCulture, out dTest))
+                {
+                    MessageBox.Show("Ungültige Zahl bei Werkzeug T" + i.ToString(), "Problem", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    Laenge[i].Focus();
+                    return;
+                }
+            }
+
             // alle Daten in DAT.A.ToolsPos[] übernehmen
             //   die DialogBox läßt sich schließen
             for (int i = 1; i <= 20; ++i)
@@ -561,8 +582,8 @@ namespace nccad
                 if (DAT.A.CheckWzKorrEinf_aktiv && DAT.A.InitCheckWzKorrEinf_Merk)
                 {
                     // Text is parsed with the invariant culture, so a decimal point is expected.
-                    // An empty or malformed field throws FormatException, and nothing in this
-                    // handler catches it. The field holds the diameter; Size stores the radius,
+                    // Empty or malformed fields are rejected before this loop, so no row is
+                    // overwritten then. The field holds the diameter; Size stores the radius,
                     // e.g. "6.000" becomes 3.0.
                     DAT.A.ToolsPosEinfach[i].Size = Convert.ToDouble(Durchmesser[i].Text, System.Globalization.CultureInfo.InvariantCulture) / 2.0;
                     DAT.A.ToolsPosEinfach[i].Length = Convert.ToDouble(Laenge[i].Text, System.Globalization.CultureInfo.InvariantCulture);
