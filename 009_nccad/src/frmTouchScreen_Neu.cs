@@ -586,7 +586,7 @@ namespace nccad
 			pnlExecute.Visible = true;
 			lblFileName.Text = TouchScreenListArray[TouchScreenListSelectedItem];
 
-			DAT.A.NC_Daten_Zaehler = frmMaster.myNcEditorFunkt.NC_einlesen(DAT.A.TouchScreenFileName, ref ErrorCode, ref TempErrorCode, true);
+			DAT.A.NC_Daten_Zaehler = frmMaster.myNcEditorFunkt.NC_einlesen(DAT.A.TouchScreenFileName, ref TempErrorCode, ref ErrorCode, true);
 			
 			ProjektDProgressBar.MinValue = 0;
 			// The bar range becomes the number of NC lines read. It is reset again after reading
@@ -596,25 +596,28 @@ namespace nccad
 			ProjektDProgressBar.LocalLastValue = -1;
 			ProjektDProgressBar.LocalValue = 0;
 			UpdateProgressBar(0);
-			frmMaster.myHSF.ProgAusfVorbereiten(out ErrorCode);
-			// Bit 1024 of ControlProps together with UseSpooler selects spooled execution. The
-			// other path switches the run mode to 255 for the run and back to 0 afterwards.
-			if (((COMD.ControlProps & 1024u) == 1024u) && (A.UseSpooler == true))
+			if (ErrorCode == 0)
 			{
-				frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, Modal, out ErrorCode);
-			}
-			else
-			{
-			 	frmMaster.myOutCOM.SendRunMode(255, out ErrorCode);
-				if (ErrorCode == 0)
+				frmMaster.myHSF.ProgAusfVorbereiten(out ErrorCode);
+				// Bit 1024 of ControlProps together with UseSpooler selects spooled execution. The
+				// other path switches the run mode to 255 for the run and back to 0 afterwards.
+				if (((COMD.ControlProps & 1024u) == 1024u) && (A.UseSpooler == true))
 				{
-					frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, Modal, out ErrorCode);
-					// The run mode is always reset after execution. An error from the execution
-					// itself takes priority; otherwise the reset's error code is kept.
-					frmMaster.myOutCOM.SendRunMode(0, out TempErrorCode);
+					frmMaster.myNcDI.SpoolNcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, Modal, out ErrorCode);
+				}
+				else
+				{
+				 	frmMaster.myOutCOM.SendRunMode(255, out ErrorCode);
 					if (ErrorCode == 0)
 					{
-						ErrorCode = TempErrorCode;
+						frmMaster.myNcDI.NcDatenAusfuehren(DAT.A.NC_Daten, 1, DAT.A.NC_Daten_Zaehler, false, false, Modal, out ErrorCode);
+						// The run mode is always reset after execution. An error from the execution
+						// itself takes priority; otherwise the reset's error code is kept.
+						frmMaster.myOutCOM.SendRunMode(0, out TempErrorCode);
+						if (ErrorCode == 0)
+						{
+							ErrorCode = TempErrorCode;
+						}
 					}
 				}
 			}
