@@ -984,7 +984,7 @@ namespace nccad
         {
             TreeNode oldSelectNode = myMaster.DragDrop_Target;
 
-            // GetNodeAt returns null over empty space. The tag checks below then read Tag on a
+            // GetNodeAt returns null over empty space. The tag checks below are skipped for a
             // null target.
             myMaster.DragDrop_Target = treeCADObjekte.GetNodeAt(treeCADObjekte.PointToClient(new Point(e.X, e.Y)));
 
@@ -997,6 +997,12 @@ namespace nccad
                 if (oldSelectNode != null)
                 {
                     oldSelectNode.BackColor = treeCADObjekte.BackColor;
+                }
+
+                if (myMaster.DragDrop_Target == null)
+                {
+                    e.Effect = DragDropEffects.None;
+                    return;
                 }
 
                 gruppe = 0;
