@@ -428,13 +428,13 @@ namespace nccad
 								string individualPathDesk = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),
 																						"Individuelle_Pfade.txt");
 								// The first entry of a run replaces any list left on the desktop
-								// by an earlier run. Later entries append, because endStatus is no
-								// longer 0.
-								if (endStatus == 0 && File.Exists(individualPathDesk)) File.Delete(individualPathDesk);
+								// by an earlier run. Later entries append, because endStatus is then
+								// 1 or 3.
+								if ((endStatus == 0 || endStatus == 2) && File.Exists(individualPathDesk)) File.Delete(individualPathDesk);
 								System.IO.TextWriter ifile = new System.IO.StreamWriter(individualPathDesk, true);
 								ifile.WriteLine(j + ". " + accessor);
 								ifile.Close();
-								endStatus = 1;
+								endStatus = (endStatus >= 2) ? 3 : 1;
 							}
 							else
 							{
@@ -452,7 +452,7 @@ namespace nccad
 								strArrayInit[j] = strArrayDef[j];
 								string individualPath2_4_nccadPort = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),
 																						"Umgebogene_Pfade.txt");
-								if (endStatus == 0 && File.Exists(individualPath2_4_nccadPort))
+								if ((endStatus == 0 || endStatus == 1) && File.Exists(individualPath2_4_nccadPort))
 									File.Delete(individualPath2_4_nccadPort);
 								System.IO.TextWriter ifile = new System.IO.StreamWriter(individualPath2_4_nccadPort, true);
 								ifile.WriteLine(j + ". " + sourceDirA + " =>> " + accessor);
@@ -697,7 +697,7 @@ namespace nccad
 
 				Int64 driveSize2 = GetDirSize(destination);
 
-				if (orgPackageHash == packageHash || driveSize1 == driveSize2)
+				if (orgPackageHash == packageHash && driveSize1 == driveSize2)
 				{
 					AllOk = true;
 					if (umzugsmode == 1)
