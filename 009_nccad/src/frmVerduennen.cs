@@ -88,8 +88,8 @@ namespace nccad
             cbxArtVerduennen.Items.Clear();
             cbxArtVerduennen.Items.Add(Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.TextID_NCCAD.VerduennungVerduennungLinie));
             cbxArtVerduennen.Items.Add(Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.TextID_NCCAD.VerduennungVerduennungBogen));
-            // The dialog always opens on the line sequence, whatever Art currently holds.
-            cbxArtVerduennen.SelectedIndex=0;
+            // The dialog opens on the sequence that Art currently holds.
+            cbxArtVerduennen.SelectedIndex=(DAT.A.BahnDTyp.Art == -1) ? 0 : 1;
 
             lblToleranz.Text=Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.TextID_NCCAD.VerduennungToleranz);
             tbxToleranz.Text=KOSY_UTILS.StringUtils.DoubleInString3(DAT.A.BahnDTyp.Toleranz);
@@ -97,6 +97,7 @@ namespace nccad
 
             gbxBogenBehandlung.Text=Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.TextID_NCCAD.VerduennungBogen);
             cbxBoegenAufloesen.Text=Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.TextID_NCCAD.VerduennungBogenAufloesen);
+            cbxBoegenAufloesen.Checked=(DAT.A.BahnDTyp.BogenFlag == 1);
 
             btnOK.Text=Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.TextID_NCCAD.egMeldungBetrBatch2Info);
             btnAbbrechen.Text=Sprache_nccad.TexteNccad.GetText((int)Sprache_nccad.TextID_NCCAD.TeileprogAbbruch);
