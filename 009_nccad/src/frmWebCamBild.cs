@@ -23,7 +23,7 @@ namespace nccad
         {
             FilterInfoCollection v = new FilterInfoCollection(FilterCategory.VideoInputDevice);
             InitFormMain();
-            if (WEBCAM == true) StarteKamera(cmbWebCam.SelectedIndex);
+            if (WEBCAM == true && (videoSource == null || !videoSource.IsRunning)) StarteKamera(cmbWebCam.SelectedIndex);
         }
 
         //------------------------------------------------------------------
@@ -97,7 +97,21 @@ namespace nccad
         /// </summary>
         private void videoSource_NewFrame(object sender, NewFrameEventArgs eventArgs)
         {
-                    pbxVideo.BackgroundImage = (System.Drawing.Bitmap)eventArgs.Frame.Clone();
+                    System.Drawing.Bitmap frame = (System.Drawing.Bitmap)eventArgs.Frame.Clone();
+                    try
+                    {
+                        pbxVideo.BeginInvoke(new Action(() =>
+                        {
+                            System.Drawing.Image old = pbxVideo.BackgroundImage;
+                            pbxVideo.BackgroundImage = frame;
+                            if (old != null) old.Dispose();
+                        }));
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The window is already closed: a frame still on its way is dropped.
+                        frame.Dispose();
+                    }
         }
 
         //------------------------------------------------------------------
@@ -129,6 +143,7 @@ namespace nccad
 
         private void btnFensterSchliessen_Click(object sender, EventArgs e)
         {
+            CloseVideoSource();
             this.Dispose();
         }
 
