@@ -49,7 +49,20 @@ namespace nccad
         //------------------------------------------------------------------------------
         private void btnParameterSenden_Click(object sender, EventArgs e)
         {
-            SetzeParameter();
+            try
+            {
+                SetzeParameter();
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show("Ungültige Eingabe. Bitte nur Zahlen mit '.' als Dezimaltrennzeichen eingeben.");
+                return;
+            }
+            catch (OverflowException)
+            {
+                MessageBox.Show("Ungültige Eingabe. Der Wert liegt außerhalb des zulässigen Bereichs.");
+                return;
+            }
             
             myOutCOM.SendParameterWegmess_AIF(ref ErrorCode);
         }
@@ -60,18 +73,25 @@ namespace nccad
         private void SetzeParameter()
         {
             // Invariant-culture parsing means the decimal separator is always '.', whatever the
-            // Windows locale. Text that does not parse throws here, before anything is sent.
-            DAT.A.AIFAchsFaktorX = Double.Parse(tbxAufloesung.Text, CultureInfo.InvariantCulture);
+            // Windows locale. Text that does not parse throws here, before anything is stored or sent.
+            double achsFaktorX = Double.Parse(tbxAufloesung.Text, CultureInfo.InvariantCulture);
 
-            DAT.A.AIFDelayWMS = Int32.Parse(tbxWartezeit.Text, CultureInfo.InvariantCulture);
+            int delayWMS = Int32.Parse(tbxWartezeit.Text, CultureInfo.InvariantCulture);
 
-            DAT.A.AIFFaktorSchritteWMS = Int32.Parse(tbxFaktor.Text, CultureInfo.InvariantCulture);
+            int faktorSchritteWMS = Int32.Parse(tbxFaktor.Text, CultureInfo.InvariantCulture);
 
-            DAT.A.AIFMaxStepsX = Int32.Parse(tbxAnzKontrAbstand.Text, CultureInfo.InvariantCulture);
+            int maxStepsX = Int32.Parse(tbxAnzKontrAbstand.Text, CultureInfo.InvariantCulture);
 
-            DAT.A.AIFWegMessStepsX = Int32.Parse(tbxInkrementeWMS.Text, CultureInfo.InvariantCulture);
+            int wegMessStepsX = Int32.Parse(tbxInkrementeWMS.Text, CultureInfo.InvariantCulture);
 
-            DAT.A.AIFZaehlRichtung = Int32.Parse(tbxZaehlrichtungen.Text, CultureInfo.InvariantCulture);
+            int zaehlRichtung = Int32.Parse(tbxZaehlrichtungen.Text, CultureInfo.InvariantCulture);
+
+            DAT.A.AIFAchsFaktorX = achsFaktorX;
+            DAT.A.AIFDelayWMS = delayWMS;
+            DAT.A.AIFFaktorSchritteWMS = faktorSchritteWMS;
+            DAT.A.AIFMaxStepsX = maxStepsX;
+            DAT.A.AIFWegMessStepsX = wegMessStepsX;
+            DAT.A.AIFZaehlRichtung = zaehlRichtung;
         }
  
         //------------------------------------------------------------------------------
