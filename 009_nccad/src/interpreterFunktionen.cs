@@ -41,6 +41,7 @@ namespace nccad
 
             for (int i = Startzeile + 1; i <= Endzeile; i++)
             {
+                time = 0;
                 dX = DAT.A.NC_Daten[i].X - DAT.A.NC_Daten[i - 1].X;
                 dY = DAT.A.NC_Daten[i].Y - DAT.A.NC_Daten[i - 1].Y;
                 dZ = DAT.A.NC_Daten[i].Z - DAT.A.NC_Daten[i - 1].Z;
@@ -101,7 +102,7 @@ namespace nccad
                     double wavelength = len / (frequency * speed);
                     double freq_tsinv = wavelength * 60;
 
-                    time = freq_tsinv;
+                    if (frequency * speed != 0) time = freq_tsinv;
                 }
 
 
