@@ -105,24 +105,23 @@ namespace nccad
 
                     else
                     {
-                        // These calls take the layer from the saved file data even when TempFlag
-                        // is set, unlike the else branch, which uses the local EbeneNr.
-                        OPGL_Objektcolor_Set(Objektnummer, DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].EbeneNr, Alpha);
+                        // These calls take the layer from the local EbeneNr, like the else branch.
+                        OPGL_Objektcolor_Set(Objektnummer, EbeneNr, Alpha);
 
                         OPGL_GeradeDraw(P4, P2, Tiefe, Objektnummer, false, true);
                     }
 
                     // The colour is set again before every edge, so each drawing call starts from
                     // the object's own colour and alpha.
-                    OPGL_Objektcolor_Set(Objektnummer, DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].EbeneNr, Alpha);
+                    OPGL_Objektcolor_Set(Objektnummer, EbeneNr, Alpha);
 
                     OPGL_GeradeDraw_Fraesen(P4, P2, Tiefe);
 
-                    OPGL_Objektcolor_Set(Objektnummer, DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].EbeneNr, Alpha);
+                    OPGL_Objektcolor_Set(Objektnummer, EbeneNr, Alpha);
 
                     OPGL_GeradeDraw_Fraesen(P1, P4, Tiefe);
 
-                    OPGL_Objektcolor_Set(Objektnummer, DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].EbeneNr, Alpha);
+                    OPGL_Objektcolor_Set(Objektnummer, EbeneNr, Alpha);
 
                     OPGL_GeradeDraw_Fraesen(P2, P3, Tiefe);
                 }
