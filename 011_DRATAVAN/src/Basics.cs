@@ -514,12 +514,11 @@ OpenGL.glTranslated((float)(Laenge-LaengeSpitze),(double)0,(double)0);
  OPGLDrawCylinder( (float)LaengeSpitze ,  (float)DurchmesserSpitze/2, (float)0.001 ,  1, 1, 360);
  OpenGL.glTranslated((float)(-(Laenge-LaengeSpitze)),(double)0,(double)0);
  
- // The rotations are undone here in X, Y, Z order, the same order as they were applied, rather
- // than in reverse; the matrix is only fully restored when at most one of the three angles is
- // non-zero.
- OpenGL.glRotatef((float)(-Richtungswinkel.X), 1,0,0 );
- OpenGL.glRotatef((float)(-Richtungswinkel.Y), 0,1,0 );
+ // The rotations are undone here in Z, Y, X order, the reverse of the order they were applied,
+ // so the matrix is fully restored for any combination of the three angles.
  OpenGL.glRotatef((float)(-Richtungswinkel.Z), 0,0,1 );
+ OpenGL.glRotatef((float)(-Richtungswinkel.Y), 0,1,0 );
+ OpenGL.glRotatef((float)(-Richtungswinkel.X), 1,0,0 );
 
 OpenGL.glTranslated((float)(-Position.X),(float)(-Position.Y),(float)(-Position.Z));
  OpenGL.glDisable( OpenGL.GL_BLEND );
@@ -1092,6 +1091,7 @@ OpenGL.glRotatef(-Betha,0,1,0);
 	// starting there.
 	OpenGL.glTranslated(-l4,0,0);
 	OPGLDrawCylinder((float)l4,(float)width - 8,(float)width - 5,5.5f,5.5f,steps);
+	OpenGL.glTranslated(l4,0,0);
 
 	
 	// The steps are undone in reverse order to the ones above so the caller's matrix is restored.
