@@ -74,10 +74,10 @@ namespace DRATAVAN
             }
             else if ((r <= 0f) && (s > 0.0))
             {
-                // Pointed tip: for s = 90, num16 = 45, num17 = 2l·sin45/sin90 ≈ 1.414l, and num18
-                // = num17·cos45 ≈ l. num18 is the cone length before the full cutting diameter.
+                // Pointed tip: for s = 90, num16 = 45, num17 = l·sin45/sin90 ≈ 0.707l, and num18
+                // = num17·cos45 ≈ 0.5l. num18 is the cone length before the full cutting diameter.
                 double num16 = (180.0 - s) / 2.0;
-                float num17 = (float) ((((2.0 * l) * Math.Sin(num16 * 3.1415926535897931 / 180.0)) / Math.Sin(s * 3.1415926535897931 / 180.0)));
+                float num17 = (float) ((((double) l) * Math.Sin(num16 * 3.1415926535897931 / 180.0)) / Math.Sin(s * 3.1415926535897931 / 180.0));
                 float num18 = (float) (num17 * Math.Cos((s / 2.0) * 3.1415926535897931 / 180.0));
                 Basics.OPGLDrawCylinder(num18, 0.0f, l / 2f, 5.5f, 5.5f, 360);
                 OpenGL.glTranslated((double)num18, 0.0, 0.0);
