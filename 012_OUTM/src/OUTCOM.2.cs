@@ -121,8 +121,11 @@ namespace OUTM {
 			// nothing is sent and ErrorCode stays 0.
 			if ((COMD.ControlProps & 0x4000u) == 0x4000u) {
 				SendBef(188, 22, out ErrorCode, NormTOut);
+				// Every step still goes over the line; the first error is kept and returned.
+				int Fehler = ErrorCode;
 				SendByte(Flag, out ErrorCode);
 				WaitCode((byte)6, out ErrorCode);
+				if (Fehler == 0) Fehler = ErrorCode;
 
 				for (int idx = 0; idx < anzahl; idx += 2) {
 					// Reads byte pairs for idx 0, 2, 4 and 6 when (Flag & idx) == idx. The pair at
@@ -138,9 +141,11 @@ namespace OUTM {
 					}
 				}
 
-				// A read error ends the loop early, but the closing code 5 is still awaited and
-				// overwrites ErrorCode.
+				// A read error ends the loop early; the closing code 5 is still awaited, but
+				// ErrorCode keeps the first error.
+				if (Fehler == 0) Fehler = ErrorCode;
 				WaitCode((byte)5, out ErrorCode);
+				if (Fehler != 0) ErrorCode = Fehler;
 			}
 			return werte;
 		}
@@ -156,10 +161,13 @@ namespace OUTM {
 
 			if ((COMD.ControlProps & 0x4000u) == 0x4000u) {
 				SendBef(188, 22, out ErrorCode, NormTOut);
+				// Every step still goes over the line; the first error is kept and returned.
+				int Fehler = ErrorCode;
 				// The circuit number goes out before the flag; the order is part of command 188.
 				SendByte(hzKreisNummer, out ErrorCode);
 				SendByte(flag, out ErrorCode);
 				WaitCode((byte)6, out ErrorCode);
+				if (Fehler == 0) Fehler = ErrorCode;
 
 				for (int idx = 0; idx < anzahl; idx += 2) {
 					if ((flag & idx) == idx) {
@@ -172,7 +180,9 @@ namespace OUTM {
 					}
 				}
 
+				if (Fehler == 0) Fehler = ErrorCode;
 				WaitCode((byte)5, out ErrorCode);
+				if (Fehler != 0) ErrorCode = Fehler;
 			}
 			return werte;
 		}
