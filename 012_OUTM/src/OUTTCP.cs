@@ -42,7 +42,7 @@ namespace OUTM{
         private static ArrayList threads = new ArrayList();
         /// <summary>
         /// Gate for Run: false while a client is connected. It is set back to true by ServerThread
-        /// on BYE/BYEBYE and by StopServer.
+        /// when its client leaves and by StopServer.
         /// </summary>
         public static bool clientAllowed = true;
         public static TcpClient client;
@@ -116,11 +116,12 @@ namespace OUTM{
         }//END public void StartServer(int portnummer, out int ErrorCode)
 
         /// <summary>
-        /// Blocks until every ServerThread has reset running, polling once a second; a thread stuck
-        /// in ReadLine keeps this waiting until data or a disconnect arrives.
+        /// Blocks until every ServerThread has reset running, polling once a second; the current
+        /// client connection is closed first so that a thread blocked in ReadLine ends.
         /// </summary>
         public void StopServer(){
             th.Abort();
+            if (client != null) client.Close();
 
             //alle Threads anhalten.
             IEnumerator ie = threads.GetEnumerator();
@@ -153,6 +154,7 @@ namespace OUTM{
                     }catch{}
 
                     TcpClient connection = listener.AcceptTcpClient();//blockierend! 
+                    client = connection;
                     threads.Add(new ServerThread(connection));
                     clientAllowed = false;//Der OUTM soll zuerst die Verbindung dicht machen und dann starten....dann erst wieder ein neuer client
                     // The listener is stopped so that further connection attempts are refused
@@ -181,6 +183,7 @@ namespace OUTM{
         public static int WarteAufMessage(string message)
         {
             int retVal = -1;
+            ServerThread.received = false;
             DAT.A.TCPinMessage = message;
             DAT.A.TCPdoReceive = true;
             do{
@@ -471,6 +474,7 @@ namespace OUTM{
             // stop waiting.
             connection.Close();
             Console.Beep(1500, 500);
+            OutTCP.clientAllowed = true;
             running = false;
 
             
