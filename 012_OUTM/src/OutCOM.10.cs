@@ -23,9 +23,8 @@ namespace OUTM
 			bool IsKosy=false;
 
 			ErrorCode=0;
-			// Sercos 3 send/receive is paused during probing. It is turned back on only on the
-			// path that falls through every rate; the early returns after a successful probe skip
-			// that line.
+			// Sercos 3 send/receive is paused during probing. It is turned back on after a
+			// successful probe and on the path that falls through every rate.
 			DAT.A.TCPdoSendReceive=false;  //fuer Sercos 3
 
 			DAT.A.RamDamage=0; //vor dem prüfen der Bitrate Zähler auf 0
@@ -142,6 +141,7 @@ namespace OUTM
 					delay(Timeout);
 					myFormInit.Visible=false;
 					delay(Timeout);
+					DAT.A.TCPdoSendReceive=true;  //fuer Sercos 3
 					return IsKosy;
 				}
 			}
@@ -263,6 +263,7 @@ namespace OUTM
 				delay(Timeout);
 				myFormInit.Visible=false;
 				delay(Timeout);
+				DAT.A.TCPdoSendReceive=true;  //fuer Sercos 3
 				return IsKosy;
 			}
 
