@@ -368,11 +368,13 @@ namespace OUTM
                 // that bit set the value is forced to 0.
                 if ((A.RelaisWort & (int)RELAISOUTS.ROUT_SPANNUNGSVERSORGUNG) == 0)
                 {
-                    GetAIN(1, out intTemp, out ErrorCode);
-                    if (ErrorCode == (int)ERRORID.NOERROR)
+                    int AinErrorCode;
+                    GetAIN(1, out intTemp, out AinErrorCode);
+                    if (AinErrorCode == (int)ERRORID.NOERROR)
                     {
                         A.intSpannung = (int)intTemp;
                     }
+                    if (ErrorCode == (int)ERRORID.NOERROR) ErrorCode = AinErrorCode;
                 }
                 else
                 {
