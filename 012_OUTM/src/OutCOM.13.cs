@@ -747,7 +747,7 @@ namespace OUTM
                 // 240000 Hz gives 47923200/480000 = 99. At i = 0-like low frequencies the quotient
                 // exceeds 65535 and the point is dropped, so the table only starts once the
                 // frequency reaches about 366 Hz.
-                TimerWert = 47923200/(2*VorschubFrequenz);
+                TimerWert = VorschubFrequenz > 0 ? 47923200/(2*VorschubFrequenz) : int.MaxValue;
                 if (TimerWert <= 65535)
                 {
                     letzterWert++;
