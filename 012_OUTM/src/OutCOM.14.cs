@@ -405,8 +405,8 @@ namespace OUTM
             Int32 BaudRateTemp = 10;         // ungültige Baudrate als Startwert
             bool PortOK = false;
 
-            // TCP send and receive are switched off during the probe and switched back on only at
-            // the end of the full 38400 path. The early returns on success leave it false.
+            // TCP send and receive are switched off during the probe and switched back on at each
+            // success return and at the end of the full 38400 path.
             A.TCPdoSendReceive = false;
 
             A.RamDamage = 0;
@@ -538,6 +538,7 @@ namespace OUTM
 
                     // This early return keeps the port open at the found rate unless the threaded
                     // client is in use.
+                    A.TCPdoSendReceive = true;
                     return PortOK;
                 }
             }
@@ -672,6 +673,7 @@ namespace OUTM
                 {
                     mySerClient.Dispose();
                 }
+                A.TCPdoSendReceive = true;
                 return PortOK;
             }
             ErrorCode = 0;
@@ -980,6 +982,7 @@ namespace OUTM
                 if (baudRateTemp == -1)
                 {
                     SendByte((byte)24);
+                    A.TCPdoSendReceive = true;
                     return PortOK;
                 }
 
@@ -1074,6 +1077,7 @@ namespace OUTM
             if (baudRateTemp == -1)
             {
                 SendByte((byte)24);
+                A.TCPdoSendReceive = true;
                 return PortOK;
             }
 
