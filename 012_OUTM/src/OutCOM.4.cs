@@ -127,6 +127,12 @@ namespace OUTM
 								}
 							}
 						}
+						else
+						{
+							ErrorCode = 118;
+							if (DAT.A.DevFlagRS232Messages)
+								MessBox.Show("Fehler in  HandleCancel(out int ErrorCode)!");
+						}
 					}
 					break;
 				default:
