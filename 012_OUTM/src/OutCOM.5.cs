@@ -37,6 +37,7 @@ namespace OUTM
                 byte StsByte;
                 int IdxBae;
                 int result;
+                int ErrVorher;  // an earlier error that a later step must not clear
 
                 // Reset before anything can fail, so an early return or an error never leaves an
                 // earlier "ready" value behind.
@@ -182,7 +183,9 @@ namespace OUTM
                                             };
 
                                             //Endabschalter/Wählrad-Schalter
+                                            ErrVorher = Err;
                                             this.SendLimiten(out Err);
+                                            if (ErrVorher != 0) Err = ErrVorher;
 
                                             //Eingabeparametres
                                             if ((DAT.A.ControlVersion < 200) && (Err == 0))
@@ -1094,11 +1097,13 @@ namespace OUTM
                                                                         // CheckVAchse.
                                                                         if ((DAT.COMD.ControlProps & (uint)DAT.CtrlProps.CtrlPropTMRa) == (uint)DAT.CtrlProps.CtrlPropTMRa)
                                                                         {
+                                                                            ErrVorher = Err;
                                                                             this.SetRampeVAchse(out Err);
 
                                                                             // log error if occurs
                                                                             if (Err != 0 && DAT.A.CustSet.doBugPrint == true)
                                                                                 TextDatei.BugPrint("SetRampeVAchse:ErrorCode: " + Err.ToString(), true);
+                                                                            if (ErrVorher != 0) Err = ErrVorher;
                                                                         }
 
                                                                         AnzahlBefehl = (uint)(AnzahlBefehl + 1);
@@ -1270,7 +1275,9 @@ namespace OUTM
                         // Encoder parameters are sent only for IndexBAE 10 and only when
                         // CheckEncoderparameter accepts the loop values. The address used is
                         // DAT.A.Adresse[7].
+                        ErrVorher = Err;
                         Encoder_SetzeParameter(DAT.A.Adresse[7], (uint)DAT.A.BaeValues[DAT.A.IndexBAE].EncoderLoops, DAT.A.BaeValues[DAT.A.IndexBAE].InterruptLoops, out Err);
+                        if (ErrVorher != 0) Err = ErrVorher;
                     };
 
                     // Bildschirm aus
@@ -1283,6 +1290,7 @@ namespace OUTM
                         // Heating is handled only for IndexBAE 7 and 12. A code of 255 or bit 0x02
                         // in HoleCodeC1bis4's result shows a warning, and then no heating
                         // parameters are sent.
+                        ErrVorher = Err;
                         if (DAT.A.IndexBAE == 7 || DAT.A.IndexBAE == 12)
                         {
                             // Fragen ob eventuell ungültiger C_MPC-Wert auf BMK vorhanden
@@ -1312,6 +1320,7 @@ namespace OUTM
                                 };
                             };
                         }
+                        if (ErrVorher != 0) Err = ErrVorher;
                     };
 
                     // weiter mit Kosystatus
