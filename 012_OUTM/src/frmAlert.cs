@@ -7,6 +7,7 @@ namespace OUTM
     public partial class frmAlert : Form
     {
         OutCOM myOutCOM = new OutCOM();
+        private bool pollLaeuft = false;
 
         public frmAlert()
         {
@@ -33,6 +34,9 @@ namespace OUTM
         /// </summary>
         private void frmAlert_Activated(object sender, EventArgs e)
         {
+            if (pollLaeuft)
+                return;
+            pollLaeuft = true;
             int IsBytePresent = 0;
             DateTime timeAlarm;
             byte NotStopTouched = 0x00;
