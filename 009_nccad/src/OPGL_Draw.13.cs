@@ -176,8 +176,8 @@ namespace nccad
 			L = true;
 			// Neighbouring segments with equal KonNr and IDNr belong to one contour and form one
 			// GL_LINE_STRIP. Each strip opens at its first segment. When the contour
-			// changes, the current segment's start and end are emitted and the strip closes. With
-			// fewer than two segments this loop draws nothing.
+			// changes, the current segment's start and end are emitted and the strip closes. A last
+			// segment that no strip took in (or a lone one) is drawn after the loop.
 			for (ii = 0; ii < GLBahn.Length - 1; ii++)
 			{
 				if ((GLBahn[ii].TeilBahn.KonNr == GLBahn[ii + 1].TeilBahn.KonNr) && (GLBahn[ii].TeilBahn.IDNr == GLBahn[ii + 1].TeilBahn.IDNr))
@@ -206,6 +206,13 @@ namespace nccad
 					OpenGL.glEnd();
 					L = true;
 				}
+			}
+			if (L && GLBahn.Length > 0)
+			{
+				OpenGL.glBegin(OpenGL.GL_LINE_STRIP);
+				OpenGL.glVertex3f((float) GLBahn[GLBahn.Length - 1].TeilBahn.XA, (float) GLBahn[GLBahn.Length - 1].TeilBahn.YA, 0F);
+				OpenGL.glVertex3f((float) GLBahn[GLBahn.Length - 1].TeilBahn.XE, (float) GLBahn[GLBahn.Length - 1].TeilBahn.YE, 0F);
+				OpenGL.glEnd();
 			}
 			// A second copy sits at cutting depth (z = -Tiefe). It is drawn only while neither
 			// machined-workpiece view is checked.
@@ -238,6 +245,13 @@ namespace nccad
 						OpenGL.glEnd();
 						L = true;
 					}
+				}
+				if (L && GLBahn.Length > 0)
+				{
+					OpenGL.glBegin(OpenGL.GL_LINE_STRIP);
+					OpenGL.glVertex3f((float) GLBahn[GLBahn.Length - 1].TeilBahn.XA, (float) GLBahn[GLBahn.Length - 1].TeilBahn.YA, (float) (0f - ZField));
+					OpenGL.glVertex3f((float) GLBahn[GLBahn.Length - 1].TeilBahn.XE, (float) GLBahn[GLBahn.Length - 1].TeilBahn.YE, (float) (0f - ZField));
+					OpenGL.glEnd();
 				}
 			}
 			// The RichTextBox is shared, so it is cleared once the layout is done.
