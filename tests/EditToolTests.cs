@@ -333,4 +333,26 @@ public class EditToolTests : IDisposable
         Assert.Equal(new[] { 1, 2, 3, 4 }, teile[5].Symbol.SymbolArray.S);
         System.IO.File.Delete(datei);
     }
+
+    // The PCB outline button (PCB.CreatePCBOutlines): a closed polyline in the target group is
+    // taken in with all its sides, so the contour closes and its four sides stay as lines.
+    [Fact]
+    public void A_closed_polyline_in_the_PCB_target_group_becomes_its_four_sides()
+    {
+        A.GruppePCB[Datei] = new GRUPPEPCB[8];
+        A.GruppePCB[Datei][0].GruppenNr = 1;
+        A.CAD_Planes_Count[Datei] = 1;
+        A.CAD_Planes[Datei][1].CAD_Groups_Count = 1;
+        int i = ++A.File_Data[Datei].CAD_Daten_Count;
+        A.CAD_Daten[Datei][i].Typ = 6;
+        A.CAD_Daten[Datei][i].EbeneNr = 1;
+        A.CAD_Daten[Datei][i].Technologie.Group = 1;
+        A.CAD_Daten[Datei][i].Polygon.LastIndex = 4;
+        A.CAD_Daten[Datei][i].Polygon.Points.P = new[] { P(0, 0), P(10, 0), P(10, 10), P(0, 10), P(0, 0) };
+
+        PCB.CreatePCBOutlines(Datei, master);
+
+        Assert.Equal(4, A.File_Data[Datei].CAD_Daten_Count);
+        Assert.Equal(40, Enumerable.Range(1, 4).Where(k => A.CAD_Daten[Datei][k].Typ == 2).Sum(k => G(k).L), 6);
+    }
 }
