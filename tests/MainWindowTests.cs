@@ -61,6 +61,20 @@ public class MainWindowTests
         }
     }
 
+    // An arc in the X-Z plane (X, Z, I and K words, no D) turns around the start plus I and K,
+    // so the simulation gets its centre in X and Z.
+    [Fact]
+    public void The_simulation_turns_an_X_Z_arc_around_its_I_K_centre()
+    {
+        var satz = new NC_DATEN { Befehl = 2, X = 18, Z = 6, I = 3, K = 4 };
+        satz.X_gel = satz.Z_gel = satz.I_gel = satz.K_gel = true;
+        OPGL_Simulation.ActPos = new[] { 10.0, 0, 2 };
+        OPGL_Simulation.Center = new double[3];
+        int fehler;
+        new OPGL_Simulation(null).OPGL_NcDatenAusfuehren(new[] { satz }, 0, 0, out fehler);
+        Assert.Equal(new[] { 13.0, 0, 6 }, OPGL_Simulation.Center);
+    }
+
     // The main window with the controls its designer code makes, without its start.
     static frmMaster Hauptfenster()
     {
