@@ -200,6 +200,18 @@ public class SettingsTests : IDisposable
         Assert.Equal((int)DAT.A.BAE_TYPE.Extruder_Typ10, einheiten["3D-Drucker"]);
     }
 
+    // Each conversion (Konvertiere) sets the defaults again: a second one in the same session
+    // names the print file in the printing folder, as the first did.
+    [Fact]
+    public void A_second_conversion_names_the_print_file_in_the_printing_folder()
+    {
+        DAT.A.ArbSTL3Dslice.PNCpfad = dir;
+        DAT.A.ArbSTL3Dslice.STLpfad = Path.Combine(dir, "teil.stl");
+        var druck = new nccad.STL3DprintFunktionen();   // sets them at the main window's start
+        druck.SetzeVorgaben();
+        Assert.Equal(Path.Combine(dir, "teil.pnc"), nccad.GLOBALS.PNCpfad);
+    }
+
     [Fact]
     public void The_extruder_machine_of_the_first_start_has_the_print_start_and_slices_a_cube_into_G_code()
     {
