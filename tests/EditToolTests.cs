@@ -251,6 +251,27 @@ public class EditToolTests : IDisposable
         Assert.Equal(10 - ende, G(6).P1.Y, 5);
     }
 
+    // Two corners rounded one after the other by the contour fillet (issue 48): the second group
+    // takes its own two lines only, and the first corner's hidden lines stay in the first group.
+    [Fact]
+    public void A_second_rounded_contour_leaves_the_first_corner_in_its_group()
+    {
+        frmMaster.Radius_Abrunden = 2;
+        Werkzeug("btnAbrunden");
+        A.Marked_Objects[0] = Linie(0, 0, 10, 0);
+        Linie(10, 0, 10, 10);
+        Klick(5, 0);
+        int erste = A.CAD_Daten[Datei][1].ZugehoerigeFase_Abrunden;
+        int linie = A.Marked_Objects[0] = Linie(30, 0, 40, 0);
+        Linie(40, 0, 40, 10);
+        Klick(35, 0);
+
+        int zweite = A.CAD_Daten[Datei][linie].ZugehoerigeFase_Abrunden;
+        Assert.NotEqual(erste, zweite);
+        Assert.Equal(erste, A.CAD_Daten[Datei][2].ZugehoerigeFase_Abrunden);
+        Assert.Equal(2, A.CAD_Daten[Datei][zweite].BeteiligteObjCount);
+    }
+
     // A loaded symbol (here one line 20 long from its insertion point) is placed by two clicks:
     // its insertion point, then the click that inserts it there.
     [Fact]
