@@ -333,4 +333,30 @@ public class DialogTests : IDisposable
             dlg.Dispose();
         }
     }
+
+    // Row 1 of the work zero point table is the base the other rows count from: the table shows
+    // it as zeros and its edit dialog takes a shift (issue 48). Confirmed unchanged, it stays.
+    [Fact]
+    public void The_base_zero_point_stays_when_its_edit_is_confirmed_unchanged()
+    {
+        RefListeTyp alt = A.RefListe[1];
+        A.RefListe[1].X = 10;
+        A.RefListe[1].Z = -4;
+        using (var tabelle = new frmWerkstück_NullpunktTabelle())
+        using (var zeit = new System.Windows.Forms.Timer { Interval = 100 })
+        {
+            zeit.Tick += (s, e) =>
+            {
+                foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+                    if (f.Modal) { f.DialogResult = System.Windows.Forms.DialogResult.OK; break; }
+            };
+            ((System.Windows.Forms.ListBox)typeof(frmWerkstück_NullpunktTabelle).GetField("lboNr", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabelle)).SelectedIndex = 0;
+            zeit.Start();
+            typeof(frmWerkstück_NullpunktTabelle).GetMethod("lboNr_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tabelle, new object[] { null, EventArgs.Empty });
+        }
+        RefListeTyp basis = A.RefListe[1];
+        A.RefListe[1] = alt;
+        Assert.Equal(10.0, basis.X, 6);
+        Assert.Equal(-4.0, basis.Z, 6);
+    }
 }
