@@ -272,6 +272,23 @@ public class EditToolTests : IDisposable
         Assert.Equal(2, A.CAD_Daten[Datei][zweite].BeteiligteObjCount);
     }
 
+    // An arc (centre 0,0, radius 10, clockwise from 90° to 0°) trimmed at its end to a line that
+    // crosses it at its start and at 45° (issue 48): its end point and end angle both go to 45°.
+    [Fact]
+    public void An_arc_trimmed_at_its_end_ends_at_the_crossing_inside_it()
+    {
+        double d = 10 / Math.Sqrt(2);
+        var bogen = new KREISUNDBOGEN { Radius = 10, Startpunkt = P(0, 10), Endpunkt = P(10, 0), Startwinkel = Math.PI / 2 };
+        frmMaster.Schnittpunkt1 = P(0, 10);
+        frmMaster.Schnittpunkt2 = P(d, d);
+
+        bogen = Umwandlung.VerkuerzenBogen2SP(bogen, 10, 0);
+
+        Assert.Equal(d, bogen.Endpunkt.X, 6);
+        Assert.Equal(d, bogen.Endpunkt.Y, 6);
+        Assert.Equal(Math.PI / 4, bogen.Endwinkel, 6);
+    }
+
     // A loaded symbol (here one line 20 long from its insertion point) is placed by two clicks:
     // its insertion point, then the click that inserts it there.
     [Fact]
