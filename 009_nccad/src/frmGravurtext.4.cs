@@ -97,13 +97,13 @@ namespace nccad
 							DAT.A.CAD_Daten[ DAT.A.FileNr ][0].GravurText.Winkel = TrigonometrieGeometrie.AddWinkelRad(AddAngle, DAT.A.CAD_Daten[ DAT.A.FileNr ][0].GravurText.Winkel);
 
 							txtPosition2.Text = string.Format(CultureInfo.InvariantCulture,
-								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.P2.X)
+								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.P2.X - frmMaster.ZeichBezugX)
 								+ "," + string.Format(CultureInfo.InvariantCulture,
-								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.P2.Y);
+								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.P2.Y - frmMaster.ZeichBezugY);
 							txtMittelpunkt.Text =  string.Format(CultureInfo.InvariantCulture,
-								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.Mittelpunkt.X)
+								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.Mittelpunkt.X - frmMaster.ZeichBezugX)
 								+ "," + string.Format(CultureInfo.InvariantCulture,
-								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.Mittelpunkt.Y);
+								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.Mittelpunkt.Y - frmMaster.ZeichBezugY);
 							// Writing the field back shows the normalized angle with three
 							// decimals in invariant format, so a point is always the decimal
 							// separator.
@@ -131,13 +131,13 @@ namespace nccad
 							DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Origin.Z = DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.P1.Z;
 
 							txtPosition1.Text = string.Format(CultureInfo.InvariantCulture,
-								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.P1.X)
+								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.P1.X - frmMaster.ZeichBezugX)
 								+ "," + string.Format(CultureInfo.InvariantCulture,
-								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.P1.Y);
+								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.P1.Y - frmMaster.ZeichBezugY);
 							txtPosition2.Text = string.Format(CultureInfo.InvariantCulture,
-								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.P2.X)
+								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.P2.X - frmMaster.ZeichBezugX)
 								+ "," + string.Format(CultureInfo.InvariantCulture,
-								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.P2.Y);
+								"{0:F3}", DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.P2.Y - frmMaster.ZeichBezugY);
 
 							DAT.A.CAD_Daten[ DAT.A.FileNr ][0].GravurText.Winkel = TrigonometrieGeometrie.AddWinkelRad(AddAngle, DAT.A.CAD_Daten[ DAT.A.FileNr ][0].GravurText.Winkel);
 
