@@ -71,14 +71,14 @@ namespace nccad
 									DAT.A.CAD_Daten[A.FileNr][0].Origin = DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P1;
 								}
 								//Texfelder P1, P2 und Mittelpunkt füllen
-								txtPosition1.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P1.X) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P1.Y);
+								txtPosition1.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P1.X - frmMaster.ZeichBezugX) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P1.Y - frmMaster.ZeichBezugY);
 								// The fields are refilled with three decimals and the invariant
 								// culture. This keeps the decimal point apart from the comma that
 								// separates X and Y on every system locale.
-								txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P2.X) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P2.Y);
+								txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P2.X - frmMaster.ZeichBezugX) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P2.Y - frmMaster.ZeichBezugY);
 								// Writing the normalized centre back into the field means the next
 								// Leave sees no difference and does not move the rectangle again.
-								txtMittelpunkt.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.Mittelpunkt.X) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.Mittelpunkt.Y);
+								txtMittelpunkt.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.Mittelpunkt.X - frmMaster.ZeichBezugX) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.Mittelpunkt.Y - frmMaster.ZeichBezugY);
 								//Textfelder Winkel bzw. L/B setzen
 								txtWinkel.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.GradWinkel);
 								txtLaengeBreite.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.Laenge) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.Breite);
@@ -131,11 +131,11 @@ namespace nccad
 							//-----------------------------
 							//Textfelder P1, L/B und P2 setzen
 							//-----------------------------
-							txtPosition1.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P1.X) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P1.Y);
+							txtPosition1.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P1.X - frmMaster.ZeichBezugX) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P1.Y - frmMaster.ZeichBezugY);
 							// Length and width can only be shown now because they follow from the
 							// rebuilt rectangle.
 							txtLaengeBreite.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.Laenge) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.Breite);
-							txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P2.X) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P2.Y);
+							txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P2.X - frmMaster.ZeichBezugX) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.P2.Y - frmMaster.ZeichBezugY);
 							txtWinkel.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][0].Rechteck.GradWinkel);
 							rtbTTFont.RightMargin = (int)FontHandling.RtfMilliMeterToPixelReal(DAT.A.CAD_Daten[A.FileNr][0].Rechteck.Laenge, rtbTTFont);
 							//Mittelpunkt bereit setzen + restliche Bezugspunkt-Koordinaten(da Bezugspunkt = Mittelpunkt)
@@ -265,11 +265,11 @@ namespace nccad
 						//---------------------------------------------
 						//ValueChanged für P1 ist deaktiviert für Textbox
 						//---------------------------------------------
-						txtPosition1.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.X) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.Y);
+						txtPosition1.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.X - frmMaster.ZeichBezugX) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.Y - frmMaster.ZeichBezugY);
 						//---------------------------------------------
 						//ValueChanged für P2 ist deaktiviert für Textbox
 						//---------------------------------------------
-						txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.X) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.Y);
+						txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.X - frmMaster.ZeichBezugX) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.Y - frmMaster.ZeichBezugY);
 						//---------------------------------------------
 						//ValueChanged für Winkel ist deaktiviert für Textbox
 						//---------------------------------------------
@@ -367,11 +367,11 @@ namespace nccad
 						//---------------------------------------------
 						//ValueChanged für P1 ist deaktiviert für Textbox
 						//---------------------------------------------
-						txtPosition1.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.X) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.Y);
+						txtPosition1.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.X - frmMaster.ZeichBezugX) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.Y - frmMaster.ZeichBezugY);
 						//---------------------------------------------
 						//ValueChanged für P2 ist deaktiviert für Textbox
 						//---------------------------------------------
-						txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.X) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.Y);
+						txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.X - frmMaster.ZeichBezugX) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.Y - frmMaster.ZeichBezugY);
 						//---------------------------------------------
 						//ValueChanged für Winkel ist deaktiviert für Textbox
 						//---------------------------------------------
