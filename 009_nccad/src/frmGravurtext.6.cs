@@ -84,11 +84,11 @@ namespace nccad {
 
             // Invariant culture always writes a point as the decimal separator, so the comma can
             // split X from Y. For example, 12.5 and 3 give "12.500,3.000".
-            txtPosition1.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.X) + "," +
-                               String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.Y);
+            txtPosition1.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.X - frmMaster.ZeichBezugX) + "," +
+                               String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.Y - frmMaster.ZeichBezugY);
 
-            txtPosition2.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.X) + "," +
-                               String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.Y);
+            txtPosition2.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.X - frmMaster.ZeichBezugX) + "," +
+                               String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.Y - frmMaster.ZeichBezugY);
             txtWinkel.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.GradWinkel);
             // The new anchor flag is set only after the swap, because the swap was chosen from the
             // old flag.
@@ -173,11 +173,11 @@ namespace nccad {
             // Entry 0 mirrors the edited part.
             DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = Rechteck;
 
-            txtPosition1.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.X) + "," +
-                               String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.Y);
+            txtPosition1.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.X - frmMaster.ZeichBezugX) + "," +
+                               String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P1.Y - frmMaster.ZeichBezugY);
 
-            txtPosition2.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.X) + "," +
-                               String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.Y);
+            txtPosition2.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.X - frmMaster.ZeichBezugX) + "," +
+                               String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.P2.Y - frmMaster.ZeichBezugY);
             txtWinkel.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.GradWinkel);
             // Written last, because the swap above depends on the previous flag.
             DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_geladen_f_Bearbeitung].Rechteck.Flag_BP = 3;
