@@ -69,12 +69,12 @@ public partial class frmGravurtext : System.Windows.Forms.Form
                         }
 
                         //Textboxen mit aktualisierten Rechteck-Daten füllen
-                        txtPosition1.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.X)
-                            + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.Y);
-                        txtPosition2.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.X)
-                            + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.Y);
-                        txtMittelpunkt.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.X)
-                            + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.Y);
+                        txtPosition1.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.X - frmMaster.ZeichBezugX)
+                            + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.Y - frmMaster.ZeichBezugY);
+                        txtPosition2.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.X - frmMaster.ZeichBezugX)
+                            + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.Y - frmMaster.ZeichBezugY);
+                        txtMittelpunkt.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.X - frmMaster.ZeichBezugX)
+                            + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.Y - frmMaster.ZeichBezugY);
                         // Rewrites the input in invariant culture with three decimals, e.g.
                         // "50,20" becomes "50.000,20.000". Parsing of this text therefore has to
                         // accept '.' as the decimal point.
@@ -111,10 +111,10 @@ public partial class frmGravurtext : System.Windows.Forms.Form
                             //für neue Zeichennungsdaten zur Sicherheit und falls nccad ohne ein Open, also ohne eine Datei zu laden, gestartet wird
                             //zufällig stehen aber trotzdem die Ausschnittdaten in .FileNr == 1...
                             //Textboxen mit aktualisierten Rechteck-Daten... wegen Rotation etc.
-                            txtPosition2.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.X)
-                + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.Y);
-                            txtMittelpunkt.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.X)
-                + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.Y);
+                            txtPosition2.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.X - frmMaster.ZeichBezugX)
+                + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.Y - frmMaster.ZeichBezugY);
+                            txtMittelpunkt.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.X - frmMaster.ZeichBezugX)
+                + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.Y - frmMaster.ZeichBezugY);
                             txtWinkel.Text = String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.GradWinkel);
                             rtbTTFont.RightMargin = (int)FontHandling.RtfMilliMeterToPixelReal(DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Laenge, this.rtbTTFont);
                             frmMaster.CADValTemp.MReady = true;
@@ -136,12 +136,12 @@ public partial class frmGravurtext : System.Windows.Forms.Form
                             //für neue Zeichennungsdaten zur Sicherheit und falls nccad ohne ein Open, also ohne eine Datei zu laden, gestartet wird
                             //zufällig stehen aber trotzdem die Ausschnittdaten in .FileNr == 1...
                             //Textboxen mit aktualisierten Rechteck-Daten... wegen Rotation etc.
-                            txtPosition1.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.X)
-                + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.Y);
-                            txtPosition2.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.X)
-                + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.Y);
-                            txtMittelpunkt.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.X)
-                + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.Y);
+                            txtPosition1.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.X - frmMaster.ZeichBezugX)
+                + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.Y - frmMaster.ZeichBezugY);
+                            txtPosition2.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.X - frmMaster.ZeichBezugX)
+                + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.Y - frmMaster.ZeichBezugY);
+                            txtMittelpunkt.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.X - frmMaster.ZeichBezugX)
+                + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.Y - frmMaster.ZeichBezugY);
                             txtWinkel.Text = String.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.GradWinkel);
                             rtbTTFont.RightMargin = (int)FontHandling.RtfMilliMeterToPixelReal(DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Laenge, this.rtbTTFont);
                             frmMaster.CADValTemp.AReady = true;
