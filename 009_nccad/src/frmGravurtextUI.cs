@@ -71,7 +71,7 @@ namespace nccad
 								// P1.
 								DAT.A.CAD_Daten[DAT.A.FileNr][0].Origin = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1;
 							}
-							txtMittelpunkt.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.X.ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.Y.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+							txtMittelpunkt.Text = (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.X - frmMaster.ZeichBezugX).ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.Y - frmMaster.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 							txtWinkel.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.GradWinkel.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 
 						}
@@ -109,8 +109,8 @@ namespace nccad
 								txtLaengeBreite.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Laenge.ToString("F3", System.Globalization.CultureInfo.InvariantCulture) +
 								                       "," + DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Breite.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 								
-								txtMittelpunkt.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.X.ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," +
-								                      DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.Y.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+								txtMittelpunkt.Text = (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.X - frmMaster.ZeichBezugX).ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," +
+								                      (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.Y - frmMaster.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 								
 								txtWinkel.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.GradWinkel.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 								
@@ -145,7 +145,7 @@ namespace nccad
 									DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = MAGL.TrigonometrieGeometrie.RechteckBerechnen(DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck);
 									BezugspunktSetzen(DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Flag_BP);
 
-									txtMittelpunkt.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.X.ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.Y.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+									txtMittelpunkt.Text = (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.X - frmMaster.ZeichBezugX).ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Mittelpunkt.Y - frmMaster.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 									txtWinkel.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.GradWinkel.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 
 									frmMaster.DialogZeichnungsteil.txtObjekteditor11.Text = (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P3.X - frmMaster.ZeichBezugX).ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P3.Y - frmMaster.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
