@@ -1001,8 +1001,8 @@ namespace nccad
 				{
 					DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen = MAGL.TrigonometrieGeometrie.BogenAusP1MittelpunktP2(DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen);
 					txtMittelpunkt.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-						"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
-								   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y);
+						"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X - frmMaster.ZeichBezugX) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
+								   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y - frmMaster.ZeichBezugY);
 					txtPosition2.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture,
 						"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Endpunkt.X - frmMaster.ZeichBezugX) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
 								   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Endpunkt.Y - frmMaster.ZeichBezugY);
@@ -1013,8 +1013,8 @@ namespace nccad
 					if (frmMaster.CADValTemp.P2Ready && frmMaster.CADValTemp.MReady)
 					{
 						txtMittelpunkt.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-							"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
-									   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y);
+							"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X - frmMaster.ZeichBezugX) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
+									   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y - frmMaster.ZeichBezugY);
 						txtPosition2.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture,
 							"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Endpunkt.X - frmMaster.ZeichBezugX) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
 									  "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Endpunkt.Y - frmMaster.ZeichBezugY);
@@ -1072,8 +1072,8 @@ namespace nccad
 				{
 					DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen = MAGL.TrigonometrieGeometrie.BogenAusP1MittelpunktP2(DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen);
 					txtMittelpunkt.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-						"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
-								   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y);
+						"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X - frmMaster.ZeichBezugX) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
+								   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y - frmMaster.ZeichBezugY);
 					txtPosition1.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture,
 						"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.X - frmMaster.ZeichBezugX) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
 								   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.Y - frmMaster.ZeichBezugY);
@@ -1084,8 +1084,8 @@ namespace nccad
 					if ((frmMaster.CADValTemp.P1Ready && frmMaster.CADValTemp.MReady))
 					{
 						txtMittelpunkt.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-							"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
-								   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y);
+							"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X - frmMaster.ZeichBezugX) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
+								   "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y - frmMaster.ZeichBezugY);
 						txtPosition1.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture,
 							"{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.X - frmMaster.ZeichBezugX) + "," + string.Format(System.Globalization.CultureInfo.InvariantCulture,
 								  "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.Y - frmMaster.ZeichBezugY);
