@@ -503,8 +503,8 @@ namespace nccad
                     // BogenAusP1MittelpunktP2, and the other two fields are refilled from the
                     // result.
                     DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen = TrigonometrieGeometrie.BogenAusP1MittelpunktP2(DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen);
-					txtMittelpunkt.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X) + ","
-                    + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y);
+					txtMittelpunkt.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X - frmMaster.ZeichBezugX) + ","
+                    + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y - frmMaster.ZeichBezugY);
 					txtPosition2.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Endpunkt.X - frmMaster.ZeichBezugX) + ","
                     + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Endpunkt.Y - frmMaster.ZeichBezugY);
 
@@ -517,8 +517,8 @@ namespace nccad
                     if (frmMaster.CADValTemp.P2Ready && frmMaster.CADValTemp.MReady)
                     {
                         // Mittelpunkt wird in Masterseite angezeigt
-                        txtMittelpunkt.Text= String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X) + ","
-                        + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y);
+                        txtMittelpunkt.Text= String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X - frmMaster.ZeichBezugX) + ","
+                        + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y - frmMaster.ZeichBezugY);
 
                         // Endpunkt des Bogens wird in Masterseite angezeigt
                         txtPosition2.Text= String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Endpunkt.X - frmMaster.ZeichBezugX) + ","
@@ -583,8 +583,8 @@ namespace nccad
                 if(frmMaster.Zeichnungsteil_geladen_f_Bearbeitung > 0)
 				{
 					DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen = TrigonometrieGeometrie.BogenAusP1MittelpunktP2(DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen);
-					txtMittelpunkt.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X) + ","
-                    + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y);
+					txtMittelpunkt.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X - frmMaster.ZeichBezugX) + ","
+                    + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y - frmMaster.ZeichBezugY);
 					txtPosition1.Text = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.X - frmMaster.ZeichBezugX) + ","
                     + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.Y - frmMaster.ZeichBezugY);
 					
@@ -595,8 +595,8 @@ namespace nccad
                     if (frmMaster.CADValTemp.P1Ready && frmMaster.CADValTemp.MReady)
                     {
                         // Mittelpunkt wird in Masterseite angezeigt
-                        txtMittelpunkt.Text= String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X) + ","
-                        + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y);
+                        txtMittelpunkt.Text= String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.X - frmMaster.ZeichBezugX) + ","
+                        + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.M.Y - frmMaster.ZeichBezugY);
 
                         // Startpunkt des Bogens wird in Masterseite angezeigt
                         txtPosition1.Text= String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].KreisBogen.Startpunkt.X - frmMaster.ZeichBezugX) + ","
