@@ -578,11 +578,11 @@ namespace nccad
                                 DAT.A.CAD_Daten[DAT.A.FileNr][0].Origin.Y = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.Y;
                                 DAT.A.CAD_Daten[DAT.A.FileNr][0].Origin.Z = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.Z;
 
-                                txtPosition1.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.X) + "," +
-                                    string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.Y);
+                                txtPosition1.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.X - frmMaster.ZeichBezugX) + "," +
+                                    string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.Y - frmMaster.ZeichBezugY);
 
-                                txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.X) + "," +
-                                    string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.Y);
+                                txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.X - frmMaster.ZeichBezugX) + "," +
+                                    string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P2.Y - frmMaster.ZeichBezugY);
 
                                 // At any angle other than 0, 90, 180 or 270 deg the rectangle no
                                 // longer lines up with the axes, so typing P1/P2 directly is
