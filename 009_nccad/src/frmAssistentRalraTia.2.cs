@@ -232,12 +232,14 @@ namespace nccad
 
         private void CloseVideoSource()
         {
-            // The source is only stopped and released while it is still running. SignalToStop does
-            // not wait for the capture thread to end, and a source that has already stopped keeps
-            // its reference.
+            // The source is only stopped and released while it is still running: the frame handler
+            // is detached and the capture thread is waited for. A source that has already stopped
+            // keeps its reference.
             if ((videoSource != null) && (videoSource.IsRunning))
             {
+                videoSource.NewFrame -= new NewFrameEventHandler(videoSource_NewFrame);
                 videoSource.SignalToStop();
+                videoSource.WaitForStop();
                 videoSource = null;
             }
         }
