@@ -136,7 +136,9 @@ namespace nccad
             // replaced on the next start.
             if ((videoSource != null) && (videoSource.IsRunning))
             {
+                videoSource.NewFrame -= new NewFrameEventHandler(videoSource_NewFrame);
                 videoSource.SignalToStop();
+                videoSource.WaitForStop();
                 videoSource = null;
             }
         }
