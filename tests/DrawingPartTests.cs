@@ -186,6 +186,36 @@ public class DrawingPartTests : IDisposable
         }
     }
 
+    // A first corner typed again while a text frame is drawn around its centre (reference point 5)
+    // is the frame's corner; the opposite corner is mirrored at the centre.
+    [Fact]
+    public void A_corrected_first_corner_of_a_text_frame_around_its_centre_is_kept()
+    {
+        var master = (frmMaster)FormatterServices.GetUninitializedObject(typeof(frmMaster));
+        master.OpenGLPanel = new OpenGLSharp.SceneGraph.OpenGLPanel();
+        var alt = frmMaster.DialogZeichnungsteil;
+        try
+        {
+            frmMaster.DialogZeichnungsteil = new frmZeichnungsteil(master);
+            frmMaster.Zeichnungsteil_geladen_f_Bearbeitung = 0;
+            frmMaster.CADValTemp = new ARBEITSWERTE_CAD { P1Ready = true, P2Ready = true, MReady = true };
+            A.CAD_Daten[Datei][0].Rechteck.P2.X = 20;
+            A.CAD_Daten[Datei][0].Rechteck.Mittelpunkt.X = A.CAD_Daten[Datei][0].Rechteck.Mittelpunkt.Y = 10;
+            var dlg = new frmGravurtext(master);
+            dlg.rbtnBezugspunkt5.Checked = true;
+            dlg.txtPosition1.Text = "4,16";
+            typeof(frmGravurtext).GetMethod("txtPosition1_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { null, EventArgs.Empty });
+            Assert.Equal(4.0, A.CAD_Daten[Datei][0].Rechteck.P1.X, 6);
+            Assert.Equal(16.0, A.CAD_Daten[Datei][0].Rechteck.P1.Y, 6);
+            Assert.Equal("16.000,4.000", dlg.txtPosition2.Text);
+        }
+        finally
+        {
+            frmMaster.CADValTemp = new ARBEITSWERTE_CAD();
+            frmMaster.DialogZeichnungsteil = alt;
+        }
+    }
+
     [Theory]
     [InlineData(1, "10,20", "-3", 10, 20, -3)]   // milling: "X,Y" and the depth beside it
     [InlineData(2, "5", "40", 5, 20, 0)]         // turning: Z and the diameter, which is twice Y
