@@ -359,4 +359,55 @@ public class DialogTests : IDisposable
         Assert.Equal(10.0, basis.X, 6);
         Assert.Equal(-4.0, basis.Z, 6);
     }
+
+    // A locked group stays locked when its properties are taken over unchanged (OK, or a paste,
+    // which takes them over at once).
+    [Fact]
+    public void A_locked_group_stays_locked_through_its_properties()
+    {
+        int altGruppe = A.CAD_Group_Select;
+        A.CAD_Planes[1] = new CAD_PLANES[7];
+        A.CAD_Planes[1][1].CAD_Groups_Count = 2;
+        A.CAD_Group_Select = 2;
+        A.CAD_Groups[1][2, 1].Gesperrt = true;
+        try
+        {
+            using (var dlg = new frmGruppeneigenschaften())
+            {
+                typeof(frmGruppeneigenschaften).GetMethod("frmGruppeneigenschaften_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { null, EventArgs.Empty });
+                dlg.GruppenEigenschaftenOK();
+            }
+            Assert.True(A.CAD_Groups[1][2, 1].Gesperrt);
+        }
+        finally { A.CAD_Group_Select = altGruppe; }
+    }
+
+    // With the arc resolution option off, the CAD settings hide its boxes; OK keeps the stored
+    // chord length and segment height, not the boxes' designer values.
+    [Fact]
+    public void The_CAD_settings_keep_the_hidden_arc_resolution()
+    {
+        bool altOption = A.WinkelBogenAufloesung, altDreh = A.IsDrehBank;
+        double altSehne = A.Sehnenlaenge, altHoehe = A.SegmentHoehe;
+        A.WinkelBogenAufloesung = A.IsDrehBank = false;
+        A.Sehnenlaenge = 0.05;
+        A.SegmentHoehe = 0.01;
+        try
+        {
+            using (var dlg = new frmCADEinstellungen())
+            {
+                foreach (string m in new[] { "frmCADEinstellungen_Load", "btnOK_Click" })
+                    typeof(frmCADEinstellungen).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { null, EventArgs.Empty });
+            }
+            Assert.Equal(0.05, A.Sehnenlaenge, 6);
+            Assert.Equal(0.01, A.SegmentHoehe, 6);
+        }
+        finally
+        {
+            A.WinkelBogenAufloesung = altOption;
+            A.IsDrehBank = altDreh;
+            A.Sehnenlaenge = altSehne;
+            A.SegmentHoehe = altHoehe;
+        }
+    }
 }
