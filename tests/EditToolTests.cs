@@ -152,6 +152,23 @@ public class EditToolTests : IDisposable
         Assert.Equal(0.0, G(1).P2.Y, 6);
     }
 
+    // A click on the last sixteenth of an arc (clockwise from 90° to 0°, radius 20) finds the arc:
+    // its search runs in 16 steps along the arc, the last one to the end point.
+    [Fact]
+    public void A_click_near_the_end_of_an_arc_marks_the_arc()
+    {
+        int i = ++A.File_Data[Datei].CAD_Daten_Count;
+        A.CAD_Daten[Datei][i].Typ = 5;
+        A.CAD_Daten[Datei][i].KreisBogen.Radius = 20;
+        A.CAD_Daten[Datei][i].KreisBogen.Startwinkel = Math.PI / 2;
+        A.CAD_Daten[Datei][i].KreisBogen.Startpunkt = P(0, 20);
+        A.CAD_Daten[Datei][i].KreisBogen.Endpunkt = P(20, 0);
+
+        Assert.True((bool)typeof(frmMaster).GetMethod("SucheZeichnungsteil", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(master, new object[] { i, 0.1, 19.99, 0.7 }));
+        Assert.Equal(i, A.Marked_Objects[0]);
+    }
+
     // Trimming and extending: the part to change is clicked at its end that moves, then the part
     // it meets; the clicks take the snap points the drawing records (here the lines' ends).
     [Theory]
