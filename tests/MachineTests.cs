@@ -160,6 +160,17 @@ public class MachineTests : IClassFixture<MachineFixture>
         Assert.False(A.RelaisF[0]);
     }
 
+    // A key in the spindle speed box of the manual control during a command run stops the run,
+    // as in the window's other boxes.
+    [Fact]
+    public void AKeyInTheSpindleSpeedBoxStopsACommandRun()
+    {
+        A.intKosyPerBefehl = true;
+        typeof(frmHandsteuerung).GetMethod("TBO_SpindleRPM_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(frmMaster.myHandSteuerung, new object[] { null, new KeyEventArgs(Keys.D5) });
+        Assert.True(A.intNothalt);
+    }
+
     [Fact]
     public void HomeRunsTheReferenceRunToTheMachineZero()
     {
