@@ -50,6 +50,27 @@ public class DrawingPartTests : IDisposable
         Assert.Equal(2, new TreeFunktionen(null).Gruppe_AnzahlElemente(1, 1));
     }
 
+    // A part moved down the tree into the next group goes in first: the group's parts (order
+    // 1, 2, 3) each move one place back first, to 2, 3, 4.
+    [Fact]
+    public void Making_room_at_the_front_of_a_group_moves_each_part_one_place_back()
+    {
+        for (int i = 1; i <= 3; i++)
+        {
+            Teil(2, 1);
+            A.CAD_Daten[Datei][i].Technologie.InterGroupOrderNr = i;
+        }
+        var alt = frmMaster.myTreeFunk;
+        try
+        {
+            frmMaster.myTreeFunk = new TreeFunktionen(null);
+            ((frmMaster)FormatterServices.GetUninitializedObject(typeof(frmMaster))).Gruppenelemente_alle_InterGroupOrderNr_um_eins_erhoehen(null, 1, Datei);
+        }
+        finally { frmMaster.myTreeFunk = alt; }
+        for (int i = 1; i <= 3; i++)
+            Assert.Equal(i + 1, A.CAD_Daten[Datei][i].Technologie.InterGroupOrderNr);
+    }
+
     // The last click of a drawing tool stores the part (CADObjektSave(-1)): in a milling drawing it
     // takes the technology editor's values, is checked (Definiert) and numbered in the tree's
     // production order, all of which the NC generation machines by. A value typed into the editor
