@@ -221,6 +221,22 @@ public class EditToolTests : IDisposable
         Assert.Equal(0.0, frmMaster.MouseData.Pos_X, 6);
     }
 
+    // Clicking the same spot again steps on to the next part there, wrapping round, but only among
+    // the active plane's parts: a part of another plane lying under the cursor is never picked.
+    [Fact]
+    public void Clicking_the_same_spot_again_never_picks_a_part_of_another_plane()
+    {
+        A.CAD_Daten[Datei][Linie(0, 0, 20, 0)].EbeneNr = 2;
+        int teil = Linie(0, 0, 20, 0);
+        frmMaster.DurchsuchteZTeile = 0;
+        frmMaster.MouseData.Pos_X = 10;
+        frmMaster.MouseData.Pos_Y = 0;
+        MethodInfo suchen = typeof(frmMaster).GetMethod("ZTeilSuchen", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        Assert.Equal(teil, suchen.Invoke(master, new object[] { false }));
+        Assert.Equal(teil, suchen.Invoke(master, new object[] { false }));
+    }
+
     // A horizontal and a vertical dimension: the two points measured and the place of the
     // dimension line, stored as a documentation part of its kind.
     [Theory]
