@@ -221,6 +221,26 @@ public class EditToolTests : IDisposable
         Assert.Equal(0.0, frmMaster.MouseData.Pos_X, 6);
     }
 
+    // The move tool on one marked part shows the part's group in the part dialog's group list,
+    // whose entry 0 is "no group".
+    [Fact]
+    public void The_move_tool_shows_the_marked_parts_group()
+    {
+        A.CAD_Planes[Datei][1].CAD_Groups_Count = 2;
+        A.CAD_Groups[Datei][1, 1].Name = A.CAD_Groups[Datei][2, 1].Name = "G";
+        A.CAD_Daten[Datei][Linie(0, 0, 20, 0)].Technologie.Group = 1;
+        foreach (string feld in new[] { "tabpageZeichnungsteilLinie", "expandoCAD1" })
+        {
+            FieldInfo f = typeof(frmMaster).GetField(feld, BindingFlags.Instance | BindingFlags.NonPublic);
+            f.SetValue(master, Activator.CreateInstance(f.FieldType));
+        }
+        Werkzeug("btnCADVerschieben");
+        frmMaster.Marked_Objects_Count = 1;
+        A.Marked_Objects[1] = 1;
+        master.BearbeitungsFelderAnzeigen();
+        Assert.Equal(1, frmMaster.DialogZeichnungsteil.cboGruppenauswahl.SelectedIndex);
+    }
+
     // Clicking the same spot again steps on to the next part there, wrapping round, but only among
     // the active plane's parts: a part of another plane lying under the cursor is never picked.
     [Fact]
