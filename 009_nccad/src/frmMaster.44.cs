@@ -439,7 +439,8 @@ namespace nccad
             // STLLadenAbgebrochen.
             if (!DateiErsetzen)
             {
-                CADCAMSTL_Neu(16); // ...STL-Datei einlesen ...!
+                if (!CADCAMSTL_Neu(16)) // ...STL-Datei einlesen ...!
+                    return;
             }
             ResetEingaben();
             DAT.A.File_Data[DAT.A.FileNr].RotationSTLStatus = 0;
