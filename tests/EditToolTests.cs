@@ -446,4 +446,22 @@ public class EditToolTests : IDisposable
         Assert.Equal(4, A.File_Data[Datei].CAD_Daten_Count);
         Assert.Equal(40, Enumerable.Range(1, 4).Where(k => A.CAD_Daten[Datei][k].Typ == 2).Sum(k => G(k).L), 6);
     }
+
+    // The horizontal mirror boxes beside the line and finds nothing (OpenGLPanel_MouseUp): the
+    // next click starts a new box.
+    [Fact]
+    public void After_an_empty_box_the_mirror_tool_boxes_again()
+    {
+        Linie(0, 0, 20, 0);
+        Werkzeug("btnSpiegelnHoriz");
+        Klick(30, 30);
+        frmMaster.OPGL_Panel_X_max_EXT = frmMaster.OPGL_Panel_Y_max_EXT = 40;   // as MouseMove stretches it
+        Klick(40, 40);
+        typeof(frmMaster).GetMethod("OpenGLPanel_MouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(master, new object[] { master.OpenGLPanel, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+        Klick(-5, -5);
+        bool neueBox = frmMaster.OPGL_MouseBoxP1;
+        frmMaster.OPGL_MouseBoxP1 = false;
+        Assert.True(neueBox);
+    }
 }
