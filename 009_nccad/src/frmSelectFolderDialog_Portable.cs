@@ -363,10 +363,11 @@ namespace nccad
                 DAT.A.InitPfade.pLERNVIDEO = DAT.A.Pfade.pLERNVIDEO;
                 DAT.A.InitPfade.pS3D_SCANPROJEKTESPEICHERPFAD = 
                     DAT.A.Pfade.pS3D_SCANPROJEKTESPEICHERPFAD;
-                // pWERKZEUGE is set only from the drilling or milling path, even on a lathe, where
-                // StringArrayInPfade wrote pWERKZEUGE_DREHEN. For a lathe the edited tool path
-                // therefore does not reach InitPfade.pWERKZEUGE.
-                if (DAT.A.IndexBAE == 7 || DAT.A.IndexBAE == 12)
+                // pWERKZEUGE is taken from the field StringArrayInPfade wrote: lathe, printing or
+                // milling.
+                if (DAT.A.IsDrehBank)
+                    DAT.A.Pfade.pWERKZEUGE = DAT.A.Pfade.pWERKZEUGE_DREHEN;
+                else if (DAT.A.IndexBAE == 7 || DAT.A.IndexBAE == 12)
                     DAT.A.Pfade.pWERKZEUGE = DAT.A.Pfade.pWERKZEUGE_DRUCKEN;
                 else
                     DAT.A.Pfade.pWERKZEUGE = DAT.A.Pfade.pWERKZEUGE_FRAESEN;
