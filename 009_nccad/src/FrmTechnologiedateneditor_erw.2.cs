@@ -28,8 +28,8 @@ namespace nccad
 				frmMaster.cboRelaisVor[hilf1].Enabled = true;
 				frmMaster.cboRelaisNach[hilf1].Enabled = true;
 			}
-			// Index 5 of cboDosRelVor is skipped here. Once a branch below disables it, it stays
-			// disabled when another unit is chosen.
+			// Index 5 of cboDosRelVor is skipped here and enabled after the loop, so once a branch
+			// below disables it, it is enabled again when another unit is chosen.
 			for (int hilf1 = 0; hilf1 <= 7; hilf1++)
 			{
 				if (hilf1 != 5)
@@ -37,6 +37,7 @@ namespace nccad
 					frmMaster.cboDosRelVor[hilf1].Enabled = true;
 				}
 			}
+			frmMaster.cboDosRelVor[5].Enabled = true;
 
 			if ((DAT.A.IsDrehBank == false))
 			{
