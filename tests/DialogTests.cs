@@ -410,4 +410,61 @@ public class DialogTests : IDisposable
             A.SegmentHoehe = altHoehe;
         }
     }
+
+    static void Klick(object dlg, string handler) =>
+        dlg.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
+
+    // The NC code settings with the tab width box cleared: OK keeps the width in use.
+    [Fact]
+    public void OK_with_a_cleared_tab_width_keeps_the_tab_width()
+    {
+        int alt = A.TabulatorBreite;
+        A.TabulatorBreite = 4;
+        try
+        {
+            var dlg = new frmNCCodeGen();
+            Klick(dlg, "frmNCCodeGen_Load");
+            dlg.Controls.Find("tbxTabulator", true)[0].Text = "";
+            Klick(dlg, "btnOK_Click");
+            Assert.Equal(4, A.TabulatorBreite);
+        }
+        finally { A.TabulatorBreite = alt; }
+    }
+
+    // The font settings opened with millimetres and closed with OK keep millimetres.
+    [Fact]
+    public void The_font_unit_stays_millimetre_when_OK_is_pressed_without_choosing_it()
+    {
+        int altEinheit = A.FontUnit;
+        var altGravur = frmMaster.GravurDialog;
+        A.FontUnit = 1;
+        frmMaster.GravurDialog = new frmGravurtext(Hauptfenster());
+        try
+        {
+            var dlg = new frmSchrift_Parameter();
+            Klick(dlg, "frmSchrift_Parameter_Load");
+            Klick(dlg, "btnOK_Click");
+            Assert.Equal(1, A.FontUnit);
+        }
+        finally { A.FontUnit = altEinheit; frmMaster.GravurDialog = altGravur; }
+    }
+
+    // A milling line being drawn (no group loaded): the infeed typed into the editor is stored
+    // on the drawing's new element, not its depth.
+    [Fact]
+    public void The_infeed_typed_for_a_new_milling_line_is_stored_as_the_infeed()
+    {
+        A.File_Data[1].Betriebsmode = 1;
+        frmMaster.Gruppe_geladen_f_Bearbeitung = -1;
+        frmMaster.Zeichnungsteil_geladen_f_Bearbeitung = 0;
+        var master = Hauptfenster();
+        foreach (FieldInfo f in typeof(frmMaster).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+            if (f.FieldType == typeof(System.Windows.Forms.ToolStripButton))
+                f.SetValue(master, new System.Windows.Forms.ToolStripButton());
+        var ed = new frmTechnologiedateneditor_erw(master);
+        ed.txtToolTiefe.Text = "5";
+        ed.txtToolZustellung.Text = "1";
+        Klick(ed, "txtToolZustellung_Leave");
+        Assert.Equal(1.0, A.CAD_Daten[1][0].Technologie.Zustellung, 6);
+    }
 }
