@@ -99,6 +99,18 @@ public class OutComTests : IDisposable
         com.InitKOSY();                                     // answers ACK: parameters only
         Assert.Equal(-1, DAT.A.intKosyIstDa);
     }
+
+    [Fact]
+    public void Heating_values_that_the_controller_refuses_to_send_are_not_reported_as_read()
+    {
+        Steuerung();                                        // no heating: answers 188 with NAK
+        var com = new OutCOM();
+        int err;
+        com.CheckBaudRate(true, out err);
+
+        com.HzHoleWerte_2(1, 1, out err);
+        Assert.NotEqual(0, err);
+    }
 }
 
 // The program's TCP line server (OutTCP, started by HSF on DAT.A.TcpServerPort) and its client
@@ -151,5 +163,26 @@ public class OutTcpTests : IDisposable
         }
 
         Assert.True(TCP_Client.ContactServer());
+    }
+
+    [Fact]
+    public void A_client_that_leaves_without_BYE_lets_the_server_take_the_next_client()
+    {
+        int err;
+        server.StartServer(DAT.A.TcpServerPort, out err);
+        using (var client = new System.Net.Sockets.TcpClient("127.0.0.1", DAT.A.TcpServerPort))
+            Assert.Equal("WELCOMECLIENT", new StreamReader(client.GetStream()).ReadLine());
+
+        string gruss = null;
+        for (int i = 0; i < 50 && gruss == null; i++)
+        {
+            try
+            {
+                using (var next = new System.Net.Sockets.TcpClient("127.0.0.1", DAT.A.TcpServerPort))
+                    gruss = new StreamReader(next.GetStream()).ReadLine();
+            }
+            catch (System.Net.Sockets.SocketException) { System.Threading.Thread.Sleep(100); }
+        }
+        Assert.Equal("WELCOMECLIENT", gruss);
     }
 }
