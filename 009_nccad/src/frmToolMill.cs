@@ -2599,14 +2599,14 @@ namespace nccad
         {
             for (int i = 1; i <= 20; ++i)
             {
-                // Leave fires while the box still reports Focused, so the loop finds the box being
-                // left and reformats only that one.
-                if (this.Durchmesser[i - 1].Focused)
+                // Leave may fire after focus has moved on, so the box being left is taken from
+                // sender rather than from Focused, and only that one is reformatted.
+                if (this.Durchmesser[i - 1] == sender)
                 {
                     KeyboardUtils.TextFormatieren(ref this.Durchmesser[i - 1]);
                     break;
                 }
-                else if (this.Laenge[i - 1].Focused)
+                else if (this.Laenge[i - 1] == sender)
                 {
                     KeyboardUtils.TextFormatieren(ref this.Laenge[i - 1]);
                     break;
