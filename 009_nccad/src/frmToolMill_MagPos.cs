@@ -760,16 +760,15 @@ namespace nccad
         {
             for (int i = 1; i <= 20; i++)
             {
-                // Index 0 of Durchmesser and Laenge is the shared txtDummy, so i - 1 covers the
-                // dummy plus rows 1..19. Row 20's boxes are never reformatted here, and row 0 is
-                // only reached because the dummy is never focused.
-                if (Durchmesser[i - 1].Focused)
+                // Leave may fire after focus has moved on, so the box being left is taken from
+                // sender rather than from Focused. Index 0 is the shared txtDummy; rows are 1..20.
+                if (Durchmesser[i] == sender)
                 {
-                    KOSY_UTILS.KeyboardUtils.TextFormatieren(ref Durchmesser[i - 1]);
+                    KOSY_UTILS.KeyboardUtils.TextFormatieren(ref Durchmesser[i]);
                 }
-                else if (Laenge[i - 1].Focused)
+                else if (Laenge[i] == sender)
                 {
-                    KOSY_UTILS.KeyboardUtils.TextFormatieren(ref Laenge[i - 1]);
+                    KOSY_UTILS.KeyboardUtils.TextFormatieren(ref Laenge[i]);
                 }
             }
         }
