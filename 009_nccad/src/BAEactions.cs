@@ -44,6 +44,8 @@ namespace nccad
                         DAT.A.CustSet.StartFilePathFileName = StartFilePath;
                         DAT.A.CustSet.RunOnce = true;
                         DAT.A.NC_Daten_Zaehler = myNCEditorFunkt.NC_einlesen(StartFilePath, ref z, ref fehlercode, true);
+                        // A read error leaves no program to run (as the editor's check does).
+                        if (fehlercode != 0) DAT.A.NC_Daten_Zaehler = 0;
                         if (DAT.A.NC_Daten_Zaehler > 0)
                         {
                             DAT.A.TCPoutMessage = "FILELOADED";
@@ -112,6 +114,8 @@ namespace nccad
                         DAT.A.CustSet.StartFilePathFileName = StartFilePath;
                         DAT.A.CustSet.RunOnce = true;
                         DAT.A.NC_Daten_Zaehler = myNCEditorFunkt.NC_einlesen(StartFilePath, ref z, ref fehlercode, true);
+                        // A read error leaves no program to run (as the editor's check does).
+                        if (fehlercode != 0) DAT.A.NC_Daten_Zaehler = 0;
                         if (DAT.A.NC_Daten_Zaehler > 0)
                         {
 
