@@ -413,8 +413,9 @@ namespace nccad
                 {
                     DAT.A.NC_Daten_Zaehler = myNCEditorFunkt.NC_einlesen(
                                 DAT.A.CustSet.StartFilePathFileName, ref NC_cnt, ref ErrorCode, true);
-                    // Only a positive record count counts as loaded; ErrorCode from the reader is
-                    // not checked.
+                    // Only a positive record count counts as loaded; a read error leaves no
+                    // program, so StarteProgramm does not run a partly read one.
+                    if (ErrorCode != 0) DAT.A.NC_Daten_Zaehler = 0;
                     if (DAT.A.NC_Daten_Zaehler > 0)
                     {
                         frmMaster.myQuatazaAuto.ZeigeQuatazaMeldung(
