@@ -151,8 +151,9 @@ namespace nccad {
             ErrorCode=0;
             if(File.Exists(dateipfad)) {
                 DAT.A.NC_Daten_Zaehler=myNCEditorFunkt.NC_einlesen(dateipfad,ref Code,ref ErrorCode,true);
-                // A count of 0 or less means no executable blocks, which is treated like a missing
-                // file and ends the application.
+                // A read error leaves no program to run. A count of 0 or less means no executable
+                // blocks, which is treated like a missing file and ends the application.
+                if(ErrorCode!=0) DAT.A.NC_Daten_Zaehler=0;
                 if(DAT.A.NC_Daten_Zaehler>0) {
                     frmMaster.myHSF.HandleEingabe(myKU.CreateKey(Keys.A|Keys.Alt));
                 } else {
