@@ -490,4 +490,19 @@ public class CoreTests : IDisposable
         // 150 mm at 300 mm/min, whatever the rapid speed or F say.
         Assert.Equal(30.0, NC_Interpreter.NC_Werkzeugwege_u_Werkzeugzeiten_ermitteln(1, 3, false, 300), 9);
     }
+
+    // A line that takes no time (G90 here) adds nothing, and a tool change without speed or
+    // frequency adds no time either: the 5 mm at F300 stays 1 s.
+    [Fact]
+    public void Lines_without_a_time_of_their_own_add_nothing_to_the_machining_time()
+    {
+        if (A.NC_Daten.Length < 5) Array.Resize(ref A.NC_Daten, 5);
+        A.NC_Daten[1] = Satz(0, 0, 0, 0, 0);
+        A.NC_Daten[2] = Satz(1, 5, 0, 0, 300);
+        A.NC_Daten[3] = Satz(90, 5, 0, 0, 0);
+        A.NC_Daten[4] = Satz((int)G.MAIN_CMDS.im_wzw, 5, 0, 0, 0);
+        A.NC_Daten_Zaehler = 4;
+
+        Assert.Equal(1.0, NC_Interpreter.NC_Werkzeugwege_u_Werkzeugzeiten_ermitteln(1, 4, true, 150), 9);
+    }
 }
