@@ -367,6 +367,37 @@ public class MachineTests : IClassFixture<MachineFixture>
         foreach (string datei in new[] { erstes, zweites, fehlerhaft }) File.Delete(datei);
     }
 
+    // The touch screen's Execute runs the chosen program on the machine; a program whose line 3
+    // is a syntax error is shown with it (the message is answered) and not run at all.
+    [Fact]
+    public void TheTouchScreenRunsItsChosenProgramButNotOneReadWithAnError()
+    {
+        string fehlerhaft = Programm("G90\nG00 X5\nQ7 X3\n"), gut = Programm("G90\nG00 X12 Y12\n");
+        const BindingFlags privat = BindingFlags.NonPublic | BindingFlags.Instance;
+        var antworten = new System.Windows.Forms.Timer { Interval = 100 };
+        antworten.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToList()) m.DialogResult = DialogResult.OK; };
+        using (var touch = new frmTouchScreen_Neu())
+        {
+            Action<string, object> setze = (feld, wert) => typeof(frmTouchScreen_Neu).GetField(feld, privat).SetValue(touch, wert);
+            setze("ProjektDPath", Path.GetTempPath());
+            setze("TouchScreenListArray", new[] { Path.GetFileName(fehlerhaft), Path.GetFileName(gut) });
+            setze("TouchScreenListCount", 2);
+            var ausfuehren = typeof(frmTouchScreen_Neu).GetMethod("btnExecute_Click", privat);
+            antworten.Start();
+            int mark = f.Mark();
+            ausfuehren.Invoke(touch, new object[] { null, EventArgs.Empty });
+            var fehlerLauf = f.Since(mark);
+            mark = f.Mark();
+            setze("TouchScreenListSelectedItem", 1);
+            ausfuehren.Invoke(touch, new object[] { null, EventArgs.Empty });
+            antworten.Dispose();
+            frmMaster.myNcDI.NcDI_NextLine -= touch.UpdateProgressBarInterpreter;
+            Assert.Empty(fehlerLauf);
+            Assert.Equal(new[] { "X 6200 Y 6200" }, f.Since(mark).Where(z => !z.StartsWith("relays")));
+        }
+        foreach (string datei in new[] { fehlerhaft, gut }) File.Delete(datei);
+    }
+
     /// <summary>Job host at 127.0.0.1: answers the first poll with the job, later polls with an
     /// empty line (no job). Returns the listener; the lines polled are collected.</summary>
     static TcpListener JobHost(string job, List<string> polls)
