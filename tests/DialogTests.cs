@@ -467,4 +467,23 @@ public class DialogTests : IDisposable
         Klick(ed, "txtToolZustellung_Leave");
         Assert.Equal(1.0, A.CAD_Daten[1][0].Technologie.Zustellung, 6);
     }
+
+    // The thinning dialog opens on the stored arc sequence and arc resolving: OK without a change keeps them.
+    [Fact]
+    public void OK_in_the_thinning_dialog_keeps_the_stored_arc_sequence_and_arc_resolving()
+    {
+        var alt = A.BahnDTyp;
+        A.BahnDTyp.Art = 0;
+        A.BahnDTyp.BogenFlag = 1;
+        try
+        {
+            using (var dlg = new frmVerduennen())
+                foreach (string handler in new[] { "frmVerduennen_Load", "btnOK_Click" })
+                    typeof(frmVerduennen).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
+            Assert.Equal(0, A.BahnDTyp.Art);
+            Assert.Equal(1, A.BahnDTyp.BogenFlag);
+        }
+        finally { A.BahnDTyp = alt; }
+    }
+
 }
