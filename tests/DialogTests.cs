@@ -486,4 +486,17 @@ public class DialogTests : IDisposable
         finally { A.BahnDTyp = alt; }
     }
 
+    // The move helper's check of a copy: a file changed in the copy fails it, even at the same size.
+    [Fact]
+    public void A_copy_whose_file_differs_at_the_same_size_fails_the_move_helpers_check()
+    {
+        string quelle = Path.Combine(ordner, "quelle"), kopie = Path.Combine(ordner, "kopie");
+        Directory.CreateDirectory(quelle);
+        Directory.CreateDirectory(kopie);
+        File.WriteAllText(Path.Combine(quelle, "a.ini"), "X=1");
+        File.WriteAllText(Path.Combine(kopie, "a.ini"), "X=2");
+        var helfer = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmUmzugshelfer));
+        var args = new object[] { quelle, kopie, null };
+        Assert.False((bool)typeof(frmUmzugshelfer).GetMethod("VerifyMD5", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(helfer, args));
+    }
 }
