@@ -333,4 +333,170 @@ public class DialogTests : IDisposable
             dlg.Dispose();
         }
     }
+
+    // Row 1 of the work zero point table is the base the other rows count from: the table shows
+    // it as zeros and its edit dialog takes a shift (issue 48). Confirmed unchanged, it stays.
+    [Fact]
+    public void The_base_zero_point_stays_when_its_edit_is_confirmed_unchanged()
+    {
+        RefListeTyp alt = A.RefListe[1];
+        A.RefListe[1].X = 10;
+        A.RefListe[1].Z = -4;
+        using (var tabelle = new frmWerkstück_NullpunktTabelle())
+        using (var zeit = new System.Windows.Forms.Timer { Interval = 100 })
+        {
+            zeit.Tick += (s, e) =>
+            {
+                foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+                    if (f.Modal) { f.DialogResult = System.Windows.Forms.DialogResult.OK; break; }
+            };
+            ((System.Windows.Forms.ListBox)typeof(frmWerkstück_NullpunktTabelle).GetField("lboNr", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabelle)).SelectedIndex = 0;
+            zeit.Start();
+            typeof(frmWerkstück_NullpunktTabelle).GetMethod("lboNr_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tabelle, new object[] { null, EventArgs.Empty });
+        }
+        RefListeTyp basis = A.RefListe[1];
+        A.RefListe[1] = alt;
+        Assert.Equal(10.0, basis.X, 6);
+        Assert.Equal(-4.0, basis.Z, 6);
+    }
+
+    // A locked group stays locked when its properties are taken over unchanged (OK, or a paste,
+    // which takes them over at once).
+    [Fact]
+    public void A_locked_group_stays_locked_through_its_properties()
+    {
+        int altGruppe = A.CAD_Group_Select;
+        A.CAD_Planes[1] = new CAD_PLANES[7];
+        A.CAD_Planes[1][1].CAD_Groups_Count = 2;
+        A.CAD_Group_Select = 2;
+        A.CAD_Groups[1][2, 1].Gesperrt = true;
+        try
+        {
+            using (var dlg = new frmGruppeneigenschaften())
+            {
+                typeof(frmGruppeneigenschaften).GetMethod("frmGruppeneigenschaften_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { null, EventArgs.Empty });
+                dlg.GruppenEigenschaftenOK();
+            }
+            Assert.True(A.CAD_Groups[1][2, 1].Gesperrt);
+        }
+        finally { A.CAD_Group_Select = altGruppe; }
+    }
+
+    // With the arc resolution option off, the CAD settings hide its boxes; OK keeps the stored
+    // chord length and segment height, not the boxes' designer values.
+    [Fact]
+    public void The_CAD_settings_keep_the_hidden_arc_resolution()
+    {
+        bool altOption = A.WinkelBogenAufloesung, altDreh = A.IsDrehBank;
+        double altSehne = A.Sehnenlaenge, altHoehe = A.SegmentHoehe;
+        A.WinkelBogenAufloesung = A.IsDrehBank = false;
+        A.Sehnenlaenge = 0.05;
+        A.SegmentHoehe = 0.01;
+        try
+        {
+            using (var dlg = new frmCADEinstellungen())
+            {
+                foreach (string m in new[] { "frmCADEinstellungen_Load", "btnOK_Click" })
+                    typeof(frmCADEinstellungen).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { null, EventArgs.Empty });
+            }
+            Assert.Equal(0.05, A.Sehnenlaenge, 6);
+            Assert.Equal(0.01, A.SegmentHoehe, 6);
+        }
+        finally
+        {
+            A.WinkelBogenAufloesung = altOption;
+            A.IsDrehBank = altDreh;
+            A.Sehnenlaenge = altSehne;
+            A.SegmentHoehe = altHoehe;
+        }
+    }
+
+    static void Klick(object dlg, string handler) =>
+        dlg.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
+
+    // The NC code settings with the tab width box cleared: OK keeps the width in use.
+    [Fact]
+    public void OK_with_a_cleared_tab_width_keeps_the_tab_width()
+    {
+        int alt = A.TabulatorBreite;
+        A.TabulatorBreite = 4;
+        try
+        {
+            var dlg = new frmNCCodeGen();
+            Klick(dlg, "frmNCCodeGen_Load");
+            dlg.Controls.Find("tbxTabulator", true)[0].Text = "";
+            Klick(dlg, "btnOK_Click");
+            Assert.Equal(4, A.TabulatorBreite);
+        }
+        finally { A.TabulatorBreite = alt; }
+    }
+
+    // The font settings opened with millimetres and closed with OK keep millimetres.
+    [Fact]
+    public void The_font_unit_stays_millimetre_when_OK_is_pressed_without_choosing_it()
+    {
+        int altEinheit = A.FontUnit;
+        var altGravur = frmMaster.GravurDialog;
+        A.FontUnit = 1;
+        frmMaster.GravurDialog = new frmGravurtext(Hauptfenster());
+        try
+        {
+            var dlg = new frmSchrift_Parameter();
+            Klick(dlg, "frmSchrift_Parameter_Load");
+            Klick(dlg, "btnOK_Click");
+            Assert.Equal(1, A.FontUnit);
+        }
+        finally { A.FontUnit = altEinheit; frmMaster.GravurDialog = altGravur; }
+    }
+
+    // A milling line being drawn (no group loaded): the infeed typed into the editor is stored
+    // on the drawing's new element, not its depth.
+    [Fact]
+    public void The_infeed_typed_for_a_new_milling_line_is_stored_as_the_infeed()
+    {
+        A.File_Data[1].Betriebsmode = 1;
+        frmMaster.Gruppe_geladen_f_Bearbeitung = -1;
+        frmMaster.Zeichnungsteil_geladen_f_Bearbeitung = 0;
+        var master = Hauptfenster();
+        foreach (FieldInfo f in typeof(frmMaster).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+            if (f.FieldType == typeof(System.Windows.Forms.ToolStripButton))
+                f.SetValue(master, new System.Windows.Forms.ToolStripButton());
+        var ed = new frmTechnologiedateneditor_erw(master);
+        ed.txtToolTiefe.Text = "5";
+        ed.txtToolZustellung.Text = "1";
+        Klick(ed, "txtToolZustellung_Leave");
+        Assert.Equal(1.0, A.CAD_Daten[1][0].Technologie.Zustellung, 6);
+    }
+
+    // The thinning dialog opens on the stored arc sequence and arc resolving: OK without a change keeps them.
+    [Fact]
+    public void OK_in_the_thinning_dialog_keeps_the_stored_arc_sequence_and_arc_resolving()
+    {
+        var alt = A.BahnDTyp;
+        A.BahnDTyp.Art = 0;
+        A.BahnDTyp.BogenFlag = 1;
+        try
+        {
+            using (var dlg = new frmVerduennen())
+                foreach (string handler in new[] { "frmVerduennen_Load", "btnOK_Click" })
+                    typeof(frmVerduennen).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
+            Assert.Equal(0, A.BahnDTyp.Art);
+            Assert.Equal(1, A.BahnDTyp.BogenFlag);
+        }
+        finally { A.BahnDTyp = alt; }
+    }
+
+    // The move helper's check of a copy: a file changed in the copy fails it, even at the same size.
+    [Fact]
+    public void A_copy_whose_file_differs_at_the_same_size_fails_the_move_helpers_check()
+    {
+        string quelle = Path.Combine(ordner, "quelle"), kopie = Path.Combine(ordner, "kopie");
+        Directory.CreateDirectory(quelle);
+        Directory.CreateDirectory(kopie);
+        File.WriteAllText(Path.Combine(quelle, "a.ini"), "X=1");
+        File.WriteAllText(Path.Combine(kopie, "a.ini"), "X=2");
+        var helfer = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmUmzugshelfer));
+        var args = new object[] { quelle, kopie, null };
+        Assert.False((bool)typeof(frmUmzugshelfer).GetMethod("VerifyMD5", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(helfer, args));
+    }
 }

@@ -50,6 +50,27 @@ public class DrawingPartTests : IDisposable
         Assert.Equal(2, new TreeFunktionen(null).Gruppe_AnzahlElemente(1, 1));
     }
 
+    // A part moved down the tree into the next group goes in first: the group's parts (order
+    // 1, 2, 3) each move one place back first, to 2, 3, 4.
+    [Fact]
+    public void Making_room_at_the_front_of_a_group_moves_each_part_one_place_back()
+    {
+        for (int i = 1; i <= 3; i++)
+        {
+            Teil(2, 1);
+            A.CAD_Daten[Datei][i].Technologie.InterGroupOrderNr = i;
+        }
+        var alt = frmMaster.myTreeFunk;
+        try
+        {
+            frmMaster.myTreeFunk = new TreeFunktionen(null);
+            ((frmMaster)FormatterServices.GetUninitializedObject(typeof(frmMaster))).Gruppenelemente_alle_InterGroupOrderNr_um_eins_erhoehen(null, 1, Datei);
+        }
+        finally { frmMaster.myTreeFunk = alt; }
+        for (int i = 1; i <= 3; i++)
+            Assert.Equal(i + 1, A.CAD_Daten[Datei][i].Technologie.InterGroupOrderNr);
+    }
+
     // The last click of a drawing tool stores the part (CADObjektSave(-1)): in a milling drawing it
     // takes the technology editor's values, is checked (Definiert) and numbered in the tree's
     // production order, all of which the NC generation machines by. A value typed into the editor
@@ -183,6 +204,36 @@ public class DrawingPartTests : IDisposable
             frmMaster.CADValTemp = new ARBEITSWERTE_CAD();
             frmMaster.DialogZeichnungsteil = (frmZeichnungsteil)alt[0];
             frmMaster.GravurDialog = (frmGravurtext)alt[1];
+        }
+    }
+
+    // A first corner typed again while a text frame is drawn around its centre (reference point 5)
+    // is the frame's corner; the opposite corner is mirrored at the centre.
+    [Fact]
+    public void A_corrected_first_corner_of_a_text_frame_around_its_centre_is_kept()
+    {
+        var master = (frmMaster)FormatterServices.GetUninitializedObject(typeof(frmMaster));
+        master.OpenGLPanel = new OpenGLSharp.SceneGraph.OpenGLPanel();
+        var alt = frmMaster.DialogZeichnungsteil;
+        try
+        {
+            frmMaster.DialogZeichnungsteil = new frmZeichnungsteil(master);
+            frmMaster.Zeichnungsteil_geladen_f_Bearbeitung = 0;
+            frmMaster.CADValTemp = new ARBEITSWERTE_CAD { P1Ready = true, P2Ready = true, MReady = true };
+            A.CAD_Daten[Datei][0].Rechteck.P2.X = 20;
+            A.CAD_Daten[Datei][0].Rechteck.Mittelpunkt.X = A.CAD_Daten[Datei][0].Rechteck.Mittelpunkt.Y = 10;
+            var dlg = new frmGravurtext(master);
+            dlg.rbtnBezugspunkt5.Checked = true;
+            dlg.txtPosition1.Text = "4,16";
+            typeof(frmGravurtext).GetMethod("txtPosition1_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { null, EventArgs.Empty });
+            Assert.Equal(4.0, A.CAD_Daten[Datei][0].Rechteck.P1.X, 6);
+            Assert.Equal(16.0, A.CAD_Daten[Datei][0].Rechteck.P1.Y, 6);
+            Assert.Equal("16.000,4.000", dlg.txtPosition2.Text);
+        }
+        finally
+        {
+            frmMaster.CADValTemp = new ARBEITSWERTE_CAD();
+            frmMaster.DialogZeichnungsteil = alt;
         }
     }
 

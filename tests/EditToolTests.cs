@@ -152,6 +152,23 @@ public class EditToolTests : IDisposable
         Assert.Equal(0.0, G(1).P2.Y, 6);
     }
 
+    // A click on the last sixteenth of an arc (clockwise from 90° to 0°, radius 20) finds the arc:
+    // its search runs in 16 steps along the arc, the last one to the end point.
+    [Fact]
+    public void A_click_near_the_end_of_an_arc_marks_the_arc()
+    {
+        int i = ++A.File_Data[Datei].CAD_Daten_Count;
+        A.CAD_Daten[Datei][i].Typ = 5;
+        A.CAD_Daten[Datei][i].KreisBogen.Radius = 20;
+        A.CAD_Daten[Datei][i].KreisBogen.Startwinkel = Math.PI / 2;
+        A.CAD_Daten[Datei][i].KreisBogen.Startpunkt = P(0, 20);
+        A.CAD_Daten[Datei][i].KreisBogen.Endpunkt = P(20, 0);
+
+        Assert.True((bool)typeof(frmMaster).GetMethod("SucheZeichnungsteil", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(master, new object[] { i, 0.1, 19.99, 0.7 }));
+        Assert.Equal(i, A.Marked_Objects[0]);
+    }
+
     // Trimming and extending: the part to change is clicked at its end that moves, then the part
     // it meets; the clicks take the snap points the drawing records (here the lines' ends).
     [Theory]
@@ -204,6 +221,42 @@ public class EditToolTests : IDisposable
         Assert.Equal(0.0, frmMaster.MouseData.Pos_X, 6);
     }
 
+    // The move tool on one marked part shows the part's group in the part dialog's group list,
+    // whose entry 0 is "no group".
+    [Fact]
+    public void The_move_tool_shows_the_marked_parts_group()
+    {
+        A.CAD_Planes[Datei][1].CAD_Groups_Count = 2;
+        A.CAD_Groups[Datei][1, 1].Name = A.CAD_Groups[Datei][2, 1].Name = "G";
+        A.CAD_Daten[Datei][Linie(0, 0, 20, 0)].Technologie.Group = 1;
+        foreach (string feld in new[] { "tabpageZeichnungsteilLinie", "expandoCAD1" })
+        {
+            FieldInfo f = typeof(frmMaster).GetField(feld, BindingFlags.Instance | BindingFlags.NonPublic);
+            f.SetValue(master, Activator.CreateInstance(f.FieldType));
+        }
+        Werkzeug("btnCADVerschieben");
+        frmMaster.Marked_Objects_Count = 1;
+        A.Marked_Objects[1] = 1;
+        master.BearbeitungsFelderAnzeigen();
+        Assert.Equal(1, frmMaster.DialogZeichnungsteil.cboGruppenauswahl.SelectedIndex);
+    }
+
+    // Clicking the same spot again steps on to the next part there, wrapping round, but only among
+    // the active plane's parts: a part of another plane lying under the cursor is never picked.
+    [Fact]
+    public void Clicking_the_same_spot_again_never_picks_a_part_of_another_plane()
+    {
+        A.CAD_Daten[Datei][Linie(0, 0, 20, 0)].EbeneNr = 2;
+        int teil = Linie(0, 0, 20, 0);
+        frmMaster.DurchsuchteZTeile = 0;
+        frmMaster.MouseData.Pos_X = 10;
+        frmMaster.MouseData.Pos_Y = 0;
+        MethodInfo suchen = typeof(frmMaster).GetMethod("ZTeilSuchen", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        Assert.Equal(teil, suchen.Invoke(master, new object[] { false }));
+        Assert.Equal(teil, suchen.Invoke(master, new object[] { false }));
+    }
+
     // A horizontal and a vertical dimension: the two points measured and the place of the
     // dimension line, stored as a documentation part of its kind.
     [Theory]
@@ -249,6 +302,44 @@ public class EditToolTests : IDisposable
         Assert.Equal(ende, G(4).P2.X, 5);
         Assert.Equal(eckteil, A.CAD_Daten[Datei][5].Typ);
         Assert.Equal(10 - ende, G(6).P1.Y, 5);
+    }
+
+    // Two corners rounded one after the other by the contour fillet (issue 48): the second group
+    // takes its own two lines only, and the first corner's hidden lines stay in the first group.
+    [Fact]
+    public void A_second_rounded_contour_leaves_the_first_corner_in_its_group()
+    {
+        frmMaster.Radius_Abrunden = 2;
+        Werkzeug("btnAbrunden");
+        A.Marked_Objects[0] = Linie(0, 0, 10, 0);
+        Linie(10, 0, 10, 10);
+        Klick(5, 0);
+        int erste = A.CAD_Daten[Datei][1].ZugehoerigeFase_Abrunden;
+        int linie = A.Marked_Objects[0] = Linie(30, 0, 40, 0);
+        Linie(40, 0, 40, 10);
+        Klick(35, 0);
+
+        int zweite = A.CAD_Daten[Datei][linie].ZugehoerigeFase_Abrunden;
+        Assert.NotEqual(erste, zweite);
+        Assert.Equal(erste, A.CAD_Daten[Datei][2].ZugehoerigeFase_Abrunden);
+        Assert.Equal(2, A.CAD_Daten[Datei][zweite].BeteiligteObjCount);
+    }
+
+    // An arc (centre 0,0, radius 10, clockwise from 90° to 0°) trimmed at its end to a line that
+    // crosses it at its start and at 45° (issue 48): its end point and end angle both go to 45°.
+    [Fact]
+    public void An_arc_trimmed_at_its_end_ends_at_the_crossing_inside_it()
+    {
+        double d = 10 / Math.Sqrt(2);
+        var bogen = new KREISUNDBOGEN { Radius = 10, Startpunkt = P(0, 10), Endpunkt = P(10, 0), Startwinkel = Math.PI / 2 };
+        frmMaster.Schnittpunkt1 = P(0, 10);
+        frmMaster.Schnittpunkt2 = P(d, d);
+
+        bogen = Umwandlung.VerkuerzenBogen2SP(bogen, 10, 0);
+
+        Assert.Equal(d, bogen.Endpunkt.X, 6);
+        Assert.Equal(d, bogen.Endpunkt.Y, 6);
+        Assert.Equal(Math.PI / 4, bogen.Endwinkel, 6);
     }
 
     // A loaded symbol (here one line 20 long from its insertion point) is placed by two clicks:
@@ -332,5 +423,45 @@ public class EditToolTests : IDisposable
         Assert.Equal(4, Array.FindAll(teile, t => t.Typ == 2).Length);
         Assert.Equal(new[] { 1, 2, 3, 4 }, teile[5].Symbol.SymbolArray.S);
         System.IO.File.Delete(datei);
+    }
+
+    // The PCB outline button (PCB.CreatePCBOutlines): a closed polyline in the target group is
+    // taken in with all its sides, so the contour closes and its four sides stay as lines.
+    [Fact]
+    public void A_closed_polyline_in_the_PCB_target_group_becomes_its_four_sides()
+    {
+        A.GruppePCB[Datei] = new GRUPPEPCB[8];
+        A.GruppePCB[Datei][0].GruppenNr = 1;
+        A.CAD_Planes_Count[Datei] = 1;
+        A.CAD_Planes[Datei][1].CAD_Groups_Count = 1;
+        int i = ++A.File_Data[Datei].CAD_Daten_Count;
+        A.CAD_Daten[Datei][i].Typ = 6;
+        A.CAD_Daten[Datei][i].EbeneNr = 1;
+        A.CAD_Daten[Datei][i].Technologie.Group = 1;
+        A.CAD_Daten[Datei][i].Polygon.LastIndex = 4;
+        A.CAD_Daten[Datei][i].Polygon.Points.P = new[] { P(0, 0), P(10, 0), P(10, 10), P(0, 10), P(0, 0) };
+
+        PCB.CreatePCBOutlines(Datei, master);
+
+        Assert.Equal(4, A.File_Data[Datei].CAD_Daten_Count);
+        Assert.Equal(40, Enumerable.Range(1, 4).Where(k => A.CAD_Daten[Datei][k].Typ == 2).Sum(k => G(k).L), 6);
+    }
+
+    // The horizontal mirror boxes beside the line and finds nothing (OpenGLPanel_MouseUp): the
+    // next click starts a new box.
+    [Fact]
+    public void After_an_empty_box_the_mirror_tool_boxes_again()
+    {
+        Linie(0, 0, 20, 0);
+        Werkzeug("btnSpiegelnHoriz");
+        Klick(30, 30);
+        frmMaster.OPGL_Panel_X_max_EXT = frmMaster.OPGL_Panel_Y_max_EXT = 40;   // as MouseMove stretches it
+        Klick(40, 40);
+        typeof(frmMaster).GetMethod("OpenGLPanel_MouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(master, new object[] { master.OpenGLPanel, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+        Klick(-5, -5);
+        bool neueBox = frmMaster.OPGL_MouseBoxP1;
+        frmMaster.OPGL_MouseBoxP1 = false;
+        Assert.True(neueBox);
     }
 }

@@ -160,6 +160,17 @@ public class MachineTests : IClassFixture<MachineFixture>
         Assert.False(A.RelaisF[0]);
     }
 
+    // A key in the spindle speed box of the manual control during a command run stops the run,
+    // as in the window's other boxes.
+    [Fact]
+    public void AKeyInTheSpindleSpeedBoxStopsACommandRun()
+    {
+        A.intKosyPerBefehl = true;
+        typeof(frmHandsteuerung).GetMethod("TBO_SpindleRPM_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(frmMaster.myHandSteuerung, new object[] { null, new KeyEventArgs(Keys.D5) });
+        Assert.True(A.intNothalt);
+    }
+
     [Fact]
     public void HomeRunsTheReferenceRunToTheMachineZero()
     {
@@ -354,6 +365,37 @@ public class MachineTests : IClassFixture<MachineFixture>
             Assert.Equal(KOSY_UTILS.StringUtils.FormatTimeSpan(A.MB_HMI_Status.aktProgrammZeit, false), hmi.Controls.Find("lblZeit", true)[0].Text);
         }
         foreach (string datei in new[] { erstes, zweites, fehlerhaft }) File.Delete(datei);
+    }
+
+    // The touch screen's Execute runs the chosen program on the machine; a program whose line 3
+    // is a syntax error is shown with it (the message is answered) and not run at all.
+    [Fact]
+    public void TheTouchScreenRunsItsChosenProgramButNotOneReadWithAnError()
+    {
+        string fehlerhaft = Programm("G90\nG00 X5\nQ7 X3\n"), gut = Programm("G90\nG00 X12 Y12\n");
+        const BindingFlags privat = BindingFlags.NonPublic | BindingFlags.Instance;
+        var antworten = new System.Windows.Forms.Timer { Interval = 100 };
+        antworten.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToList()) m.DialogResult = DialogResult.OK; };
+        using (var touch = new frmTouchScreen_Neu())
+        {
+            Action<string, object> setze = (feld, wert) => typeof(frmTouchScreen_Neu).GetField(feld, privat).SetValue(touch, wert);
+            setze("ProjektDPath", Path.GetTempPath());
+            setze("TouchScreenListArray", new[] { Path.GetFileName(fehlerhaft), Path.GetFileName(gut) });
+            setze("TouchScreenListCount", 2);
+            var ausfuehren = typeof(frmTouchScreen_Neu).GetMethod("btnExecute_Click", privat);
+            antworten.Start();
+            int mark = f.Mark();
+            ausfuehren.Invoke(touch, new object[] { null, EventArgs.Empty });
+            var fehlerLauf = f.Since(mark);
+            mark = f.Mark();
+            setze("TouchScreenListSelectedItem", 1);
+            ausfuehren.Invoke(touch, new object[] { null, EventArgs.Empty });
+            antworten.Dispose();
+            frmMaster.myNcDI.NcDI_NextLine -= touch.UpdateProgressBarInterpreter;
+            Assert.Empty(fehlerLauf);
+            Assert.Equal(new[] { "X 6200 Y 6200" }, f.Since(mark).Where(z => !z.StartsWith("relays")));
+        }
+        foreach (string datei in new[] { fehlerhaft, gut }) File.Delete(datei);
     }
 
     /// <summary>Job host at 127.0.0.1: answers the first poll with the job, later polls with an
