@@ -155,11 +155,12 @@ namespace OUTM{
 
                     TcpClient connection = listener.AcceptTcpClient();//blockierend! 
                     client = connection;
-                    threads.Add(new ServerThread(connection));
                     clientAllowed = false;//Der OUTM soll zuerst die Verbindung dicht machen und dann starten....dann erst wieder ein neuer client
                     // The listener is stopped so that further connection attempts are refused
-                    // until the current client has said goodbye.
+                    // until the current client has said goodbye; both before the client's thread
+                    // starts, as that thread opens the gate and the listener again on its goodbye.
                     listener.Stop();
+                    threads.Add(new ServerThread(connection));
                 }//END if (clientAllowed)
             }//END while (DAT.A.TCPserverRuns)
 
