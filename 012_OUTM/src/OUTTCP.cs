@@ -323,10 +323,11 @@ namespace OUTM{
                             {
                                 DAT.A.TCPdoReceive = false;
                                 received = false;
-                                OutTCP.clientAllowed = true;
                                 // Re-enables accepting so Run can take the next client once this
-                                // thread ends.
+                                // thread ends; the gate opens after the listener runs, as Run
+                                // starts it too when it finds the gate open.
                                 OutTCP.listener.Start();
+                                OutTCP.clientAllowed = true;
                                 doOp = false;
                                 break;
                             }
@@ -400,7 +401,7 @@ namespace OUTM{
                             DAT.A.TCPdoReceive = false;
                             DAT.A.TCPdoSend = false;
                             received = false;
-                            OutTCP.clientAllowed = true;
+                            // The gate opens at the end of Run, once this connection is closed.
                             OutTCP.listener.Start();
                             doOp = false;
                             break;
