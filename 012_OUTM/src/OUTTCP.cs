@@ -39,7 +39,7 @@ namespace OUTM{
         #region Definitionen
         public static DAT.COMD myCOMD = new DAT.COMD();
         public static TcpListener listener = null;
-        private static ArrayList threads = new ArrayList();
+        internal static ArrayList threads = new ArrayList();
         /// <summary>
         /// Gate for Run: false while a client is connected. It is set back to true by ServerThread
         /// when its client leaves and by StopServer.
@@ -160,7 +160,7 @@ namespace OUTM{
                     // until the current client has said goodbye; both before the client's thread
                     // starts, as that thread opens the gate and the listener again on its goodbye.
                     listener.Stop();
-                    threads.Add(new ServerThread(connection));
+                    new ServerThread(connection);
                 }//END if (clientAllowed)
             }//END while (DAT.A.TCPserverRuns)
 
@@ -257,6 +257,9 @@ namespace OUTM{
         public ServerThread(TcpClient connection){
             this.connection = connection;
             Thread t = new Thread(new ThreadStart(Run));
+            // Listed before it starts: StopServer stops the listed threads, and its Abort of the
+            // accept loop may fall right after this constructor.
+            OutTCP.threads.Add(this);
             t.Start();
         }//END public ServerThread(TcpClient connection)
 
