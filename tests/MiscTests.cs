@@ -5,7 +5,7 @@ using MISC;
 using Strukturen = STRUDAT.Strukturen;
 using Xunit;
 
-// 008 MISC: drawing files, machine parameter files, the licence check and the spindle drive maths.
+// MISC: drawing files, machine parameter files, the licence check and the spindle drive maths.
 public class MiscTests : IDisposable
 {
     readonly string dir = Path.Combine(Path.GetTempPath(), "MiscTests-" + Guid.NewGuid().ToString("N"));

@@ -8,7 +8,7 @@ using STRUDAT.Strukturen;
 using STL = CmodSTL.STL;
 using Xunit;
 
-// 002_CmodSTL: STL bodies in DAT.A.STL and the point-cloud surface import.
+// CmodSTL: STL bodies in DAT.A.STL and the point-cloud surface import.
 public class StlTests : IDisposable
 {
     const int FileNr = 1;
