@@ -194,7 +194,7 @@ namespace nccad
             {
                 // schreibe Stuetzpunkte in FangpunkteTemp
 
-                for (n = 0; n < frmMaster.AnzahlStuetzpunkte; n++)// alle gehen rein bug fix
+                for (n = 0; n < frmMaster.AnzahlStuetzpunkte; n++)// alle gehen rein
                 {
                     // dynamische Erhoehung des Arrays Fang_PunkteTemp
                     if (frmMaster.Fang_PunkteTemp[DAT.A.FileNr].Length <= (DAT.A.File_Data[DAT.A.FileNr].FangPunkteNrTemp))
@@ -382,7 +382,7 @@ namespace nccad
 
             // The label height is divided by the view scale so that "NC" keeps the same size on
             // screen at any zoom.
-            GravurText.FontHeight = (float)2.0F / DAT.A.File_Data[DAT.A.FileNr].Viewing.Scalefactor;
+            GravurText.FontHeight = 2.0F / DAT.A.File_Data[DAT.A.FileNr].Viewing.Scalefactor;
             GravurText.FontNo = KOSY_UTILS.FontHandling.OldKosyFontNo;
             GravurText.FontAngle = 0.0;
             GravurText.HSpacing = 20;

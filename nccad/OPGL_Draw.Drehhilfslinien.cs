@@ -57,20 +57,20 @@ public partial class OPGL_Draw
                 // The list is grown before writing at index FangPunkteNr; the counter is increased
                 // only after all fields are set.
                 frmMaster.IncFang_Punkte(ref frmMaster.Fang_Punkte[DAT.A.FileNr], DAT.A.File_Data[DAT.A.FileNr].FangPunkteNr);
-                frmMaster.Fang_Punkte[DAT.A.FileNr][(int) DAT.A.File_Data[DAT.A.FileNr].FangPunkteNr].KP =
+                frmMaster.Fang_Punkte[DAT.A.FileNr][DAT.A.File_Data[DAT.A.FileNr].FangPunkteNr].KP =
                     DAT.A.CAD_Daten[DAT.A.FileNr][n].Punkt;
-                frmMaster.Fang_Punkte[DAT.A.FileNr][(int) DAT.A.File_Data[DAT.A.FileNr].FangPunkteNr].Typ_Punkt = 0;
-                frmMaster.Fang_Punkte[DAT.A.FileNr][(int) DAT.A.File_Data[DAT.A.FileNr].FangPunkteNr].ObjektNummer = n;
-                frmMaster.Fang_Punkte[DAT.A.FileNr][(int) DAT.A.File_Data[DAT.A.FileNr].FangPunkteNr].Visible = DAT.A.CAD_Daten[DAT.A.FileNr][n].Visible;
+                frmMaster.Fang_Punkte[DAT.A.FileNr][DAT.A.File_Data[DAT.A.FileNr].FangPunkteNr].Typ_Punkt = 0;
+                frmMaster.Fang_Punkte[DAT.A.FileNr][DAT.A.File_Data[DAT.A.FileNr].FangPunkteNr].ObjektNummer = n;
+                frmMaster.Fang_Punkte[DAT.A.FileNr][DAT.A.File_Data[DAT.A.FileNr].FangPunkteNr].Visible = DAT.A.CAD_Daten[DAT.A.FileNr][n].Visible;
                 DAT.A.File_Data[DAT.A.FileNr].FangPunkteNr++;
             }
         } else if ((n == 0) && (!TempFlag)) {
             frmMaster.IncFang_Punkte(ref frmMaster.Fang_PunkteTemp[DAT.A.FileNr], DAT.A.File_Data[DAT.A.FileNr].FangPunkteNrTemp);
-            frmMaster.Fang_PunkteTemp[DAT.A.FileNr][(int) DAT.A.File_Data[DAT.A.FileNr].FangPunkteNrTemp].KP =
+            frmMaster.Fang_PunkteTemp[DAT.A.FileNr][DAT.A.File_Data[DAT.A.FileNr].FangPunkteNrTemp].KP =
                 DAT.A.CAD_Daten[DAT.A.FileNr][n].Punkt;
-            frmMaster.Fang_PunkteTemp[DAT.A.FileNr][(int) DAT.A.File_Data[DAT.A.FileNr].FangPunkteNrTemp].Typ_Punkt = 0;
-            frmMaster.Fang_PunkteTemp[DAT.A.FileNr][(int) DAT.A.File_Data[DAT.A.FileNr].FangPunkteNrTemp].ObjektNummer = n;
-            frmMaster.Fang_PunkteTemp[DAT.A.FileNr][(int) DAT.A.File_Data[DAT.A.FileNr].FangPunkteNrTemp].Visible = true;
+            frmMaster.Fang_PunkteTemp[DAT.A.FileNr][DAT.A.File_Data[DAT.A.FileNr].FangPunkteNrTemp].Typ_Punkt = 0;
+            frmMaster.Fang_PunkteTemp[DAT.A.FileNr][DAT.A.File_Data[DAT.A.FileNr].FangPunkteNrTemp].ObjektNummer = n;
+            frmMaster.Fang_PunkteTemp[DAT.A.FileNr][DAT.A.File_Data[DAT.A.FileNr].FangPunkteNrTemp].Visible = true;
             DAT.A.File_Data[DAT.A.FileNr].FangPunkteNrTemp++;
         }
 
@@ -220,7 +220,7 @@ new float[(2 + 1)],
     /// For each plane with a guide line position above 0, draws the outer edges of the workpiece
     /// and a centre line, then a label with the plane name and its rotation angles.
     /// </summary>
-    void Draw_Drehhilslinien(STRUDAT.Strukturen.WERKSTUECKABMESSUNGEN Werkstueckabmessungen)
+    void Draw_Drehhilfslinien(STRUDAT.Strukturen.WERKSTUECKABMESSUNGEN Werkstueckabmessungen)
     {
         int L_Type, L_Width;
 

@@ -188,7 +188,7 @@ namespace nccad
                 }
                 else
                 {
-                    // Zeichnung für XY,XZ-Ebene (Seite 0 - Schritt 6b)
+                    // Zeichnung für XY,XZ-Ebene (Seite 0)
                     OPGL_GeradeDraw_Fraesen(P1, P2, Bearbeitungstiefe);
                 }
             }
@@ -400,7 +400,7 @@ namespace nccad
                 }
                 else
                 {
-                    // Zeichnung für XY,XZ-Ebene (Seite 0 - Schritt 6b)
+                    // Zeichnung für XY,XZ-Ebene (Seite 0)
                     OPGL_GeradeDraw_Fraesen(P1, P2, Bearbeitungstiefe);
                 }
             }

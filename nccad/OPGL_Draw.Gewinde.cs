@@ -493,7 +493,7 @@ namespace nccad
         {
             STRUDAT.Strukturen.PUNKT[] Punkt = new STRUDAT.Strukturen.PUNKT[4];
 
-            Double rad = (Double)PAngle / 180 * Math.PI;
+            Double rad = PAngle / 180 * Math.PI;
 
             int i, j;
             Double xlen;
@@ -505,7 +505,7 @@ namespace nccad
 
             // O obere Spitze liegt vor X in Gegenrichtung
             //-> Länge hier muss der Hypothenuse angepasst werden
-            xlen = (Double)PLen / Math.Cos(rad);
+            xlen = PLen / Math.Cos(rad);
 
             //Winkel PAngle 15 std.
             //Winkel ((45) + (15)) 60 std.

@@ -134,13 +134,13 @@ namespace nccad
                         // 235 and then 2.35. The glyphs are scaled from this value rather than
                         // from the raw one.
                         int ifontheight = System.Convert.ToInt32(myText2.FontHeight * 100);
-                        Double plotfontheight = (double)((double)ifontheight / (double)100.0);
+                        Double plotfontheight = (double)ifontheight / 100.0;
 
                         Rad = TrigonometrieGeometrie.Pythagora((myBogen.Startpunkt.X - myBogen.M.X), (myBogen.Startpunkt.Y - myBogen.M.Y));
 
                         // TS scales font units to the requested height. For example, height 5 and
                         // BaseLine 50 give 5 / 0.5 = 10.
-                        TS = plotfontheight / (KOSY_UTILS.FontHandling.OldFont[myText2.FontNo].BaseLine / (double)100.0);
+                        TS = plotfontheight / (KOSY_UTILS.FontHandling.OldFont[myText2.FontNo].BaseLine / 100.0);
                         //Gefordert ist kleinste Drehung um Achse Z
                         //Norm gibt Punkt vor !
                         Alpha = Math.Atan((myText2.HSpacing / 2 * TS / (Rad * 100))); //Winkel im RAD

@@ -728,7 +728,7 @@ namespace nccad
 			////////////////////////////////////////////////////////
 			if(A.File_Data[A.FileNr].Betriebsmode == (int)Modi.CAM_Lathe)
 				if(myMaster.btnView2D.Checked)
-					Draw_Drehhilslinien(A.Werkstueckabmessungen[A.FileNr]);
+					Draw_Drehhilfslinien(A.Werkstueckabmessungen[A.FileNr]);
 
 			////////////////////////////////////////////////////////
 			// Konstruktionspunkte
