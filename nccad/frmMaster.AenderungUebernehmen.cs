@@ -112,7 +112,7 @@ namespace nccad
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Spindeldrehzahl = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Spindeldrehzahl = false;
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Spindeldrehzahl = (int)0;
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Spindeldrehzahl = 0;
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtSpannung.Text)) {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Spannung = (float)myStrUtls.StringToDouble((DialogTechnologie.txtSpannung.Text));
@@ -148,7 +148,7 @@ namespace nccad
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Spindeldrehzahl = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Spindeldrehzahl = false;
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Spindeldrehzahl = (int)0;
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Spindeldrehzahl = 0;
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtSpannung.Text)) {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Spannung = (float)myStrUtls.StringToDouble((DialogTechnologie.txtSpannung.Text));
@@ -159,7 +159,7 @@ namespace nccad
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtToolVorschub.Text)) {
 								// gültiger Text
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Vorschub = (float)myStrUtls.StringToFloat((DialogTechnologie.txtToolVorschub.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Vorschub = myStrUtls.StringToFloat((DialogTechnologie.txtToolVorschub.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Vorschub = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Vorschub = false;
@@ -167,14 +167,14 @@ namespace nccad
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtToolVorschubZ.Text)) {
 								// gültiger Text
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.VorschubZ = (float)myStrUtls.StringToFloat((DialogTechnologie.txtToolVorschubZ.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.VorschubZ = myStrUtls.StringToFloat((DialogTechnologie.txtToolVorschubZ.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.VorschubZ = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.VorschubZ = false;
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.VorschubZ = (float)0;
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtToolZustellung.Text)) {
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Zustellung = (double)myStrUtls.StringToDouble(DialogTechnologie.txtToolZustellung.Text);
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Zustellung = myStrUtls.StringToDouble(DialogTechnologie.txtToolZustellung.Text);
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Zustellung = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Zustellung = false;
@@ -208,7 +208,7 @@ namespace nccad
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtToolTiefe.Text)) {
 								// gültiger Text
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Tiefe = (double)myStrUtls.StringToDouble((DialogTechnologie.txtToolTiefe.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Tiefe = myStrUtls.StringToDouble((DialogTechnologie.txtToolTiefe.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Tiefe = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Tiefe = false;
@@ -216,7 +216,7 @@ namespace nccad
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtToolDurchmesser.Text)) {
 								// gültiger Text
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Werkzeugdurchmesser = (double)myStrUtls.StringToDouble((DialogTechnologie.txtToolDurchmesser.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Werkzeugdurchmesser = myStrUtls.StringToDouble((DialogTechnologie.txtToolDurchmesser.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Werkzeugdurchmesser = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Werkzeugdurchmesser = false;
@@ -224,7 +224,7 @@ namespace nccad
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtDurchmGewWerkzFase.Text)) {
 								// gültiger Text
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.DurchmWerkzeugFase = (double)myStrUtls.StringToDouble((DialogTechnologie.txtDurchmGewWerkzFase.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.DurchmWerkzeugFase = myStrUtls.StringToDouble((DialogTechnologie.txtDurchmGewWerkzFase.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.DurchmWerkzeugFase = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.DurchmWerkzeugFase = false;
@@ -239,28 +239,28 @@ namespace nccad
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.WinkelFase = false;
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtSicherheitsabstand.Text)) {
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.SichAbstand = (double)myStrUtls.StringToDouble((DialogTechnologie.txtSicherheitsabstand.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.SichAbstand = myStrUtls.StringToDouble((DialogTechnologie.txtSicherheitsabstand.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.SichAbstand = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.SichAbstand = false;
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.SichAbstand = (double)0;
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtSichAbstZ.Text)) {
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.SichAbstandZ = (double)myStrUtls.StringToDouble((DialogTechnologie.txtSichAbstZ.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.SichAbstandZ = myStrUtls.StringToDouble((DialogTechnologie.txtSichAbstZ.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.SichAbstandZ = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.SichAbstandZ = false;
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.SichAbstandZ = (double)0;
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtVersatz.Text)) {
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Versatz = (double)myStrUtls.StringToDouble((DialogTechnologie.txtVersatz.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Versatz = myStrUtls.StringToDouble((DialogTechnologie.txtVersatz.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Versatz = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Versatz = false;
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Versatz = (double)0;
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtPulsabstand.Text)) {
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Pulsabstand = (double)myStrUtls.StringToDouble((DialogTechnologie.txtPulsabstand.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Pulsabstand = myStrUtls.StringToDouble((DialogTechnologie.txtPulsabstand.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Pulsabstand = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Pulsabstand = false;
@@ -335,7 +335,7 @@ namespace nccad
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.SchlichtenUebermass = (double)0;
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtUeberlFaktor.Text)) {
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.FillULFaktor = (double)myStrUtls.StringToDouble((DialogTechnologie.txtUeberlFaktor.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.FillULFaktor = myStrUtls.StringToDouble((DialogTechnologie.txtUeberlFaktor.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.FillULFaktor = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.FillULFaktor = false;
@@ -343,21 +343,21 @@ namespace nccad
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.FillULFaktor = (double)50;
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtWinkel.Text)) {
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.FillWinkel = (double)myStrUtls.StringToDouble((DialogTechnologie.txtWinkel.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.FillWinkel = myStrUtls.StringToDouble((DialogTechnologie.txtWinkel.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.FillWinkel = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.FillWinkel = false;
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.FillWinkel = (double)0;
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtSchlichhoehe.Text)) {
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.SchlichtHoeheRadZustellung = (double)myStrUtls.StringToDouble((DialogTechnologie.txtSchlichhoehe.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.SchlichtHoeheRadZustellung = myStrUtls.StringToDouble((DialogTechnologie.txtSchlichhoehe.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.SchlichtHoeheRadZustellung = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.SchlichtHoeheRadZustellung = false;
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.SchlichtHoeheRadZustellung = (double)0;
 							}
 							if (KOSY_UTILS.StringUtils.Pruefe_String(DialogTechnologie.txtRueckstellmass.Text)) {
-								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Rueckstellmass = (double)myStrUtls.StringToDouble((DialogTechnologie.txtRueckstellmass.Text));
+								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Rueckstellmass = myStrUtls.StringToDouble((DialogTechnologie.txtRueckstellmass.Text));
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Rueckstellmass = true;
 							} else {
 								DAT.A.CAD_Groups[DAT.A.FileNr][GrNr, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie_Def.Rueckstellmass = false;

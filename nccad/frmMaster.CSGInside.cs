@@ -136,7 +136,7 @@ namespace nccad
                 // Cut shapes are coloured 0.3 brighter than the stock material in each channel.
                 // glColor3f values above 1 are clamped when drawn, e.g. Farbe_R 0.8 gives 1.1,
                 // shown as 1.0.
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 // Transformation_Setzen and Transformation_Zuruecksetzen must stay paired inside
                 // each branch, with the same ActivePlane. That way the shape is drawn in the
                 // active working plane and the matrix is restored before the next shape or pass.
@@ -151,7 +151,7 @@ namespace nccad
             else if (Obj_B == 18) //Rechteck mit der Werkstückdiche (Tachenfräsung...)
             {
 
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Rechteck.Mittelpunkt.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Rechteck.Mittelpunkt.Y, 0.01f);
                 // The rectangle is drawn with the tool diameter and the depth from the element's
@@ -166,7 +166,7 @@ namespace nccad
             else if (Obj_B == 19) //Kreisbogen mit der Werkstückdiche (Tachenfräsung...)
             {
 
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.Y, 0.01f);
                 // The arc path is drawn with the tool diameter and depth, positioned at the arc
@@ -179,7 +179,7 @@ namespace nccad
             }
             else if (Obj_B == 20)//Gerade
             {
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Gerade.M.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Gerade.M.Y, 0.01f);
                 // The straight cut is drawn with the tool diameter and depth, positioned at the
@@ -193,7 +193,7 @@ namespace nccad
             }
             else if (Obj_B == 21)//Bohrung
             {
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Punkt.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Punkt.Y, 0.01f);
                 // The drill radius is half the tool diameter, e.g. a 6 mm tool gives radius 3. The
@@ -210,7 +210,7 @@ namespace nccad
                 // is shown for this code.
                 if (AktuelleGeradeAnzeigen)
                 {
-                    OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                    OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                     myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                     OpenGL.glTranslatef((float)AktuelleGerade_Polygon.M.X, (float)AktuelleGerade_Polygon.M.Y, 0.01f);
 
@@ -334,7 +334,7 @@ namespace nccad
             else if (Obj_A == 17) //Kreisbogen mit der Werkstückdiche (Tachenfräsung...)
             {
 
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.Y, 0.01f);
                 DRATAVAN.Basics.CSGdrawCylinder((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.Radius, (float)(DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Technologie.Tiefe + 0.01), true, true, false);
@@ -344,7 +344,7 @@ namespace nccad
             else if (Obj_A == 18) //Rechteck mit der Werkstückdiche (Tachenfräsung...)
             {
 
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Rechteck.Mittelpunkt.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Rechteck.Mittelpunkt.Y, 0.01f);
                 DRATAVAN.Basics.CSGDrawRechteck(DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Rechteck,
@@ -356,7 +356,7 @@ namespace nccad
             else if (Obj_A == 19) //Kreisbogen mit der Werkstückdiche (Tachenfräsung...)
             {
 
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.Y, 0.01f);
                 DRATAVAN.Basics.CSGDrawKreisbogen(DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen, 
@@ -367,7 +367,7 @@ namespace nccad
             }
             else if (Obj_A == 20)//Gerade
             {
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Gerade.M.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Gerade.M.Y, 0.01f);
                 DRATAVAN.Basics.CSGDrawGerade(DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Gerade,
@@ -379,7 +379,7 @@ namespace nccad
             }
             else if (Obj_A == 21)//Bohrung
             {
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Punkt.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Punkt.Y, 0.01f);
                 DRATAVAN.Basics.CSGdrawCylinder((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Technologie.Werkzeugdurchmesser / 2,
@@ -393,7 +393,7 @@ namespace nccad
                 // passes, the increment and decrement counts would not match.
                 if (AktuelleGeradeAnzeigen)
                 {
-                    OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                    OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                     myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                     OpenGL.glTranslatef((float)AktuelleGerade_Polygon.M.X, (float)AktuelleGerade_Polygon.M.Y, 0.01f);
 
@@ -498,7 +498,7 @@ namespace nccad
             else if (Obj_A == 17) //Kreisbogen mit der Werkstückdiche (Tachenfräsung...)
             {
 
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.Y, 0.01f);
                 DRATAVAN.Basics.CSGdrawCylinder((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.Radius, (float)(DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Technologie.Tiefe + 0.01), true, true, false);
@@ -508,7 +508,7 @@ namespace nccad
             else if (Obj_A == 18) //Rechteck mit der Werkstückdiche (Tachenfräsung...)
             {
 
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Rechteck.Mittelpunkt.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Rechteck.Mittelpunkt.Y, 0.01f);
                 DRATAVAN.Basics.CSGDrawRechteck(DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Rechteck,
@@ -520,7 +520,7 @@ namespace nccad
             else if (Obj_A == 19) //Kreisbogen mit der Werkstückdiche (Tachenfräsung...)
             {
 
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.Y, 0.01f);
                 DRATAVAN.Basics.CSGDrawKreisbogen(DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen,
@@ -531,7 +531,7 @@ namespace nccad
             }
             else if (Obj_A == 20)//Gerade
             {
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Gerade.M.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Gerade.M.Y, 0.01f);
                 DRATAVAN.Basics.CSGDrawGerade(DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Gerade,
@@ -543,7 +543,7 @@ namespace nccad
             }
             else if (Obj_A == 21)//Bohrung
             {
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Punkt.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Punkt.Y, 0.01f);
                 DRATAVAN.Basics.CSGdrawCylinder((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Technologie.Werkzeugdurchmesser / 2,
@@ -557,7 +557,7 @@ namespace nccad
                 // the parity to come out right.
                 if (AktuelleGeradeAnzeigen)
                 {
-                    OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                    OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                     myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                     OpenGL.glTranslatef((float)AktuelleGerade_Polygon.M.X, (float)AktuelleGerade_Polygon.M.Y, 0.01f);
 
@@ -679,7 +679,7 @@ namespace nccad
             else if (Obj_B == 17) //Kreisbogen mit der Werkstückdiche (Tachenfräsung...)
             {
 
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.Y, 0.01f);
                 DRATAVAN.Basics.CSGdrawCylinder((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.Radius, (float)(DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Technologie.Tiefe + 0.01), true, true, false);
@@ -689,7 +689,7 @@ namespace nccad
             else if (Obj_B == 18) //Rechteck mit der Werkstückdiche (Tachenfräsung...)
             {
 
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Rechteck.Mittelpunkt.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Rechteck.Mittelpunkt.Y, 0.01f);
                 DRATAVAN.Basics.CSGDrawRechteck(DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Rechteck,
@@ -701,7 +701,7 @@ namespace nccad
             else if (Obj_B == 19) //Kreisbogen mit der Werkstückdiche (Tachenfräsung...)
             {
 
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.Y, 0.01f);
                 DRATAVAN.Basics.CSGDrawKreisbogen(DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen,
@@ -712,7 +712,7 @@ namespace nccad
             }
             else if (Obj_B == 20)//Gerade
             {
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Gerade.M.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Gerade.M.Y, 0.01f);
                 DRATAVAN.Basics.CSGDrawGerade(DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Gerade,
@@ -724,7 +724,7 @@ namespace nccad
             }
             else if (Obj_B == 21)//Bohrung
             {
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Punkt.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Punkt.Y, 0.01f);
                 DRATAVAN.Basics.CSGdrawCylinder((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Technologie.Werkzeugdurchmesser / 2,
@@ -738,7 +738,7 @@ namespace nccad
                 // passes that built its stencil counts.
                 if (AktuelleGeradeAnzeigen)
                 {
-                    OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                    OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
                     myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                     OpenGL.glTranslatef((float)AktuelleGerade_Polygon.M.X, (float)AktuelleGerade_Polygon.M.Y, 0.01f);
 

@@ -398,9 +398,9 @@ namespace nccad
             bool AnsichtVorne = true;
             bool AnsichtRechts = true;
 
-            float r = (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R;
-            float g = (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G;
-            float b = (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B;
+            float r = DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R;
+            float g = DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G;
+            float b = DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B;
             Boolean wfrm = false, mode = false;
             Basics.OPGL_Cube_zeichnen(Punkt, Length, Breite,
             Hoehe, AnsichtVorne, AnsichtRechts,

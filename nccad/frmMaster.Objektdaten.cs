@@ -403,7 +403,7 @@ namespace nccad
                         // 2. Stuetzpunktezaehler
                         AnzahlStuetzpunkte = (DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Polygon.LastIndex + 1);
                         // 3. Groesse des Arrays an gewaehlte Polylinie anpassen
-                        Array.Resize(ref Stuetzpunkte_Polygon, (int)AnzahlStuetzpunkte);
+                        Array.Resize(ref Stuetzpunkte_Polygon, AnzahlStuetzpunkte);
                         // 4. Punkte-Array zurueckschreiben
                         for (t = 0; t <= DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].Polygon.LastIndex; t++)
                         {
@@ -436,7 +436,7 @@ namespace nccad
                         //Laenge berchnen
                         AktuelleGerade_Polygon.L = Math.Sqrt((AktuelleGerade_Polygon.P1.X - AktuelleGerade_Polygon.P2.X) * (AktuelleGerade_Polygon.P1.X - AktuelleGerade_Polygon.P2.X) + (AktuelleGerade_Polygon.P1.Y - AktuelleGerade_Polygon.P2.Y) * (AktuelleGerade_Polygon.P1.Y - AktuelleGerade_Polygon.P2.Y));
                         //'Winkel
-                        AktuelleGerade_Polygon.GradWinkel = TrigonometrieGeometrie.DrehWink(AktuelleGerade_Polygon.P2.X - (double)AktuelleGerade_Polygon.P1.X, AktuelleGerade_Polygon.P2.Y - (double)AktuelleGerade_Polygon.P1.Y) * 180 / Math.PI;
+                        AktuelleGerade_Polygon.GradWinkel = TrigonometrieGeometrie.DrehWink(AktuelleGerade_Polygon.P2.X - AktuelleGerade_Polygon.P1.X, AktuelleGerade_Polygon.P2.Y - AktuelleGerade_Polygon.P1.Y) * 180 / Math.PI;
                         // This flag tells other code that AktuelleGerade_Polygon holds a current
                         // segment to show.
                         AktuelleGeradeAnzeigen = true;
@@ -480,7 +480,7 @@ namespace nccad
                         // 2. Stuetzpunktezaehler
                         AnzahlPunkte = (DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].PunkteListe.LastIndex + 1);
                         // 3. Groesse des Arrays an gewaehlte Polylinie anpassen
-                        Array.Resize(ref Liste_Punkte, (int)AnzahlPunkte);
+                        Array.Resize(ref Liste_Punkte, AnzahlPunkte);
                         // 4. Punkte-Array zurueckschreiben
                         for (t = 0; t <= DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].PunkteListe.LastIndex; t++)
                         {

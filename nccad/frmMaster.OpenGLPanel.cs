@@ -574,9 +574,9 @@ namespace nccad
                     // Paper modes 5, 4 and 15 frame the sheet from the origin to width by height,
                     // with a margin of 2.
                     xMin = -2f;
-                    xMax = ((float) DAT.A.Paper_Data[DAT.A.FileNr].Papier_Breite) + 2f;
+                    xMax = DAT.A.Paper_Data[DAT.A.FileNr].Papier_Breite + 2f;
                     yMin = -2f;
-                    yMax = ((float) DAT.A.Paper_Data[DAT.A.FileNr].Papier_Hoehe) + 2f;
+                    yMax = DAT.A.Paper_Data[DAT.A.FileNr].Papier_Hoehe + 2f;
                 }
                 else
                 {

@@ -472,7 +472,7 @@ namespace nccad
 
                 // This is read after any reset, so it is 0 when a file is replaced and the old
                 // total when one is added.
-                stlAnzAlt = (int)DAT.A.STL_Count[DAT.A.FileNr];//Anzahl gesamt
+                stlAnzAlt = DAT.A.STL_Count[DAT.A.FileNr];//Anzahl gesamt
                 //
                 try
                 {
