@@ -221,10 +221,10 @@ namespace nccad
                     if (DAT.A.M3DCABprojekt[0].intReduktionsFaktor == Convert.ToInt32(cmb3_07_Reduktionsfaktor.Text))
                         break;
                 }
-                trb3_07_Schwellwert.Value = (int)DAT.A.M3DCABprojekt[0].intSchwellwert;
-                tbx3_07_Schwellwert.Text = (int)DAT.A.M3DCABprojekt[0].intSchwellwert + "";
-                trb3_07_Differenzwert.Value = (int)DAT.A.M3DCABprojekt[0].intDifferenzwert;
-                tbx3_07_Differenzwert.Text = (int)DAT.A.M3DCABprojekt[0].intDifferenzwert + "";
+                trb3_07_Schwellwert.Value = DAT.A.M3DCABprojekt[0].intSchwellwert;
+                tbx3_07_Schwellwert.Text = DAT.A.M3DCABprojekt[0].intSchwellwert + "";
+                trb3_07_Differenzwert.Value = DAT.A.M3DCABprojekt[0].intDifferenzwert;
+                tbx3_07_Differenzwert.Text = DAT.A.M3DCABprojekt[0].intDifferenzwert + "";
             }
             #endregion
             #region 2D-Fläche, Randkontur,
@@ -291,7 +291,7 @@ namespace nccad
                 {
                     // The trackbar works in tenths: 0..250 is shown as 0.0..25.0. For example, 125
                     // is shown as "12.5".
-                    tbx3_03_Laser.Text = tbx3_06_Laser.Text = KOSY_UTILS.StringUtils.DoubleInString1((double)(wert / 10.0));
+                    tbx3_03_Laser.Text = tbx3_06_Laser.Text = KOSY_UTILS.StringUtils.DoubleInString1(wert / 10.0);
                     SetLaser(wert);
                 }
                 DAT.M3DS_ITEMS.DoErlaubt = true;
@@ -303,7 +303,7 @@ namespace nccad
         /// </summary>
         private void tbx_Laser_Leave(System.Object sender, System.EventArgs e)
         {
-            double dbl = (double)0;
+            double dbl = 0;
             TextBox myTB = sender as TextBox;
             dbl = mySU.StringToDouble(myTB.Text);
             // Converts text to trackbar units, so "12.5" becomes 125. Convert.ToInt32 rounds
@@ -354,7 +354,7 @@ namespace nccad
                 // The flag is cleared so that setting both trackbars below does not re-enter
                 // ValueChanged. It is restored on every path afterwards.
                 DAT.M3DS_ITEMS.DoErlaubt = false;
-                tbx3_03_Laser.Text = tbx3_06_Laser.Text = KOSY_UTILS.StringUtils.DoubleInString1((double)(wert / 10.0));
+                tbx3_03_Laser.Text = tbx3_06_Laser.Text = KOSY_UTILS.StringUtils.DoubleInString1(wert / 10.0);
                 trb3_03_Laser.Value = trb3_06_Laser.Value = wert;
                 SetLaser(wert);
             }

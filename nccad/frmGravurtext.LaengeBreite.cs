@@ -292,7 +292,7 @@ public partial class frmGravurtext : System.Windows.Forms.Form
                 // For the centre, Flag_BP is set after RechteckBerechnen, so the value 5 remains
                 // even if that call overwrote the flag. The corner cases set the flag before the
                 // call.
-                tempRechteck.Flag_BP = 5;
+                tempRechteck.Flag_BP = Konstanten.Flag_BP_MITTE_RECHTECK;
             }
 
             return tempRechteck;

@@ -113,7 +113,7 @@ namespace nccad
 							// as reference.
 							if (rbtnBezugspunkt5.Checked) {
 								DAT.A.CAD_Daten[A.FileNr][0].Origin = DAT.A.CAD_Daten[A.FileNr][0].Rechteck.Mittelpunkt;
-								DAT.A.CAD_Daten[A.FileNr][0].Rechteck.Flag_BP = 5;
+								DAT.A.CAD_Daten[A.FileNr][0].Rechteck.Flag_BP = Konstanten.Flag_BP_MITTE_RECHTECK;
 							}
 							//---------------------------------------------------------------------------------
 							//Bezugspunkt / Winkelpunkt / Gegenpunkt/  vorhanden / Mittelpunkt füllen (änderung über Textfelder)!

@@ -46,7 +46,7 @@ namespace nccad
 							// P1 is derived here. The whole rectangle is replaced, so Flag_BP must
 							// be set after this call or it would be overwritten.
 							DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = MAGL.TrigonometrieGeometrie.RechteckAusP2undMittelpunkt(DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck);
-							DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Flag_BP = 5;
+							DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Flag_BP = Konstanten.Flag_BP_MITTE_RECHTECK;
 							// Values are formatted with "F3" and the invariant culture so the
 							// decimal separator is always a point. A culture comma would clash
 							// with the comma that separates X and Y.
@@ -122,7 +122,7 @@ namespace nccad
 							else if (frmMaster.CADValTemp.MReady)
 							{
 								DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = MAGL.TrigonometrieGeometrie.RechteckAusP2undMittelpunkt(DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck);
-								DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Flag_BP = 5;
+								DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Flag_BP = Konstanten.Flag_BP_MITTE_RECHTECK;
 								frmMaster.CADValTemp.AReady = true;
 								frmMaster.CADValTemp.BReady = true;
 								frmMaster.CADValTemp.AlphaReady = true;
@@ -164,7 +164,7 @@ namespace nccad
 								{
 
 									DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck = MAGL.TrigonometrieGeometrie.RechteckAusP2undMittelpunkt(DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck);
-									DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Flag_BP = 5;
+									DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Flag_BP = Konstanten.Flag_BP_MITTE_RECHTECK;
 
 									txtPosition1.Text = (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.X - frmMaster.ZeichBezugX).ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + (DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.P1.Y - frmMaster.ZeichBezugY).ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
 									txtLaengeBreite.Text = DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Laenge.ToString("F3", System.Globalization.CultureInfo.InvariantCulture) + "," + DAT.A.CAD_Daten[DAT.A.FileNr][0].Rechteck.Breite.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);

@@ -52,7 +52,7 @@ namespace nccad
                             // With reference point 5 (centre) selected, the stored centre stays
                             // fixed and the rectangle is rebuilt from P1 and that centre.
                             DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck = TrigonometrieGeometrie.RechteckAusP1undMittelpunkt(DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck);
-                            DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Flag_BP = 5;
+                            DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Flag_BP = Konstanten.Flag_BP_MITTE_RECHTECK;
                         }
                         else
                         {
@@ -133,7 +133,7 @@ namespace nccad
                                 // If the centre was given before P1, the rectangle is derived from
                                 // P1 and the centre, and the reference point is set to 5 (centre).
                                 DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck =TrigonometrieGeometrie.RechteckAusP1undMittelpunkt(DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck);
-                                DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Flag_BP = 5;
+                                DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Flag_BP = Konstanten.Flag_BP_MITTE_RECHTECK;
                                 frmMaster.CADValTemp.AReady = true;
                                 frmMaster.CADValTemp.BReady = true;
                                 frmMaster.CADValTemp.AlphaReady = true;
@@ -168,7 +168,7 @@ namespace nccad
                                     // P1 and the centre, and Flag_BP is forced
                                     // to 5.
                                     DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck = TrigonometrieGeometrie.RechteckAusP1undMittelpunkt(DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck);
-                                    DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Flag_BP = 5;
+                                    DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Flag_BP = Konstanten.Flag_BP_MITTE_RECHTECK;
                                 }
                                 this.txtPosition2.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.P2.X - frmMaster.ZeichBezugX) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.P2.Y - frmMaster.ZeichBezugY);
                                 this.txtLaengeBreite.Text = string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Laenge) + "," + string.Format(CultureInfo.InvariantCulture, "{0:F3}", DAT.A.CAD_Daten[(DAT.A.FileNr)][0].Rechteck.Breite);

@@ -63,11 +63,7 @@ namespace nccad
 
         private static bool TextMitZaehler(string Gravtext)
         {
-            bool rv_f = false;
-
-            rv_f = CM_M.CAM.CheckNumInGravur(Gravtext);
-
-            return rv_f;
+            return CM_M.CAM.CheckNumInGravur(Gravtext);
         }
 
         private void IncreaseFormHigh(int amount)

@@ -82,7 +82,7 @@ namespace nccad
 							
 							// With Flag_BP 5 the origin follows the frame centre, otherwise the
 							// rotated corner P1.
-							if( DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.Flag_BP == 5)
+							if( DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.Flag_BP == Konstanten.Flag_BP_MITTE_RECHTECK)
 							{
 								DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Origin.X = DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.Mittelpunkt.X;
 								DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Origin.Y = DAT.A.CAD_Daten[ DAT.A.FileNr ][0].Rechteck.Mittelpunkt.Y;

@@ -965,11 +965,11 @@ namespace nccad
 
 						// ProzentWert is computed but never read afterwards. Example: 127.5 gives
 						// 50.
-						ProzentWert = ((float) SpannungBAE * 100) / 255;
+						ProzentWert = (SpannungBAE * 100) / 255;
 						DAT.A.AnzSpannung = TBO_Voltage0.Text;
 						// Display value for the voltage divided by 2.5. Example: a voltage of 5.00
 						// gives "2.00".
-						DAT.A.AnzSpannungK = ((double) SpannungBAE / (double) 2.5).ToString("F2", CultureInfo.InvariantCulture);
+						DAT.A.AnzSpannungK = ((double) SpannungBAE / 2.5).ToString("F2", CultureInfo.InvariantCulture);
 
 						
 						// Nicht mit SPINDELLAUF ! Das funktioniert nicht, wenn die Sollwerte zu schnell beschrieben werden!
