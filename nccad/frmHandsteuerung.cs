@@ -1,128 +1,119 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace nccad {
-    public partial class frmHandsteuerung : System.Windows.Forms.Form {
-        /// <summary>
-        /// Hides every coordinate row, then shows one row per axis that passes the checks below,
-        /// labelled with the axis enum name. Any exception ends the pass early, leaving only the
-        /// rows shown so far; the message appears only in update or development mode.
-        /// </summary>
-        private void SetzeKoordinatenSichtbar_var() {
-            int num = 0;
-            try {
-                // Reset first, so a row shown on an earlier call does not stay visible after its
-                // axis has gone.
-                for (int i = 0; i < pnlKoordinaten.Length; i++)
-                    pnlKoordinaten[i].Visible = false;
-                if ((DAT.COMD.ControlProps & DAT.COMD.CONTROLPROPS) == DAT.COMD.CONTROLPROPS) {
-                    // The address must be below 7 and must resolve to a module index through
-                    // AchseZuAdresse before ControlVersionSlaves is read with that index; if the
-                    // lookup fails, the axis stays hidden.
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.X1] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.X1.ToString(), ref num)) {
-                        // The LGF_REG test passes when those bits are either all clear or all set;
-                        // a value with only some of them set skips the axis. A module version of
-                        // 255 or more also skips it.
-                        if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
-                            (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
-                            // From here num no longer holds the module index from AchseZuAdresse
-                            // but the display row for this axis, so the module lookup above must
-                            // come first.
-                            num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.X1];
-                            // Two axes mapped to the same row by AnzeigeZuAchse share one panel,
-                            // and the axis tested later wins the label.
-                            lblKoordNamen[num].Text = DAT.A.ACHSINDEX.X1.ToString();
-                            pnlKoordinaten[num].Visible = true;
-                        }
-                    }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.Y1] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.Y1.ToString(), ref num)) {
-                        if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
-                            (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
-                            num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.Y1];
-                            lblKoordNamen[num].Text = DAT.A.ACHSINDEX.Y1.ToString();
-                            pnlKoordinaten[num].Visible = true;
-                        }
-                    }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.Z1] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.Z1.ToString(), ref num)) {
-                        if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
-                            (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
-                            num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.Z1];
-                            lblKoordNamen[num].Text = DAT.A.ACHSINDEX.Z1.ToString();
-                            pnlKoordinaten[num].Visible = true;
-                        }
-                    }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.UR] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.UR.ToString(), ref num)) {
-                        if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
-                            (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
-                            num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.UR];
-                            lblKoordNamen[num].Text = DAT.A.ACHSINDEX.UR.ToString();
-                            pnlKoordinaten[num].Visible = true;
-                        }
-                    }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.MI] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.MI.ToString(), ref num)) {
-                        if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
-                            (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
-                            num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.MI];
-                            lblKoordNamen[num].Text = DAT.A.ACHSINDEX.MI.ToString();
-                            pnlKoordinaten[num].Visible = true;
-                        }
-                    }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.QR] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.QR.ToString(), ref num)) {
-                        if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
-                            (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
-                            num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.QR];
-                            lblKoordNamen[num].Text = DAT.A.ACHSINDEX.QR.ToString();
-                            pnlKoordinaten[num].Visible = true;
-                        }
-                    }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.MO] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.MO.ToString(), ref num)) {
-                        if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
-                            (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
-                            num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.MO];
-                            lblKoordNamen[num].Text = DAT.A.ACHSINDEX.MO.ToString();
-                            pnlKoordinaten[num].Visible = true;
-                        }
-                    }
-                    // On a lathe (IsDrehBank) QZ is never shown, whatever its address and module
-                    // state.
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.QZ] < 7 && !DAT.A.IsDrehBank &&
-                        MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.QZ.ToString(), ref num)) {
-                        if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
-                            (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
-                            num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.QZ];
-                            lblKoordNamen[num].Text = DAT.A.ACHSINDEX.QZ.ToString();
-                            pnlKoordinaten[num].Visible = true;
-                        }
-                    }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.UZ] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.UZ.ToString(), ref num)) {
-                        if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
-                            (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
-                            num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.UZ];
-                            lblKoordNamen[num].Text = DAT.A.ACHSINDEX.UZ.ToString();
-                            pnlKoordinaten[num].Visible = true;
-                        }
-                    }
-                    if (DAT.A.Adresse[(int)DAT.A.ACHSINDEX.ST] < 7 && MISC.MiscUtils.AchseZuAdresse(DAT.A.ACHSINDEX.ST.ToString(), ref num)) {
-                        if (DAT.A.ControlVersionSlaves[num] < 255 && ((DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == 0 ||
-                            (DAT.A.ControlVersionSlaves[num] & DAT.COMD.LGF_REG) == DAT.COMD.LGF_REG)) {
-                            num = DAT.A.AnzeigeZuAchse[(int)DAT.A.ACHSINDEX.ST];
-                            lblKoordNamen[num].Text = DAT.A.ACHSINDEX.ST.ToString();
-                            pnlKoordinaten[num].Visible = true;
-                        }
-                    }
-                }
-                else {
-                    // Without the control-properties flag the layout is fixed: rows 0 to 3 are
-                    // shown with their existing labels and rows 4 and 5 hidden. Rows beyond
-                    // pnlKoord5 stay hidden from the loop above.
-                    pnlKoord0.Visible = pnlKoord1.Visible = pnlKoord2.Visible = pnlKoord3.Visible = true;
-                    pnlKoord4.Visible = pnlKoord5.Visible = false;
-                }
+using INTERPRETER;
+using OUTM;
+using INI_FILE_HANDLING;
+using KOSY_MOVE;
+using KOSY_UTILS;
+using CodeConverter;
+namespace nccad
+{
+    public partial class frmHandsteuerung : Form
+    {
+        private System.ComponentModel.IContainer components = null;
+        private int ErrorCode = 0;
+        private bool MouseIsClipped = false;
+        private OutCOM myOutCOM = frmMaster.myOutCOM;
+        private StringUtils mySU = new StringUtils();
+        private KeyboardUtils myKU = new KeyboardUtils();
+        private IFH myIFH = new IFH();
+        private Move_Kosy myMoveKosy = frmMaster.myMoveKosy;
+        private int DesktopWidth = Screen.PrimaryScreen.Bounds.Width;
+        private int DeskTopHeigth = Screen.PrimaryScreen.Bounds.Height;
+        private frmTMRanalog myTMRanalog = new frmTMRanalog();
+        private NCEditorFunktionen myNCEditorFunkt = new NCEditorFunktionen();
+        private frmMaster myMaster;
+        private NcDatenInterpreter myNcDI;
+        private frmHzTest myHzTest;
+        private frmTaE_WzL mytewzl;
+        private frmWebCamBild myWebCamBild;
+        private string merkFensterText;
+        private bool FullScreenControlsInitialized;
+        // Outputs and coordinate rows indexed by number, filled in the constructor.
+        private CheckBox[] cbxDoutRelais;
+        private CheckBox[] cbxDoutAchsen;
+        private Label[] arrLblRelais;
+        private Label[] arrLblDOutRelais;
+        private Label[] arrLblDoutAchsen;
+        internal Panel[] pnlKoordinaten;
+        internal Label[] lblKoordNamen;
+        internal Label[] lblKoordWerte;
+        // The relay check boxes of the open window; HSF switches them when a relay changes.
+        public static CheckBox[] cboRelais;
+        #region Business
+        public frmHandsteuerung(frmMaster meinMaster)
+        {
+            myMaster = meinMaster;
+            this.InitializeComponent();
+            myNcDI = frmMaster.myNcDI;
+            // In QuatazaAuto mode the window is never subscribed to interpreter line updates, so
+            // its progress bar does not advance.
+            if (!DAT.A.QuatazaAuto)
+                myNcDI.NcDI_NextLine += new NcDatenInterpreter.NcDI_NextLineHandler(UpdateProgressBarInterpreter);
+            // In touch-screen, stealth or QuatazaAuto mode the window stays out of the taskbar
+            // and is hidden right after construction.
+            if ((DAT.A.CustSet.TouchScreenMode > 0) || (DAT.A.CustSet.StealthMode) || (DAT.A.QuatazaAuto))
+            {
+                this.ShowInTaskbar = false;
+                this.Visible = false;
+                this.Hide();
             }
-            catch (Exception exception) {
-                if (DAT.A.EwigUpdate || DAT.A.Develop)
-                    MessageBox.Show(exception.Message, "Sorry!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-            }
+            cbxDummy = new CheckBox();
+            cbxDoutRelais = new CheckBox[] { cbxDoutR1, cbxDoutR2, cbxDoutR3, cbxDoutR4, cbxDoutR5, cbxDoutR6, cbxDoutR7, cbxDoutR8 };
+            // Slot 0 holds an unplaced dummy check box, so axis outputs are indexed from 1 while
+            // relay outputs are indexed from 0.
+            cbxDoutAchsen = new CheckBox[] { cbxDummy, cbxDoutA1, cbxDoutA2, cbxDoutA3, cbxDoutA4, cbxDoutA5, cbxDoutA6, cbxDoutA7 };
+            arrLblRelais = new Label[] { lblRelais1, lblRelais2, lblRelais3, lblRelais4, lblRelais5, lblRelais6, lblRelais7, lblRelais8 };
+            arrLblDOutRelais = new Label[] { lblDoutR1, lblDoutR2, lblDoutR3, lblDoutR4, lblDoutR5, lblDoutR6, lblDoutR7, lblDoutR8 };
+            arrLblDoutAchsen = new Label[] { lblDoutA1, lblDoutA2, lblDoutA3, lblDoutA4, lblDoutA5, lblDoutA6, lblDoutA7, lblDoutA8 };
+
+            cboRelais = new CheckBox[] { cboAUSGABEIO1, cboAUSGABEIO2, cboAUSGABEIO3, cboAUSGABEIO4,
+                                         cboAUSGABEIO5, cboAUSGABEIO6, cboAUSGABEIO7, cboAUSGABEIO8 };
+            pnlKoordinaten = new Panel[]     { pnlKoord0, pnlKoord1, pnlKoord2, pnlKoord3, pnlKoord4, pnlKoord5 };
+            lblKoordNamen = new Label[]      { lblKoordName0, lblKoordName1, lblKoordName2, lblKoordName3, lblKoordName4, lblKoordName5 };
+            lblKoordWerte = new Label[]      { lblKoordWert0, lblKoordWert1, lblKoordWert2, lblKoordWert3, lblKoordWert4, lblKoordWert5 };
+         
+
+            this.MouseWheel += new MouseEventHandler(frmHandsteuerung_MouseWheel);
+            this.COB_Direkteingabe.MouseWheel += new MouseEventHandler(frmHandsteuerung_MouseWheel);
+           
+            // The flag is cleared here and set by either wheel handler, so it records any wheel
+            // use after the window is opened.
+            DAT.A.Mausrad = false;
+            
+            // The extruder group box takes the same parent and position as the tool-change group
+            // box, so the two share one place on the form.
+            gbxExtruder.Parent = gbxWzWechsel.Parent;
+            gbxExtruder.Location = gbxWzWechsel.Location;
+            this.merkFensterText = this.Text;
+            FullScreenControlsInitialized = false;
         }
+        #region Eventhandling
+        private void frmHandsteuerung_MouseWheel(System.Object sender, System.EventArgs e)
+        {
+            DAT.A.Mausrad = true;
+        }
+        #endregion
+        private void SetzeVerwendungsDaten()
+        {
+            // ProductVersion must have at least four dot-separated numeric parts. With fewer, the
+            // indexing below throws IndexOutOfRangeException, and with a non-numeric part
+            // Convert.ToInt32 throws FormatException.
+            DAT.A.ApplKey = System.Windows.Forms.Application.ProductVersion.Split(".".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+            DAT.A.OEMmajNccad = Convert.ToInt32(DAT.A.ApplKey[0]);
+            DAT.A.OEMminNccad = Convert.ToInt32(DAT.A.ApplKey[1]);
+            DAT.A.VersionHaupt = Convert.ToInt32(DAT.A.ApplKey[2]);
+            DAT.A.VersionNeben = Convert.ToInt32(DAT.A.ApplKey[3]);
+            // Integer division splits the two-digit minor version into its tens and units digits:
+            // for a minor of 47, the tens digit 4 goes here and the units digit 7 goes below.
+            // Math.Abs only matters for a negative minor.
+            DAT.A.AnwendungVers = Math.Abs(DAT.A.OEMminNccad / 10);
+            // The units digit is what remains of the minor after taking away ten times the tens
+            // digit, so 47 - 4 * 10 = 7.
+            DAT.A.LeistungsVers = DAT.A.OEMminNccad - DAT.A.AnwendungVers * 10;
+        }
+        #endregion
     }
 }
