@@ -6,7 +6,7 @@ using nccad;
 using STRUDAT.Strukturen;
 using Xunit;
 
-// The drawing and machining jobs of 009 (issue 15): DXF and HPGL import into DAT.A's CAD data,
+// The drawing and machining jobs of nccad: DXF and HPGL import into DAT.A's CAD data,
 // editing the drawing, NC generation and the machining time.
 public class CoreTests : IDisposable
 {
@@ -349,7 +349,7 @@ public class CoreTests : IDisposable
         Assert.Equal(zeit, frmMaster.NC_Fertigungszeit);
     }
 
-    // A turned contour (issue 33): two lines of a turning drawing take the outer turning from the
+    // A turned contour: two lines of a turning drawing take the outer turning from the
     // technology editor's turning list, and the turning NC generation cuts them on a lathe: X is
     // the diameter, Z the drawing's X, the last pass runs along the contour.
     [Fact]

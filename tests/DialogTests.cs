@@ -7,7 +7,7 @@ using STRUDAT.Strukturen;
 using Xunit;
 using nccad;
 
-// The dialogs the main window opens, driven through their own methods (issue 16).
+// The dialogs the main window opens, driven through their own methods.
 public class DialogTests : IDisposable
 {
     readonly string ordner = Path.Combine(Path.GetTempPath(), "dialogtests_" + Guid.NewGuid().ToString("N"));
@@ -158,7 +158,7 @@ public class DialogTests : IDisposable
         finally { zeit.Dispose(); A.CustSet = altCust; A.BaeValuesActive = altBae; A.NCCADVERSION = altVersion; }
     }
 
-    // The first start's machine choice (issue 33) lists the shipped machine templates, as the start
+    // The first start's machine choice lists the shipped machine templates, as the start
     // copies them into the parameter folder: the turning edition (application 3) the lathe, the
     // milling edition (2) the milling table and the 3D printer.
     [Theory]
@@ -288,7 +288,7 @@ public class DialogTests : IDisposable
     }
 
     // Texts that file dialogs take as their Filter, read from the shipped catalogue in each
-    // language the program offers, are filters (issue 27); the STL import opens its dialog with one.
+    // language the program offers, are filters; the STL import opens its dialog with one.
     [Fact]
     public void Texts_taken_as_file_dialog_filters_are_filters_and_the_STL_import_opens_its_dialog()
     {
@@ -335,7 +335,7 @@ public class DialogTests : IDisposable
     }
 
     // Row 1 of the work zero point table is the base the other rows count from: the table shows
-    // it as zeros and its edit dialog takes a shift (issue 48). Confirmed unchanged, it stays.
+    // it as zeros and its edit dialog takes a shift. Confirmed unchanged, it stays.
     [Fact]
     public void The_base_zero_point_stays_when_its_edit_is_confirmed_unchanged()
     {

@@ -7,7 +7,7 @@ using nccad;
 using STRUDAT.Strukturen;
 using Xunit;
 
-// The drawing tree and the drawing part dialog of the main window (issue 19): the part counters
+// The drawing tree and the drawing part dialog of the main window: the part counters
 // that name new parts, and a point typed into the part dialog as the preview reads it.
 public class DrawingPartTests : IDisposable
 {
@@ -165,7 +165,7 @@ public class DrawingPartTests : IDisposable
     // The first click of a rectangle (as of a slot or a point), of an ellipse (its centre) and of
     // an engraving text goes where the preview (OPGL_TempObjektZeichnen) reads that point back,
     // "X,Y" from the drawing origin: the part dialog's first row, the text dialog's first
-    // position. Left empty, the clicked parts were stored at 0,0 (issues 24, 36).
+    // position, so that the clicked parts are not stored at 0,0.
     [Fact]
     public void The_first_click_of_a_rectangle_an_ellipse_or_a_text_goes_where_the_preview_reads_it()
     {

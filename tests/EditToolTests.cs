@@ -8,7 +8,7 @@ using nccad;
 using STRUDAT.Strukturen;
 using Xunit;
 
-// The editing tools of the CAD and Umwandlung panes, clicked in the drawing panel (issue 25): the
+// The editing tools of the CAD and Umwandlung panes, clicked in the drawing panel: the
 // main window's mouse handler (OpenGLPanel_MouseDown) hands each click to the tool's own method.
 public class EditToolTests : IDisposable
 {
@@ -304,7 +304,7 @@ public class EditToolTests : IDisposable
         Assert.Equal(10 - ende, G(6).P1.Y, 5);
     }
 
-    // Two corners rounded one after the other by the contour fillet (issue 48): the second group
+    // Two corners rounded one after the other by the contour fillet: the second group
     // takes its own two lines only, and the first corner's hidden lines stay in the first group.
     [Fact]
     public void A_second_rounded_contour_leaves_the_first_corner_in_its_group()
@@ -326,7 +326,7 @@ public class EditToolTests : IDisposable
     }
 
     // An arc (centre 0,0, radius 10, clockwise from 90° to 0°) trimmed at its end to a line that
-    // crosses it at its start and at 45° (issue 48): its end point and end angle both go to 45°.
+    // crosses it at its start and at 45°: its end point and end angle both go to 45°.
     [Fact]
     public void An_arc_trimmed_at_its_end_ends_at_the_crossing_inside_it()
     {
@@ -362,7 +362,7 @@ public class EditToolTests : IDisposable
     }
 
     // Two inserted symbols (two lines and their prototype each, after a line of the drawing)
-    // marked and saved as one symbol (issue 36): the file holds their four lines and one
+    // marked and saved as one symbol: the file holds their four lines and one
     // prototype naming them by their places in the file, as inserting reads them; the save
     // dissolves the two prototypes, and the list it leaves is shorter than the marked set.
     [Fact]
@@ -378,7 +378,7 @@ public class EditToolTests : IDisposable
             A.CAD_Daten[Datei][p].Symbol.SymbolArray.S = new[] { a, b };
             A.CAD_Daten[Datei][p].Symbol.LastIndex = 1;
         }
-        string datei = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "issue36.sy8");
+        string datei = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "zwei_symbole.sy8");
         master.SaveFileDialog = new SaveFileDialog();
         System.IO.File.Delete(datei);
         string altOrdner = A.Pfade.pSYMBOLEpfad;

@@ -4,7 +4,7 @@ using System.Xml;
 using INI_FILE_HANDLING;
 using Xunit;
 
-// The settings files of 005 (INI_FILE_HANDLING.IFH), read and written through the kernel32
+// The settings files (INI_FILE_HANDLING.IFH), read and written through the kernel32
 // stand-in.
 public class IniTests : IDisposable
 {

@@ -295,7 +295,7 @@ public class MachineTests : IClassFixture<MachineFixture>
         Assert.Equal(new[] { 5000, 8500, 9500 }, new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ });
     }
 
-    // The scan assistant's automatic scan (issue 37): 4 pictures, the rotary table turned by 90°
+    // The scan assistant's automatic scan: 4 pictures, the rotary table turned by 90°
     // before each (Move_Kosy.UCGerade_IF5 with C only: the controller's move 0x43).
     [Fact]
     public void TheScanTurnsTheTableByAQuarterBeforeEachOfItsFourPictures()
@@ -308,7 +308,7 @@ public class MachineTests : IClassFixture<MachineFixture>
             const BindingFlags privat = BindingFlags.NonPublic | BindingFlags.Instance;
             var anzahl = (Control)typeof(frmAssistentRalraTia).GetField("cmb1_05_Anzahl", privat).GetValue(scan);
             anzahl.Text = "4";
-            var buchstabe = new KeyEventArgs(Keys.A);           // a letter key is refused (issue 42)
+            var buchstabe = new KeyEventArgs(Keys.A);           // a letter key is refused
             typeof(Control).GetMethod("OnKeyDown", privat).Invoke(anzahl, new object[] { buchstabe });
             Assert.True(buchstabe.SuppressKeyPress);
             ((Control)typeof(frmAssistentRalraTia).GetField("tbx1_05_VorschubScan", privat).GetValue(scan)).Text = "200";
@@ -337,7 +337,7 @@ public class MachineTests : IClassFixture<MachineFixture>
         Assert.Equal(new[] { "C -200", "C 0" }, f.Since(mark));
     }
 
-    // The HMI panel of the touch modes 25536/26002 (issue 31) reads the chosen program through
+    // The HMI panel of the touch modes 25536/26002 reads the chosen program through
     // HMI_NC_einlesen: two programs read, a third with a syntax error in line 3 is shown with its
     // line and leaves nothing to start; Start runs the last one read on the machine and shows its
     // running time.

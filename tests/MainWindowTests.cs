@@ -28,7 +28,7 @@ public class MainWindowTests
         Assert.IsType<Bitmap>(res.GetObject("mnuAnsichtWerkstueckUnbearbeitet.Image"));
     }
 
-    // The simulation tab's 3D button (issue 26): the window opens (its autoscaling resizes it
+    // The simulation tab's 3D button: the window opens (its autoscaling resizes it
     // inside InitializeComponent) and the NC data run through it, here one cut from the start point.
     [Fact]
     public void The_3D_simulation_button_opens_the_window_and_runs_the_NC_data()
@@ -88,7 +88,7 @@ public class MainWindowTests
 
     // The CAD task panes (XPExplorerBar): a click on the title bar of a collapsed pane expands it,
     // and then every row of its tool strip shows below the bar: the ellipse (11th item of
-    // "Besonderes"), fillet and chamfer ("Umwandlung"). The strip covered the bar (issue 24).
+    // "Besonderes"), fillet and chamfer ("Umwandlung").
     [Fact]
     public void A_click_on_a_collapsed_task_pane_shows_all_of_its_buttons()
     {
@@ -122,7 +122,7 @@ public class MainWindowTests
 
     // A new drawing (CAD_Neu, which File > New > drawing and the start page's button call) takes
     // the drawing mode that Betriebsmodusumgebung_umstellen sets up, so the CAD page joins the
-    // process tabs and is selected; the mode left it parked and the left pane on START (issue 24).
+    // process tabs and is selected.
     [Fact]
     public void A_new_drawing_opens_on_the_CAD_page()
     {
@@ -159,7 +159,7 @@ public class MainWindowTests
         }
     }
 
-    // The NC editor's tool strip (issue 26), which the demo mode disables: its save button saves
+    // The NC editor's tool strip, which the demo mode disables: its save button saves
     // the current file as the main tool bar's does, for an NC program the editor's text into it.
     // The window is its designer code alone, so the strip's buttons are joined as in the program.
     [Fact]

@@ -11,7 +11,7 @@ using DAT;
 using STRUDAT.Strukturen;
 using Xunit;
 
-// Printing a drawing (issue 29), behind the demo check that greys page setup and print: the page
+// Printing a drawing, behind the demo check that greys page setup and print: the page
 // setup (frmSeiteEinrichten), then frmDrucken's print preview and its print button, on the PDF
 // printer of Debian's cups-pdf (stubs/cups/prepare, run by tests/run). cups-pdf writes each job
 // into PDF/ under the printing user's home of the passwd file (not $HOME).

@@ -129,7 +129,7 @@ public class TouchStart : MarshalByRefObject
     }
 }
 
-// The touch-screen starts (issue 31), each in a domain of its own; the settings folder the start
+// The touch-screen starts, each in a domain of its own; the settings folder the start
 // makes at its first start is removed again.
 public class TouchStartTests : IDisposable
 {
@@ -150,14 +150,14 @@ public class TouchStartTests : IDisposable
         if (!hatteEinstellungen && Directory.Exists(einstellungen)) Directory.Delete(einstellungen, true);
     }
 
-    // The constructor showed the window for the start-up dialog of mode 666, so its Load ran
-    // before the machine buttons were set: after the demo button the program ended. Now the
-    // window is shown once it is built; its start checks the licence, stays in the demo version
-    // and refuses the manual control there (WH241). Behind that check, the manual control's first
-    // activation closes the start-up window and shows the touch screen over the main window (the
-    // start-up window stayed: Mono ignores Close for a window the modal manual control disabled);
-    // its loop runs (from its worker it was marshalled onto the manual control, whose window was
-    // gone with its hidden dialog) and ends when the touch screen is left and Escape pressed.
+    // The window for the start-up dialog of mode 666 is shown once it is built, so that its Load
+    // runs after the machine buttons are set (before them, the demo button would end the program);
+    // its start checks the licence, stays in the demo version and refuses the manual control
+    // there (WH241). Behind that check, the manual control's first activation closes the start-up
+    // window and shows the touch screen over the main window (closed later, the start-up window
+    // would stay: Mono ignores Close for a window the modal manual control disabled); its loop
+    // runs (its worker does not marshal it onto the manual control, whose window goes with its
+    // hidden dialog) and ends when the touch screen is left and Escape pressed.
     [Fact]
     public void Touch_mode_666_checks_the_licence_and_behind_it_the_manual_control_opens_and_leaves_the_touch_screen()
     {
@@ -170,7 +170,7 @@ public class TouchStartTests : IDisposable
             string.Join(" | ", danach.Skip(danach.Count - 3)));
     }
 
-    // The HMI start took no licence check. Now it checks the licence as the main window does:
+    // The HMI start checks the licence as the main window does:
     // without one the licence dialog, then the demo version, where Start refuses the machine
     // (WH241) and the program does not run.
     [Fact]

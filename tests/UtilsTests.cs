@@ -10,9 +10,8 @@ using Xunit;
 
 public class UtilsTests
 {
-    // Every registration code is refused through the dialog's own path: a well-formed one (it
-    // passed an earlier made-up check rule), a malformed one, empty fields; nothing is written
-    // and the program stays unregistered.
+    // Every registration code is refused through the dialog's own path: a well-formed one, a
+    // malformed one, empty fields; nothing is written and the program stays unregistered.
     [Theory]
     [InlineData("12345", "18")]
     [InlineData("1234", "567")]
