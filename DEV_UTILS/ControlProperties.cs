@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace DEV_UTILS
 {
     /// <summary>
-    /// The documentation run of the language tool (009 frmSprache): after "Lade XML" has put
+    /// The documentation run of the language tool (nccad frmSprache): after "Lade XML" has put
     /// every German catalogue text into DAT.A.AllXmlTexte (index = text number), the texts of a
     /// form's controls get the number of their catalogue text in brackets, so that a picture of
     /// the form shows which text stands where.

@@ -1,9 +1,9 @@
 namespace DEV_UTILS
 {
     /// <summary>
-    /// Bits of DAT.COMD.ControlProps, the properties that the machine controller reports (012
-    /// OutCOM/OutComKS set them from the controller version). The values are those that 007 and
-    /// 012 test as plain numbers for the same property.
+    /// Bits of DAT.COMD.ControlProps, the properties that the machine controller reports (OUTM
+    /// OutCOM/OutComKS set them from the controller version). The values are those that KOSY_MOVE and
+    /// OUTM test as plain numbers for the same property.
     /// </summary>
     public enum DEVICECONTROLFLAGS : uint
     {
@@ -50,7 +50,7 @@ namespace DEV_UTILS
     /// Limit errors the controller reports with a second error byte (OutCOM.WaitCode): the wire
     /// feed tolerance error (error byte 15) of the drive given by the second byte is this value
     /// plus the drive number. No caller shows the number; 400 lies above every error code that
-    /// 007 and 012 produce.
+    /// KOSY_MOVE and OUTM produce.
     /// </summary>
     public enum DEV_LIMIT_ERROR_CODES
     {

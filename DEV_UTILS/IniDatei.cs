@@ -4,7 +4,7 @@ using System.IO;
 namespace DEV_UTILS
 {
     /// <summary>
-    /// Parameter files for the machines chosen in the parameter-file wizard (009
+    /// Parameter files for the machines chosen in the parameter-file wizard (nccad
     /// frmAssistentParameterDatei). The wizard keeps its choice in the static lists (controller
     /// nccad.KOSYtype, interface IFtype, size SIZEtype, machining unit BAEtype, U axis
     /// UAxisType); GeneriereIniDateienForParamStruct writes the parameter set

@@ -1,5 +1,5 @@
 // Machining kinds and path corrections of turning (TECHNOLOGIE.BearbeitungsTyp and
-// TECHNOLOGIE.Bahnkorrektur) under the names the technology editor (009
+// TECHNOLOGIE.Bahnkorrektur) under the names the technology editor (nccad
 // frmTechnologiedateneditor_erw) uses for them; the numbers are those its saving routine
 // (Bearbeitung_Drehen_speichern) writes for each entry of its lists.
 

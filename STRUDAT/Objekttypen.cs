@@ -1,13 +1,13 @@
 // Type codes of the drawing objects (CAD_DATEN.Typ) under the names the parts use for them.
 // Every part stores the code as a plain int in CAD_DATEN.Typ; the numbers are the codes that the
-// file writer (008 FileImportExport: 2 LINE, 3 RECTANGLE, 4 CIRCLE, 5 ARC, 6 POLYLINE, 12 POINT,
+// file writer (MISC FileImportExport: 2 LINE, 3 RECTANGLE, 4 CIRCLE, 5 ARC, 6 POLYLINE, 12 POINT,
 // 13 POINTLIST, 14/15 curves, 17 OBLONGHOLE, 18 ELLIPSE, 25 workpiece changing position,
-// 31 SYMBOL, 51 parting off/grooving, 52 3D polygon) and the editing code (009 Bearbeiten,
+// 31 SYMBOL, 51 parting off/grooving, 52 3D polygon) and the editing code (nccad Bearbeiten,
 // Zeichnungsteile_Count_Typ) use as literals.
 
 namespace STRUDAT
 {
-    /// <summary>Object kinds that the NC generation (009 CAM) tells apart.</summary>
+    /// <summary>Object kinds that the NC generation (nccad CAM) tells apart.</summary>
     public enum CAD_TYPEN
     {
         GERADE = 2,
@@ -39,7 +39,7 @@ namespace STRUDAT
 namespace STRUDAT
 {
     /// <summary>
-    /// Object kinds under their old command names, as moving a construction point (009
+    /// Object kinds under their old command names, as moving a construction point (nccad
     /// Bearbeiten) switches over them through CAD_DATEN.CADCode().
     /// </summary>
     public enum CAD_CODES
@@ -66,7 +66,7 @@ namespace STRUDAT
 
 namespace STRUDAT.Enumeratoren
 {
-    /// <summary>Object kinds as the rotation of drawing objects (009 Bearbeiten) names them.</summary>
+    /// <summary>Object kinds as the rotation of drawing objects (nccad Bearbeiten) names them.</summary>
     public enum ENUM_CAD_DATEN
     {
         GERADE = 2,
@@ -115,7 +115,7 @@ namespace STRUDAT.Enumeratoren
 
 namespace STRUDAT.Strukturen
 {
-    /// <summary>Object kinds as the drawing of the elements (009 OPGL_Draw) names them.</summary>
+    /// <summary>Object kinds as the drawing of the elements (nccad OPGL_Draw) names them.</summary>
     public enum TELEM_TYP
     {
         TEL_NIX = 0,
@@ -155,7 +155,7 @@ namespace STRUDAT.Strukturen
     }
 
     /// <summary>
-    /// Object kinds as the picking of objects (009 frmMaster) names them; compared directly with
+    /// Object kinds as the picking of objects (nccad frmMaster) names them; compared directly with
     /// the int in CAD_DATEN.Typ.
     /// </summary>
     public static class enObjekttype
@@ -188,7 +188,7 @@ namespace STRUDAT.Strukturen
         public const int Geometrisches_Element = 200;
     }
 
-    /// <summary>Object kinds as the symbol import (008 FileImportExport) stores them.</summary>
+    /// <summary>Object kinds as the symbol import (MISC FileImportExport) stores them.</summary>
     public static class SHAPES
     {
         public const int Ti_Rechteck = 3;
@@ -201,7 +201,7 @@ namespace STRUDAT.Strukturen
         public const int Ti_Schnitt_1_Abstechen = 51;
     }
 
-    /// <summary>Object kinds as the scaling of drawing objects (009 Bearbeiten) names them.</summary>
+    /// <summary>Object kinds as the scaling of drawing objects (nccad Bearbeiten) names them.</summary>
     public static class CAD_TYPEN
     {
         public enum ENUM_CAD
@@ -262,7 +262,7 @@ namespace STRUDAT.Strukturen
 
     public static class LOCALCONSTANTS
     {
-        /// <summary>Step error commands for the controller (012 OutCommunication.HandleStepError).</summary>
+        /// <summary>Step error commands for the controller (OUTM OutCommunication.HandleStepError).</summary>
         public enum eFehler : byte
         {
             // The same stop that manual control sends as 39 when an axis is still moving.
@@ -291,7 +291,7 @@ namespace STRUDAT.Strukturen
 namespace STRUDAT.Strukturen
 {
     /// <summary>
-    /// Object kinds as the shift into the temporary list (009 Bearbeiten.CAD_Objekt_Verschieben
+    /// Object kinds as the shift into the temporary list (nccad Bearbeiten.CAD_Objekt_Verschieben
     /// with a slot number) names them. The numbers are those of its twin that shifts in place,
     /// branch for branch; Spline is the spline code 15; the kinds the twin has no branch for keep
     /// numbers apart from every code in use.
@@ -336,7 +336,7 @@ namespace STRUDAT.Strukturen
 namespace STRUDAT.Strukturen
 {
     /// <summary>
-    /// Object kinds as moving a construction point of a stored element (009
+    /// Object kinds as moving a construction point of a stored element (nccad
     /// Bearbeiten.CAD_Konstruktionspunkt_verschieben) names them. The numbers are the CAD_CODES of
     /// the cases of its twin that moves the point of the temporary element, in their order: arcs
     /// chosen by MoveFlag 10/11, rectangles 3/9/8 with the slot 17 and the turned rectangle 51,
@@ -377,7 +377,7 @@ namespace STRUDAT.Strukturen
 namespace STRUDAT.Strukturen
 {
     /// <summary>
-    /// Object kinds as the contour tracing (009 Umwandlung.VerfolgeKontur) names them: Line 2,
+    /// Object kinds as the contour tracing (nccad Umwandlung.VerfolgeKontur) names them: Line 2,
     /// KreisBogen the arc 5, Polygon 6, Text the engraving text 9, Point 12, Ellipse 18, Group
     /// the symbol 31.
     /// </summary>
@@ -396,7 +396,7 @@ namespace STRUDAT.Strukturen
 namespace STRUDAT.Strukturen
 {
     /// <summary>
-    /// Object kinds under their DXF entity names, as the chaining of 3D paths (009 CAM) compares
+    /// Object kinds under their DXF entity names, as the chaining of 3D paths (nccad CAM) compares
     /// them with CAD_DATEN.Typ and stores them in the path pieces.
     /// </summary>
     public static class DXFTyp
@@ -413,7 +413,7 @@ namespace STRUDAT.Strukturen
 {
     /// <summary>
     /// Operating modes (FILE_DATA.Betriebsmode, numbered as DAT.A.Mode) of turning, as the
-    /// combined turning and milling generation (009 CAM) names them: CADCAM_Drehen 2,
+    /// combined turning and milling generation (nccad CAM) names them: CADCAM_Drehen 2,
     /// CADCAM_DrehenUndFraesen 3, CAD_Drehen 5 and CADCAM_RotationSTL 16.
     /// </summary>
     public static class SimMode
@@ -426,7 +426,7 @@ namespace STRUDAT.Strukturen
 
     /// <summary>
     /// Machining kinds (TECHNOLOGIE.BearbeitungsTyp) as the combined turning and milling
-    /// generation (009 CAM) names them, with the numbers its milling and turning twins use: 3 an
+    /// generation (nccad CAM) names them, with the numbers its milling and turning twins use: 3 an
     /// open path, 4 a closed path, 5/6 pockets, 10 the outer turning contour, 13 thread turning.
     /// </summary>
     public static class WZ_BRT
@@ -451,7 +451,7 @@ namespace STRUDAT
 {
     /// <summary>
     /// Operating modes (FILE_DATA.Betriebsmode, numbered as DAT.A.Mode) and object kinds
-    /// (CAD_DATEN.Typ) as the preview of the element being drawn (009 OPGL_Draw) names them.
+    /// (CAD_DATEN.Typ) as the preview of the element being drawn (nccad OPGL_Draw) names them.
     /// The milling modes are the group 1/4/3/6/15 whose point fields hold "X,Y", the turning
     /// modes 2 and 5; each object kind has the number of the kind the drawing of the stored
     /// objects draws with the same routine.
@@ -500,7 +500,7 @@ namespace STRUDAT
 {
     /// <summary>
     /// Operating modes (FILE_DATA.Betriebsmode, numbered as DAT.A.Mode) as the scene drawing
-    /// (009 OPGL_Draw.Scene_Draw) names them: Part the milling and Lathe the turning side of the
+    /// (nccad OPGL_Draw.Scene_Draw) names them: Part the milling and Lathe the turning side of the
     /// CAD (4/5), CAD/CAM (CNC, 1/2: the drawing modes that make the NC program, so they get the
     /// drawing tools' preview and the workpiece grid) and NC (CAM, 7/8) modes, Reserved_Lathe
     /// turning and milling 3,
@@ -526,7 +526,7 @@ namespace STRUDAT
     }
 
     /// <summary>
-    /// Object kinds (CAD_DATEN.Typ) as the marking of construction points (009 Scene_Draw) and
+    /// Object kinds (CAD_DATEN.Typ) as the marking of construction points (nccad Scene_Draw) and
     /// the drawing tools of the main window name them. Point, line, circle, arc, polyline,
     /// rectangle, ellipse and the drawing reference point have the numbers of the stored objects;
     /// the outer thread line is FileVar.GEWINDE_AUSSEN_CAD; the kinds no other code knows keep
@@ -564,7 +564,7 @@ namespace STRUDAT
     }
 
     /// <summary>
-    /// Object kinds as the drawing of the temporary objects (009 OPGL_CADTempObjekteZeichnen)
+    /// Object kinds as the drawing of the temporary objects (nccad OPGL_CADTempObjekteZeichnen)
     /// names them; each has the number of the kind the drawing of the stored objects draws with
     /// the same routine. The program start record of NC files has no kind elsewhere; its number
     /// is kept apart.
@@ -609,7 +609,7 @@ namespace STRUDAT
     }
 
     /// <summary>
-    /// Operating modes as the polygon drawing (009 OPGL_PolygonDraw) names those in which a
+    /// Operating modes as the polygon drawing (nccad OPGL_PolygonDraw) names those in which a
     /// polygon is filled. The program sets none of them (DAT.A.Mode has no such mode); their
     /// numbers are kept apart, so polygons are drawn as outlines.
     /// </summary>
@@ -629,7 +629,7 @@ namespace STRUDAT
         DEZENTRAL = 998,
     }
 
-    /// <summary>Object kinds as the drawing of STL parts and textures (009 OPGL_Draw) names them.</summary>
+    /// <summary>Object kinds as the drawing of STL parts and textures (nccad OPGL_Draw) names them.</summary>
     public static class ObjektTypeenum
     {
         // No other code names textures; the number is kept apart from the codes in use.
@@ -649,7 +649,7 @@ namespace STRUDAT.Strukturen
 namespace STRUDAT
 {
     /// <summary>
-    /// Object kinds as the symbols (009 Symbol: saving, inserting, grouping) name them. Each has
+    /// Object kinds as the symbols (nccad Symbol: saving, inserting, grouping) name them. Each has
     /// the number of the stored kind whose data it moves: line 2, rectangle 3, circle 4, arc 5,
     /// the polygon kinds 6/14/15, point 12, point list 13, slot 17, ellipse 18, the dimensions
     /// 19-23, the symbol 31, the turned rectangle 51; TE_NIX 0 is no kind. The four-point kind has

@@ -30,7 +30,7 @@ namespace STRUDAT.Strukturen
     {
         public int ActiveCoord;
         public AUSSPANNUNG Auspann;
-        /// <summary>Set by the NC generation (009 CAM) once the element's path is taken.</summary>
+        /// <summary>Set by the NC generation (nccad CAM) once the element's path is taken.</summary>
         public bool Bearbeitet;
         public BEMASSUNG Bemassung;
         public int BeteiligteObjCount;
@@ -607,7 +607,7 @@ namespace STRUDAT.Strukturen
 
     /// <summary>
     /// One STL triangle, its fields in the order the readers take them from a file: normal and
-    /// three corners (002 STL, 008 FileImportExport), then the two flags of 008's own format.
+    /// three corners (CmodSTL STL, MISC FileImportExport), then the two flags of MISC's own format.
     /// </summary>
     public struct VERTEX_PUFFER
     {

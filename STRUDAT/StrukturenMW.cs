@@ -1,5 +1,5 @@
 // Parameter blocks of the 3D roughing and finishing jobs handed to the ModuleWorks bridge
-// (009 MWFunktionen fills them, frmMaster keeps one per job).
+// (nccad MWFunktionen fills them, frmMaster keeps one per job).
 namespace STRUDAT
 {
     public static class StrukturenMW

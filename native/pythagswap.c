@@ -1,4 +1,4 @@
-/* The program's own small native helpers of the NC data interpreter (006 NCDateninterpreter):
+/* The program's own small native helpers of the NC data interpreter (INTERPRETER NCDateninterpreter):
    length of a vector from its integer components, and swapping two values. Loaded as
    nccad432.dll through the dllmap in App.config. */
 #include <math.h>

@@ -1,4 +1,4 @@
-/* The program's own native maths helper (011 Imports): sine of an angle in radians.
+/* The program's own native maths helper (DRATAVAN Imports): sine of an angle in radians.
    Loaded as math.dll through the dllmap in App.config. */
 #include <math.h>
 
