@@ -62,9 +62,8 @@ namespace DEV_UTILS
                             foreach (object uAchse in Wahl(allUAxisType))
                             {
                                 string name = dateiName ?? Name(kosy, groesse, schnittstelle, bae, uAchse);
-                                int fehler;
                                 MISC.FileImportExport.SavePrivateIniXMLFileUsingParamStruct(Path.Combine(ordner, name + ".ini"),
-                                    DAT.A.MachineParamStruct, (uint)DAT.A.SaveSections.AllSection, out fehler);
+                                    DAT.A.MachineParamStruct, (uint)DAT.A.SaveSections.AllSection, out _);
                             }
         }
 

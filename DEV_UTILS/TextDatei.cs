@@ -72,8 +72,7 @@ namespace DEV_UTILS
         /// <summary>Whether the string is a number written with a point, as in NC code ("12.5", "-3").</summary>
         public static bool StringIstZahl(string text)
         {
-            double zahl;
-            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out zahl);
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out _);
         }
 
         /// <summary>

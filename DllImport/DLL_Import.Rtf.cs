@@ -151,8 +151,8 @@ namespace DllImport
             char c = rtb.Text[index];
             if (c == '\t' || c == '\n' || c == '\r') return c;
             Font f = ZeichenFont(rtb, index);
-            double ober, hoehe;
-            Masse(f, out ober, out hoehe);
+            double ober;
+            Masse(f, out ober, out _);
             breite100 = (int)Math.Round(Breite(c.ToString(), f) * 100.0);
             double cos = Math.Cos(winkel), sin = Math.Sin(winkel);
             using (GraphicsPath pfad = new GraphicsPath())

@@ -157,21 +157,18 @@ namespace KOSY_UTILS
         /// <summary>True when the text is a number (sign, digits, dot); empty text is none.</summary>
         public static bool Pruefe_String(string Text)
         {
-            double wert;
-            return LiesZahl(Text, out wert);
+            return LiesZahl(Text, out _);
         }
 
         public static bool IsNumericDouble(string Text)
         {
-            double wert;
-            return LiesZahl(Text, out wert);
+            return LiesZahl(Text, out _);
         }
 
         /// <summary>True when the text is a whole number (optional sign and digits only).</summary>
         public static bool IsNumericInteger(string Text)
         {
-            long wert;
-            return long.TryParse(Text, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign, Inv, out wert);
+            return long.TryParse(Text, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign, Inv, out _);
         }
 
         /// <summary>
