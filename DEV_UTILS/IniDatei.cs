@@ -4,7 +4,7 @@ using System.IO;
 namespace DEV_UTILS
 {
     /// <summary>
-    /// Parameter files for the machines chosen in the parameter-file wizard (009
+    /// Parameter files for the machines chosen in the parameter-file wizard (nccad
     /// frmAssistentParameterDatei). The wizard keeps its choice in the static lists (controller
     /// nccad.KOSYtype, interface IFtype, size SIZEtype, machining unit BAEtype, U axis
     /// UAxisType); GeneriereIniDateienForParamStruct writes the parameter set
@@ -62,9 +62,8 @@ namespace DEV_UTILS
                             foreach (object uAchse in Wahl(allUAxisType))
                             {
                                 string name = dateiName ?? Name(kosy, groesse, schnittstelle, bae, uAchse);
-                                int fehler;
                                 MISC.FileImportExport.SavePrivateIniXMLFileUsingParamStruct(Path.Combine(ordner, name + ".ini"),
-                                    DAT.A.MachineParamStruct, (uint)DAT.A.SaveSections.AllSection, out fehler);
+                                    DAT.A.MachineParamStruct, (uint)DAT.A.SaveSections.AllSection, out _);
                             }
         }
 
