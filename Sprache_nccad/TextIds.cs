@@ -58,7 +58,7 @@ namespace Sprache_nccad
     /// <summary>Texts of the technology data editor.</summary>
     public enum TechnoDaten_Enum
     {
-        // frmMaster.22 gives the same label (labSpindeldrehzahl) text 4024.
+        // frmMaster.SetzeTexte gives the same label (labSpindeldrehzahl) text 4024.
         BETRIEBSMITTELDREHZAHL = 4024,
     }
 

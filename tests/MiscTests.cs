@@ -12,7 +12,7 @@ public class MiscTests : IDisposable
     public MiscTests() { Directory.CreateDirectory(dir); }
     public void Dispose() { Directory.Delete(dir, true); }
 
-    // An empty drawing in slot f, as the main window sets one up (frmMaster.4).
+    // An empty drawing in slot f, as the main window sets one up (frmMaster.Konstruktor).
     static void NeueZeichnung(int f)
     {
         DAT.A.FileNr = f;

@@ -219,7 +219,7 @@ public class SettingsTests : IDisposable
         DAT.ITEMS.InitBAEs();
         int fehler = 0;
         FileImportExport.LadenParameterMitPfad(Path.Combine(vorlagen, "3D-Drucker.ini"), ref fehler);
-        // The main window shows the print start for the extruder units 7 and 12 (frmMaster.38).
+        // The main window shows the print start for the extruder units 7 and 12 (frmMaster.ProgrammoberflaecheFraesen).
         Assert.Equal((int)DAT.A.BAE_TYPE.Extruder_Typ10, DAT.A.IndexBAE);
         // The print start's STL dialog takes its filter.
         using (var dialog = new OpenFileDialog()) dialog.Filter = Sprache_nccad.TexteNccad.GetText(4440);
