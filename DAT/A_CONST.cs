@@ -263,7 +263,7 @@ namespace DAT
             A,
             V,
             W,
-            // Axis names of the configurable coordinate display (009 frmHandsteuerung), shown
+            // Axis names of the configurable coordinate display (nccad.frmHandsteuerung), shown
             // as their own names; each has a value of its own.
             X1,
             Y1,

@@ -9,7 +9,7 @@ namespace DAT
         /// <summary>Bytes of one spool message to the controller: a header byte and 63 data bytes.</summary>
         public const int AMESSAGEBUFFER = 64;
 
-        /// <summary>Current step frequency of the running move (007 Move_Kosy).</summary>
+        /// <summary>Current step frequency of the running move (KOSY_MOVE.Move_Kosy).</summary>
         static public int ActSpeed;
 
         /// <summary>Plane the OpenGL view draws in.</summary>

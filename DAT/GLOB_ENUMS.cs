@@ -1,7 +1,7 @@
 namespace DAT
 {
     /// <summary>
-    /// Commands, status codes and bits of the coordinate-table protocol (007 Move_Kosy): a move
+    /// Commands, status codes and bits of the coordinate-table protocol (KOSY_MOVE.Move_Kosy): a move
     /// sends a command byte, waits for READY_TO_RECIVE_DATA, sends its parameter block and waits
     /// for READY_TO_EXECUTE. Status codes from ERROR upwards are controller errors.
     /// </summary>

@@ -1,7 +1,7 @@
 namespace DAT
 {
     /// <summary>
-    /// Axis mask of a move (MotorSave in 007 Move_Kosy): one bit per axis, the same bits as the
+    /// Axis mask of a move (MotorSave in KOSY_MOVE.Move_Kosy): one bit per axis, the same bits as the
     /// moves with literal masks use (X 1, Y 2, Z 4, U 8, with-Z flag 16), V as 32 in the extruder
     /// moves, and two flag bits of the mask byte sent to the controller.
     /// </summary>
