@@ -280,9 +280,9 @@ public static void OPGL_Werkstueck_Fraesen_zeichnen(STRUDAT.Strukturen.WERKSTUEC
   bool cubeface = true;
   bool cuberahmen = true;
 
-  Farbe_R = (float)Werkstueckabmessungen.Werkstoff.Farbe_R;
-  Farbe_G = (float)Werkstueckabmessungen.Werkstoff.Farbe_G;
-  Farbe_B = (float)Werkstueckabmessungen.Werkstoff.Farbe_B;
+  Farbe_R = Werkstueckabmessungen.Werkstoff.Farbe_R;
+  Farbe_G = Werkstueckabmessungen.Werkstoff.Farbe_G;
+  Farbe_B = Werkstueckabmessungen.Werkstoff.Farbe_B;
  //Blending  
  //Truecolor wird von der Alphafarbe überlagert
  if(Simulation == true)
@@ -293,7 +293,7 @@ public static void OPGL_Werkstueck_Fraesen_zeichnen(STRUDAT.Strukturen.WERKSTUEC
  }
  else
   {
-    Farbe_A   = (float)Werkstueckabmessungen.Werkstoff.Farbe_A;
+    Farbe_A   = Werkstueckabmessungen.Werkstoff.Farbe_A;
   }
 
    bool zero,origin;
@@ -547,16 +547,16 @@ public static void OPGLWerkstueckDrehen(STRUDAT.Strukturen.WERKSTUECKABMESSUNGEN
   Werkstueck_Laenge = (float)Werkstueckabmessungen.Length + (float)Werkstueckabmessungen.Einspannlaenge; 
   float Werkstueck_Einspannlaenge;
   Werkstueck_Einspannlaenge = (float)Werkstueckabmessungen.Einspannlaenge;
-  Farbe_R = (float)Werkstueckabmessungen.Werkstoff.Farbe_R;
-  Farbe_G = (float)Werkstueckabmessungen.Werkstoff.Farbe_G;
-  Farbe_B = (float)Werkstueckabmessungen.Werkstoff.Farbe_B;
+  Farbe_R = Werkstueckabmessungen.Werkstoff.Farbe_R;
+  Farbe_G = Werkstueckabmessungen.Werkstoff.Farbe_G;
+  Farbe_B = Werkstueckabmessungen.Werkstoff.Farbe_B;
   if(Simulation == true)  
            {
              Farbe_A   = 0.25f;
            }
  else
   {
-    Farbe_A   = (float)Werkstueckabmessungen.Werkstoff.Farbe_A;
+    Farbe_A   = Werkstueckabmessungen.Werkstoff.Farbe_A;
   }
  //Höhe wird des Aussendurchmesser einschließlich Einspannung festgelegt          
  if(Kernbohrung == true)

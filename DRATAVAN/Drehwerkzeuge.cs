@@ -106,18 +106,18 @@ namespace DRATAVAN
             // same two corners lowered by the insert height. The walls walk the outline A→B→D→C→A.
             // Keep that direction, because swapping start and end reverses the winding of that
             // wall.
-            viereck[0][0] = (float)Pkt_A.x;
-            viereck[0][1] = (float)Pkt_A.y;
-            viereck[0][2] = (float)Pkt_A.z;
-            viereck[1][0] = (float)Pkt_B.x;
-            viereck[1][1] = (float)Pkt_B.y;
-            viereck[1][2] = (float)Pkt_B.z;
-            viereck[2][0] = (float)Pkt_A.x;
-            viereck[2][1] = (float)Pkt_A.y;
-            viereck[2][2] = (float)Pkt_A.z - Werkzeugdaten.Schneidplattenhoehe;
-            viereck[3][0] = (float)Pkt_B.x;
-            viereck[3][1] = (float)Pkt_B.y;
-            viereck[3][2] = (float)Pkt_B.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[0][0] = Pkt_A.x;
+            viereck[0][1] = Pkt_A.y;
+            viereck[0][2] = Pkt_A.z;
+            viereck[1][0] = Pkt_B.x;
+            viereck[1][1] = Pkt_B.y;
+            viereck[1][2] = Pkt_B.z;
+            viereck[2][0] = Pkt_A.x;
+            viereck[2][1] = Pkt_A.y;
+            viereck[2][2] = Pkt_A.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[3][0] = Pkt_B.x;
+            viereck[3][1] = Pkt_B.y;
+            viereck[3][2] = Pkt_B.z - Werkzeugdaten.Schneidplattenhoehe;
 
          #region  Unterseite der Schneide
 
@@ -159,18 +159,18 @@ namespace DRATAVAN
             #endregion
 
             // Second wall, from Pkt_B to Pkt_D.
-            viereck[0][0] = (float)Pkt_B.x;
-            viereck[0][1] = (float)Pkt_B.y;
-            viereck[0][2] = (float)Pkt_B.z;
-            viereck[1][0] = (float)Pkt_D.x;
-            viereck[1][1] = (float)Pkt_D.y;
-            viereck[1][2] = (float)Pkt_D.z;
-            viereck[2][0] = (float)Pkt_B.x;
-            viereck[2][1] = (float)Pkt_B.y;
-            viereck[2][2] = (float)Pkt_B.z - Werkzeugdaten.Schneidplattenhoehe;
-            viereck[3][0] = (float)Pkt_D.x;
-            viereck[3][1] = (float)Pkt_D.y;
-            viereck[3][2] = (float)Pkt_D.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[0][0] = Pkt_B.x;
+            viereck[0][1] = Pkt_B.y;
+            viereck[0][2] = Pkt_B.z;
+            viereck[1][0] = Pkt_D.x;
+            viereck[1][1] = Pkt_D.y;
+            viereck[1][2] = Pkt_D.z;
+            viereck[2][0] = Pkt_B.x;
+            viereck[2][1] = Pkt_B.y;
+            viereck[2][2] = Pkt_B.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[3][0] = Pkt_D.x;
+            viereck[3][1] = Pkt_D.y;
+            viereck[3][2] = Pkt_D.z - Werkzeugdaten.Schneidplattenhoehe;
 
             #region  Unterseite der Schneide
 
@@ -206,18 +206,18 @@ namespace DRATAVAN
             #endregion
 
             // Third wall, from Pkt_D to Pkt_C.
-            viereck[0][0] = (float)Pkt_D.x;
-            viereck[0][1] = (float)Pkt_D.y;
-            viereck[0][2] = (float)Pkt_D.z;
-            viereck[1][0] = (float)Pkt_C.x;
-            viereck[1][1] = (float)Pkt_C.y;
-            viereck[1][2] = (float)Pkt_C.z;
-            viereck[2][0] = (float)Pkt_D.x;
-            viereck[2][1] = (float)Pkt_D.y;
-            viereck[2][2] = (float)Pkt_D.z - Werkzeugdaten.Schneidplattenhoehe;
-            viereck[3][0] = (float)Pkt_C.x;
-            viereck[3][1] = (float)Pkt_C.y;
-            viereck[3][2] = (float)Pkt_C.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[0][0] = Pkt_D.x;
+            viereck[0][1] = Pkt_D.y;
+            viereck[0][2] = Pkt_D.z;
+            viereck[1][0] = Pkt_C.x;
+            viereck[1][1] = Pkt_C.y;
+            viereck[1][2] = Pkt_C.z;
+            viereck[2][0] = Pkt_D.x;
+            viereck[2][1] = Pkt_D.y;
+            viereck[2][2] = Pkt_D.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[3][0] = Pkt_C.x;
+            viereck[3][1] = Pkt_C.y;
+            viereck[3][2] = Pkt_C.z - Werkzeugdaten.Schneidplattenhoehe;
 
             #region  Unterseite der Schneide
 
@@ -253,18 +253,18 @@ namespace DRATAVAN
             #endregion
 
             // Fourth wall, from Pkt_C back to the tip, which closes the outline.
-            viereck[0][0] = (float)Pkt_C.x;
-            viereck[0][1] = (float)Pkt_C.y;
-            viereck[0][2] = (float)Pkt_C.z;
-            viereck[1][0] = (float)Pkt_A.x;
-            viereck[1][1] = (float)Pkt_A.y;
-            viereck[1][2] = (float)Pkt_A.z;
-            viereck[2][0] = (float)Pkt_C.x;
-            viereck[2][1] = (float)Pkt_C.y;
-            viereck[2][2] = (float)Pkt_C.z - Werkzeugdaten.Schneidplattenhoehe;
-            viereck[3][0] = (float)Pkt_A.x;
-            viereck[3][1] = (float)Pkt_A.y;
-            viereck[3][2] = (float)Pkt_A.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[0][0] = Pkt_C.x;
+            viereck[0][1] = Pkt_C.y;
+            viereck[0][2] = Pkt_C.z;
+            viereck[1][0] = Pkt_A.x;
+            viereck[1][1] = Pkt_A.y;
+            viereck[1][2] = Pkt_A.z;
+            viereck[2][0] = Pkt_C.x;
+            viereck[2][1] = Pkt_C.y;
+            viereck[2][2] = Pkt_C.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[3][0] = Pkt_A.x;
+            viereck[3][1] = Pkt_A.y;
+            viereck[3][2] = Pkt_A.z - Werkzeugdaten.Schneidplattenhoehe;
 
             #region  Unterseite der Schneide
 
@@ -305,18 +305,18 @@ namespace DRATAVAN
 
             // The top face uses all four corners in the order A, B, C, D. The triangles below rely
             // on this order.
-            viereck[0][0] = (float)Pkt_A.x;
-            viereck[0][1] = (float)Pkt_A.y;
-            viereck[0][2] = (float)Pkt_A.z;
-            viereck[1][0] = (float)Pkt_B.x;
-            viereck[1][1] = (float)Pkt_B.y;
-            viereck[1][2] = (float)Pkt_B.z;
-            viereck[2][0] = (float)Pkt_C.x;
-            viereck[2][1] = (float)Pkt_C.y;
-            viereck[2][2] = (float)Pkt_C.z;
-            viereck[3][0] = (float)Pkt_D.x;
-            viereck[3][1] = (float)Pkt_D.y;
-            viereck[3][2] = (float)Pkt_D.z;
+            viereck[0][0] = Pkt_A.x;
+            viereck[0][1] = Pkt_A.y;
+            viereck[0][2] = Pkt_A.z;
+            viereck[1][0] = Pkt_B.x;
+            viereck[1][1] = Pkt_B.y;
+            viereck[1][2] = Pkt_B.z;
+            viereck[2][0] = Pkt_C.x;
+            viereck[2][1] = Pkt_C.y;
+            viereck[2][2] = Pkt_C.z;
+            viereck[3][0] = Pkt_D.x;
+            viereck[3][1] = Pkt_D.y;
+            viereck[3][2] = Pkt_D.z;
 
             Basics.OPGL_calcNormal(viereck, Normale);
 
@@ -366,18 +366,18 @@ namespace DRATAVAN
 
             // The bottom face repeats the top face corners lowered by Schneidplattenhoehe, with
             // the same vertex order and the same triangle split.
-            viereck[0][0] = (float)Pkt_A.x;
-            viereck[0][1] = (float)Pkt_A.y;
-            viereck[0][2] = (float)(Pkt_A.z - Werkzeugdaten.Schneidplattenhoehe);
-            viereck[1][0] = (float)Pkt_B.x;
-            viereck[1][1] = (float)Pkt_B.y;
-            viereck[1][2] = (float)(Pkt_B.z - Werkzeugdaten.Schneidplattenhoehe);
-            viereck[2][0] = (float)Pkt_C.x;
-            viereck[2][1] = (float)Pkt_C.y;
-            viereck[2][2] = (float)(Pkt_C.z - Werkzeugdaten.Schneidplattenhoehe);
-            viereck[3][0] = (float)Pkt_D.x;
-            viereck[3][1] = (float)Pkt_D.y;
-            viereck[3][2] = (float)(Pkt_D.z - Werkzeugdaten.Schneidplattenhoehe);
+            viereck[0][0] = Pkt_A.x;
+            viereck[0][1] = Pkt_A.y;
+            viereck[0][2] = Pkt_A.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[1][0] = Pkt_B.x;
+            viereck[1][1] = Pkt_B.y;
+            viereck[1][2] = Pkt_B.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[2][0] = Pkt_C.x;
+            viereck[2][1] = Pkt_C.y;
+            viereck[2][2] = Pkt_C.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[3][0] = Pkt_D.x;
+            viereck[3][1] = Pkt_D.y;
+            viereck[3][2] = Pkt_D.z - Werkzeugdaten.Schneidplattenhoehe;
 
             Basics.OPGL_calcNormal(viereck, Normale);
 
@@ -664,18 +664,18 @@ namespace DRATAVAN
 
             // Walls run tip→D→C→B→A→tip, using the same [top start, top end, bottom start, bottom
             // end] layout and triangle split as the rhombic insert.
-            viereck[0][0] = (float)Pkt_1.x;
-            viereck[0][1] = (float)Pkt_1.y;
-            viereck[0][2] = (float)Pkt_1.z;
-            viereck[1][0] = (float)Pkt_D.x;
-            viereck[1][1] = (float)Pkt_D.y;
-            viereck[1][2] = (float)Pkt_D.z;
-            viereck[2][0] = (float)Pkt_1.x;
-            viereck[2][1] = (float)Pkt_1.y;
-            viereck[2][2] = (float)(Pkt_1.z - Werkzeugdaten.Schneidplattenhoehe);
-            viereck[3][0] = (float)Pkt_D.x;
-            viereck[3][1] = (float)Pkt_D.y;
-            viereck[3][2] = (float)(Pkt_D.z - Werkzeugdaten.Schneidplattenhoehe);
+            viereck[0][0] = Pkt_1.x;
+            viereck[0][1] = Pkt_1.y;
+            viereck[0][2] = Pkt_1.z;
+            viereck[1][0] = Pkt_D.x;
+            viereck[1][1] = Pkt_D.y;
+            viereck[1][2] = Pkt_D.z;
+            viereck[2][0] = Pkt_1.x;
+            viereck[2][1] = Pkt_1.y;
+            viereck[2][2] = Pkt_1.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[3][0] = Pkt_D.x;
+            viereck[3][1] = Pkt_D.y;
+            viereck[3][2] = Pkt_D.z - Werkzeugdaten.Schneidplattenhoehe;
 
             #region  Unterseite der Schneide
             Basics.OPGL_calcNormal(viereck, Normale);
@@ -706,106 +706,18 @@ namespace DRATAVAN
             OpenGL.glVertex3fv(viereck[0]);
             OpenGL.glEnd();
             #endregion
-            viereck[0][0] = (float)Pkt_D.x;
-            viereck[0][1] = (float)Pkt_D.y;
-            viereck[0][2] = (float)Pkt_D.z;
-            viereck[1][0] = (float)Pkt_C.x;
-            viereck[1][1] = (float)Pkt_C.y;
-            viereck[1][2] = (float)Pkt_C.z;
-            viereck[2][0] = (float)Pkt_D.x;
-            viereck[2][1] = (float)Pkt_D.y;
-            viereck[2][2] = (float)(Pkt_D.z - Werkzeugdaten.Schneidplattenhoehe);
-            viereck[3][0] = (float)Pkt_C.x;
-            viereck[3][1] = (float)Pkt_C.y;
-            viereck[3][2] = (float)(Pkt_C.z - Werkzeugdaten.Schneidplattenhoehe);
-
-            #region  Unterseite der Schneide
-
-            Basics.OPGL_calcNormal(viereck, Normale);
-
-            OpenGL.glBegin(OpenGL.GL_TRIANGLES);
-            OpenGL.glNormal3fv(Normale);
-            OpenGL.glVertex3fv(viereck[0]);
-            OpenGL.glVertex3fv(viereck[2]);
-            OpenGL.glVertex3fv(viereck[1]);
-            OpenGL.glVertex3fv(viereck[2]);
-            OpenGL.glVertex3fv(viereck[3]);
-            OpenGL.glVertex3fv(viereck[1]);
-            OpenGL.glEnd();
-
-            OpenGL.glBegin(OpenGL.GL_LINES);
-            OpenGL.glVertex3fv(viereck[0]);
-            OpenGL.glVertex3fv(viereck[1]);
-            OpenGL.glEnd();
-            OpenGL.glBegin(OpenGL.GL_LINES);
-            OpenGL.glVertex3fv(viereck[1]);
-            OpenGL.glVertex3fv(viereck[3]);
-            OpenGL.glEnd();
-            OpenGL.glBegin(OpenGL.GL_LINES);
-            OpenGL.glVertex3fv(viereck[2]);
-            OpenGL.glVertex3fv(viereck[3]);
-            OpenGL.glEnd();
-            OpenGL.glBegin(OpenGL.GL_LINES);
-            OpenGL.glVertex3fv(viereck[2]);
-            OpenGL.glVertex3fv(viereck[0]);
-            OpenGL.glEnd();
-
-            #endregion
-            viereck[0][0] = (float)Pkt_C.x;
-            viereck[0][1] = (float)Pkt_C.y;
-            viereck[0][2] = (float)Pkt_C.z;
-            viereck[1][0] = (float)Pkt_B.x;
-            viereck[1][1] = (float)Pkt_B.y;
-            viereck[1][2] = (float)Pkt_B.z;
-            viereck[2][0] = (float)Pkt_C.x;
-            viereck[2][1] = (float)Pkt_C.y;
-            viereck[2][2] = (float)(Pkt_C.z - Werkzeugdaten.Schneidplattenhoehe);
-            viereck[3][0] = (float)Pkt_B.x;
-            viereck[3][1] = (float)Pkt_B.y;
-            viereck[3][2] = (float)(Pkt_B.z - Werkzeugdaten.Schneidplattenhoehe);
-
-            #region  Unterseite der Schneide
-
-            Basics.OPGL_calcNormal(viereck, Normale);
-
-            OpenGL.glBegin(OpenGL.GL_TRIANGLES);
-            OpenGL.glNormal3fv(Normale);
-            OpenGL.glVertex3fv(viereck[0]);
-            OpenGL.glVertex3fv(viereck[2]);
-            OpenGL.glVertex3fv(viereck[1]);
-            OpenGL.glVertex3fv(viereck[2]);
-            OpenGL.glVertex3fv(viereck[3]);
-            OpenGL.glVertex3fv(viereck[1]);
-            OpenGL.glEnd();
-            OpenGL.glBegin(OpenGL.GL_LINES);
-            OpenGL.glVertex3fv(viereck[0]);
-            OpenGL.glVertex3fv(viereck[1]);
-            OpenGL.glEnd();
-            OpenGL.glBegin(OpenGL.GL_LINES);
-            OpenGL.glVertex3fv(viereck[1]);
-            OpenGL.glVertex3fv(viereck[3]);
-            OpenGL.glEnd();
-            OpenGL.glBegin(OpenGL.GL_LINES);
-            OpenGL.glVertex3fv(viereck[2]);
-            OpenGL.glVertex3fv(viereck[3]);
-            OpenGL.glEnd();
-            OpenGL.glBegin(OpenGL.GL_LINES);
-            OpenGL.glVertex3fv(viereck[2]);
-            OpenGL.glVertex3fv(viereck[0]);
-            OpenGL.glEnd();
-            #endregion
-            viereck[0][0] = (float)Pkt_B.x;
-            viereck[0][1] = (float)Pkt_B.y;
-            viereck[0][2] = (float)Pkt_B.z;
-            viereck[1][0] = (float)Pkt_A.x;
-            viereck[1][1] = (float)Pkt_A.y;
-            viereck[1][2] = (float)Pkt_A.z;
-            viereck[2][0] = (float)Pkt_B.x;
-            viereck[2][1] = (float)Pkt_B.y;
-            viereck[2][2] = (float)(Pkt_B.z - Werkzeugdaten.Schneidplattenhoehe);
-            viereck[3][0] = (float)Pkt_A.x;
-            viereck[3][1] = (float)Pkt_A.y;
-            viereck[3][2] = (float)(Pkt_A.z - Werkzeugdaten.Schneidplattenhoehe);
+            viereck[0][0] = Pkt_D.x;
+            viereck[0][1] = Pkt_D.y;
+            viereck[0][2] = Pkt_D.z;
+            viereck[1][0] = Pkt_C.x;
+            viereck[1][1] = Pkt_C.y;
+            viereck[1][2] = Pkt_C.z;
+            viereck[2][0] = Pkt_D.x;
+            viereck[2][1] = Pkt_D.y;
+            viereck[2][2] = Pkt_D.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[3][0] = Pkt_C.x;
+            viereck[3][1] = Pkt_C.y;
+            viereck[3][2] = Pkt_C.z - Werkzeugdaten.Schneidplattenhoehe;
 
             #region  Unterseite der Schneide
 
@@ -839,18 +751,106 @@ namespace DRATAVAN
             OpenGL.glEnd();
 
             #endregion
-            viereck[0][0] = (float)Pkt_A.x;
-            viereck[0][1] = (float)Pkt_A.y;
-            viereck[0][2] = (float)Pkt_A.z;
-            viereck[1][0] = (float)Pkt_1.x;
-            viereck[1][1] = (float)Pkt_1.y;
-            viereck[1][2] = (float)Pkt_1.z;
-            viereck[2][0] = (float)Pkt_A.x;
-            viereck[2][1] = (float)Pkt_A.y;
-            viereck[2][2] = (float)(Pkt_A.z - Werkzeugdaten.Schneidplattenhoehe);
-            viereck[3][0] = (float)Pkt_1.x;
-            viereck[3][1] = (float)Pkt_1.y;
-            viereck[3][2] = (float)(Pkt_1.z - Werkzeugdaten.Schneidplattenhoehe);
+            viereck[0][0] = Pkt_C.x;
+            viereck[0][1] = Pkt_C.y;
+            viereck[0][2] = Pkt_C.z;
+            viereck[1][0] = Pkt_B.x;
+            viereck[1][1] = Pkt_B.y;
+            viereck[1][2] = Pkt_B.z;
+            viereck[2][0] = Pkt_C.x;
+            viereck[2][1] = Pkt_C.y;
+            viereck[2][2] = Pkt_C.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[3][0] = Pkt_B.x;
+            viereck[3][1] = Pkt_B.y;
+            viereck[3][2] = Pkt_B.z - Werkzeugdaten.Schneidplattenhoehe;
+
+            #region  Unterseite der Schneide
+
+            Basics.OPGL_calcNormal(viereck, Normale);
+
+            OpenGL.glBegin(OpenGL.GL_TRIANGLES);
+            OpenGL.glNormal3fv(Normale);
+            OpenGL.glVertex3fv(viereck[0]);
+            OpenGL.glVertex3fv(viereck[2]);
+            OpenGL.glVertex3fv(viereck[1]);
+            OpenGL.glVertex3fv(viereck[2]);
+            OpenGL.glVertex3fv(viereck[3]);
+            OpenGL.glVertex3fv(viereck[1]);
+            OpenGL.glEnd();
+            OpenGL.glBegin(OpenGL.GL_LINES);
+            OpenGL.glVertex3fv(viereck[0]);
+            OpenGL.glVertex3fv(viereck[1]);
+            OpenGL.glEnd();
+            OpenGL.glBegin(OpenGL.GL_LINES);
+            OpenGL.glVertex3fv(viereck[1]);
+            OpenGL.glVertex3fv(viereck[3]);
+            OpenGL.glEnd();
+            OpenGL.glBegin(OpenGL.GL_LINES);
+            OpenGL.glVertex3fv(viereck[2]);
+            OpenGL.glVertex3fv(viereck[3]);
+            OpenGL.glEnd();
+            OpenGL.glBegin(OpenGL.GL_LINES);
+            OpenGL.glVertex3fv(viereck[2]);
+            OpenGL.glVertex3fv(viereck[0]);
+            OpenGL.glEnd();
+            #endregion
+            viereck[0][0] = Pkt_B.x;
+            viereck[0][1] = Pkt_B.y;
+            viereck[0][2] = Pkt_B.z;
+            viereck[1][0] = Pkt_A.x;
+            viereck[1][1] = Pkt_A.y;
+            viereck[1][2] = Pkt_A.z;
+            viereck[2][0] = Pkt_B.x;
+            viereck[2][1] = Pkt_B.y;
+            viereck[2][2] = Pkt_B.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[3][0] = Pkt_A.x;
+            viereck[3][1] = Pkt_A.y;
+            viereck[3][2] = Pkt_A.z - Werkzeugdaten.Schneidplattenhoehe;
+
+            #region  Unterseite der Schneide
+
+            Basics.OPGL_calcNormal(viereck, Normale);
+
+            OpenGL.glBegin(OpenGL.GL_TRIANGLES);
+            OpenGL.glNormal3fv(Normale);
+            OpenGL.glVertex3fv(viereck[0]);
+            OpenGL.glVertex3fv(viereck[2]);
+            OpenGL.glVertex3fv(viereck[1]);
+            OpenGL.glVertex3fv(viereck[2]);
+            OpenGL.glVertex3fv(viereck[3]);
+            OpenGL.glVertex3fv(viereck[1]);
+            OpenGL.glEnd();
+
+            OpenGL.glBegin(OpenGL.GL_LINES);
+            OpenGL.glVertex3fv(viereck[0]);
+            OpenGL.glVertex3fv(viereck[1]);
+            OpenGL.glEnd();
+            OpenGL.glBegin(OpenGL.GL_LINES);
+            OpenGL.glVertex3fv(viereck[1]);
+            OpenGL.glVertex3fv(viereck[3]);
+            OpenGL.glEnd();
+            OpenGL.glBegin(OpenGL.GL_LINES);
+            OpenGL.glVertex3fv(viereck[2]);
+            OpenGL.glVertex3fv(viereck[3]);
+            OpenGL.glEnd();
+            OpenGL.glBegin(OpenGL.GL_LINES);
+            OpenGL.glVertex3fv(viereck[2]);
+            OpenGL.glVertex3fv(viereck[0]);
+            OpenGL.glEnd();
+
+            #endregion
+            viereck[0][0] = Pkt_A.x;
+            viereck[0][1] = Pkt_A.y;
+            viereck[0][2] = Pkt_A.z;
+            viereck[1][0] = Pkt_1.x;
+            viereck[1][1] = Pkt_1.y;
+            viereck[1][2] = Pkt_1.z;
+            viereck[2][0] = Pkt_A.x;
+            viereck[2][1] = Pkt_A.y;
+            viereck[2][2] = Pkt_A.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[3][0] = Pkt_1.x;
+            viereck[3][1] = Pkt_1.y;
+            viereck[3][2] = Pkt_1.z - Werkzeugdaten.Schneidplattenhoehe;
 
             #region  Unterseite der Schneide
 
@@ -889,21 +889,21 @@ namespace DRATAVAN
             OpenGL.glColor4f(OPGL_ToolColor[0], OPGL_ToolColor[1], OPGL_ToolColor[2], OPGL_ToolColor[3]);
 
             // Top face order: tip, D, A, B, C. The triangles below index this exact order.
-            viereck[0][0] = (float)Pkt_1.x;
-            viereck[0][1] = (float)Pkt_1.y;
-            viereck[0][2] = (float)Pkt_1.z;
-            viereck[1][0] = (float)Pkt_D.x;
-            viereck[1][1] = (float)Pkt_D.y;
-            viereck[1][2] = (float)Pkt_D.z;
-            viereck[2][0] = (float)Pkt_A.x;
-            viereck[2][1] = (float)Pkt_A.y;
-            viereck[2][2] = (float)Pkt_A.z;
-            viereck[3][0] = (float)Pkt_B.x;
-            viereck[3][1] = (float)Pkt_B.y;
-            viereck[3][2] = (float)Pkt_B.z;
-            viereck[4][0] = (float)Pkt_C.x;
-            viereck[4][1] = (float)Pkt_C.y;
-            viereck[4][2] = (float)Pkt_C.z;
+            viereck[0][0] = Pkt_1.x;
+            viereck[0][1] = Pkt_1.y;
+            viereck[0][2] = Pkt_1.z;
+            viereck[1][0] = Pkt_D.x;
+            viereck[1][1] = Pkt_D.y;
+            viereck[1][2] = Pkt_D.z;
+            viereck[2][0] = Pkt_A.x;
+            viereck[2][1] = Pkt_A.y;
+            viereck[2][2] = Pkt_A.z;
+            viereck[3][0] = Pkt_B.x;
+            viereck[3][1] = Pkt_B.y;
+            viereck[3][2] = Pkt_B.z;
+            viereck[4][0] = Pkt_C.x;
+            viereck[4][1] = Pkt_C.y;
+            viereck[4][2] = Pkt_C.z;
 
             Basics.OPGL_calcNormal(viereck, Normale);
 
@@ -958,21 +958,21 @@ namespace DRATAVAN
 
             // The bottom face repeats the five corners lowered by Schneidplattenhoehe, with the
             // same order and fan.
-            viereck[0][0] = (float)Pkt_1.x;
-            viereck[0][1] = (float)Pkt_1.y;
-            viereck[0][2] = (float)(Pkt_1.z - Werkzeugdaten.Schneidplattenhoehe);
-            viereck[1][0] = (float)Pkt_D.x;
-            viereck[1][1] = (float)Pkt_D.y;
-            viereck[1][2] = (float)(Pkt_D.z - Werkzeugdaten.Schneidplattenhoehe);
-            viereck[2][0] = (float)Pkt_A.x;
-            viereck[2][1] = (float)Pkt_A.y;
-            viereck[2][2] = (float)(Pkt_A.z - Werkzeugdaten.Schneidplattenhoehe);
-            viereck[3][0] = (float)Pkt_B.x;
-            viereck[3][1] = (float)Pkt_B.y;
-            viereck[3][2] = (float)(Pkt_B.z - Werkzeugdaten.Schneidplattenhoehe);
-            viereck[4][0] = (float)Pkt_C.x;
-            viereck[4][1] = (float)Pkt_C.y;
-            viereck[4][2] = (float)(Pkt_C.z - Werkzeugdaten.Schneidplattenhoehe);
+            viereck[0][0] = Pkt_1.x;
+            viereck[0][1] = Pkt_1.y;
+            viereck[0][2] = Pkt_1.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[1][0] = Pkt_D.x;
+            viereck[1][1] = Pkt_D.y;
+            viereck[1][2] = Pkt_D.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[2][0] = Pkt_A.x;
+            viereck[2][1] = Pkt_A.y;
+            viereck[2][2] = Pkt_A.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[3][0] = Pkt_B.x;
+            viereck[3][1] = Pkt_B.y;
+            viereck[3][2] = Pkt_B.z - Werkzeugdaten.Schneidplattenhoehe;
+            viereck[4][0] = Pkt_C.x;
+            viereck[4][1] = Pkt_C.y;
+            viereck[4][2] = Pkt_C.z - Werkzeugdaten.Schneidplattenhoehe;
 
             Basics.OPGL_calcNormal(viereck, Normale);
 
