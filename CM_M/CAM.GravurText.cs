@@ -128,7 +128,7 @@ namespace CM_M
 
                     Abstand = ((WinkelzeichenHoeheFangen) / ((double)(FontHandling.OldFont[Gravtext.FontNo].BaseLine)) * FontHandling.OldFontHeight(Gravtext.FontNo));
                     HelpWinkel = ((WinkelzeichenHoeheFangen));
-                    al = (short)Gravtext.TextAlign;
+                    al = Gravtext.TextAlign;
                     if ((al & 16) == 0)
                     {
                         switch (al & 12)
@@ -258,8 +258,8 @@ namespace CM_M
 
                 if (ErrorCode == 0 && Gravtext.GravurtextMitZaehler && Gravtext.ZahlenfolgeAktiv && Gravtext.Sondergravur == false)
                 {
-                    Gravtext.LetzteNumSim = (int)(Gravtext.LetzteNumSim + Gravtext.Schrittweite);
-                    Gravtext.FolgeNumSim = (int)(Gravtext.FolgeNumSim + Gravtext.Schrittweite);
+                    Gravtext.LetzteNumSim = Gravtext.LetzteNumSim + Gravtext.Schrittweite;
+                    Gravtext.FolgeNumSim = Gravtext.FolgeNumSim + Gravtext.Schrittweite;
                 }
             }
 

@@ -96,8 +96,8 @@ namespace CM_M
                         return;
                     }
 
-                    Kreis.Endpunkt.X = (double)(Math.Cos(Kreis.Endwinkel) * R + Kreis.M.X);
-                    Kreis.Endpunkt.Y = (double)(Math.Sin(Kreis.Endwinkel) * R + Kreis.M.Y);
+                    Kreis.Endpunkt.X = Math.Cos(Kreis.Endwinkel) * R + Kreis.M.X;
+                    Kreis.Endpunkt.Y = Math.Sin(Kreis.Endwinkel) * R + Kreis.M.Y;
                     // A rounded entry is only built when the offset circle is larger than the tool
                     // radius. Otherwise the entry arc around Mittel would not fit inside the
                     // circle.
@@ -147,8 +147,8 @@ namespace CM_M
 
                     /* Kreis groesser machen */
                     R = Kreis.Radius + Durchmesser;
-                    Kreis.Endpunkt.X = (double)(Math.Cos(Kreis.Endwinkel) * R + Kreis.M.X);
-                    Kreis.Endpunkt.Y = (double)(Math.Sin(Kreis.Endwinkel) * R + Kreis.M.Y);
+                    Kreis.Endpunkt.X = Math.Cos(Kreis.Endwinkel) * R + Kreis.M.X;
+                    Kreis.Endpunkt.Y = Math.Sin(Kreis.Endwinkel) * R + Kreis.M.Y;
 
                     if (Tech.AnAbfahren) /* Ausfahrt runden */
                     {

@@ -510,7 +510,7 @@ namespace CM_M
                         if (MText.Length > 0)
                         {
 
-                            tLen = FontHandling.GetOldGravurTextLen(MText, G.FontNo, G.FontAngle, G.FontHeight, (short)G.HSpacing);
+                            tLen = FontHandling.GetOldGravurTextLen(MText, G.FontNo, G.FontAngle, G.FontHeight, G.HSpacing);
 
                             usex = R.P1.X;
                             offs1 = 0;

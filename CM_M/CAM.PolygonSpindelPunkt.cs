@@ -398,7 +398,7 @@ namespace CM_M
 				return;
 			}
 
-			Cnt = (int)Tech.GesamtAnzahlU;
+			Cnt = Tech.GesamtAnzahlU;
 			if(Cnt==0)
 			{
 				Cnt = Cnt+1;
@@ -903,7 +903,7 @@ namespace CM_M
 				return;
 			}
 
-			Cnt = (int)Tech.GesamtAnzahlU;
+			Cnt = Tech.GesamtAnzahlU;
 			if(Cnt==0)
 			{
 				Cnt = Cnt+1;

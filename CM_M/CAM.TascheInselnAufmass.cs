@@ -63,7 +63,7 @@ namespace CM_M
             Stepdown = DAT.A.AktSichAbstand + Tech.Startwert;
             // SichAbstand is divided by 10 here; for example SichAbstand 20 with Startwert 0 gives
             // an approach height of 2.0 above the start level.
-            z = ((Double)Tech.SichAbstand / 10) + Tech.Startwert;
+            z = (Tech.SichAbstand / 10) + Tech.Startwert;
 
             // W-Wechsel und W-Aufruf erzeugen
             WZWechselGenerieren(Tech.Werkzeugnummer, Tech, writer);
@@ -496,7 +496,7 @@ namespace CM_M
             MindermengendosierungStatusAendern(Tech.DosRelVor, Tech.DosierZeit, Tech.DWarteZeit, writer);
 
             // Versatz von Konturstart Z
-            Zusche = System.Math.Max(((Double)Tech.SichAbstand / 10), MinRueckZug);
+            Zusche = System.Math.Max((Tech.SichAbstand / 10), MinRueckZug);
 
             // Abstand zum Werkstueck
             Abstand = 0;

@@ -485,14 +485,14 @@ namespace INI_FILE_HANDLING
             DAT.A.SubFromUPos = 60;
 
             // Relais-Marken
-            DAT.A.InitImpRelaisMarkColor[0] = (int)(RGB(0xFF, 85, 0));
-            DAT.A.InitImpRelaisMarkColor[1] = (int)(RGB(0xFF, 85, 0));
-            DAT.A.InitImpRelaisMarkColor[2] = (int)(RGB(0xFF, 85, 0));
-            DAT.A.InitImpRelaisMarkColor[3] = (int)(RGB(0xFF, 85, 0));
-            DAT.A.InitImpRelaisMarkColor[4] = (int)(RGB(0xFF, 85, 0));
-            DAT.A.InitImpRelaisMarkColor[5] = (int)(RGB(0xFF, 85, 0));
-            DAT.A.InitImpRelaisMarkColor[6] = (int)(RGB(0xFF, 85, 0));
-            DAT.A.InitImpRelaisMarkColor[7] = (int)(RGB(0xFF, 85, 0));
+            DAT.A.InitImpRelaisMarkColor[0] = RGB(0xFF, 85, 0);
+            DAT.A.InitImpRelaisMarkColor[1] = RGB(0xFF, 85, 0);
+            DAT.A.InitImpRelaisMarkColor[2] = RGB(0xFF, 85, 0);
+            DAT.A.InitImpRelaisMarkColor[3] = RGB(0xFF, 85, 0);
+            DAT.A.InitImpRelaisMarkColor[4] = RGB(0xFF, 85, 0);
+            DAT.A.InitImpRelaisMarkColor[5] = RGB(0xFF, 85, 0);
+            DAT.A.InitImpRelaisMarkColor[6] = RGB(0xFF, 85, 0);
+            DAT.A.InitImpRelaisMarkColor[7] = RGB(0xFF, 85, 0);
             index = 0;
             do
             {

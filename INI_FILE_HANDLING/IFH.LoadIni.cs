@@ -497,7 +497,7 @@ namespace INI_FILE_HANDLING
                     else
                     {
                         DAT.A.InitPrintZoomDraw = (Int32)(DAT.A.InitPrintZoomDraw * 10.0F + 0.5);
-                        DAT.A.InitPrintZoomDraw = (float)DAT.A.InitPrintZoomDraw / 10.0F;
+                        DAT.A.InitPrintZoomDraw = DAT.A.InitPrintZoomDraw / 10.0F;
                     }
                 }
 

@@ -876,7 +876,7 @@ namespace INTERPRETER
 			if (ErrorCode != 0 || DAT.A.StopFlag)
 				return ;
 			// ...und rufe Zyklus auf
-			switch ((int) zykdat.ZyklusNummer)
+			switch (zykdat.ZyklusNummer)
 			{
 				case 81: // Zyklus Bohren Nr. 81
 					BohrzyklusEinfach(zykdat, out ErrorCode);

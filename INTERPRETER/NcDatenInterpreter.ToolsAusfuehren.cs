@@ -759,7 +759,7 @@ namespace INTERPRETER
                                 {
                                     tempRelaisNr = varInt;
                                 }
-                                varInt = (int)tempRelaisNr * 100;
+                                varInt = tempRelaisNr * 100;
                                 varInt = varInt + 10;
 
                                 if ((varInt - varInt3) <= 1)
@@ -833,7 +833,7 @@ namespace INTERPRETER
                                         tempOutNr = varInt;
                                     }
 
-                                    varInt = (int)tempOutNr * 100;
+                                    varInt = tempOutNr * 100;
                                     varInt = varInt + 10;
 
                                     if ((varInt - varInt3) <= 1)
@@ -913,7 +913,7 @@ namespace INTERPRETER
                                         DAT.A.DoutWortAchsenMaske = 0;
                                         DAT.A.DoutWortAchsenMaske |= 1 << (tempDoutAchsNr);
 
-                                        varInt = (int)tempDoutAchsNr * 100;
+                                        varInt = tempDoutAchsNr * 100;
                                         varInt = varInt + 10;
 
                                         if ((varInt - varInt3) <= 1)
@@ -1086,7 +1086,7 @@ namespace INTERPRETER
                                             tempDINNr = varInt + 1;
                                         else
                                             tempDINNr = varInt;
-                                        varInt = (int)tempDINNr * 100;
+                                        varInt = tempDINNr * 100;
                                         varInt = varInt + 10;
 
                                         if ((varInt - varInt3) <= 1)
@@ -1129,7 +1129,7 @@ namespace INTERPRETER
                                             tempDINNr = varInt + 1;
                                         else
                                             tempDINNr = varInt;
-                                        varInt = (int)tempDINNr * 100;
+                                        varInt = tempDINNr * 100;
                                         varInt = varInt + 10;
 
                                         if ((varInt - varInt3) <= 1)
@@ -1371,7 +1371,7 @@ namespace INTERPRETER
                             {
                                 // The wait is P times 55 ms, so P = 20 waits 1100 ms. The
                                 // fractional part of P is dropped.
-                                OnNcDI_CountDown((int)(55 * (int)locNcDat[locIndex].P));
+                                OnNcDI_CountDown(55 * (int)locNcDat[locIndex].P);
                             }
 
                             break;
