@@ -903,7 +903,7 @@ namespace CM_M
                     CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
                 }
                 // Segments of type 105 write nothing, and PE keeps the previous end point.
-                if (TempBahnList[BAind].TeilBahn.Typ == 105)
+                if (TempBahnList[BAind].TeilBahn.Typ == TYP.TaschenRohteilHelix)
                 {
                 }
                 else if (TempBahnList[BAind].TeilBahn.Typ != (int)Bahnkurve.Kreis)

@@ -678,10 +678,8 @@ namespace CM_M
                     CamUtil.SchreibeInDateiPunktBahnDosierung(writer, true, Tech.Bearbeitungseinheit);
                 }
 
-                if (TempBahnList[i].TeilBahn.Typ == 105)
+                if (TempBahnList[i].TeilBahn.Typ == TYP.TaschenRohteilHelix)
                 {
-                    i++;
-                    i--;
                 }
                 else
                     if (TempBahnList[i].TeilBahn.Typ != 5)

@@ -819,7 +819,7 @@ namespace CM_M
                     }
                     else // helixeintauchen
                     {
-                        if (TempBahnListTascheInsel[0].TeilBahn.Typ != 105)
+                        if (TempBahnListTascheInsel[0].TeilBahn.Typ != TYP.TaschenRohteilHelix)
                         {
                           CamUtil.SchreibeInDateiZZustellung(Tiefe, writer, Tech.VorschubZ, Tech.Vorschub, Tech.Tiefenregelung, Tech.Achsentausch, false);
                         }

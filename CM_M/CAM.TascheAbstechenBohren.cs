@@ -193,7 +193,7 @@ namespace CM_M
                             // A contour starting with Typ 105 brings its own helical entry, so no
                             // straight plunge to Tiefe is written. The helix starts from ZTEmerker
                             // instead.
-                            if (TempList[0].TeilBahn.Typ != 105)
+                            if (TempList[0].TeilBahn.Typ != TYP.TaschenRohteilHelix)
                                 CamUtil.SchreibeInDateiZZustellung(Tiefe, writer, Tech.VorschubZ, Tech.Vorschub,
                                                   Tech.Tiefenregelung, Tech.Achsentausch, false);
 
@@ -310,7 +310,7 @@ namespace CM_M
                         }
                         else//Helix
                         {
-                            if (TempList[0].TeilBahn.Typ != 105)
+                            if (TempList[0].TeilBahn.Typ != TYP.TaschenRohteilHelix)
                                 CamUtil.SchreibeInDateiZZustellung(Tiefe, writer, Tech.VorschubZ,
                                               Tech.Vorschub, Tech.Tiefenregelung, Tech.Achsentausch, false);
 
@@ -400,7 +400,7 @@ namespace CM_M
                         }
                         else//Helix
                         {
-                            if (TempList[0].TeilBahn.Typ != 105)
+                            if (TempList[0].TeilBahn.Typ != TYP.TaschenRohteilHelix)
                                 CamUtil.SchreibeInDateiZZustellung(Tiefe, writer, Tech.VorschubZ,
                                               Tech.Vorschub, Tech.Tiefenregelung, Tech.Achsentausch, false);
 

@@ -900,7 +900,7 @@ namespace CM_M
                         // A path that begins with a helix (type 105) plunges inside Bahn_abfahren,
                         // so a separate Z feed is only written when the depth changes from the
                         // previous level.
-                        if (TempList[0].TeilBahn.Typ != 105)
+                        if (TempList[0].TeilBahn.Typ != TYP.TaschenRohteilHelix)
                         {
                             CamUtil.SchreibeInDateiZZustellung(zst, writer, Tech.VorschubZ, Tech.Vorschub, Tech.Tiefenregelung, Tech.Achsentausch);
                         }
