@@ -2,7 +2,7 @@ using System;
 
 namespace OUTM
 {
-    // Event data of OutCOM's events (OnOutCOM_* in OUTCOM.2.cs).
+    // Event data of OutCOM's events (OnOutCOM_* in OutCOM.Senden.cs).
 
     public class OutCOM_ValueChangedEventArgs : EventArgs
     {
