@@ -19,7 +19,7 @@ namespace MISC
 
                     Byte[] Font = new Byte[32];
                     Font = r.ReadBytes(32);
-                    GFont.FontName = StringUtils.ByteArrayToString(Font, (Int32)0, (Int32)32, (Byte)3);
+                    GFont.FontName = StringUtils.ByteArrayToString(Font, 0, 32, (Byte)3);
                     GFont.Bold = r.ReadInt16();
                     GFont.Italic = r.ReadInt16();
                     GFont.HAlingnment = r.ReadInt16();
@@ -30,7 +30,7 @@ namespace MISC
 
                     Byte[] c = new Byte[GFont.Length];
                     c = r.ReadBytes(GFont.Length);
-                    s = StringUtils.ByteArrayToString(c, (Int32)0, (Int32)GFont.Length, (Byte)3);
+                    s = StringUtils.ByteArrayToString(c, 0, GFont.Length, (Byte)3);
 
                     if(RTFFlag)
                     {
@@ -76,7 +76,7 @@ namespace MISC
                 // short read has to be detected here.
                 if (c.Length != Len)
                     throw new EndOfStreamException();
-                Text = StringUtils.ByteArrayToString(c, (Int32)0, (Int32)Len, (Byte)0);
+                Text = StringUtils.ByteArrayToString(c, 0, Len, (Byte)0);
             }
         }
 

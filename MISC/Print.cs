@@ -1567,7 +1567,7 @@ namespace MISC
             }
 
             bty = sty - by;
-            lines = (int)DLL_Import.SendMessage(DAT.A.rtbTemp.Handle, EM_GETLINECOUNT, 0, 0);
+            lines = DLL_Import.SendMessage(DAT.A.rtbTemp.Handle, EM_GETLINECOUNT, 0, 0);
             lines = lines - 1;
             for (Ln = 0; Ln <= lines; Ln++)
             {
@@ -1644,7 +1644,7 @@ namespace MISC
             temp_str = GT.Text;
             DAT.A.rtbTemp.RightMargin = (int)FontHandling.RtfMilliMeterToPixelReal(umfrg, DAT.A.rtbTemp);
             DAT.A.rtbTemp.Rtf = temp_str;
-            lines = (int)DLL_Import.SendMessage(DAT.A.rtbTemp.Handle, EM_GETLINECOUNT, 0, 0);
+            lines = DLL_Import.SendMessage(DAT.A.rtbTemp.Handle, EM_GETLINECOUNT, 0, 0);
             lines = lines - 1;
 
             for (ln = 0; ln <= lines; ln++)
