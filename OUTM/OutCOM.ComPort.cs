@@ -862,7 +862,7 @@ namespace OUTM
                 // Port names are reduced to their number. For example, "COM3" becomes 3 in
                 // A.intKosyCOM.
                 firstCOM = firstCOM.Replace("COM", "");
-                A.intKosyCOM = (Int32)Convert.ToInt32(firstCOM);
+                A.intKosyCOM = Convert.ToInt32(firstCOM);
 
                 if (showMessages)
                 {

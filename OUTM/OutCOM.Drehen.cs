@@ -69,7 +69,7 @@ namespace OUTM {
             case 27:
               // Byte 27 with bit 8192 clear is followed by a status byte, a 32 code and
               // coordinates. With bit 8192 set it is followed by error bytes instead.
-              if( ((uint) DAT.COMD.ControlProps & 8192U) != 8192U ) {
+              if( (DAT.COMD.ControlProps & 8192U) != 8192U ) {
                 this.WaitByte( out Status, out ErrorCode, NormTOut );
                 if( ErrorCode != 0 )
                   continue;
@@ -179,13 +179,13 @@ namespace OUTM {
     public void DrehenEinU( int VNeu, int DrehRichtung, ref int ErrorCode ) {
       ErrorCode = 0;
       DAT.A.DrehenUBetrieb = 1;
-      if( ((uint) DAT.COMD.ControlProps & 1U) == 0U ) {
+      if( (DAT.COMD.ControlProps & 1U) == 0U ) {
         ErrorCode = 18;
       }
       else {
         if( DAT.A.CheckUAchse ) {
-          if( ((uint) DAT.COMD.ControlProps & 8192U) == 0U ) {
-            if( ((uint) DAT.COMD.ControlProps & 4U) == 0U ) {
+          if( (DAT.COMD.ControlProps & 8192U) == 0U ) {
+            if( (DAT.COMD.ControlProps & 4U) == 0U ) {
               // While the axis already turns in the same direction, only the speed is changed. The
               // same speed returns at once without any exchange. A new direction stops the axis
               // first, because the start command assumes a standstill.
@@ -388,11 +388,11 @@ namespace OUTM {
     public void DrehenEinV( int VNeu, int DrehRichtung, out int ErrorCode ) {
       ErrorCode = 0;
       DAT.A.DrehenVBetrieb = 1;
-      if( ((uint) DAT.COMD.ControlProps & 1U) == 0U ) {
+      if( (DAT.COMD.ControlProps & 1U) == 0U ) {
         ErrorCode = 18;
       }
       else {
-        if(DAT.A.CheckVAchse && ((uint) DAT.COMD.ControlProps & 16384U) == 16384U) {
+        if(DAT.A.CheckVAchse && (DAT.COMD.ControlProps & 16384U) == 16384U) {
           if( DAT.A.DrehFlagV ) {
             if( DrehRichtung == DAT.A.DrehAchsDirV ) {
               if( VNeu != DAT.A.LastDrehSpeedV ) {
@@ -454,7 +454,7 @@ namespace OUTM {
       int SpFreq = 0;
       int RetVal;
       RPM1 = RPM;
-      if( ((uint) DAT.COMD.ControlProps & 16384U) == 0U ) {
+      if( (DAT.COMD.ControlProps & 16384U) == 0U ) {
         RetVal = (int) (12e6 / ((RPM1 / ((DAT.A.UAxisSpindel / DAT.A.UAxisMotor) * 60.0) * DAT.A.SchritteProUmdrehungUAchsenMotor))) + 0;
       }
       else {
@@ -480,7 +480,7 @@ namespace OUTM {
       int SpFreq = 0;
       int RetVal = -1;
       RPM1 = RPM;
-      if( ((uint) DAT.COMD.ControlProps & 16384U) != 16384U )
+      if( (DAT.COMD.ControlProps & 16384U) != 16384U )
         return RetVal;
       CAchsenFreqArray = (int) (23961600f / ((RPM1 / ((DAT.A.VAxisSpindel / DAT.A.VAxisMotor) * 60.0) * DAT.A.SchritteProUmdrehungVAchsenMotor))) + 0;
       for( I = 0 ; I < DAT.A.AnzahlWerteInTabelleVAchse ; ++I ) {
@@ -504,7 +504,7 @@ namespace OUTM {
       int SpFreq = 0;
       int RetVal = 0;
       RPM1 = RPM;
-      if( ((uint) DAT.COMD.ControlProps & 16384U) != 16384U )
+      if( (DAT.COMD.ControlProps & 16384U) != 16384U )
         return RetVal;
       CAchsenFreqArray = (int) (23961600f / ((RPM1 / (1 / DAT.A.ExtruderUntersetzung * 60f)) * DAT.A.ExtruderSchritteProUmdrehung)) + 0;
       for( I = 0 ; I < DAT.A.AnzahlWerteInTabelleUAchse ; ++I ) {
@@ -576,12 +576,12 @@ namespace OUTM {
     /// </summary>
     public void DrehenAusU( out int ErrorCode ) {
       ErrorCode = 0;
-      if( ((uint) DAT.COMD.ControlProps & 1U) == 0U ) {
+      if( (DAT.COMD.ControlProps & 1U) == 0U ) {
         ErrorCode = 18;
       }
       else {
-        if( ((uint) DAT.COMD.ControlProps & 8192U) == 0U ) {
-          if( ((uint) DAT.COMD.ControlProps & 4U) == 0U ) {
+        if( (DAT.COMD.ControlProps & 8192U) == 0U ) {
+          if( (DAT.COMD.ControlProps & 4U) == 0U ) {
             if(DAT.A.CheckUAchse && DAT.A.DrehFlagU) {
               // The flags are cleared before the controller answers, so a failed stop still leaves
               // the axis marked as stopped.
@@ -625,11 +625,11 @@ namespace OUTM {
     /// </summary>
     public void DrehenAusV( out int ErrorCode ) {
       ErrorCode = 0;
-      if(((uint)DAT.COMD.ControlProps & 1U) == 0U) {
+      if((DAT.COMD.ControlProps & 1U) == 0U) {
         ErrorCode = 18;
       }
       else {
-        if( ((uint) DAT.COMD.ControlProps & 16384U) == 16384U && (DAT.A.CheckVAchse && DAT.A.DrehFlagV) ) {
+        if( (DAT.COMD.ControlProps & 16384U) == 16384U && (DAT.A.CheckVAchse && DAT.A.DrehFlagV) ) {
           this.SendBef( (byte) 182, (byte) 22, out ErrorCode, NormTOut );
           if( ErrorCode == 0 ) {
             this.WaitCode( (byte) 6, out ErrorCode );
@@ -659,7 +659,7 @@ namespace OUTM {
       }
       this.SendBef( (byte) 59, (byte) 22, out ErrorCode, NormTOut );
       if( ErrorCode == 0 ) {
-        if( ((uint) DAT.COMD.ControlProps & 16384U) == 16384U ) {
+        if( (DAT.COMD.ControlProps & 16384U) == 16384U ) {
           // With CheckRichtungHPU set on a servo-driven axis the direction bit is inverted, so the
           // wiring sense is corrected here.
           if( DAT.A.UAxisAntriebsmotor == 0 && DAT.A.CheckRichtungHPU == 1 )
@@ -709,7 +709,7 @@ namespace OUTM {
     public void EndlosLaufStartV( int SDir, int SFreq, int EFreq, out int ErrorCode ) {
       this.SendBef( (byte) 181, (byte) 22, out ErrorCode, NormTOut );
       if( ErrorCode == 0 ) {
-        if(((uint) DAT.COMD.ControlProps & 16384U) == 16384U) {
+        if((DAT.COMD.ControlProps & 16384U) == 16384U) {
           if(DAT.A.VAxisAntriebsmotor == 0 && DAT.A.CheckRichtungHPV == 1)
             this.SendByte( SDir ^ 1 );
           else

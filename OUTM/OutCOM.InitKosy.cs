@@ -144,14 +144,14 @@ namespace OUTM
                                                     // Conditional commands still advance the count, so
                                                     // the progress total is the same whether or not the
                                                     // command was sent.
-                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                 };
                                                 
                                                 if ((DAT.A.StopFlag == false) && (Err == 0))
                                                 {
                                                     this.SetVRefParallel(out Err);
-                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                 };
 
@@ -166,7 +166,7 @@ namespace OUTM
                                                         this.CodeCTyp(out Err);
                                                     }
 
-                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                 };
 
@@ -177,7 +177,7 @@ namespace OUTM
                                                     if (DAT.A.CheckUAchse)
                                                         this.CodeUType(out Err);
 
-                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                 };
                                             };
@@ -216,7 +216,7 @@ namespace OUTM
                                                     // indices.
                                                     if (DAT.A.IndexBAE == 0 || DAT.A.IndexBAE == 1)   //Nur für Servoregler
                                                         this.SetParameterCAchse(out Err);
-                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                 };
 
@@ -224,14 +224,14 @@ namespace OUTM
                                                 if ((DAT.A.StopFlag == false) && (Err == 0))
                                                 {
                                                     this.SetParameterEndschalter(out Err);
-                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                 };
 
                                                 if ((DAT.A.StopFlag == false) && (Err == 0))
                                                 {
                                                     this.SetParameterEndstufe(out Err);
-                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                 };
 
@@ -241,7 +241,7 @@ namespace OUTM
                                                     {
                                                         this.SetParameterWegmess(out Err);
                                                     }
-                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                 };
 
@@ -261,7 +261,7 @@ namespace OUTM
                                                                 this.SetServoCAxisType(out Err);
                                                     }
 
-                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                 };
 
@@ -270,14 +270,14 @@ namespace OUTM
                                                 {
                                                     if (DAT.A.CheckUAchse)
                                                         this.SetParameterUAchse(out Err);
-                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                 };
 
                                                 if ((DAT.A.StopFlag == false) && (Err == 0))
                                                 {
                                                     this.SetParameterSecurity(out Err);
-                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                 };
 
@@ -298,7 +298,7 @@ namespace OUTM
                                                     if ((DAT.A.StopFlag == false) && (Err == 0))
                                                     {
                                                         this.SetCurrentBae(out Err);
-                                                        AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                        AnzahlBefehl = AnzahlBefehl + 1;
                                                         this.ProzentAnzeigenBefehl(this.myFormInit);
                                                     };
                                                 };
@@ -402,7 +402,7 @@ namespace OUTM
                                                                 else if (DAT.A.Develop == true)
                                                                     System.Console.Beep(1250, 125);
 
-                                                                AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                AnzahlBefehl = AnzahlBefehl + 1;
                                                                 this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                 // The status texts are looked up by key. Update()
@@ -417,7 +417,7 @@ namespace OUTM
                                                             if ((DAT.A.StopFlag == false) && (Err == 0))
                                                             {
                                                                 this.SetVRefParallel(out Err);
-                                                                AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                AnzahlBefehl = AnzahlBefehl + 1;
                                                                 this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                 this.myFormInit.LAB_StatusText.Text =
@@ -435,7 +435,7 @@ namespace OUTM
                                                                         (DAT.A.IndexBAE == 12)))
                                                                     this.CodeCTyp(out Err);
 
-                                                                AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                AnzahlBefehl = AnzahlBefehl + 1;
                                                                 this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                 this.myFormInit.LAB_StatusText.Text =
@@ -449,7 +449,7 @@ namespace OUTM
                                                                 if (DAT.A.CheckUAchse)
                                                                     this.CodeUType(out Err);
 
-                                                                AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                AnzahlBefehl = AnzahlBefehl + 1;
                                                                 this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                 this.myFormInit.LAB_StatusText.Text =
@@ -466,7 +466,7 @@ namespace OUTM
                                                                 // steps.
                                                                 this.ReceiveOpTime(out Err);
 
-                                                                AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                AnzahlBefehl = AnzahlBefehl + 1;
                                                                 this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                 this.myFormInit.LAB_StatusText.Text =
@@ -478,7 +478,7 @@ namespace OUTM
                                                             {
                                                                 this.ReceiveEEPromFeatureFlag(out Err);
 
-                                                                AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                AnzahlBefehl = AnzahlBefehl + 1;
                                                                 this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                 this.myFormInit.LAB_StatusText.Text =
@@ -512,7 +512,7 @@ namespace OUTM
                                                             {
                                                                 this.SendCounterMeasure(out Err);
                                                             }
-                                                            AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                            AnzahlBefehl = AnzahlBefehl + 1;
                                                             this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                             this.myFormInit.LAB_StatusText.Text =
@@ -591,7 +591,7 @@ namespace OUTM
                                                                         else if (DAT.A.Develop == true)
                                                                             System.Console.Beep(1250, 125);
                                                                     }
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                     this.myFormInit.LAB_StatusText.Text =
@@ -605,7 +605,7 @@ namespace OUTM
                                                                 {
                                                                     if (((DAT.A.IndexBAE == 0) || (DAT.A.IndexBAE == 1)))
                                                                         this.SetParameterCAchse(out Err);
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                                     this.myFormInit.LAB_StatusText.Text =
                                                                         TexteNccad.GetText("WH293");
@@ -615,7 +615,7 @@ namespace OUTM
                                                                 if ((DAT.A.StopFlag == false) && (Err == 0))
                                                                 {
                                                                     this.SetParameterEndschalter(out Err);
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                     this.myFormInit.LAB_StatusText.Text =
@@ -626,7 +626,7 @@ namespace OUTM
                                                                 if ((DAT.A.StopFlag == false) && (Err == 0))
                                                                 {
                                                                     this.SetParameterEndstufe(out Err);
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                     this.myFormInit.LAB_StatusText.Text =
@@ -640,7 +640,7 @@ namespace OUTM
                                                                     {
                                                                         this.SetParameterWegmess(out Err);
                                                                     }
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                     this.myFormInit.LAB_StatusText.Text =
@@ -664,7 +664,7 @@ namespace OUTM
                                                                             };
                                                                     }
 
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                     this.myFormInit.LAB_StatusText.Text =
@@ -676,7 +676,7 @@ namespace OUTM
                                                                 {
                                                                     if (DAT.A.CheckUAchse)
                                                                         this.SetParameterUAchse(out Err);
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                     this.myFormInit.LAB_StatusText.Text =
@@ -700,7 +700,7 @@ namespace OUTM
                                                                                 (DAT.A.IndexBAE == 7) ||
                                                                                 (DAT.A.IndexBAE == 12)))
                                                                             this.SetRampeCAchse(out Err);
-                                                                        AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                        AnzahlBefehl = AnzahlBefehl + 1;
                                                                         this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                         this.myFormInit.LAB_StatusText.Text =
@@ -722,7 +722,7 @@ namespace OUTM
                                                                             DAT.A.CheckVAchse)
                                                                             this.SetRampeVAchse(out Err);
 
-                                                                        AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                        AnzahlBefehl = AnzahlBefehl + 1;
                                                                         this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                         this.myFormInit.LAB_StatusText.Text =
@@ -737,7 +737,7 @@ namespace OUTM
                                                                     if ((DAT.A.StopFlag == false) && (Err == 0))
                                                                     {
                                                                         this.SetCurrentBae(out Err);
-                                                                        AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                        AnzahlBefehl = AnzahlBefehl + 1;
                                                                         this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                     };
@@ -746,7 +746,7 @@ namespace OUTM
                                                                 if ((DAT.A.StopFlag == false) && (Err == 0))
                                                                 {
                                                                     this.SetParameterSecurity(out Err);
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                     this.myFormInit.LAB_StatusText.Text =
@@ -787,7 +787,7 @@ namespace OUTM
                                                             this.myFormInit = this.ShowProzentAnzeigeBefehl();
                                                             this.ProzentAnzeigenBefehl(this.myFormInit);
                                                             this.SetSlaveAddress(out Err);
-                                                            AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                            AnzahlBefehl = AnzahlBefehl + 1;
                                                             this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                             // log error if occurs
@@ -799,7 +799,7 @@ namespace OUTM
                                                         if ((DAT.A.StopFlag == false) && (Err == 0))
                                                         {
                                                             this.SetVRefParallel(out Err);
-                                                            AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                            AnzahlBefehl = AnzahlBefehl + 1;
                                                             this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                             // log error if occurs
@@ -819,7 +819,7 @@ namespace OUTM
                                                                     TextDatei.BugPrint("CodeCTyp:ErrorCode: " + Err.ToString(), true);
                                                             }
 
-                                                            AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                            AnzahlBefehl = AnzahlBefehl + 1;
                                                             this.ProzentAnzeigenBefehl(this.myFormInit);
                                                         }
 
@@ -835,7 +835,7 @@ namespace OUTM
                                                                     TextDatei.BugPrint("CodeUType:ErrorCode: " + Err.ToString(), true);
                                                             }
 
-                                                            AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                            AnzahlBefehl = AnzahlBefehl + 1;
                                                             this.ProzentAnzeigenBefehl(this.myFormInit);
                                                         }
 
@@ -844,7 +844,7 @@ namespace OUTM
                                                         {
                                                             this.ReceiveOpTime(out Err);
 
-                                                            AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                            AnzahlBefehl = AnzahlBefehl + 1;
                                                             this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                             // log error if occurs
@@ -856,7 +856,7 @@ namespace OUTM
                                                         {
                                                             this.ReceiveEEPromFeatureFlag(out Err);
 
-                                                            AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                            AnzahlBefehl = AnzahlBefehl + 1;
                                                             this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                             // log error if occurs
@@ -957,7 +957,7 @@ namespace OUTM
                                                                         // unconditionally, because no hash comparison was
                                                                         // made.
                                                                         this.SetKosyRampe(ref DAT.A.KosyRampe, out Err);
-                                                                        AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                        AnzahlBefehl = AnzahlBefehl + 1;
                                                                         this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                         // log error if occurs
@@ -978,14 +978,14 @@ namespace OUTM
                                                                         if (Err != 0 && DAT.A.CustSet.doBugPrint == true)
                                                                             TextDatei.BugPrint("SetParameterCAchse:ErrorCode: " + Err.ToString(), true);
                                                                     }
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                                 };
 
                                                                 if ((DAT.A.StopFlag == false) && (Err == 0))
                                                                 {
                                                                     this.SetParameterEndschalter(out Err);
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                     // log error if occurs
@@ -996,7 +996,7 @@ namespace OUTM
                                                                 if ((DAT.A.StopFlag == false) && (Err == 0))
                                                                 {
                                                                     this.SetParameterEndstufe(out Err);
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                     // log error if occurs
@@ -1015,7 +1015,7 @@ namespace OUTM
                                                                             TextDatei.BugPrint("SetParameterWegmess:ErrorCode: " + Err.ToString(), true);
                                                                     }
 
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                                 }
 
@@ -1038,7 +1038,7 @@ namespace OUTM
                                                                                 TextDatei.BugPrint("SetServoCAxisType:ErrorCode: " + Err.ToString(), true);
                                                                         }
                                                                     }
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                                 };
 
@@ -1053,7 +1053,7 @@ namespace OUTM
                                                                             TextDatei.BugPrint("SetParameterUAchse:ErrorCode: " + Err.ToString(), true);
                                                                     }
 
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
                                                                 }
 
@@ -1077,7 +1077,7 @@ namespace OUTM
                                                                                 TextDatei.BugPrint("SetRampeCAchse:ErrorCode: " + Err.ToString(), true);
                                                                         }
 
-                                                                        AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                        AnzahlBefehl = AnzahlBefehl + 1;
                                                                         this.ProzentAnzeigenBefehl(this.myFormInit);
                                                                     }
 
@@ -1106,7 +1106,7 @@ namespace OUTM
                                                                             if (ErrVorher != 0) Err = ErrVorher;
                                                                         }
 
-                                                                        AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                        AnzahlBefehl = AnzahlBefehl + 1;
                                                                         this.ProzentAnzeigenBefehl(this.myFormInit);
                                                                     };
 
@@ -1122,7 +1122,7 @@ namespace OUTM
                                                                     if ((DAT.A.StopFlag == false) && (Err == 0))
                                                                     {
                                                                         this.SetCurrentBae(out Err);
-                                                                        AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                        AnzahlBefehl = AnzahlBefehl + 1;
                                                                         this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                         // log error if occurs
@@ -1134,7 +1134,7 @@ namespace OUTM
                                                                 if ((DAT.A.StopFlag == false) && (Err == 0))
                                                                 {
                                                                     this.SetParameterSecurity(out Err);
-                                                                    AnzahlBefehl = (uint)(AnzahlBefehl + 1);
+                                                                    AnzahlBefehl = AnzahlBefehl + 1;
                                                                     this.ProzentAnzeigenBefehl(this.myFormInit);
 
                                                                     // log error if occurs

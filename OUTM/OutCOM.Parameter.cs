@@ -115,16 +115,16 @@ if ( (DAT.COMD.ControlProps & 16384u) != 16384u)
    }
 else
    {
-    impX=Math.Max (1, (int) (DAT.A.MinimaleImpulslaengeX));
-    impY=Math.Max (1, (int) (DAT.A.MinimaleImpulslaengeY));
-    impZ=Math.Max (1, (int) (DAT.A.MinimaleImpulslaengeZ));
-    impU=Math.Max (1, (int) (DAT.A.MinimaleImpulslaengeU));
-    impC=Math.Max (1, (int) (DAT.A.MinimaleImpulslaengeC));
-    impA=Math.Max (1, (int) (DAT.A.MinimaleImpulslaengeA));
-    impB=Math.Max (1, (int) (DAT.A.MinimaleImpulslaengeB));
-    impW=Math.Max (1, (int) (DAT.A.MinimaleImpulslaengeW));
+    impX=Math.Max (1, DAT.A.MinimaleImpulslaengeX);
+    impY=Math.Max (1, DAT.A.MinimaleImpulslaengeY);
+    impZ=Math.Max (1, DAT.A.MinimaleImpulslaengeZ);
+    impU=Math.Max (1, DAT.A.MinimaleImpulslaengeU);
+    impC=Math.Max (1, DAT.A.MinimaleImpulslaengeC);
+    impA=Math.Max (1, DAT.A.MinimaleImpulslaengeA);
+    impB=Math.Max (1, DAT.A.MinimaleImpulslaengeB);
+    impW=Math.Max (1, DAT.A.MinimaleImpulslaengeW);
     if ((DAT.COMD.ControlProps & 65536u) == 65536u)
-       impV=Math.Max (1, (int) (DAT.A.MinimaleImpulslaengeV));
+       impV=Math.Max (1, DAT.A.MinimaleImpulslaengeV);
    }
 
 SendBef (228, 22, out ErrorCode, NormTOut);

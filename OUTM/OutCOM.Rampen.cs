@@ -546,7 +546,7 @@ namespace OUTM
                         // Steps per table entry equal frequency × Zeit / 1000, with Zeit in ms.
                         // For example, 1230 Hz × 20 ms / 1000 = 24 steps. The product is integer
                         // math and truncates.
-                        DAT.A.AnzahlSchritte[PCBIndex] = DAT.A.FrequenzWerte[PCBIndex] * (int)DAT.A.Zeit / 1000;
+                        DAT.A.AnzahlSchritte[PCBIndex] = DAT.A.FrequenzWerte[PCBIndex] * DAT.A.Zeit / 1000;
                         //bei 0.5khz speed mit Frequenzpunkte *0.01ksec Wert kommt man auf 5.48876404494382
                         //die nachkommastele wegfallen deswegen halt 5
                         if (DAT.A.AnzahlSchritte[PCBIndex] > 65535)
@@ -822,7 +822,7 @@ namespace OUTM
                         PCBIndex++;
                         DAT.A.FrequenzWerte[PCBIndex] = Frequenz / 10 * 10;
                         DAT.A.TimerWerte[PCBIndex] = t;
-                        DAT.A.AnzahlSchritte[PCBIndex] = DAT.A.FrequenzWerte[PCBIndex] * (int)DAT.A.Zeit / 1000;
+                        DAT.A.AnzahlSchritte[PCBIndex] = DAT.A.FrequenzWerte[PCBIndex] * DAT.A.Zeit / 1000;
                         //bei 0.5khz speed mit Frequenzpunkte *0.01ksec Wert kommt man auf 5.48876404494382
                         //die nachkommastele wegfallen deswegen halt 5
                         if (DAT.A.AnzahlSchritte[PCBIndex] > 65535)

@@ -330,7 +330,7 @@ namespace OUTM
                 for (int i = 0; i <= 7; ++i)
                 {
                     int Bitvalue = (int)Math.Pow(2, i);
-                    if (((int)ChangeBits & Bitvalue) != 0) // dieses Impuls-Bit ist zu setzen
+                    if ((ChangeBits & Bitvalue) != 0) // dieses Impuls-Bit ist zu setzen
                     {
                         A.RelaisWort &= ~Bitvalue;   // zunaechst dieses Bit im normalen Relaiswort loeschen
                         // The last word is sent first without this bit, so the controller sees a
@@ -372,7 +372,7 @@ namespace OUTM
                     GetAIN(1, out intTemp, out AinErrorCode);
                     if (AinErrorCode == (int)ERRORID.NOERROR)
                     {
-                        A.intSpannung = (int)intTemp;
+                        A.intSpannung = intTemp;
                     }
                     if (ErrorCode == (int)ERRORID.NOERROR) ErrorCode = AinErrorCode;
                 }

@@ -85,7 +85,7 @@ namespace OUTM
                     }
                     if ((DAT.A.DevFlagLogging) && (DAT.A.LogSettings.LogType == 1) && ((DAT.A.LogSettings.LogMode & (int)MISC.LogFlags.logSerial) == (int)MISC.LogFlags.logSerial))
                     {
-                        MISC.LogFunctions.LogData((byte)ByteEmp, false);
+                        MISC.LogFunctions.LogData(ByteEmp, false);
                     }
                     // The first byte after the ESC sets how the rest is parsed. On the special
                     // control it is the first of ErrNumb error bytes. Otherwise it is a status
@@ -523,7 +523,7 @@ namespace OUTM
             }
             if ((DAT.A.DevFlagLogging) && (DAT.A.LogSettings.LogType == 1) && ((DAT.A.LogSettings.LogMode & (int)MISC.LogFlags.logSerial) == (int)MISC.LogFlags.logSerial))
             {
-                MISC.LogFunctions.LogData((byte)Wert, false);
+                MISC.LogFunctions.LogData(Wert, false);
             }
             if (Wert == 0 && DAT.A.DevFlagRS232Messages)
             {

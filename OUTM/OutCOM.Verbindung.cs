@@ -653,7 +653,7 @@ namespace OUTM
 			DAT.A.AchsFaktorC=360.0*DAT.A.CAxisSpindel/(DAT.A.SchritteProUmdrehungCAchsenMotor*DAT.A.CAxisMotor);
 			// This first MaxSchrittzaehler is only a base for KSchritte and MSchritte. It is
 			// overwritten further down with half a revolution.
-			MaxSchrittzaehler=(int)(DAT.A.SchritteProUmdrehungCAchse/12);
+			MaxSchrittzaehler=DAT.A.SchritteProUmdrehungCAchse/12;
 			// The left operand is an int, so the division truncates before the +0.5 is added, and
 			// the cast truncates again. The +0.5 never rounds up. Example: 600/12 = 50, so
 			// KSchritte = 16 and MSchritte = 8.
@@ -666,7 +666,7 @@ namespace OUTM
 			MSchritte=Math.Min(255 , MSchritte);
 			KSchritte=Math.Min(255 , KSchritte);
 			// The final MaxSchrittzaehler is half a revolution, e.g. 600/2 = 300.
-			MaxSchrittzaehler=(int)(DAT.A.SchritteProUmdrehungCAchse/2);
+			MaxSchrittzaehler=DAT.A.SchritteProUmdrehungCAchse/2;
 
 			// The second test is the exact complement of the first, so CheckCAchse always ends as
 			// 0 or -1.
@@ -710,7 +710,7 @@ namespace OUTM
 					{
 						RxByte=(byte)serKosy.ReadByte();
 					}
-					if (DAT.A.DevFlagLogging &&DAT.A.LogSettings.LogType==(int)1 && (DAT.A.LogSettings.LogMode&(int)1)==(int)1)
+					if (DAT.A.DevFlagLogging &&DAT.A.LogSettings.LogType==1 && (DAT.A.LogSettings.LogMode&1)==1)
 						MISC.LogFunctions.LogData(RxByte,false);
 
 					switch(RxByte)

@@ -332,9 +332,9 @@ namespace OUTM
                 // The card confirms the parameters with ACK and reports the end of the command
                 // with ENQ; both have to arrive before another command may be sent.
                 if (ErrorCode == 0)
-                    WaitCode((byte)ACK, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                 if (ErrorCode == 0)
-                    WaitCode((byte)ENQ, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
             }
         }
 
@@ -393,9 +393,9 @@ namespace OUTM
                 if (ErrorCode == 0)
                     SendInt(DutyCycle, ref ErrorCode);
                 if (ErrorCode == 0)
-                    WaitCode((byte)ACK, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                 if (ErrorCode == 0)
-                    WaitCode((byte)ENQ, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
             }
         }
 
@@ -446,9 +446,9 @@ namespace OUTM
                 if (ErrorCode == 0)
                     SendByte(BusAdresse, out ErrorCode);                    // Busadresse an die Paramater gerichtet werden sollen
                 if (ErrorCode == 0)
-                    WaitCode((byte)ACK, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                 if (ErrorCode == 0)
-                    WaitCode((byte)ENQ, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
             }
         }
 
@@ -495,9 +495,9 @@ namespace OUTM
                 if (ErrorCode == 0)
                     SendByte(BusAdresse, out ErrorCode);                    // Busadresse an die Paramater gerichtet werden sollen
                 if (ErrorCode == 0)
-                    WaitCode((byte)ACK, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                 if (ErrorCode == 0)
-                    WaitCode((byte)ENQ, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
             }
         }
 
@@ -607,9 +607,9 @@ namespace OUTM
                 if (ErrorCode == 0)
                     SendInt(interrupt, ref ErrorCode);
                 if (ErrorCode == 0)
-                    WaitCode((byte)ACK, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                 if (ErrorCode == 0)
-                    WaitCode((byte)ENQ, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
             }
         }
 
@@ -662,9 +662,9 @@ namespace OUTM
                 if (ErrorCode == 0)
                     SendByte(BusAdresse, out ErrorCode);                    // Busadresse an die Paramater gerichtet werden sollen
                 if (ErrorCode == 0)
-                    WaitCode((byte)ACK, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                 if (ErrorCode == 0)
-                    WaitCode((byte)ENQ, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
             }
         }
 
@@ -710,9 +710,9 @@ namespace OUTM
                 if (ErrorCode == 0)
                     SendByte(BusAdresse, out ErrorCode);                    // Busadresse an die Paramater gerichtet werden sollen
                 if (ErrorCode == 0)
-                    WaitCode((byte)ACK, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                 if (ErrorCode == 0)
-                    WaitCode((byte)ENQ, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
             }
         }
 

@@ -143,7 +143,7 @@ namespace OUTM
 
                     if (A.AnzahlSchritteCAchse[AnzahlWerte] > 65535)
                     {
-                        A.AnzahlSchritteCAchse[AnzahlWerte] = (int)65535;
+                        A.AnzahlSchritteCAchse[AnzahlWerte] = 65535;
                     }
                     else if (A.AnzahlSchritteCAchse[AnzahlWerte] == 0)
                     {
@@ -340,7 +340,7 @@ namespace OUTM
 
                     if (A.AnzahlSchritteUAchse[AnzahlWerte] > 65535)
                     {
-                        A.AnzahlSchritteUAchse[AnzahlWerte] = (int)65535;
+                        A.AnzahlSchritteUAchse[AnzahlWerte] = 65535;
                     }
                     else if (A.AnzahlSchritteUAchse[AnzahlWerte] == 0)
                     {

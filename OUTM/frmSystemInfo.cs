@@ -801,10 +801,10 @@ namespace OUTM
 			// Splits a seconds count into hours, minutes and seconds. Example: 3725 gives 1, 2 and
 			// 5. The uint input cannot be negative, and its maximum 4294967295 gives 1193046 h 28
 			// min 15 s.
-			Std = (uint) MachiningTime / 3600;
+			Std = MachiningTime / 3600;
 			iAbzug = MachiningTime - (Std * 3600);
-			Min =  (uint) iAbzug / 60;
-			Sec = (uint) (iAbzug - (Min * 60));
+			Min =  iAbzug / 60;
+			Sec = iAbzug - (Min * 60);
             // Values are written without padding, each followed by its unit text 5219, 5220 or
             // 5221.
             return Std.ToString() + Sprache_nccad.TexteNccad.GetText(5219) + Min.ToString() + Sprache_nccad.TexteNccad.GetText(5220) + Sec.ToString() + Sprache_nccad.TexteNccad.GetText(5221);
