@@ -7,22 +7,22 @@ namespace DEV_UTILS
     /// </summary>
     public enum DEVICECONTROLFLAGS : uint
     {
-        /// <summary>After an error byte the controller sends a second byte (OutCOM.4, OutCommunication: bit 3).</summary>
+        /// <summary>After an error byte the controller sends a second byte (OutCOM.Abbruch, OutCommunication: bit 3).</summary>
         USE_2ANSWERS_ON_ERROR = 0x0008,
         /// <summary>
         /// Coordinates come as 3 bytes for each of X, Y, Z and U, then the two flag bytes, with
-        /// the real spool steps (OutCOM.3 ReceiveKoordinaten). No caller tests this property as
+        /// the real spool steps (OutCOM.Empfangen ReceiveKoordinaten). No caller tests this property as
         /// a number; bit 8 is the bit of the controller version table (OutComKS, version 112)
         /// that no other property uses.
         /// </summary>
         USE_6BYTECOORDINATES = 0x0100,
         /// <summary>
         /// Coordinates come as the summed steps of X, Y, Z, U and C, 15 bytes, more with rotary
-        /// axes (OutCOM.3 ReceiveKoordinaten). No caller tests this property as a number; bit 9
-        /// is the bit that all IF4/IF5/IF6 controllers report ("nur IF4/5", OutCOM.15).
+        /// axes (OutCOM.Empfangen ReceiveKoordinaten). No caller tests this property as a number; bit 9
+        /// is the bit that all IF4/IF5/IF6 controllers report ("nur IF4/5", OutCOM.Abtaster).
         /// </summary>
         USE_SUMSCHRITTE = 0x0200,
-        /// <summary>The controller sends its own error bytes (OutCommunication, OutCOM.4: bit 13).</summary>
+        /// <summary>The controller sends its own error bytes (OutCommunication, OutCOM.Abbruch: bit 13).</summary>
         USE_Errorbytes = 0x2000,
         /// <summary>Rotary axes A, B and W (IF6; Move_Kosy.37: bit 16384).</summary>
         USE_ROTARY = 0x4000,

@@ -10,7 +10,7 @@ namespace MISC
         /// Places of the spindle and drive units in DAT.A.BaeValues that the technology editor
         /// takes the speed and voltage range from: the two controllers CRC06 and CRC07 at 3 and 4,
         /// the 2.2 kW and the 5 kW spindle at 5 and 10, the places the same units take in the
-        /// editor's other piece (frmTechnologiedateneditor_erw.21) by number.
+        /// editor's other piece (frmTechnologiedateneditor_erw.InitBAE) by number.
         /// </summary>
         public enum BAEArray
         {
