@@ -140,7 +140,7 @@ namespace nccad
             else if (Obj == 17)
             {
                 // Bohrung ab-ziehen
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
 
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.Y, 0.01f);
@@ -156,7 +156,7 @@ namespace nccad
             }
             else if (Obj == 18)
             {
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
 
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Rechteck.Mittelpunkt.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Rechteck.Mittelpunkt.Y, 0.01f);
@@ -170,7 +170,7 @@ namespace nccad
             }
             else if (Obj == 19)
             {
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
 
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].KreisBogen.M.Y, 0.01f);
@@ -184,7 +184,7 @@ namespace nccad
             }
             else if (Obj == 20) // Gerade
             {
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
 
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Gerade.M.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Gerade.M.Y, 0.01f);
@@ -199,7 +199,7 @@ namespace nccad
             }
             else if (Obj == 21)
             {
-                OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
 
                 myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                 OpenGL.glTranslatef((float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Punkt.X, (float)DAT.A.CAD_Daten[DAT.A.FileNr][CSG_NR].Punkt.Y, 0.01f);
@@ -215,7 +215,7 @@ namespace nccad
             {
                 if (AktuelleGeradeAnzeigen == true)
                 {
-                    OpenGL.glColor3f((float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, (float)DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
+                    OpenGL.glColor3f(DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_R + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_G + 0.3f, DAT.A.Werkstueckabmessungen[DAT.A.FileNr].Werkstoff.Farbe_B + 0.3f);
 
                     myOPGLDraw.Transformation_Setzen(DAT.A.File_Data[DAT.A.FileNr].ActivePlane);
                     OpenGL.glTranslatef((float)AktuelleGerade_Polygon.M.X, (float)AktuelleGerade_Polygon.M.Y, 0.01f);

@@ -528,7 +528,7 @@ namespace nccad
 				DAT.A.File_Data[DAT.A.FileNr].Betriebsmode = 17;
                 tabctrlFiles.TabPages.Add("CAD 2D");
                 tabctrlFiles.SelectedIndex = DAT.A.FileNr - 1;
-                pnlCAD2D.Parent = (Control)tabctrlFiles.TabPages[DAT.A.FileNr - 1];
+                pnlCAD2D.Parent = tabctrlFiles.TabPages[DAT.A.FileNr - 1];
                 pnlCAD2D.Dock = DockStyle.Fill;
 
 				frmMaster.DialogTechnologie.Werkzeuge_einlesen_in_Auswahlbox();
