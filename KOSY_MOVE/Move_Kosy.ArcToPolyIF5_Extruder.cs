@@ -183,7 +183,7 @@ namespace KOSY_MOVE
 			if (N > 0)
 			{
 				// With a nonzero radius, equal start and end angles mean one whole turn.
-				if (Diff3 == (int)0)
+				if (Diff3 == 0)
 				{
 					Diff3 = 360000;
 					EndWinkel = EndWinkel + 360000;
@@ -192,8 +192,8 @@ namespace KOSY_MOVE
 			// Sized for two turns of steps plus two slots, so the start point, every grid point
 			// and the end point fit.
 			YZAnz = System.Convert.ToInt64((720000 / GrdEnde) + 2);
-			XA = (double[])System.Array.CreateInstance(typeof(double), (long)YZAnz + 1);
-			YA = (double[])System.Array.CreateInstance(typeof(double), (long)YZAnz + 1);
+			XA = (double[])System.Array.CreateInstance(typeof(double), YZAnz + 1);
+			YA = (double[])System.Array.CreateInstance(typeof(double), YZAnz + 1);
 			for (Ind1 = 0; Ind1 <= YZAnz; Ind1++)
 			{
 				XA[Ind1] = E;

@@ -985,7 +985,7 @@ namespace KOSY_MOVE
 
 				// Frequencies are StepTime * 10, so the cap is MaxFreq / 10, e.g. MaxFreq 20000
 				// limits StepTime to 2000.
-				StepTime = (int) Math.Min ((long) StepTime, (long) (DAT.A.MaxFreq / 10));
+				StepTime = (int) Math.Min (StepTime, DAT.A.MaxFreq / 10);
 
 				// The ramp threshold here is KosyRampeStart scaled by StepFaktor, e.g. 50 * 4 =
 				// 200.

@@ -263,13 +263,13 @@ namespace KOSY_MOVE
 		    }
 		    else
 		    {
-                GV.StartFrequenz = (int)(GV.KosyRampeStart * GV.StepFaktor * 10);
+                GV.StartFrequenz = GV.KosyRampeStart * GV.StepFaktor * 10;
                 int zieFreq = meinMin * 10;
                 CalcSpeedWerte(ref GV.StartFrequenz, ref zieFreq, Hauptweg, out zWert, out zVerzoegerung, out zEffekt, out zIrqMask);
                 // CalcSpeedWerte may lower the target frequency, for example on a short path.
                 // meinMin is read back from it so the timer and the speed report use the value
                 // actually sent.
-                meinMin = (int)zieFreq / 10;
+                meinMin = zieFreq / 10;
                 // The timer value is only recalculated when the adjusted target no longer needs a
                 // ramp.
                 if (meinMin <= GV.KosyRampeStart * GV.StepFaktor)
@@ -312,7 +312,7 @@ namespace KOSY_MOVE
 		    ///Frequenztabelle holen
 		    ///----------------------------------------------------------------                 
 
-            myOutCOM.WaitCode((byte)22, out ErrorCode);
+            myOutCOM.WaitCode(22, out ErrorCode);
 
             if( ErrorCode == 0 )
             {
@@ -331,7 +331,7 @@ namespace KOSY_MOVE
                 myOutCOM.SendLong(Aweg, ref ErrorCode);
 
                 ///Fahrancstoss abwarten
-                myOutCOM.WaitCode((byte)6, out ErrorCode);
+                myOutCOM.WaitCode(6, out ErrorCode);
                 // HandleStep runs only after the controller has acknowledged with code 6.
                 if( ErrorCode == 0 ) myOutCOM.HandleStep(ref ErrorCode);
             }

@@ -170,37 +170,37 @@ namespace KOSY_MOVE
         
 						if ((DAT.A.EndSwitchDir & 1 ) == 0)
 							//high-Endschalter
-							SpoolUGerade(motor,0,0, DAT.A.PosMaxX - (DAT.A.PosRefX + DAT.A.TempPosRefX),(double)(0), (double)(0), 0, out ErrorCode);
+							SpoolUGerade(motor,0,0, DAT.A.PosMaxX - (DAT.A.PosRefX + DAT.A.TempPosRefX),0, 0, 0, out ErrorCode);
 						else
 							//low-Endschalter
-							SpoolUGerade(motor,0,0, -(DAT.A.PosRefX + DAT.A.TempPosRefX)			, (double)(0), (double)(0), 0, out ErrorCode);
+							SpoolUGerade(motor,0,0, -(DAT.A.PosRefX + DAT.A.TempPosRefX)			, 0, 0, 0, out ErrorCode);
 
 						break;
 					case 2:
         
 						if ((DAT.A.EndSwitchDir & 2 ) == 0)
 							//high-Endschalter
-							SpoolUGerade(motor,0,0, 0, DAT.A.PosMaxY - (DAT.A.PosRefY + DAT.A.TempPosRefY), (double)(0), (double)( 0), out ErrorCode);
+							SpoolUGerade(motor,0,0, 0, DAT.A.PosMaxY - (DAT.A.PosRefY + DAT.A.TempPosRefY), 0, 0, out ErrorCode);
 						else
 							//low-Endschalter
-							SpoolUGerade(motor,0,0, 0 	 , -(DAT.A.PosRefY + DAT.A.TempPosRefY)			, (double)(0), (double)(0), out ErrorCode);
+							SpoolUGerade(motor,0,0, 0 	 , -(DAT.A.PosRefY + DAT.A.TempPosRefY)			, 0, 0, out ErrorCode);
 
 						break;
 					case 4:
         
 						if ((DAT.A.EndSwitchDir & 4 ) == 0)
 							//high-Endschalter
-							SpoolUGerade(motor,0,0, 0,(double)( 0), DAT.A.PosMaxZ - (DAT.A.PosRefZ + DAT.A.TempPosRefZ),(double)( 0), out ErrorCode);
+							SpoolUGerade(motor,0,0, 0,0, DAT.A.PosMaxZ - (DAT.A.PosRefZ + DAT.A.TempPosRefZ),0, out ErrorCode);
 						else
 							//low-Endschalter
-							SpoolUGerade(motor,0,0, 0,(double) (0), -(DAT.A.PosRefZ + DAT.A.TempPosRefZ)			  , 0, out ErrorCode);
+							SpoolUGerade(motor,0,0, 0,0, -(DAT.A.PosRefZ + DAT.A.TempPosRefZ)			  , 0, out ErrorCode);
 
 						break;
 					case 8:
 					
 						// U ignores EndSwitchDir here and always moves to PosMaxU, unlike the
 						// multi-axis method.
-						SpoolUGerade(motor,0,0, 0	 , (double)(0), (double)(0), DAT.A.PosMaxU - (DAT.A.PosRefU + DAT.A.TempPosRefU) ,out ErrorCode);
+						SpoolUGerade(motor,0,0, 0	 , 0, 0, DAT.A.PosMaxU - (DAT.A.PosRefU + DAT.A.TempPosRefU) ,out ErrorCode);
 						break;
 					case 256:
 						// W cannot be moved spooled. The call returns 18 without moving.
@@ -220,35 +220,35 @@ namespace KOSY_MOVE
 		
 						if ((DAT.A.EndSwitchDir & 1 ) == 0)
 							//high-Endschalter
-							UGerade(motor,0,0, DAT.A.PosMaxX - (DAT.A.PosRefX + DAT.A.TempPosRefX),(double)(0), (double)(0), 0, out ErrorCode);
+							UGerade(motor,0,0, DAT.A.PosMaxX - (DAT.A.PosRefX + DAT.A.TempPosRefX),0, 0, 0, out ErrorCode);
 						else
 							//low-Endschalter
-                            UGerade(motor, 0, 0, -(DAT.A.PosRefX + DAT.A.TempPosRefX), (double)(0), (double)(0), 0, out ErrorCode);
+                            UGerade(motor, 0, 0, -(DAT.A.PosRefX + DAT.A.TempPosRefX), 0, 0, 0, out ErrorCode);
 
 						break;
 					case 2:
 		
 						if ((DAT.A.EndSwitchDir & 2 ) == 0)
 							//high-Endschalter
-							UGerade(motor,0,0, 0, DAT.A.PosMaxY - (DAT.A.PosRefY + DAT.A.TempPosRefY), (double)(0), (double)(0), out ErrorCode);
+							UGerade(motor,0,0, 0, DAT.A.PosMaxY - (DAT.A.PosRefY + DAT.A.TempPosRefY), 0, 0, out ErrorCode);
 						else
 							//low-Endschalter
-                            UGerade(motor, 0, 0, 0, -(DAT.A.PosRefY + DAT.A.TempPosRefY), (double)(0), (double)(0), out ErrorCode);
+                            UGerade(motor, 0, 0, 0, -(DAT.A.PosRefY + DAT.A.TempPosRefY), 0, 0, out ErrorCode);
 
 						break;
 					case 4:
 		
 						if ((DAT.A.EndSwitchDir & 4 ) == 0)
 							//high-Endschalter
-							UGerade(motor,0,0, 0,(double)( 0), DAT.A.PosMaxZ - (DAT.A.PosRefZ + DAT.A.TempPosRefZ),(double)( 0), out ErrorCode);
+							UGerade(motor,0,0, 0,0, DAT.A.PosMaxZ - (DAT.A.PosRefZ + DAT.A.TempPosRefZ),0, out ErrorCode);
 						else
 							//low-Endschalter
-                            UGerade(motor, 0, 0, 0, (double)(0), -(DAT.A.PosRefZ + DAT.A.TempPosRefZ), 0, out ErrorCode);
+                            UGerade(motor, 0, 0, 0, 0, -(DAT.A.PosRefZ + DAT.A.TempPosRefZ), 0, out ErrorCode);
 
 						break;
 					case 8:
 						
-						UGerade(motor,0,0, 0	 , (double)(0), (double)(0), DAT.A.PosMaxU - (DAT.A.PosRefU + DAT.A.TempPosRefU) ,out ErrorCode);
+						UGerade(motor,0,0, 0	 , 0, 0, DAT.A.PosMaxU - (DAT.A.PosRefU + DAT.A.TempPosRefU) ,out ErrorCode);
 						break;
 					case 256:
 							
@@ -774,7 +774,7 @@ namespace KOSY_MOVE
 									{
 										return;
 									}
-									spoolzeit = (int)System.Math.Max(1,(spoolzeit*DAT.A.BremsYFaktor/100));
+									spoolzeit = System.Math.Max(1,(spoolzeit*DAT.A.BremsYFaktor/100));
 									spoolzeit=(int) (spoolzeit/DAT.A.AchsFaktorY_100);
 									StepsDist = DistY;
 									Achse =1;

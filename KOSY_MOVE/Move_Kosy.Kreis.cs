@@ -69,8 +69,8 @@ namespace KOSY_MOVE
 			// Vector, as a double kept to at least 0.01.
 			if ((A.LowSpeed == 1000) && ((COMD.ControlProps & (uint)OptionFlags.LineEnds) == 0))
 			{
-				StepsUsed = (int)Math.Max(1, A.VGKreisMax);
-				VGKosyMax = (int)Math.Max(1, A.VGKreisMax);
+				StepsUsed = Math.Max(1, A.VGKreisMax);
+				VGKosyMax = Math.Max(1, A.VGKreisMax);
 				if ((COMD.ControlProps & (uint)OptionFlags.LineEnds) == 0)
 				{
 					if ((COMD.ControlProps & (uint)OptionFlags.FullRamp) == 0)
@@ -124,13 +124,13 @@ namespace KOSY_MOVE
 			{
 				if ((COMD.ControlProps & (uint)OptionFlags.FullRamp) == 0)
 				{
-					StepsUsed = (int)Math.Max(1, A.BremsFaktor * StepsUsed / 100);
+					StepsUsed = Math.Max(1, A.BremsFaktor * StepsUsed / 100);
 					// A quadrant code below 2 also applies the Z braking factor.
 					if ((Motor & 0x03) < 0x2)
 					{
-						StepsUsed = (int)Math.Max(1, A.BremsZFaktor * StepsUsed / 100);
+						StepsUsed = Math.Max(1, A.BremsZFaktor * StepsUsed / 100);
 					}
-					StepsUsed = (int)Math.Min(StepsUsed, 250);
+					StepsUsed = Math.Min(StepsUsed, 250);
 
 					// Speed3 = 3 marks a move without a ramp: the top speed is not above the start
 					// speed, so start and end speed are the same.
@@ -174,12 +174,12 @@ namespace KOSY_MOVE
 					// Ramp in axis units: the speed is divided by the axis factor and capped at
 					// 1000. Vorteiler keeps the factor that was used, for the later conversion
 					// back.
-					StepsUsed = (int)Math.Min(StepsUsed, A.VGKreisMax);
+					StepsUsed = Math.Min(StepsUsed, A.VGKreisMax);
 
-					StepsUsed = (int)Math.Max(1, A.BremsFaktor * StepsUsed / 100);
+					StepsUsed = Math.Max(1, A.BremsFaktor * StepsUsed / 100);
 					if ((Motor & 0x03) < 0x2)
 					{
-						StepsUsed = (int)System.Math.Max(1, A.BremsZFaktor * StepsUsed / 100);
+						StepsUsed = System.Math.Max(1, A.BremsZFaktor * StepsUsed / 100);
 						Vorteiler = System.Math.Max(A.AchsFaktorX_100, A.AchsFaktorZ_100);
 						StepsUsed = (int)(StepsUsed / A.AchsFaktorZ_100);
 					}
@@ -188,7 +188,7 @@ namespace KOSY_MOVE
 						StepsUsed = (int)(StepsUsed / A.AchsFaktorX_100);
 						Vorteiler = A.AchsFaktorX_100;
 					}
-					StepsUsed = (int)Math.Min(StepsUsed, 1000);
+					StepsUsed = Math.Min(StepsUsed, 1000);
 
 					if (StepsUsed <= A.KosyRampeStart)
 					{
@@ -228,11 +228,11 @@ namespace KOSY_MOVE
 			{
 				if ((COMD.ControlProps & (uint)OptionFlags.Vector) == 0)
 				{
-					StepsUsed = (int)Math.Min(StepsUsed, A.VGKreisMax);
-					StepsUsed = (int)Math.Max(1, A.BremsFaktor * StepsUsed / 100);
+					StepsUsed = Math.Min(StepsUsed, A.VGKreisMax);
+					StepsUsed = Math.Max(1, A.BremsFaktor * StepsUsed / 100);
 					if ((Motor & 0x03) < 0x2)
 					{
-						StepsUsed = (int)Math.Max(1, A.BremsZFaktor * StepsUsed / 100);
+						StepsUsed = Math.Max(1, A.BremsZFaktor * StepsUsed / 100);
 						Vorteiler = Math.Max(A.AchsFaktorX_100, A.AchsFaktorZ_100);
 						StepsUsed = (int)(StepsUsed / A.AchsFaktorZ_100);
 					}
@@ -241,7 +241,7 @@ namespace KOSY_MOVE
 						StepsUsed = (int)(StepsUsed / A.AchsFaktorX_100);
 						Vorteiler = A.AchsFaktorX_100;
 					}
-					StepsUsed = (int)Math.Min(StepsUsed, 1000);
+					StepsUsed = Math.Min(StepsUsed, 1000);
 
 					if (StepsUsed <= A.KosyRampeStart)
 					{

@@ -630,7 +630,7 @@ namespace KOSY_MOVE
 
             TS_MinSpeed = (int)(A.LowSpeed * A.KorrFaktorKreis);			    //internen Speed Wert auf Timerabweichung korriegieren
             TS_MinSpeed = Math.Max(1, TS_MinSpeed);
-            TS_MinSpeed = Math.Min(TS_MinSpeed, (int)A.VGKreisMax);		        //Freq. auf maximal Frequenz begrenzen
+            TS_MinSpeed = Math.Min(TS_MinSpeed, A.VGKreisMax);		        //Freq. auf maximal Frequenz begrenzen
             TS_MinSpeed = (Math.Max(1, TS_MinSpeed * A.BremsFaktor / 100));	    //Freq. auf Bremsfreq. begrenzen
             // This is the integer twin of RealSpeed. It is floored at 1 step/s for the same
             // reason, and every int division on the way truncates.
@@ -646,7 +646,7 @@ namespace KOSY_MOVE
             {
                 if (zahl > A.BremsZFaktor)//Tisch möchte mehr Geschwindigkeit als die Z-Höhenachse an dieser Stelle zur Verfügung stellen kann.Tischgeschw wird heruntergerechnet.
                 {
-                    MinSpeed = (int)Math.Min(MinSpeed, Math.Max(1, (TS_MinSpeed * A.BremsZFaktor / zahl)));	                //Freq. auf Bremsfreq. begrenzen
+                    MinSpeed = Math.Min(MinSpeed, Math.Max(1, (TS_MinSpeed * A.BremsZFaktor / zahl)));	                //Freq. auf Bremsfreq. begrenzen
                     RealKreisSpeed = (float)(Math.Min(RealKreisSpeed, Math.Max(0.01, (RealSpeed * A.BremsZFaktor / zahl))));	//Freq. auf Bremsfreq. begrenzen
                 }
             }
@@ -654,7 +654,7 @@ namespace KOSY_MOVE
             {
                 if (zahl > A.BremsXFaktor)//Tisch möchte mehr Geschwindigkeit als die X-Achse an dieser Stelle zur Verfügung stellen kann.Tischgeschw wird heruntergerechnet.
                 {
-                    MinSpeed = (int)Math.Min(MinSpeed, (Math.Max(1, (TS_MinSpeed * A.BremsXFaktor / zahl))));	                //Freq. auf Bremsfreq. begrenzen
+                    MinSpeed = Math.Min(MinSpeed, (Math.Max(1, (TS_MinSpeed * A.BremsXFaktor / zahl))));	                //Freq. auf Bremsfreq. begrenzen
                     RealKreisSpeed = (float)(Math.Min(RealKreisSpeed, (Math.Max(0.01, (RealSpeed * A.BremsXFaktor / zahl)))));	//Freq. auf Bremsfreq. begrenzen
                 }
             }
@@ -662,7 +662,7 @@ namespace KOSY_MOVE
             {
                 if (zahl > A.BremsYFaktor)//Tisch möchte mehr Geschwindigkeit als die Y-Achse an dieser Stelle zur Verfügung stellen kann.Tischgeschw wird heruntergerechnet.
                 {
-                    MinSpeed = (int)Math.Min(MinSpeed, (Math.Max(1, (TS_MinSpeed * A.BremsYFaktor / zahl))));	                //Freq. auf Bremsfreq. begrenzen
+                    MinSpeed = Math.Min(MinSpeed, (Math.Max(1, (TS_MinSpeed * A.BremsYFaktor / zahl))));	                //Freq. auf Bremsfreq. begrenzen
                     RealKreisSpeed = (float)(Math.Min(RealKreisSpeed, (Math.Max(0.01, (RealSpeed * A.BremsYFaktor / zahl)))));	//Freq. auf Bremsfreq. begrenzen
                 }
             }

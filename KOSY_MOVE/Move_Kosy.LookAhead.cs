@@ -315,7 +315,7 @@ namespace KOSY_MOVE
                     {
                         GeradenAnzahl++;
                         if (FirstLineParam == -1) FirstLineParam = p;
-                        LastLineParam = (int)p;
+                        LastLineParam = p;
                     }
                     else if (LookAheadMoves[p].Befehl == 2)
                     {
@@ -326,7 +326,7 @@ namespace KOSY_MOVE
                 // handled in the else branch further down.
                 if (LastLineParam > FirstLineParam)
                 {
-                    LastNr = (int)LastLineParam;
+                    LastNr = LastLineParam;
                     // Frequencies in this method are scaled by 10, as the factor 10 on the ramp
                     // start shows.
                     if (LookAheadMoves[LastLineParam].Tp3 > DAT.A.KosyRampeStart * DAT.A.StepFaktor * 10.0)
@@ -363,14 +363,14 @@ namespace KOSY_MOVE
                         LookAheadMoves[LastLineParam].Tp2 = DAT.A.FrequenzWerte[IndexSoll1];
                         LookAheadMoves[LastLineParam].Tp3 = DAT.A.FrequenzWerte[IndexSoll2];
 
-                        LookAheadMoves[LastLineParam].IndexStart = (int)IndexStart;
-                        LookAheadMoves[LastLineParam].IndexSoll1 = (int)IndexSoll1;
-                        LookAheadMoves[LastLineParam].IndexSoll2 = (int)IndexSoll2;
-                        LookAheadMoves[LastLineParam].AnzahlBTKonstant = (int)AnzahlBTKonstant;
+                        LookAheadMoves[LastLineParam].IndexStart = IndexStart;
+                        LookAheadMoves[LastLineParam].IndexSoll1 = IndexSoll1;
+                        LookAheadMoves[LastLineParam].IndexSoll2 = IndexSoll2;
+                        LookAheadMoves[LastLineParam].AnzahlBTKonstant = AnzahlBTKonstant;
 
                         // f is set to the line just before the last one. Arcs that lie between
                         // them are skipped.
-                        FirstNr = (int)LastLineParam - 1;
+                        FirstNr = LastLineParam - 1;
                         for (p = FirstNr;p >= FirstLineParam;p--)
                         {
                             if (LookAheadMoves[p].Befehl == 1)
@@ -485,9 +485,9 @@ namespace KOSY_MOVE
                                 LastMove.Tp2 = DAT.A.FrequenzWerte[IndexSoll1];
                                 LastMove.Tp3 = DAT.A.FrequenzWerte[IndexSoll2];
 
-                                LastMove.IndexStart = (int)IndexStart;
-                                LastMove.IndexSoll1 = (int)IndexSoll1;
-                                LastMove.IndexSoll2 = (int)IndexSoll2;
+                                LastMove.IndexStart = IndexStart;
+                                LastMove.IndexSoll1 = IndexSoll1;
+                                LastMove.IndexSoll2 = IndexSoll2;
 
                                 LastMove.FreqMax = DAT.A.FrequenzWerte[IndexSoll1];
                                 // FreqEnd is read from IndexStart because of the reversed planning
@@ -504,7 +504,7 @@ namespace KOSY_MOVE
                                     akt.FreqStart = akt.FreqMax;
                                 }
 
-                                LastMove.AnzahlBTKonstant = (int)AnzahlBTKonstant;
+                                LastMove.AnzahlBTKonstant = AnzahlBTKonstant;
 
                                 i = akt.FreqStart;
                                 h = akt.FreqMax;
@@ -523,11 +523,11 @@ namespace KOSY_MOVE
                                 akt.Tp2 = DAT.A.FrequenzWerte[IndexSoll1];
                                 akt.Tp3 = DAT.A.FrequenzWerte[IndexSoll2];
 
-                                akt.IndexStart = (int)IndexStart;
-                                akt.IndexSoll1 = (int)IndexSoll1;
-                                akt.IndexSoll2 = (int)IndexSoll2;
+                                akt.IndexStart = IndexStart;
+                                akt.IndexSoll1 = IndexSoll1;
+                                akt.IndexSoll2 = IndexSoll2;
 
-                                akt.AnzahlBTKonstant = (int)AnzahlBTKonstant;
+                                akt.AnzahlBTKonstant = AnzahlBTKonstant;
                             }
                             akt.StartFlag = 2;
                             // Both changed copies are written back to the queue. Then the pair
@@ -535,13 +535,13 @@ namespace KOSY_MOVE
                             LookAheadMoves[LastNr] = LastMove;
                             LookAheadMoves[f] = akt;
 
-                            LastNr = (int)f;
-                            FirstNr = (int)f - 1;
+                            LastNr = f;
+                            FirstNr = f - 1;
                             for (p = FirstNr;p >= FirstLineParam;p--)
                             {
                                 if (LookAheadMoves[p].Befehl == 1)
                                 {
-                                    f = (int)p;
+                                    f = p;
                                     break;
                                 }
                             }
@@ -597,11 +597,11 @@ namespace KOSY_MOVE
                         myOutCOM.CalcTimerwert(FreqMax, ref IndexSoll2);
                     }
                     
-                    LookAheadMoves[FirstLineParam].AnzahlBTKonstant = (int)AnzahlBTKonstant;
+                    LookAheadMoves[FirstLineParam].AnzahlBTKonstant = AnzahlBTKonstant;
 
-                    LookAheadMoves[FirstLineParam].IndexStart = (int)IndexStart;
-                    LookAheadMoves[FirstLineParam].IndexSoll1 = (int)IndexSoll1;
-                    LookAheadMoves[FirstLineParam].IndexSoll2 = (int)IndexSoll2;
+                    LookAheadMoves[FirstLineParam].IndexStart = IndexStart;
+                    LookAheadMoves[FirstLineParam].IndexSoll1 = IndexSoll1;
+                    LookAheadMoves[FirstLineParam].IndexSoll2 = IndexSoll2;
                 }
 
                 //Hier BA verschieben break unten
@@ -745,9 +745,9 @@ namespace KOSY_MOVE
                 LastMove.Tp1 = DAT.A.FrequenzWerte[IndexStart];
                 LastMove.Tp2 = DAT.A.FrequenzWerte[IndexSoll1];
                 LastMove.Tp3 = DAT.A.FrequenzWerte[IndexSoll2];
-                LastMove.IndexStart = (int)IndexStart;
-                LastMove.IndexSoll1 = (int)IndexSoll1;
-                LastMove.IndexSoll2 = (int)IndexSoll2;
+                LastMove.IndexStart = IndexStart;
+                LastMove.IndexSoll1 = IndexSoll1;
+                LastMove.IndexSoll2 = IndexSoll2;
 
                 SpoolLookAheadGerade(out slaErrorCode);
                 LastMove.Befehl = 0; // auf aus setzen

@@ -252,13 +252,13 @@ namespace KOSY_MOVE
 					if(NegX == 0)
 					{
 						DAT.A.RealSpoolSchritteX += DAT.A.StepsDiffAbsX;
-						if(AAchse!=0) tempLastMove.DX=(int)DAT.A.StepsDiffAbsX;
+						if(AAchse!=0) tempLastMove.DX=DAT.A.StepsDiffAbsX;
 
 					}
 					else // minus
 					{
 						DAT.A.RealSpoolSchritteX -= DAT.A.StepsDiffAbsX;
-						if(AAchse!=0) tempLastMove.DX=-(int)DAT.A.StepsDiffAbsX;
+						if(AAchse!=0) tempLastMove.DX=-DAT.A.StepsDiffAbsX;
 
 					}
 				}
@@ -292,7 +292,7 @@ namespace KOSY_MOVE
 					else // minus
 					{
 						DAT.A.RealSpoolSchritteZ -= DAT.A.StepsDiffAbsZ;
-						if(AAchse!=0) tempLastMove.DZ=(int)-DAT.A.StepsDiffAbsZ;
+						if(AAchse!=0) tempLastMove.DZ=-DAT.A.StepsDiffAbsZ;
 
 					}
 				}
@@ -303,12 +303,12 @@ namespace KOSY_MOVE
 					if(NegA == 0)
 					{
 						DAT.A.RealSpoolSchritteA += DAT.A.StepsDiffAbsA;
-						if(AAchse!=0) tempLastMove.DA=(int)DAT.A.StepsDiffAbsA;
+						if(AAchse!=0) tempLastMove.DA=DAT.A.StepsDiffAbsA;
 					}
 					else // minus
 					{
 						DAT.A.RealSpoolSchritteA -= DAT.A.StepsDiffAbsA;
-						if(AAchse!=0) tempLastMove.DA=-(int)DAT.A.StepsDiffAbsA;
+						if(AAchse!=0) tempLastMove.DA=-DAT.A.StepsDiffAbsA;
 					}
 				}
 
@@ -318,12 +318,12 @@ namespace KOSY_MOVE
 					if(NegB == 0)
 					{
 						DAT.A.RealSpoolSchritteB += DAT.A.StepsDiffAbsB;
-						if(AAchse!=0) tempLastMove.DB=(int)DAT.A.StepsDiffAbsB;
+						if(AAchse!=0) tempLastMove.DB=DAT.A.StepsDiffAbsB;
 					}
 					else // minus
 					{
 						DAT.A.RealSpoolSchritteB -= DAT.A.StepsDiffAbsB;
-						if(AAchse!=0) tempLastMove.DB=-(int)DAT.A.StepsDiffAbsB;
+						if(AAchse!=0) tempLastMove.DB=-DAT.A.StepsDiffAbsB;
 					}
 				}
 
@@ -602,7 +602,7 @@ namespace KOSY_MOVE
 					}
 
 					// Maximale Sollfrequenz festlegen
-					tempLowSpeed = (int)Math.Min((long)tempLowSpeed, (long)(DAT.A.MaxFreq/10));
+					tempLowSpeed = (int)Math.Min(tempLowSpeed, DAT.A.MaxFreq/10);
 
 					// konstante Zeit innerhalb des Trapezes?
 					if(tempLowSpeed <= DAT.A.KosyRampeStart*DAT.A.StepFaktor)
@@ -752,7 +752,7 @@ namespace KOSY_MOVE
 							break;
 					}
 
-					tempLowSpeed = (int)Math.Min((long)tempLowSpeed, (long)(DAT.A.MaxFreq/10));
+					tempLowSpeed = (int)Math.Min(tempLowSpeed, DAT.A.MaxFreq/10);
 
 					// konstante Zeit innerhalb des Trapezes?
 					if(tempLowSpeed <= DAT.A.KosyRampeStart*DAT.A.StepFaktor)

@@ -806,7 +806,7 @@ namespace KOSY_MOVE
 
                     // The speed is capped at one tenth of MaxFreq, because the speed value is
                     // multiplied by 10 to get the pulse frequency.
-                    lim = (int)Math.Min(lim, (long)(DAT.A.MaxFreq / 10));   /* Motor 1 bis 5 */
+                    lim = (int)Math.Min(lim, DAT.A.MaxFreq / 10);   /* Motor 1 bis 5 */
 
 
 
@@ -958,7 +958,7 @@ namespace KOSY_MOVE
 
 
 
-                    lim = (int)Math.Min(lim, (long)(DAT.A.MaxFreq / 10));   /* Motor 1 bis 5 */
+                    lim = (int)Math.Min(lim, DAT.A.MaxFreq / 10);   /* Motor 1 bis 5 */
 
 
 

@@ -93,7 +93,7 @@ namespace KOSY_MOVE
                                 msg = "Z-Richtung [HOCH]";
                                 // Each repeat press raises the speed level by one, capped at 5,
                                 // which is the highest HandRampe index used here.
-                                A.HRStufe = Math.Min((int)(A.HRStufe + 1), 5);
+                                A.HRStufe = Math.Min(A.HRStufe + 1, 5);
                             }
                             else
                             {
@@ -145,7 +145,7 @@ namespace KOSY_MOVE
                                 command = 0x26;
                                 sign = 0;
                                 msg = "Z-Richtung [RUNTER]";
-                                A.HRStufe = Math.Min((int)(A.HRStufe + 1), 5);
+                                A.HRStufe = Math.Min(A.HRStufe + 1, 5);
                             }
                             else
                             {
@@ -179,7 +179,7 @@ namespace KOSY_MOVE
                                 A.intRichtung = 0x25;
                                 command = 0x24;
                                 sign = 0xff;
-                                A.HRStufe = Math.Min((int)(A.HRStufe + 1), 5);
+                                A.HRStufe = Math.Min(A.HRStufe + 1, 5);
                             }
                             else
                             {
@@ -213,7 +213,7 @@ namespace KOSY_MOVE
                                 A.intRichtung = 0x27;
                                 command = 0x24;
                                 sign = 0;
-                                A.HRStufe = Math.Min((int)(A.HRStufe + 1), 5);
+                                A.HRStufe = Math.Min(A.HRStufe + 1, 5);
                             }
                             else
                             {
@@ -251,7 +251,7 @@ namespace KOSY_MOVE
                                     A.intRichtung = 0x21;
                                     command = 0x26;
                                     sign = 0xff;
-                                    A.HRStufe = Math.Min((int)(A.HRStufe + 1), 5);
+                                    A.HRStufe = Math.Min(A.HRStufe + 1, 5);
                                 }
                                 else
                                 {
@@ -285,7 +285,7 @@ namespace KOSY_MOVE
                                 A.intRichtung = 40;
                                 command = 0x25;
                                 sign = 0xff;
-                                A.HRStufe = Math.Min((int)(A.HRStufe + 1), 5);
+                                A.HRStufe = Math.Min(A.HRStufe + 1, 5);
                             }
                             else
                             {
@@ -323,7 +323,7 @@ namespace KOSY_MOVE
                                     A.intRichtung = 0x22;
                                     command = 0x26;
                                     sign = 0;
-                                    A.HRStufe = Math.Min((int)(A.HRStufe + 1), 5);
+                                    A.HRStufe = Math.Min(A.HRStufe + 1, 5);
                                 }
                                 else
                                 {
@@ -355,7 +355,7 @@ namespace KOSY_MOVE
                                 A.intRichtung = 0x26;
                                 command = 0x25;
                                 sign = 0;
-                                A.HRStufe = Math.Min((int)(A.HRStufe + 1), 5);
+                                A.HRStufe = Math.Min(A.HRStufe + 1, 5);
                             }
                             else
                             {
@@ -407,7 +407,7 @@ namespace KOSY_MOVE
                                 A.intRichtung = 0x6b;
                                 command = 0x3f;
                                 sign = 0;
-                                A.HRStufe = Math.Min((int)(A.HRStufe + 1), 5);
+                                A.HRStufe = Math.Min(A.HRStufe + 1, 5);
                             }
                             else
                             {
@@ -442,7 +442,7 @@ namespace KOSY_MOVE
                                 A.intRichtung = 0x6d;
                                 command = 0x3f;
                                 sign = 0xff;
-                                A.HRStufe = Math.Min((int)(A.HRStufe + 1), 5);
+                                A.HRStufe = Math.Min(A.HRStufe + 1, 5);
                                 A.nichtjetzt = 1;
                             }
                             else
@@ -475,7 +475,7 @@ namespace KOSY_MOVE
                                 sign = 0;
                                 // The C axis has only three speed levels, so HRStufe is capped at
                                 // 3 instead of 5.
-                                A.HRStufe = Math.Min((int)(A.HRStufe + 1), 3);
+                                A.HRStufe = Math.Min(A.HRStufe + 1, 3);
                             }
                             else
                             {
@@ -503,7 +503,7 @@ namespace KOSY_MOVE
                                     command = 0x45;
                                 }
                                 sign = 0xff;
-                                A.HRStufe = Math.Min((int)(A.HRStufe + 1), 3);
+                                A.HRStufe = Math.Min(A.HRStufe + 1, 3);
                                 A.nichtjetzt = 1;
                             }
                             else
@@ -676,7 +676,7 @@ namespace KOSY_MOVE
                                         {
                                             rampValue *= A.KorrFaktorCursorBetriebZ;
                                         }
-                                        rampValue = Math.Max(1, (int) (((rampValue * A.BremsZFaktor) / 100) * A.BremsFaktor) / 100);
+                                        rampValue = Math.Max(1, (((rampValue * A.BremsZFaktor) / 100) * A.BremsFaktor) / 100);
                                         CalcStartStopMasterTimerwertCursor(rampValue, out timerValue);
                                         this.myOutCOM.SendLongInt(timerValue, ref errorCode);
                                         realSpeed = rampValue * A.AchsFaktorZ;
@@ -688,7 +688,7 @@ namespace KOSY_MOVE
                                         {
                                             rampValue *= A.KorrFaktorCursorBetriebX;
                                         }
-                                        rampValue = Math.Max(1, (int) (((rampValue * A.BremsXFaktor) / 100) * A.BremsFaktor) / 100);
+                                        rampValue = Math.Max(1, (((rampValue * A.BremsXFaktor) / 100) * A.BremsFaktor) / 100);
                                         CalcStartStopMasterTimerwertCursor(rampValue, out timerValue);
                                         this.myOutCOM.SendLongInt(timerValue, ref errorCode);
                                         realSpeed = rampValue * A.AchsFaktorX;
@@ -699,7 +699,7 @@ namespace KOSY_MOVE
                                         {
                                             rampValue *= A.KorrFaktorCursorBetriebY;
                                         }
-                                        rampValue = Math.Max(1, (int) (((rampValue * A.BremsYFaktor) / 100) * A.BremsFaktor) / 100);
+                                        rampValue = Math.Max(1, (((rampValue * A.BremsYFaktor) / 100) * A.BremsFaktor) / 100);
                                         CalcStartStopMasterTimerwertCursor(rampValue, out timerValue);
                                         this.myOutCOM.SendLongInt(timerValue, ref errorCode);
                                         realSpeed = rampValue * A.AchsFaktorY;
@@ -707,7 +707,7 @@ namespace KOSY_MOVE
 
                                     case 0x6b:
                                     case 0x6d:
-                                        rampValue = Math.Max(1, (int) (((rampValue * A.BremsUFaktor) / 100) * A.BremsFaktor) / 100);
+                                        rampValue = Math.Max(1, (((rampValue * A.BremsUFaktor) / 100) * A.BremsFaktor) / 100);
                                         CalcStartStopMasterTimerwertCursor(rampValue, out timerValue);
                                         this.myOutCOM.SendLongInt(timerValue, ref errorCode);
                                         realSpeed = rampValue * A.AchsFaktorU;
@@ -715,7 +715,7 @@ namespace KOSY_MOVE
 
                                     case 0x6a:
                                     case 0x6f:
-                                        rampValue = Math.Max(1, (int) (((rampValue * A.BremsCFaktor) / 100) * A.BremsFaktor) / 100);
+                                        rampValue = Math.Max(1, (((rampValue * A.BremsCFaktor) / 100) * A.BremsFaktor) / 100);
                                         CalcStartStopMasterTimerwertCursor(rampValue, out timerValue);
                                         this.myOutCOM.SendLongInt(timerValue, ref errorCode);
                                         realSpeed = rampValue * A.AchsFaktorC;

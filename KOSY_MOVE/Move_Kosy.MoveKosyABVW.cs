@@ -821,7 +821,7 @@ namespace KOSY_MOVE
                 }
                 ActiveConvLowSpeedW = System.Math.Max(1, (ActiveConvLowSpeedW * A.StepFaktor));
                 // Capped at a tenth of MaxFreq.
-                ActiveConvLowSpeedW = (int)System.Math.Min((long)ActiveConvLowSpeedW, (long)(A.MaxFreq / 10u));
+                ActiveConvLowSpeedW = (int)System.Math.Min(ActiveConvLowSpeedW, A.MaxFreq / 10u);
                 // Speeds up to the ramp start value run without a ramp; start and target speed are
                 // the same, in tenths.
                 if (ActiveConvLowSpeedW <= (A.KosyRampeStart * A.StepFaktor))
@@ -862,17 +862,17 @@ namespace KOSY_MOVE
 
             else													//  HighSpeed
             {
-                ActiveConvLowSpeedW = (int)System.Math.Max(1, A.VG00Max1Achs);
+                ActiveConvLowSpeedW = System.Math.Max(1, A.VG00Max1Achs);
                 // Unlike the low-speed branch this value may reach 0; the Max(1, ...) below then
                 // gives at least 1 step rate.
-                ActiveConvLowSpeedW = (int)(ActiveConvLowSpeedW * A.BremsFaktor / 100);
+                ActiveConvLowSpeedW = ActiveConvLowSpeedW * A.BremsFaktor / 100;
                 int NormalBremsFakt = 100;
                 if (NormalBremsFakt > A.BremsWFaktor)
                 {
-                    ActiveConvLowSpeedW = (int)(ActiveConvLowSpeedW * A.BremsWFaktor / NormalBremsFakt);
+                    ActiveConvLowSpeedW = ActiveConvLowSpeedW * A.BremsWFaktor / NormalBremsFakt;
                 }
                 ActiveConvLowSpeedW = System.Math.Max(1, (ActiveConvLowSpeedW * A.StepFaktor));
-                ActiveConvLowSpeedW = (int)System.Math.Min((long)ActiveConvLowSpeedW, (long)(A.MaxFreq / 10u));
+                ActiveConvLowSpeedW = (int)System.Math.Min(ActiveConvLowSpeedW, A.MaxFreq / 10u);
                 if (ActiveConvLowSpeedW <= (A.KosyRampeStart * A.StepFaktor))
                 {
                     CalcLowSpeedW = ActiveConvLowSpeedW * 10;

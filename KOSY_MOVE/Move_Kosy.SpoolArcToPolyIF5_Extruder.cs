@@ -201,8 +201,8 @@ namespace KOSY_MOVE
             // Room for up to two turns of steps plus the start and end points. For example, a step
             // of 5000 gives 720000 / 5000 + 2 = 146, so the arrays hold 147 points.
             pointCapacity = (int)(720000L / stepAngle + 2L);
-            pointsX = new double[(int)(checked((int)(pointCapacity + 1L)))];
-            pointsY = new double[(int)(checked((int)(pointCapacity + 1L)))];
+            pointsX = new double[checked((int)(pointCapacity + 1L))];
+            pointsY = new double[checked((int)(pointCapacity + 1L))];
             pointIndex = 0L;
             // Every slot is filled with the start point, so index 0 is always the start.
             while (pointIndex <= (checked(pointCapacity - 1L) + 1L))
@@ -241,7 +241,7 @@ namespace KOSY_MOVE
             while (angle <= lastAngle)
             {
                 checked { pointCount += 1L; }
-                angleRad = (((double)angle) * 3.1415926535897931) / 180000.0;
+                angleRad = ((angle) * 3.1415926535897931) / 180000.0;
                 pointsX[checked((int)pointCount)] = centerX + (radius * System.Math.Cos(angleRad));
                 pointsY[checked((int)pointCount)] = centerY + (radius * System.Math.Sin(angleRad));
                 checked { angle += stepAngle; }

@@ -71,7 +71,7 @@ namespace KOSY_MOVE
                                     if (VNeu > DAT.A.LastDrehSpeedU)
                                         myOutCOM.SpoolByte(0, ref ErrorCode);
                                     else
-                                        myOutCOM.SpoolByte((int)byte.MaxValue, ref ErrorCode);
+                                        myOutCOM.SpoolByte(byte.MaxValue, ref ErrorCode);
                                 }
                                 // The speed fields are updated even if a spool call failed, so
                                 // after an error they can differ from what the controller actually
@@ -289,7 +289,7 @@ namespace KOSY_MOVE
                 if (Wert == 0)
                     DAT.A.RelaisWort |= 64;
                 else
-                    DAT.A.RelaisWort &= (int)byte.MaxValue - 64;
+                    DAT.A.RelaisWort &= byte.MaxValue - 64;
                 // With bit 13, the whole relay word is sent as well as the dedicated command 236
                 // below; an error from SpoolRelais is overwritten there.
                 SpoolRelais(out ErrorCode);
@@ -329,7 +329,7 @@ namespace KOSY_MOVE
                     {
                         // 40 is the same opcode as the direct relay command below, so both paths
                         // carry the same relay byte built by MakeRelais.
-                        this.SpoolLookAheadRelSpg((byte)40, myOutCOM.MakeRelais(DAT.A.RelaisWort));
+                        this.SpoolLookAheadRelSpg(40, myOutCOM.MakeRelais(DAT.A.RelaisWort));
                         return;
                     }
                     this.StopLookAhead(out ErrorCode);
@@ -519,7 +519,7 @@ namespace KOSY_MOVE
                 case 6:
                     // Value 6 clears the dosing relay bits from the relay word, marks DosierenEin
                     // as 3 and sends "dosing on" (54); the relay word is not resent here.
-                    DAT.A.RelaisWort &= (int)byte.MaxValue - DAT.A.DosierRelais;
+                    DAT.A.RelaisWort &= byte.MaxValue - DAT.A.DosierRelais;
                     DAT.A.DosierFlag &= 252;
                     DAT.A.DosierenEin = 3;
                     this.SpoolDosieren(-1, out ErrorCode);
@@ -550,7 +550,7 @@ namespace KOSY_MOVE
                 myOutCOM.SpoolByte(55, ref ErrorCode);
             if (ErrorCode != 0)
                 return;
-            myOutCOM.SpoolByte(myOutCOM.MakeRelais((int)byte.MaxValue - DAT.A.DosierRelais), ref ErrorCode);
+            myOutCOM.SpoolByte(myOutCOM.MakeRelais(byte.MaxValue - DAT.A.DosierRelais), ref ErrorCode);
         }
 
 
@@ -576,16 +576,16 @@ namespace KOSY_MOVE
                         // 200 with control max 400 gives 127.
                         if (DAT.A.IndexBAE > 2)
                         {
-                            num = (int)(DAT.A.BaeValuesActive.SpannungMax * (float)byte.MaxValue / DAT.A.BaeValuesActive.kSteuerspannungMax);
-                            if (num > (int)byte.MaxValue)
-                                num = (int)byte.MaxValue;
+                            num = (int)(DAT.A.BaeValuesActive.SpannungMax * byte.MaxValue / DAT.A.BaeValuesActive.kSteuerspannungMax);
+                            if (num > byte.MaxValue)
+                                num = byte.MaxValue;
                             if (SollSpannung > num)
                                 SollSpannung = num;
                         }
                         // The controller expects an inverted value, 255 minus the setpoint, with a
                         // floor of 2. Example: setpoint 100 sends 155; a setpoint of 254 or 255
                         // still sends 2.
-                        this.SpoolLookAheadRelSpg((byte)49, Math.Max(2, (int)byte.MaxValue - SollSpannung));
+                        this.SpoolLookAheadRelSpg(49, Math.Max(2, byte.MaxValue - SollSpannung));
                         return;
                     }
                     this.StopLookAhead(out ErrorCode);
@@ -598,13 +598,13 @@ namespace KOSY_MOVE
                 return;
             if (DAT.A.IndexBAE > 2)
             {
-                num = (int)(DAT.A.BaeValuesActive.SpannungMax * (float)byte.MaxValue / DAT.A.BaeValuesActive.kSteuerspannungMax);
-                if (num > (int)byte.MaxValue)
-                    num = (int)byte.MaxValue;
+                num = (int)(DAT.A.BaeValuesActive.SpannungMax * byte.MaxValue / DAT.A.BaeValuesActive.kSteuerspannungMax);
+                if (num > byte.MaxValue)
+                    num = byte.MaxValue;
                 if (SollSpannung > num)
                     SollSpannung = num;
             }
-            myOutCOM.SpoolByte(Math.Max(2, (int)byte.MaxValue - SollSpannung), ref ErrorCode);
+            myOutCOM.SpoolByte(Math.Max(2, byte.MaxValue - SollSpannung), ref ErrorCode);
         }
 
         //********************************************************************

@@ -50,32 +50,32 @@ namespace KOSY_MOVE
 		if ((COMD.ControlProps & 0x2000) == 0x2000){
 
 		  Mode= 0;
-		  Sign= Motor & (int)0x07;
+		  Sign= Motor & 0x07;
 		  SollPos1= 0;
 		  SollPos2= 0;
 		  SollPos3= 0;
 
-		  if ((Sign & (int)1) == (int)1){
+		  if ((Sign & 1) == 1){
 			// An axis keeps its bit only when its direction changed. The new direction is stored
 			// before the move is spooled, so a failed spool still counts as a reversal.
 			if (LastDirX == XRichtung){
-			  Sign &= (int)0x06;
+			  Sign &= 0x06;
 			} else {
 			  LastDirX= XRichtung;
 			}
 		  }
 
-		  if ((Sign & (int)2) == (int)2){
+		  if ((Sign & 2) == 2){
 			if (LastDirY == YRichtung){
-			  Sign &= (int)0x05;
+			  Sign &= 0x05;
 			} else {
 			  LastDirY= YRichtung;
 			}
 		  }
 
-		  if ((Sign & (int)4) == (int)4){
+		  if ((Sign & 4) == 4){
 			if (LastDirZ == ZRichtung){
-			  Sign &= (int)0x03;
+			  Sign &= 0x03;
 			} else {
 			  LastDirZ= ZRichtung;
 			}
@@ -84,37 +84,37 @@ namespace KOSY_MOVE
 		  // Without a Z axis the Z bit is cleared even if requested, so Z backlash is never
 		  // queued.
 		  if (!(A.MitZAchse)){
-			Sign &= (int)0xFB;
+			Sign &= 0xFB;
 		  }
 
-		  if (Sign == (int)0x00) {
+		  if (Sign == 0x00) {
 			return;
 		  }
 
-		  if ((Sign & (int)1) == (int)1){
+		  if ((Sign & 1) == 1){
 			// The backlash is converted to controller steps and rounded half up. For example,
 			// SpielSchritteX 7 with AchsFaktorX 2 gives (int)(3.5 + 0.5) = 4.
 			SollPos1= (int)(A.SpielSchritteX / A.AchsFaktorX + 0.5);
 		  }
-		  if ((Sign & (int)2) == (int)2){
+		  if ((Sign & 2) == 2){
 			SollPos2= (int)(A.SpielSchritteY / A.AchsFaktorY + 0.5);
 		  }
-		  if ((Sign & (int)4) == (int)4){
+		  if ((Sign & 4) == 4){
 			SollPos3= (int)(A.SpielSchritteZ / A.AchsFaktorZ + 0.5);
 		  }
 
 		  // Axes whose backlash rounds to zero steps are dropped, so a move is never sent with a
 		  // zero-length lead axis.
 		  if (SollPos1 == 0) {
-			Sign &= unchecked((int)0xFE);
+			Sign &= unchecked(0xFE);
 		  }
 		  if (SollPos2 == 0) {
-			Sign &= unchecked((int)0xFD);
+			Sign &= unchecked(0xFD);
 		  }
 		  if (SollPos3 == 0) {
-			Sign &= unchecked((int)0xFB);
+			Sign &= unchecked(0xFB);
 		  }
-		  if (Sign == (int)0x00) {
+		  if (Sign == 0x00) {
 			return;
 		  }
 
@@ -142,7 +142,7 @@ namespace KOSY_MOVE
 
 		  DriveMask= Achse1;
 
-		  CodingByte= (int)0x00;
+		  CodingByte= 0x00;
 		  // This holds the direction bits for all three axes, not only the moving ones. Any
 		  // nonzero direction value sets the bit.
 		  if (XRichtung != 0) {
@@ -158,16 +158,16 @@ namespace KOSY_MOVE
 		  // StartFreqX/Y/Z are never assigned here, so StartFreq stays 0.0 whatever the lead axis
 		  // is.
 		  switch (DriveMask){
-			case (int)0:
+			case 0:
 			  StartFreq= StartFreqX;
 			  break;
-			case (int)1:
+			case 1:
 			  StartFreq= StartFreqY;
 			  break;
-			case (int)2:
+			case 2:
 			  StartFreq= StartFreqZ;
 			  break;
-			case (int)3:
+			case 3:
 			  break;
 		  }
 
@@ -179,24 +179,24 @@ namespace KOSY_MOVE
 		  // The speed limit depends on how many axis bits are set: 1, 2, 3 or 4. It is clamped to
 		  // at least 1 before scaling.
 		  switch (Sign & 0x0F){
-			case (int)1:
-			case (int)2:
-			case (int)4:
-			case (int)8:
+			case 1:
+			case 2:
+			case 4:
+			case 8:
 			  MaxX= System.Math.Max(1, A.VG00Max1Achs);
 			  break;
-			case (int)3:
-			case (int)5:
-			case (int)6:
-			case (int)9:
-			case (int)10:
-			case (int)12:
+			case 3:
+			case 5:
+			case 6:
+			case 9:
+			case 10:
+			case 12:
 			  MaxX= System.Math.Max(1, A.VG00Max2Achs);
 			  break;
-			case (int)7:
-			case (int)11:
-			case (int)13:
-			case (int)14:
+			case 7:
+			case 11:
+			case 13:
+			case 14:
 			  MaxX= System.Math.Max(1, A.VG00Max3Achs);
 			  break;
 
@@ -212,22 +212,22 @@ namespace KOSY_MOVE
 		  // The limit is converted to the lead axis's units and kept at least 1. Case 3 cannot
 		  // occur here because DriveMask is always 0 to 2.
 		  switch (DriveMask){
-			case (int)0:
-			  MaxX= (int)System.Math.Max(1, (double)MaxX / A.AchsFaktorX_100);
+			case 0:
+			  MaxX= (int)System.Math.Max(1, MaxX / A.AchsFaktorX_100);
 			  break;
-			case (int)1:
-			  MaxX= (int)System.Math.Max(1, (double)MaxX / A.AchsFaktorY_100);
+			case 1:
+			  MaxX= (int)System.Math.Max(1, MaxX / A.AchsFaktorY_100);
 			  break;
-			case (int)2:
-			  MaxX= (int)System.Math.Max(1, (double)MaxX / A.AchsFaktorZ_100);
+			case 2:
+			  MaxX= (int)System.Math.Max(1, MaxX / A.AchsFaktorZ_100);
 			  break;
-			case (int)3:
+			case 3:
 			  MaxX= System.Math.Max(1, MaxX * A.StepFaktor);
 			  break;
 		   }
 
 		  // The frequency is capped at a tenth of MaxFreq.
-		  MaxX= (int)System.Math.Min((double)MaxX, (double)A.MaxFreq/10);
+		  MaxX= (int)System.Math.Min(MaxX, (double)A.MaxFreq/10);
 
 		  // Above the ramp start, CalcSpeedWerte gets start and end values scaled by 10 and may
 		  // lower the end value. The timer value is recomputed only if the result still exceeds
@@ -258,12 +258,12 @@ namespace KOSY_MOVE
 
 		  // The command byte goes out first. Its ErrorCode gates every following field, so a
 		  // failed header leaves no partial record after it.
-		  myOutCOM.SpoolByte((int)0xD1 & 0xFD, ref ErrorCode);
+		  myOutCOM.SpoolByte(0xD1 & 0xFD, ref ErrorCode);
 
 		  if (A.MitZAchse) {
 			// Bit 0x10 tells the controller that a Z axis is present. It is added after all the
 			// Sign masking above.
-			Sign += (int)0x10;
+			Sign += 0x10;
 		  }
 
 		  Achse1= 3 * Achse1;

@@ -1137,19 +1137,19 @@ namespace KOSY_MOVE
 				{
 					case 1:
 						cycle_tim = Math.Min(cycle_tim, DAT.A.VG01Max1Achs);
-						temp_var = Math.Min(temp_var, (double)DAT.A.VG01Max1Achs);
+						temp_var = Math.Min(temp_var, DAT.A.VG01Max1Achs);
 						break;
 					case 2:
 						cycle_tim = Math.Min(cycle_tim, DAT.A.VG01Max2Achs);
-						temp_var = Math.Min(temp_var, (double)DAT.A.VG01Max2Achs);
+						temp_var = Math.Min(temp_var, DAT.A.VG01Max2Achs);
 						break;
 					case 3:
 						cycle_tim = Math.Min(cycle_tim, DAT.A.VG01Max3Achs);
-						temp_var = Math.Min(temp_var, (double)DAT.A.VG01Max3Achs);
+						temp_var = Math.Min(temp_var, DAT.A.VG01Max3Achs);
 						break;
 					default:
 						cycle_tim = Math.Min(cycle_tim, DAT.A.VG01Max4Achs);
-						temp_var = Math.Min(temp_var, (double)DAT.A.VG01Max4Achs);
+						temp_var = Math.Min(temp_var, DAT.A.VG01Max4Achs);
 						break;
 				}
 				cycle_tim = Math.Max(1, cycle_tim * DAT.A.BremsFaktor / 100);

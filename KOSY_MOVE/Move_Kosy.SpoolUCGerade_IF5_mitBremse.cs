@@ -1305,7 +1305,7 @@ namespace KOSY_MOVE
      // Init ok in VG031 oder VG030, dann Absolutwert des Sollweges in mm vorgeben
      if(SpeedFlag!=0)
      {
-      MaxFreq=(int)Math.Max((double)(1),DAT.A.LowSpeed);
+      MaxFreq=(int)Math.Max(1,DAT.A.LowSpeed);
       SpeedMaxSng=(float)Math.Max(0.01,DAT.A.LowSpeed);
 
 #region "Schrittmotor FrequenzGrenzen"
@@ -1365,7 +1365,7 @@ namespace KOSY_MOVE
       // vector speed stays within the limit. Example: MaxFreq 1000, BremsFaktor 80 gives 800; a
       // leading axis of 300 steps on a 500-step diagonal gives 800*300/500 = 480.
       MaxFreq=Math.Max(1,MaxFreq*DAT.A.BremsFaktor/100); // Maximalfrequenz mal Bremsvorzeichen
-      MaxFreq=(int)Math.Max((double)(1),((double)(MaxFreq*WegMm))/WGes);
+      MaxFreq=(int)Math.Max(1,((double)(MaxFreq*WegMm))/WGes);
       SpeedMaxSng=(float)Math.Max(0.01,(SpeedMaxSng*DAT.A.BremsFaktor/100.0));
       SpeedMaxSng=(float)Math.Max(0.01,(SpeedMaxSng*WegMm)/WGes);
 
@@ -1380,7 +1380,7 @@ namespace KOSY_MOVE
        // Brems is this axis's share of the leading-axis travel in percent, at least 1. If it
        // exceeds the axis's own factor, the rate is cut in the same ratio. Example: Z 150 of 300
        // steps gives Brems 50; with BremsZFaktor 25 the rate becomes MaxFreq*25/50, which is half.
-       Brems=(int)Math.Max((double)(1),(zschritte*100)/WegMm);
+       Brems=(int)Math.Max(1,(zschritte*100)/WegMm);
        if(Brems>DAT.A.BremsZFaktor)
        {
         Breche=Math.Min(Breche,Math.Max(1,((MaxFreq*DAT.A.BremsZFaktor)/Brems)));
@@ -1391,7 +1391,7 @@ namespace KOSY_MOVE
       //Bremsfaktor U-Achse
       if((Motor & 8)!=0)
       {
-       Brems=(int)Math.Max((double)(1),(uschritte*100)/WegMm);
+       Brems=(int)Math.Max(1,(uschritte*100)/WegMm);
        if(Brems>DAT.A.BremsUFaktor)
        {
         Breche=Math.Min(Breche,Math.Max(1,((MaxFreq*DAT.A.BremsUFaktor)/Brems)));
@@ -1402,7 +1402,7 @@ namespace KOSY_MOVE
       //Bremsfaktor X-Achse
       if((Motor & 1)!=0)
       {
-       Brems=(int)Math.Max((double)(1),(xschritte*100)/WegMm);
+       Brems=(int)Math.Max(1,(xschritte*100)/WegMm);
        if(Brems>DAT.A.BremsXFaktor)
        {
         Breche=Math.Min(Breche,Math.Max(1,((MaxFreq*DAT.A.BremsXFaktor)/Brems)));
@@ -1414,7 +1414,7 @@ namespace KOSY_MOVE
       //Bremsfaktor Y-Achse
       if((Motor & 2)!=0)
       {
-       Brems=(int)Math.Max((double)(1),(yschritte*100)/WegMm);
+       Brems=(int)Math.Max(1,(yschritte*100)/WegMm);
        if(Brems>DAT.A.BremsYFaktor)
        {
         Breche=Math.Min(Breche,Math.Max(1,((MaxFreq*DAT.A.BremsYFaktor)/Brems)));
@@ -1425,7 +1425,7 @@ namespace KOSY_MOVE
       //Bremsfaktor C-Achse
       if((Motor & 32)!=0)
       {
-       Brems=(int)Math.Max((double)(1),(cschritte*100)/WegMm);
+       Brems=(int)Math.Max(1,(cschritte*100)/WegMm);
        if(Brems>DAT.A.BremsCFaktor)
        {
         Breche=Math.Min(Breche,Math.Max(1,((MaxFreq*DAT.A.BremsCFaktor)/Brems)));
@@ -1453,7 +1453,7 @@ namespace KOSY_MOVE
        SpeedMaxSng=(float)Math.Max(0.01,(SpeedMaxSng/DAT.A.AchsFaktorZ_100));
        break;
       case 3: // U-Achse ist die Bestimmende
-       MaxFreq=Math.Max(1,(int)(MaxFreq*DAT.A.StepFaktor));
+       MaxFreq=Math.Max(1,MaxFreq*DAT.A.StepFaktor);
        SpeedMaxSng=(float)Math.Max(0.01,(SpeedMaxSng*DAT.A.StepFaktor));
        break;
       case 4: // C-Achse ist die Bestimmende, bereits in normierten Ticks.
@@ -1463,7 +1463,7 @@ namespace KOSY_MOVE
 
       // The rate is capped at one tenth of the controller maximum. The long casts keep the
       // comparison in a wide integer type.
-      MaxFreq=(int)Math.Min((long)(MaxFreq),(long)(DAT.A.MaxFreq/10));
+      MaxFreq=(int)Math.Min(MaxFreq,DAT.A.MaxFreq/10);
       SpeedMaxSng=(float)Math.Min(SpeedMaxSng,(double)(DAT.A.MaxFreq/10));
 
       // At or below the ramp start rate there is no acceleration ramp, so a fixed rate is used:
@@ -1657,7 +1657,7 @@ namespace KOSY_MOVE
       //Bremsfaktor Z-Achse
       if((Motor & 4)!=0)
       {
-       Brems=(int)Math.Max((double)(1),(zschritte*100)/WegMm);
+       Brems=(int)Math.Max(1,(zschritte*100)/WegMm);
        if(Brems>DAT.A.BremsZFaktor)
        {
         Breche=Math.Min(Breche,Math.Max(1,((MaxFreq*DAT.A.BremsZFaktor)/Brems)));
@@ -1667,7 +1667,7 @@ namespace KOSY_MOVE
       //Bremsfaktor U-Achse
       if((Motor & 8)!=0)
       {
-       Brems=(int)Math.Max((double)(1),(uschritte*100)/WegMm);
+       Brems=(int)Math.Max(1,(uschritte*100)/WegMm);
        if(Brems>DAT.A.BremsUFaktor)
        {
         Breche=Math.Min(Breche,Math.Max(1,((MaxFreq*DAT.A.BremsUFaktor)/Brems)));
@@ -1677,7 +1677,7 @@ namespace KOSY_MOVE
       //Bremsfaktor X-Achse
       if((Motor & 1)!=0)
       {
-       Brems=(int)Math.Max((double)(1),(xschritte*100)/WegMm);
+       Brems=(int)Math.Max(1,(xschritte*100)/WegMm);
        if(Brems>DAT.A.BremsXFaktor)
        {
         Breche=Math.Min(Breche,Math.Max(1,((MaxFreq*DAT.A.BremsXFaktor)/Brems)));
@@ -1687,7 +1687,7 @@ namespace KOSY_MOVE
       //Bremsfaktor Y-Achse
       if((Motor & 2)!=0)
       {
-       Brems=(int)Math.Max((double)(1),(yschritte*100)/WegMm);
+       Brems=(int)Math.Max(1,(yschritte*100)/WegMm);
        if(Brems>DAT.A.BremsYFaktor)
        {
         Breche=Math.Min(Breche,Math.Max(1,((MaxFreq*DAT.A.BremsYFaktor)/Brems)));
@@ -1697,7 +1697,7 @@ namespace KOSY_MOVE
       //Bremsfaktor C-Achse
       if((Motor & 32)!=0)
       {
-       Brems=(int)Math.Max((double)(1),(cschritte*100)/WegMm);
+       Brems=(int)Math.Max(1,(cschritte*100)/WegMm);
        if(Brems>DAT.A.BremsCFaktor)
        {
         Breche=Math.Min(Breche,Math.Max(1,((MaxFreq*DAT.A.BremsCFaktor)/Brems)));
@@ -1718,13 +1718,13 @@ namespace KOSY_MOVE
        MaxFreq=(int)Math.Max(1,(MaxFreq/DAT.A.AchsFaktorZ_100)); //Limits normieren auf Achse
        break;
       case 3: // U-Achse ist die Bestimmende
-       MaxFreq=Math.Max(1,(int)(MaxFreq*DAT.A.StepFaktor));
+       MaxFreq=Math.Max(1,MaxFreq*DAT.A.StepFaktor);
        break;
       case 4: // C-Achse ist die Bestimmende, bereits in normierten Ticks.
        break;
       } //switch //normieren auf Achse
 
-      MaxFreq=(int)Math.Min((long)(MaxFreq),(long)(DAT.A.MaxFreq/10));
+      MaxFreq=(int)Math.Min(MaxFreq,DAT.A.MaxFreq/10);
 
       if(MaxFreq<=DAT.A.KosyRampeStart*DAT.A.StepFaktor)
       {

@@ -453,7 +453,7 @@ namespace KOSY_MOVE
                 case 4:
                 case 8:
                     Geschw = Math.Min(Geschw, DAT.A.VG01Max1Achs);
-                    SoftGeschw = Math.Min(SoftGeschw, (double)DAT.A.VG01Max1Achs);
+                    SoftGeschw = Math.Min(SoftGeschw, DAT.A.VG01Max1Achs);
                     break;
                 case 3:
                 case 5:
@@ -462,18 +462,18 @@ namespace KOSY_MOVE
                 case 10:
                 case 12:
                     Geschw = Math.Min(Geschw, DAT.A.VG01Max2Achs);
-                    SoftGeschw = Math.Min(SoftGeschw, (double)DAT.A.VG01Max2Achs);
+                    SoftGeschw = Math.Min(SoftGeschw, DAT.A.VG01Max2Achs);
                     break;
                 case 7:
                 case 11:
                 case 13:
                 case 14:
                     Geschw = Math.Min(Geschw, DAT.A.VG01Max3Achs);
-                    SoftGeschw = Math.Min(SoftGeschw, (double)DAT.A.VG01Max3Achs);
+                    SoftGeschw = Math.Min(SoftGeschw, DAT.A.VG01Max3Achs);
                     break;
                 default:
                     Geschw = Math.Min(Geschw, DAT.A.VG01Max4Achs);
-                    SoftGeschw = Math.Min(SoftGeschw, (double)DAT.A.VG01Max4Achs);
+                    SoftGeschw = Math.Min(SoftGeschw, DAT.A.VG01Max4Achs);
                     break;
             }
 
@@ -548,8 +548,8 @@ namespace KOSY_MOVE
             }
 
             // Unsigned division caps both speeds at a tenth of MaxFreq.
-            Geschw = (int)Math.Min((long)Geschw, (long)(DAT.A.MaxFreq / 10u));
-            SoftGeschw = Math.Min(SoftGeschw, (double)(DAT.A.MaxFreq / 10u));
+            Geschw = (int)Math.Min(Geschw, DAT.A.MaxFreq / 10u);
+            SoftGeschw = Math.Min(SoftGeschw, DAT.A.MaxFreq / 10u);
             DAT.A.RealLowSpeed = SoftGeschw;
 
             // Above the ramp start speed, a ramp runs from start to target. Values are passed

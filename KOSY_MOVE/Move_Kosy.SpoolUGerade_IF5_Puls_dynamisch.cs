@@ -82,7 +82,7 @@ namespace KOSY_MOVE
                 }
             }
             u = 0; v = 0; w = 0; x = 0;
-            ar = (int)SpeedFlag;
+            ar = SpeedFlag;
             // Without a Z axis the Z bit is masked out. Z then gets no target, no step difference
             // and no limit check, even if the caller asked for it. The & 0xFF keeps the mask in
             // one byte.
@@ -267,11 +267,11 @@ namespace KOSY_MOVE
                             A.OldRealspoolSchritteX = A.RealSpoolSchritteX;
                             if (iDiff1 != 0)
                             {
-                                A.RealSpoolSchritteX -= (int)A.StepsDiffAbsX;
+                                A.RealSpoolSchritteX -= A.StepsDiffAbsX;
                             }
                             else
                             {
-                                A.RealSpoolSchritteX += (int)A.StepsDiffAbsX;
+                                A.RealSpoolSchritteX += A.StepsDiffAbsX;
                             }
                         }
                         if ((ac & c_AXESAVE_Y_ON) == c_AXESAVE_Y_ON)
@@ -279,11 +279,11 @@ namespace KOSY_MOVE
                             A.OldRealspoolSchritteY = A.RealSpoolSchritteY;
                             if (iDiff2 != 0)
                             {
-                                A.RealSpoolSchritteY -= (int)A.StepsDiffAbsY;
+                                A.RealSpoolSchritteY -= A.StepsDiffAbsY;
                             }
                             else
                             {
-                                A.RealSpoolSchritteY += (int)A.StepsDiffAbsY;
+                                A.RealSpoolSchritteY += A.StepsDiffAbsY;
                             }
                         }
                         if ((ac & c_AXESAVE_Z_ON) == c_AXESAVE_Z_ON)
@@ -291,11 +291,11 @@ namespace KOSY_MOVE
                             A.OldRealspoolSchritteZ = A.RealSpoolSchritteZ;
                             if (iDiff3 != 0)
                             {
-                                A.RealSpoolSchritteZ -= (int)A.StepsDiffAbsZ;
+                                A.RealSpoolSchritteZ -= A.StepsDiffAbsZ;
                             }
                             else
                             {
-                                A.RealSpoolSchritteZ += (int)A.StepsDiffAbsZ;
+                                A.RealSpoolSchritteZ += A.StepsDiffAbsZ;
                             }
                         }
                         if ((ac & c_AXESAVE_U_ON) == c_AXESAVE_U_ON)
@@ -303,11 +303,11 @@ namespace KOSY_MOVE
                             A.OldRealspoolSchritteU = A.RealSpoolSchritteU;
                             if (iDiff4 != 0)
                             {
-                                A.RealSpoolSchritteU -= (int)A.StepsDiffAbsU;
+                                A.RealSpoolSchritteU -= A.StepsDiffAbsU;
                             }
                             else
                             {
-                                A.RealSpoolSchritteU += (int)A.StepsDiffAbsU;
+                                A.RealSpoolSchritteU += A.StepsDiffAbsU;
                             }
                         }
 
@@ -329,28 +329,28 @@ namespace KOSY_MOVE
                                 if ((DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY) & (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ))
                                 {
                                     AntrMaxKanal = 0;
-                                    u = (int)DAT.A.StepsDiffAbsX;
-                                    x = (int)(DAT.A.StepsDiffAbsX / 2);
-                                    v = (int)DAT.A.StepsDiffAbsY;
-                                    w = (int)DAT.A.StepsDiffAbsZ;
+                                    u = DAT.A.StepsDiffAbsX;
+                                    x = DAT.A.StepsDiffAbsX / 2;
+                                    v = DAT.A.StepsDiffAbsY;
+                                    w = DAT.A.StepsDiffAbsZ;
                                 }
                                 else
                                 {
                                     if ((DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX) & (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ))
                                     {
                                         AntrMaxKanal = 1;
-                                        u = (int)DAT.A.StepsDiffAbsY;
-                                        x = (int)(DAT.A.StepsDiffAbsY / 2);
-                                        v = (int)DAT.A.StepsDiffAbsX;
-                                        w = (int)DAT.A.StepsDiffAbsZ;
+                                        u = DAT.A.StepsDiffAbsY;
+                                        x = DAT.A.StepsDiffAbsY / 2;
+                                        v = DAT.A.StepsDiffAbsX;
+                                        w = DAT.A.StepsDiffAbsZ;
                                     }
                                     else
                                     {
                                         AntrMaxKanal = 2;
-                                        u = (int)DAT.A.StepsDiffAbsZ;
-                                        x = (int)(DAT.A.StepsDiffAbsZ / 2);
-                                        v = (int)DAT.A.StepsDiffAbsX;
-                                        w = (int)DAT.A.StepsDiffAbsY;
+                                        u = DAT.A.StepsDiffAbsZ;
+                                        x = DAT.A.StepsDiffAbsZ / 2;
+                                        v = DAT.A.StepsDiffAbsX;
+                                        w = DAT.A.StepsDiffAbsY;
                                     }
                                 }
                                 as_Renamed = AntrMaxKanal;
@@ -364,31 +364,31 @@ namespace KOSY_MOVE
                                 if ((DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY) & (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU))
                                 {
                                     AntrMaxKanal = 0;
-                                    u = (int)DAT.A.StepsDiffAbsX;
-                                    x = (int)(DAT.A.StepsDiffAbsX / 2);
-                                    v = (int)DAT.A.StepsDiffAbsY;
-                                    w = (int)DAT.A.StepsDiffAbsZ;
-                                    y = (int)DAT.A.StepsDiffAbsU;
+                                    u = DAT.A.StepsDiffAbsX;
+                                    x = DAT.A.StepsDiffAbsX / 2;
+                                    v = DAT.A.StepsDiffAbsY;
+                                    w = DAT.A.StepsDiffAbsZ;
+                                    y = DAT.A.StepsDiffAbsU;
                                 }
                                 else
                                 {
                                     if ((DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX) & (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU))
                                     {
                                         AntrMaxKanal = 1;
-                                        u = (int)DAT.A.StepsDiffAbsY;
-                                        x = (int)(DAT.A.StepsDiffAbsY / 2);
-                                        v = (int)DAT.A.StepsDiffAbsX;
-                                        w = (int)DAT.A.StepsDiffAbsZ;
-                                        y = (int)DAT.A.StepsDiffAbsU;
+                                        u = DAT.A.StepsDiffAbsY;
+                                        x = DAT.A.StepsDiffAbsY / 2;
+                                        v = DAT.A.StepsDiffAbsX;
+                                        w = DAT.A.StepsDiffAbsZ;
+                                        y = DAT.A.StepsDiffAbsU;
                                     }
                                     else
                                     {
                                         AntrMaxKanal = 3;
-                                        u = (int)DAT.A.StepsDiffAbsU;
-                                        x = (int)(DAT.A.StepsDiffAbsU / 2);
-                                        v = (int)DAT.A.StepsDiffAbsX;
-                                        w = (int)DAT.A.StepsDiffAbsY;
-                                        y = (int)DAT.A.StepsDiffAbsZ;
+                                        u = DAT.A.StepsDiffAbsU;
+                                        x = DAT.A.StepsDiffAbsU / 2;
+                                        v = DAT.A.StepsDiffAbsX;
+                                        w = DAT.A.StepsDiffAbsY;
+                                        y = DAT.A.StepsDiffAbsZ;
                                     }
                                 }
                                 as_Renamed = AntrMaxKanal;
@@ -401,31 +401,31 @@ namespace KOSY_MOVE
                                 if ((DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ) & (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU))
                                 {
                                     AntrMaxKanal = 0;
-                                    u = (int)DAT.A.StepsDiffAbsX;
-                                    x = (int)(DAT.A.StepsDiffAbsX / 2);
-                                    v = (int)DAT.A.StepsDiffAbsY;
-                                    w = (int)DAT.A.StepsDiffAbsZ;
-                                    y = (int)DAT.A.StepsDiffAbsU;
+                                    u = DAT.A.StepsDiffAbsX;
+                                    x = DAT.A.StepsDiffAbsX / 2;
+                                    v = DAT.A.StepsDiffAbsY;
+                                    w = DAT.A.StepsDiffAbsZ;
+                                    y = DAT.A.StepsDiffAbsU;
                                 }
                                 else
                                 {
                                     if ((DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX) & (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU))
                                     {
                                         AntrMaxKanal = 2;
-                                        u = (int)DAT.A.StepsDiffAbsZ;
-                                        x = (int)(DAT.A.StepsDiffAbsZ / 2);
-                                        v = (int)DAT.A.StepsDiffAbsX;
-                                        w = (int)DAT.A.StepsDiffAbsY;
-                                        y = (int)DAT.A.StepsDiffAbsU;
+                                        u = DAT.A.StepsDiffAbsZ;
+                                        x = DAT.A.StepsDiffAbsZ / 2;
+                                        v = DAT.A.StepsDiffAbsX;
+                                        w = DAT.A.StepsDiffAbsY;
+                                        y = DAT.A.StepsDiffAbsU;
                                     }
                                     else
                                     {
                                         AntrMaxKanal = 3;
-                                        u = (int)DAT.A.StepsDiffAbsU;
-                                        x = (int)(DAT.A.StepsDiffAbsU / 2);
-                                        v = (int)DAT.A.StepsDiffAbsX;
-                                        w = (int)DAT.A.StepsDiffAbsY;
-                                        y = (int)DAT.A.StepsDiffAbsZ;
+                                        u = DAT.A.StepsDiffAbsU;
+                                        x = DAT.A.StepsDiffAbsU / 2;
+                                        v = DAT.A.StepsDiffAbsX;
+                                        w = DAT.A.StepsDiffAbsY;
+                                        y = DAT.A.StepsDiffAbsZ;
                                     }
                                 }
                                 as_Renamed = AntrMaxKanal;
@@ -437,31 +437,31 @@ namespace KOSY_MOVE
                                 if ((DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ) & (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU))
                                 {
                                     AntrMaxKanal = 1;
-                                    u = (int)DAT.A.StepsDiffAbsY;
-                                    x = (int)(DAT.A.StepsDiffAbsY / 2);
-                                    v = (int)DAT.A.StepsDiffAbsX;
-                                    w = (int)DAT.A.StepsDiffAbsZ;
-                                    y = (int)DAT.A.StepsDiffAbsU;
+                                    u = DAT.A.StepsDiffAbsY;
+                                    x = DAT.A.StepsDiffAbsY / 2;
+                                    v = DAT.A.StepsDiffAbsX;
+                                    w = DAT.A.StepsDiffAbsZ;
+                                    y = DAT.A.StepsDiffAbsU;
                                 }
                                 else
                                 {
                                     if ((DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsY) & (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU))
                                     {
                                         AntrMaxKanal = 2;
-                                        u = (int)DAT.A.StepsDiffAbsZ;
-                                        x = (int)(DAT.A.StepsDiffAbsZ / 2);
-                                        v = (int)DAT.A.StepsDiffAbsX;
-                                        w = (int)DAT.A.StepsDiffAbsY;
-                                        y = (int)DAT.A.StepsDiffAbsU;
+                                        u = DAT.A.StepsDiffAbsZ;
+                                        x = DAT.A.StepsDiffAbsZ / 2;
+                                        v = DAT.A.StepsDiffAbsX;
+                                        w = DAT.A.StepsDiffAbsY;
+                                        y = DAT.A.StepsDiffAbsU;
                                     }
                                     else
                                     {
                                         AntrMaxKanal = 3;
-                                        u = (int)DAT.A.StepsDiffAbsU;
-                                        x = (int)(DAT.A.StepsDiffAbsU / 2);
-                                        v = (int)DAT.A.StepsDiffAbsX;
-                                        w = (int)DAT.A.StepsDiffAbsY;
-                                        y = (int)DAT.A.StepsDiffAbsZ;
+                                        u = DAT.A.StepsDiffAbsU;
+                                        x = DAT.A.StepsDiffAbsU / 2;
+                                        v = DAT.A.StepsDiffAbsX;
+                                        w = DAT.A.StepsDiffAbsY;
+                                        y = DAT.A.StepsDiffAbsZ;
                                     }
                                 }
                                 as_Renamed = AntrMaxKanal;
@@ -473,42 +473,42 @@ namespace KOSY_MOVE
                                 if ((DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY) & (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ) & (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU))
                                 {
                                     AntrMaxKanal = 0;
-                                    u = (int)DAT.A.StepsDiffAbsX;
-                                    x = (int)(DAT.A.StepsDiffAbsX / 2);
-                                    v = (int)DAT.A.StepsDiffAbsY;
-                                    w = (int)DAT.A.StepsDiffAbsZ;
-                                    y = (int)DAT.A.StepsDiffAbsU;
+                                    u = DAT.A.StepsDiffAbsX;
+                                    x = DAT.A.StepsDiffAbsX / 2;
+                                    v = DAT.A.StepsDiffAbsY;
+                                    w = DAT.A.StepsDiffAbsZ;
+                                    y = DAT.A.StepsDiffAbsU;
                                 }
                                 else
                                 {
                                     if ((DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX) & (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ) & (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU))
                                     {
                                         AntrMaxKanal = 1;
-                                        u = (int)DAT.A.StepsDiffAbsY;
-                                        x = (int)(DAT.A.StepsDiffAbsY / 2);
-                                        v = (int)DAT.A.StepsDiffAbsX;
-                                        w = (int)DAT.A.StepsDiffAbsZ;
-                                        y = (int)DAT.A.StepsDiffAbsU;
+                                        u = DAT.A.StepsDiffAbsY;
+                                        x = DAT.A.StepsDiffAbsY / 2;
+                                        v = DAT.A.StepsDiffAbsX;
+                                        w = DAT.A.StepsDiffAbsZ;
+                                        y = DAT.A.StepsDiffAbsU;
                                     }
                                     else
                                     {
                                         if ((DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX) & (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsY) & (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU))
                                         {
                                             AntrMaxKanal = 2;
-                                            u = (int)DAT.A.StepsDiffAbsZ;
-                                            x = (int)(DAT.A.StepsDiffAbsZ / 2);
-                                            v = (int)DAT.A.StepsDiffAbsX;
-                                            w = (int)DAT.A.StepsDiffAbsY;
-                                            y = (int)DAT.A.StepsDiffAbsU;
+                                            u = DAT.A.StepsDiffAbsZ;
+                                            x = DAT.A.StepsDiffAbsZ / 2;
+                                            v = DAT.A.StepsDiffAbsX;
+                                            w = DAT.A.StepsDiffAbsY;
+                                            y = DAT.A.StepsDiffAbsU;
                                         }
                                         else
                                         {
                                             AntrMaxKanal = 3;
-                                            u = (int)DAT.A.StepsDiffAbsU;
-                                            x = (int)(DAT.A.StepsDiffAbsU / 2);
-                                            v = (int)DAT.A.StepsDiffAbsX;
-                                            w = (int)DAT.A.StepsDiffAbsY;
-                                            y = (int)DAT.A.StepsDiffAbsZ;
+                                            u = DAT.A.StepsDiffAbsU;
+                                            x = DAT.A.StepsDiffAbsU / 2;
+                                            v = DAT.A.StepsDiffAbsX;
+                                            w = DAT.A.StepsDiffAbsY;
+                                            y = DAT.A.StepsDiffAbsZ;
                                         }
                                     }
                                 }
@@ -599,7 +599,7 @@ namespace KOSY_MOVE
                                 case c_AXESAVE_YME1:
                                 case c_AXESAVE_ZME1:
                                 case c_AXESAVE_UME1:
-                                    ae = (int)Math.Min(ae, A.VG01Max1Achs);
+                                    ae = Math.Min(ae, A.VG01Max1Achs);
                                     bg = Math.Min(bg, A.VG01Max1Achs);
                                     break;
 
@@ -609,7 +609,7 @@ namespace KOSY_MOVE
                                 case c_AXESAVE_XME1 | c_AXESAVE_UME1:
                                 case c_AXESAVE_YME1 | c_AXESAVE_UME1:
                                 case c_AXESAVE_ZME1 | c_AXESAVE_UME1:
-                                    ae = (int)Math.Min(ae, A.VG01Max2Achs);
+                                    ae = Math.Min(ae, A.VG01Max2Achs);
                                     bg = Math.Min(bg, A.VG01Max2Achs);
                                     break;
 
@@ -617,12 +617,12 @@ namespace KOSY_MOVE
                                 case c_AXESAVE_XME1 | c_AXESAVE_YME1 | c_AXESAVE_UME1:
                                 case c_AXESAVE_XME1 | c_AXESAVE_ZME1 | c_AXESAVE_UME1:
                                 case c_AXESAVE_YME1 | c_AXESAVE_ZME1 | c_AXESAVE_UME1:
-                                    ae = (int)Math.Min(ae, A.VG01Max3Achs);
+                                    ae = Math.Min(ae, A.VG01Max3Achs);
                                     bg = Math.Min(bg, A.VG01Max3Achs);
                                     break;
 
                                 default:
-                                    ae = (int)Math.Min(ae, A.VG01Max4Achs);
+                                    ae = Math.Min(ae, A.VG01Max4Achs);
                                     bg = Math.Min(bg, A.VG01Max4Achs);
                                     break;
                             }
@@ -645,7 +645,7 @@ namespace KOSY_MOVE
                                 be = (int)Math.Max(1.0, (m02 * 100.0 / ao));
                                 if (be > A.BremsZFaktor)
                                 {
-                                    bf = (int)Math.Min((double)bf, Math.Max(1.0, (ae * A.BremsZFaktor / be)));
+                                    bf = (int)Math.Min(bf, Math.Max(1.0, (ae * A.BremsZFaktor / be)));
                                     bh = (float)Math.Min((double)bh, Math.Max(0.01, (bg * A.BremsZFaktor / be)));
                                 }
                             }
@@ -654,7 +654,7 @@ namespace KOSY_MOVE
                                 bc = (int)Math.Max(1.0, (m03 * 100.0 / ao));
                                 if (bc > A.BremsUFaktor)
                                 {
-                                    bf = (int)Math.Min((double)bf, Math.Max(1.0, (ae * A.BremsUFaktor / bc)));
+                                    bf = (int)Math.Min(bf, Math.Max(1.0, (ae * A.BremsUFaktor / bc)));
                                     bh = (float)Math.Min((double)bh, Math.Max(0.01, (bg * A.BremsUFaktor / bc)));
                                 }
                             }
@@ -663,7 +663,7 @@ namespace KOSY_MOVE
                                 be = (int)Math.Max(1.0, (MaterialLaenge * 100.0 / ao));
                                 if (be > A.BremsXFaktor)
                                 {
-                                    bf = (int)Math.Min((double)bf, Math.Max(1.0, (ae * A.BremsXFaktor / be)));
+                                    bf = (int)Math.Min(bf, Math.Max(1.0, (ae * A.BremsXFaktor / be)));
                                     bh = (float)Math.Min((double)bh, Math.Max(0.01, (bg * A.BremsXFaktor / be)));
                                 }
                             }
@@ -672,7 +672,7 @@ namespace KOSY_MOVE
                                 bb = (int)Math.Max(1.0, (m01 * 100.0 / ao));
                                 if (bb > A.BremsYFaktor)
                                 {
-                                    bf = (int)Math.Min((double)bf, Math.Max(1.0, (ae * A.BremsYFaktor / bb)));
+                                    bf = (int)Math.Min(bf, Math.Max(1.0, (ae * A.BremsYFaktor / bb)));
                                     bh = (float)Math.Min((double)bh, Math.Max(0.01, (bg * A.BremsYFaktor / bb)));
                                 }
                             }
@@ -860,7 +860,7 @@ namespace KOSY_MOVE
                                 be = (int)Math.Max(1.0, ((m02 * 100.0) / ao));
                                 if (be > A.BremsZFaktor)
                                 {
-                                    bf = (int)Math.Min((double)bf, Math.Max(1.0, ((ae * A.BremsZFaktor) / be)));
+                                    bf = (int)Math.Min(bf, Math.Max(1.0, ((ae * A.BremsZFaktor) / be)));
                                 }
                             }
                             if ((ac & c_AXESAVE_U_ON) != 0)
@@ -868,7 +868,7 @@ namespace KOSY_MOVE
                                 bc = (int)Math.Max(1.0, ((m03 * 100.0) / ao));
                                 if (bc > A.BremsUFaktor)
                                 {
-                                    bf = (int)Math.Min((double)bf, Math.Max(1.0, ((ae * A.BremsUFaktor) / bc)));
+                                    bf = (int)Math.Min(bf, Math.Max(1.0, ((ae * A.BremsUFaktor) / bc)));
                                 }
                             }
                             if ((ac & c_AXESAVE_X_ON) != 0)
@@ -876,7 +876,7 @@ namespace KOSY_MOVE
                                 be = (int)Math.Max(1.0, ((MaterialLaenge * 100.0) / ao));
                                 if (be > A.BremsXFaktor)
                                 {
-                                    bf = (int)Math.Min((double)bf, Math.Max(1.0, ((ae * A.BremsXFaktor) / be)));
+                                    bf = (int)Math.Min(bf, Math.Max(1.0, ((ae * A.BremsXFaktor) / be)));
                                 }
                             }
                             if ((ac & c_AXESAVE_Y_ON) != 0)
@@ -884,7 +884,7 @@ namespace KOSY_MOVE
                                 bb = (int)Math.Max(1.0, ((m01 * 100.0) / ao));
                                 if (bb > A.BremsYFaktor)
                                 {
-                                    bf = (int)Math.Min((double)bf, Math.Max(1.0, ((ae * A.BremsYFaktor) / bb)));
+                                    bf = (int)Math.Min(bf, Math.Max(1.0, ((ae * A.BremsYFaktor) / bb)));
                                 }
                             }
                             ae = bf;

@@ -587,7 +587,7 @@ namespace KOSY_MOVE
 			    case 4:
 			    case 8:
 			        VmaxFaktor1 = Math.Min(VmaxFaktor1, DAT.A.VG01Max1Achs);
-			        BremsLowStepFreq = Math.Min(BremsLowStepFreq, (double)DAT.A.VG01Max1Achs);
+			        BremsLowStepFreq = Math.Min(BremsLowStepFreq, DAT.A.VG01Max1Achs);
 			        break;
 			    case 3:
 			    case 5:
@@ -596,18 +596,18 @@ namespace KOSY_MOVE
 			    case 10:
 			    case 12:
 			        VmaxFaktor1 = Math.Min(VmaxFaktor1, DAT.A.VG01Max2Achs);
-			        BremsLowStepFreq = Math.Min(BremsLowStepFreq, (double)DAT.A.VG01Max2Achs);
+			        BremsLowStepFreq = Math.Min(BremsLowStepFreq, DAT.A.VG01Max2Achs);
 			        break;
 			    case 7:
 			    case 11:
 			    case 13:
 			    case 14:
 			        VmaxFaktor1 = Math.Min(VmaxFaktor1, DAT.A.VG01Max3Achs);
-			        BremsLowStepFreq = Math.Min(BremsLowStepFreq, (double)DAT.A.VG01Max3Achs);
+			        BremsLowStepFreq = Math.Min(BremsLowStepFreq, DAT.A.VG01Max3Achs);
 			        break;
 			    default:
 			        VmaxFaktor1 = Math.Min(VmaxFaktor1, DAT.A.VG01Max4Achs);
-			        BremsLowStepFreq = Math.Min(BremsLowStepFreq, (double)DAT.A.VG01Max4Achs);
+			        BremsLowStepFreq = Math.Min(BremsLowStepFreq, DAT.A.VG01Max4Achs);
 			        break;
 			    }
 			    // BremsFaktor is a percentage of the table speed, for example 80 * 50 / 100 = 40.

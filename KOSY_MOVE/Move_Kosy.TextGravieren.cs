@@ -1079,7 +1079,7 @@ namespace KOSY_MOVE
 
             // PosSollV and the step difference are already stored before a zero-length move
             // returns here, without contacting the controller.
-            diffV = (double)DAT.A.StepsDiffAbsV * DAT.A.AchsFaktorV;
+            diffV = DAT.A.StepsDiffAbsV * DAT.A.AchsFaktorV;
             
             if (DAT.A.StepsDiffAbsV == 0) return;
 

@@ -570,19 +570,19 @@ namespace KOSY_MOVE
                     {
                         case 1:
                             UU2 = System.Math.Min(UU2, DAT.A.VG01Max1Achs);
-                            dSpeedA = System.Math.Min(dSpeedA, (double)DAT.A.VG01Max1Achs);
+                            dSpeedA = System.Math.Min(dSpeedA, DAT.A.VG01Max1Achs);
                             break;
                         case 2:
                             UU2 = System.Math.Min(UU2, DAT.A.VG01Max2Achs);
-                            dSpeedA = System.Math.Min(dSpeedA, (double)DAT.A.VG01Max2Achs);
+                            dSpeedA = System.Math.Min(dSpeedA, DAT.A.VG01Max2Achs);
                             break;
                         case 3:
                             UU2 = System.Math.Min(UU2, DAT.A.VG01Max3Achs);
-                            dSpeedA = System.Math.Min(dSpeedA, (double)DAT.A.VG01Max3Achs);
+                            dSpeedA = System.Math.Min(dSpeedA, DAT.A.VG01Max3Achs);
                             break;
                         default:
                             UU2 = System.Math.Min(UU2, DAT.A.VG01Max4Achs);
-                            dSpeedA = System.Math.Min(dSpeedA, (double)DAT.A.VG01Max4Achs);
+                            dSpeedA = System.Math.Min(dSpeedA, DAT.A.VG01Max4Achs);
                             break;
                     }
 

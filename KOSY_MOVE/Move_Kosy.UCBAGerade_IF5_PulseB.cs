@@ -697,8 +697,8 @@ public void UCBAGerade_IF5_PulseB(int MotorSave,int MassArt,int	 SpeedFlag,doubl
 	   }
 
      // Capped at one tenth of MaxFreq.
-     MotorPulse = (int)Math.Min((long)MotorPulse,(long)(DAT.A.MaxFreq/10));   // JOG nicht zu schnell
-     MyFloat = Math.Min(MyFloat,(double)(DAT.A.MaxFreq/10));
+     MotorPulse = (int)Math.Min(MotorPulse,DAT.A.MaxFreq/10);   // JOG nicht zu schnell
+     MyFloat = Math.Min(MyFloat,DAT.A.MaxFreq/10);
 
      // Below the ramp start speed there is no ramp. With property bit 0x40 the cursor ramp is used
      // instead, which sets the 128 slow offset.
@@ -872,7 +872,7 @@ public void UCBAGerade_IF5_PulseB(int MotorSave,int MassArt,int	 SpeedFlag,doubl
 			   break;
 	   }
 
-     MotorPulse = (int)Math.Min((long)MotorPulse,(long)(DAT.A.MaxFreq/10));   // JOG nicht zu schnell
+     MotorPulse = (int)Math.Min(MotorPulse,DAT.A.MaxFreq/10);   // JOG nicht zu schnell
 
      if (MotorPulse <= (DAT.A.KosyRampeStart*DAT.A.StepFaktor))
      {

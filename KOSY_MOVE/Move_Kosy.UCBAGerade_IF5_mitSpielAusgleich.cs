@@ -478,7 +478,7 @@ namespace KOSY_MOVE
                             // Half of the leading axis's steps is computed here, but in each
                             // branch only the leading distance and the minor distances go on to
                             // the controller.
-                            nMajorAxisAbsSteps = (int)A.StepsDiffAbsX / 2;
+                            nMajorAxisAbsSteps = A.StepsDiffAbsX / 2;
                             nMinorAxis2 = A.StepsDiffAbsY;
                             nMinorAxis3 = A.StepsDiffAbsZ;
                         }
@@ -514,7 +514,7 @@ namespace KOSY_MOVE
                         {
                             nMotorNum = 0;
                             nMajorAxis = A.StepsDiffAbsX;
-                            nMajorAxisAbsSteps = (int)A.StepsDiffAbsX / 2;
+                            nMajorAxisAbsSteps = A.StepsDiffAbsX / 2;
                             nMinorAxis2 = A.StepsDiffAbsY;
                             nMinorAxis3 = A.StepsDiffAbsZ;
                             nMinorAxis4 = A.StepsDiffAbsU;
@@ -553,7 +553,7 @@ namespace KOSY_MOVE
                         {
                             nMotorNum = 0;
                             nMajorAxis = A.StepsDiffAbsX;
-                            nMajorAxisAbsSteps = (int)A.StepsDiffAbsX / 2;
+                            nMajorAxisAbsSteps = A.StepsDiffAbsX / 2;
                             nMinorAxis2 = A.StepsDiffAbsY;
                             nMinorAxis3 = A.StepsDiffAbsZ;
                             nMinorAxis4 = A.StepsDiffAbsU;
@@ -624,7 +624,7 @@ namespace KOSY_MOVE
                         {
                             nMotorNum = 0;
                             nMajorAxis = A.StepsDiffAbsX;
-                            nMajorAxisAbsSteps = (int)A.StepsDiffAbsX / 2;
+                            nMajorAxisAbsSteps = A.StepsDiffAbsX / 2;
                             nMinorAxis2 = A.StepsDiffAbsY;
                             nMinorAxis3 = A.StepsDiffAbsZ;
                             nMinorAxis4 = A.StepsDiffAbsU;
@@ -675,7 +675,7 @@ namespace KOSY_MOVE
                         {
                             nMotorNum = 0;
                             nMajorAxis = A.StepsDiffAbsX;
-                            nMajorAxisAbsSteps = (int)A.StepsDiffAbsX / 2;
+                            nMajorAxisAbsSteps = A.StepsDiffAbsX / 2;
                             nMinorAxis2 = A.StepsDiffAbsY;
                             nMinorAxis3 = A.StepsDiffAbsZ;
                             nMinorAxis4 = A.StepsDiffAbsU;
@@ -713,7 +713,7 @@ namespace KOSY_MOVE
                         {
                             nMotorNum = 0;
                             nMajorAxis = A.StepsDiffAbsX;
-                            nMajorAxisAbsSteps = (int)A.StepsDiffAbsX / 2;
+                            nMajorAxisAbsSteps = A.StepsDiffAbsX / 2;
                             nMinorAxis2 = A.StepsDiffAbsY;
                             nMinorAxis3 = A.StepsDiffAbsZ;
                             nMinorAxis4 = A.StepsDiffAbsU;
@@ -753,7 +753,7 @@ namespace KOSY_MOVE
                         {
                             nMotorNum = 0;
                             nMajorAxis = A.StepsDiffAbsX;
-                            nMajorAxisAbsSteps = (int)A.StepsDiffAbsX / 2;
+                            nMajorAxisAbsSteps = A.StepsDiffAbsX / 2;
                             nMinorAxis2 = A.StepsDiffAbsY;
                             nMinorAxis3 = A.StepsDiffAbsZ;
                             nMinorAxis4 = A.StepsDiffAbsU;
@@ -806,7 +806,7 @@ namespace KOSY_MOVE
                         {
                             nMotorNum = 0;
                             nMajorAxis = A.StepsDiffAbsX;
-                            nMajorAxisAbsSteps = (int)A.StepsDiffAbsX / 2;
+                            nMajorAxisAbsSteps = A.StepsDiffAbsX / 2;
                             nMinorAxis2 = A.StepsDiffAbsY;
                             nMinorAxis3 = A.StepsDiffAbsZ;
                             nMinorAxis4 = A.StepsDiffAbsU;
@@ -857,7 +857,7 @@ namespace KOSY_MOVE
                         {
                             nMotorNum = 0;
                             nMajorAxis = A.StepsDiffAbsX;
-                            nMajorAxisAbsSteps = (int)A.StepsDiffAbsX / 2;
+                            nMajorAxisAbsSteps = A.StepsDiffAbsX / 2;
                             nMinorAxis2 = A.StepsDiffAbsY;
                             nMinorAxis3 = A.StepsDiffAbsZ;
                             nMinorAxis4 = A.StepsDiffAbsU;
@@ -959,7 +959,7 @@ namespace KOSY_MOVE
                         {
                             nMotorNum = 0;
                             nMajorAxis = A.StepsDiffAbsX;
-                            nMajorAxisAbsSteps = (int)A.StepsDiffAbsX / 2;
+                            nMajorAxisAbsSteps = A.StepsDiffAbsX / 2;
                             nMinorAxis2 = A.StepsDiffAbsY;
                             nMinorAxis3 = A.StepsDiffAbsZ;
                             nMinorAxis4 = A.StepsDiffAbsU;
@@ -1025,7 +1025,7 @@ namespace KOSY_MOVE
                         {
                             nMotorNum = 0;
                             nMajorAxis = A.StepsDiffAbsX;
-                            nMajorAxisAbsSteps = (int)A.StepsDiffAbsX / 2;
+                            nMajorAxisAbsSteps = A.StepsDiffAbsX / 2;
                             nMinorAxis2 = A.StepsDiffAbsY;
                             nMinorAxis3 = A.StepsDiffAbsZ;
                             nMinorAxis4 = A.StepsDiffAbsU;
@@ -1393,7 +1393,7 @@ namespace KOSY_MOVE
                     // Both speeds are capped at one tenth of MaxFreq, because the ramp values
                     // handed on below are these speeds times 10.
                     lAchsId1 = (int)Math.Min(lAchsId1, A.MaxFreq / 10);
-                    lAchsIdOut1 = Math.Min(lAchsIdOut1, (double)(A.MaxFreq / 10));
+                    lAchsIdOut1 = Math.Min(lAchsIdOut1, A.MaxFreq / 10);
                     // At or below the ramp start speed no acceleration is needed, and start and
                     // end values are equal.
                     if (lAchsId1 <= A.KosyRampeStart * A.StepFaktor)

@@ -946,7 +946,7 @@ namespace KOSY_MOVE
 							StartV=Math.Min(StartV,DAT.A.VG01Max4Achs);
 							break;
 					}
-					SpeedCount=Math.Max(1,(int)(SpeedCount*DAT.A.BremsFaktor/100));
+					SpeedCount=Math.Max(1,SpeedCount*DAT.A.BremsFaktor/100);
 					SpeedCount=(int)Math.Max(1d,adiffx1*SpeedCount/distanz);
 					StartV=(float)(Math.Max(0.01d,StartV*DAT.A.BremsFaktor/100));
 					StartV=(float)(Math.Max(0.01d,adiffx1*StartV/distanz));
@@ -963,7 +963,7 @@ namespace KOSY_MOVE
 						Zwischen=(int)(Math.Max(1d,DiffMerk0Z*100d/adiffx1));
 						if (Zwischen > DAT.A.BremsZFaktor) 
 						{
-							Bremse1=Math.Min(Bremse1,Math.Max(1,(int)(SpeedCount*DAT.A.BremsZFaktor/Zwischen)));
+							Bremse1=Math.Min(Bremse1,Math.Max(1,SpeedCount*DAT.A.BremsZFaktor/Zwischen));
 							Bremse2=(float)(Math.Min(Bremse2,Math.Max(0.01d,StartV*DAT.A.BremsZFaktor/Zwischen)));
 						}
 					}
@@ -972,7 +972,7 @@ namespace KOSY_MOVE
 						Zwischen=(int)(Math.Max(1d,DiffMerk0U*100d/adiffx1));
 						if (Zwischen > DAT.A.BremsUFaktor) 
 						{
-							Bremse1=Math.Min(Bremse1,Math.Max(1,(int)(SpeedCount*DAT.A.BremsUFaktor/Zwischen)));
+							Bremse1=Math.Min(Bremse1,Math.Max(1,SpeedCount*DAT.A.BremsUFaktor/Zwischen));
 							Bremse2=(float)(Math.Min(Bremse2,Math.Max(0.01d,StartV*DAT.A.BremsUFaktor/Zwischen)));
 						}
 					}
@@ -981,7 +981,7 @@ namespace KOSY_MOVE
 						Zwischen=(int)(Math.Max(1d,DiffMerk0X*100d/adiffx1));
 						if (Zwischen > DAT.A.BremsXFaktor) 
 						{
-							Bremse1=Math.Min(Bremse1,Math.Max(1,(int)(SpeedCount*DAT.A.BremsXFaktor/Zwischen)));
+							Bremse1=Math.Min(Bremse1,Math.Max(1,SpeedCount*DAT.A.BremsXFaktor/Zwischen));
 							Bremse2=(float)(Math.Min(Bremse2,Math.Max(0.01d,StartV*DAT.A.BremsXFaktor/Zwischen)));
 						}
 					}
@@ -990,7 +990,7 @@ namespace KOSY_MOVE
 						Zwischen=(int)(Math.Max(1d,DiffMerk0Y*100d/adiffx1));
 						if (Zwischen > DAT.A.BremsYFaktor) 
 						{
-							Bremse1=Math.Min(Bremse1,Math.Max(1,(int)(SpeedCount*DAT.A.BremsYFaktor/Zwischen)));
+							Bremse1=Math.Min(Bremse1,Math.Max(1,SpeedCount*DAT.A.BremsYFaktor/Zwischen));
 							Bremse2=(float)(Math.Min(Bremse2,Math.Max(0.01d,StartV*DAT.A.BremsYFaktor/Zwischen)));
 						}
 					}
@@ -999,7 +999,7 @@ namespace KOSY_MOVE
 						Zwischen=(int)(Math.Max(1d,DiffMerk0C*100d/adiffx1));
 						if (Zwischen > DAT.A.BremsCFaktor) 
 						{
-							Bremse1=Math.Min(Bremse1,Math.Max(1,(int)(SpeedCount*DAT.A.BremsCFaktor/Zwischen)));
+							Bremse1=Math.Min(Bremse1,Math.Max(1,SpeedCount*DAT.A.BremsCFaktor/Zwischen));
 							Bremse2=(float)(Math.Min(Bremse2,Math.Max(0.01d,StartV*DAT.A.BremsCFaktor/Zwischen)));
 						}
 					}
@@ -1179,31 +1179,31 @@ namespace KOSY_MOVE
 					{
 						Zwischen=(int)(Math.Max(1d,DiffMerk0Z*100d/adiffx1));
 						if (Zwischen > DAT.A.BremsZFaktor) 
-							Bremse1=Math.Min(Bremse1,Math.Max(1,(int)(SpeedCount*DAT.A.BremsZFaktor/Zwischen)));
+							Bremse1=Math.Min(Bremse1,Math.Max(1,SpeedCount*DAT.A.BremsZFaktor/Zwischen));
 					}
 					if ((Command & 8) != 0)
 					{
 						Zwischen=(int)(Math.Max(1d,DiffMerk0U*100d/adiffx1));
 						if (Zwischen > DAT.A.BremsUFaktor) 
-							Bremse1=Math.Min(Bremse1,Math.Max(1,(int)(SpeedCount*DAT.A.BremsUFaktor/Zwischen)));
+							Bremse1=Math.Min(Bremse1,Math.Max(1,SpeedCount*DAT.A.BremsUFaktor/Zwischen));
 					}
 					if ((Command & 1) != 0)
 					{
 						Zwischen=(int)(Math.Max(1d,DiffMerk0X*100d/adiffx1));
 						if (Zwischen > DAT.A.BremsXFaktor) 
-							Bremse1=Math.Min(Bremse1,Math.Max(1,(int)(SpeedCount*DAT.A.BremsXFaktor/Zwischen)));
+							Bremse1=Math.Min(Bremse1,Math.Max(1,SpeedCount*DAT.A.BremsXFaktor/Zwischen));
 					}
 					if ((Command & 2) != 0)
 					{
 						Zwischen=(int)(Math.Max(1d,DiffMerk0Y*100d/adiffx1));
 						if (Zwischen > DAT.A.BremsYFaktor) 
-							Bremse1=Math.Min(Bremse1,Math.Max(1,(int)(SpeedCount*DAT.A.BremsYFaktor/Zwischen)));
+							Bremse1=Math.Min(Bremse1,Math.Max(1,SpeedCount*DAT.A.BremsYFaktor/Zwischen));
 					}
 					if ((Command & 32) != 0)
 					{
 						Zwischen=(int)(Math.Max(1d,DiffMerk0C*100d/adiffx1));
 						if (Zwischen > DAT.A.BremsCFaktor) 
-							Bremse1=Math.Min(Bremse1,Math.Max(1,(int)(SpeedCount*DAT.A.BremsCFaktor/Zwischen)));
+							Bremse1=Math.Min(Bremse1,Math.Max(1,SpeedCount*DAT.A.BremsCFaktor/Zwischen));
 					}
 					SpeedCount=Bremse1;
 					switch (FreqVAlgo)
@@ -1234,7 +1234,7 @@ namespace KOSY_MOVE
 					}
 					else
 					{
-						KosyStartV=(int)(DAT.A.KosyRampeStart*DAT.A.StepFaktor)*10;
+						KosyStartV=(DAT.A.KosyRampeStart*DAT.A.StepFaktor)*10;
 						KosyIndexTyp1=SpeedCount*10;
 						CalcSpeedWerte(ref KosyStartV,ref KosyIndexTyp1,Faktor,out KosyIndexTyp2,
 							out KosyIndexTyp3,out StartV7seg,out Timerwert);

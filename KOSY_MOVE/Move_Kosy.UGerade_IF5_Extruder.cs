@@ -340,7 +340,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 0;
                             StepsVorschub = DAT.A.StepsDiffAbsX;
-                            MassStart = (int)(DAT.A.StepsDiffAbsX / 2);
+                            MassStart = DAT.A.StepsDiffAbsX / 2;
                             TempYAchse = DAT.A.StepsDiffAbsY;
                             TempZAchse = DAT.A.StepsDiffAbsZ;
 
@@ -349,7 +349,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 1;
                             StepsVorschub = DAT.A.StepsDiffAbsY;
-                            MassStart = (int)(DAT.A.StepsDiffAbsY / 2);
+                            MassStart = DAT.A.StepsDiffAbsY / 2;
                             TempYAchse = DAT.A.StepsDiffAbsX;
                             TempZAchse = DAT.A.StepsDiffAbsZ;
                         }
@@ -357,7 +357,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 2;
                             StepsVorschub = DAT.A.StepsDiffAbsZ;
-                            MassStart = (int)(DAT.A.StepsDiffAbsZ / 2);
+                            MassStart = DAT.A.StepsDiffAbsZ / 2;
                             TempYAchse = DAT.A.StepsDiffAbsX;
                             TempZAchse = DAT.A.StepsDiffAbsY;
                         }
@@ -373,7 +373,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 0;
                             StepsVorschub = DAT.A.StepsDiffAbsX;
-                            MassStart = (int)(DAT.A.StepsDiffAbsX / 2);
+                            MassStart = DAT.A.StepsDiffAbsX / 2;
                             TempYAchse = DAT.A.StepsDiffAbsY;
                             TempZAchse = DAT.A.StepsDiffAbsZ;
                             TempUAchse = DAT.A.StepsDiffAbsU;
@@ -383,7 +383,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 1;
                             StepsVorschub = DAT.A.StepsDiffAbsY;
-                            MassStart = (int)(DAT.A.StepsDiffAbsY / 2);
+                            MassStart = DAT.A.StepsDiffAbsY / 2;
                             TempYAchse = DAT.A.StepsDiffAbsX;
                             TempZAchse = DAT.A.StepsDiffAbsZ;
                             TempUAchse = DAT.A.StepsDiffAbsU;
@@ -392,7 +392,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 3;
                             StepsVorschub = DAT.A.StepsDiffAbsU;
-                            MassStart = (int)(DAT.A.StepsDiffAbsU / 2);
+                            MassStart = DAT.A.StepsDiffAbsU / 2;
                             TempYAchse = DAT.A.StepsDiffAbsX;
                             TempZAchse = DAT.A.StepsDiffAbsY;
                             TempUAchse = DAT.A.StepsDiffAbsZ;
@@ -408,7 +408,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 0;
                             StepsVorschub = DAT.A.StepsDiffAbsX;
-                            MassStart = (int)(DAT.A.StepsDiffAbsX / 2);
+                            MassStart = DAT.A.StepsDiffAbsX / 2;
                             TempYAchse = DAT.A.StepsDiffAbsY;
                             TempZAchse = DAT.A.StepsDiffAbsZ;
                             TempUAchse = DAT.A.StepsDiffAbsU;
@@ -418,7 +418,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 2;
                             StepsVorschub = DAT.A.StepsDiffAbsZ;
-                            MassStart = (int)(DAT.A.StepsDiffAbsZ / 2);
+                            MassStart = DAT.A.StepsDiffAbsZ / 2;
                             TempYAchse = DAT.A.StepsDiffAbsX;
                             TempZAchse = DAT.A.StepsDiffAbsY;
                             TempUAchse = DAT.A.StepsDiffAbsU;
@@ -427,7 +427,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 3;
                             StepsVorschub = DAT.A.StepsDiffAbsU;
-                            MassStart = (int)(DAT.A.StepsDiffAbsU / 2);
+                            MassStart = DAT.A.StepsDiffAbsU / 2;
                             TempYAchse = DAT.A.StepsDiffAbsX;
                             TempZAchse = DAT.A.StepsDiffAbsY;
                             TempUAchse = DAT.A.StepsDiffAbsZ;
@@ -442,7 +442,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 1;
                             StepsVorschub = DAT.A.StepsDiffAbsY;
-                            MassStart = (int)(DAT.A.StepsDiffAbsY / 2);
+                            MassStart = DAT.A.StepsDiffAbsY / 2;
                             TempYAchse = DAT.A.StepsDiffAbsX;
                             TempZAchse = DAT.A.StepsDiffAbsZ;
                             TempUAchse = DAT.A.StepsDiffAbsU;
@@ -452,7 +452,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 2;
                             StepsVorschub = DAT.A.StepsDiffAbsZ;
-                            MassStart = (int)(DAT.A.StepsDiffAbsZ / 2);
+                            MassStart = DAT.A.StepsDiffAbsZ / 2;
                             TempYAchse = DAT.A.StepsDiffAbsX;
                             TempZAchse = DAT.A.StepsDiffAbsY;
                             TempUAchse = DAT.A.StepsDiffAbsU;
@@ -461,7 +461,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 3;
                             StepsVorschub = DAT.A.StepsDiffAbsU;
-                            MassStart = (int)(DAT.A.StepsDiffAbsU / 2);
+                            MassStart = DAT.A.StepsDiffAbsU / 2;
                             TempYAchse = DAT.A.StepsDiffAbsX;
                             TempZAchse = DAT.A.StepsDiffAbsY;
                             TempUAchse = DAT.A.StepsDiffAbsZ;
@@ -476,7 +476,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 0;
                             StepsVorschub = DAT.A.StepsDiffAbsX;
-                            MassStart = (int)(DAT.A.StepsDiffAbsX / 2);
+                            MassStart = DAT.A.StepsDiffAbsX / 2;
                             TempYAchse = DAT.A.StepsDiffAbsY;
                             TempZAchse = DAT.A.StepsDiffAbsZ;
                             TempUAchse = DAT.A.StepsDiffAbsU;
@@ -486,7 +486,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 1;
                             StepsVorschub = DAT.A.StepsDiffAbsY;
-                            MassStart = (int)(DAT.A.StepsDiffAbsY / 2);
+                            MassStart = DAT.A.StepsDiffAbsY / 2;
                             TempYAchse = DAT.A.StepsDiffAbsX;
                             TempZAchse = DAT.A.StepsDiffAbsZ;
                             TempUAchse = DAT.A.StepsDiffAbsU;
@@ -495,7 +495,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 2;
                             StepsVorschub = DAT.A.StepsDiffAbsZ;
-                            MassStart = (int)(DAT.A.StepsDiffAbsZ / 2);
+                            MassStart = DAT.A.StepsDiffAbsZ / 2;
                             TempYAchse = DAT.A.StepsDiffAbsX;
                             TempZAchse = DAT.A.StepsDiffAbsY;
                             TempUAchse = DAT.A.StepsDiffAbsU;
@@ -504,7 +504,7 @@ namespace KOSY_MOVE
                         {
                             AchsenOffset = 3;
                             StepsVorschub = DAT.A.StepsDiffAbsU;
-                            MassStart = (int)(DAT.A.StepsDiffAbsU / 2);
+                            MassStart = DAT.A.StepsDiffAbsU / 2;
                             TempYAchse = DAT.A.StepsDiffAbsX;
                             TempZAchse = DAT.A.StepsDiffAbsY;
                             TempUAchse = DAT.A.StepsDiffAbsZ;
@@ -580,7 +580,7 @@ namespace KOSY_MOVE
                     case 2:
                     case 4:
                     case 8:
-                        StepsEilgang = Math.Min(StepsEilgang, (int)DAT.A.VG01Max1Achs);
+                        StepsEilgang = Math.Min(StepsEilgang, DAT.A.VG01Max1Achs);
                         v2khz = Math.Min(v2khz, DAT.A.VG01Max1Achs);
                         break;
                     case 3:
@@ -589,18 +589,18 @@ namespace KOSY_MOVE
                     case 9:
                     case 10:
                     case 12:
-                        StepsEilgang = Math.Min(StepsEilgang, (int)DAT.A.VG01Max2Achs);
+                        StepsEilgang = Math.Min(StepsEilgang, DAT.A.VG01Max2Achs);
                         v2khz = Math.Min(v2khz, DAT.A.VG01Max2Achs);
                         break;
                     case 7:
                     case 11:
                     case 13:
                     case 14:
-                        StepsEilgang = Math.Min(StepsEilgang, (int)DAT.A.VG01Max3Achs);
+                        StepsEilgang = Math.Min(StepsEilgang, DAT.A.VG01Max3Achs);
                         v2khz = Math.Min(v2khz, DAT.A.VG01Max3Achs);
                         break;
                     default://15
-                        StepsEilgang = Math.Min(StepsEilgang, (int)DAT.A.VG01Max4Achs);
+                        StepsEilgang = Math.Min(StepsEilgang, DAT.A.VG01Max4Achs);
                         v2khz = Math.Min(v2khz, DAT.A.VG01Max4Achs);
                         break;
                 }
@@ -787,7 +787,7 @@ namespace KOSY_MOVE
                 OnMoveKosy_ValueChanged(8);
 
                 // Waits for readiness code 22. Nothing more is sent if this sets ErrorCode.
-                myOutCOM.WaitCode((byte)22, out ErrorCode);
+                myOutCOM.WaitCode(22, out ErrorCode);
 
                 AchsenOffset = AchsenOffset + DAT.A.SlowOffset;
                 //Auf Empfangsbereitschaft prüfen
@@ -816,7 +816,7 @@ namespace KOSY_MOVE
                     myOutCOM.SendLong(Bremsweg, ref ErrorCode);
 
                     // Code 6 acknowledges the command. Step handling only runs after it arrives.
-                    myOutCOM.WaitCode((byte)6, out ErrorCode);
+                    myOutCOM.WaitCode(6, out ErrorCode);
 
                     if (ErrorCode == 0)
                     {

@@ -80,7 +80,7 @@ namespace KOSY_MOVE
 			// the call to the fast path.
 			if ((DAT.COMD.ControlProps & 0x4) == 0 & (DAT.COMD.ControlProps & 0x2000) == 0) {
 				if (SpeedFlag != 0) {
-					if (DAT.A.LowSpeed == (double) 1000) {
+					if (DAT.A.LowSpeed == 1000) {
 						SpeedFlag = 0;
 					}
 				}
@@ -180,7 +180,7 @@ namespace KOSY_MOVE
 						// switched on and the code waits before any U steps are planned.
 						if (DAT.A.UAxisAntriebsmotor == 0) {
 							if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0) {
-								myOutCOM.UServoAnAus((byte) 1, ref ErrorCode);
+								myOutCOM.UServoAnAus(1, ref ErrorCode);
 								DAT.A.ServoAusUAchse = 0;
 								myOutCOM.WarteNachServoAn();
 							}
@@ -213,7 +213,7 @@ namespace KOSY_MOVE
 				// The largest step count becomes the leading axis (mSmall), and BremsGr records
 				// which one it is. On a tie, X is preferred, then Y, then Z. The other counts go
 				// to iSmall, iBig and iMed in the fixed order used for sending.
-				switch (((int) MotorByte) & 0xF) {
+				switch ((MotorByte) & 0xF) {
 					case 0x1:
 					case 0x2:
 					case 0x3:
@@ -413,13 +413,13 @@ namespace KOSY_MOVE
 				if (SpeedFlag != 0) {
 					FreqFaktor = (int) System.Math.Max(1, DAT.A.LowSpeed);
 					vMin = (float) System.Math.Max(.01, DAT.A.LowSpeed);
-					switch (((int) MotorByte) & 0xF) {
+					switch ((MotorByte) & 0xF) {
 						case 0x1:
 						case 0x2:
 						case 0x4:
 						case 0x8:
 							FreqFaktor = System.Math.Min(FreqFaktor, DAT.A.VG01Max1Achs);
-							vMin = System.Math.Min(vMin, (double) DAT.A.VG01Max1Achs);
+							vMin = System.Math.Min(vMin, DAT.A.VG01Max1Achs);
 							break;
 						case 0x3:
 						case 0x5:
@@ -428,18 +428,18 @@ namespace KOSY_MOVE
 						case 0xA:
 						case 0xC:
 							FreqFaktor = System.Math.Min(FreqFaktor, DAT.A.VG01Max2Achs);
-							vMin = System.Math.Min(vMin, (double) DAT.A.VG01Max2Achs);
+							vMin = System.Math.Min(vMin, DAT.A.VG01Max2Achs);
 							break;
 						case 0x7:
 						case 0xB:
 						case 0xD:
 						case 0xE:
 							FreqFaktor = System.Math.Min(FreqFaktor, DAT.A.VG01Max3Achs);
-							vMin = System.Math.Min(vMin, (double) DAT.A.VG01Max3Achs);
+							vMin = System.Math.Min(vMin, DAT.A.VG01Max3Achs);
 							break;
 						default:
 							FreqFaktor = System.Math.Min(FreqFaktor, DAT.A.VG01Max4Achs);
-							vMin = System.Math.Min(vMin, (double) DAT.A.VG01Max4Achs);
+							vMin = System.Math.Min(vMin, DAT.A.VG01Max4Achs);
 							break;
 					}
 					FreqFaktor = System.Math.Max(1, FreqFaktor * DAT.A.BremsFaktor / 100);
@@ -508,8 +508,8 @@ namespace KOSY_MOVE
 					// The rate is capped at MaxFreq/10, and this order matters: the Timerwert
 					// values below are FreqFaktor × 10, so a multiplied-up rate can never exceed
 					// MaxFreq.
-					FreqFaktor = (int) System.Math.Min((long) FreqFaktor, (long) (DAT.A.MaxFreq / 10));
-					vMin = System.Math.Min(vMin, (double) (DAT.A.MaxFreq / 10));
+					FreqFaktor = (int) System.Math.Min(FreqFaktor, DAT.A.MaxFreq / 10);
+					vMin = System.Math.Min(vMin, DAT.A.MaxFreq / 10);
 					DAT.A.RealLowSpeed = vMin;
 					// At or below the ramp start rate the move runs without a ramp. With property
 					// 0x40, the float cursor timer is used and SlowOffset 128 marks this mode in
@@ -548,7 +548,7 @@ namespace KOSY_MOVE
 				} else {
 					// This fast path uses the VG00 limits for the number of moving axes, with the
 					// same per-axis cuts and ramp logic as above but without vMin.
-					switch (((int) MotorByte) & 0xF) {
+					switch ((MotorByte) & 0xF) {
 						case 0x1:
 						case 0x2:
 						case 0x4:
@@ -614,7 +614,7 @@ namespace KOSY_MOVE
 							FreqFaktor = System.Math.Max(1, FreqFaktor * DAT.A.StepFaktor);
 							break;
 					}
-					FreqFaktor = (int) System.Math.Min((long) FreqFaktor, (long) (DAT.A.MaxFreq / 10));
+					FreqFaktor = (int) System.Math.Min(FreqFaktor, DAT.A.MaxFreq / 10);
 					if (FreqFaktor <= DAT.A.KosyRampeStart * DAT.A.StepFaktor) {
 						TimerwertStartStop = FreqFaktor * 10;
 						TimerwertMasterSlave = FreqFaktor * 10;
@@ -669,7 +669,7 @@ namespace KOSY_MOVE
 				OnMoveKosy_ValueChanged(8);
 				// Nothing is sent until the controller answers code 22, and a failure here skips
 				// the whole command.
-				myOutCOM.WaitCode((byte) 22, out ErrorCode);
+				myOutCOM.WaitCode(22, out ErrorCode);
 				iBrems = iBrems + DAT.A.SlowOffset;
 				if (ErrorCode == 0) {
 					myOutCOM.SendByte((byte) iBrems);
@@ -689,7 +689,7 @@ namespace KOSY_MOVE
 						myOutCOM.SendLong(iMed, ref ErrorCode);
 					}
 					// HandleStep runs only after the controller confirms the data with code 6.
-					myOutCOM.WaitCode((byte) 6, out ErrorCode);
+					myOutCOM.WaitCode(6, out ErrorCode);
 					if (ErrorCode == 0) {
 						myOutCOM.HandleStep(ref ErrorCode);
 					}

@@ -528,7 +528,7 @@ namespace KOSY_MOVE
                     TempSollInkreSum = (int)Math.Max(1, DAT.A.StepsDiffAbsZ * 100.0 / H);
                     if (TempSollInkreSum > DAT.A.BremsZFaktor)
                     {
-                        FreqOutTemp = (int)Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsZFaktor / TempSollInkreSum));
+                        FreqOutTemp = Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsZFaktor / TempSollInkreSum));
                         fSpeedOut = (float)Math.Min(fSpeedOut, Math.Max(0.01, RealLowSpeed * DAT.A.BremsZFaktor / TempSollInkreSum));
                     }
                 }
@@ -538,7 +538,7 @@ namespace KOSY_MOVE
                     TempSollInkreSum = (int)Math.Max(1, DAT.A.StepsDiffAbsU * 100.0 / H);
                     if (TempSollInkreSum > DAT.A.BremsUFaktor)
                     {
-                        FreqOutTemp = (int)Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsUFaktor / TempSollInkreSum));
+                        FreqOutTemp = Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsUFaktor / TempSollInkreSum));
                         fSpeedOut = (float)Math.Min(fSpeedOut, Math.Max(0.01, RealLowSpeed * DAT.A.BremsUFaktor / TempSollInkreSum));
                     }
                 }
@@ -548,7 +548,7 @@ namespace KOSY_MOVE
                     TempSollInkreSum = (int)Math.Max(1, DAT.A.StepsDiffAbsV * 100.0 / H);
                     if (TempSollInkreSum > DAT.A.BremsVFaktor)
                     {
-                        FreqOutTemp = (int)Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsVFaktor / TempSollInkreSum));
+                        FreqOutTemp = Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsVFaktor / TempSollInkreSum));
                         fSpeedOut = (float)Math.Min(fSpeedOut, Math.Max(0.01, RealLowSpeed * DAT.A.BremsVFaktor / TempSollInkreSum));
                     }
                 }
@@ -558,7 +558,7 @@ namespace KOSY_MOVE
                     TempSollInkreSum = (int)Math.Max(1, DAT.A.StepsDiffAbsX * 100.0 / H);
                     if (TempSollInkreSum > DAT.A.BremsXFaktor)
                     {
-                        FreqOutTemp = (int)Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsXFaktor / TempSollInkreSum));
+                        FreqOutTemp = Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsXFaktor / TempSollInkreSum));
                         fSpeedOut = (float)Math.Min(fSpeedOut, Math.Max(0.01, RealLowSpeed * DAT.A.BremsXFaktor / TempSollInkreSum));
                     }
                 }
@@ -568,7 +568,7 @@ namespace KOSY_MOVE
                     TempSollInkreSum = (int)Math.Max(1, DAT.A.StepsDiffAbsY * 100.0 / H);
                     if (TempSollInkreSum > DAT.A.BremsYFaktor)
                     {
-                        FreqOutTemp = (int)Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsYFaktor / TempSollInkreSum));
+                        FreqOutTemp = Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsYFaktor / TempSollInkreSum));
                         fSpeedOut = (float)Math.Min(fSpeedOut, Math.Max(0.01, RealLowSpeed * DAT.A.BremsYFaktor / TempSollInkreSum));
                     }
                 }
@@ -716,21 +716,21 @@ namespace KOSY_MOVE
                 {
                     TempSollInkreSum = (int)Math.Max(1, DAT.A.StepsDiffAbsZ * 100.0 / H);
                     if (TempSollInkreSum > DAT.A.BremsZFaktor)
-                        FreqOutTemp = (int)Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsZFaktor / TempSollInkreSum));
+                        FreqOutTemp = Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsZFaktor / TempSollInkreSum));
                 }
 
                 if ((MotorControl & MotU) != 0)
                 {
                     TempSollInkreSum = (int)Math.Max(1, DAT.A.StepsDiffAbsU * 100.0 / H);
                     if (TempSollInkreSum > DAT.A.BremsUFaktor)
-                        FreqOutTemp = (int)Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsUFaktor / TempSollInkreSum));
+                        FreqOutTemp = Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsUFaktor / TempSollInkreSum));
                 }
 
                 if ((MotorControl & MotV) != 0)
                 {
                     TempSollInkreSum = (int)Math.Max(1, DAT.A.StepsDiffAbsV * 100.0 / H);
                     if (TempSollInkreSum > DAT.A.BremsVFaktor)
-                        FreqOutTemp = (int)Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsVFaktor / TempSollInkreSum));
+                        FreqOutTemp = Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsVFaktor / TempSollInkreSum));
                 }
 
                 if ((MotorControl & MotX) != 0)
@@ -738,7 +738,7 @@ namespace KOSY_MOVE
                     TempSollInkreSum = (int)Math.Max(1, DAT.A.StepsDiffAbsX * 100.0 / H);
                     if (TempSollInkreSum > DAT.A.BremsXFaktor)
                     {
-                        FreqOutTemp = (int)Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsXFaktor / TempSollInkreSum));
+                        FreqOutTemp = Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsXFaktor / TempSollInkreSum));
                     }
                 }
 
@@ -747,7 +747,7 @@ namespace KOSY_MOVE
                     TempSollInkreSum = (int)Math.Max(1, DAT.A.StepsDiffAbsY * 100.0 / H);
                     if (TempSollInkreSum > DAT.A.BremsYFaktor)
                     {
-                        FreqOutTemp = (int)Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsYFaktor / TempSollInkreSum));
+                        FreqOutTemp = Math.Min(FreqOutTemp, Math.Max(1, IndexFreqOut * DAT.A.BremsYFaktor / TempSollInkreSum));
                     }
 
                 }
@@ -775,7 +775,7 @@ namespace KOSY_MOVE
                 } // end switch (Index)
 
                 /*** Frequenzbegrenzung auf Pulsmax (Hardware) ***/
-                IndexFreqOut = (int)Math.Min(IndexFreqOut, (int)(DAT.A.MaxFreq / 10));
+                IndexFreqOut = Math.Min(IndexFreqOut, (int)(DAT.A.MaxFreq / 10));
 
                 /*** bei zu hoher Frequenz : keine Kosinusrampe **/
                 if (IndexFreqOut <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)

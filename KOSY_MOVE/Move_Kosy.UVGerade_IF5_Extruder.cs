@@ -889,7 +889,7 @@ namespace KOSY_MOVE
                     case DAT.MotorCodes.GenSchrittU: //UM1
                     case DAT.MotorCodes.GenSchrittV: //VM1
                         DriveFreqRamp = Math.Min(DriveFreqRamp, DAT.A.VG01Max1Achs);
-                        BremsKoeff = Math.Min(BremsKoeff, (float)DAT.A.VG01Max1Achs);
+                        BremsKoeff = Math.Min(BremsKoeff, DAT.A.VG01Max1Achs);
                         break;
                     case DAT.MotorCodes.GenSchrittXY: //XM1YM1
                     case DAT.MotorCodes.GenSchrittXZ: //XM1ZM1
@@ -902,7 +902,7 @@ namespace KOSY_MOVE
                     case DAT.MotorCodes.GenSchrittZ | DAT.MotorCodes.GenSchrittV: //ZM1VM1
                     case DAT.MotorCodes.GenSchrittU | DAT.MotorCodes.GenSchrittV: //UM1VM1
                         DriveFreqRamp = Math.Min(DriveFreqRamp, DAT.A.VG01Max2Achs);
-                        BremsKoeff = Math.Min(BremsKoeff, (float)DAT.A.VG01Max2Achs);
+                        BremsKoeff = Math.Min(BremsKoeff, DAT.A.VG01Max2Achs);
                         break;
 
                     case DAT.MotorCodes.GenSchrittXYZ: //XM1YM1ZM1
@@ -916,11 +916,11 @@ namespace KOSY_MOVE
                     case DAT.MotorCodes.GenSchrittY | DAT.MotorCodes.GenSchrittU | DAT.MotorCodes.GenSchrittV: //YM1UM1VM1
                     case DAT.MotorCodes.GenSchrittZ | DAT.MotorCodes.GenSchrittU | DAT.MotorCodes.GenSchrittV: //ZM1UM1VM1
                         DriveFreqRamp = Math.Min(DriveFreqRamp, DAT.A.VG01Max3Achs);
-                        BremsKoeff = Math.Min(BremsKoeff, (float)DAT.A.VG01Max3Achs);
+                        BremsKoeff = Math.Min(BremsKoeff, DAT.A.VG01Max3Achs);
                         break;
                     default:
                         DriveFreqRamp = Math.Min(DriveFreqRamp, DAT.A.VG01Max4Achs);
-                        BremsKoeff = Math.Min(BremsKoeff, (float)DAT.A.VG01Max4Achs);
+                        BremsKoeff = Math.Min(BremsKoeff, DAT.A.VG01Max4Achs);
                         break;
                 }
                 // The speed is scaled by the brake factor in percent, then by MaxWeg / Norm to
@@ -1021,8 +1021,8 @@ namespace KOSY_MOVE
                 // MaxFreq is stored in tenths of the speed unit used here. For example, 20000 caps
                 // the speed at 2000.
                 MaxFreq = (int)(DAT.A.MaxFreq / 10);
-                DriveFreqRamp = (int)Math.Min(DriveFreqRamp, MaxFreq);
-                BremsKoeff = Math.Min(BremsKoeff, (float)MaxFreq);
+                DriveFreqRamp = Math.Min(DriveFreqRamp, MaxFreq);
+                BremsKoeff = Math.Min(BremsKoeff, MaxFreq);
                 // Speeds at or below the ramp start need no acceleration profile. The controller's
                 // own ramp is used when it offers one, and SlowOffset 128 is added to the mode
                 // byte to signal it.
@@ -1187,7 +1187,7 @@ namespace KOSY_MOVE
                 }
 
                 MaxFreq = (int)(DAT.A.MaxFreq / 10);
-                DriveFreqRamp = (int)(Math.Min(DriveFreqRamp, MaxFreq));
+                DriveFreqRamp = (Math.Min(DriveFreqRamp, MaxFreq));
                 if (DriveFreqRamp <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)//                                       //26012004 <= gegen < getauscht
                 {
                     DriveFreqXM = DriveFreqRamp * 10;

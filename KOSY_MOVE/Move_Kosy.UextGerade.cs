@@ -66,7 +66,7 @@ namespace KOSY_MOVE
 			// 251 clears bit 4, so a machine without a Z axis never moves Z even if the caller
 			// asks for it.
 			if (!DAT.A.MitZAchse)
-				Active = (Int32)(Active & 251);
+				Active = Active & 251;
 
 			// MassArt 0 is incremental and moves relative to the current actual position. Any
 			// other value is absolute and measured from the sum of both reference offsets.
@@ -119,7 +119,7 @@ namespace KOSY_MOVE
 					// An axis that is already at its target is dropped from Active (254 clears X),
 					// so the controller is not asked to run it for zero steps.
 					if (DAT.A.StepsDiffAbsX == 0)
-						Active = (Int32)(Active & 254);
+						Active = Active & 254;
 				}
 				else
 				{
@@ -148,7 +148,7 @@ namespace KOSY_MOVE
 						ady = 0;
 					DAT.A.StepsDiffAbsY = Math.Abs(DAT.A.StepsDiffY);										
 					if (DAT.A.StepsDiffAbsY == 0)
-						Active = (Int32)(Active & 253);
+						Active = Active & 253;
 				}
 				else
 				{
@@ -176,7 +176,7 @@ namespace KOSY_MOVE
 					DAT.A.StepsDiffAbsZ = Math.Abs(DAT.A.StepsDiffZ);
 					if (DAT.A.StepsDiffAbsZ == 0)
 					{
-						Active = (Int32)(Active & 251);
+						Active = Active & 251;
 					}
 				}
 				else
@@ -252,14 +252,14 @@ namespace KOSY_MOVE
 			}
 
 			if (DAT.A.MitZAchse)
-				tInt_SchleppZ = (Int32)(tInt_SchleppZ | (Int32)CmdStep.NormalSoftEndSync);
+				tInt_SchleppZ = tInt_SchleppZ | (Int32)CmdStep.NormalSoftEndSync;
 			// Only the matrix-bar bit of the caller's motor flags is passed into the drag byte.
-			tInt_SchleppZ |= (Int32)(Active & (Int32)CmdMot.MatrixBar);
+			tInt_SchleppZ |= (Active & (Int32)CmdMot.MatrixBar);
 
 			ChgDirFlag = 0;
 			// Blocks until the controller frees channel 22. On failure the package stays
 			// incomplete and the method leaves before sending the run type.
-			myOutCOM.WaitCode((byte)22, out ErrorCode);//Warten Bis Kanal 22 frei ist
+			myOutCOM.WaitCode(22, out ErrorCode);//Warten Bis Kanal 22 frei ist
 
 			if (ErrorCode != 0)
 				return;
@@ -316,7 +316,7 @@ namespace KOSY_MOVE
 				Active2 |=(Int32)CmdDir.DirZPos;
 			else
 				Active2 |=(Int32)CmdDir.DirZNeg;
-			myOutCOM.SendByte((Int32)Active2);			
+			myOutCOM.SendByte(Active2);			
 
 			myOutCOM.SendByte(tInt_SchleppZ);//Mögliche Veränderung
 			myOutCOM.SendByte(SpeedFlag);
@@ -336,7 +336,7 @@ namespace KOSY_MOVE
 			
 			// Code 6 is the controller's acknowledgement for the whole package. HandleStep runs
 			// only after it arrives.
-			myOutCOM.WaitCode((byte)6, out ErrorCode);
+			myOutCOM.WaitCode(6, out ErrorCode);
 			if (ErrorCode != 0)
 				return;
 
@@ -379,7 +379,7 @@ namespace KOSY_MOVE
 
 			// 251 removes the Z bit when the machine has no Z axis.
 			if (!DAT.A.MitZAchse)
-				Active = (Int32)(Active & 251);
+				Active = Active & 251;
 
 			if (MassArt == 0)
 			{
@@ -424,7 +424,7 @@ namespace KOSY_MOVE
 						tDirFlagX = 0;
 					DAT.A.StepsDiffAbsX = Math.Abs(DAT.A.StepsDiffX);
 					if (DAT.A.StepsDiffAbsX == 0)
-						Active = (Int32)(Active & 254);
+						Active = Active & 254;
 				}
 				else
 				{
@@ -452,7 +452,7 @@ namespace KOSY_MOVE
 					DAT.A.StepsDiffAbsY = Math.Abs(DAT.A.StepsDiffY);					
 
 					if (DAT.A.StepsDiffAbsY == 0)
-						Active = (Int32)(Active & 253);
+						Active = Active & 253;
 				}
 				else
 				{
@@ -481,7 +481,7 @@ namespace KOSY_MOVE
 
 					if (DAT.A.StepsDiffAbsZ == 0)
 					{
-						Active = (Int32)(Active & 251);
+						Active = Active & 251;
 					}
 				}
 				else
@@ -543,30 +543,30 @@ namespace KOSY_MOVE
 				tInt_SchleppZ &= 247; // Steps.StepparamNotActiveAndCtrlNotActive
 
 			if (DAT.A.MitZAchse)
-				tInt_SchleppZ = (Int32)(tInt_SchleppZ | 16);
-			tInt_SchleppZ |= (Int32)(Active & 32);
+				tInt_SchleppZ = tInt_SchleppZ | 16;
+			tInt_SchleppZ |= (Active & 32);
 			// Wait for channel 22 to be free before sending the package body, which follows the 76
 			// already sent.
-			myOutCOM.WaitCode((byte)22, out ErrorCode);
+			myOutCOM.WaitCode(22, out ErrorCode);
 
 			if (ErrorCode != 0)
 				return;
 
-			myOutCOM.SendByte((Int32)tInt_SchleppZ);
+			myOutCOM.SendByte(tInt_SchleppZ);
 			myOutCOM.SendByte(ChgDirFlag);
 			tInt_CMD = Sollwert;
-			myOutCOM.SendLong((Int32)tInt_CMD, ref ErrorCode);
-			tInt_CMD = (Int32)adz_2;
-			myOutCOM.SendLong((Int32)tInt_CMD, ref ErrorCode);
-			tInt_CMD = (Int32)adx;
-			myOutCOM.SendLong((Int32)tInt_CMD, ref ErrorCode);
-			tInt_CMD = (Int32)ady;
-			myOutCOM.SendLong((Int32)tInt_CMD, ref ErrorCode);
-			tInt_CMD = (Int32)adz;
-			myOutCOM.SendLong((Int32)tInt_CMD, ref ErrorCode);
+			myOutCOM.SendLong(tInt_CMD, ref ErrorCode);
+			tInt_CMD = adz_2;
+			myOutCOM.SendLong(tInt_CMD, ref ErrorCode);
+			tInt_CMD = adx;
+			myOutCOM.SendLong(tInt_CMD, ref ErrorCode);
+			tInt_CMD = ady;
+			myOutCOM.SendLong(tInt_CMD, ref ErrorCode);
+			tInt_CMD = adz;
+			myOutCOM.SendLong(tInt_CMD, ref ErrorCode);
 			
 			// The controller must acknowledge with 6 before the steps are processed.
-			myOutCOM.WaitCode((byte)6, out ErrorCode);
+			myOutCOM.WaitCode(6, out ErrorCode);
 			if (ErrorCode != 0)
 				return;
 

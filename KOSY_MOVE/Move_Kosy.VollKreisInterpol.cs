@@ -150,7 +150,7 @@ namespace KOSY_MOVE
 
             // umrechnen auf TW
             iTimerWert = (int)(A.LowSpeed * A.KorrFaktorKreis);
-            iTimerWert = (int)Math.Max(1, iTimerWert);
+            iTimerWert = Math.Max(1, iTimerWert);
             iTimerWert = Math.Min(iTimerWert, A.VGKreisMax);
             iTimerWert = Math.Max(1, iTimerWert * A.BremsFaktor / 100);
             // The same ratio of 1 as for afp applies here, with a lower bound of 1.
@@ -196,13 +196,13 @@ namespace KOSY_MOVE
                     //wie Z, da X doppelt so schnell ist wie Z
                     //Timerwerte umrechnen, da Durchmesser
                 case 2:
-                    iTimerWert = (int)Math.Max(1, (double)((double)iTimerWert / A.AchsFaktorX_100));
+                    iTimerWert = (int)Math.Max(1, (double)(iTimerWert / A.AchsFaktorX_100));
                     afp = (float)Math.Max(0.01, (double)((double)afp / A.AchsFaktorX_100));
                     break;
                 case 0:
                 case 1:
                     //nun mit Z-Faktor vergleichen
-                    iTimerWert = (int)Math.Max(1, (double)((double)iTimerWert / A.AchsFaktorZ_100));
+                    iTimerWert = (int)Math.Max(1, (double)(iTimerWert / A.AchsFaktorZ_100));
                     afp = (float)Math.Max(0.01, (double)((double)afp / A.AchsFaktorZ_100));
                     break;
             }

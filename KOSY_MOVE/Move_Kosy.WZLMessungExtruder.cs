@@ -244,7 +244,7 @@ namespace KOSY_MOVE
 
             // Erstelle Wegwerte
             WegSchritteFloat = ExtruderUmdrehungen / 360.0 * DAT.A.ExtruderUntersetzung;
-            WegSchritteFloat = ((double)DAT.A.ExtruderSchritteProUmdrehung * WegSchritteFloat);
+            WegSchritteFloat = (DAT.A.ExtruderSchritteProUmdrehung * WegSchritteFloat);
             WegSchritteInt = Convert.ToInt32(WegSchritteFloat);
 
 

@@ -52,10 +52,10 @@ namespace KOSY_MOVE
             StartFreqFloat = (float)Math.Min(StartFreqFloat, (double)DAT.A.VG01Max1Achs);
             // BremsFaktor is a percentage. Example: 200 * 80 / 100 = 160. The outer Max keeps the
             // frequency at least 1 so later divisions never hit zero.
-            StartFreq = (int)Math.Max(1, StartFreq * DAT.A.BremsFaktor / 100);
+            StartFreq = Math.Max(1, StartFreq * DAT.A.BremsFaktor / 100);
             StartFreq = (int)Math.Max(1.0, StartFreq * (StrIntern / StrFloat));
 
-            StartFreqFloat = (float)Math.Max(0.01, StartFreqFloat * (float)DAT.A.BremsFaktor / 100);
+            StartFreqFloat = (float)Math.Max(0.01, StartFreqFloat * DAT.A.BremsFaktor / 100);
             StartFreqFloat = (float)Math.Max(0.01, StartFreqFloat * (StrIntern / StrFloat));
 
 
@@ -68,7 +68,7 @@ namespace KOSY_MOVE
             if (Beschleunigung > DAT.A.BremsXFaktor)
             {
                 SollFreq = Math.Min(SollFreq, Math.Max(1, ((StartFreq * DAT.A.BremsXFaktor) / (int)Beschleunigung)));
-                SollParFreq = (float)Math.Min(SollParFreq, Math.Max(0.01, ((StartFreqFloat * (float)DAT.A.BremsXFaktor) / (float)Beschleunigung)));
+                SollParFreq = (float)Math.Min(SollParFreq, Math.Max(0.01, ((StartFreqFloat * DAT.A.BremsXFaktor) / (float)Beschleunigung)));
             }
             StartFreq = SollFreq;
             StartFreqFloat = SollParFreq;
@@ -86,7 +86,7 @@ namespace KOSY_MOVE
 
             // This is a slow move that fits under the ramp start. It runs at constant speed, so no
             // acceleration table is needed.
-            if ((int)(StartFreq) <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
+            if (StartFreq <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
             {
                 // VTF servo controllers take a precise timer value from the float frequency.
                 // SlowOffset bit 128 marks that mode for the controller and the display.
@@ -115,7 +115,7 @@ namespace KOSY_MOVE
                 // the ramp start, the constant-speed timer is used again.
                 StartFreq = SollFreq / 10;
 
-                if ((int)(StartFreq) <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
+                if (StartFreq <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
                 {
                     myOutCOM.CalcTimerwert(StartFreq, ref StartParFrequenz);
                 }
@@ -181,7 +181,7 @@ namespace KOSY_MOVE
                     StepsDiff = (int)(maxWeg / DAT.A.AchsFaktorX + 0.5) - DAT.A.StepsIstX;
                     break;
                 case 2:
-                    BremsWert = (int)(DAT.A.BremsYFaktor);
+                    BremsWert = DAT.A.BremsYFaktor;
                     BaseCommand = (byte)DAT.GLOB_ENUMS.KOSYCOMMAND.GOUNTILSPECIALTERMY;
                     if (maxWeg <= 0)
                         RichtungsBits += (int)DAT.GLOB_ENUMS.RICHTUNGS_AB_MASK.KOSY_RICHT_Y_AKTIV_PLUS;
@@ -191,7 +191,7 @@ namespace KOSY_MOVE
                     StepsDiff = (int)(maxWeg / DAT.A.AchsFaktorY + 0.5) - DAT.A.StepsIstY;
                     break;
                 case 4:
-                    BremsWert = (int)(DAT.A.BremsZFaktor);
+                    BremsWert = DAT.A.BremsZFaktor;
                     BaseCommand = (byte)DAT.GLOB_ENUMS.KOSYCOMMAND.GOUNTILSPECIALTERMZ;
                     if (maxWeg <= 0)
                         RichtungsBits &= ~(int)DAT.GLOB_ENUMS.RICHTUNGS_AB_MASK.KOSY_RICHT_Z_AKTIV_PLUS;
@@ -282,7 +282,7 @@ namespace KOSY_MOVE
             
             // Both frequencies are snapped to table values, so the caller receives frequencies the
             // controller can actually produce.
-            StartFrequenz = (int)DAT.A.FrequenzWerteZ[IndexStart];
+            StartFrequenz = DAT.A.FrequenzWerteZ[IndexStart];
 
             for (i = IndexStart; i <= DAT.A.AnzahlWerteInTabelleZ - 1; i++)
             {
@@ -290,19 +290,19 @@ namespace KOSY_MOVE
                     break;
                 IndexSoll1 = i;
             }
-            SollFrequenz = (int)DAT.A.FrequenzWerteZ[IndexSoll1];
-            StreckeAnzSchritte = (int)DAT.A.AnzahlSchritteZ[IndexSoll1];
+            SollFrequenz = DAT.A.FrequenzWerteZ[IndexSoll1];
+            StreckeAnzSchritte = DAT.A.AnzahlSchritteZ[IndexSoll1];
             IndexStrecke = 0;
 
             for (i = IndexStart; i <= IndexSoll1 - 1; i++)
-                IndexStrecke += (int)DAT.A.AnzahlSchritteZ[i];
+                IndexStrecke += DAT.A.AnzahlSchritteZ[i];
 
             // Acceleration and braking each take IndexStrecke steps, so they must fit in half the
             // move. Example: 1000 steps with a 300-step ramp leaves 2 * (500 - 300) = 400 constant
             // steps.
-            if (IndexStrecke < MaxSchritte / (long)2)
-                AnzahlBTKonstant = (int)(2*(MaxSchritte/(long)2 - IndexStrecke));
-            else if (IndexStrecke == (MaxSchritte / (long)2))
+            if (IndexStrecke < MaxSchritte / 2)
+                AnzahlBTKonstant = (int)(2*(MaxSchritte/2 - IndexStrecke));
+            else if (IndexStrecke == (MaxSchritte / 2))
                 AnzahlBTKonstant = 0;
             else
             {
@@ -311,8 +311,8 @@ namespace KOSY_MOVE
                 IndexStrecke = 0;
                 for (j = IndexStart; j <= IndexSoll1 - 1; j++)
                 {
-                    IndexStrecke += (int)DAT.A.AnzahlSchritteZ[j];
-                    if (IndexStrecke <= MaxSchritte / (long)2)
+                    IndexStrecke += DAT.A.AnzahlSchritteZ[j];
+                    if (IndexStrecke <= MaxSchritte / 2)
                     {
                         h = j;
                         StreckeAnzSchritte = IndexStrecke;
@@ -335,7 +335,7 @@ namespace KOSY_MOVE
                 }
 
                 IndexSoll1 = h;
-                SollFrequenz = (int)DAT.A.FrequenzWerteZ[IndexSoll1];
+                SollFrequenz = DAT.A.FrequenzWerteZ[IndexSoll1];
             }
 
             IndexSoll2 = IndexStart;
@@ -437,7 +437,7 @@ namespace KOSY_MOVE
                     StartFreq = Math.Min(StartFreq, DAT.A.VG01Max1Achs);
                     StartFreqFloat = (float)Math.Min(StartFreqFloat, DAT.A.VG01Max1Achs);
 
-                    StartFreq = Math.Max((int)1, (StartFreq * DAT.A.BremsFaktor) / 100);
+                    StartFreq = Math.Max(1, (StartFreq * DAT.A.BremsFaktor) / 100);
                     StartFreq = (int)Math.Max(1.0, StartFreq * (TimePart / StepsKomplett));
 
                     StartFreqFloat = (float)Math.Max(0.01, (StartFreqFloat * DAT.A.BremsFaktor) / 100);
@@ -451,7 +451,7 @@ namespace KOSY_MOVE
 
                     if (RatioTMCWerte > DAT.A.BremsZFaktor)
                     {
-                        SollFrequenz = Math.Min(SollFrequenz, Math.Max((int)1, (StartFreq * DAT.A.BremsZFaktor) / (int)RatioTMCWerte));
+                        SollFrequenz = Math.Min(SollFrequenz, Math.Max(1, (StartFreq * DAT.A.BremsZFaktor) / (int)RatioTMCWerte));
                         SollParFreq = (float)Math.Min(SollParFreq, Math.Max(0.01, (StartFreqFloat * DAT.A.BremsZFaktor) / (int)RatioTMCWerte));
                     }
 
@@ -462,12 +462,12 @@ namespace KOSY_MOVE
                     StartFreqFloat = (float)Math.Max(0.01, StartFreqFloat / DAT.A.AchsFaktorZ_100);
 
 
-                    StartFreq = (int)Math.Min((int)StartFreq, DAT.A.MaxFreq / 10);
+                    StartFreq = (int)Math.Min(StartFreq, DAT.A.MaxFreq / 10);
                     StartFreqFloat = (float)Math.Min(StartFreqFloat, DAT.A.MaxFreq / 10);
 
                     DAT.A.RealLowSpeed = StartFreqFloat;
 
-                    if ((int)StartFreq <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
+                    if (StartFreq <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
                     {
                         if ((DAT.COMD.ControlProps & (int)DAT.GLOB_ENUMS.CONTROL_PROPS.HasVTFServo) == (int)DAT.GLOB_ENUMS.CONTROL_PROPS.HasVTFServo)
                         {
@@ -490,7 +490,7 @@ namespace KOSY_MOVE
                         StartFreq = SollFrequenz / 10;
                         // The constant-timer check here compares against ZRampeStart, while the
                         // ramp was built from KosyRampeStart.
-                        if ((int)StartFreq <= DAT.A.ZRampeStart * DAT.A.StepFaktor) myOutCOM.CalcTimerwert(StartFreq, ref StartParFrequenz);
+                        if (StartFreq <= DAT.A.ZRampeStart * DAT.A.StepFaktor) myOutCOM.CalcTimerwert(StartFreq, ref StartParFrequenz);
                     }
 
                     // SpeedFlagStore always equals SpeedFlag. This branch sends MOVE with the
@@ -501,7 +501,7 @@ namespace KOSY_MOVE
                     }
                     else
                     {
-                        myOutCOM.SendByte((int)DAT.GLOB_ENUMS.KOSYCOMMAND.MOVE + (int)DAT.GLOB_ENUMS.VARIABLENSPEEDBIT);
+                        myOutCOM.SendByte((int)DAT.GLOB_ENUMS.KOSYCOMMAND.MOVE + DAT.GLOB_ENUMS.VARIABLENSPEEDBIT);
                     }
                 }
                 else
@@ -518,7 +518,7 @@ namespace KOSY_MOVE
                     StartFreq = (int)Math.Max(1.0, SollFrequenz / DAT.A.AchsFaktorZ_100);
                     StartFreq = (int)Math.Min(StartFreq, DAT.A.MaxFreq / 10);
 
-                    if ((int)StartFreq <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
+                    if (StartFreq <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
                     {
                         BremsWert = StartFreq * 10;
                         SollFrequenz = StartFreq * 10;
@@ -532,7 +532,7 @@ namespace KOSY_MOVE
                         SollFrequenz = StartFreq * 10;
                         CalcSpeedWerte(ref BremsWert, ref SollFrequenz, StepsDiff, out AnzBTKonstant, out IndexStart, out IndexSoll1, out IndexSoll2, out StartParFrequenz, out SollParFrequenz);
                         StartFreq = SollFrequenz / 10;
-                        if ((int)StartFreq <= DAT.A.KosyRampeStart * DAT.A.StepFaktor) myOutCOM.CalcTimerwert(StartFreq, ref StartParFrequenz);
+                        if (StartFreq <= DAT.A.KosyRampeStart * DAT.A.StepFaktor) myOutCOM.CalcTimerwert(StartFreq, ref StartParFrequenz);
                     }
 
                     if (SpeedFlagStore == 0)
@@ -541,7 +541,7 @@ namespace KOSY_MOVE
                     }
                     else
                     {
-                        myOutCOM.SendByte((int)DAT.GLOB_ENUMS.KOSYCOMMAND.MOVE + (int)DAT.GLOB_ENUMS.VARIABLENSPEEDBIT);
+                        myOutCOM.SendByte((int)DAT.GLOB_ENUMS.KOSYCOMMAND.MOVE + DAT.GLOB_ENUMS.VARIABLENSPEEDBIT);
                     }
                 }
                 if (DAT.A.MitZAchse)
@@ -720,7 +720,7 @@ namespace KOSY_MOVE
                         NewBytewert = Math.Min(NewBytewert, DAT.A.VG01Max1Achs);
                         StartFreqFloat = (float)Math.Min(StartFreqFloat, DAT.A.VG01Max1Achs);
 
-                        NewBytewert = Math.Max((int)1, (NewBytewert * DAT.A.BremsFaktor) / 100);
+                        NewBytewert = Math.Max(1, (NewBytewert * DAT.A.BremsFaktor) / 100);
                         NewBytewert = (int)Math.Max(1.0, NewBytewert * (TimePart / StepsKomplett));
 
                         StartFreqFloat = (float)Math.Max(0.01, (StartFreqFloat * DAT.A.BremsFaktor) / 100);
@@ -730,11 +730,11 @@ namespace KOSY_MOVE
                         SollFrequenz = NewBytewert;
                         SollParFreq = StartFreqFloat;
 
-                        RatioTMCWerte = (int)Math.Max((double)1, MaxWegUndTeilreal * 100 / TimePart);
+                        RatioTMCWerte = (int)Math.Max(1, MaxWegUndTeilreal * 100 / TimePart);
 
                         if (RatioTMCWerte > DAT.A.BremsUFaktor)
                         {
-                            SollFrequenz = Math.Min(SollFrequenz, Math.Max((int)1, (NewBytewert * DAT.A.BremsUFaktor) / (int)RatioTMCWerte));
+                            SollFrequenz = Math.Min(SollFrequenz, Math.Max(1, (NewBytewert * DAT.A.BremsUFaktor) / (int)RatioTMCWerte));
                             SollParFreq = (float)Math.Min(SollParFreq, Math.Max((float)0.01, (StartFreqFloat * DAT.A.BremsUFaktor) / (float)RatioTMCWerte));
                         }
 
@@ -744,16 +744,16 @@ namespace KOSY_MOVE
 
                         // U scales by StepFaktor rather than dividing by an axis factor as X and Z
                         // do.
-                        NewBytewert = (int)(Math.Max((int)1, NewBytewert * DAT.A.StepFaktor));
+                        NewBytewert = (Math.Max(1, NewBytewert * DAT.A.StepFaktor));
                         StartFreqFloat = (float)(Math.Max((float)0.01, StartFreqFloat * DAT.A.StepFaktor));
 
-                        NewBytewert = (int)(Math.Min((int)NewBytewert, DAT.A.MaxFreq / 10));
+                        NewBytewert = (int)(Math.Min(NewBytewert, DAT.A.MaxFreq / 10));
                         StartFreqFloat = (float)Math.Min(StartFreqFloat, DAT.A.MaxFreq / 10);
 
                         DAT.A.RealLowSpeed = StartFreqFloat;
 
 
-                        if ((int)NewBytewert <= (int)(pURampeStart * DAT.A.StepFaktor))
+                        if (NewBytewert <= (int)(pURampeStart * DAT.A.StepFaktor))
                         {
                             if ((DAT.COMD.ControlProps & (int)DAT.GLOB_ENUMS.CONTROL_PROPS.HasVTFServo) == (int)DAT.GLOB_ENUMS.CONTROL_PROPS.HasVTFServo)
                             {
@@ -774,23 +774,23 @@ namespace KOSY_MOVE
                             SollFrequenz = NewBytewert * 10;
                             CalcSpeedWerte(ref BremsWert, ref SollFrequenz, StepsDiff, out AnzBTKonstant, out IndexStart, out IndexSoll1, out IndexSoll2, out StartParFrequenz, out SollParFrequenz);
                             NewBytewert = SollFrequenz / 10;
-                            if ((int)NewBytewert <= (int)(pURampeStart * DAT.A.StepFaktor)) myOutCOM.CalcTimerwert(NewBytewert, ref StartParFrequenz);
+                            if (NewBytewert <= (int)(pURampeStart * DAT.A.StepFaktor)) myOutCOM.CalcTimerwert(NewBytewert, ref StartParFrequenz);
                         }
                     }
                     else
                     {
-                        NewBytewert = (int)Math.Max((int)1, DAT.A.VG00Max1Achs);
+                        NewBytewert = Math.Max(1, DAT.A.VG00Max1Achs);
                         NewBytewert = NewBytewert * DAT.A.BremsFaktor / 100;
 
-                        RatioTMCWerte = (int)Math.Max((int)1, MaxWegUndTeilreal * 100.0 / TimePart);
+                        RatioTMCWerte = (int)Math.Max(1, MaxWegUndTeilreal * 100.0 / TimePart);
 
-                        if (RatioTMCWerte > DAT.A.BremsUFaktor) NewBytewert = Math.Min(NewBytewert, Math.Max((int)1, NewBytewert * DAT.A.BremsUFaktor / (int)RatioTMCWerte));
+                        if (RatioTMCWerte > DAT.A.BremsUFaktor) NewBytewert = Math.Min(NewBytewert, Math.Max(1, NewBytewert * DAT.A.BremsUFaktor / (int)RatioTMCWerte));
 
                         SollFrequenz = NewBytewert;
-                        NewBytewert = (int)(Math.Max((int)1, SollFrequenz * DAT.A.StepFaktor));
-                        NewBytewert = (int)(Math.Min((int)NewBytewert, DAT.A.MaxFreq / 10));
+                        NewBytewert = (Math.Max(1, SollFrequenz * DAT.A.StepFaktor));
+                        NewBytewert = (int)(Math.Min(NewBytewert, DAT.A.MaxFreq / 10));
 
-                        if ((int)NewBytewert <= (int)(pURampeStart * DAT.A.StepFaktor))
+                        if (NewBytewert <= (int)(pURampeStart * DAT.A.StepFaktor))
                         {
                             BremsWert = NewBytewert * 10;
                             SollFrequenz = NewBytewert * 10;
@@ -803,7 +803,7 @@ namespace KOSY_MOVE
                             SollFrequenz = NewBytewert * 10;
                             CalcSpeedWerte(ref BremsWert, ref SollFrequenz, StepsDiff, out AnzBTKonstant, out IndexStart, out IndexSoll1, out IndexSoll2, out StartParFrequenz, out SollParFrequenz);
                             NewBytewert = SollFrequenz / 10;
-                            if ((int)NewBytewert <= (int)(pURampeStart * DAT.A.StepFaktor))
+                            if (NewBytewert <= (int)(pURampeStart * DAT.A.StepFaktor))
                                 myOutCOM.CalcTimerwert(NewBytewert, ref StartParFrequenz);
                         }
                     }

@@ -167,7 +167,7 @@ namespace KOSY_MOVE
                             // The start order is 0xB5, then the direction byte, then the start
                             // frequency, then the end frequency. Each part is sent only if the one
                             // before it succeeded.
-                            myOutCOM.SpoolByte((byte)0xB5, ref ErrorCode);
+                            myOutCOM.SpoolByte(0xB5, ref ErrorCode);
                             if (ErrorCode == 0)
                             {
                                 // Both branches send the same direction byte, so
@@ -217,7 +217,7 @@ namespace KOSY_MOVE
                             iEndVSlave = this.myOutCOM.CalcVAchseSlaveFreq(VNeu);
                         }
 
-                        myOutCOM.SpoolByte((byte)0xB5, ref ErrorCode);
+                        myOutCOM.SpoolByte(0xB5, ref ErrorCode);
                         if (ErrorCode == 0)
                         {
                             if ((DAT.COMD.ControlProps & (uint)ControlSettings.V_CHANNEL_REVERSED) == (uint)ControlSettings.V_CHANNEL_REVERSED)
