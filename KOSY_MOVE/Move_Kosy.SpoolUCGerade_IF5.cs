@@ -1330,8 +1330,8 @@ namespace KOSY_MOVE
 					}
 					// The speed is capped at MaxFreq / 10. The tenfold values passed to
 					// CalcSpeedWerte therefore stay within MaxFreq.
-					DAT.A.ActSpeed = (int)Math.Min((long)DAT.A.ActSpeed,
-						(long)(DAT.A.MaxFreq / 10));
+					DAT.A.ActSpeed = (int)Math.Min(DAT.A.ActSpeed,
+						(DAT.A.MaxFreq / 10));
                     LowSpeedTemp = Math.Min(LowSpeedTemp,
                         (double)(DAT.A.MaxFreq / 10));
 					// At or below the ramp start speed the move runs without a ramp. With
@@ -1593,8 +1593,8 @@ namespace KOSY_MOVE
 							break ;
 						}
 					}
-					DAT.A.ActSpeed = (int)Math.Min((long)DAT.A.ActSpeed,
-						(long)(DAT.A.MaxFreq / 10));
+					DAT.A.ActSpeed = (int)Math.Min(DAT.A.ActSpeed,
+						(DAT.A.MaxFreq / 10));
 					if(DAT.A.ActSpeed<=(DAT.A.KosyRampeStart*DAT.A.StepFaktor))
 					{
 						MaxSpeed=DAT.A.ActSpeed*10;

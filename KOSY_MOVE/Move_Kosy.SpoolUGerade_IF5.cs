@@ -747,7 +747,7 @@ namespace KOSY_MOVE
                         RealLowSpeedHelp = (Single)Math.Max(0.01, RealLowSpeedHelp * DAT.A.StepFaktor);
                         break;
                 }
-                SumInter5 = (Int32)(Math.Min((Int64)SumInter5, DAT.A.MaxFreq / 10));
+                SumInter5 = (Int32)(Math.Min(SumInter5, DAT.A.MaxFreq / 10));
                 RealLowSpeedHelp = Math.Min(RealLowSpeedHelp, DAT.A.MaxFreq / 10);
                 DAT.A.RealLowSpeed = (Double)RealLowSpeedHelp;
                 if (SumInter5 <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
@@ -764,7 +764,7 @@ namespace KOSY_MOVE
                         //	CalcSpeedWerte
                         CalcSpeedWerte(ref SVacceltimer, ref SAcceltimer, MaxDiff, out STimer,
                                 out Vstart, out Vcruise, out Millitimer);
-                        myOutCOM.CalcTimerwert((Int32)SumInter5, ref Millitimer);
+                        myOutCOM.CalcTimerwert(SumInter5, ref Millitimer);
                     }
                 }
                 else
@@ -774,9 +774,9 @@ namespace KOSY_MOVE
                     CalcSpeedWerte(ref SVacceltimer, ref SAcceltimer, MaxDiff, out STimer,
                             out Vstart, out Vcruise, out Millitimer);
                     SumInter5 = SAcceltimer / 10;
-                    if (SumInter5 <= (Int32)(DAT.A.KosyRampeStart*DAT.A.StepFaktor))
+                    if (SumInter5 <= (DAT.A.KosyRampeStart*DAT.A.StepFaktor))
                     {
-                        myOutCOM.CalcTimerwert ((Int32) SumInter5, ref Millitimer); 
+                        myOutCOM.CalcTimerwert (SumInter5, ref Millitimer); 
                     }
                 }
                 if (OldMoveFlag == 0)
@@ -796,7 +796,7 @@ namespace KOSY_MOVE
                                 {
                                     if ((DAT.A.SpoolPosIstZ + LastPosZ) > (DAT.A.TempPosRefZ + DAT.A.PosRefZ))
                                     {
-                                        SumInter5 = Math.Min((Int32)SumInter5,
+                                        SumInter5 = Math.Min(SumInter5,
                                                     (DAT.A.KosyRampeStart * DAT.A.StepFaktor));
                                         myOutCOM.SpoolByte(0x44, ref ErrorCode);
                                         if (ErrorCode == 0)
@@ -938,7 +938,7 @@ namespace KOSY_MOVE
                     SVacceltimer = SumInter5 * 10;
                     CalcSpeedWerte(ref SVacceltimer, ref SAcceltimer, MaxDiff, out STimer,
                             out Vstart, out Vcruise, out Millitimer);
-                    myOutCOM.CalcTimerwert((Int32)SumInter5, ref Millitimer);
+                    myOutCOM.CalcTimerwert(SumInter5, ref Millitimer);
                 }
                 else
                 {
@@ -947,9 +947,9 @@ namespace KOSY_MOVE
                     CalcSpeedWerte(ref SVacceltimer, ref SAcceltimer, MaxDiff, out STimer,
                             out Vstart, out Vcruise, out Millitimer);
                     SumInter5 = SAcceltimer / 10;
-                    if (SumInter5 <= (Int32)(DAT.A.KosyRampeStart*DAT.A.StepFaktor))
+                    if (SumInter5 <= (DAT.A.KosyRampeStart*DAT.A.StepFaktor))
                     {
-                        myOutCOM.CalcTimerwert ((Int32) SumInter5, ref Millitimer); 
+                        myOutCOM.CalcTimerwert (SumInter5, ref Millitimer); 
                     }
                 }
                 if (OldMoveFlag == 0)

@@ -90,7 +90,7 @@ namespace KOSY_MOVE
       {
         anSpeedFlag = SpeedFlag;
 
-        if (!(bool)DAT.A.MitZAchse)
+        if (!DAT.A.MitZAchse)
           anMotorSave = anMotorSave & 0xFB;
 
         #region Mass-Art
@@ -151,7 +151,7 @@ namespace KOSY_MOVE
             if (DAT.A.StepsDiffAbsX == 0)
               anMotorSave = anMotorSave & 0xFFFE;
           }
-          else ErrorCode = (int)ErrorCode | 0x01;
+          else ErrorCode = ErrorCode | 0x01;
         }
         else DAT.A.StepsDiffAbsX = 0;
 
@@ -169,7 +169,7 @@ namespace KOSY_MOVE
             if (DAT.A.StepsDiffAbsY == 0)
               anMotorSave = anMotorSave & 0xFFFD;
           }
-          else ErrorCode = (int)ErrorCode | 0x02;
+          else ErrorCode = ErrorCode | 0x02;
 
         }
         else DAT.A.StepsDiffAbsY = 0;
@@ -191,7 +191,7 @@ namespace KOSY_MOVE
             }
           }
           else
-            ErrorCode = (int)ErrorCode | 0x04;
+            ErrorCode = ErrorCode | 0x04;
         }
         else DAT.A.StepsDiffAbsZ = 0;
 
@@ -227,7 +227,7 @@ namespace KOSY_MOVE
             }
           }
           else
-            ErrorCode = (int)ErrorCode | 0x08;
+            ErrorCode = ErrorCode | 0x08;
 
         }
         else DAT.A.StepsDiffAbsU = 0;
@@ -277,11 +277,11 @@ namespace KOSY_MOVE
               DAT.A.OldRealspoolSchritteX = DAT.A.RealSpoolSchritteX;
               if ((anRichtLog & 0x01) != 0)
               {
-                DAT.A.RealSpoolSchritteX = DAT.A.RealSpoolSchritteX - (int)DAT.A.StepsDiffAbsX;
+                DAT.A.RealSpoolSchritteX = DAT.A.RealSpoolSchritteX - DAT.A.StepsDiffAbsX;
               }
               else
               {
-                DAT.A.RealSpoolSchritteX = DAT.A.RealSpoolSchritteX + (int)DAT.A.StepsDiffAbsX;
+                DAT.A.RealSpoolSchritteX = DAT.A.RealSpoolSchritteX + DAT.A.StepsDiffAbsX;
               }
             }
             if ((anMotorSave & 0x0002) == 0x0002)
@@ -289,11 +289,11 @@ namespace KOSY_MOVE
               DAT.A.OldRealspoolSchritteY = DAT.A.RealSpoolSchritteY;
               if ((anRichtLog & 0x02) != 0)
               {
-                DAT.A.RealSpoolSchritteY = DAT.A.RealSpoolSchritteY - (int)DAT.A.StepsDiffAbsY;
+                DAT.A.RealSpoolSchritteY = DAT.A.RealSpoolSchritteY - DAT.A.StepsDiffAbsY;
               }
               else
               {
-                DAT.A.RealSpoolSchritteY = DAT.A.RealSpoolSchritteY + (int)DAT.A.StepsDiffAbsY;
+                DAT.A.RealSpoolSchritteY = DAT.A.RealSpoolSchritteY + DAT.A.StepsDiffAbsY;
               }
             }
             if ((anMotorSave & 0x0004) == 0x0004)
@@ -301,11 +301,11 @@ namespace KOSY_MOVE
               DAT.A.OldRealspoolSchritteZ = DAT.A.RealSpoolSchritteZ;
               if ((anRichtLog & 0x04) != 0)
               {
-                DAT.A.RealSpoolSchritteZ = DAT.A.RealSpoolSchritteZ - (int)DAT.A.StepsDiffAbsZ;
+                DAT.A.RealSpoolSchritteZ = DAT.A.RealSpoolSchritteZ - DAT.A.StepsDiffAbsZ;
               }
               else
               {
-                DAT.A.RealSpoolSchritteZ = DAT.A.RealSpoolSchritteZ + (int)DAT.A.StepsDiffAbsZ;
+                DAT.A.RealSpoolSchritteZ = DAT.A.RealSpoolSchritteZ + DAT.A.StepsDiffAbsZ;
               }
             }
             if ((anMotorSave & 0x0008) == 0x0008)
@@ -313,11 +313,11 @@ namespace KOSY_MOVE
               DAT.A.OldRealspoolSchritteU = DAT.A.RealSpoolSchritteU;
               if ((anRichtLog & 0x080) != 0)
               {
-                DAT.A.RealSpoolSchritteU = DAT.A.RealSpoolSchritteU - (int)DAT.A.StepsDiffAbsU;
+                DAT.A.RealSpoolSchritteU = DAT.A.RealSpoolSchritteU - DAT.A.StepsDiffAbsU;
               }
               else
               {
-                DAT.A.RealSpoolSchritteU = DAT.A.RealSpoolSchritteU + (int)DAT.A.StepsDiffAbsU;
+                DAT.A.RealSpoolSchritteU = DAT.A.RealSpoolSchritteU + DAT.A.StepsDiffAbsU;
               }
             }
 
@@ -342,27 +342,27 @@ namespace KOSY_MOVE
                 if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ)
                 {
                   anFeldPtr = 0;
-                  anX = (int)DAT.A.StepsDiffAbsX;        //geht zwingend X an
-                  anAdaptXTmp = (int)DAT.A.StepsDiffAbsX / 2;
-                  anY = (int)DAT.A.StepsDiffAbsY;
-                  anZ = (int)DAT.A.StepsDiffAbsZ;
+                  anX = DAT.A.StepsDiffAbsX;        //geht zwingend X an
+                  anAdaptXTmp = DAT.A.StepsDiffAbsX / 2;
+                  anY = DAT.A.StepsDiffAbsY;
+                  anZ = DAT.A.StepsDiffAbsZ;
                 }
                 else
                   if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ)
                   {
                     anFeldPtr = 1;
-                    anX = (int)DAT.A.StepsDiffAbsY;        //geht zwingend Y an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsY / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsZ;
+                    anX = DAT.A.StepsDiffAbsY;        //geht zwingend Y an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsY / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsZ;
                   }
                   else
                   {
                     anFeldPtr = 2;
-                    anX = (int)DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsZ / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsY;
+                    anX = DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsZ / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsY;
                   }
 
                 anLeitAchse = anFeldPtr;
@@ -378,32 +378,32 @@ namespace KOSY_MOVE
                 if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU)
                 {
                   anFeldPtr = 0;
-                  anX = (int)DAT.A.StepsDiffAbsX;        //geht zwingend X an
-                  anAdaptXTmp = (int)DAT.A.StepsDiffAbsX / 2;
-                  anY = (int)DAT.A.StepsDiffAbsY;
-                  anZ = (int)DAT.A.StepsDiffAbsZ;
-                  anU = (int)DAT.A.StepsDiffAbsU;
+                  anX = DAT.A.StepsDiffAbsX;        //geht zwingend X an
+                  anAdaptXTmp = DAT.A.StepsDiffAbsX / 2;
+                  anY = DAT.A.StepsDiffAbsY;
+                  anZ = DAT.A.StepsDiffAbsZ;
+                  anU = DAT.A.StepsDiffAbsU;
                 }
                 else
                   if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU)
                   {
                     anFeldPtr = 1;
-                    anX = (int)DAT.A.StepsDiffAbsY;        //geht zwingend Y an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsY / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsZ;
-                    anU = (int)DAT.A.StepsDiffAbsU;
+                    anX = DAT.A.StepsDiffAbsY;        //geht zwingend Y an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsY / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsZ;
+                    anU = DAT.A.StepsDiffAbsU;
                   }
                   else
                   {
                     // When U leads, the slots shift: X, Y and Z fill anY, anZ and anU in that
                     // order, so the packet order stays lead first.
                     anFeldPtr = 3;
-                    anX = (int)DAT.A.StepsDiffAbsU;        //geht zwingend U an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsU / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsY;
-                    anU = (int)DAT.A.StepsDiffAbsZ;
+                    anX = DAT.A.StepsDiffAbsU;        //geht zwingend U an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsU / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsY;
+                    anU = DAT.A.StepsDiffAbsZ;
                   }
 
                 anLeitAchse = anFeldPtr;
@@ -419,30 +419,30 @@ namespace KOSY_MOVE
                 if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU)
                 {
                   anFeldPtr = 0;
-                  anX = (int)DAT.A.StepsDiffAbsX;        //geht zwingend X an
-                  anAdaptXTmp = (int)DAT.A.StepsDiffAbsX / 2;
-                  anY = (int)DAT.A.StepsDiffAbsY;
-                  anZ = (int)DAT.A.StepsDiffAbsZ;
-                  anU = (int)DAT.A.StepsDiffAbsU;
+                  anX = DAT.A.StepsDiffAbsX;        //geht zwingend X an
+                  anAdaptXTmp = DAT.A.StepsDiffAbsX / 2;
+                  anY = DAT.A.StepsDiffAbsY;
+                  anZ = DAT.A.StepsDiffAbsZ;
+                  anU = DAT.A.StepsDiffAbsU;
                 }
                 else
                   if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU)
                   {
                     anFeldPtr = 2;
-                    anX = (int)DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsZ / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsY;
-                    anU = (int)DAT.A.StepsDiffAbsU;
+                    anX = DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsZ / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsY;
+                    anU = DAT.A.StepsDiffAbsU;
                   }
                   else
                   {
                     anFeldPtr = 3;
-                    anX = (int)DAT.A.StepsDiffAbsU;        //geht zwingend U an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsU / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsY;
-                    anU = (int)DAT.A.StepsDiffAbsZ;
+                    anX = DAT.A.StepsDiffAbsU;        //geht zwingend U an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsU / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsY;
+                    anU = DAT.A.StepsDiffAbsZ;
                   }
 
                 anLeitAchse = anFeldPtr;
@@ -455,30 +455,30 @@ namespace KOSY_MOVE
                 if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU)
                 {
                   anFeldPtr = 1;
-                  anX = (int)DAT.A.StepsDiffAbsY;        //geht zwingend Y an
-                  anAdaptXTmp = (int)DAT.A.StepsDiffAbsY / 2;
-                  anY = (int)DAT.A.StepsDiffAbsX;
-                  anZ = (int)DAT.A.StepsDiffAbsZ;
-                  anU = (int)DAT.A.StepsDiffAbsU;
+                  anX = DAT.A.StepsDiffAbsY;        //geht zwingend Y an
+                  anAdaptXTmp = DAT.A.StepsDiffAbsY / 2;
+                  anY = DAT.A.StepsDiffAbsX;
+                  anZ = DAT.A.StepsDiffAbsZ;
+                  anU = DAT.A.StepsDiffAbsU;
                 }
                 else
                   if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU)
                   {
                     anFeldPtr = 2;
-                    anX = (int)DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsZ / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsY;
-                    anU = (int)DAT.A.StepsDiffAbsU;
+                    anX = DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsZ / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsY;
+                    anU = DAT.A.StepsDiffAbsU;
                   }
                   else
                   {
                     anFeldPtr = 3;
-                    anX = (int)DAT.A.StepsDiffAbsU;        //geht zwingend U an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsU / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsY;
-                    anU = (int)DAT.A.StepsDiffAbsZ;
+                    anX = DAT.A.StepsDiffAbsU;        //geht zwingend U an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsU / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsY;
+                    anU = DAT.A.StepsDiffAbsZ;
                   }
 
                 anLeitAchse = anFeldPtr;
@@ -491,40 +491,40 @@ namespace KOSY_MOVE
                 if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU)
                 {
                   anFeldPtr = 0;
-                  anX = (int)DAT.A.StepsDiffAbsX;        //geht zwingend X an
-                  anAdaptXTmp = (int)DAT.A.StepsDiffAbsX / 2;
-                  anY = (int)DAT.A.StepsDiffAbsY;
-                  anZ = (int)DAT.A.StepsDiffAbsZ;
-                  anU = (int)DAT.A.StepsDiffAbsU;
+                  anX = DAT.A.StepsDiffAbsX;        //geht zwingend X an
+                  anAdaptXTmp = DAT.A.StepsDiffAbsX / 2;
+                  anY = DAT.A.StepsDiffAbsY;
+                  anZ = DAT.A.StepsDiffAbsZ;
+                  anU = DAT.A.StepsDiffAbsU;
                 }
                 else
                   if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU)
                   {
                     anFeldPtr = 1;
-                    anX = (int)DAT.A.StepsDiffAbsY;        //geht zwingend Y an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsY / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsZ;
-                    anU = (int)DAT.A.StepsDiffAbsU;
+                    anX = DAT.A.StepsDiffAbsY;        //geht zwingend Y an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsY / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsZ;
+                    anU = DAT.A.StepsDiffAbsU;
                   }
                   else
                     if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU)
                     {
                       anFeldPtr = 2;
-                      anX = (int)DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
-                      anAdaptXTmp = (int)DAT.A.StepsDiffAbsZ / 2;
-                      anY = (int)DAT.A.StepsDiffAbsX;
-                      anZ = (int)DAT.A.StepsDiffAbsY;
-                      anU = (int)DAT.A.StepsDiffAbsU;
+                      anX = DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
+                      anAdaptXTmp = DAT.A.StepsDiffAbsZ / 2;
+                      anY = DAT.A.StepsDiffAbsX;
+                      anZ = DAT.A.StepsDiffAbsY;
+                      anU = DAT.A.StepsDiffAbsU;
                     }
                     else
                     {
                       anFeldPtr = 3;
-                      anX = (int)DAT.A.StepsDiffAbsU;        //geht zwingend U an
-                      anAdaptXTmp = (int)DAT.A.StepsDiffAbsU / 2;
-                      anY = (int)DAT.A.StepsDiffAbsX;
-                      anZ = (int)DAT.A.StepsDiffAbsY;
-                      anU = (int)DAT.A.StepsDiffAbsZ;
+                      anX = DAT.A.StepsDiffAbsU;        //geht zwingend U an
+                      anAdaptXTmp = DAT.A.StepsDiffAbsU / 2;
+                      anY = DAT.A.StepsDiffAbsX;
+                      anZ = DAT.A.StepsDiffAbsY;
+                      anU = DAT.A.StepsDiffAbsZ;
                     }
 
                 anLeitAchse = anFeldPtr;
@@ -540,34 +540,34 @@ namespace KOSY_MOVE
                 if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsV)
                 {
                   anFeldPtr = 0;
-                  anX = (int)DAT.A.StepsDiffAbsX;        //geht zwingend X an
-                  anAdaptXTmp = (int)DAT.A.StepsDiffAbsX / 2;
-                  anY = (int)DAT.A.StepsDiffAbsY;
-                  anZ = (int)DAT.A.StepsDiffAbsZ;
-                  anU = (int)DAT.A.StepsDiffAbsU;
-                  anV = (int)DAT.A.StepsDiffAbsV;
+                  anX = DAT.A.StepsDiffAbsX;        //geht zwingend X an
+                  anAdaptXTmp = DAT.A.StepsDiffAbsX / 2;
+                  anY = DAT.A.StepsDiffAbsY;
+                  anZ = DAT.A.StepsDiffAbsZ;
+                  anU = DAT.A.StepsDiffAbsU;
+                  anV = DAT.A.StepsDiffAbsV;
                 }
                 else
                   if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsV)
                   {
                     anFeldPtr = 1;
-                    anX = (int)DAT.A.StepsDiffAbsY;        //geht zwingend Y an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsY / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsZ;
-                    anU = (int)DAT.A.StepsDiffAbsU;
-                    anV = (int)DAT.A.StepsDiffAbsV;
+                    anX = DAT.A.StepsDiffAbsY;        //geht zwingend Y an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsY / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsZ;
+                    anU = DAT.A.StepsDiffAbsU;
+                    anV = DAT.A.StepsDiffAbsV;
                   }
                   else
                   {
                     // When V leads, all four axes shift one slot down and U ends up in anV.
                     anFeldPtr = 4;
-                    anX = (int)DAT.A.StepsDiffAbsV;        //geht zwingend V an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsV / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsY;
-                    anU = (int)DAT.A.StepsDiffAbsZ;
-                    anV = (int)DAT.A.StepsDiffAbsU;
+                    anX = DAT.A.StepsDiffAbsV;        //geht zwingend V an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsV / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsY;
+                    anU = DAT.A.StepsDiffAbsZ;
+                    anV = DAT.A.StepsDiffAbsU;
                   }
 
                 anLeitAchse = anFeldPtr;
@@ -580,33 +580,33 @@ namespace KOSY_MOVE
                 if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsV)
                 {
                   anFeldPtr = 0;
-                  anX = (int)DAT.A.StepsDiffAbsX;        //geht zwingend X an
-                  anAdaptXTmp = (int)DAT.A.StepsDiffAbsX / 2;
-                  anY = (int)DAT.A.StepsDiffAbsY;
-                  anZ = (int)DAT.A.StepsDiffAbsZ;
-                  anU = (int)DAT.A.StepsDiffAbsU;
-                  anV = (int)DAT.A.StepsDiffAbsV;
+                  anX = DAT.A.StepsDiffAbsX;        //geht zwingend X an
+                  anAdaptXTmp = DAT.A.StepsDiffAbsX / 2;
+                  anY = DAT.A.StepsDiffAbsY;
+                  anZ = DAT.A.StepsDiffAbsZ;
+                  anU = DAT.A.StepsDiffAbsU;
+                  anV = DAT.A.StepsDiffAbsV;
                 }
                 else
                   if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsV)
                   {
                     anFeldPtr = 2;
-                    anX = (int)DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsZ / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsY;
-                    anU = (int)DAT.A.StepsDiffAbsU;
-                    anV = (int)DAT.A.StepsDiffAbsV;
+                    anX = DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsZ / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsY;
+                    anU = DAT.A.StepsDiffAbsU;
+                    anV = DAT.A.StepsDiffAbsV;
                   }
                   else
                   {
                     anFeldPtr = 4;
-                    anX = (int)DAT.A.StepsDiffAbsV;        //geht zwingend V an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsV / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsY;
-                    anU = (int)DAT.A.StepsDiffAbsZ;
-                    anV = (int)DAT.A.StepsDiffAbsU;
+                    anX = DAT.A.StepsDiffAbsV;        //geht zwingend V an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsV / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsY;
+                    anU = DAT.A.StepsDiffAbsZ;
+                    anV = DAT.A.StepsDiffAbsU;
                   }
 
                 anLeitAchse = anFeldPtr;
@@ -620,44 +620,44 @@ namespace KOSY_MOVE
                 if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsV)
                 {
                   anFeldPtr = 0;
-                  anX = (int)DAT.A.StepsDiffAbsX;        //geht zwingend X an
-                  anAdaptXTmp = (int)DAT.A.StepsDiffAbsX / 2;
-                  anY = (int)DAT.A.StepsDiffAbsY;
-                  anZ = (int)DAT.A.StepsDiffAbsZ;
-                  anU = (int)DAT.A.StepsDiffAbsU;
-                  anV = (int)DAT.A.StepsDiffAbsV;
+                  anX = DAT.A.StepsDiffAbsX;        //geht zwingend X an
+                  anAdaptXTmp = DAT.A.StepsDiffAbsX / 2;
+                  anY = DAT.A.StepsDiffAbsY;
+                  anZ = DAT.A.StepsDiffAbsZ;
+                  anU = DAT.A.StepsDiffAbsU;
+                  anV = DAT.A.StepsDiffAbsV;
                 }
                 else
                   if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsV)
                   {
                     anFeldPtr = 1;
-                    anX = (int)DAT.A.StepsDiffAbsY;        //geht zwingend Y an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsY / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsZ;
-                    anU = (int)DAT.A.StepsDiffAbsU;
-                    anV = (int)DAT.A.StepsDiffAbsV;
+                    anX = DAT.A.StepsDiffAbsY;        //geht zwingend Y an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsY / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsZ;
+                    anU = DAT.A.StepsDiffAbsU;
+                    anV = DAT.A.StepsDiffAbsV;
                   }
                   else
                     if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsV)
                     {
                       anFeldPtr = 2;
-                      anX = (int)DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
-                      anAdaptXTmp = (int)DAT.A.StepsDiffAbsZ / 2;
-                      anY = (int)DAT.A.StepsDiffAbsX;
-                      anZ = (int)DAT.A.StepsDiffAbsY;
-                      anU = (int)DAT.A.StepsDiffAbsU;
-                      anV = (int)DAT.A.StepsDiffAbsV;
+                      anX = DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
+                      anAdaptXTmp = DAT.A.StepsDiffAbsZ / 2;
+                      anY = DAT.A.StepsDiffAbsX;
+                      anZ = DAT.A.StepsDiffAbsY;
+                      anU = DAT.A.StepsDiffAbsU;
+                      anV = DAT.A.StepsDiffAbsV;
                     }
                     else
                     {
                       anFeldPtr = 4;
-                      anX = (int)DAT.A.StepsDiffAbsV;        //geht zwingend V an
-                      anAdaptXTmp = (int)DAT.A.StepsDiffAbsV / 2;
-                      anY = (int)DAT.A.StepsDiffAbsX;
-                      anZ = (int)DAT.A.StepsDiffAbsY;
-                      anU = (int)DAT.A.StepsDiffAbsZ;
-                      anV = (int)DAT.A.StepsDiffAbsU;
+                      anX = DAT.A.StepsDiffAbsV;        //geht zwingend V an
+                      anAdaptXTmp = DAT.A.StepsDiffAbsV / 2;
+                      anY = DAT.A.StepsDiffAbsX;
+                      anZ = DAT.A.StepsDiffAbsY;
+                      anU = DAT.A.StepsDiffAbsZ;
+                      anV = DAT.A.StepsDiffAbsU;
                     }
 
                 anLeitAchse = anFeldPtr;
@@ -672,44 +672,44 @@ namespace KOSY_MOVE
                 if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsV)
                 {
                   anFeldPtr = 0;
-                  anX = (int)DAT.A.StepsDiffAbsX;        //geht zwingend X an
-                  anAdaptXTmp = (int)DAT.A.StepsDiffAbsX / 2;
-                  anY = (int)DAT.A.StepsDiffAbsY;
-                  anZ = (int)DAT.A.StepsDiffAbsZ;
-                  anU = (int)DAT.A.StepsDiffAbsU;
-                  anV = (int)DAT.A.StepsDiffAbsV;
+                  anX = DAT.A.StepsDiffAbsX;        //geht zwingend X an
+                  anAdaptXTmp = DAT.A.StepsDiffAbsX / 2;
+                  anY = DAT.A.StepsDiffAbsY;
+                  anZ = DAT.A.StepsDiffAbsZ;
+                  anU = DAT.A.StepsDiffAbsU;
+                  anV = DAT.A.StepsDiffAbsV;
                 }
                 else
                   if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsV)
                   {
                     anFeldPtr = 1;
-                    anX = (int)DAT.A.StepsDiffAbsY;        //geht zwingend Y an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsY / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsZ;
-                    anU = (int)DAT.A.StepsDiffAbsU;
-                    anV = (int)DAT.A.StepsDiffAbsV;
+                    anX = DAT.A.StepsDiffAbsY;        //geht zwingend Y an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsY / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsZ;
+                    anU = DAT.A.StepsDiffAbsU;
+                    anV = DAT.A.StepsDiffAbsV;
                   }
                   else
                     if (DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsV)
                     {
                       anFeldPtr = 3;
-                      anX = (int)DAT.A.StepsDiffAbsU;        //geht zwingend U an
-                      anAdaptXTmp = (int)DAT.A.StepsDiffAbsU / 2;
-                      anY = (int)DAT.A.StepsDiffAbsX;
-                      anZ = (int)DAT.A.StepsDiffAbsY;
-                      anU = (int)DAT.A.StepsDiffAbsZ;
-                      anV = (int)DAT.A.StepsDiffAbsV;
+                      anX = DAT.A.StepsDiffAbsU;        //geht zwingend U an
+                      anAdaptXTmp = DAT.A.StepsDiffAbsU / 2;
+                      anY = DAT.A.StepsDiffAbsX;
+                      anZ = DAT.A.StepsDiffAbsY;
+                      anU = DAT.A.StepsDiffAbsZ;
+                      anV = DAT.A.StepsDiffAbsV;
                     }
                     else
                     {
                       anFeldPtr = 4;
-                      anX = (int)DAT.A.StepsDiffAbsV;        //geht zwingend V an
-                      anAdaptXTmp = (int)DAT.A.StepsDiffAbsV / 2;
-                      anY = (int)DAT.A.StepsDiffAbsX;
-                      anZ = (int)DAT.A.StepsDiffAbsY;
-                      anU = (int)DAT.A.StepsDiffAbsZ;
-                      anV = (int)DAT.A.StepsDiffAbsU;
+                      anX = DAT.A.StepsDiffAbsV;        //geht zwingend V an
+                      anAdaptXTmp = DAT.A.StepsDiffAbsV / 2;
+                      anY = DAT.A.StepsDiffAbsX;
+                      anZ = DAT.A.StepsDiffAbsY;
+                      anU = DAT.A.StepsDiffAbsZ;
+                      anV = DAT.A.StepsDiffAbsU;
                     }
 
                 anLeitAchse = anFeldPtr;
@@ -722,44 +722,44 @@ namespace KOSY_MOVE
                 if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsV)
                 {
                   anFeldPtr = 0;
-                  anX = (int)DAT.A.StepsDiffAbsX;        //geht zwingend X an
-                  anAdaptXTmp = (int)DAT.A.StepsDiffAbsX / 2;
-                  anY = (int)DAT.A.StepsDiffAbsY;
-                  anZ = (int)DAT.A.StepsDiffAbsZ;
-                  anU = (int)DAT.A.StepsDiffAbsU;
-                  anV = (int)DAT.A.StepsDiffAbsV;
+                  anX = DAT.A.StepsDiffAbsX;        //geht zwingend X an
+                  anAdaptXTmp = DAT.A.StepsDiffAbsX / 2;
+                  anY = DAT.A.StepsDiffAbsY;
+                  anZ = DAT.A.StepsDiffAbsZ;
+                  anU = DAT.A.StepsDiffAbsU;
+                  anV = DAT.A.StepsDiffAbsV;
                 }
                 else
                   if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsV)
                   {
                     anFeldPtr = 2;
-                    anX = (int)DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsZ / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsY;
-                    anU = (int)DAT.A.StepsDiffAbsU;
-                    anV = (int)DAT.A.StepsDiffAbsV;
+                    anX = DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsZ / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsY;
+                    anU = DAT.A.StepsDiffAbsU;
+                    anV = DAT.A.StepsDiffAbsV;
                   }
                   else
                     if (DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsV)
                     {
                       anFeldPtr = 3;
-                      anX = (int)DAT.A.StepsDiffAbsU;        //geht zwingend U an
-                      anAdaptXTmp = (int)DAT.A.StepsDiffAbsU / 2;
-                      anY = (int)DAT.A.StepsDiffAbsX;
-                      anZ = (int)DAT.A.StepsDiffAbsY;
-                      anU = (int)DAT.A.StepsDiffAbsZ;
-                      anV = (int)DAT.A.StepsDiffAbsV;
+                      anX = DAT.A.StepsDiffAbsU;        //geht zwingend U an
+                      anAdaptXTmp = DAT.A.StepsDiffAbsU / 2;
+                      anY = DAT.A.StepsDiffAbsX;
+                      anZ = DAT.A.StepsDiffAbsY;
+                      anU = DAT.A.StepsDiffAbsZ;
+                      anV = DAT.A.StepsDiffAbsV;
                     }
                     else
                     {
                       anFeldPtr = 4;
-                      anX = (int)DAT.A.StepsDiffAbsV;        //geht zwingend V an
-                      anAdaptXTmp = (int)DAT.A.StepsDiffAbsV / 2;
-                      anY = (int)DAT.A.StepsDiffAbsX;
-                      anZ = (int)DAT.A.StepsDiffAbsY;
-                      anU = (int)DAT.A.StepsDiffAbsZ;
-                      anV = (int)DAT.A.StepsDiffAbsU;
+                      anX = DAT.A.StepsDiffAbsV;        //geht zwingend V an
+                      anAdaptXTmp = DAT.A.StepsDiffAbsV / 2;
+                      anY = DAT.A.StepsDiffAbsX;
+                      anZ = DAT.A.StepsDiffAbsY;
+                      anU = DAT.A.StepsDiffAbsZ;
+                      anV = DAT.A.StepsDiffAbsU;
                     }
 
                 anLeitAchse = anFeldPtr;
@@ -771,44 +771,44 @@ namespace KOSY_MOVE
                 if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsV)
                 {
                   anFeldPtr = 1;
-                  anX = (int)DAT.A.StepsDiffAbsY;        //geht zwingend Y an
-                  anAdaptXTmp = (int)DAT.A.StepsDiffAbsY / 2;
-                  anY = (int)DAT.A.StepsDiffAbsX;
-                  anZ = (int)DAT.A.StepsDiffAbsZ;
-                  anU = (int)DAT.A.StepsDiffAbsU;
-                  anV = (int)DAT.A.StepsDiffAbsV;
+                  anX = DAT.A.StepsDiffAbsY;        //geht zwingend Y an
+                  anAdaptXTmp = DAT.A.StepsDiffAbsY / 2;
+                  anY = DAT.A.StepsDiffAbsX;
+                  anZ = DAT.A.StepsDiffAbsZ;
+                  anU = DAT.A.StepsDiffAbsU;
+                  anV = DAT.A.StepsDiffAbsV;
                 }
                 else
                   if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsV)
                   {
                     anFeldPtr = 2;
-                    anX = (int)DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsZ / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsY;
-                    anU = (int)DAT.A.StepsDiffAbsU;
-                    anV = (int)DAT.A.StepsDiffAbsV;
+                    anX = DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsZ / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsY;
+                    anU = DAT.A.StepsDiffAbsU;
+                    anV = DAT.A.StepsDiffAbsV;
                   }
                   else
                     if (DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsV)
                     {
                       anFeldPtr = 3;
-                      anX = (int)DAT.A.StepsDiffAbsU;        //geht zwingend U an
-                      anAdaptXTmp = (int)DAT.A.StepsDiffAbsU / 2;
-                      anY = (int)DAT.A.StepsDiffAbsX;
-                      anZ = (int)DAT.A.StepsDiffAbsY;
-                      anU = (int)DAT.A.StepsDiffAbsZ;
-                      anV = (int)DAT.A.StepsDiffAbsV;
+                      anX = DAT.A.StepsDiffAbsU;        //geht zwingend U an
+                      anAdaptXTmp = DAT.A.StepsDiffAbsU / 2;
+                      anY = DAT.A.StepsDiffAbsX;
+                      anZ = DAT.A.StepsDiffAbsY;
+                      anU = DAT.A.StepsDiffAbsZ;
+                      anV = DAT.A.StepsDiffAbsV;
                     }
                     else
                     {
                       anFeldPtr = 4;
-                      anX = (int)DAT.A.StepsDiffAbsV;        //geht zwingend V an
-                      anAdaptXTmp = (int)DAT.A.StepsDiffAbsV / 2;
-                      anY = (int)DAT.A.StepsDiffAbsX;
-                      anZ = (int)DAT.A.StepsDiffAbsY;
-                      anU = (int)DAT.A.StepsDiffAbsZ;
-                      anV = (int)DAT.A.StepsDiffAbsU;
+                      anX = DAT.A.StepsDiffAbsV;        //geht zwingend V an
+                      anAdaptXTmp = DAT.A.StepsDiffAbsV / 2;
+                      anY = DAT.A.StepsDiffAbsX;
+                      anZ = DAT.A.StepsDiffAbsY;
+                      anU = DAT.A.StepsDiffAbsZ;
+                      anV = DAT.A.StepsDiffAbsU;
                     }
 
                 anLeitAchse = anFeldPtr;
@@ -820,55 +820,55 @@ namespace KOSY_MOVE
                 if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsV)
                 {
                   anFeldPtr = 0;
-                  anX = (int)DAT.A.StepsDiffAbsX;        //geht zwingend X an
-                  anAdaptXTmp = (int)DAT.A.StepsDiffAbsX / 2;
-                  anY = (int)DAT.A.StepsDiffAbsY;
-                  anZ = (int)DAT.A.StepsDiffAbsZ;
-                  anU = (int)DAT.A.StepsDiffAbsU;
-                  anV = (int)DAT.A.StepsDiffAbsV;
+                  anX = DAT.A.StepsDiffAbsX;        //geht zwingend X an
+                  anAdaptXTmp = DAT.A.StepsDiffAbsX / 2;
+                  anY = DAT.A.StepsDiffAbsY;
+                  anZ = DAT.A.StepsDiffAbsZ;
+                  anU = DAT.A.StepsDiffAbsU;
+                  anV = DAT.A.StepsDiffAbsV;
                 }
                 else
                   if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsV)
                   {
                     anFeldPtr = 1;
-                    anX = (int)DAT.A.StepsDiffAbsY;        //geht zwingend Y an
-                    anAdaptXTmp = (int)DAT.A.StepsDiffAbsY / 2;
-                    anY = (int)DAT.A.StepsDiffAbsX;
-                    anZ = (int)DAT.A.StepsDiffAbsZ;
-                    anU = (int)DAT.A.StepsDiffAbsU;
-                    anV = (int)DAT.A.StepsDiffAbsV;
+                    anX = DAT.A.StepsDiffAbsY;        //geht zwingend Y an
+                    anAdaptXTmp = DAT.A.StepsDiffAbsY / 2;
+                    anY = DAT.A.StepsDiffAbsX;
+                    anZ = DAT.A.StepsDiffAbsZ;
+                    anU = DAT.A.StepsDiffAbsU;
+                    anV = DAT.A.StepsDiffAbsV;
                   }
                   else
                     if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsV)
                     {
                       anFeldPtr = 2;
-                      anX = (int)DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
-                      anAdaptXTmp = (int)DAT.A.StepsDiffAbsZ / 2;
-                      anY = (int)DAT.A.StepsDiffAbsX;
-                      anZ = (int)DAT.A.StepsDiffAbsY;
-                      anU = (int)DAT.A.StepsDiffAbsU;
-                      anV = (int)DAT.A.StepsDiffAbsV;
+                      anX = DAT.A.StepsDiffAbsZ;        //geht zwingend Z an
+                      anAdaptXTmp = DAT.A.StepsDiffAbsZ / 2;
+                      anY = DAT.A.StepsDiffAbsX;
+                      anZ = DAT.A.StepsDiffAbsY;
+                      anU = DAT.A.StepsDiffAbsU;
+                      anV = DAT.A.StepsDiffAbsV;
                     }
                     else
                       if (DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsV)
                       {
                         anFeldPtr = 3;
-                        anX = (int)DAT.A.StepsDiffAbsU;        //geht zwingend U an
-                        anAdaptXTmp = (int)DAT.A.StepsDiffAbsU / 2;
-                        anY = (int)DAT.A.StepsDiffAbsX;
-                        anZ = (int)DAT.A.StepsDiffAbsY;
-                        anU = (int)DAT.A.StepsDiffAbsZ;
-                        anV = (int)DAT.A.StepsDiffAbsV;
+                        anX = DAT.A.StepsDiffAbsU;        //geht zwingend U an
+                        anAdaptXTmp = DAT.A.StepsDiffAbsU / 2;
+                        anY = DAT.A.StepsDiffAbsX;
+                        anZ = DAT.A.StepsDiffAbsY;
+                        anU = DAT.A.StepsDiffAbsZ;
+                        anV = DAT.A.StepsDiffAbsV;
                       }
                       else
                       {
                         anFeldPtr = 4;
-                        anX = (int)DAT.A.StepsDiffAbsV;        //geht zwingend V an
-                        anAdaptXTmp = (int)DAT.A.StepsDiffAbsV / 2;
-                        anY = (int)DAT.A.StepsDiffAbsX;
-                        anZ = (int)DAT.A.StepsDiffAbsY;
-                        anU = (int)DAT.A.StepsDiffAbsZ;
-                        anV = (int)DAT.A.StepsDiffAbsU;
+                        anX = DAT.A.StepsDiffAbsV;        //geht zwingend V an
+                        anAdaptXTmp = DAT.A.StepsDiffAbsV / 2;
+                        anY = DAT.A.StepsDiffAbsX;
+                        anZ = DAT.A.StepsDiffAbsY;
+                        anU = DAT.A.StepsDiffAbsZ;
+                        anV = DAT.A.StepsDiffAbsU;
                       }
 
                 anLeitAchse = anFeldPtr;
@@ -1074,7 +1074,7 @@ namespace KOSY_MOVE
               case 3: //U
                 // For a U lead the speed is multiplied by StepFaktor instead of being divided by
                 // an axis factor.
-                anMinSpeed = Math.Max(1, (int)(anMinSpeed * DAT.A.StepFaktor));
+                anMinSpeed = Math.Max(1, anMinSpeed * DAT.A.StepFaktor);
                 adMinVSpeed = (float)Math.Max(0.01, (adMinVSpeed * DAT.A.StepFaktor));
                 break;
 
@@ -1118,7 +1118,7 @@ namespace KOSY_MOVE
                               anX, out alSchritt, out lSpeed1, out lSpeed2, out anTime);
                 // The timer value is recomputed from the plain speed and replaces the one
                 // CalcSpeedWerte returned.
-                myOutCOM.CalcTimerwert((int)anMinSpeed, ref anTime);
+                myOutCOM.CalcTimerwert(anMinSpeed, ref anTime);
               }
             }
             else
@@ -1225,13 +1225,13 @@ namespace KOSY_MOVE
                 myOutCOM.SpoolByte(anMotorSave, ref ErrorCode);
 
               if (ErrorCode == 0)
-                myOutCOM.SpoolLong((int)alSchritt, ref ErrorCode);
+                myOutCOM.SpoolLong(alSchritt, ref ErrorCode);
 
               if (ErrorCode == 0)
-                myOutCOM.SpoolInt((int)lSpeed1, ref ErrorCode);
+                myOutCOM.SpoolInt(lSpeed1, ref ErrorCode);
 
               if (ErrorCode == 0)
-                myOutCOM.SpoolInt((int)lSpeed2, ref ErrorCode);
+                myOutCOM.SpoolInt(lSpeed2, ref ErrorCode);
 
               if (ErrorCode == 0)
                 myOutCOM.SpoolLongInt(anTime, ref ErrorCode);

@@ -1060,7 +1060,7 @@ namespace KOSY_MOVE
 					case 4:
 						break;
 					}
-					num46 = (int)Math.Min((long)num46, (long)((ulong)(DAT.A.MaxFreq / 10u)));
+					num46 = (int)Math.Min(num46, (long)((ulong)(DAT.A.MaxFreq / 10u)));
 					num62 = Math.Min(num62, (double)(DAT.A.MaxFreq / 10u));
 					// At or below the ramp start speed, the move runs at constant speed with no
 					// ramp. The 128 in SlowOffset is added to the command byte later on.
@@ -1250,7 +1250,7 @@ namespace KOSY_MOVE
 					case 4:
 						break;
 					}
-					num46 = (int)Math.Min((long)num46, (long)((ulong)(DAT.A.MaxFreq / 10u)));
+					num46 = (int)Math.Min(num46, (long)((ulong)(DAT.A.MaxFreq / 10u)));
 					if (num46 <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
 					{
 						num44 = num46 * 10;
@@ -1337,7 +1337,7 @@ namespace KOSY_MOVE
 				// The controller must answer 22 before the parameter block is sent. After that the
 				// order and width of each field must match what the controller expects.
 				this.myOutCOM.WaitCode(22, out ErrorCode);
-				num50 += (int)DAT.A.SlowOffset;
+				num50 += DAT.A.SlowOffset;
 				if (ErrorCode == 0)
 				{
 					this.myOutCOM.SendByte(num50);

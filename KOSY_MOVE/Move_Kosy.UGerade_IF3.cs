@@ -618,7 +618,7 @@ namespace KOSY_MOVE
 
                 // The constant drive starts from half of HighSpeed, limited to the range 1 to 250.
                 // It is then mapped to MKF_offset + value * MKF_factor, from 1014 to 4500.
-                HighSpeedValue = (int)(Math.Min((Math.Max(1, (DAT.A.HighSpeed / 2))), (250)));
+                HighSpeedValue = (Math.Min((Math.Max(1, (DAT.A.HighSpeed / 2))), (250)));
 
                 MKF_HighSpeed = MKF_offset + HighSpeedValue * MKF_factor;
                 switch (ControlSave & 0xf)

@@ -100,7 +100,7 @@ namespace KOSY_MOVE
 
 			// A U-axis move is refused with code 18 unless bit 0x1 of ControlProps is set; this
 			// check runs before any target is computed or any axis state is changed.
-			if (System.Math.Abs(((int)(cint_MaxVal & 8))) == 8)
+			if (System.Math.Abs((cint_MaxVal & 8)) == 8)
 			{ // Sollwert der U-Achse
 				// Prüfen ob HP-Mode ==> kein Fehlerstop, da bei HP-Modue immer aktiv
 				// kein FehlerCode !!!
@@ -314,7 +314,7 @@ namespace KOSY_MOVE
 			// The axis with the most steps becomes the lead axis (P1) and the others follow in a
 			// fixed order; ties go to the axis tested first. cint_StepLang selects the 3-value (0)
 			// or 4-value (1 to 4) protocol, and any U involvement adds 28 to the profile type.
-			switch (System.Math.Abs((int)(cint_HilfeInt & 0xF)))
+			switch (System.Math.Abs(cint_HilfeInt & 0xF))
 			{
 				case (3):
 				case (1):
@@ -332,7 +332,7 @@ namespace KOSY_MOVE
 						cint_P1 = DAT.A.StepsDiffAbsX;
 						// cint_MinVal is half the lead distance, e.g. 1001 steps give 500;
 						// CalcSpeed receives it as a limit.
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsX / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsX / 2;
 						cint_P2 = DAT.A.StepsDiffAbsY;
 						cint_P3 = DAT.A.StepsDiffAbsZ;
 						cint_P4 = 0;
@@ -341,7 +341,7 @@ namespace KOSY_MOVE
 					{
 						cint_maxAchse = 1;
 						cint_P1 = DAT.A.StepsDiffAbsY;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsY / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsY / 2;
 						cint_P2 = DAT.A.StepsDiffAbsX;
 						cint_P3 = DAT.A.StepsDiffAbsZ;
 						cint_P4 = 0;
@@ -350,7 +350,7 @@ namespace KOSY_MOVE
 					{
 						cint_maxAchse = 2;
 						cint_P1 = DAT.A.StepsDiffAbsZ;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsZ / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsZ / 2;
 						cint_P2 = DAT.A.StepsDiffAbsX;
 						cint_P3 = DAT.A.StepsDiffAbsY;
 						cint_P4 = 0;
@@ -370,7 +370,7 @@ namespace KOSY_MOVE
 					if ((DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY) && (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU))
 					{
 						cint_P1 = DAT.A.StepsDiffAbsX;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsX / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsX / 2;
 						cint_P2 = DAT.A.StepsDiffAbsY;
 						cint_P3 = DAT.A.StepsDiffAbsZ;
 						cint_P4 = DAT.A.StepsDiffAbsU;
@@ -379,7 +379,7 @@ namespace KOSY_MOVE
 					{
 						cint_maxAchse = 1;
 						cint_P1 = DAT.A.StepsDiffAbsY;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsY / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsY / 2;
 						cint_P2 = DAT.A.StepsDiffAbsX;
 						cint_P3 = DAT.A.StepsDiffAbsZ;
 						cint_P4 = DAT.A.StepsDiffAbsU;
@@ -388,7 +388,7 @@ namespace KOSY_MOVE
 					{
 						cint_maxAchse = 3;
 						cint_P1 = DAT.A.StepsDiffAbsU;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsU / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsU / 2;
 						cint_P2 = DAT.A.StepsDiffAbsX;
 						cint_P3 = DAT.A.StepsDiffAbsY;
 						cint_P4 = DAT.A.StepsDiffAbsZ;
@@ -406,7 +406,7 @@ namespace KOSY_MOVE
 					if ((DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ) && (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU))
 					{
 						cint_P1 = DAT.A.StepsDiffAbsX;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsX / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsX / 2;
 						cint_P2 = DAT.A.StepsDiffAbsY;
 						cint_P3 = DAT.A.StepsDiffAbsZ;
 						cint_P4 = DAT.A.StepsDiffAbsU;
@@ -415,7 +415,7 @@ namespace KOSY_MOVE
 					{
 						cint_maxAchse = 2;
 						cint_P1 = DAT.A.StepsDiffAbsZ;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsZ / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsZ / 2;
 						cint_P2 = DAT.A.StepsDiffAbsX;
 						cint_P3 = DAT.A.StepsDiffAbsY;
 						cint_P4 = DAT.A.StepsDiffAbsU;
@@ -424,7 +424,7 @@ namespace KOSY_MOVE
 					{
 						cint_maxAchse = 3;
 						cint_P1 = DAT.A.StepsDiffAbsU;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsU / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsU / 2;
 						cint_P2 = DAT.A.StepsDiffAbsX;
 						cint_P3 = DAT.A.StepsDiffAbsY;
 						cint_P4 = DAT.A.StepsDiffAbsZ;
@@ -442,7 +442,7 @@ namespace KOSY_MOVE
 					{
 						cint_maxAchse = 1;
 						cint_P1 = DAT.A.StepsDiffAbsY;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsY / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsY / 2;
 						cint_P2 = DAT.A.StepsDiffAbsX;
 						cint_P3 = DAT.A.StepsDiffAbsZ;
 						cint_P4 = DAT.A.StepsDiffAbsU;
@@ -451,7 +451,7 @@ namespace KOSY_MOVE
 					{
 						cint_maxAchse = 2;
 						cint_P1 = DAT.A.StepsDiffAbsZ;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsZ / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsZ / 2;
 						cint_P2 = DAT.A.StepsDiffAbsX;
 						cint_P3 = DAT.A.StepsDiffAbsY;
 						cint_P4 = DAT.A.StepsDiffAbsU;
@@ -460,7 +460,7 @@ namespace KOSY_MOVE
 					{
 						cint_maxAchse = 3;
 						cint_P1 = DAT.A.StepsDiffAbsU;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsU / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsU / 2;
 						cint_P2 = DAT.A.StepsDiffAbsX;
 						cint_P3 = DAT.A.StepsDiffAbsY;
 						cint_P4 = DAT.A.StepsDiffAbsZ;
@@ -477,7 +477,7 @@ namespace KOSY_MOVE
 					if ((DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY) && (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ) && (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU))
 					{
 						cint_P1 = DAT.A.StepsDiffAbsX;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsX / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsX / 2;
 						cint_P2 = DAT.A.StepsDiffAbsY;
 						cint_P3 = DAT.A.StepsDiffAbsZ;
 						cint_P4 = DAT.A.StepsDiffAbsU;
@@ -486,7 +486,7 @@ namespace KOSY_MOVE
 					{
 						cint_maxAchse = 1;
 						cint_P1 = DAT.A.StepsDiffAbsY;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsY / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsY / 2;
 						cint_P2 = DAT.A.StepsDiffAbsX;
 						cint_P3 = DAT.A.StepsDiffAbsZ;
 						cint_P4 = DAT.A.StepsDiffAbsU;
@@ -495,7 +495,7 @@ namespace KOSY_MOVE
 					{
 						cint_maxAchse = 2;
 						cint_P1 = DAT.A.StepsDiffAbsZ;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsZ / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsZ / 2;
 						cint_P2 = DAT.A.StepsDiffAbsX;
 						cint_P3 = DAT.A.StepsDiffAbsY;
 						cint_P4 = DAT.A.StepsDiffAbsU;
@@ -504,7 +504,7 @@ namespace KOSY_MOVE
 					{
 						cint_maxAchse = 3;
 						cint_P1 = DAT.A.StepsDiffAbsU;
-						cint_MinVal = (int)(DAT.A.StepsDiffAbsU / 2);
+						cint_MinVal = DAT.A.StepsDiffAbsU / 2;
 						cint_P2 = DAT.A.StepsDiffAbsX;
 						cint_P3 = DAT.A.StepsDiffAbsY;
 						cint_P4 = DAT.A.StepsDiffAbsZ;
@@ -567,7 +567,7 @@ namespace KOSY_MOVE
 				// LowSpeed is taken as at least 1 and then capped per number of moving axes.
 				cint_Fahrt = (int)System.Math.Max(1, DAT.A.LowSpeed);
 
-				switch (System.Math.Abs((int)(cint_HilfeInt & 0xF)))
+				switch (System.Math.Abs(cint_HilfeInt & 0xF))
 				{
 					case (1):
 					case (2):
@@ -722,7 +722,7 @@ namespace KOSY_MOVE
 												myOutCOM.SendByte(0);
 												myOutCOM.SendByte(2);
 												myOutCOM.SendByte(2);
-												myOutCOM.WaitCode((byte)6, out ErrorCode);
+												myOutCOM.WaitCode(6, out ErrorCode);
 												if (ErrorCode == 0)
 												{
 													myOutCOM.HandleStep(ref ErrorCode);
@@ -773,7 +773,7 @@ namespace KOSY_MOVE
 			}
 			else
 			{
-				switch (System.Math.Abs((int)(cint_HilfeInt & 0xF)))
+				switch (System.Math.Abs(cint_HilfeInt & 0xF))
 				{
 					case (1):
 					case (2):
@@ -937,7 +937,7 @@ namespace KOSY_MOVE
 			OnMoveKosy_ValueChanged(8);
 
 			// Warten bis Motoren frei sind 
-			myOutCOM.WaitCode((byte)22, out ErrorCode);
+			myOutCOM.WaitCode(22, out ErrorCode);
 
 			if (ErrorCode == 0)
 			{
@@ -960,7 +960,7 @@ namespace KOSY_MOVE
 					myOutCOM.SendLong(cint_P4, ref ErrorCode);
 				}
 
-				myOutCOM.WaitCode((byte)6, out ErrorCode);
+				myOutCOM.WaitCode(6, out ErrorCode);
 
 				if (ErrorCode == 0)
 				{

@@ -764,7 +764,7 @@ namespace KOSY_MOVE
 						GeschwCorr32_l = Geschw * 10;
 						CalcSpeedWerte(ref GeschwCorr32_h, ref GeschwCorr32_l, RWeg, out StartFreqCorr,
 									   out EndFreqCorr, out Steps2BeginnVL, out TimerWert2);
-						myOutCOM.CalcTimerwert((int)Geschw, ref TimerWert2);
+						myOutCOM.CalcTimerwert(Geschw, ref TimerWert2);
 					}
 				}
 				else
@@ -778,7 +778,7 @@ namespace KOSY_MOVE
 					Geschw = GeschwCorr32_l / 10;
 					if (Geschw <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
 					{
-						myOutCOM.CalcTimerwert((int)Geschw, ref TimerWert2);
+						myOutCOM.CalcTimerwert(Geschw, ref TimerWert2);
 					}
 				}
 
@@ -810,7 +810,7 @@ namespace KOSY_MOVE
 										myOutCOM.SendBef(0x44, 22, out ErrorCode, 1000);
 										if (ErrorCode == 0)
 										{
-											myOutCOM.SendByte((int)Geschw);
+											myOutCOM.SendByte(Geschw);
 											myOutCOM.SendByte(0);
 											myOutCOM.SendByte(2);
 											myOutCOM.SendByte(2);
@@ -938,7 +938,7 @@ namespace KOSY_MOVE
 					GeschwCorr32_h = Geschw * 10;
 					GeschwCorr32_l = Geschw * 10;
 					CalcSpeedWerte(ref GeschwCorr32_h, ref GeschwCorr32_l, RWeg, out StartFreqCorr, out EndFreqCorr, out Steps2BeginnVL, out TimerWert2);
-					myOutCOM.CalcTimerwert((int)Geschw, ref TimerWert2);
+					myOutCOM.CalcTimerwert(Geschw, ref TimerWert2);
 				}
 				else
 				{
@@ -948,7 +948,7 @@ namespace KOSY_MOVE
 					Geschw = GeschwCorr32_l / 10;
 					if (Geschw <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
 					{
-						myOutCOM.CalcTimerwert((int)Geschw, ref TimerWert2);
+						myOutCOM.CalcTimerwert(Geschw, ref TimerWert2);
 					}
 				}
 

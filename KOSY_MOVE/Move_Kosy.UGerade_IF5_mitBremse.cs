@@ -102,29 +102,29 @@ namespace KOSY_MOVE
 			int ProgrammFileCount = 0;
 			int AnzCorr = 0;
 			double AnzVorschubFloat = 0;
-			ErrorCode = (int)0;
-			TP0 = (int)(0);
-			DAT.A.SlowOffset = (int)(0);
-			ProgrammFileIndex = (int)(0);
-			OnMoveKosy_ValueChanged((int)(8));
-			NotAusGrundTest = (int)(MotorSave);
-			MotorNum = (int)(0);
+			ErrorCode = 0;
+			TP0 = 0;
+			DAT.A.SlowOffset = 0;
+			ProgrammFileIndex = 0;
+			OnMoveKosy_ValueChanged(8);
+			NotAusGrundTest = MotorSave;
+			MotorNum = 0;
 			// The U axis may only move when control property bit 0x0001 is present; otherwise the
 			// method returns with error 18 before any position state is touched.
-			Moto = (int)(NotAusGrundTest & 8);
+			Moto = NotAusGrundTest & 8;
 			if (Moto != 0)
 			{
 				if ((DAT.COMD.ControlProps & (int)0x0001u) == 0)
 				{
-					ErrorCode = (int)(18);
+					ErrorCode = 18;
 					return;
 				}
 			}
 			TP = 0;
 			WA = 0;
 			StepsZAchse = 0;
-			CutWinkelFile = (int)(0);
-			MCodeBef = (int)(SpeedFlag);
+			CutWinkelFile = 0;
+			MCodeBef = SpeedFlag;
 			// The mask is (0x0004 + 0x2000), so either control property bit keeps a LowSpeed of
 			// exactly 1000.0 from switching to the rapid path.
 			if ((DAT.COMD.ControlProps & (int)(0x0004u) + (int)(0x2000u)) == 0)
@@ -133,7 +133,7 @@ namespace KOSY_MOVE
 				{
 					if (DAT.A.LowSpeed == (double)1000.0)
 					{
-						MCodeBef = (int)(0);
+						MCodeBef = 0;
 					}
 				}
 			}
@@ -178,13 +178,13 @@ namespace KOSY_MOVE
 					DAT.A.StepsDiffX = DAT.A.StepsSollX - DAT.A.StepsIstX;
 					if (DAT.A.StepsDiffX >= 0)
 					{
-						DirX = (int)(0);
+						DirX = 0;
 					}
 					else
 					{
 						// Direction is 0 for forward or no move and 1 for reverse. These values
 						// are later packed into WarteZeit.
-						DirX = (int)(1);
+						DirX = 1;
 					}
 					// An axis whose step difference is zero is cleared from the mask, so it is
 					// neither braked nor commanded.
@@ -194,12 +194,12 @@ namespace KOSY_MOVE
 				}
 				else
 				{
-					ErrorCode = ErrorCode | (int)(0x01);
+					ErrorCode = ErrorCode | 0x01;
 				}
 			}
 			else
 			{
-				DAT.A.StepsDiffAbsX = (int)(0);
+				DAT.A.StepsDiffAbsX = 0;
 			}
 			if ((NotAusGrundTest & 2) == 2)
 			{
@@ -210,11 +210,11 @@ namespace KOSY_MOVE
 					DAT.A.StepsDiffY = DAT.A.StepsSollY - DAT.A.StepsIstY;
 					if (DAT.A.StepsDiffY >= 0)
 					{
-						DirY = (int)(0);
+						DirY = 0;
 					}
 					else
 					{
-						DirY = (int)(1);
+						DirY = 1;
 					}
 					DAT.A.StepsDiffAbsY = Math.Abs(DAT.A.StepsDiffY);
 					if (DAT.A.StepsDiffAbsY == 0)
@@ -222,12 +222,12 @@ namespace KOSY_MOVE
 				}
 				else
 				{
-					ErrorCode = ErrorCode | (int)(0x02);
+					ErrorCode = ErrorCode | 0x02;
 				}
 			}
 			else
 			{
-				DAT.A.StepsDiffAbsY = (int)(0);
+				DAT.A.StepsDiffAbsY = 0;
 			}
 			if ((NotAusGrundTest & 4) == 4)
 			{
@@ -238,11 +238,11 @@ namespace KOSY_MOVE
 					DAT.A.StepsDiffZ = DAT.A.StepsSollZ - DAT.A.StepsIstZ;
 					if (DAT.A.StepsDiffZ >= 0)
 					{
-						DirZ = (int)(0);
+						DirZ = 0;
 					}
 					else
 					{
-						DirZ = (int)(1);
+						DirZ = 1;
 					}
 					DAT.A.StepsDiffAbsZ = Math.Abs(DAT.A.StepsDiffZ);
 					if (DAT.A.StepsDiffAbsZ == 0)
@@ -255,12 +255,12 @@ namespace KOSY_MOVE
 				}
 				else
 				{
-					ErrorCode = ErrorCode | (int)(0x04);
+					ErrorCode = ErrorCode | 0x04;
 				}
 			}
 			else
 			{
-				DAT.A.StepsDiffAbsZ = (int)(0);
+				DAT.A.StepsDiffAbsZ = 0;
 			}
 			if ((NotAusGrundTest & 8) == 8)
 			{
@@ -271,11 +271,11 @@ namespace KOSY_MOVE
 					DAT.A.StepsDiffU = DAT.A.StepsSollU - DAT.A.StepsIstU;
 					if (DAT.A.StepsDiffU >= 0)
 					{
-						DirU = (int)(0);
+						DirU = 0;
 					}
 					else
 					{
-						DirU = (int)(1);
+						DirU = 1;
 					}
 					DAT.A.StepsDiffAbsU = Math.Abs(DAT.A.StepsDiffU);
 					if (DAT.A.StepsDiffAbsU == 0)
@@ -291,8 +291,8 @@ namespace KOSY_MOVE
 						{
 							if (DAT.A.ServoAusUAchse != 0 && ErrorCode == 0)
 							{
-							    myOutCOM.UServoAnAus((int)(1) , ref ErrorCode);
-								DAT.A.ServoAusUAchse = (int)(0);
+							    myOutCOM.UServoAnAus(1 , ref ErrorCode);
+								DAT.A.ServoAusUAchse = 0;
 								myOutCOM.WarteNachServoAn();
 							}
 						}
@@ -302,12 +302,12 @@ namespace KOSY_MOVE
 				{
 					// A U axis out of range sets 0x04 + 0x80, not 0x08. Callers see the Z bit
 					// together with 0x80 for this case.
-					ErrorCode = ErrorCode | (int)(0x04 + 0x80);
+					ErrorCode = ErrorCode | (0x04 + 0x80);
 				}
 			}
 			else
 			{
-				DAT.A.StepsDiffAbsU = (int)(0);
+				DAT.A.StepsDiffAbsU = 0;
 			}
 			// If no axis has any steps left, the method returns with ErrorCode unchanged and the
 			// brakes are never set.
@@ -330,7 +330,7 @@ namespace KOSY_MOVE
 					// before returning.
 					if (ErrorCode >= 8)
 					{
-						ErrorCode = ErrorCode + (int)(0x04 + 0x08 + 0x10 + 
+						ErrorCode = ErrorCode + (0x04 + 0x08 + 0x10 + 
 							0x20 + 0x40);
 						return;
 					}
@@ -364,13 +364,13 @@ namespace KOSY_MOVE
 						case 5: 
 						case 6: 
 						case 7: 
-							MotorNum = (int)(0);
+							MotorNum = 0;
 							// The axis with the most steps leads. On ties, the earlier test wins
 							// in the order X, then Y, then Z/U.
 							if (((DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY) && 
 								(DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ)))
 							{
-								MotorMode = (int)(0);
+								MotorMode = 0;
 								StepDiffAbsMax = DAT.A.StepsDiffAbsX;
 								// RampStep is half of the longest axis. It is assigned here but
 								// not read again in this method.
@@ -384,7 +384,7 @@ namespace KOSY_MOVE
 								if ((DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX) && 
 									(DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ))
 								{
-									MotorMode = (int)(1);
+									MotorMode = 1;
 									StepDiffAbsMax = DAT.A.StepsDiffAbsY;
 									RampStep = (int)((double)(DAT.A.StepsDiffAbsY) / 
 										(double)2);
@@ -393,7 +393,7 @@ namespace KOSY_MOVE
 								}
 								else
 								{
-									MotorMode = (int)(2);
+									MotorMode = 2;
 									StepDiffAbsMax = DAT.A.StepsDiffAbsZ;
 									RampStep = (int)((double)(DAT.A.StepsDiffAbsZ) / 
 										(double)2);
@@ -407,11 +407,11 @@ namespace KOSY_MOVE
 						case 9: 
 						case 10: 
 						case 11: 
-							MotorNum = (int)(1);
+							MotorNum = 1;
 							if ((DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY) && 
 								(DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU))
 							{
-								MotorMode = (int)(0);
+								MotorMode = 0;
 								StepDiffAbsMax = DAT.A.StepsDiffAbsX;
 								RampStep = (int)((double)(DAT.A.StepsDiffAbsX) / 
 									(double)2);
@@ -424,7 +424,7 @@ namespace KOSY_MOVE
 								if ((DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX) && 
 									(DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU))
 								{
-									MotorMode = (int)(1);
+									MotorMode = 1;
 									StepDiffAbsMax = DAT.A.StepsDiffAbsY;
 									RampStep = (int)((double)(DAT.A.StepsDiffAbsY) / 
 										(double)2);
@@ -434,7 +434,7 @@ namespace KOSY_MOVE
 								}
 								else
 								{
-									MotorMode = (int)(3);
+									MotorMode = 3;
 									StepDiffAbsMax = DAT.A.StepsDiffAbsU;
 									RampStep = (int)((double)(DAT.A.StepsDiffAbsU) / 
 										(double)2);
@@ -444,15 +444,15 @@ namespace KOSY_MOVE
 								}
 							}
 							MaxAchse = MotorMode;
-							MotorMode = MotorMode + (int)(28);
+							MotorMode = MotorMode + 28;
 							break;
 						case 12: 
 						case 13: 
-							MotorNum = (int)(2);
+							MotorNum = 2;
 							if ((DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ) && 
 								(DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU))
 							{
-								MotorMode = (int)(0);
+								MotorMode = 0;
 								StepDiffAbsMax = DAT.A.StepsDiffAbsX;
 								RampStep = (int)((double)(DAT.A.StepsDiffAbsX) / 
 									(double)2);
@@ -465,7 +465,7 @@ namespace KOSY_MOVE
 								if ((DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX) && 
 									(DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU))
 								{
-									MotorMode = (int)(2);
+									MotorMode = 2;
 									StepDiffAbsMax = DAT.A.StepsDiffAbsZ;
 									RampStep = (int)((double)(DAT.A.StepsDiffAbsZ) / 
 										(double)2);
@@ -475,7 +475,7 @@ namespace KOSY_MOVE
 								}
 								else
 								{
-									MotorMode = (int)(3);
+									MotorMode = 3;
 									StepDiffAbsMax = DAT.A.StepsDiffAbsU;
 									RampStep = (int)((double)(DAT.A.StepsDiffAbsU) / 
 										(double)2);
@@ -485,14 +485,14 @@ namespace KOSY_MOVE
 								}
 							}
 							MaxAchse = MotorMode;
-							MotorMode = MotorMode + (int)(28);
+							MotorMode = MotorMode + 28;
 							break;
 						case 14: 
-							MotorNum = (int)(3);
+							MotorNum = 3;
 							if ((DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ) && 
 								(DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU))
 							{
-								MotorMode = (int)(1);
+								MotorMode = 1;
 								StepDiffAbsMax = DAT.A.StepsDiffAbsY;
 								RampStep = (int)((double)(DAT.A.StepsDiffAbsY) / 
 									(double)2);
@@ -505,7 +505,7 @@ namespace KOSY_MOVE
 								if ((DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsY) && 
 									(DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU))
 								{
-									MotorMode = (int)(2);
+									MotorMode = 2;
 									StepDiffAbsMax = DAT.A.StepsDiffAbsZ;
 									RampStep = (int)((double)(DAT.A.StepsDiffAbsZ) / 
 										(double)2);
@@ -515,7 +515,7 @@ namespace KOSY_MOVE
 								}
 								else
 								{
-									MotorMode = (int)(3);
+									MotorMode = 3;
 									StepDiffAbsMax = DAT.A.StepsDiffAbsU;
 									RampStep = (int)((double)(DAT.A.StepsDiffAbsU) / 
 										(double)2);
@@ -525,15 +525,15 @@ namespace KOSY_MOVE
 								}
 							}
 							MaxAchse = MotorMode;
-							MotorMode = MotorMode + (int)(28);
+							MotorMode = MotorMode + 28;
 							break;
 						case 15: 
-							MotorNum = (int)(4);
+							MotorNum = 4;
 							if (((DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY) && 
 								(DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ)) && 
 								(DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU))
 							{
-								MotorMode = (int)(0);
+								MotorMode = 0;
 								StepDiffAbsMax = DAT.A.StepsDiffAbsX;
 								RampStep = (int)((double)(DAT.A.StepsDiffAbsX) / 
 									(double)2);
@@ -547,7 +547,7 @@ namespace KOSY_MOVE
 									(DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ)) && 
 									(DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU))
 								{
-									MotorMode = (int)(1);
+									MotorMode = 1;
 									StepDiffAbsMax = DAT.A.StepsDiffAbsY;
 									RampStep = (int)((double)(DAT.A.StepsDiffAbsY) / 
 										(double)2);
@@ -561,7 +561,7 @@ namespace KOSY_MOVE
 										(DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsY)) && 
 										(DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU))
 									{
-										MotorMode = (int)(2);
+										MotorMode = 2;
 										StepDiffAbsMax = DAT.A.StepsDiffAbsZ;
 										RampStep = (int)((double)(DAT.A.StepsDiffAbsZ) / 
 											(double)2);
@@ -571,7 +571,7 @@ namespace KOSY_MOVE
 									}
 									else
 									{
-										MotorMode = (int)(3);
+										MotorMode = 3;
 										StepDiffAbsMax = DAT.A.StepsDiffAbsU;
 										RampStep = (int)((double)(DAT.A.StepsDiffAbsU) / 
 											(double)2);
@@ -582,27 +582,27 @@ namespace KOSY_MOVE
 								}
 							}
 							MaxAchse = MotorMode;
-							MotorMode = MotorMode + (int)(28);
+							MotorMode = MotorMode + 28;
 							break;
 					}
 					// WarteZeit packs the direction bits in the same layout as the axis mask.
 					// Example: X and Z reverse gives 1 + 4 = 5.
-					WarteZeit = (int)(0);
+					WarteZeit = 0;
 					if (DirX != 0)
 					{
 						WarteZeit++;
 					}
 					if (DirY != 0)
 					{
-						WarteZeit = WarteZeit + (int)(2);
+						WarteZeit = WarteZeit + 2;
 					}
 					if (DirZ != 0)
 					{
-						WarteZeit = WarteZeit + (int)(4);
+						WarteZeit = WarteZeit + 4;
 					}
 					if (DirU != 0)
 					{
-						WarteZeit = WarteZeit + (int)(8);
+						WarteZeit = WarteZeit + 8;
 					}
 					switch (MaxAchse)
 					{
@@ -827,10 +827,10 @@ namespace KOSY_MOVE
 									// to the mask and switches to the mode 3 * 14 higher.
 									if ((MotorSave & 7) < 4)
 									{
-										MotorMode = MotorMode + (int)(3) * 
-											(int)(14);
+										MotorMode = MotorMode + 3 * 
+											14;
 										NotAusGrundTest = NotAusGrundTest + 
-											(int)(4);
+											4;
 									}
 									else
 									{
@@ -852,7 +852,7 @@ namespace KOSY_MOVE
 													   myOutCOM.SendByte(0x00);
                                                        myOutCOM.SendByte(0x02 &(~1));
 													   myOutCOM.SendByte(2);
-                                                       myOutCOM.WaitCode((byte)(6), out ErrorCode);
+                                                       myOutCOM.WaitCode(6, out ErrorCode);
                                                        if (ErrorCode == 0)
                                                        {
                                                         myOutCOM.HandleStep(ref ErrorCode);
@@ -862,28 +862,28 @@ namespace KOSY_MOVE
 												}
 												else
 												{
-													MotorMode = MotorMode + (int)(3);
+													MotorMode = MotorMode + 3;
 												}
 											}
 											else
 											{
-												MotorMode = MotorMode + (int)(3);
+												MotorMode = MotorMode + 3;
 											}
 										}
 										else
 										{
-											MotorMode = MotorMode + (int)(3);
+											MotorMode = MotorMode + 3;
 										}
 									}
 								}
 								else
 								{
-									MotorMode = MotorMode + (int)(3);
+									MotorMode = MotorMode + 3;
 								}
 							}
 							else
 							{
-								MotorMode = MotorMode + (int)(3);
+								MotorMode = MotorMode + 3;
 							}
                             // Command byte 33 is for three-axis moves and 65 for four-axis moves.
                             // It is sent before WaitCode(22), so it must go out before the
@@ -892,7 +892,7 @@ namespace KOSY_MOVE
 						}
 						else
 						{
-							MotorMode = MotorMode + (int)(4);
+							MotorMode = MotorMode + 4;
                             myOutCOM.SendByte(65);
 						}
 					}
@@ -1013,12 +1013,12 @@ namespace KOSY_MOVE
 						}
 						if (MotorNum == 0)
 						{
-							MotorMode = MotorMode + (int)(3);
+							MotorMode = MotorMode + 3;
                             myOutCOM.SendByte(33);
 						}
 						else
 						{
-							MotorMode = MotorMode + (int)(4);
+							MotorMode = MotorMode + 4;
                             myOutCOM.SendByte(65);
 						}
 					}
@@ -1026,11 +1026,11 @@ namespace KOSY_MOVE
 					{
 						// Bit 0x10 is added only after the earlier mask tests, so it never affects
 						// the per-axis & checks above.
-						NotAusGrundTest = NotAusGrundTest + (int)(0x10);
+						NotAusGrundTest = NotAusGrundTest + 0x10;
 					}
 					// MotorMode is multiplied by 3 before SlowOffset is added. SlowOffset is
 					// therefore not scaled.
-					MotorMode = (int)(3) * MotorMode;
+					MotorMode = 3 * MotorMode;
 					switch (MaxAchse)
 					{
 						case 0: 
@@ -1053,8 +1053,8 @@ namespace KOSY_MOVE
 					FahrFloat = Serr / DauerFloat;
 					DAT.A.AnzVorschubReal = FahrFloat.ToString();
 					DAT.A.RealLowSpeed = FahrFloat;
-					OnMoveKosy_ValueChanged((int)(8));
-                  myOutCOM.WaitCode((byte)(22), out ErrorCode);
+					OnMoveKosy_ValueChanged(8);
+                  myOutCOM.WaitCode(22, out ErrorCode);
 					MotorMode = MotorMode + DAT.A.SlowOffset;
 					if (ErrorCode == 0)
 					{
@@ -1074,7 +1074,7 @@ namespace KOSY_MOVE
 						{
                            myOutCOM.SendLong(StepDiffAbs4, ref ErrorCode);
 						}
-                        myOutCOM.WaitCode((byte)(6), out ErrorCode);
+                        myOutCOM.WaitCode(6, out ErrorCode);
 						if (ErrorCode == 0)
 						{
                            myOutCOM.HandleStep(ref ErrorCode);
