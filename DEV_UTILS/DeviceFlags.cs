@@ -24,9 +24,9 @@ namespace DEV_UTILS
         USE_SUMSCHRITTE = 0x0200,
         /// <summary>The controller sends its own error bytes (OutCommunication, OutCOM.Abbruch: bit 13).</summary>
         USE_Errorbytes = 0x2000,
-        /// <summary>Rotary axes A, B and W (IF6; Move_Kosy.37: bit 16384).</summary>
+        /// <summary>Rotary axes A, B and W (IF6; Move_Kosy.ArcToPolyIF5: bit 16384).</summary>
         USE_ROTARY = 0x4000,
-        /// <summary>The rotary axis V as well (Move_Kosy.37: bit 65536).</summary>
+        /// <summary>The rotary axis V as well (Move_Kosy.ArcToPolyIF5: bit 65536).</summary>
         USE_V_ROTARY = 0x10000,
     }
 
