@@ -13,102 +13,102 @@ namespace KOSY_MOVE
         /// </summary>
         public void Move8axis(int MotorAchsen, int MassArt, int SpeedFlag, double[] Wege, bool MNPbezogen, out int ErrorCode)
         {
-            int index = 0;
-            double num = 0.0;
-            double num9 = 0.0;
-            double num11 = 0.0;
-            int num12 = 0;
-            float num13 = 0f;
+            int iLeitAchse = 0;
+            double dLeitFreq = 0.0;
+            double dVektor = 0.0;
+            double dZeit = 0.0;
+            int iFreq = 0;
+            float fRealSpeed = 0f;
             int num14 = 0;
-            int num15 = 0;
-            int num16 = 0;
-            int num17 = 0;
-            int num18 = 0;
-            int num19 = 0;
-            int num20 = 0;
-            int num21 = 0;
-            double num22 = 0.0;
-            double num23 = 0.0;
-            int num24 = 0;
+            int iEndFreq = 0;
+            int iSpeedWert1 = 0;
+            int iSpeedWert2 = 0;
+            int iMaxSteps = 0;
+            int iSpeedWert3 = 0;
+            int iTimerwert = 0;
+            int iFreqMin = 0;
+            double dSpeed = 0.0;
+            double dSpeedMin = 0.0;
+            int iRetVal = 0;
             ErrorCode = 0;
-            int index2 = 0;
-            int[] array = new int[8];
-            double[] array2 = new double[8];
-            double[] array3 = new double[8];
-            double[] array4 = new double[8];
-            double[] array5 = new double[8];
-            int[] array6 = new int[8];
-            int[] array7 = new int[8];
-            int[] array8 = new int[8];
-            double[] array9 = new double[8];
-            int num25 = 0;
+            int iRichtung = 0;
+            int[] iSteps = new int[8];
+            double[] SollPosSchlitten = new double[8];
+            double[] IstPosSchlitten = new double[8];
+            double[] TempRefPos = new double[8];
+            double[] RealRefPos = new double[8];
+            int[] StepsSoll = new int[8];
+            int[] StepsIst = new int[8];
+            int[] StepsMax = new int[8];
+            double[] ExternFaktor = new double[8];
+            int iBremsAchsen = 0;
             MotorAchsen &= 255;
             // The display is refreshed before the target positions are calculated.
             this.OnMoveKosy_ValueChanged(8);
-            array2[0] = DAT.A.PosSollX;
-            array3[0] = DAT.A.PosIstX;
-            array6[0] = DAT.A.StepsSollX;
-            array7[0] = DAT.A.StepsIstX;
-            array8[0] = DAT.A.StepsMaxX;
-            array2[1] = DAT.A.PosSollY;
-            array3[1] = DAT.A.PosIstY;
-            array6[1] = DAT.A.StepsSollY;
-            array7[1] = DAT.A.StepsIstY;
-            array8[1] = DAT.A.StepsMaxY;
-            array2[2] = DAT.A.PosSollZ;
-            array3[2] = DAT.A.PosIstZ;
-            array6[2] = DAT.A.StepsSollZ;
-            array7[2] = DAT.A.StepsIstZ;
-            array8[2] = DAT.A.StepsMaxZ;
-            array2[3] = DAT.A.PosSollU;
-            array3[3] = DAT.A.PosIstU;
-            array6[3] = DAT.A.StepsSollU;
-            array7[3] = DAT.A.StepsIstU;
-            array8[3] = DAT.A.StepsMaxU;
-            array2[4] = DAT.A.PosSollC;
-            array3[4] = DAT.A.PosIstC;
-            array6[4] = DAT.A.StepsSollC;
-            array7[4] = DAT.A.StepsIstC;
-            array8[4] = DAT.A.StepsMaxC;
-            array2[5] = DAT.A.PosSollB;
-            array3[5] = DAT.A.PosIstB;
-            array6[5] = DAT.A.StepsSollB;
-            array7[5] = DAT.A.StepsIstB;
-            array8[5] = DAT.A.StepsMaxB;
-            array2[6] = DAT.A.PosSollA;
-            array3[6] = DAT.A.PosIstA;
-            array6[6] = DAT.A.StepsSollA;
-            array7[6] = DAT.A.StepsIstA;
-            array8[6] = DAT.A.StepsMaxA;
-            array2[7] = DAT.A.PosSollV;
-            array3[7] = DAT.A.PosIstV;
-            array6[7] = DAT.A.StepsSollV;
-            array7[7] = DAT.A.StepsIstV;
-            array8[7] = DAT.A.StepsMaxV;
-            array4[0] = DAT.A.TempPosRefX;
-            array5[0] = DAT.A.PosRefX;
-            array9[0] = DAT.A.AchsFaktorX;
-            array4[1] = DAT.A.TempPosRefY;
-            array5[1] = DAT.A.PosRefY;
-            array9[1] = DAT.A.AchsFaktorY;
-            array4[2] = DAT.A.TempPosRefZ;
-            array5[2] = DAT.A.PosRefZ;
-            array9[2] = DAT.A.AchsFaktorZ;
-            array4[3] = DAT.A.TempPosRefU;
-            array5[3] = DAT.A.PosRefU;
-            array9[3] = DAT.A.AchsFaktorU;
-            array4[4] = DAT.A.TempPosRefC;
-            array5[4] = DAT.A.PosRefC;
-            array9[4] = DAT.A.AchsFaktorC;
-            array4[5] = DAT.A.TempPosRefB;
-            array5[5] = DAT.A.PosRefB;
-            array9[5] = DAT.A.AchsFaktorB;
-            array4[6] = DAT.A.TempPosRefA;
-            array5[6] = DAT.A.PosRefA;
-            array9[6] = DAT.A.AchsFaktorA;
-            array4[7] = DAT.A.TempPosRefV;
-            array5[7] = DAT.A.PosRefV;
-            array9[7] = DAT.A.AchsFaktorV;
+            SollPosSchlitten[0] = DAT.A.PosSollX;
+            IstPosSchlitten[0] = DAT.A.PosIstX;
+            StepsSoll[0] = DAT.A.StepsSollX;
+            StepsIst[0] = DAT.A.StepsIstX;
+            StepsMax[0] = DAT.A.StepsMaxX;
+            SollPosSchlitten[1] = DAT.A.PosSollY;
+            IstPosSchlitten[1] = DAT.A.PosIstY;
+            StepsSoll[1] = DAT.A.StepsSollY;
+            StepsIst[1] = DAT.A.StepsIstY;
+            StepsMax[1] = DAT.A.StepsMaxY;
+            SollPosSchlitten[2] = DAT.A.PosSollZ;
+            IstPosSchlitten[2] = DAT.A.PosIstZ;
+            StepsSoll[2] = DAT.A.StepsSollZ;
+            StepsIst[2] = DAT.A.StepsIstZ;
+            StepsMax[2] = DAT.A.StepsMaxZ;
+            SollPosSchlitten[3] = DAT.A.PosSollU;
+            IstPosSchlitten[3] = DAT.A.PosIstU;
+            StepsSoll[3] = DAT.A.StepsSollU;
+            StepsIst[3] = DAT.A.StepsIstU;
+            StepsMax[3] = DAT.A.StepsMaxU;
+            SollPosSchlitten[4] = DAT.A.PosSollC;
+            IstPosSchlitten[4] = DAT.A.PosIstC;
+            StepsSoll[4] = DAT.A.StepsSollC;
+            StepsIst[4] = DAT.A.StepsIstC;
+            StepsMax[4] = DAT.A.StepsMaxC;
+            SollPosSchlitten[5] = DAT.A.PosSollB;
+            IstPosSchlitten[5] = DAT.A.PosIstB;
+            StepsSoll[5] = DAT.A.StepsSollB;
+            StepsIst[5] = DAT.A.StepsIstB;
+            StepsMax[5] = DAT.A.StepsMaxB;
+            SollPosSchlitten[6] = DAT.A.PosSollA;
+            IstPosSchlitten[6] = DAT.A.PosIstA;
+            StepsSoll[6] = DAT.A.StepsSollA;
+            StepsIst[6] = DAT.A.StepsIstA;
+            StepsMax[6] = DAT.A.StepsMaxA;
+            SollPosSchlitten[7] = DAT.A.PosSollV;
+            IstPosSchlitten[7] = DAT.A.PosIstV;
+            StepsSoll[7] = DAT.A.StepsSollV;
+            StepsIst[7] = DAT.A.StepsIstV;
+            StepsMax[7] = DAT.A.StepsMaxV;
+            TempRefPos[0] = DAT.A.TempPosRefX;
+            RealRefPos[0] = DAT.A.PosRefX;
+            ExternFaktor[0] = DAT.A.AchsFaktorX;
+            TempRefPos[1] = DAT.A.TempPosRefY;
+            RealRefPos[1] = DAT.A.PosRefY;
+            ExternFaktor[1] = DAT.A.AchsFaktorY;
+            TempRefPos[2] = DAT.A.TempPosRefZ;
+            RealRefPos[2] = DAT.A.PosRefZ;
+            ExternFaktor[2] = DAT.A.AchsFaktorZ;
+            TempRefPos[3] = DAT.A.TempPosRefU;
+            RealRefPos[3] = DAT.A.PosRefU;
+            ExternFaktor[3] = DAT.A.AchsFaktorU;
+            TempRefPos[4] = DAT.A.TempPosRefC;
+            RealRefPos[4] = DAT.A.PosRefC;
+            ExternFaktor[4] = DAT.A.AchsFaktorC;
+            TempRefPos[5] = DAT.A.TempPosRefB;
+            RealRefPos[5] = DAT.A.PosRefB;
+            ExternFaktor[5] = DAT.A.AchsFaktorB;
+            TempRefPos[6] = DAT.A.TempPosRefA;
+            RealRefPos[6] = DAT.A.PosRefA;
+            ExternFaktor[6] = DAT.A.AchsFaktorA;
+            TempRefPos[7] = DAT.A.TempPosRefV;
+            RealRefPos[7] = DAT.A.PosRefV;
+            ExternFaktor[7] = DAT.A.AchsFaktorV;
             // U (bit 8) can only be moved when control property bit 1 is set. Otherwise the call
             // returns 18 before anything else is checked.
             if ((MotorAchsen & 8) != 0 && (DAT.COMD.ControlProps & 1U) == 0U)
@@ -132,10 +132,10 @@ namespace KOSY_MOVE
                     {
                         for (int i = 0; i <= 7; i++)
                         {
-                            int num26 = (int)Math.Pow(2.0, (double)i);
-                            if ((num26 & MotorAchsen) != 0)
+                            int iAchsBit = (int)Math.Pow(2.0, (double)i);
+                            if ((iAchsBit & MotorAchsen) != 0)
                             {
-                                array2[i] = array3[i] + Wege[i];
+                                SollPosSchlitten[i] = IstPosSchlitten[i] + Wege[i];
                             }
                         }
                     }
@@ -143,10 +143,10 @@ namespace KOSY_MOVE
                     {
                         for (int i = 0; i <= 7; i++)
                         {
-                            int num26 = (int)Math.Pow(2.0, (double)i);
-                            if ((num26 & MotorAchsen) != 0)
+                            int iAchsBit = (int)Math.Pow(2.0, (double)i);
+                            if ((iAchsBit & MotorAchsen) != 0)
                             {
-                                array2[i] = Wege[i];
+                                SollPosSchlitten[i] = Wege[i];
                             }
                         }
                     }
@@ -155,10 +155,10 @@ namespace KOSY_MOVE
                 {
                     for (int i = 0; i <= 7; i++)
                     {
-                        int num26 = (int)Math.Pow(2.0, (double)i);
-                        if ((num26 & MotorAchsen) != 0)
+                        int iAchsBit = (int)Math.Pow(2.0, (double)i);
+                        if ((iAchsBit & MotorAchsen) != 0)
                         {
-                            array2[i] = array3[i] + Wege[i];
+                            SollPosSchlitten[i] = IstPosSchlitten[i] + Wege[i];
                         }
                     }
                 }
@@ -166,10 +166,10 @@ namespace KOSY_MOVE
                 {
                     for (int i = 0; i <= 7; i++)
                     {
-                        int num26 = (int)Math.Pow(2.0, (double)i);
-                        if ((num26 & MotorAchsen) != 0)
+                        int iAchsBit = (int)Math.Pow(2.0, (double)i);
+                        if ((iAchsBit & MotorAchsen) != 0)
                         {
-                            array2[i] = array4[i] + array5[i] + Wege[i];
+                            SollPosSchlitten[i] = TempRefPos[i] + RealRefPos[i] + Wege[i];
                         }
                     }
                 }
@@ -177,39 +177,39 @@ namespace KOSY_MOVE
                 {
                     for (int i = 0; i <= 7; i++)
                     {
-                        int num26 = (int)Math.Pow(2.0, (double)i);
-                        if ((num26 & MotorAchsen) != 0)
+                        int iAchsBit = (int)Math.Pow(2.0, (double)i);
+                        if ((iAchsBit & MotorAchsen) != 0)
                         {
                             // Rounds the position to the nearest step. Because this is a checked
                             // block, a position beyond the int range throws OverflowException
                             // instead of wrapping around.
-                            array6[i] = (int)(array2[i] / array9[i] + 0.5);
+                            StepsSoll[i] = (int)(SollPosSchlitten[i] / ExternFaktor[i] + 0.5);
                             // A target must lie between 0 and the axis maximum plus 2 steps. That
                             // small margin lets a move end at the travel limit despite rounding.
-                            if (0.0 <= (double)array6[i] && (double)array6[i] <= (double)(array8[i] + 2))
+                            if (0.0 <= (double)StepsSoll[i] && (double)StepsSoll[i] <= (double)(StepsMax[i] + 2))
                             {
-                                array[i] = array6[i] - array7[i];
-                                if (array[i] < 0)
+                                iSteps[i] = StepsSoll[i] - StepsIst[i];
+                                if (iSteps[i] < 0)
                                 {
-                                    index2 |= num26;
+                                    iRichtung |= iAchsBit;
                                 }
                                 else
                                 {
-                                    index2 &= ~num26;
+                                    iRichtung &= ~iAchsBit;
                                 }
-                                array[i] = Math.Abs(array[i]);
+                                iSteps[i] = Math.Abs(iSteps[i]);
                                 // Axes with no distance to travel are removed from the mask, so no
                                 // step count is sent for them and they do not take part in
                                 // braking.
-                                if (array[i] <= 0)
+                                if (iSteps[i] <= 0)
                                 {
-                                    MotorAchsen &= ~num26;
+                                    MotorAchsen &= ~iAchsBit;
                                 }
                                 else
                                 {
-                                    // num25 gathers only the axes that really move. It selects
+                                    // iBremsAchsen gathers only the axes that really move. It selects
                                     // which brakes are set and released.
-                                    num25 |= num26;
+                                    iBremsAchsen |= iAchsBit;
                                 }
                             }
                             else if (i == 7)
@@ -239,7 +239,7 @@ namespace KOSY_MOVE
                         }
                         else
                         {
-                            array[i] = 0;
+                            iSteps[i] = 0;
                         }
                     }
                     if (ErrorCode != 0)
@@ -306,25 +306,25 @@ namespace KOSY_MOVE
                     }
                     // Step counts are copied into doubles before the sums below, so squaring them
                     // cannot overflow int even for large moves.
-                    double num27 = (double)array[0];
-                    double num28 = (double)array[1];
-                    double num29 = (double)array[2];
-                    double num30 = (double)array[3];
-                    double num31 = (double)array[4];
-                    double num32 = (double)array[5];
-                    double num33 = (double)array[6];
-                    double num34 = (double)array[7];
+                    double dWegX = (double)iSteps[0];
+                    double dWegY = (double)iSteps[1];
+                    double dWegZ = (double)iSteps[2];
+                    double dWegU = (double)iSteps[3];
+                    double dWegC = (double)iSteps[4];
+                    double dWegB = (double)iSteps[5];
+                    double dWegA = (double)iSteps[6];
+                    double dWegV = (double)iSteps[7];
                     // The brakes are set for every axis that really moves before any move data is
                     // sent. Every return after this line leaves them set.
-                    this.SetzeBremsen(num25, true, out ErrorCode);
+                    this.SetzeBremsen(iBremsAchsen, true, out ErrorCode);
                     if (ErrorCode > 0)
                     {
                         return;
                     }
                     // A non-zero return means no lead axis could be found. The lead axis is the
-                    // one with the most steps; num18 receives its step count and index receives
+                    // one with the most steps; iMaxSteps receives its step count and iLeitAchse receives
                     // its slot. Every later speed and ramp value is scaled by that axis.
-                    if (AllgUtils.MaxvalueAndIndexOfArray(array, ref num18, ref index) != 0)
+                    if (AllgUtils.MaxvalueAndIndexOfArray(iSteps, ref iMaxSteps, ref iLeitAchse) != 0)
                     {
                         ErrorCode = 19;
                         DAT.A.ErrorHinweis = "Fehler in Move8axis()\r\nEs wurde kein Maximum für die Leitachse gefunden.";
@@ -333,196 +333,196 @@ namespace KOSY_MOVE
                     // Path length in steps is the Euclidean norm over all eight axes. Unselected
                     // and zero-length axes hold 0, so they add nothing. Example: 300 X steps and
                     // 400 Y steps give 500.
-                    num9 = num27 * num27 + num28 * num28 + num29 * num29 + num30 * num30 + num31 * num31 + num32 * num32 + num33 * num33 + num34 * num34;
+                    dVektor = dWegX * dWegX + dWegY * dWegY + dWegZ * dWegZ + dWegU * dWegU + dWegC * dWegC + dWegB * dWegB + dWegA * dWegA + dWegV * dWegV;
                     // Convert.ToInt32 rounds half to even, so a length of 2.5 becomes 2. Because
-                    // num18 is at least 1 here, this value is also at least 1, which keeps the
+                    // iMaxSteps is at least 1 here, this value is also at least 1, which keeps the
                     // divisions below from dividing by zero.
-                    num9 = (double)Convert.ToInt32(Math.Sqrt(num9));
+                    dVektor = (double)Convert.ToInt32(Math.Sqrt(dVektor));
                     if (SpeedFlag != 0)
                     {
-                        num12 = (int)Math.Max(1.0, (double)DAT.A.LowSpeed);
-                        num22 = (double)((float)Math.Max(0.01, (double)DAT.A.LowSpeed));
+                        iFreq = (int)Math.Max(1.0, (double)DAT.A.LowSpeed);
+                        dSpeed = (double)((float)Math.Max(0.01, (double)DAT.A.LowSpeed));
                         int numAxis2 = this.GetNumAxis(MotorAchsen & 255);
                         switch (numAxis2)
                         {
                             case 1:
-                                num12 = Math.Min(num12, DAT.A.VG01Max1Achs);
-                                num22 = Math.Min(num22, (double)DAT.A.VG01Max1Achs);
+                                iFreq = Math.Min(iFreq, DAT.A.VG01Max1Achs);
+                                dSpeed = Math.Min(dSpeed, (double)DAT.A.VG01Max1Achs);
                                 break;
                             case 2:
-                                num12 = Math.Min(num12, DAT.A.VG01Max2Achs);
-                                num22 = Math.Min(num22, (double)DAT.A.VG01Max2Achs);
+                                iFreq = Math.Min(iFreq, DAT.A.VG01Max2Achs);
+                                dSpeed = Math.Min(dSpeed, (double)DAT.A.VG01Max2Achs);
                                 break;
                             case 3:
-                                num12 = Math.Min(num12, DAT.A.VG01Max3Achs);
-                                num22 = Math.Min(num22, (double)DAT.A.VG01Max3Achs);
+                                iFreq = Math.Min(iFreq, DAT.A.VG01Max3Achs);
+                                dSpeed = Math.Min(dSpeed, (double)DAT.A.VG01Max3Achs);
                                 break;
                             default:
-                                num12 = Math.Min(num12, DAT.A.VG01Max4Achs);
-                                num22 = Math.Min(num22, (double)DAT.A.VG01Max4Achs);
+                                iFreq = Math.Min(iFreq, DAT.A.VG01Max4Achs);
+                                dSpeed = Math.Min(dSpeed, (double)DAT.A.VG01Max4Achs);
                                 break;
                         }
                         // BremsFaktor is a percentage of the configured maximum. The integer
                         // multiply happens before the divide so the fraction is kept. The result
                         // is clamped to at least 1 so a timer value can always be derived from it.
-                        num12 = Math.Max(1, num12 * DAT.A.BremsFaktor / 100);
+                        iFreq = Math.Max(1, iFreq * DAT.A.BremsFaktor / 100);
                         // This converts the path speed into lead-axis speed by multiplying by the
                         // share of the path the lead axis covers. Example: a speed of 1000 with a
                         // lead of 400 steps on a 500-step path gives 800.
-                        num12 = (int)Math.Max(1.0, (double)num18 * (double)num12 / num9);
-                        // num22 is the fractional twin of num12 and follows the same steps in
+                        iFreq = (int)Math.Max(1.0, (double)iMaxSteps * (double)iFreq / dVektor);
+                        // dSpeed is the fractional twin of iFreq and follows the same steps in
                         // float precision. Its floor is 0.01 instead of 1, so very slow speeds
                         // keep their fraction.
-                        num22 = (double)((float)Math.Max(0.01, num22 * (double)DAT.A.BremsFaktor / 100.0));
-                        num22 = (double)((float)Math.Max(0.01, (double)num18 * num22 / num9));
-                        num21 = num12;
-                        num23 = num22;
+                        dSpeed = (double)((float)Math.Max(0.01, dSpeed * (double)DAT.A.BremsFaktor / 100.0));
+                        dSpeed = (double)((float)Math.Max(0.01, (double)iMaxSteps * dSpeed / dVektor));
+                        iFreqMin = iFreq;
+                        dSpeedMin = dSpeed;
                         num14 = 0;
                         if ((MotorAchsen & 1) == 1)
                         {
                             // This is the axis's share of the lead-axis travel as a percentage,
                             // from 1 to 100. Only an axis whose share is above its braking factor
                             // lowers the common speed.
-                            num14 = (int)Math.Max(1.0, num27 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegX * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsXFaktor)
                             {
                                 // The reduced speed is scaled by factor/share. Example: a speed of
                                 // 800, a factor of 50 and a share of 80 give 500. The minimum
                                 // across all axes wins, so the slowest-limited axis governs the
                                 // whole move.
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsXFaktor / num14));
-                                num23 = (double)((float)Math.Min(num23, Math.Max(0.01, num22 * (double)DAT.A.BremsXFaktor / (double)num14)));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsXFaktor / num14));
+                                dSpeedMin = (double)((float)Math.Min(dSpeedMin, Math.Max(0.01, dSpeed * (double)DAT.A.BremsXFaktor / (double)num14)));
                             }
                         }
                         num14 = 0;
                         if ((MotorAchsen & 2) == 2)
                         {
-                            num14 = (int)Math.Max(1.0, num28 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegY * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsYFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsYFaktor / num14));
-                                num23 = (double)((float)Math.Min(num23, Math.Max(0.01, num22 * (double)DAT.A.BremsYFaktor / (double)num14)));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsYFaktor / num14));
+                                dSpeedMin = (double)((float)Math.Min(dSpeedMin, Math.Max(0.01, dSpeed * (double)DAT.A.BremsYFaktor / (double)num14)));
                             }
                         }
                         num14 = 0;
                         if ((MotorAchsen & 4) == 4)
                         {
-                            num14 = (int)Math.Max(1.0, num29 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegZ * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsZFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsZFaktor / num14));
-                                num23 = (double)((float)Math.Min(num23, Math.Max(0.01, num22 * (double)DAT.A.BremsZFaktor / (double)num14)));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsZFaktor / num14));
+                                dSpeedMin = (double)((float)Math.Min(dSpeedMin, Math.Max(0.01, dSpeed * (double)DAT.A.BremsZFaktor / (double)num14)));
                             }
                         }
                         num14 = 0;
                         if ((MotorAchsen & 8) == 8)
                         {
-                            num14 = (int)Math.Max(1.0, num30 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegU * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsUFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsUFaktor / num14));
-                                num23 = (double)((float)Math.Min(num23, Math.Max(0.01, num22 * (double)DAT.A.BremsUFaktor / (double)num14)));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsUFaktor / num14));
+                                dSpeedMin = (double)((float)Math.Min(dSpeedMin, Math.Max(0.01, dSpeed * (double)DAT.A.BremsUFaktor / (double)num14)));
                             }
                         }
                         num14 = 0;
                         if ((MotorAchsen & 16) == 16)
                         {
-                            num14 = (int)Math.Max(1.0, num31 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegC * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsCFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsCFaktor / num14));
-                                num23 = (double)((float)Math.Min(num23, Math.Max(0.01, num22 * (double)DAT.A.BremsCFaktor / (double)num14)));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsCFaktor / num14));
+                                dSpeedMin = (double)((float)Math.Min(dSpeedMin, Math.Max(0.01, dSpeed * (double)DAT.A.BremsCFaktor / (double)num14)));
                             }
                         }
                         num14 = 0;
                         if ((MotorAchsen & 32) == 32)
                         {
-                            num14 = (int)Math.Max(1.0, num32 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegB * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsBFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsBFaktor / num14));
-                                num23 = (double)((float)Math.Min(num23, Math.Max(0.01, num22 * (double)DAT.A.BremsBFaktor / (double)num14)));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsBFaktor / num14));
+                                dSpeedMin = (double)((float)Math.Min(dSpeedMin, Math.Max(0.01, dSpeed * (double)DAT.A.BremsBFaktor / (double)num14)));
                             }
                         }
                         num14 = 0;
                         if ((MotorAchsen & 64) == 64)
                         {
-                            num14 = (int)Math.Max(1.0, num33 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegA * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsAFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsAFaktor / num14));
-                                num23 = (double)((float)Math.Min(num23, Math.Max(0.01, num22 * (double)DAT.A.BremsAFaktor / (double)num14)));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsAFaktor / num14));
+                                dSpeedMin = (double)((float)Math.Min(dSpeedMin, Math.Max(0.01, dSpeed * (double)DAT.A.BremsAFaktor / (double)num14)));
                             }
                         }
                         num14 = 0;
                         if ((MotorAchsen & 128) == 128)
                         {
-                            num14 = (int)Math.Max(1.0, num34 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegV * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsVFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsVFaktor / num14));
-                                num23 = (double)((float)Math.Min(num23, Math.Max(0.01, num22 * (double)DAT.A.BremsVFaktor / (double)num14)));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsVFaktor / num14));
+                                dSpeedMin = (double)((float)Math.Min(dSpeedMin, Math.Max(0.01, dSpeed * (double)DAT.A.BremsVFaktor / (double)num14)));
                             }
                         }
-                        num12 = num21;
-                        num22 = (double)num23;
+                        iFreq = iFreqMin;
+                        dSpeed = (double)dSpeedMin;
                         // This converts the speed into lead-axis units. Linear axes X, Y and Z
                         // divide by 100 times their axis factor. U multiplies by StepFaktor. C
                         // stays unchanged. B and A depend on the customer number and the axis
                         // mode. V matches no case and is left unscaled.
-                        switch (index)
+                        switch (iLeitAchse)
                         {
                             // Index 7 falls through every case here, so a move led by V keeps
-                            // num12 as it is.
+                            // iFreq as it is.
                             case 0:
                             case 1:
                             case 2:
                                 {
-                                    double num35 = array9[index] * 100.0;
-                                    num12 = (int)Math.Max(1.0, (double)num12 / num35);
-                                    num22 = (double)((float)Math.Max(0.01, num22 / num35));
+                                    double dSkalierung = ExternFaktor[iLeitAchse] * 100.0;
+                                    iFreq = (int)Math.Max(1.0, (double)iFreq / dSkalierung);
+                                    dSpeed = (double)((float)Math.Max(0.01, dSpeed / dSkalierung));
                                     break;
                                 }
                             case 3:
-                                num12 = Math.Max(1, num12 * DAT.A.StepFaktor);
-                                num22 = (double)((float)Math.Max(0.01, num22 * (double)DAT.A.StepFaktor));
+                                iFreq = Math.Max(1, iFreq * DAT.A.StepFaktor);
+                                dSpeed = (double)((float)Math.Max(0.01, dSpeed * (double)DAT.A.StepFaktor));
                                 break;
                             case 4:
                                 break;
                             case 5:
                                 if (DAT.A.Kundennummer == 25536 || DAT.A.Kundennummer == 26002)
                                 {
-                                    num12 = (int)Math.Max(1.0, (double)num12 * DAT.A.StepFaktorAB);
-                                    num22 = (double)((float)Math.Max(0.01, num22 * (double)DAT.A.StepFaktorAB));
+                                    iFreq = (int)Math.Max(1.0, (double)iFreq * DAT.A.StepFaktorAB);
+                                    dSpeed = (double)((float)Math.Max(0.01, dSpeed * (double)DAT.A.StepFaktorAB));
                                 }
                                 else if (DAT.A.BAxisMode == 0)
                                 {
-                                    double num35 = array9[index] * 100.0;
-                                    num12 = (int)Math.Max(1.0, (double)num12 / num35);
-                                    num22 = (double)((float)Math.Max(0.01, num22 / num35));
+                                    double dSkalierung = ExternFaktor[iLeitAchse] * 100.0;
+                                    iFreq = (int)Math.Max(1.0, (double)iFreq / dSkalierung);
+                                    dSpeed = (double)((float)Math.Max(0.01, dSpeed / dSkalierung));
                                 }
                                 else
                                 {
-                                    num12 = (int)Math.Max(1.0, (double)num12 * DAT.A.StepFaktorAB);
-                                    num22 = (double)((float)Math.Max(0.01, num22 * (double)DAT.A.StepFaktorAB));
+                                    iFreq = (int)Math.Max(1.0, (double)iFreq * DAT.A.StepFaktorAB);
+                                    dSpeed = (double)((float)Math.Max(0.01, dSpeed * (double)DAT.A.StepFaktorAB));
                                 }
                                 break;
                             case 6:
                                 if (DAT.A.Kundennummer == 25536 || DAT.A.Kundennummer == 26002)
                                 {
-                                    num12 = (int)Math.Max(1.0, (double)num12 * DAT.A.StepFaktorAB);
-                                    num22 = (double)((float)Math.Max(0.01, num22 * (double)DAT.A.StepFaktorAB));
+                                    iFreq = (int)Math.Max(1.0, (double)iFreq * DAT.A.StepFaktorAB);
+                                    dSpeed = (double)((float)Math.Max(0.01, dSpeed * (double)DAT.A.StepFaktorAB));
                                 }
                                 else if (DAT.A.AAxisMode == 0)
                                 {
-                                    double num35 = array9[index] * 100.0;
-                                    num12 = (int)Math.Max(1.0, (double)num12 / num35);
-                                    num22 = (double)((float)Math.Max(0.01, num22 / num35));
+                                    double dSkalierung = ExternFaktor[iLeitAchse] * 100.0;
+                                    iFreq = (int)Math.Max(1.0, (double)iFreq / dSkalierung);
+                                    dSpeed = (double)((float)Math.Max(0.01, dSpeed / dSkalierung));
                                 }
                                 else
                                 {
-                                    num12 = (int)Math.Max(1.0, (double)num12 * DAT.A.StepFaktorAB);
-                                    num22 = (double)((float)Math.Max(0.01, num22 * (double)DAT.A.StepFaktorAB));
+                                    iFreq = (int)Math.Max(1.0, (double)iFreq * DAT.A.StepFaktorAB);
+                                    dSpeed = (double)((float)Math.Max(0.01, dSpeed * (double)DAT.A.StepFaktorAB));
                                 }
                                 break;
                         }
@@ -533,181 +533,181 @@ namespace KOSY_MOVE
                         switch (numAxis2)
                         {
                             case 1:
-                                num12 = Math.Max(1, DAT.A.VG00Max1Achs);
+                                iFreq = Math.Max(1, DAT.A.VG00Max1Achs);
                                 break;
                             case 2:
-                                num12 = Math.Max(1, DAT.A.VG00Max2Achs);
+                                iFreq = Math.Max(1, DAT.A.VG00Max2Achs);
                                 break;
                             case 3:
-                                num12 = Math.Max(1, DAT.A.VG00Max3Achs);
+                                iFreq = Math.Max(1, DAT.A.VG00Max3Achs);
                                 break;
                             default:
-                                num12 = Math.Max(1, DAT.A.VG00Max4Achs);
+                                iFreq = Math.Max(1, DAT.A.VG00Max4Achs);
                                 break;
                         }
-                        num12 = Math.Max(1, num12 * DAT.A.BremsFaktor / 100);
-                        num21 = num12;
+                        iFreq = Math.Max(1, iFreq * DAT.A.BremsFaktor / 100);
+                        iFreqMin = iFreq;
                         num14 = 0;
                         if ((MotorAchsen & 1) == 1)
                         {
-                            num14 = (int)Math.Max(1.0, num27 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegX * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsXFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsXFaktor / num14));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsXFaktor / num14));
                             }
                         }
                         num14 = 0;
                         if ((MotorAchsen & 2) == 2)
                         {
-                            num14 = (int)Math.Max(1.0, num28 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegY * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsYFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsYFaktor / num14));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsYFaktor / num14));
                             }
                         }
                         num14 = 0;
                         if ((MotorAchsen & 4) == 4)
                         {
-                            num14 = (int)Math.Max(1.0, num29 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegZ * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsZFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsZFaktor / num14));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsZFaktor / num14));
                             }
                         }
                         num14 = 0;
                         if ((MotorAchsen & 8) == 8)
                         {
-                            num14 = (int)Math.Max(1.0, num30 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegU * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsUFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsUFaktor / num14));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsUFaktor / num14));
                             }
                         }
                         num14 = 0;
                         if ((MotorAchsen & 16) == 16)
                         {
-                            num14 = (int)Math.Max(1.0, num31 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegC * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsCFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsCFaktor / num14));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsCFaktor / num14));
                             }
                         }
                         num14 = 0;
                         if ((MotorAchsen & 32) == 32)
                         {
-                            num14 = (int)Math.Max(1.0, num32 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegB * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsBFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsBFaktor / num14));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsBFaktor / num14));
                             }
                         }
                         num14 = 0;
                         if ((MotorAchsen & 64) == 64)
                         {
-                            num14 = (int)Math.Max(1.0, num33 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegA * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsAFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsAFaktor / num14));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsAFaktor / num14));
                             }
                         }
                         num14 = 0;
                         if ((MotorAchsen & 128) == 128)
                         {
-                            num14 = (int)Math.Max(1.0, num34 * 100.0 / (double)num18);
+                            num14 = (int)Math.Max(1.0, dWegV * 100.0 / (double)iMaxSteps);
                             if (num14 > DAT.A.BremsVFaktor)
                             {
-                                num21 = Math.Min(num21, Math.Max(1, num12 * DAT.A.BremsVFaktor / num14));
+                                iFreqMin = Math.Min(iFreqMin, Math.Max(1, iFreq * DAT.A.BremsVFaktor / num14));
                             }
                         }
-                        num12 = num21;
-                        switch (index)
+                        iFreq = iFreqMin;
+                        switch (iLeitAchse)
                         {
                             case 0:
                             case 1:
                             case 2:
                                 {
-                                    double num35 = array9[index] * 100.0;
-                                    num12 = (int)Math.Max(1.0, (double)num12 / num35);
+                                    double dSkalierung = ExternFaktor[iLeitAchse] * 100.0;
+                                    iFreq = (int)Math.Max(1.0, (double)iFreq / dSkalierung);
                                     break;
                                 }
                             case 3:
-                                num12 = Math.Max(1, num12 * DAT.A.StepFaktor);
+                                iFreq = Math.Max(1, iFreq * DAT.A.StepFaktor);
                                 break;
                             case 4:
                                 break;
                             case 5:
                                 if (DAT.A.Kundennummer == 25536 || DAT.A.Kundennummer == 26002)
                                 {
-                                    num12 = (int)Math.Max(1.0, (double)num12 * DAT.A.StepFaktorAB);
+                                    iFreq = (int)Math.Max(1.0, (double)iFreq * DAT.A.StepFaktorAB);
                                 }
                                 else if (DAT.A.BAxisMode == 0)
                                 {
-                                    double num35 = array9[index] * 100.0;
-                                    num12 = (int)Math.Max(1.0, (double)num12 / num35);
+                                    double dSkalierung = ExternFaktor[iLeitAchse] * 100.0;
+                                    iFreq = (int)Math.Max(1.0, (double)iFreq / dSkalierung);
                                 }
                                 else
                                 {
-                                    num12 = (int)Math.Max(1.0, (double)num12 * DAT.A.StepFaktorAB);
+                                    iFreq = (int)Math.Max(1.0, (double)iFreq * DAT.A.StepFaktorAB);
                                 }
                                 break;
                             case 6:
                                 if (DAT.A.Kundennummer == 25536 || DAT.A.Kundennummer == 26002)
                                 {
-                                    num12 = (int)Math.Max(1.0, (double)num12 * DAT.A.StepFaktorAB);
+                                    iFreq = (int)Math.Max(1.0, (double)iFreq * DAT.A.StepFaktorAB);
                                 }
                                 else if (DAT.A.AAxisMode == 0)
                                 {
-                                    double num35 = array9[index] * 100.0;
-                                    num12 = (int)Math.Max(1.0, (double)num12 / num35);
+                                    double dSkalierung = ExternFaktor[iLeitAchse] * 100.0;
+                                    iFreq = (int)Math.Max(1.0, (double)iFreq / dSkalierung);
                                 }
                                 else
                                 {
-                                    num12 = (int)Math.Max(1.0, (double)num12 * DAT.A.StepFaktorAB);
+                                    iFreq = (int)Math.Max(1.0, (double)iFreq * DAT.A.StepFaktorAB);
                                 }
                                 break;
                         }
                     }
                     // The speed is capped at a tenth of MaxFreq. The division is unsigned, and the
                     // long cast avoids a signed/unsigned comparison.
-                    num12 = (int)Math.Min((long)num12, (long)(DAT.A.MaxFreq / 10U));
-                    num22 = Math.Min(num22, (double)(DAT.A.MaxFreq / 10U));
-                    DAT.A.RealLowSpeed = num22;
+                    iFreq = (int)Math.Min((long)iFreq, (long)(DAT.A.MaxFreq / 10U));
+                    dSpeed = Math.Min(dSpeed, (double)(DAT.A.MaxFreq / 10U));
+                    DAT.A.RealLowSpeed = dSpeed;
                     // The ramp is used only when the target speed is above the start/stop speed.
                     // The values are passed ×10, and CalcSpeedWerte may lower the end speed, so
-                    // num12 is read back afterwards.
-                    if (num12 > DAT.A.KosyRampeStart * DAT.A.StepFaktor)
+                    // iFreq is read back afterwards.
+                    if (iFreq > DAT.A.KosyRampeStart * DAT.A.StepFaktor)
                     {
                         num14 = DAT.A.KosyRampeStart * DAT.A.StepFaktor * 10;
-                        num15 = num12 * 10;
-                        if (index == 6 || index == 5)
+                        iEndFreq = iFreq * 10;
+                        if (iLeitAchse == 6 || iLeitAchse == 5)
                         {
                             // Moves led by B or A cap the ramp end value at 53000, which is 5300
                             // after the divide by 10.
-                            num15 = Math.Min(num15, 53000);
+                            iEndFreq = Math.Min(iEndFreq, 53000);
                         }
-                        this.CalcSpeedWerte(ref num14, ref num15, num18, out num16, out num17, out num19, out num20);
-                        num12 = num15 / 10;
+                        this.CalcSpeedWerte(ref num14, ref iEndFreq, iMaxSteps, out iSpeedWert1, out iSpeedWert2, out iSpeedWert3, out iTimerwert);
+                        iFreq = iEndFreq / 10;
                         // If the ramp dropped the end speed to the start speed or below, the timer
                         // value is worked out again directly from that speed.
-                        if (num12 <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
+                        if (iFreq <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
                         {
-                            this.myOutCOM.CalcTimerwert(num12, ref num20);
+                            this.myOutCOM.CalcTimerwert(iFreq, ref iTimerwert);
                         }
                     }
                     else if ((DAT.COMD.ControlProps & 64U) == 64U && SpeedFlag != 0)
                     {
-                        this.CalcStartStopMasterTimerwertCursorSng((double)num22, out num20);
+                        this.CalcStartStopMasterTimerwertCursorSng((double)dSpeed, out iTimerwert);
                     }
                     else
                     {
                         // Start and end are equal here, so the profile is flat with no
                         // acceleration.
-                        num14 = num12 * 10;
-                        num15 = num12 * 10;
-                        this.CalcSpeedWerte(ref num14, ref num15, num18, out num16, out num17, out num19, out num20);
-                        this.myOutCOM.CalcTimerwert(num12, ref num20);
+                        num14 = iFreq * 10;
+                        iEndFreq = iFreq * 10;
+                        this.CalcSpeedWerte(ref num14, ref iEndFreq, iMaxSteps, out iSpeedWert1, out iSpeedWert2, out iSpeedWert3, out iTimerwert);
+                        this.myOutCOM.CalcTimerwert(iFreq, ref iTimerwert);
                     }
-                    switch (index)
+                    switch (iLeitAchse)
                     {
                         case 0:
                         case 1:
@@ -716,26 +716,26 @@ namespace KOSY_MOVE
                         case 5:
                         case 6:
                         case 7:
-                            // num is the lead speed in length units. The default case cannot be
-                            // reached because index is 0 to 7.
-                            num = (double)num12 * array9[index];
+                            // dLeitFreq is the lead speed in length units. The default case cannot be
+                            // reached because iLeitAchse is 0 to 7.
+                            dLeitFreq = (double)iFreq * ExternFaktor[iLeitAchse];
                             break;
                         case 4:
                             // The C axis factor is held ×100, so it is divided back down here.
-                            num = (double)num12 * array9[index] / 100.0;
+                            dLeitFreq = (double)iFreq * ExternFaktor[iLeitAchse] / 100.0;
                             break;
-                        // Only reached if index were outside 0 to 7. That would make num11
+                        // Only reached if iLeitAchse were outside 0 to 7. That would make dZeit
                         // infinite and the shown speed 0.
                         default:
-                            num = 0.0;
+                            dLeitFreq = 0.0;
                             break;
                     }
                     // Time is lead steps divided by lead speed. Path steps divided by that time
                     // gives the real feed that is shown. Example: 400 steps at 800 per unit gives
                     // 0.5, and a 500-step path then gives 1000.
-                    num11 = (double)num18 / num;
-                    num13 = (float)(num9 / num11 + 0.5);
-                    DAT.A.RealLowSpeed = num13;
+                    dZeit = (double)iMaxSteps / dLeitFreq;
+                    fRealSpeed = (float)(dVektor / dZeit + 0.5);
+                    DAT.A.RealLowSpeed = fRealSpeed;
                     this.OnMoveKosy_ValueChanged(8);
                     // Byte 244 opens the coordinated-move command. Parameters are sent only after
                     // the controller answers with 22, and their order must match what the
@@ -745,45 +745,45 @@ namespace KOSY_MOVE
                     if (ErrorCode == 0)
                     {
                         this.myOutCOM.SendByte((byte)MotorAchsen);
-                        this.myOutCOM.SendLong(num16, ref ErrorCode);
-                        this.myOutCOM.SendInt(num17, ref ErrorCode);
-                        this.myOutCOM.SendInt(num19, ref ErrorCode);
-                        this.myOutCOM.SendLongInt(num20, ref ErrorCode);
+                        this.myOutCOM.SendLong(iSpeedWert1, ref ErrorCode);
+                        this.myOutCOM.SendInt(iSpeedWert2, ref ErrorCode);
+                        this.myOutCOM.SendInt(iSpeedWert3, ref ErrorCode);
+                        this.myOutCOM.SendLongInt(iTimerwert, ref ErrorCode);
                         // Bit set means negative direction for that axis. The step counts that
                         // follow are absolute values, sent only for axes still in the mask and in
                         // ascending bit order.
-                        this.myOutCOM.SendByte((byte)index2);
+                        this.myOutCOM.SendByte((byte)iRichtung);
                         if ((MotorAchsen & 1) == 1)
                         {
-                            this.myOutCOM.SendLong(array[0], ref ErrorCode);
+                            this.myOutCOM.SendLong(iSteps[0], ref ErrorCode);
                         }
                         if ((MotorAchsen & 2) == 2)
                         {
-                            this.myOutCOM.SendLong(array[1], ref ErrorCode);
+                            this.myOutCOM.SendLong(iSteps[1], ref ErrorCode);
                         }
                         if ((MotorAchsen & 4) == 4)
                         {
-                            this.myOutCOM.SendLong(array[2], ref ErrorCode);
+                            this.myOutCOM.SendLong(iSteps[2], ref ErrorCode);
                         }
                         if ((MotorAchsen & 8) == 8)
                         {
-                            this.myOutCOM.SendLong(array[3], ref ErrorCode);
+                            this.myOutCOM.SendLong(iSteps[3], ref ErrorCode);
                         }
                         if ((MotorAchsen & 16) == 16)
                         {
-                            this.myOutCOM.SendLong(array[4], ref ErrorCode);
+                            this.myOutCOM.SendLong(iSteps[4], ref ErrorCode);
                         }
                         if ((MotorAchsen & 32) == 32)
                         {
-                            this.myOutCOM.SendLong(array[5], ref ErrorCode);
+                            this.myOutCOM.SendLong(iSteps[5], ref ErrorCode);
                         }
                         if ((MotorAchsen & 64) == 64)
                         {
-                            this.myOutCOM.SendLong(array[6], ref ErrorCode);
+                            this.myOutCOM.SendLong(iSteps[6], ref ErrorCode);
                         }
                         if ((MotorAchsen & 128) == 128)
                         {
-                            this.myOutCOM.SendLong(array[7], ref ErrorCode);
+                            this.myOutCOM.SendLong(iSteps[7], ref ErrorCode);
                         }
                         // Code 6 acknowledges the full parameter block. HandleStep then follows
                         // the move itself.
@@ -796,10 +796,10 @@ namespace KOSY_MOVE
                     // The brakes are released on every path after the move command starts, even if
                     // sending failed. That release error is reported only if the move itself
                     // reported none.
-                    this.SetzeBremsen(num25, false, out num24);
+                    this.SetzeBremsen(iBremsAchsen, false, out iRetVal);
                     if (ErrorCode == 0)
                     {
-                        ErrorCode = num24;
+                        ErrorCode = iRetVal;
                     }
                 }
             }
@@ -812,28 +812,28 @@ namespace KOSY_MOVE
         public void SpoolMove8axis(int MotorAchsen, int MassArt, int SpeedFlag, double WegX, double WegY, double WegZ, double WegU, out int ErrorCode)
         {
             bool mNPbezogen = false;
-            double[] array = new double[8];
-            array[0] = WegX;
-            array[1] = WegY;
-            array[2] = WegZ;
-            array[3] = WegU;
+            double[] wege = new double[8];
+            wege[0] = WegX;
+            wege[1] = WegY;
+            wege[2] = WegZ;
+            wege[3] = WegU;
             // This call goes to the spool overload that takes the array, which is a different
             // method from Move8axis.
-            this.SpoolMove8axis(MotorAchsen, MassArt, SpeedFlag, array, mNPbezogen, out ErrorCode);
+            this.SpoolMove8axis(MotorAchsen, MassArt, SpeedFlag, wege, mNPbezogen, out ErrorCode);
         }
 
         public void SpoolMove8axis(int MotorAchsen, int MassArt, int SpeedFlag, double WegX, double WegY, double WegZ, double WegU, double WegC, double WegB, double WegA, double WegV, bool MNPbezogen, out int ErrorCode)
         {
-            double[] array = new double[8];
-            array[0] = WegX;
-            array[1] = WegY;
-            array[2] = WegZ;
-            array[3] = WegU;
-            array[4] = WegC;
-            array[5] = WegB;
-            array[6] = WegA;
-            array[7] = WegV;
-            this.SpoolMove8axis(MotorAchsen, MassArt, SpeedFlag, array, MNPbezogen, out ErrorCode);
+            double[] wege = new double[8];
+            wege[0] = WegX;
+            wege[1] = WegY;
+            wege[2] = WegZ;
+            wege[3] = WegU;
+            wege[4] = WegC;
+            wege[5] = WegB;
+            wege[6] = WegA;
+            wege[7] = WegV;
+            this.SpoolMove8axis(MotorAchsen, MassArt, SpeedFlag, wege, MNPbezogen, out ErrorCode);
         }
     }
 }
