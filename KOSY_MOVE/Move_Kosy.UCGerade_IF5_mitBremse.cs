@@ -19,84 +19,84 @@ namespace KOSY_MOVE
 		/// </summary>
 		public void UCGerade_IF5_mitBremse(int MotorSave, int MassArt, int SpeedFlag, double XSave, double YSave, double ZSave, double USave, double CSave, out int ErrorCode)
 		{
-			double num = 0.0;
-			double num2 = 0.0;
-			double num3 = 0.0;
-			double num4 = 0.0;
-			double num5 = 0.0;
-			double num6 = 0.0;
-			double num7 = 0.0;
-			double num8 = 0.0;
-			double num9 = 0.0;
+			double DiffMerk0X = 0.0;
+			double DiffMerk0Y = 0.0;
+			double DiffMerk0Z = 0.0;
+			double DiffMerk0U = 0.0;
+			double DiffMerk0C = 0.0;
+			double Zeit = 0.0;
+			double DiffMerk0Leit = 0.0;
+			double distanz = 0.0;
+			double FreqV = 0.0;
 			double num10 = 0.0;
-			int num11 = 0;
-			int num12 = 0;
-			int num13 = 0;
-			int num14 = 0;
-			int num15 = 0;
-			int num16 = 0;
-			int num17 = 0;
-			int num18 = 0;
-			int num19 = 0;
-			int num20 = 0;
+			int HauptSteps = 0;
+			int NebenSteps1 = 0;
+			int NebenSteps2 = 0;
+			int NebenSteps3 = 0;
+			int NebenSteps4 = 0;
+			int DifferenzX = 0;
+			int DifferenzY = 0;
+			int DifferenzZ = 0;
+			int DifferenzU = 0;
+			int DifferenzC = 0;
 			int num21 = 0;
 			int num22 = 0;
 			int num23 = 0;
-			int num24 = 0;
+			int HauptStepsHalbe = 0;
 			int num25 = 0;
 			int num26 = 0;
 			int num27 = 0;
 			int num28 = 0;
 			int num29 = 0;
-			int num30 = 0;
-			int num31 = 0;
+			int AnteilZ = 0;
+			int WinkBahn1 = 0;
 			int num32 = 0;
-			int num33 = 0;
+			int Command2 = 0;
 			int num34 = 0;
 			int num35 = 0;
 			int num36 = 0;
-			int num37 = 0;
-			int num38 = 0;
-			int num39 = 0;
-			int num40 = 0;
-			int num41 = 0;
-			int num42 = 0;
-			int x = 0;
-			int num43 = 0;
-			int num44 = 0;
-			int num45 = 0;
-			int num46 = 0;
+			int Command = 0;
+			int IndexStart = 0;
+			int IndexSoll1 = 0;
+			int WinkBahn2 = 0;
+			int WinkBahn3 = 0;
+			int SollFrequenz = 0;
+			int Timerwert = 0;
+			int WinkBahn4 = 0;
+			int StartFrequenz = 0;
+			int WinkBahn5 = 0;
+			int SpeedCount = 0;
 			int num47 = 0;
 			int num48 = 0;
 			int num49 = 0;
-			int num50 = 0;
-			int num51 = 0;
-			int num52 = 0;
-			int num53 = 0;
-			int num54 = 0;
+			int Richtung = 0;
+			int AnteilU = 0;
+			int AnteilX = 0;
+			int Steuerbyte = 0;
+			int SpeedVorgabe = 0;
 			int num55 = 0;
-			int num56 = 0;
-			int num57 = 0;
-			int num58 = 0;
+			int LeitAchse = 0;
+			int AnteilY = 0;
+			int AnteilC = 0;
 			int num59 = 0;
-			int num60 = 0;
+			int Bremse1 = 0;
 			int num61 = 0;
-			double num62 = 0.0;
-			double num63 = 0.0;
-			double num64 = 0.0;
-			int faktor = 0;
+			double SpeedFein = 0.0;
+			double Bremse2 = 0.0;
+			double RealSpeed = 0.0;
+			int AnzahlBTKonstant = 0;
 			int num65 = 0;
 			ErrorCode = 0;
-			faktor = 0;
+			AnzahlBTKonstant = 0;
 			DAT.A.SlowOffset = 0;
 			num65 = 0;
 			this.OnMoveKosy_ValueChanged(8);
-			num33 = MotorSave;
-			num37 = num33;
-			num31 = 0;
+			Command2 = MotorSave;
+			Command = Command2;
+			WinkBahn1 = 0;
 			// The U axis is only allowed when the controller reports bit 1 of ControlProps;
 			// otherwise the method stops with 18 before any state changes.
-			if ((num37 & 8) != 0 && (DAT.COMD.ControlProps & 1U) == 0U)
+			if ((Command & 8) != 0 && (DAT.COMD.ControlProps & 1U) == 0U)
 			{
 				ErrorCode = 18;
 				return;
@@ -104,62 +104,62 @@ namespace KOSY_MOVE
 			num21 = 0;
 			num22 = 0;
 			num23 = 0;
-			num24 = 0;
+			HauptStepsHalbe = 0;
 			num25 = 0;
-			num54 = SpeedFlag;
+			SpeedVorgabe = SpeedFlag;
 			if (!DAT.A.MitZAchse)
 			{
 				// Without a Z axis, bit 4 is cleared, so a Z target passed in is ignored rather
 				// than rejected.
-				num37 &= 251;
+				Command &= 251;
 			}
 			if (MassArt != 0)
 			{
-				if ((num37 & 1) == 1)
+				if ((Command & 1) == 1)
 				{
 					DAT.A.PosSollX = DAT.A.PosIstX + XSave;
 				}
-				if ((num37 & 2) == 2)
+				if ((Command & 2) == 2)
 				{
 					DAT.A.PosSollY = DAT.A.PosIstY + YSave;
 				}
-				if ((num37 & 4) == 4)
+				if ((Command & 4) == 4)
 				{
 					DAT.A.PosSollZ = DAT.A.PosIstZ + ZSave;
 				}
-				if ((num37 & 8) == 8)
+				if ((Command & 8) == 8)
 				{
 					DAT.A.PosSollU = DAT.A.PosIstU + USave;
 				}
-				if ((num37 & 32) == 32)
+				if ((Command & 32) == 32)
 				{
 					DAT.A.PosSollC = DAT.A.PosIstC + CSave;
 				}
 			}
 			else
 			{
-				if ((num37 & 1) == 1)
+				if ((Command & 1) == 1)
 				{
 					DAT.A.PosSollX = DAT.A.TempPosRefX + DAT.A.PosRefX + XSave;
 				}
-				if ((num37 & 2) == 2)
+				if ((Command & 2) == 2)
 				{
 					DAT.A.PosSollY = DAT.A.TempPosRefY + DAT.A.PosRefY + YSave;
 				}
-				if ((num37 & 4) == 4)
+				if ((Command & 4) == 4)
 				{
 					DAT.A.PosSollZ = DAT.A.TempPosRefZ + DAT.A.PosRefZ + ZSave;
 				}
-				if ((num37 & 8) == 8)
+				if ((Command & 8) == 8)
 				{
 					DAT.A.PosSollU = DAT.A.TempPosRefU + DAT.A.PosRefU + USave;
 				}
-				if ((num37 & 32) == 32)
+				if ((Command & 32) == 32)
 				{
 					DAT.A.PosSollC = DAT.A.TempPosRefC + DAT.A.PosRefC + CSave;
 				}
 			}
-			if ((num37 & 1) == 1)
+			if ((Command & 1) == 1)
 			{
 				// Position is turned into steps rounded half up, e.g. 10.3 / 0.01 + 0.5 = 1030.5,
 				// which becomes 1030 steps. The cast truncates toward zero, so a slightly negative
@@ -172,18 +172,18 @@ namespace KOSY_MOVE
 					DAT.A.StepsDiffX = DAT.A.StepsSollX - DAT.A.StepsIstX;
 					if (DAT.A.StepsDiffX < 0)
 					{
-						num16 = 1;
+						DifferenzX = 1;
 					}
 					else
 					{
-						num16 = 0;
+						DifferenzX = 0;
 					}
 					DAT.A.StepsDiffAbsX = Math.Abs(DAT.A.StepsDiffX);
 					if (DAT.A.StepsDiffAbsX == 0)
 					{
 						// An axis already at its target is taken out of the mask, so it neither
 						// counts as leading axis nor receives a brake or step count.
-						num37 &= 254;
+						Command &= 254;
 					}
 				}
 				else
@@ -195,7 +195,7 @@ namespace KOSY_MOVE
 			{
 				DAT.A.StepsDiffAbsX = 0;
 			}
-			if ((num37 & 2) == 2)
+			if ((Command & 2) == 2)
 			{
 				DAT.A.StepsSollY = (int)(DAT.A.PosSollY / DAT.A.AchsFaktorY + 0.5);
 				if (0 <= DAT.A.StepsSollY && DAT.A.StepsSollY <= DAT.A.StepsMaxY + 2)
@@ -203,16 +203,16 @@ namespace KOSY_MOVE
 					DAT.A.StepsDiffY = DAT.A.StepsSollY - DAT.A.StepsIstY;
 					if (DAT.A.StepsDiffY < 0)
 					{
-						num17 = 1;
+						DifferenzY = 1;
 					}
 					else
 					{
-						num17 = 0;
+						DifferenzY = 0;
 					}
 					DAT.A.StepsDiffAbsY = Math.Abs(DAT.A.StepsDiffY);
 					if (DAT.A.StepsDiffAbsY == 0)
 					{
-						num37 &= 253;
+						Command &= 253;
 					}
 				}
 				else
@@ -224,7 +224,7 @@ namespace KOSY_MOVE
 			{
 				DAT.A.StepsDiffAbsY = 0;
 			}
-			if ((num37 & 4) == 4)
+			if ((Command & 4) == 4)
 			{
 				DAT.A.StepsSollZ = (int)(DAT.A.PosSollZ / DAT.A.AchsFaktorZ + 0.5);
 				if (0 <= DAT.A.StepsSollZ && DAT.A.StepsSollZ <= DAT.A.StepsMaxZ + 2)
@@ -232,16 +232,16 @@ namespace KOSY_MOVE
 					DAT.A.StepsDiffZ = DAT.A.StepsSollZ - DAT.A.StepsIstZ;
 					if (DAT.A.StepsDiffZ < 0)
 					{
-						num18 = 1;
+						DifferenzZ = 1;
 					}
 					else
 					{
-						num18 = 0;
+						DifferenzZ = 0;
 					}
 					DAT.A.StepsDiffAbsZ = Math.Abs(DAT.A.StepsDiffZ);
 					if (DAT.A.StepsDiffAbsZ == 0)
 					{
-						num37 &= 251;
+						Command &= 251;
 					}
 				}
 				else
@@ -253,7 +253,7 @@ namespace KOSY_MOVE
 			{
 				DAT.A.StepsDiffAbsZ = 0;
 			}
-			if ((num37 & 8) == 8)
+			if ((Command & 8) == 8)
 			{
 				DAT.A.StepsSollU = (int)(DAT.A.PosSollU / DAT.A.AchsFaktorU + 0.5);
 				if (0 <= DAT.A.StepsSollU && DAT.A.StepsSollU <= DAT.A.StepsMaxU + 2)
@@ -261,16 +261,16 @@ namespace KOSY_MOVE
 					DAT.A.StepsDiffU = DAT.A.StepsSollU - DAT.A.StepsIstU;
 					if (DAT.A.StepsDiffU < 0)
 					{
-						num19 = 1;
+						DifferenzU = 1;
 					}
 					else
 					{
-						num19 = 0;
+						DifferenzU = 0;
 					}
 					DAT.A.StepsDiffAbsU = Math.Abs(DAT.A.StepsDiffU);
 					if (DAT.A.StepsDiffAbsU == 0)
 					{
-						num37 &= 247;
+						Command &= 247;
 					}
 					else if (DAT.A.UAxisAntriebsmotor == 0 && DAT.A.ServoAusUAchse != 0 && ErrorCode == 0)
 					{
@@ -288,7 +288,7 @@ namespace KOSY_MOVE
 			{
 				DAT.A.StepsDiffAbsU = 0;
 			}
-			if ((num37 & 32) == 32)
+			if ((Command & 32) == 32)
 			{
 				DAT.A.StepsSollC = (int)Math.Floor(DAT.A.PosSollC / DAT.A.AchsFaktorC + 0.5);
 				// C may go negative down to -1048575 steps, unlike the other axes, which have 0 as
@@ -298,16 +298,16 @@ namespace KOSY_MOVE
 					DAT.A.StepsDiffC = DAT.A.StepsSollC - DAT.A.StepsIstC;
 					if (DAT.A.StepsDiffC < 0)
 					{
-						num20 = 1;
+						DifferenzC = 1;
 					}
 					else
 					{
-						num20 = 0;
+						DifferenzC = 0;
 					}
 					DAT.A.StepsDiffAbsC = Math.Abs(DAT.A.StepsDiffC);
 					if (DAT.A.StepsDiffAbsC == 0)
 					{
-						num37 &= 223;
+						Command &= 223;
 					}
 					else if (DAT.A.CodeCAchse_ServoCAchse == 0 && DAT.A.ServoCAxisActivated != 0 && DAT.A.ServoIstAus != 0 && ErrorCode == 0)
 					{
@@ -345,18 +345,18 @@ namespace KOSY_MOVE
 			{
 				// Every selected axis is already in place, so nothing is sent and the brakes are
 				// left untouched.
-				if (num37 == 0)
+				if (Command == 0)
 				{
 					return;
 				}
-				num = (double)DAT.A.StepsDiffAbsX;
-				num2 = (double)DAT.A.StepsDiffAbsY;
-				num3 = (double)DAT.A.StepsDiffAbsZ;
-				num4 = (double)DAT.A.StepsDiffAbsU;
-				num5 = (double)DAT.A.StepsDiffAbsC;
+				DiffMerk0X = (double)DAT.A.StepsDiffAbsX;
+				DiffMerk0Y = (double)DAT.A.StepsDiffAbsY;
+				DiffMerk0Z = (double)DAT.A.StepsDiffAbsZ;
+				DiffMerk0U = (double)DAT.A.StepsDiffAbsU;
+				DiffMerk0C = (double)DAT.A.StepsDiffAbsC;
 				// Backlash compensation runs before the brakes are set and gets only the X, Y and
 				// Z directions. A stop request during it ends the move with ErrorCode 0.
-				this.SpielAusgleich(num37, num16, num17, num18, out ErrorCode);
+				this.SpielAusgleich(Command, DifferenzX, DifferenzY, DifferenzZ, out ErrorCode);
 				if (ErrorCode != 0 || DAT.A.StopFlag)
 				{
 					return;
@@ -367,17 +367,17 @@ namespace KOSY_MOVE
 				}
 				// Brakes are set for the axes in the mask before the move; they are released at
 				// the end only if no stop and no error occurred.
-				this.SetzeBremsen(num37, true, out ErrorCode);
+				this.SetzeBremsen(Command, true, out ErrorCode);
 				if (ErrorCode > 0)
 				{
 					return;
 				}
-				// Picks the leading axis, the one with the most steps. num11 takes its count and
-				// num12 to num15 the others, in axis order. num31 selects the command variant and
-				// how many extra step counts are sent, and num50 gets the leading-axis index plus
+				// Picks the leading axis, the one with the most steps. HauptSteps takes its count and
+				// NebenSteps1 to NebenSteps4 the others, in axis order. WinkBahn1 selects the command variant and
+				// how many extra step counts are sent, and Richtung gets the leading-axis index plus
 				// 28 whenever U or C is involved. On a tie the earlier axis in X, Y, Z, U, C order
 				// wins.
-				switch (num37 & 47)
+				switch (Command & 47)
 				{
 				case 1:
 				case 2:
@@ -386,563 +386,563 @@ namespace KOSY_MOVE
 				case 5:
 				case 6:
 				case 7:
-					num31 = 0;
+					WinkBahn1 = 0;
 					if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ)
 					{
-						num50 = 0;
-						num11 = DAT.A.StepsDiffAbsX;
-						num24 = DAT.A.StepsDiffAbsX / 2;
-						num12 = DAT.A.StepsDiffAbsY;
-						num13 = DAT.A.StepsDiffAbsZ;
+						Richtung = 0;
+						HauptSteps = DAT.A.StepsDiffAbsX;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsX / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsY;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
 					}
 					else if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ)
 					{
-						num50 = 1;
-						num11 = DAT.A.StepsDiffAbsY;
-						num24 = DAT.A.StepsDiffAbsY / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsZ;
+						Richtung = 1;
+						HauptSteps = DAT.A.StepsDiffAbsY;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsY / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
 					}
 					else
 					{
-						num50 = 2;
-						num11 = DAT.A.StepsDiffAbsZ;
-						num24 = DAT.A.StepsDiffAbsZ / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
+						Richtung = 2;
+						HauptSteps = DAT.A.StepsDiffAbsZ;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsZ / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
 					}
-					num56 = num50;
+					LeitAchse = Richtung;
 					break;
 				case 8:
 				case 9:
 				case 10:
 				case 11:
-					num31 = 1;
+					WinkBahn1 = 1;
 					if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU)
 					{
-						num50 = 0;
-						num11 = DAT.A.StepsDiffAbsX;
-						num24 = DAT.A.StepsDiffAbsX / 2;
-						num12 = DAT.A.StepsDiffAbsY;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
+						Richtung = 0;
+						HauptSteps = DAT.A.StepsDiffAbsX;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsX / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsY;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
 					}
 					else if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU)
 					{
-						num50 = 1;
-						num11 = DAT.A.StepsDiffAbsY;
-						num24 = DAT.A.StepsDiffAbsY / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
+						Richtung = 1;
+						HauptSteps = DAT.A.StepsDiffAbsY;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsY / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
 					}
 					else
 					{
-						num50 = 3;
-						num11 = DAT.A.StepsDiffAbsU;
-						num24 = DAT.A.StepsDiffAbsU / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
+						Richtung = 3;
+						HauptSteps = DAT.A.StepsDiffAbsU;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsU / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
 					}
-					num56 = num50;
-					num50 += 28;
+					LeitAchse = Richtung;
+					Richtung += 28;
 					break;
 				case 12:
 				case 13:
-					num31 = 2;
+					WinkBahn1 = 2;
 					if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU)
 					{
-						num50 = 0;
-						num11 = DAT.A.StepsDiffAbsX;
-						num24 = DAT.A.StepsDiffAbsX / 2;
-						num12 = DAT.A.StepsDiffAbsY;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
+						Richtung = 0;
+						HauptSteps = DAT.A.StepsDiffAbsX;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsX / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsY;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
 					}
 					else if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU)
 					{
-						num50 = 2;
-						num11 = DAT.A.StepsDiffAbsZ;
-						num24 = DAT.A.StepsDiffAbsZ / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsU;
+						Richtung = 2;
+						HauptSteps = DAT.A.StepsDiffAbsZ;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsZ / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
 					}
 					else
 					{
-						num50 = 3;
-						num11 = DAT.A.StepsDiffAbsU;
-						num24 = DAT.A.StepsDiffAbsU / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
+						Richtung = 3;
+						HauptSteps = DAT.A.StepsDiffAbsU;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsU / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
 					}
-					num56 = num50;
-					num50 += 28;
+					LeitAchse = Richtung;
+					Richtung += 28;
 					break;
 				case 14:
-					num31 = 3;
+					WinkBahn1 = 3;
 					if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU)
 					{
-						num50 = 1;
-						num11 = DAT.A.StepsDiffAbsY;
-						num24 = DAT.A.StepsDiffAbsY / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
+						Richtung = 1;
+						HauptSteps = DAT.A.StepsDiffAbsY;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsY / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
 					}
 					else if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU)
 					{
-						num50 = 2;
-						num11 = DAT.A.StepsDiffAbsZ;
-						num24 = DAT.A.StepsDiffAbsZ / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsU;
+						Richtung = 2;
+						HauptSteps = DAT.A.StepsDiffAbsZ;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsZ / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
 					}
 					else
 					{
-						num50 = 3;
-						num11 = DAT.A.StepsDiffAbsU;
-						num24 = DAT.A.StepsDiffAbsU / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
+						Richtung = 3;
+						HauptSteps = DAT.A.StepsDiffAbsU;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsU / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
 					}
-					num56 = num50;
-					num50 += 28;
+					LeitAchse = Richtung;
+					Richtung += 28;
 					break;
 				case 15:
-					num31 = 4;
+					WinkBahn1 = 4;
 					if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU)
 					{
-						num50 = 0;
-						num11 = DAT.A.StepsDiffAbsX;
-						num24 = DAT.A.StepsDiffAbsX / 2;
-						num12 = DAT.A.StepsDiffAbsY;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
+						Richtung = 0;
+						HauptSteps = DAT.A.StepsDiffAbsX;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsX / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsY;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
 					}
 					else if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU)
 					{
-						num50 = 1;
-						num11 = DAT.A.StepsDiffAbsY;
-						num24 = DAT.A.StepsDiffAbsY / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
+						Richtung = 1;
+						HauptSteps = DAT.A.StepsDiffAbsY;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsY / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
 					}
 					else if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU)
 					{
-						num50 = 2;
-						num11 = DAT.A.StepsDiffAbsZ;
-						num24 = DAT.A.StepsDiffAbsZ / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsU;
+						Richtung = 2;
+						HauptSteps = DAT.A.StepsDiffAbsZ;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsZ / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
 					}
 					else
 					{
-						num50 = 3;
-						num11 = DAT.A.StepsDiffAbsU;
-						num24 = DAT.A.StepsDiffAbsU / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
+						Richtung = 3;
+						HauptSteps = DAT.A.StepsDiffAbsU;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsU / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
 					}
-					num56 = num50;
-					num50 += 28;
+					LeitAchse = Richtung;
+					Richtung += 28;
 					break;
 				case 32:
 				case 33:
 				case 34:
 				case 35:
-					num31 = 5;
+					WinkBahn1 = 5;
 					if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 0;
-						num11 = DAT.A.StepsDiffAbsX;
-						num24 = DAT.A.StepsDiffAbsX / 2;
-						num12 = DAT.A.StepsDiffAbsY;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 0;
+						HauptSteps = DAT.A.StepsDiffAbsX;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsX / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsY;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 1;
-						num11 = DAT.A.StepsDiffAbsY;
-						num24 = DAT.A.StepsDiffAbsY / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 1;
+						HauptSteps = DAT.A.StepsDiffAbsY;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsY / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else
 					{
-						num50 = 4;
-						num11 = DAT.A.StepsDiffAbsC;
-						num24 = DAT.A.StepsDiffAbsC / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
-						num15 = DAT.A.StepsDiffAbsU;
+						Richtung = 4;
+						HauptSteps = DAT.A.StepsDiffAbsC;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsC / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
+						NebenSteps4 = DAT.A.StepsDiffAbsU;
 					}
-					num56 = num50;
-					num50 += 28;
+					LeitAchse = Richtung;
+					Richtung += 28;
 					break;
 				case 36:
 				case 37:
-					num31 = 6;
+					WinkBahn1 = 6;
 					if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 0;
-						num11 = DAT.A.StepsDiffAbsX;
-						num24 = DAT.A.StepsDiffAbsX / 2;
-						num12 = DAT.A.StepsDiffAbsY;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 0;
+						HauptSteps = DAT.A.StepsDiffAbsX;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsX / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsY;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 2;
-						num11 = DAT.A.StepsDiffAbsZ;
-						num24 = DAT.A.StepsDiffAbsZ / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 2;
+						HauptSteps = DAT.A.StepsDiffAbsZ;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsZ / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else
 					{
-						num50 = 4;
-						num11 = DAT.A.StepsDiffAbsC;
-						num24 = DAT.A.StepsDiffAbsC / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
-						num15 = DAT.A.StepsDiffAbsU;
+						Richtung = 4;
+						HauptSteps = DAT.A.StepsDiffAbsC;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsC / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
+						NebenSteps4 = DAT.A.StepsDiffAbsU;
 					}
-					num56 = num50;
-					num50 += 28;
+					LeitAchse = Richtung;
+					Richtung += 28;
 					break;
 				case 38:
 				case 39:
-					num31 = 7;
+					WinkBahn1 = 7;
 					if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 0;
-						num11 = DAT.A.StepsDiffAbsX;
-						num24 = DAT.A.StepsDiffAbsX / 2;
-						num12 = DAT.A.StepsDiffAbsY;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 0;
+						HauptSteps = DAT.A.StepsDiffAbsX;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsX / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsY;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 1;
-						num11 = DAT.A.StepsDiffAbsY;
-						num24 = DAT.A.StepsDiffAbsY / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 1;
+						HauptSteps = DAT.A.StepsDiffAbsY;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsY / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 2;
-						num11 = DAT.A.StepsDiffAbsZ;
-						num24 = DAT.A.StepsDiffAbsZ / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 2;
+						HauptSteps = DAT.A.StepsDiffAbsZ;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsZ / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else
 					{
-						num50 = 4;
-						num11 = DAT.A.StepsDiffAbsC;
-						num24 = DAT.A.StepsDiffAbsC / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
-						num15 = DAT.A.StepsDiffAbsU;
+						Richtung = 4;
+						HauptSteps = DAT.A.StepsDiffAbsC;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsC / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
+						NebenSteps4 = DAT.A.StepsDiffAbsU;
 					}
-					num56 = num50;
-					num50 += 28;
+					LeitAchse = Richtung;
+					Richtung += 28;
 					break;
 				case 40:
 				case 41:
 				case 42:
 				case 43:
-					num31 = 7;
+					WinkBahn1 = 7;
 					if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 0;
-						num11 = DAT.A.StepsDiffAbsX;
-						num24 = DAT.A.StepsDiffAbsX / 2;
-						num12 = DAT.A.StepsDiffAbsY;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 0;
+						HauptSteps = DAT.A.StepsDiffAbsX;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsX / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsY;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 1;
-						num11 = DAT.A.StepsDiffAbsY;
-						num24 = DAT.A.StepsDiffAbsY / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 1;
+						HauptSteps = DAT.A.StepsDiffAbsY;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsY / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else if (DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 3;
-						num11 = DAT.A.StepsDiffAbsU;
-						num24 = DAT.A.StepsDiffAbsU / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 3;
+						HauptSteps = DAT.A.StepsDiffAbsU;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsU / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else
 					{
-						num50 = 4;
-						num11 = DAT.A.StepsDiffAbsC;
-						num24 = DAT.A.StepsDiffAbsC / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
-						num15 = DAT.A.StepsDiffAbsU;
+						Richtung = 4;
+						HauptSteps = DAT.A.StepsDiffAbsC;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsC / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
+						NebenSteps4 = DAT.A.StepsDiffAbsU;
 					}
-					num56 = num50;
-					num50 += 28;
+					LeitAchse = Richtung;
+					Richtung += 28;
 					break;
 				case 44:
 				case 45:
-					num31 = 8;
+					WinkBahn1 = 8;
 					if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 0;
-						num11 = DAT.A.StepsDiffAbsX;
-						num24 = DAT.A.StepsDiffAbsX / 2;
-						num12 = DAT.A.StepsDiffAbsY;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 0;
+						HauptSteps = DAT.A.StepsDiffAbsX;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsX / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsY;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 2;
-						num11 = DAT.A.StepsDiffAbsZ;
-						num24 = DAT.A.StepsDiffAbsZ / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 2;
+						HauptSteps = DAT.A.StepsDiffAbsZ;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsZ / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else if (DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 3;
-						num11 = DAT.A.StepsDiffAbsU;
-						num24 = DAT.A.StepsDiffAbsU / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 3;
+						HauptSteps = DAT.A.StepsDiffAbsU;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsU / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else
 					{
-						num50 = 4;
-						num11 = DAT.A.StepsDiffAbsC;
-						num24 = DAT.A.StepsDiffAbsC / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
-						num15 = DAT.A.StepsDiffAbsU;
+						Richtung = 4;
+						HauptSteps = DAT.A.StepsDiffAbsC;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsC / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
+						NebenSteps4 = DAT.A.StepsDiffAbsU;
 					}
-					num56 = num50;
-					num50 += 28;
+					LeitAchse = Richtung;
+					Richtung += 28;
 					break;
 				case 46:
-					num31 = 9;
+					WinkBahn1 = 9;
 					if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 1;
-						num11 = DAT.A.StepsDiffAbsY;
-						num24 = DAT.A.StepsDiffAbsY / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 1;
+						HauptSteps = DAT.A.StepsDiffAbsY;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsY / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 2;
-						num11 = DAT.A.StepsDiffAbsZ;
-						num24 = DAT.A.StepsDiffAbsZ / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 2;
+						HauptSteps = DAT.A.StepsDiffAbsZ;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsZ / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else if (DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 3;
-						num11 = DAT.A.StepsDiffAbsU;
-						num24 = DAT.A.StepsDiffAbsU / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 3;
+						HauptSteps = DAT.A.StepsDiffAbsU;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsU / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else
 					{
-						num50 = 4;
-						num11 = DAT.A.StepsDiffAbsC;
-						num24 = DAT.A.StepsDiffAbsC / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
-						num15 = DAT.A.StepsDiffAbsU;
+						Richtung = 4;
+						HauptSteps = DAT.A.StepsDiffAbsC;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsC / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
+						NebenSteps4 = DAT.A.StepsDiffAbsU;
 					}
-					num56 = num50;
-					num50 += 28;
+					LeitAchse = Richtung;
+					Richtung += 28;
 					break;
 				case 47:
-					num31 = 9;
+					WinkBahn1 = 9;
 					if (DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsX >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 0;
-						num11 = DAT.A.StepsDiffAbsX;
-						num24 = DAT.A.StepsDiffAbsX / 2;
-						num12 = DAT.A.StepsDiffAbsY;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 0;
+						HauptSteps = DAT.A.StepsDiffAbsX;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsX / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsY;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else if (DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsY >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 1;
-						num11 = DAT.A.StepsDiffAbsY;
-						num24 = DAT.A.StepsDiffAbsY / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsZ;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 1;
+						HauptSteps = DAT.A.StepsDiffAbsY;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsY / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsZ;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else if (DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsU && DAT.A.StepsDiffAbsZ >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 2;
-						num11 = DAT.A.StepsDiffAbsZ;
-						num24 = DAT.A.StepsDiffAbsZ / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsU;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 2;
+						HauptSteps = DAT.A.StepsDiffAbsZ;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsZ / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsU;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else if (DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsX && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsY && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsZ && DAT.A.StepsDiffAbsU >= DAT.A.StepsDiffAbsC)
 					{
-						num50 = 3;
-						num11 = DAT.A.StepsDiffAbsU;
-						num24 = DAT.A.StepsDiffAbsU / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
-						num15 = DAT.A.StepsDiffAbsC;
+						Richtung = 3;
+						HauptSteps = DAT.A.StepsDiffAbsU;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsU / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
+						NebenSteps4 = DAT.A.StepsDiffAbsC;
 					}
 					else
 					{
-						num50 = 4;
-						num11 = DAT.A.StepsDiffAbsC;
-						num24 = DAT.A.StepsDiffAbsC / 2;
-						num12 = DAT.A.StepsDiffAbsX;
-						num13 = DAT.A.StepsDiffAbsY;
-						num14 = DAT.A.StepsDiffAbsZ;
-						num15 = DAT.A.StepsDiffAbsU;
+						Richtung = 4;
+						HauptSteps = DAT.A.StepsDiffAbsC;
+						HauptStepsHalbe = DAT.A.StepsDiffAbsC / 2;
+						NebenSteps1 = DAT.A.StepsDiffAbsX;
+						NebenSteps2 = DAT.A.StepsDiffAbsY;
+						NebenSteps3 = DAT.A.StepsDiffAbsZ;
+						NebenSteps4 = DAT.A.StepsDiffAbsU;
 					}
-					num56 = num50;
-					num50 += 28;
+					LeitAchse = Richtung;
+					Richtung += 28;
 					break;
 				}
 				// Direction bits use the same layout as the axis mask but with C at 16: bit 1 X, 2
 				// Y, 4 Z, 8 U, 16 C. A set bit means the axis moves toward fewer steps.
-				num53 = 0;
-				if (num16 != 0)
+				Steuerbyte = 0;
+				if (DifferenzX != 0)
 				{
-					num53++;
+					Steuerbyte++;
 				}
-				if (num17 != 0)
+				if (DifferenzY != 0)
 				{
-					num53 += 2;
+					Steuerbyte += 2;
 				}
-				if (num18 != 0)
+				if (DifferenzZ != 0)
 				{
-					num53 += 4;
+					Steuerbyte += 4;
 				}
-				if (num19 != 0)
+				if (DifferenzU != 0)
 				{
-					num53 += 8;
+					Steuerbyte += 8;
 				}
-				if (num20 != 0)
+				if (DifferenzC != 0)
 				{
-					num53 += 16;
+					Steuerbyte += 16;
 				}
-				switch (num56)
+				switch (LeitAchse)
 				{
 				case 0:
-					num7 = num;
+					DiffMerk0Leit = DiffMerk0X;
 					break;
 				case 1:
-					num7 = num2;
+					DiffMerk0Leit = DiffMerk0Y;
 					break;
 				case 2:
-					num7 = num3;
+					DiffMerk0Leit = DiffMerk0Z;
 					break;
 				case 3:
-					num7 = num4;
+					DiffMerk0Leit = DiffMerk0U;
 					break;
 				case 4:
-					num7 = num5;
+					DiffMerk0Leit = DiffMerk0C;
 					break;
 				}
 				// The DrehWinkGrad results are not sent to the controller.
-				num40 = DrehWinkGrad(num11, num12);
-				num41 = DrehWinkGrad(num11, num13);
-				num43 = DrehWinkGrad(num11, num14);
-				num45 = DrehWinkGrad(num11, num15);
+				WinkBahn2 = DrehWinkGrad(HauptSteps, NebenSteps1);
+				WinkBahn3 = DrehWinkGrad(HauptSteps, NebenSteps2);
+				WinkBahn4 = DrehWinkGrad(HauptSteps, NebenSteps3);
+				WinkBahn5 = DrehWinkGrad(HauptSteps, NebenSteps4);
 				// Path length in steps. U and C are added only when that axis leads, e.g. X 300, Y
 				// 400 gives sqrt(90000+160000) = 500.
-				num8 = num * num + num2 * num2 + num3 * num3;
-				if (num56 == 3)
+				distanz = DiffMerk0X * DiffMerk0X + DiffMerk0Y * DiffMerk0Y + DiffMerk0Z * DiffMerk0Z;
+				if (LeitAchse == 3)
 				{
-					num8 += num4 * num4;
+					distanz += DiffMerk0U * DiffMerk0U;
 				}
-				if (num56 == 4)
+				if (LeitAchse == 4)
 				{
-					num8 += num5 * num5;
+					distanz += DiffMerk0C * DiffMerk0C;
 				}
-				num8 = Math.Sqrt(num8);
-				if (num54 != 0)
+				distanz = Math.Sqrt(distanz);
+				if (SpeedVorgabe != 0)
 				{
-					// The integer speed num46 and the fractional speed num62 are computed side by
+					// The integer speed SpeedCount and the fractional speed SpeedFein are computed side by
 					// side. The fractional one has a floor of 0.01 and feeds the start/stop timer
 					// on controllers that report bit 64.
-					num46 = (int)Math.Max(1.0, (double)DAT.A.LowSpeed);
-					num62 = (double)((float)Math.Max(0.01, DAT.A.LowSpeed));
-					switch (num37 & 47)
+					SpeedCount = (int)Math.Max(1.0, (double)DAT.A.LowSpeed);
+					SpeedFein = (double)((float)Math.Max(0.01, DAT.A.LowSpeed));
+					switch (Command & 47)
 					{
 					case 1:
 					case 2:
 					case 4:
 					case 8:
 					case 32:
-						num46 = Math.Min(num46, DAT.A.VG01Max1Achs);
-						num62 = Math.Min(num62, (double)DAT.A.VG01Max1Achs);
+						SpeedCount = Math.Min(SpeedCount, DAT.A.VG01Max1Achs);
+						SpeedFein = Math.Min(SpeedFein, (double)DAT.A.VG01Max1Achs);
 						break;
 					case 3:
 					case 5:
@@ -954,8 +954,8 @@ namespace KOSY_MOVE
 					case 34:
 					case 36:
 					case 40:
-						num46 = Math.Min(num46, DAT.A.VG01Max2Achs);
-						num62 = Math.Min(num62, (double)DAT.A.VG01Max2Achs);
+						SpeedCount = Math.Min(SpeedCount, DAT.A.VG01Max2Achs);
+						SpeedFein = Math.Min(SpeedFein, (double)DAT.A.VG01Max2Achs);
 						break;
 					case 7:
 					case 11:
@@ -967,148 +967,148 @@ namespace KOSY_MOVE
 					case 41:
 					case 42:
 					case 44:
-						num46 = Math.Min(num46, DAT.A.VG01Max3Achs);
-						num62 = Math.Min(num62, (double)DAT.A.VG01Max3Achs);
+						SpeedCount = Math.Min(SpeedCount, DAT.A.VG01Max3Achs);
+						SpeedFein = Math.Min(SpeedFein, (double)DAT.A.VG01Max3Achs);
 						break;
 					default:
-						num46 = Math.Min(num46, DAT.A.VG01Max4Achs);
-						num62 = Math.Min(num62, (double)DAT.A.VG01Max4Achs);
+						SpeedCount = Math.Min(SpeedCount, DAT.A.VG01Max4Achs);
+						SpeedFein = Math.Min(SpeedFein, (double)DAT.A.VG01Max4Achs);
 						break;
 					}
 					// BremsFaktor is a percentage that lowers the speed while brakes are set.
 					// Scaling by lead / path turns the path speed into the speed of the leading
 					// axis, e.g. 1000 * 500 / 500 stays 1000, and with a lead of 400 on a path of
 					// 500 it becomes 800.
-					num46 = Math.Max(1, num46 * DAT.A.BremsFaktor / 100);
-					num46 = (int)Math.Max(1.0, num7 * num46 / num8);
-					num62 = (double)((float)Math.Max(0.01, num62 * DAT.A.BremsFaktor / 100.0));
-					num62 = (double)((float)Math.Max(0.01, num7 * num62 / num8));
-					num60 = num46;
-					num63 = num62;
-					if ((num37 & 4) != 0)
+					SpeedCount = Math.Max(1, SpeedCount * DAT.A.BremsFaktor / 100);
+					SpeedCount = (int)Math.Max(1.0, DiffMerk0Leit * SpeedCount / distanz);
+					SpeedFein = (double)((float)Math.Max(0.01, SpeedFein * DAT.A.BremsFaktor / 100.0));
+					SpeedFein = (double)((float)Math.Max(0.01, DiffMerk0Leit * SpeedFein / distanz));
+					Bremse1 = SpeedCount;
+					Bremse2 = SpeedFein;
+					if ((Command & 4) != 0)
 					{
 						// Each axis's share of the leading axis is worked out in percent. If the
 						// share exceeds that axis's brake limit, the speed is cut in proportion.
 						// For example, a share of 80 with BremsZFaktor 40 halves the speed. Each
 						// cut is compared against the uncut value, so only the strongest limit
 						// applies.
-						num30 = (int)Math.Max(1.0, num3 * 100.0 / num7);
-						if (num30 > DAT.A.BremsZFaktor)
+						AnteilZ = (int)Math.Max(1.0, DiffMerk0Z * 100.0 / DiffMerk0Leit);
+						if (AnteilZ > DAT.A.BremsZFaktor)
 						{
-							num60 = Math.Min(num60, Math.Max(1, num46 * DAT.A.BremsZFaktor / num30));
-							num63 = (double)Math.Min((float)num63, (float)Math.Max(0.01, num62 * (double)DAT.A.BremsZFaktor / (double)num30));
+							Bremse1 = Math.Min(Bremse1, Math.Max(1, SpeedCount * DAT.A.BremsZFaktor / AnteilZ));
+							Bremse2 = (double)Math.Min((float)Bremse2, (float)Math.Max(0.01, SpeedFein * (double)DAT.A.BremsZFaktor / (double)AnteilZ));
 						}
 					}
-					if ((num37 & 8) != 0)
+					if ((Command & 8) != 0)
 					{
-						num51 = (int)Math.Max(1.0, num4 * 100.0 / num7);
-						if (num51 > DAT.A.BremsUFaktor)
+						AnteilU = (int)Math.Max(1.0, DiffMerk0U * 100.0 / DiffMerk0Leit);
+						if (AnteilU > DAT.A.BremsUFaktor)
 						{
-							num60 = Math.Min(num60, Math.Max(1, num46 * DAT.A.BremsUFaktor / num51));
-							num63 = (double)Math.Min((float)num63, (float)Math.Max(0.01, num62 * (double)DAT.A.BremsUFaktor / (double)num51));
+							Bremse1 = Math.Min(Bremse1, Math.Max(1, SpeedCount * DAT.A.BremsUFaktor / AnteilU));
+							Bremse2 = (double)Math.Min((float)Bremse2, (float)Math.Max(0.01, SpeedFein * (double)DAT.A.BremsUFaktor / (double)AnteilU));
 						}
 					}
-					if ((num37 & 1) != 0)
+					if ((Command & 1) != 0)
 					{
-						num52 = (int)Math.Max(1.0, num * 100.0 / num7);
-						if (num52 > DAT.A.BremsXFaktor)
+						AnteilX = (int)Math.Max(1.0, DiffMerk0X * 100.0 / DiffMerk0Leit);
+						if (AnteilX > DAT.A.BremsXFaktor)
 						{
-							num60 = Math.Min(num60, Math.Max(1, num46 * DAT.A.BremsXFaktor / num52));
-							num63 = (double)Math.Min((float)num63, (float)Math.Max(0.01, num62 * (double)DAT.A.BremsXFaktor / (double)num52));
+							Bremse1 = Math.Min(Bremse1, Math.Max(1, SpeedCount * DAT.A.BremsXFaktor / AnteilX));
+							Bremse2 = (double)Math.Min((float)Bremse2, (float)Math.Max(0.01, SpeedFein * (double)DAT.A.BremsXFaktor / (double)AnteilX));
 						}
 					}
-					if ((num37 & 2) != 0)
+					if ((Command & 2) != 0)
 					{
-						num57 = (int)Math.Max(1.0, num2 * 100.0 / num7);
-						if (num57 > DAT.A.BremsYFaktor)
+						AnteilY = (int)Math.Max(1.0, DiffMerk0Y * 100.0 / DiffMerk0Leit);
+						if (AnteilY > DAT.A.BremsYFaktor)
 						{
-							num60 = Math.Min(num60, Math.Max(1, num46 * DAT.A.BremsYFaktor / num57));
-							num63 = (double)Math.Min((float)num63, (float)Math.Max(0.01, num62 * (double)DAT.A.BremsYFaktor / (double)num57));
+							Bremse1 = Math.Min(Bremse1, Math.Max(1, SpeedCount * DAT.A.BremsYFaktor / AnteilY));
+							Bremse2 = (double)Math.Min((float)Bremse2, (float)Math.Max(0.01, SpeedFein * (double)DAT.A.BremsYFaktor / (double)AnteilY));
 						}
 					}
-					if ((num37 & 32) != 0)
+					if ((Command & 32) != 0)
 					{
-						num58 = (int)Math.Max(1.0, num5 * 100.0 / num7);
-						if (num58 > DAT.A.BremsCFaktor)
+						AnteilC = (int)Math.Max(1.0, DiffMerk0C * 100.0 / DiffMerk0Leit);
+						if (AnteilC > DAT.A.BremsCFaktor)
 						{
-							num60 = Math.Min(num60, Math.Max(1, num46 * DAT.A.BremsCFaktor / num58));
-							num63 = (double)Math.Min((float)num63, (float)Math.Max(0.01, num62 * (double)DAT.A.BremsCFaktor / (double)num58));
+							Bremse1 = Math.Min(Bremse1, Math.Max(1, SpeedCount * DAT.A.BremsCFaktor / AnteilC));
+							Bremse2 = (double)Math.Min((float)Bremse2, (float)Math.Max(0.01, SpeedFein * (double)DAT.A.BremsCFaktor / (double)AnteilC));
 						}
 					}
-					num46 = num60;
-					num62 = num63;
-					switch (num56)
+					SpeedCount = Bremse1;
+					SpeedFein = Bremse2;
+					switch (LeitAchse)
 					{
 					case 0:
 						// The speed is converted from units into steps for the leading axis, then
 						// capped at one tenth of MaxFreq.
-						num46 = (int)Math.Max(1.0, num46 / DAT.A.AchsFaktorX_100);
-						num62 = (double)((float)Math.Max(0.01, num62 / DAT.A.AchsFaktorX_100));
+						SpeedCount = (int)Math.Max(1.0, SpeedCount / DAT.A.AchsFaktorX_100);
+						SpeedFein = (double)((float)Math.Max(0.01, SpeedFein / DAT.A.AchsFaktorX_100));
 						break;
 					case 1:
-						num46 = (int)Math.Max(1.0, num46 / DAT.A.AchsFaktorY_100);
-						num62 = (double)((float)Math.Max(0.01, num62 / DAT.A.AchsFaktorY_100));
+						SpeedCount = (int)Math.Max(1.0, SpeedCount / DAT.A.AchsFaktorY_100);
+						SpeedFein = (double)((float)Math.Max(0.01, SpeedFein / DAT.A.AchsFaktorY_100));
 						break;
 					case 2:
-						num46 = (int)Math.Max(1.0, num46 / DAT.A.AchsFaktorZ_100);
-						num62 = (double)((float)Math.Max(0.01, num62 / DAT.A.AchsFaktorZ_100));
+						SpeedCount = (int)Math.Max(1.0, SpeedCount / DAT.A.AchsFaktorZ_100);
+						SpeedFein = (double)((float)Math.Max(0.01, SpeedFein / DAT.A.AchsFaktorZ_100));
 						break;
 					case 3:
-						num46 = Math.Max(1, num46 * DAT.A.StepFaktor);
-						num62 = (double)((float)Math.Max(0.01, num62 * DAT.A.StepFaktor));
+						SpeedCount = Math.Max(1, SpeedCount * DAT.A.StepFaktor);
+						SpeedFein = (double)((float)Math.Max(0.01, SpeedFein * DAT.A.StepFaktor));
 						break;
 					case 4:
 						break;
 					}
-					num46 = (int)Math.Min(num46, (long)((ulong)(DAT.A.MaxFreq / 10u)));
-					num62 = Math.Min(num62, (double)(DAT.A.MaxFreq / 10u));
+					SpeedCount = (int)Math.Min(SpeedCount, (long)((ulong)(DAT.A.MaxFreq / 10u)));
+					SpeedFein = Math.Min(SpeedFein, (double)(DAT.A.MaxFreq / 10u));
 					// At or below the ramp start speed, the move runs at constant speed with no
 					// ramp. The 128 in SlowOffset is added to the command byte later on.
-					if (num46 <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
+					if (SpeedCount <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
 					{
 						if ((DAT.COMD.ControlProps & 64U) == 64U)
 						{
-							this.CalcStartStopMasterTimerwertCursorSng(num62, out x);
+							this.CalcStartStopMasterTimerwertCursorSng(SpeedFein, out Timerwert);
 							DAT.A.SlowOffset = 128;
 						}
 						else
 						{
-							num44 = num46 * 10;
-							num42 = num46 * 10;
-							this.CalcSpeedWerte(ref num44, ref num42, num11, out faktor, out num38, out num39, out x);
-							this.myOutCOM.CalcTimerwert(num46, ref x);
+							StartFrequenz = SpeedCount * 10;
+							SollFrequenz = SpeedCount * 10;
+							this.CalcSpeedWerte(ref StartFrequenz, ref SollFrequenz, HauptSteps, out AnzahlBTKonstant, out IndexStart, out IndexSoll1, out Timerwert);
+							this.myOutCOM.CalcTimerwert(SpeedCount, ref Timerwert);
 						}
 					}
 					else
 					{
 						// Above the ramp start speed, CalcSpeedWerte builds a ramp from the start
-						// speed to the target, in tenths. It may lower the target, so num46 is
-						// read back from num42.
-						num44 = DAT.A.KosyRampeStart * DAT.A.StepFaktor * 10;
-						num42 = num46 * 10;
-						this.CalcSpeedWerte(ref num44, ref num42, num11, out faktor, out num38, out num39, out x);
-						num46 = num42 / 10;
-						if (num46 <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
+						// speed to the target, in tenths. It may lower the target, so SpeedCount is
+						// read back from SollFrequenz.
+						StartFrequenz = DAT.A.KosyRampeStart * DAT.A.StepFaktor * 10;
+						SollFrequenz = SpeedCount * 10;
+						this.CalcSpeedWerte(ref StartFrequenz, ref SollFrequenz, HauptSteps, out AnzahlBTKonstant, out IndexStart, out IndexSoll1, out Timerwert);
+						SpeedCount = SollFrequenz / 10;
+						if (SpeedCount <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
 						{
-							this.myOutCOM.CalcTimerwert(num46, ref x);
+							this.myOutCOM.CalcTimerwert(SpeedCount, ref Timerwert);
 						}
 					}
-					if (num31 == 0)
+					if (WinkBahn1 == 0)
 					{
 						// With depth correction on and Z not selected, Z is added to the mask and
 						// the command index moves up by 42.
-						if (DAT.A.DepthCorrOk && DAT.A.MitZAchse && (num33 & 7) < 4)
+						if (DAT.A.DepthCorrOk && DAT.A.MitZAchse && (Command2 & 7) < 4)
 						{
-							num50 += 42;
-							num37 += 4;
+							Richtung += 42;
+							Command += 4;
 						}
-						else if (DAT.A.DepthCorrOk && DAT.A.MitZAchse && (num33 & 7) == 4 && num18 == 0 && DAT.A.PosIstZ + num23 > DAT.A.TempPosRefZ + DAT.A.PosRefZ)
+						else if (DAT.A.DepthCorrOk && DAT.A.MitZAchse && (Command2 & 7) == 4 && DifferenzZ == 0 && DAT.A.PosIstZ + num23 > DAT.A.TempPosRefZ + DAT.A.PosRefZ)
 						{
-							num46 = Math.Min(num46, DAT.A.KosyRampeStart * DAT.A.StepFaktor);
+							SpeedCount = Math.Min(SpeedCount, DAT.A.KosyRampeStart * DAT.A.StepFaktor);
 							this.myOutCOM.SendBef(68, 22, out ErrorCode, 1000);
 							if (ErrorCode == 0)
 							{
-								this.myOutCOM.SendByte(num46);
+								this.myOutCOM.SendByte(SpeedCount);
 								this.myOutCOM.SendByte(0);
 								this.myOutCOM.SendByte(2);
 								this.myOutCOM.SendByte(2);
@@ -1120,24 +1120,24 @@ namespace KOSY_MOVE
 							}
 							if (!DAT.A.StopFlag && ErrorCode == 0)
 							{
-								this.SetzeBremsen(num37, false, out ErrorCode);
+								this.SetzeBremsen(Command, false, out ErrorCode);
 							}
 							return;
 						}
 						else
 						{
-							num50 += 3;
+							Richtung += 3;
 						}
 						this.myOutCOM.SendByte(33);
 					}
-					else if (num31 > 0 && num31 < 5)
+					else if (WinkBahn1 > 0 && WinkBahn1 < 5)
 					{
-						num50 += 4;
+						Richtung += 4;
 						this.myOutCOM.SendByte(65);
 					}
 					else
 					{
-						num50 += 5;
+						Richtung += 5;
 						if (DAT.A.IndexBAE == 7 || DAT.A.IndexBAE == 12)
 						{
 							this.myOutCOM.SendByte(190);
@@ -1150,14 +1150,14 @@ namespace KOSY_MOVE
 				}
 				else
 				{
-					switch (num37 & 47)
+					switch (Command & 47)
 					{
 					case 1:
 					case 2:
 					case 4:
 					case 8:
 					case 32:
-						num46 = Math.Max(1, DAT.A.VG00Max1Achs);
+						SpeedCount = Math.Max(1, DAT.A.VG00Max1Achs);
 						break;
 					case 3:
 					case 5:
@@ -1169,7 +1169,7 @@ namespace KOSY_MOVE
 					case 34:
 					case 36:
 					case 40:
-						num46 = Math.Max(1, DAT.A.VG00Max2Achs);
+						SpeedCount = Math.Max(1, DAT.A.VG00Max2Achs);
 						break;
 					case 7:
 					case 11:
@@ -1181,107 +1181,107 @@ namespace KOSY_MOVE
 					case 41:
 					case 42:
 					case 44:
-						num46 = Math.Max(1, DAT.A.VG00Max3Achs);
+						SpeedCount = Math.Max(1, DAT.A.VG00Max3Achs);
 						break;
 					default:
-						num46 = Math.Max(1, DAT.A.VG00Max4Achs);
+						SpeedCount = Math.Max(1, DAT.A.VG00Max4Achs);
 						break;
 					}
 					// In this branch there is no floor of 1, so a BremsFaktor below 100 can bring
 					// a speed of 1 down to 0.
-					num46 = num46 * DAT.A.BremsFaktor / 100;
-					num60 = num46;
-					if ((num37 & 4) != 0)
+					SpeedCount = SpeedCount * DAT.A.BremsFaktor / 100;
+					Bremse1 = SpeedCount;
+					if ((Command & 4) != 0)
 					{
-						num30 = (int)Math.Max(1.0, num3 * 100.0 / num7);
-						if (num30 > DAT.A.BremsZFaktor)
+						AnteilZ = (int)Math.Max(1.0, DiffMerk0Z * 100.0 / DiffMerk0Leit);
+						if (AnteilZ > DAT.A.BremsZFaktor)
 						{
-							num60 = Math.Min(num60, Math.Max(1, num46 * DAT.A.BremsZFaktor / num30));
+							Bremse1 = Math.Min(Bremse1, Math.Max(1, SpeedCount * DAT.A.BremsZFaktor / AnteilZ));
 						}
 					}
-					if ((num37 & 8) != 0)
+					if ((Command & 8) != 0)
 					{
-						num51 = (int)Math.Max(1.0, num4 * 100.0 / num7);
-						if (num51 > DAT.A.BremsUFaktor)
+						AnteilU = (int)Math.Max(1.0, DiffMerk0U * 100.0 / DiffMerk0Leit);
+						if (AnteilU > DAT.A.BremsUFaktor)
 						{
-							num60 = Math.Min(num60, Math.Max(1, num46 * DAT.A.BremsUFaktor / num51));
+							Bremse1 = Math.Min(Bremse1, Math.Max(1, SpeedCount * DAT.A.BremsUFaktor / AnteilU));
 						}
 					}
-					if ((num37 & 1) != 0)
+					if ((Command & 1) != 0)
 					{
-						num52 = (int)Math.Max(1.0, num * 100.0 / num7);
-						if (num52 > DAT.A.BremsXFaktor)
+						AnteilX = (int)Math.Max(1.0, DiffMerk0X * 100.0 / DiffMerk0Leit);
+						if (AnteilX > DAT.A.BremsXFaktor)
 						{
-							num60 = Math.Min(num60, Math.Max(1, num46 * DAT.A.BremsXFaktor / num52));
+							Bremse1 = Math.Min(Bremse1, Math.Max(1, SpeedCount * DAT.A.BremsXFaktor / AnteilX));
 						}
 					}
-					if ((num37 & 2) != 0)
+					if ((Command & 2) != 0)
 					{
-						num57 = (int)Math.Max(1.0, num2 * 100.0 / num7);
-						if (num57 > DAT.A.BremsYFaktor)
+						AnteilY = (int)Math.Max(1.0, DiffMerk0Y * 100.0 / DiffMerk0Leit);
+						if (AnteilY > DAT.A.BremsYFaktor)
 						{
-							num60 = Math.Min(num60, Math.Max(1, num46 * DAT.A.BremsYFaktor / num57));
+							Bremse1 = Math.Min(Bremse1, Math.Max(1, SpeedCount * DAT.A.BremsYFaktor / AnteilY));
 						}
 					}
-					if ((num37 & 32) != 0)
+					if ((Command & 32) != 0)
 					{
-						num58 = (int)Math.Max(1.0, num5 * 100.0 / num7);
-						if (num58 > DAT.A.BremsCFaktor)
+						AnteilC = (int)Math.Max(1.0, DiffMerk0C * 100.0 / DiffMerk0Leit);
+						if (AnteilC > DAT.A.BremsCFaktor)
 						{
-							num60 = Math.Min(num60, Math.Max(1, num46 * DAT.A.BremsCFaktor / num58));
-							num63 = (double)Math.Min((float)num63, (float)Math.Max(0.01, num62 * (double)DAT.A.BremsCFaktor / (double)num58));
+							Bremse1 = Math.Min(Bremse1, Math.Max(1, SpeedCount * DAT.A.BremsCFaktor / AnteilC));
+							Bremse2 = (double)Math.Min((float)Bremse2, (float)Math.Max(0.01, SpeedFein * (double)DAT.A.BremsCFaktor / (double)AnteilC));
 						}
 					}
-					num46 = num60;
-					switch (num56)
+					SpeedCount = Bremse1;
+					switch (LeitAchse)
 					{
 					case 0:
-						num46 = (int)Math.Max(1.0, num46 / DAT.A.AchsFaktorX_100);
+						SpeedCount = (int)Math.Max(1.0, SpeedCount / DAT.A.AchsFaktorX_100);
 						break;
 					case 1:
-						num46 = (int)Math.Max(1.0, num46 / DAT.A.AchsFaktorY_100);
+						SpeedCount = (int)Math.Max(1.0, SpeedCount / DAT.A.AchsFaktorY_100);
 						break;
 					case 2:
-						num46 = (int)Math.Max(1.0, num46 / DAT.A.AchsFaktorZ_100);
+						SpeedCount = (int)Math.Max(1.0, SpeedCount / DAT.A.AchsFaktorZ_100);
 						break;
 					case 3:
-						num46 = Math.Max(1, num46 * DAT.A.StepFaktor);
+						SpeedCount = Math.Max(1, SpeedCount * DAT.A.StepFaktor);
 						break;
 					case 4:
 						break;
 					}
-					num46 = (int)Math.Min(num46, (long)((ulong)(DAT.A.MaxFreq / 10u)));
-					if (num46 <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
+					SpeedCount = (int)Math.Min(SpeedCount, (long)((ulong)(DAT.A.MaxFreq / 10u)));
+					if (SpeedCount <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
 					{
-						num44 = num46 * 10;
-						num42 = num46 * 10;
-						this.CalcSpeedWerte(ref num44, ref num42, num11, out faktor, out num38, out num39, out x);
-						this.myOutCOM.CalcTimerwert(num46, ref x);
+						StartFrequenz = SpeedCount * 10;
+						SollFrequenz = SpeedCount * 10;
+						this.CalcSpeedWerte(ref StartFrequenz, ref SollFrequenz, HauptSteps, out AnzahlBTKonstant, out IndexStart, out IndexSoll1, out Timerwert);
+						this.myOutCOM.CalcTimerwert(SpeedCount, ref Timerwert);
 					}
 					else
 					{
-						num44 = DAT.A.KosyRampeStart * DAT.A.StepFaktor * 10;
-						num42 = num46 * 10;
-						this.CalcSpeedWerte(ref num44, ref num42, num11, out faktor, out num38, out num39, out x);
-						num46 = num42 / 10;
-						if (num46 <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
+						StartFrequenz = DAT.A.KosyRampeStart * DAT.A.StepFaktor * 10;
+						SollFrequenz = SpeedCount * 10;
+						this.CalcSpeedWerte(ref StartFrequenz, ref SollFrequenz, HauptSteps, out AnzahlBTKonstant, out IndexStart, out IndexSoll1, out Timerwert);
+						SpeedCount = SollFrequenz / 10;
+						if (SpeedCount <= DAT.A.KosyRampeStart * DAT.A.StepFaktor)
 						{
-							this.myOutCOM.CalcTimerwert(num46, ref x);
+							this.myOutCOM.CalcTimerwert(SpeedCount, ref Timerwert);
 						}
 					}
-					if (num31 == 0)
+					if (WinkBahn1 == 0)
 					{
-						num50 += 3;
+						Richtung += 3;
 						this.myOutCOM.SendByte(33);
 					}
-					else if (num31 > 0 && num31 < 5)
+					else if (WinkBahn1 > 0 && WinkBahn1 < 5)
 					{
-						num50 += 4;
+						Richtung += 4;
 						this.myOutCOM.SendByte(65);
 					}
 					else
 					{
-						num50 += 5;
+						Richtung += 5;
 						if (DAT.A.IndexBAE == 7 || DAT.A.IndexBAE == 12)
 						{
 							this.myOutCOM.SendByte(190);
@@ -1297,68 +1297,68 @@ namespace KOSY_MOVE
 				// passed to the final SetzeBremsen.
 				if (DAT.A.MitZAchse)
 				{
-					num37 += 16;
+					Command += 16;
 				}
 				// The command index is multiplied by 3 before SlowOffset is added. So 128 sets a
 				// flag above the scaled index instead of shifting the index itself.
-				num50 *= 3;
-				switch (num56)
+				Richtung *= 3;
+				switch (LeitAchse)
 				{
 				case 0:
-					num9 = num46 * DAT.A.AchsFaktorX;
+					FreqV = SpeedCount * DAT.A.AchsFaktorX;
 					break;
 				case 1:
-					num9 = num46 * DAT.A.AchsFaktorY;
+					FreqV = SpeedCount * DAT.A.AchsFaktorY;
 					break;
 				case 2:
-					num9 = num46 * DAT.A.AchsFaktorZ;
+					FreqV = SpeedCount * DAT.A.AchsFaktorZ;
 					break;
 				case 3:
-					num9 = num46 * DAT.A.AchsFaktorU;
+					FreqV = SpeedCount * DAT.A.AchsFaktorU;
 					break;
 				case 4:
 					if (DAT.A.IndexBAE == 7 || DAT.A.IndexBAE == 12)
 					{
-						num9 = num46 * DAT.A.AchsFaktorC;
+						FreqV = SpeedCount * DAT.A.AchsFaktorC;
 					}
 					else
 					{
-						num9 = num46 * DAT.A.AchsFaktorC / 100.0;
+						FreqV = SpeedCount * DAT.A.AchsFaktorC / 100.0;
 					}
 					break;
 				}
 				// RealLowSpeed is the path speed that results, from units per step on the leading
-				// axis, e.g. a lead of 400 at 2 units per second gives num6 = 200 and a path of
+				// axis, e.g. a lead of 400 at 2 units per second gives Zeit = 200 and a path of
 				// 500 / 200 rounds to 3.
-				num6 = num7 / num9;
-				num64 = (double)((float)(num8 / num6 + 0.5));
-				DAT.A.RealLowSpeed = (float)num64;
+				Zeit = DiffMerk0Leit / FreqV;
+				RealSpeed = (double)((float)(distanz / Zeit + 0.5));
+				DAT.A.RealLowSpeed = (float)RealSpeed;
 				this.OnMoveKosy_ValueChanged(8);
 				// The controller must answer 22 before the parameter block is sent. After that the
 				// order and width of each field must match what the controller expects.
 				this.myOutCOM.WaitCode(22, out ErrorCode);
-				num50 += DAT.A.SlowOffset;
+				Richtung += DAT.A.SlowOffset;
 				if (ErrorCode == 0)
 				{
-					this.myOutCOM.SendByte(num50);
-					this.myOutCOM.SendByte(num37);
-					this.myOutCOM.SendLong(faktor, ref ErrorCode);
-					this.myOutCOM.SendInt(num38, ref ErrorCode);
-					this.myOutCOM.SendInt(num39, ref ErrorCode);
-					this.myOutCOM.SendLongInt(x, ref ErrorCode);
-					this.myOutCOM.SendByte(num53);
-					this.myOutCOM.SendLong(num11, ref ErrorCode);
-					this.myOutCOM.SendLong(num12, ref ErrorCode);
-					this.myOutCOM.SendLong(num13, ref ErrorCode);
+					this.myOutCOM.SendByte(Richtung);
+					this.myOutCOM.SendByte(Command);
+					this.myOutCOM.SendLong(AnzahlBTKonstant, ref ErrorCode);
+					this.myOutCOM.SendInt(IndexStart, ref ErrorCode);
+					this.myOutCOM.SendInt(IndexSoll1, ref ErrorCode);
+					this.myOutCOM.SendLongInt(Timerwert, ref ErrorCode);
+					this.myOutCOM.SendByte(Steuerbyte);
+					this.myOutCOM.SendLong(HauptSteps, ref ErrorCode);
+					this.myOutCOM.SendLong(NebenSteps1, ref ErrorCode);
+					this.myOutCOM.SendLong(NebenSteps2, ref ErrorCode);
 					// The U count is sent only for commands with four or more axes, and the C
-					// count only for five-axis commands, to match num31.
-					if (num31 > 0)
+					// count only for five-axis commands, to match WinkBahn1.
+					if (WinkBahn1 > 0)
 					{
-						this.myOutCOM.SendLong(num14, ref ErrorCode);
+						this.myOutCOM.SendLong(NebenSteps3, ref ErrorCode);
 					}
-					if (num31 >= 5)
+					if (WinkBahn1 >= 5)
 					{
-						this.myOutCOM.SendLong(num15, ref ErrorCode);
+						this.myOutCOM.SendLong(NebenSteps4, ref ErrorCode);
 					}
 					this.myOutCOM.WaitCode(6, out ErrorCode);
 					if (ErrorCode == 0)
@@ -1369,7 +1369,7 @@ namespace KOSY_MOVE
 				// Brakes stay set after a stop or an error.
 				if (!DAT.A.StopFlag && ErrorCode == 0)
 				{
-					this.SetzeBremsen(num37, false, out ErrorCode);
+					this.SetzeBremsen(Command, false, out ErrorCode);
 				}
 			}
 		}
