@@ -20,21 +20,21 @@ namespace OUTM
 			ClearBuf();
 			// The ErrorCode from SendByte is overwritten by WaitByte, so only the receive result
 			// is checked by the switch.
-			SendByte((byte)(0x11), out  ErrorCode);
+			SendByte(XON, out  ErrorCode);
 			WaitByte(out bt1, out ErrorCode, NormTOut);
 			switch (bt1)
 				//falls einer der m(ceil(L))glichen Taster gedr(ceil(L))ckt wurde
 			{
-				case (0x06):
-					WaitCode((byte)(0x05), out ErrorCode);
+				case ACK:
+					WaitCode(ENQ, out ErrorCode);
 					break;
 				// 0x1b reply: one status byte follows, then 0x05. Status 0x01, 0x03, 0x05 or 0x07
 				// triggers a resend of coordinates and limits; any other status gives 118.
-				case (0x1b):
+				case ESC:
 					WaitByte(out bt, out ErrorCode, NormTOut);
 					if (ErrorCode == 0)
 					{
-						WaitCode((byte)(0x05), out ErrorCode);
+						WaitCode(ENQ, out ErrorCode);
 						if (ErrorCode == 0)
 						{
 							switch (bt)
@@ -96,8 +96,8 @@ namespace OUTM
 					break;
 				// 0x18 reply: the cancel is acknowledged with 0x05. Then 0x06 or 0xa5 means an
 				// emergency stop, and 0x18 followed by 0x20 means coordinates follow.
-				case (0x18):
-					SendByte((byte)(0x05));
+				case CAN:
+					SendByte(ENQ);
 					WaitByte(out bt1, out ErrorCode, NormTOut);
 					if (ErrorCode == 0)
 					{
@@ -173,28 +173,28 @@ namespace OUTM
 							ReceiveKoordinaten(out i);
 							if (i==0)
 							{
-								WaitCode((byte)0x05,out i);
+								WaitCode(ENQ,out i);
 							}
 							// Error 118 is set even when the coordinates and 0x05 were received,
 							// because the command itself was not accepted.
 							ErrorCode=118;
 							if (DAT.A.DevFlagRS232Messages)MessBox.Show("Fehler in  SendBef(byte Befehl, byte SollCode, out int ErrorCode, int TimeOut)!");				
 						break;
-						case((byte)0x15):
+						case NAK:
 							DAT.A.intRichtung=0;
-							WaitCode((byte)0x05,out i);
+							WaitCode(ENQ,out i);
 							ErrorCode=118;
 							if (DAT.A.DevFlagRS232Messages)MessBox.Show("Fehler in  SendBef(byte Befehl, byte SollCode, out int ErrorCode, int TimeOut)!");				
 						break;
-						case((byte)0x18):
+						case CAN:
 							DAT.A.intRichtung=0;
-							SendBef((byte)0x05,(byte)0x05,out ErrorCode,OutCOM.NormTOut);//es gibt eine Unterscheidung zwischen NZ=3 und UrSt=9 beim Cancel
+							SendBef(ENQ,ENQ,out ErrorCode,OutCOM.NormTOut);//es gibt eine Unterscheidung zwischen NZ=3 und UrSt=9 beim Cancel
 							if (DAT.A.DevFlagRS232Messages)MessBox.Show("Fehler in  SendBef(byte Befehl, byte SollCode, out int ErrorCode, int TimeOut)!");				
 						break;
 						// 0x1b error reply. With ControlProps bit 0x2000 the error bytes are read
 						// in one block; otherwise the type byte bt2 is read, plus a detail byte in
 						// bt1 when bit 0x8 is set.
-						case((byte)0x1b):			
+						case ESC:			
 							if ((DAT.COMD.ControlProps&0x2000)!=0)
 							{
 								ReceiveErrorBytes(out ErrorCode);
@@ -215,7 +215,7 @@ namespace OUTM
 											{
 												if ((bt2&0x08)==(byte)0x08)
 												{
-													WaitCode((byte)0x05,out ErrorCode);
+													WaitCode(ENQ,out ErrorCode);
 													if (ErrorCode==0) 
 													{
 														// Software error code from the low three bits,
@@ -238,7 +238,7 @@ namespace OUTM
 												// bt1=3 gives error 143.
 												if (bt2==(byte)0x0f)
 												{
-													WaitCode((byte)0x05,out ErrorCode);
+													WaitCode(ENQ,out ErrorCode);
 													if (ErrorCode==0)
 														{
 														ErrorCode=(140+bt1);
@@ -248,7 +248,7 @@ namespace OUTM
 												{
 													if ((bt2&0x08)==(byte)0x08)
 													{
-														WaitCode((byte)0x05,out ErrorCode);
+														WaitCode(ENQ,out ErrorCode);
 														if (ErrorCode==0) 
 														{
 															ErrorCode=(((bt2^7)&7)+7);
