@@ -56,7 +56,7 @@ namespace OUTM
 
                 // After the command and its parameters, the controller answers 0x06 once accepted
                 // and 0x05 when done; both must be awaited before the next command.
-                SendBef(150, 0x16, out ErrorCode, NormTOut);
+                SendBef(150, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == 0)
                 {
                     SendByte(pulsart, out ErrorCode);
@@ -74,10 +74,10 @@ namespace OUTM
                             SendByte(Hbyte_PZ, out ErrorCode);
                             if (ErrorCode == 0)
                             {
-                                WaitCode(0x06, out ErrorCode);
+                                WaitCode(ACK, out ErrorCode);
                                 if (ErrorCode == 0)
                                 {
-                                    WaitCode(0x05, out ErrorCode);
+                                    WaitCode(ENQ, out ErrorCode);
                                 }
                                 else if (ErrorCode != 0)
                                 {
@@ -130,7 +130,7 @@ namespace OUTM
                 }
 
 
-                SendBef(151, 0x16, out ErrorCode, NormTOut);
+                SendBef(151, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == 0)
                 {
                     SendByte(pulsart, out ErrorCode);
@@ -141,10 +141,10 @@ namespace OUTM
                 }
                 if (ErrorCode == 0)
                 {
-                    WaitCode(0x06, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                     if (ErrorCode == 0)
                     {
-                        WaitCode(0x05, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                     }
                     else if (ErrorCode != 0)
                     {
@@ -481,9 +481,9 @@ namespace OUTM
                 {
                     // Any reply other than 0x06 or 0x15 ends the method with ErrorCode 0 and no
                     // closing wait.
-                    if (VerifyValue == 0x06)
+                    if (VerifyValue == ACK)
                     {
-                        SendByte((byte) 0x16);
+                        SendByte(SYN);
                         for (int i = 0; i < lng; i++)
                         {
                             // The loop stops at the first read error, but the closing 0x06 is
@@ -496,12 +496,12 @@ namespace OUTM
                             }
                         }
 
-                        SendByte((byte) 0x6);
-                        WaitCode(0x05, out ErrorCode);
+                        SendByte(ACK);
+                        WaitCode(ENQ, out ErrorCode);
                     }
-                    else if (VerifyValue == 0x15)
+                    else if (VerifyValue == NAK)
                     {
-                        WaitCode(0x05, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                     }
                 }
             }
@@ -516,7 +516,7 @@ namespace OUTM
             ErrorCode = 0;
             if ((DAT.COMD.ControlProps & 0x4000u) == 0x4000u)
             {
-                SendBef(0xc1, 0x16, out ErrorCode, NormTOut);
+                SendBef(0xc1, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == 0)
                 {
                     // One byte is sent per element of EEPROMHashNccad. An error stops the loop and
@@ -531,10 +531,10 @@ namespace OUTM
                     }
                     if (ErrorCode == 0)
                     {
-                        WaitCode(0x06, out ErrorCode);
+                        WaitCode(ACK, out ErrorCode);
                         if (ErrorCode == 0)
                         {
-                            WaitCode(0x05, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                         }
                     }
                 }
@@ -548,7 +548,7 @@ namespace OUTM
             if (DAT.A.CustSet.EEPROMparameter //EEPROM-Karte?
                 && (DAT.COMD.ControlProps & 0x4000u) == 0x4000u)
             {
-                SendBef(0xEC, 0x16, out ErrorCode, NormTOut);
+                SendBef(0xEC, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == 0)
                 {
                     if (Enable) //Downloads freigeben(oder global freigeben)
@@ -558,10 +558,10 @@ namespace OUTM
 
                     // WaitCode runs even if sending the enable byte failed, and its result
                     // replaces that error.
-                    WaitCode(0x06, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                     if (ErrorCode == 0)
                     {
-                        WaitCode(0x05, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                     }
                 }
             }
@@ -779,7 +779,7 @@ namespace OUTM
             Array.Resize(ref DAT.A.TimerWerteVAchse, letzterWert + 1);
             Array.Resize(ref DAT.A.AnzahlSchritteVAchse, letzterWert + 1);
 
-            SendBef(0x9D, 0x16, out ErrorCode, NormTOut);
+            SendBef(0x9D, SYN, out ErrorCode, NormTOut);
             if (ErrorCode != 0)
             {
                 ErrorCode = ErrorCode;
@@ -811,7 +811,7 @@ namespace OUTM
 
                 SendByte(servoRampeNothaltVAxis);
 
-                WaitCode(0x06, out ErrorCode);
+                WaitCode(ACK, out ErrorCode);
 
                 if (ErrorCode != 0)
                 {
@@ -820,7 +820,7 @@ namespace OUTM
 
                 if (ErrorCode == 0)
                 {
-                    WaitCode(0x05, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
@@ -838,7 +838,7 @@ namespace OUTM
                 int istDrehzahl = NormTOut; //schritte je sekunde
                 int sollDrehzahl = 3200; //schritte je sekunde
                 int maximaleAbweichung = 10; //schritte je sekunde
-                SendBef(0xA2, 0x16, out ErrorCode, NormTOut);
+                SendBef(0xA2, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == 0)
                 {
                     SendInt(istDrehzahl, ref ErrorCode);
@@ -862,10 +862,10 @@ namespace OUTM
 
                 if (ErrorCode == 0)
                 {
-                    WaitCode(0x06, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                     if (ErrorCode == 0)
                     {
-                        WaitCode(0x05, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                     }
                     else
                     {
@@ -898,7 +898,7 @@ namespace OUTM
             ErrorCode = 0;
             if ((DAT.COMD.ControlProps & 0x4000u) == 0x4000u)
             {
-                SendBef(0xA4, 0x16, out ErrorCode, NormTOut);
+                SendBef(0xA4, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == 0)
                 {
                     // The parameters go in this fixed order: two bytes, one int, then two bytes.
@@ -935,10 +935,10 @@ namespace OUTM
 
                 if (ErrorCode == 0)
                 {
-                    WaitCode(0x06, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                     if (ErrorCode == 0)
                     {
-                        WaitCode(0x05, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                     }
                     else
                     {
@@ -961,14 +961,14 @@ namespace OUTM
             // The error from the first SendByte is overwritten by the second, so only the 0x16
             // send is checked. 0xFF is returned when any later step fails.
             SendByte((byte) 0xB8, out ErrorCode);
-            SendByte((byte) 0x16, out ErrorCode);
+            SendByte(SYN, out ErrorCode);
             if (ErrorCode == 0)
             {
                 WaitByte(out ByteRead, out ErrorCode, NormTOut);
                 if (ErrorCode == 0)
                 {
-                    SendByte((byte) 0x06, out ErrorCode);
-                    WaitCode(0x05, out ErrorCode);
+                    SendByte(ACK, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
                     if (ErrorCode == 0)
                     {
                         Code = ByteRead;
@@ -985,14 +985,14 @@ namespace OUTM
 
             ErrorCode = 0;
             SendByte((byte) 0xB9, out ErrorCode);
-            SendByte((byte) 0x16, out ErrorCode);
+            SendByte(SYN, out ErrorCode);
             if (ErrorCode == 0)
             {
                 WaitByte(out ByteRead, out ErrorCode, NormTOut);
                 if (ErrorCode == 0)
                 {
-                    SendByte((byte) 0x06, out ErrorCode);
-                    WaitCode(0x05, out ErrorCode);
+                    SendByte(ACK, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
                     if (ErrorCode == 0)
                     {
                         Code = ByteRead;
@@ -1035,7 +1035,7 @@ namespace OUTM
             {
                 if ((DAT.COMD.ControlProps & 0x4000u) == 0x4000u)
                 {
-                    SendBef(0x89, 0x16, out ErrorCode, NormTOut); // Auslesen eines AIN Wertes
+                    SendBef(0x89, SYN, out ErrorCode, NormTOut); // Auslesen eines AIN Wertes
                     if (ErrorCode == 0)
                     {
                         SendByte(VerifyValue, out ErrorCode);
@@ -1056,7 +1056,7 @@ namespace OUTM
 
                     if (ErrorCode == 0)
                     {
-                        WaitCode(0x06, out ErrorCode); //zurück impuls
+                        WaitCode(ACK, out ErrorCode); //zurück impuls
                     }
 
                     if (ErrorCode == 0) // alles ok
@@ -1071,7 +1071,7 @@ namespace OUTM
                         }
                         // The final 0x05 wait overwrites a read error; i < stdlen then keeps the
                         // value at -1.
-                        WaitCode(0x05, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
 
                     }
                     else
@@ -1122,7 +1122,7 @@ namespace OUTM
             {
                 if ((DAT.COMD.ControlProps & 0x4000u) == 0x4000u)
                 {
-                    SendBef(0x89, 0x16, out ErrorCode, NormTOut); // Auslesen eines AIN Wertes
+                    SendBef(0x89, SYN, out ErrorCode, NormTOut); // Auslesen eines AIN Wertes
                     if (ErrorCode == 0)
                     {
                         SendByte(modus, out ErrorCode);
@@ -1134,7 +1134,7 @@ namespace OUTM
 
                     if (ErrorCode == 0)
                     {
-                        WaitCode(0x06, out ErrorCode);
+                        WaitCode(ACK, out ErrorCode);
                     }
                     if (ErrorCode == 0) // alles ok
                     {
@@ -1148,7 +1148,7 @@ namespace OUTM
                             }
                         }
 
-                        WaitCode(0x05, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                     }
                     else
                     {
@@ -1182,7 +1182,7 @@ namespace OUTM
             }
             else
             {
-                SendBef(0x2E, 0x16, out ErrorCode, NormTOut);
+                SendBef(0x2E, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == 0)
                 {
                     SendByte(adresse, out ErrorCode);
@@ -1201,14 +1201,14 @@ namespace OUTM
                 }
                 if (ErrorCode == 0)
                 {
-                    WaitCode(0x06, out ErrorCode); //alles ok gemacht zurück impuls
+                    WaitCode(ACK, out ErrorCode); //alles ok gemacht zurück impuls
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
                     if (ErrorCode == 0)
                     {
-                        WaitCode(0x05, out ErrorCode); //ack Programm beenden
+                        WaitCode(ENQ, out ErrorCode); //ack Programm beenden
                         if (ErrorCode != 0)
                         {
                             ErrorCode = ErrorCode;
@@ -1275,7 +1275,7 @@ namespace OUTM
                 }
                 if (ErrorCode == 0)
                 {
-                    SendBef(0xC4, 0x16, out ErrorCode, NormTOut);
+                    SendBef(0xC4, SYN, out ErrorCode, NormTOut);
                     if (ErrorCode == 0)
                     {
                         SendByte(adresse, out ErrorCode);
@@ -1294,14 +1294,14 @@ namespace OUTM
                     }
                     if (ErrorCode == 0)
                     {
-                        WaitCode(0x06, out ErrorCode); //alles ok gemacht zurück impuls
+                        WaitCode(ACK, out ErrorCode); //alles ok gemacht zurück impuls
                         if (ErrorCode != 0)
                         {
                             ErrorCode = ErrorCode;
                         }
                         if (ErrorCode == 0)
                         {
-                            WaitCode(0x05, out ErrorCode); //ack Programm beenden
+                            WaitCode(ENQ, out ErrorCode); //ack Programm beenden
                             if (ErrorCode != 0)
                             {
                                 ErrorCode = ErrorCode;
@@ -1324,7 +1324,7 @@ namespace OUTM
                 // The parameter order is address byte, set value int, step limit long, channel
                 // byte. After 0x06 the move is followed by HandleStep instead of waiting for 0x05
                 // here.
-                SendBef(0xC5, 0x16, out ErrorCode, NormTOut);
+                SendBef(0xC5, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode != 0)
                 {
                     ErrorCode = ErrorCode;
@@ -1363,7 +1363,7 @@ namespace OUTM
                 }
                 else
                 {
-                    WaitCode(0x06, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                 }
 
 
@@ -1405,12 +1405,12 @@ namespace OUTM
                 // None of these steps checks ErrorCode, so each call replaces the previous result.
                 // Only the final 0x05 wait decides what ErrorCode is returned, and TempI stays
                 // 0xFF if no byte arrived.
-                SendBef(0xb3, 0x16, out ErrorCode, NormTOut); //anfordern eines Codewertes einer achse
+                SendBef(0xb3, SYN, out ErrorCode, NormTOut); //anfordern eines Codewertes einer achse
                 SendByte(Adresse, out ErrorCode);
-                WaitCode(0x06, out ErrorCode);
+                WaitCode(ACK, out ErrorCode);
                 WaitByte(out TempI, out ErrorCode, NormTOut);
-                SendByte((byte) 0x06, out ErrorCode);
-                WaitCode(0x05, out ErrorCode);
+                SendByte(ACK, out ErrorCode);
+                WaitCode(ENQ, out ErrorCode);
             }
             return TempI;
         }
