@@ -182,7 +182,7 @@ namespace OUTM
                 {
                     bytedata = (byte)serKosy.ReadByte();
                     DAT.A.SerReceiveBuffer.Add(bytedata);		// DAT.A.SerReceiveBuffer ist die Liste in die empfangene Daten der ser. Schnittstelle geschrieben werden.
-                    if ((DAT.A.DevFlagLogging == true) && (DAT.A.LogSettings.LogType == 1) && (1 == (DAT.A.LogSettings.LogMode & 1)))
+                    if ((DAT.A.DevFlagLogging == true) && (DAT.A.LogSettings.LogType == 1) && ((int)MISC.LogFlags.logSerial == (DAT.A.LogSettings.LogMode & (int)MISC.LogFlags.logSerial)))
                     {
                         MISC.LogFunctions.LogData(bytedata, false, true);
                     }
@@ -229,7 +229,7 @@ namespace OUTM
                         bytedata = (byte)serKosy.ReadByte();
                         DAT.A.SerReceiveBuffer.Add(bytedata);		// Empfange Daten im Puffer sichern
                         // in Abhängigkeit von der Einstellung, werden die empfangenen Daten nicht nur im Puffer sondern auch im Log-File gespeichert.
-                        if ((DAT.A.DevFlagLogging == true) && (DAT.A.LogSettings.LogType == 1) && (1 == (DAT.A.LogSettings.LogMode & 1)))
+                        if ((DAT.A.DevFlagLogging == true) && (DAT.A.LogSettings.LogType == 1) && ((int)MISC.LogFlags.logSerial == (DAT.A.LogSettings.LogMode & (int)MISC.LogFlags.logSerial)))
                         {
                             MISC.LogFunctions.LogData(bytedata, false, true);
                         }
@@ -399,7 +399,7 @@ namespace OUTM
                         {
                             bytedata = (byte)serKosy.ReadByte();
                         }
-                        if ((DAT.A.DevFlagLogging == true) && (DAT.A.LogSettings.LogType == 1) && (1 == (DAT.A.LogSettings.LogMode & 1)))
+                        if ((DAT.A.DevFlagLogging == true) && (DAT.A.LogSettings.LogType == 1) && ((int)MISC.LogFlags.logSerial == (DAT.A.LogSettings.LogMode & (int)MISC.LogFlags.logSerial)))
                         {
                             MISC.LogFunctions.LogData(bytedata, false);
                         }

@@ -739,7 +739,7 @@ namespace OUTM
                             AnswerByte = ReadAndRemove(ref DAT.A.SerReceiveBuffer);
                             if (DAT.A.DevFlagLogging == true && DAT.A.LogSettings.LogType == 1)
                             {
-                                if ((DAT.A.LogSettings.LogMode & 1) == 1)
+                                if ((DAT.A.LogSettings.LogMode & (int)MISC.LogFlags.logSerial) == (int)MISC.LogFlags.logSerial)
                                     MISC.LogFunctions.LogData(AnswerByte, false);
                             }
                             answer = AnswerByte;
@@ -769,7 +769,7 @@ namespace OUTM
                                     AnswerByte = (byte)serKosy.ReadByte();
                                     if (DAT.A.DevFlagLogging == true && DAT.A.LogSettings.LogType == 1)
                                     {
-                                        if ((DAT.A.LogSettings.LogMode & 1) == 1)
+                                        if ((DAT.A.LogSettings.LogMode & (int)MISC.LogFlags.logSerial) == (int)MISC.LogFlags.logSerial)
                                             MISC.LogFunctions.LogData(AnswerByte, false);
                                     }
                                     answer = AnswerByte;
@@ -829,7 +829,7 @@ namespace OUTM
                         answer = serKosy.ReadByte();
                     if (DAT.A.DevFlagLogging == true && DAT.A.LogSettings.LogType == 1)
                     {
-                        if ((DAT.A.LogSettings.LogMode & 1) == 1)
+                        if ((DAT.A.LogSettings.LogMode & (int)MISC.LogFlags.logSerial) == (int)MISC.LogFlags.logSerial)
                             MISC.LogFunctions.LogData(answer, false);
                     }
                     break;  // Sprung aus der for/do/while-Schleife
@@ -884,7 +884,7 @@ namespace OUTM
                         answer = (uint)serKosy.ReadByte();
                     if (DAT.A.DevFlagLogging == true && DAT.A.LogSettings.LogType == 1)
                     {
-                        if ((DAT.A.LogSettings.LogMode & 1) == 1)
+                        if ((DAT.A.LogSettings.LogMode & (int)MISC.LogFlags.logSerial) == (int)MISC.LogFlags.logSerial)
                             MISC.LogFunctions.LogData((int)answer, false);
                     }
                     break;  // Sprung aus der for/do/while-Schleife
@@ -939,7 +939,7 @@ namespace OUTM
                         answer = (byte)serKosy.ReadByte();
                     if (DAT.A.DevFlagLogging == true && DAT.A.LogSettings.LogType == 1)
                     {
-                        if ((DAT.A.LogSettings.LogMode & 1) == 1)
+                        if ((DAT.A.LogSettings.LogMode & (int)MISC.LogFlags.logSerial) == (int)MISC.LogFlags.logSerial)
                             MISC.LogFunctions.LogData(answer, false);
                     }
                     break;  // Sprung aus der for/do/while-Schleife

@@ -710,7 +710,7 @@ namespace OUTM
 					{
 						RxByte=(byte)serKosy.ReadByte();
 					}
-					if (DAT.A.DevFlagLogging &&DAT.A.LogSettings.LogType==1 && (DAT.A.LogSettings.LogMode&1)==1)
+					if (DAT.A.DevFlagLogging &&DAT.A.LogSettings.LogType==1 && (DAT.A.LogSettings.LogMode&(int)MISC.LogFlags.logSerial)==(int)MISC.LogFlags.logSerial)
 						MISC.LogFunctions.LogData(RxByte,false);
 
 					switch(RxByte)

@@ -795,7 +795,7 @@ namespace OUTM
                             Data = (byte)serKosy.ReadByte();
                         }
 
-                        if (A.DevFlagLogging && A.LogSettings.LogType == 1 && (A.LogSettings.LogMode & (0x0001)) == (0x0001))
+                        if (A.DevFlagLogging && A.LogSettings.LogType == 1 && (A.LogSettings.LogMode & (int)LogFlags.logSerial) == (int)LogFlags.logSerial)
                         {
                             LogFunctions.LogData(Data, false);
                         }
@@ -998,7 +998,7 @@ namespace OUTM
                         Data = (byte)serKosy.ReadByte();
                     }
 
-                    if (A.DevFlagLogging && A.LogSettings.LogType == 1 && (A.LogSettings.LogMode & (0x0001)) == (0x0001))
+                    if (A.DevFlagLogging && A.LogSettings.LogType == 1 && (A.LogSettings.LogMode & (int)LogFlags.logSerial) == (int)LogFlags.logSerial)
                     {
                         LogFunctions.LogData(Data, false);
                     }
@@ -1128,7 +1128,7 @@ namespace OUTM
                             Data = (byte)serKosy.ReadByte();
                         }
 
-                        if (A.DevFlagLogging && A.LogSettings.LogType == 1 && (A.LogSettings.LogMode & (0x0001)) == (0x0001))
+                        if (A.DevFlagLogging && A.LogSettings.LogType == 1 && (A.LogSettings.LogMode & (int)LogFlags.logSerial) == (int)LogFlags.logSerial)
                         {
                             LogFunctions.LogData(Data, false);
                         }

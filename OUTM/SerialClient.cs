@@ -74,7 +74,7 @@ namespace OUTM
                     for (int i = 0; i < anzahl; i++)
                     {
                         liste.Add(puffer[i]);
-                        if (DAT.A.DevFlagLogging && DAT.A.LogSettings.LogType == 1 && (DAT.A.LogSettings.LogMode & 1) == 1)
+                        if (DAT.A.DevFlagLogging && DAT.A.LogSettings.LogType == 1 && (DAT.A.LogSettings.LogMode & (int)MISC.LogFlags.logSerial) == (int)MISC.LogFlags.logSerial)
                             MISC.LogFunctions.LogData(puffer[i], false, true);
                     }
                 }
