@@ -46,7 +46,7 @@ namespace OUTM
             int tmpInt = 0;
             if ((DAT.COMD.ControlProps & 16384) == 16384)
             {				// IF6
-                SendBef(202, 22, out ErrorCode, NormTOut);
+                SendBef(202, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == 0)
                 {
                     SendByte(2, out ErrorCode);
@@ -77,7 +77,7 @@ namespace OUTM
             int tmpInt = 0;
             if ((DAT.COMD.ControlProps & 16384) == 16384)
             {
-                SendBef(202, 22, out tmpInt, NormTOut);
+                SendBef(202, SYN, out tmpInt, NormTOut);
                 if (tmpInt == 0)
                 {
                     SendByte(1, out tmpInt);
@@ -143,7 +143,7 @@ namespace OUTM
 
                 if ((DAT.COMD.ControlProps & 16384) == 16384)
                 {				// IF6
-                    SendBef(31, 22, out ErrorCode, NormTOut);
+                    SendBef(31, SYN, out ErrorCode, NormTOut);
                     if (ErrorCode == 0)
                     {
                         SendByte(tmpByte, out ErrorCode);
@@ -421,7 +421,7 @@ namespace OUTM
                                     ReceiveKoordinaten(out ErrorCode);		// hier werden X- und Y-Position an myKOSY transferiert.
                                     if (ErrorCode == 0)
                                     {
-                                        WaitCode(5, out ErrorCode);
+                                        WaitCode(ENQ, out ErrorCode);
                                         if (ErrorCode == 0)
                                         {
                                             StepEnd = true;
@@ -446,7 +446,7 @@ namespace OUTM
                                 ReceiveKoordinaten(out ErrorCode);
                                 if (ErrorCode == 0)
                                 {
-                                    WaitCode(5, out ErrorCode);
+                                    WaitCode(ENQ, out ErrorCode);
                                     if (ErrorCode == 0)
                                     {
                                         StepEnd = true;
@@ -531,7 +531,7 @@ namespace OUTM
             // current before they are sent.
             CalcParameterCAchse();
 
-            SendBef(0xE2, 0x16, out ErrorCode, NormTOut);
+            SendBef(0xE2, SYN, out ErrorCode, NormTOut);
             if (ErrorCode == 0)
             {
                 SendByte(FallendeFlanken);
@@ -567,11 +567,11 @@ namespace OUTM
             // received.
             if (ErrorCode == 0)
             {
-                WaitCode(6, out ErrorCode);
+                WaitCode(ACK, out ErrorCode);
                 if (ErrorCode != 0) { ErrorCode = ErrorCode; }
                 if (ErrorCode == 0)
                 {
-                    WaitCode(5, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
                     if (ErrorCode != 0) { ErrorCode = ErrorCode; }
                 }
             }
@@ -908,7 +908,7 @@ namespace OUTM
         public void HandradEin(out int ErrorCode)
         {
             CalcParameterHandrad();
-            SendBef(0x60, 0x16, out ErrorCode, NormTOut);
+            SendBef(0x60, SYN, out ErrorCode, NormTOut);
             if (ErrorCode == 0)
             {
                 // Without IF6, the values go as bytes; with IF6, as ints.
@@ -1007,7 +1007,7 @@ namespace OUTM
                     SendByte(DAT.A.TypHandrad);
                 }
 
-                WaitCode(6, out ErrorCode);
+                WaitCode(ACK, out ErrorCode);
                 // If the controller does not confirm with 6, the step error is handled, all relays
                 // are switched off, and the relay and output words are reset to 255 with the tool
                 // sequence index back at its start.

@@ -195,7 +195,7 @@ namespace OUTM
                 DAT.A.Adresse[0] = FremdAdr82c;
             }
 	        
-            SendBef(220, 22, out ErrorCode, OutCOM.NormTOut);
+            SendBef(220, SYN, out ErrorCode, OutCOM.NormTOut);
             if (ErrorCode == 0)
             {
                 // Exactly 15 address bytes follow the command. Each value is cast to byte, so
@@ -205,10 +205,10 @@ namespace OUTM
                     SendByte((byte)DAT.A.Adresse[Index], out ErrorCode);
                 } /* for (int Index = 0; Index <= 14; Index++) */
                 // Byte 6 is awaited first, and byte 5 is awaited only if 6 arrived.
-                WaitCode((byte)6, out ErrorCode);
+                WaitCode(ACK, out ErrorCode);
                 if (ErrorCode == 0)
                 {
-                    WaitCode((byte)5, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
                 } /* if (ErrorCode == 0) */
             } /* if (ErrorCode == 0) */
             // This must test exactly the same condition as the swap above so that only a swapped
@@ -257,7 +257,7 @@ namespace OUTM
                 myCOMLog.WriteToLogFile("Start SetVRefParallel==>:" + DateTime.Now.ToString());
             }
 	        
-            SendBef(241, 22, out ErrorCode, OutCOM.NormTOut);
+            SendBef(241, SYN, out ErrorCode, OutCOM.NormTOut);
             if (ErrorCode == 0)
             {
                 // The byte order is: ParallelXYZ, the three parallel addresses, then the reference
@@ -287,10 +287,10 @@ namespace OUTM
                 // decides whether the acknowledgements are awaited.
                 if (ErrorCode == 0)
                 {
-                    WaitCode((byte)6, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                     if (ErrorCode == 0)
                     {
-                        WaitCode((byte)5, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                     } /* if (ErrorCode == 0) */
                 } /* if (ErrorCode == 0) */
             } /* if (ErrorCode == 0) */
@@ -319,7 +319,7 @@ namespace OUTM
                 // The reply is acknowledged with 6, and then byte 5 is awaited before the reply is
                 // evaluated.
                 SendByte((byte)6, out ErrorCode);
-                WaitCode((byte)5, out ErrorCode);
+                WaitCode(ENQ, out ErrorCode);
                 if (ErrorCode == 0)
                 {
                     // A reply of 255 means the rotary axis case. Any other value is decided by bit
@@ -454,7 +454,7 @@ namespace OUTM
             int ww = 0;
             int wv = 0;
             ErrorCode = 0;
-            SendBef(45, 22, out ErrorCode, OutCOM.NormTOut);
+            SendBef(45, SYN, out ErrorCode, OutCOM.NormTOut);
             if (ErrorCode == 0)
             {
                 // Each position is divided by its axis factor and cast to int, which truncates
@@ -539,14 +539,14 @@ namespace OUTM
                 } /* if ((DAT.COMD.ControlProps & 0x00004000) == 0x00004000) */
                 if (ErrorCode == 0)
                 {
-                    WaitCode((byte)6, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
                     if (ErrorCode == 0)
                     {
-                        WaitCode((byte)5, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                         if (ErrorCode == 0)
                         {
                             // The local values are cleared only after both acknowledgements, so a
@@ -587,7 +587,7 @@ namespace OUTM
             int PosDW = 0;
             int PosDV = 0;
             ErrorCode = 0;
-            SendBef(45, 22, out ErrorCode, OutCOM.NormTOut);
+            SendBef(45, SYN, out ErrorCode, OutCOM.NormTOut);
             if (ErrorCode == 0)
             {
                 PosDX = (int)(DAT.A.PosIstX / DAT.A.AchsFaktorX);
@@ -668,14 +668,14 @@ namespace OUTM
                 } /* if ((DAT.COMD.ControlProps & 0x00004000) == 0x00004000) */
                 if (ErrorCode == 0)
                 {
-                    WaitCode((byte)6, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                     if (ErrorCode != 0)
                     {
                         ErrorCode = ErrorCode;
                     }
                     if (ErrorCode == 0)
                     {
-                        WaitCode((byte)5, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                         if (ErrorCode == 0)
                         {
                             // The position and the step count are both set from the same half
@@ -715,7 +715,7 @@ namespace OUTM
 			int ww = 0;
 			int wv = 0;
 			ErrorCode = 0;
-			SendBef(45, 22, out ErrorCode, OutCOM.NormTOut);
+			SendBef(45, SYN, out ErrorCode, OutCOM.NormTOut);
 			if (ErrorCode == 0)
 			{
                 // With 0x2000 clear, only X, Y, Z and U are sent as four longs. This happens only
@@ -749,14 +749,14 @@ namespace OUTM
                         // acknowledgements are awaited.
                         if (ErrorCode == 0)
                         {
-                            WaitCode((byte)6, out ErrorCode);
+                            WaitCode(ACK, out ErrorCode);
                             if (ErrorCode != 0)
                             {
                                 ErrorCode = ErrorCode;
                             }
                             if (ErrorCode == 0)
                             {
-                                WaitCode((byte)5, out ErrorCode);
+                                WaitCode(ENQ, out ErrorCode);
                                 if (ErrorCode == 0)
                                 {
                                     DAT.A.PosIstU = 0;
@@ -851,14 +851,14 @@ namespace OUTM
                     } /* if ((DAT.COMD.ControlProps & 0x00004000) == 0x00004000) */
                     if (ErrorCode == 0)
                     {
-                        WaitCode((byte)6, out ErrorCode);
+                        WaitCode(ACK, out ErrorCode);
                         if (ErrorCode != 0)
                         {
                             ErrorCode = ErrorCode;
                         }
                         if (ErrorCode == 0)
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode == 0)
                             {
                                 DAT.A.PosIstU = 0;
@@ -901,7 +901,7 @@ namespace OUTM
 
 			if ((DAT.COMD.ControlProps & 0x00004000) == 0x00004000)
 			{
-                SendBef(45, 22, out ErrorCode, OutCOM.NormTOut);
+                SendBef(45, SYN, out ErrorCode, OutCOM.NormTOut);
                 if (ErrorCode == 0)
 			    {
 				    xx = (int)(DAT.A.PosIstX / DAT.A.AchsFaktorX);
@@ -986,14 +986,14 @@ namespace OUTM
 			    // awaited.
 			    if (ErrorCode == 0)
 			    {
-					WaitCode((byte)6, out ErrorCode);
+					WaitCode(ACK, out ErrorCode);
 					if ((ErrorCode != 0))
 					{
 						ErrorCode = ErrorCode;
 					}
 					if (ErrorCode == 0)
 					{
-						WaitCode((byte)5, out ErrorCode);
+						WaitCode(ENQ, out ErrorCode);
 						if (ErrorCode == 0)
 						{
 							// Only the position and the step count for A are reset here. StepsIstA

@@ -126,7 +126,7 @@ namespace OUTM
 
             // The order of what follows is fixed by the controller: the index count, then
             // timer/steps pairs, then the PWM percent, the PWM flag and the override flag.
-            SendBef(240, 22, out ErrorCode, NormTOut);
+            SendBef(240, SYN, out ErrorCode, NormTOut);
             if (ErrorCode == System.Convert.ToInt32(ERR.ERR_None))
             {
                 SendInt(A.AnzahlWerteInTabelleZ, ref ErrorCode);
@@ -155,10 +155,10 @@ namespace OUTM
                     SendByte(byteCode, out ErrorCode);
 
                     // Code 6 is waited for first; 5 is only awaited when 6 arrived.
-                    WaitCode((byte)6, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                     if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                     {
-                        WaitCode((byte)5, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                     }
                 }
             }
@@ -196,7 +196,7 @@ namespace OUTM
                 {
 
                     // Nothing goes out unless both checks above left ErrorCode at ERR_None.
-                    SendBef(200, 22, out ErrorCode, NormTOut);
+                    SendBef(200, SYN, out ErrorCode, NormTOut);
 
                     if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                     {
@@ -218,7 +218,7 @@ namespace OUTM
 
                     if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                     {
-                        WaitCode((byte)6, out ErrorCode);
+                        WaitCode(ACK, out ErrorCode);
 
                         if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
                         {
@@ -226,7 +226,7 @@ namespace OUTM
                         }
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
                             {
                                 ErrorCode = ErrorCode;
@@ -439,7 +439,7 @@ namespace OUTM
                  switch (myReceivedByte)
                 {
                     case 6:
-                        WaitCode((byte)5, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
                             myFormInit = VerlaufInitAnzeigen(stealth);
@@ -459,7 +459,7 @@ namespace OUTM
                         PortOK = true;
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                             {
                                 // Only the low three bits of the status byte are used. For
@@ -561,7 +561,7 @@ namespace OUTM
                 switch (myReceivedByte)
                 {
                     case 6:
-                        WaitCode((byte)5, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
 
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
@@ -591,7 +591,7 @@ namespace OUTM
                         }
                         else
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
                             {
 
@@ -691,7 +691,7 @@ namespace OUTM
                 switch (myReceivedByte)
                 {
                     case 6:
-                        WaitCode((byte)5, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
                             myFormInit = VerlaufInitAnzeigen(stealth);
@@ -716,7 +716,7 @@ namespace OUTM
                         }
                         else
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
                             {
 
@@ -924,7 +924,7 @@ namespace OUTM
                 {
 
                     case 6:
-                        WaitCode((byte)5, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
                             baudRateTemp = -1;
@@ -939,7 +939,7 @@ namespace OUTM
 
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                             {
                                 switch (secondReceivedByte & 7)
@@ -1007,7 +1007,7 @@ namespace OUTM
                 switch (myReceivedByte)
                 {
                     case 6:
-                        WaitCode((byte)5, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
 
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
@@ -1026,7 +1026,7 @@ namespace OUTM
                         }
                         else
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
                             {
 
@@ -1099,7 +1099,7 @@ namespace OUTM
                 switch (myReceivedByte)
                 {
                     case 6:
-                        WaitCode((byte)5, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
                             baudRateTemp = -1;
@@ -1118,7 +1118,7 @@ namespace OUTM
                         }
                         else
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
                             {
 
@@ -1280,7 +1280,7 @@ namespace OUTM
             ErrorCode = 0;
             if (A.CustSet.EEPROMparameter && ((COMD.ControlProps & 16384u) == 16384u))
             {
-                SendBef(195, 22, out ErrorCode, NormTOut);
+                SendBef(195, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                 {
                     SendByte(1, out ErrorCode);
@@ -1302,11 +1302,11 @@ namespace OUTM
 
                             if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                             {
-                                WaitCode((byte)6, out ErrorCode);
+                                WaitCode(ACK, out ErrorCode);
 
                                 if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                                 {
-                                    WaitCode((byte)5, out ErrorCode);
+                                    WaitCode(ENQ, out ErrorCode);
                                     if (A.Develop)
                                     {
                                         System.Console.Beep();
@@ -1346,7 +1346,7 @@ namespace OUTM
                 A.EEPROMversionVerifyMaster = 0; // 16Bit version
                 if ((COMD.ControlProps & 16384u) == 16384u)
                 {
-                    SendBef(195, 22, out ErrorCode, NormTOut);
+                    SendBef(195, SYN, out ErrorCode, NormTOut);
                     if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                     {
                         SendByte(2, out ErrorCode);
@@ -1366,7 +1366,7 @@ namespace OUTM
                             // 5 is still consumed. That closing status goes into a separate
                             // variable so the read error is not lost.
                             SendByte((byte)6);
-                            WaitCode((byte)5, out myReceivedByte);
+                            WaitCode(ENQ, out myReceivedByte);
                             if (ErrorCode == Convert.ToInt32(ERR.ERR_None) && myReceivedByte == Convert.ToInt32(ERR.ERR_None))
                             {
                                 A.EEPROMversIdMaster = ReceiveBytes[0];

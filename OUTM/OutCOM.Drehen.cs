@@ -82,7 +82,7 @@ namespace OUTM {
                   // Status bit 3 means the controller reports a fault. Otherwise the loop carries
                   // on waiting with ErrorCode 0.
                   if( (Status & 8) != 0 ) {
-                    this.WaitCode( (byte) 5, out ErrorCode );
+                    this.WaitCode( ENQ, out ErrorCode );
                     if( ErrorCode != 0 )
                       continue;
                     // If any of the low three status bits is clear, the code is 7 plus the
@@ -110,7 +110,7 @@ namespace OUTM {
               this.ReceiveKoordinaten( out ErrorCode );
               if( ErrorCode != 0 )
                 continue;
-              this.WaitCode( (byte) 5, out ErrorCode );
+              this.WaitCode( ENQ, out ErrorCode );
               if( ErrorCode != 0 )
                 continue;
               return;
@@ -130,12 +130,12 @@ namespace OUTM {
     /// 5, so both waits are needed to keep the stream in step.
     /// </summary>
     public void SendServoAnAus( int AnAus, ref int ErrorCode ) {
-      this.SendBef( (byte) 132, (byte) 22, out ErrorCode, NormTOut );
+      this.SendBef( (byte) 132, SYN, out ErrorCode, NormTOut );
       if( ErrorCode == 0 ) {
         this.SendByte( AnAus );
-        this.WaitCode( (byte) 6, out ErrorCode );
+        this.WaitCode( ACK, out ErrorCode );
         if( ErrorCode == 0 )
-          this.WaitCode( (byte) 5, out ErrorCode );
+          this.WaitCode( ENQ, out ErrorCode );
       }
     }
 
@@ -161,11 +161,11 @@ namespace OUTM {
     /// </summary>
     public void SendeResetServo() {
       int num;
-      this.SendBef( (byte) 133, (byte) 22, out num, 1000 );
+      this.SendBef( (byte) 133, SYN, out num, 1000 );
       if( num == 0 ) {
-        this.WaitCode( (byte) 6, out num );
+        this.WaitCode( ACK, out num );
         if( num == 0 )
-          this.WaitCode( (byte) 5, out num );
+          this.WaitCode( ENQ, out num );
       }
       DAT.A.ServoIstAus = -1;
     }
@@ -192,7 +192,7 @@ namespace OUTM {
               if( DAT.A.DrehFlagU ) {
                 if( DrehRichtung == DAT.A.DrehAchsDirU ) {
                   if( VNeu != DAT.A.LastDrehSpeedU ) {
-                    this.SendBef( (byte) 60, (byte) 22, out ErrorCode, NormTOut );
+                    this.SendBef( (byte) 60, SYN, out ErrorCode, NormTOut );
                     if( ErrorCode == 0 ) {
                       // The speed byte carries an offset of 3 unless OptionsU is 1.
                       if( DAT.A.OptionsU == 1 )
@@ -215,7 +215,7 @@ namespace OUTM {
                 else {
                   this.DrehenAusU( out ErrorCode );
                   if( ErrorCode == 0 ) {
-                    this.SendBef( (byte) 59, (byte) 22, out ErrorCode, NormTOut );
+                    this.SendBef( (byte) 59, SYN, out ErrorCode, NormTOut );
                     if( ErrorCode == 0 ) {
                       this.SendByte( 1 );
                       if( DAT.A.OptionsU == 1 )
@@ -234,7 +234,7 @@ namespace OUTM {
                 // Releases the brake relay before the first start.
                 this.SendBremsRelais( 0, ref ErrorCode );
                 if( ErrorCode == 0 ) {
-                  this.SendBef( (byte) 59, (byte) 22, out ErrorCode, NormTOut );
+                  this.SendBef( (byte) 59, SYN, out ErrorCode, NormTOut );
                   if( ErrorCode == 0 ) {
                     this.SendByte( 1 );
                     if( DAT.A.OptionsU == 1 )
@@ -251,7 +251,7 @@ namespace OUTM {
               // The command reply (6) and the closing handshake must both succeed before DrehFlagU
               // records that the axis turns.
               if( ErrorCode == 0 ) {
-                this.WaitCode( (byte) 6, out ErrorCode );
+                this.WaitCode( ACK, out ErrorCode );
                 if( ErrorCode == 0 ) {
                   this.HandleDrehen( out ErrorCode );
                   if( ErrorCode == 0 ) {
@@ -264,7 +264,7 @@ namespace OUTM {
               if( DAT.A.DrehFlagU ) {
                 if( DrehRichtung == DAT.A.DrehAchsDirU ) {
                   if( VNeu != DAT.A.LastDrehSpeedU ) {
-                    this.SendBef( (byte) 60, (byte) 22, out ErrorCode, NormTOut );
+                    this.SendBef( (byte) 60, SYN, out ErrorCode, NormTOut );
                     if( ErrorCode == 0 ) {
                       this.SendInt( VNeu, ref ErrorCode );
                       if( VNeu > DAT.A.LastDrehSpeedU )
@@ -281,7 +281,7 @@ namespace OUTM {
                 else {
                   this.DrehenAusU( out ErrorCode );
                   if( ErrorCode == 0 ) {
-                    this.SendBef( (byte) 59, (byte) 22, out ErrorCode, NormTOut );
+                    this.SendBef( (byte) 59, SYN, out ErrorCode, NormTOut );
                     if( ErrorCode == 0 ) {
                       // The axis starts at the lower of VNeu and URampeStart and ends at VNeu.
                       // With URampeStart 100 and VNeu 300 it starts at 100 and ramps to 300. At or
@@ -302,7 +302,7 @@ namespace OUTM {
               else {
                 this.SendBremsRelais( 0, ref ErrorCode );
                 if( ErrorCode == 0 ) {
-                  this.SendBef( (byte) 59, (byte) 22, out ErrorCode, NormTOut );
+                  this.SendBef( (byte) 59, SYN, out ErrorCode, NormTOut );
                   if( ErrorCode == 0 ) {
                     if( VNeu <= DAT.A.URampeStart )
                       this.SendInt( VNeu, ref ErrorCode );
@@ -317,7 +317,7 @@ namespace OUTM {
                 }
               }
               if( ErrorCode == 0 ) {
-                this.WaitCode( (byte) 6, out ErrorCode );
+                this.WaitCode( ACK, out ErrorCode );
                 if( ErrorCode == 0 ) {
                   this.HandleDrehen( out ErrorCode );
                   if( ErrorCode == 0 ) {
@@ -594,11 +594,11 @@ namespace OUTM {
             }
           }
           else if( DAT.A.CheckUAchse && DAT.A.DrehFlagU ) {
-            this.SendBef( (byte) 61, (byte) 22, out ErrorCode, NormTOut );
+            this.SendBef( (byte) 61, SYN, out ErrorCode, NormTOut );
             if( ErrorCode == 0 )
               this.SendInt( Math.Min( DAT.A.LastDrehSpeedU, DAT.A.URampeStart ), ref ErrorCode );
             if( ErrorCode == 0 )
-              this.WaitCode( (byte) 6, out ErrorCode );
+              this.WaitCode( ACK, out ErrorCode );
             DAT.A.DrehFlagU = false;
             DAT.A.LastDrehSpeedU = 0;
             DAT.A.DrehSpeedU = 0;
@@ -607,9 +607,9 @@ namespace OUTM {
           }
         }
         else if( DAT.A.CheckUAchse && DAT.A.DrehFlagU ) {
-          this.SendBef( (byte) 61, (byte) 22, out ErrorCode, NormTOut );
+          this.SendBef( (byte) 61, SYN, out ErrorCode, NormTOut );
           if( ErrorCode == 0 ) {
-            this.WaitCode( (byte) 6, out ErrorCode );
+            this.WaitCode( ACK, out ErrorCode );
             DAT.A.DrehFlagU = false;
             DAT.A.LastDrehSpeedU = 0;
             DAT.A.DrehSpeedU = 0;
@@ -630,9 +630,9 @@ namespace OUTM {
       }
       else {
         if( (DAT.COMD.ControlProps & 16384U) == 16384U && (DAT.A.CheckVAchse && DAT.A.DrehFlagV) ) {
-          this.SendBef( (byte) 182, (byte) 22, out ErrorCode, NormTOut );
+          this.SendBef( (byte) 182, SYN, out ErrorCode, NormTOut );
           if( ErrorCode == 0 ) {
-            this.WaitCode( (byte) 6, out ErrorCode );
+            this.WaitCode( ACK, out ErrorCode );
           }
           DAT.A.DrehFlagV = false;
           DAT.A.LastDrehSpeedV = 0;
@@ -657,7 +657,7 @@ namespace OUTM {
           DAT.A.ServoAusUAchse = 0;
         this.WarteNachServoAn();
       }
-      this.SendBef( (byte) 59, (byte) 22, out ErrorCode, NormTOut );
+      this.SendBef( (byte) 59, SYN, out ErrorCode, NormTOut );
       if( ErrorCode == 0 ) {
         if( (DAT.COMD.ControlProps & 16384U) == 16384U ) {
           // With CheckRichtungHPU set on a servo-driven axis the direction bit is inverted, so the
@@ -673,7 +673,7 @@ namespace OUTM {
         if( ErrorCode == 0 ) {
           this.SendLongInt( EFreq, ref ErrorCode );
           if( ErrorCode == 0 ) {
-            this.WaitCode( (byte) 6, out ErrorCode );
+            this.WaitCode( ACK, out ErrorCode );
             if( ErrorCode == 0 ) {
               this.HandleDrehen( out ErrorCode );
               if( ErrorCode == 0 )
@@ -689,11 +689,11 @@ namespace OUTM {
     /// handshake.
     /// </summary>
     public void EndlosLaufGeschwindigkeitU( int EFreq, out int ErrorCode ) {
-      this.SendBef( (byte) 60, (byte) 22, out ErrorCode, NormTOut );
+      this.SendBef( (byte) 60, SYN, out ErrorCode, NormTOut );
       if( ErrorCode == 0 ) {
         this.SendLongInt( EFreq, ref ErrorCode );
         if( ErrorCode == 0 ) {
-          this.WaitCode( (byte) 6, out ErrorCode );
+          this.WaitCode( ACK, out ErrorCode );
           if( ErrorCode == 0 ) {
             this.HandleDrehen( out ErrorCode );
             if( ErrorCode == 0 )
@@ -707,7 +707,7 @@ namespace OUTM {
     /// V counterpart of EndlosLaufStartU. It does not switch any servo on.
     /// </summary>
     public void EndlosLaufStartV( int SDir, int SFreq, int EFreq, out int ErrorCode ) {
-      this.SendBef( (byte) 181, (byte) 22, out ErrorCode, NormTOut );
+      this.SendBef( (byte) 181, SYN, out ErrorCode, NormTOut );
       if( ErrorCode == 0 ) {
         if((DAT.COMD.ControlProps & 16384U) == 16384U) {
           if(DAT.A.VAxisAntriebsmotor == 0 && DAT.A.CheckRichtungHPV == 1)
@@ -721,7 +721,7 @@ namespace OUTM {
         if( ErrorCode == 0 ) {
           this.SendLongInt( EFreq, ref ErrorCode );
           if( ErrorCode == 0 ) {
-            this.WaitCode( (byte) 6, out ErrorCode );
+            this.WaitCode( ACK, out ErrorCode );
             if( ErrorCode == 0 ) {
               this.HandleDrehen( out ErrorCode );
               if( ErrorCode == 0 )
@@ -733,11 +733,11 @@ namespace OUTM {
     }
 
     public void EndlosLaufGeschwindigkeitV( int EFreq, out int ErrorCode ) {
-      this.SendBef( (byte) 183, (byte) 22, out ErrorCode, NormTOut );
+      this.SendBef( (byte) 183, SYN, out ErrorCode, NormTOut );
       if( ErrorCode == 0 ) {
         this.SendLongInt( EFreq, ref ErrorCode );
         if( ErrorCode == 0 ) {
-          this.WaitCode( (byte) 6, out ErrorCode );
+          this.WaitCode( ACK, out ErrorCode );
           if( ErrorCode == 0 ) {
             this.HandleDrehen( out ErrorCode );
             if( ErrorCode == 0 )
@@ -753,14 +753,14 @@ namespace OUTM {
     public void UServoAnAus( int AnAus, ref int ErrorCode ) {
       ErrorCode = 0;
       if(DAT.A.CustomVersion != 3) {
-        this.SendBef( (byte) 139, (byte) 22, out ErrorCode, NormTOut );
+        this.SendBef( (byte) 139, SYN, out ErrorCode, NormTOut );
         if( ErrorCode != 0 )
           return;
         this.SendByte( AnAus );
-        this.WaitCode( (byte) 6, out ErrorCode );
+        this.WaitCode( ACK, out ErrorCode );
         if( ErrorCode != 0 )
           return;
-        this.WaitCode( (byte) 5, out ErrorCode );
+        this.WaitCode( ENQ, out ErrorCode );
       }
     }
 

@@ -569,7 +569,7 @@ namespace OUTM
                                 // Waiting for 5 and receiving it is the only path that leaves the
                                 // Nothalt event out. It returns NOCANRECEIVEDINANSWERTONOTHALT and
                                 // marks the servos as off.
-                                WaitCode(5, out ErrorCode);
+                                WaitCode(ENQ, out ErrorCode);
                                 if (ErrorCode == 0)
                                 {
                                     ErrorCode = (int)DATENEMPFANGSFEHLER.NOCANRECEIVEDINANSWERTONOTHALT;		// Der Master will nicht, Sprung nach case OUTCOM_LimitError_MASTERNICHTNOTHALT,
@@ -646,7 +646,7 @@ namespace OUTM
                                     OnOutCOM_NothaltError();
                                     return;
                                 }
-                                WaitCode(5, out ErrorCode);
+                                WaitCode(ENQ, out ErrorCode);
                                 if (ErrorCode == 0)
                                 {
                                     ErrorCode = (int)DATENEMPFANGSFEHLER.NOCANRECEIVEDINANSWERTONOTHALT;		// Der Master will nicht, Sprung nach case OUTCOM_LimitError_MASTERNICHTNOTHALT,
@@ -997,7 +997,7 @@ namespace OUTM
                             ReceiveKoordinaten(out ErrorCode);
                             if (ErrorCode == 0)
                                 // Warte auf ACK
-                                WaitCode(5, out ErrorCode);
+                                WaitCode(ENQ, out ErrorCode);
                             return;
                         case 27:
                             // Im Fehlerfall Koordinaten abrufen.
@@ -1034,7 +1034,7 @@ namespace OUTM
                                     if ((answer1 & (uint)DEV_UTILS.DEV_ERROR_BITS.NOTHALT) != 0) //  Fehler soll im Slave sein (HandleSlaveError)
                                     {
                                         // Warte auf ACK auf abfrage von Koordinaten im Slavefehler
-                                        WaitCode(5, out ErrorCode);
+                                        WaitCode(ENQ, out ErrorCode);
                                         if (ErrorCode != 0)
                                         {
                                             return;
@@ -1062,7 +1062,7 @@ namespace OUTM
                                     if (answer1 == 15)	// Error Toleranze eines Drahtes
                                     {
                                         // Warte auf ACK auf abfrage von Koordinaten im Slavefehler
-                                        WaitCode(5, out ErrorCode);
+                                        WaitCode(ENQ, out ErrorCode);
                                         if (ErrorCode != 0)
                                         {
                                             return;
@@ -1077,7 +1077,7 @@ namespace OUTM
                                     else if ((answer1 & (uint)DEV_UTILS.DEV_ERROR_BITS.NOTHALT) != 0)  //  Fehler soll im Slave sein (HandleSlaveError)
                                     {
                                         // Warte auf ACK auf abfrage von Koordinaten im Slavefehler
-                                        WaitCode(5, out ErrorCode);
+                                        WaitCode(ENQ, out ErrorCode);
                                         if (ErrorCode != 0)
                                         {
                                             return;

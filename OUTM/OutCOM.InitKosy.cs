@@ -109,7 +109,7 @@ namespace OUTM
                             case 0x06:	// ACK
                                 {
                                     if (COMLogOn) this.myCOMLog.WriteToLogFile("InitKosy, case ACK ==>:" + DateTime.Now.ToString());
-                                    this.WaitCode(0x05, out Err);
+                                    this.WaitCode(ENQ, out Err);
 
                                     if (Err == 0)
                                     {
@@ -321,7 +321,7 @@ namespace OUTM
                                     {
                                         // The follow-up code is awaited before the status byte is
                                         // evaluated. On timeout no variant runs.
-                                        this.WaitCode(0x05, out Err);
+                                        this.WaitCode(ENQ, out Err);
 
                                         if ((DAT.A.StopFlag == false) && (Err == 0))
                                         {

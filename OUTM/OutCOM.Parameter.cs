@@ -88,7 +88,7 @@ if ((DAT.COMD.ControlProps & 16384u) == 16384u)
 
 if (ErrorCode != 0)   return;
 
-WaitCode(6, out ErrorCode);                                   
+WaitCode(ACK, out ErrorCode);                                   
 if (ErrorCode != 0)    return;
 
 

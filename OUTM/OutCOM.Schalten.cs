@@ -464,19 +464,19 @@ namespace OUTM
             // Any non-zero EinFlag picks command 54; only 0 picks 55. Dosieren passes -1 for off
             // and 0 for on.
             if (EinFlag != 0)
-                SendBef(54, 22, out ErrorCode, NormTOut);
+                SendBef(54, SYN, out ErrorCode, NormTOut);
             else
-                SendBef(55, 22, out ErrorCode, NormTOut);
+                SendBef(55, SYN, out ErrorCode, NormTOut);
 
             if (ErrorCode == 0)
             {
                 // The byte sent has every bit set except the dosing bits.
                 SendByte(MakeRelais(255 - A.DosierRelais)); // nur die Dosierbits ausschalten
 
-                WaitCode((byte)6, out ErrorCode);   // ACK
+                WaitCode(ACK, out ErrorCode);   // ACK
                 if (ErrorCode == 0)
                 {
-                    WaitCode((byte)5, out ErrorCode); // READY
+                    WaitCode(ENQ, out ErrorCode); // READY
                 }
             }
         } // eo SendDosieren
@@ -553,7 +553,7 @@ namespace OUTM
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
                     SendByte((byte)6); // OK !!
-                    WaitCode((byte)5, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
                 }
             }
         } // eo CheckSpindleState
@@ -655,7 +655,7 @@ namespace OUTM
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
                     SendByte((byte)6); // OK !!
-                    WaitCode((byte)5, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
                 }
             }
         } // eo CheckHaubeState
@@ -688,7 +688,7 @@ namespace OUTM
                         SendByte((byte)6);
                         // This ErrorCode replaces the one from the read above, so a failed read is
                         // hidden if READY arrives.
-                        WaitCode((byte)5, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
 
                         if (ErrorCode == (int)ERRORID.NOERROR)
                         {
@@ -700,7 +700,7 @@ namespace OUTM
                     else if (tempByte == 21) // NACK
                     {
                         // On NACK only READY is awaited and the stored flag is left unchanged.
-                        WaitCode((byte)5, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                     }
                 }
             }
@@ -716,16 +716,16 @@ namespace OUTM
 
             if ((DAT.COMD.ControlProps & (uint)CTRUFKT.HPCsOperator) == (uint)CTRUFKT.HPCsOperator)
             {
-                SendBef(93, 22, out ErrorCode, NormTOut);
+                SendBef(93, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
                     SendByte(EEPromFeatureFlag);
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
-                        WaitCode((byte)6, out ErrorCode);   // ACK
+                        WaitCode(ACK, out ErrorCode);   // ACK
                         if (ErrorCode == (int)ERRORID.NOERROR)
                         {
-                            WaitCode((byte)5, out ErrorCode);   // READY
+                            WaitCode(ENQ, out ErrorCode);   // READY
                         }
                     }
                 } //Befehl ok?
@@ -795,7 +795,7 @@ namespace OUTM
         /// </summary>
         private void SetCurrentBae(out int ErrorCode)
         {
-            SendBef(107, 22, out ErrorCode, NormTOut);
+            SendBef(107, SYN, out ErrorCode, NormTOut);
             if (ErrorCode == (int)ERRORID.NOERROR)
             {
                 SendByte(DAT.A.IndexBAE, out ErrorCode);
@@ -805,10 +805,10 @@ namespace OUTM
                     SendInt(DAT.A.PauseBAE * 55, ref ErrorCode);
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
-                        WaitCode((byte)6, out ErrorCode);	// ACK							
+                        WaitCode(ACK, out ErrorCode);	// ACK							
                         if (ErrorCode == (int)ERRORID.NOERROR)
                         {
-                            WaitCode((byte)5, out ErrorCode); // READY
+                            WaitCode(ENQ, out ErrorCode); // READY
                         }
                     }
                 }
@@ -824,7 +824,7 @@ namespace OUTM
 
             if ((DAT.COMD.ControlProps & (uint)CTRUFKT.ImpulsCTR) == 0)
             {
-                SendBef(53, 22, out ErrorCode, NormTOut);
+                SendBef(53, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
                     SendInt(DAT.A.WarteZeit, ref ErrorCode);
@@ -835,10 +835,10 @@ namespace OUTM
                         SendInt(DAT.A.DosierZeit + DAT.A.WarteZeit, ref ErrorCode);
                         if (ErrorCode == (int)ERRORID.NOERROR)
                         {
-                            WaitCode((byte)6, out ErrorCode);	// ACK							
+                            WaitCode(ACK, out ErrorCode);	// ACK							
                             if (ErrorCode == (int)ERRORID.NOERROR)
                             {
-                                WaitCode((byte)5, out ErrorCode); // READY
+                                WaitCode(ENQ, out ErrorCode); // READY
                             }
                         }
                     }
@@ -847,7 +847,7 @@ namespace OUTM
             else
             {
                 // ImpulsCTR controllers get the same two times plus a fixed third value of 645.
-                SendBef(53, 22, out ErrorCode, NormTOut);
+                SendBef(53, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
                     SendInt(DAT.A.WarteZeit, ref ErrorCode);
@@ -859,10 +859,10 @@ namespace OUTM
                             SendInt(645, ref ErrorCode);
                             if (ErrorCode == (int)ERRORID.NOERROR)
                             {
-                                WaitCode((byte)6, out ErrorCode);	// ACK							
+                                WaitCode(ACK, out ErrorCode);	// ACK							
                                 if (ErrorCode == (int)ERRORID.NOERROR)
                                 {
-                                    WaitCode((byte)5, out ErrorCode); // READY
+                                    WaitCode(ENQ, out ErrorCode); // READY
                                 }
                             }
                         }
@@ -984,7 +984,7 @@ namespace OUTM
         {
             ErrorCode = 0;
 
-            SendBef(131, 22, out ErrorCode, NormTOut);
+            SendBef(131, SYN, out ErrorCode, NormTOut);
             if (ErrorCode == (int)ERRORID.NOERROR)
             {
                 SendByte(32);
@@ -993,10 +993,10 @@ namespace OUTM
                     SendByte(AnAus);
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
-                        WaitCode((byte)6, out ErrorCode);	// ACK							
+                        WaitCode(ACK, out ErrorCode);	// ACK							
                         if (ErrorCode == (int)ERRORID.NOERROR)
                         {
-                            WaitCode((byte)5, out ErrorCode); // READY
+                            WaitCode(ENQ, out ErrorCode); // READY
                         }
                     } // Befehl ..Uebertragung
                 } // Befehl ..Uebertragung
@@ -1019,7 +1019,7 @@ namespace OUTM
             VORGB3 = (VentilOeffnungszeit & 0x0000FF00) >> 8;
             VORGB4 = (VentilOeffnungszeit & 0x000000FF);
 
-            SendBef(108, 22, out ErrorCode, NormTOut);
+            SendBef(108, SYN, out ErrorCode, NormTOut);
             if (ErrorCode == (int)ERRORID.NOERROR)
             {
                 // The four bytes are sent high byte first. Only the last ErrorCode is checked, so
@@ -1030,10 +1030,10 @@ namespace OUTM
                 SendByte(VORGB4, out ErrorCode);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
-                    WaitCode((byte)6, out ErrorCode);	// ACK	
+                    WaitCode(ACK, out ErrorCode);	// ACK	
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
-                        WaitCode((byte)5, out ErrorCode); // READY
+                        WaitCode(ENQ, out ErrorCode); // READY
                     }
                 } // Befehl ..Uebertragung
             }
@@ -1051,7 +1051,7 @@ namespace OUTM
             Timer_H = (timerwertExtruder & 0x0000FF00) >> 8;
             Timer_L = (timerwertExtruder & 0x000000FF);
 
-            SendBef(123, 22, out ErrorCode, NormTOut);
+            SendBef(123, SYN, out ErrorCode, NormTOut);
             if (ErrorCode == (int)ERRORID.NOERROR)
             {
                 SendByte(pulsslavenr, out ErrorCode);
@@ -1059,10 +1059,10 @@ namespace OUTM
                 SendByte(Timer_L, out ErrorCode);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
-                    WaitCode((byte)6, out ErrorCode);	// ACK	
+                    WaitCode(ACK, out ErrorCode);	// ACK	
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
-                        WaitCode((byte)5, out ErrorCode); // READY
+                        WaitCode(ENQ, out ErrorCode); // READY
                     }
                 } // Befehl ..Uebertragung
             }
@@ -1079,7 +1079,7 @@ namespace OUTM
             Timer_H = (timerwert & 0x0000FF00) >> 8;
             Timer_L = (timerwert & 0x000000FF);
 
-            SendBef(122, 22, out ErrorCode, NormTOut);
+            SendBef(122, SYN, out ErrorCode, NormTOut);
             if (ErrorCode == (int)ERRORID.NOERROR)
             {
                 SendByte(pulsslavenr, out ErrorCode);
@@ -1087,10 +1087,10 @@ namespace OUTM
                 SendByte(Timer_L, out ErrorCode);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
-                    WaitCode((byte)6, out ErrorCode);	// ACK	
+                    WaitCode(ACK, out ErrorCode);	// ACK	
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
-                        WaitCode((byte)5, out ErrorCode); // READY
+                        WaitCode(ENQ, out ErrorCode); // READY
                     }
                 } // Befehl ..Uebertragung
             }
@@ -1125,13 +1125,13 @@ namespace OUTM
         {
             ErrorCode = 0;
 
-            SendBef(124, 22, out ErrorCode, NormTOut);
+            SendBef(124, SYN, out ErrorCode, NormTOut);
             if (ErrorCode == (int)ERRORID.NOERROR)
             {
-                WaitCode((byte)6, out ErrorCode);	// ACK	
+                WaitCode(ACK, out ErrorCode);	// ACK	
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
-                    WaitCode((byte)5, out ErrorCode); // READY
+                    WaitCode(ENQ, out ErrorCode); // READY
                 }
             }
         } // ende StopExtruder
@@ -1227,7 +1227,7 @@ namespace OUTM
 
         private void SendDoutWortPuls(int PulsSlaveNummer, int DOutWortPuls, out int ErrorCode)
         {
-            SendBef(147, 22, out ErrorCode, NormTOut);
+            SendBef(147, SYN, out ErrorCode, NormTOut);
             if (ErrorCode == 0)
             {
                 SendByte(PulsSlaveNummer);
@@ -1235,10 +1235,10 @@ namespace OUTM
                 {
                     // The ACK is awaited even if sending the word failed.
                     SendInt(MakeDout(DOutWortPuls));
-                    WaitCode((byte)6, out ErrorCode);	// ACK							
+                    WaitCode(ACK, out ErrorCode);	// ACK							
                     if (ErrorCode == 0)
                     {
-                        WaitCode((byte)5, out ErrorCode);   // READY
+                        WaitCode(ENQ, out ErrorCode);   // READY
                     }
                 }
             }
@@ -1276,7 +1276,7 @@ namespace OUTM
                 if (ErrorCode == 0)
                 {
                     SendByte((byte)6);						// OK
-                    WaitCode((byte)5, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
                 } //ErroCode
             } // erstes Wait
 
@@ -1313,7 +1313,7 @@ namespace OUTM
                         break;
                 }
 
-                SendBef(147, 22, out ErrorCode, NormTOut);
+                SendBef(147, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
                     SendByte(befehlsByte, out ErrorCode);
@@ -1324,10 +1324,10 @@ namespace OUTM
                 }//BefehlOK?
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
-                    WaitCode((byte)6, out ErrorCode);	// ACK	
+                    WaitCode(ACK, out ErrorCode);	// ACK	
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
-                        WaitCode((byte)5, out ErrorCode); // READY
+                        WaitCode(ENQ, out ErrorCode); // READY
                     }
                 }
             } // ControllerOK?
@@ -1351,17 +1351,17 @@ namespace OUTM
                 }
 
 
-                SendBef(148, 22, out ErrorCode, NormTOut);
+                SendBef(148, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
                     SendByte(befehlsByte, out ErrorCode);
                 } // BefehlOK?
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
-                    WaitCode((byte)6, out ErrorCode);	// ACK	
+                    WaitCode(ACK, out ErrorCode);	// ACK	
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
-                        WaitCode((byte)5, out ErrorCode); // READY
+                        WaitCode(ENQ, out ErrorCode); // READY
                     }
                 }
             } // ControllerOK?
@@ -1406,7 +1406,7 @@ namespace OUTM
 
                 // The order is fixed: command 149, channel, open time, pause, count. Each group is
                 // sent only if the one before it succeeded.
-                SendBef(149, 22, out ErrorCode, NormTOut);
+                SendBef(149, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
                     SendByte(befehlsByte, out ErrorCode);
@@ -1429,7 +1429,7 @@ namespace OUTM
                                 SendByte(ANZA_L, out ErrorCode);
                                 if (ErrorCode == (int)ERRORID.NOERROR)
                                 {
-                                    WaitCode((byte)6, out ErrorCode);	// ACK	
+                                    WaitCode(ACK, out ErrorCode);	// ACK	
                                     // After the ACK the rest of the exchange is left to HandleStep
                                     // instead of waiting for READY here.
                                     if (ErrorCode == (int)ERRORID.NOERROR

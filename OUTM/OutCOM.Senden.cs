@@ -120,11 +120,11 @@ namespace OUTM {
 			// All heating commands are sent only when bit 0x4000 of ControlProps is set; otherwise
 			// nothing is sent and ErrorCode stays 0.
 			if ((COMD.ControlProps & 0x4000u) == 0x4000u) {
-				SendBef(188, 22, out ErrorCode, NormTOut);
+				SendBef(188, SYN, out ErrorCode, NormTOut);
 				// Every step still goes over the line; the first error is kept and returned.
 				int Fehler = ErrorCode;
 				SendByte(Flag, out ErrorCode);
-				WaitCode((byte)6, out ErrorCode);
+				WaitCode(ACK, out ErrorCode);
 				if (Fehler == 0) Fehler = ErrorCode;
 
 				for (int idx = 0; idx < anzahl; idx += 2) {
@@ -144,7 +144,7 @@ namespace OUTM {
 				// A read error ends the loop early; the closing code 5 is still awaited, but
 				// ErrorCode keeps the first error.
 				if (Fehler == 0) Fehler = ErrorCode;
-				WaitCode((byte)5, out ErrorCode);
+				WaitCode(ENQ, out ErrorCode);
 				if (Fehler != 0) ErrorCode = Fehler;
 			}
 			return werte;
@@ -160,13 +160,13 @@ namespace OUTM {
 			int[] werte = new int[anzahl];
 
 			if ((COMD.ControlProps & 0x4000u) == 0x4000u) {
-				SendBef(188, 22, out ErrorCode, NormTOut);
+				SendBef(188, SYN, out ErrorCode, NormTOut);
 				// Every step still goes over the line; the first error is kept and returned.
 				int Fehler = ErrorCode;
 				// The circuit number goes out before the flag; the order is part of command 188.
 				SendByte(hzKreisNummer, out ErrorCode);
 				SendByte(flag, out ErrorCode);
-				WaitCode((byte)6, out ErrorCode);
+				WaitCode(ACK, out ErrorCode);
 				if (Fehler == 0) Fehler = ErrorCode;
 
 				for (int idx = 0; idx < anzahl; idx += 2) {
@@ -181,7 +181,7 @@ namespace OUTM {
 				}
 
 				if (Fehler == 0) Fehler = ErrorCode;
-				WaitCode((byte)5, out ErrorCode);
+				WaitCode(ENQ, out ErrorCode);
 				if (Fehler != 0) ErrorCode = Fehler;
 			}
 			return werte;
@@ -195,13 +195,13 @@ namespace OUTM {
 			ErrorCode = 0;
 
 			if ((COMD.ControlProps & 0x4000u) == 0x4000u) {
-				SendBef(187, 22, out ErrorCode, NormTOut);
+				SendBef(187, SYN, out ErrorCode, NormTOut);
 				if (ErrorCode == 0)
 					SendByte(HzKreisNummer, out ErrorCode);
 				if (ErrorCode == 0)
-					WaitCode((byte)6, out ErrorCode);
+					WaitCode(ACK, out ErrorCode);
 				if (ErrorCode == 0)
-					WaitCode((byte)5, out ErrorCode);
+					WaitCode(ENQ, out ErrorCode);
 
 				if (ErrorCode == 0 && (A.IndexBAE == 7 || A.IndexBAE == 12)) {
 					if (HzKreisNummer == 1)
@@ -220,15 +220,15 @@ namespace OUTM {
 			ErrorCode = 0;
 
 			if ((COMD.ControlProps & 0x4000u) == 0x4000u) {
-				SendBef(186, 22, out ErrorCode, NormTOut);
+				SendBef(186, SYN, out ErrorCode, NormTOut);
 				if (ErrorCode == 0)
 					SendByte(HzKreisNummer, out ErrorCode);
 				if (ErrorCode == 0)
 					SendInt(HzSollwert, ref ErrorCode);
 				if (ErrorCode == 0)
-					WaitCode((byte)6, out ErrorCode);
+					WaitCode(ACK, out ErrorCode);
 				if (ErrorCode == 0)
-					WaitCode((byte)5, out ErrorCode);
+					WaitCode(ENQ, out ErrorCode);
 
 				if (ErrorCode == 0 && (A.IndexBAE == 7 || A.IndexBAE == 12)) {
 					if (HzKreisNummer == 1)
@@ -263,7 +263,7 @@ namespace OUTM {
 
 				// Each step runs only if the step before left ErrorCode at 0, so the first failure
 				// ends the command.
-				SendBef(189, 22, out ErrorCode, NormTOut);
+				SendBef(189, SYN, out ErrorCode, NormTOut);
 				if (ErrorCode == 0)
 					SendByte(HzKreisNummer, out ErrorCode);
 				if (ErrorCode == 0)
@@ -277,9 +277,9 @@ namespace OUTM {
 				if (ErrorCode == 0)
 					SendInt(hzTempHotpoint, ref ErrorCode);
 				if (ErrorCode == 0)
-					WaitCode((byte)6, out ErrorCode);
+					WaitCode(ACK, out ErrorCode);
 				if (ErrorCode == 0)
-					WaitCode((byte)5, out ErrorCode);
+					WaitCode(ENQ, out ErrorCode);
 			}
 		}
 

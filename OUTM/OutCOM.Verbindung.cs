@@ -42,16 +42,16 @@ namespace OUTM
 
 			// The 0x11 probe lets the reply byte tell the device family apart: 6, 27 or 24. Any
 			// other byte leaves Res at the rate just tried, and the next rate is probed.
-			SendByte((byte)0x11);
+			SendByte(XON);
 			WaitByte(out RxByte, out ErrorCode, NormTOut);
 
 			if(ErrorCode == 0)
 			{
 				switch(RxByte)
 				{
-					case 6:
+					case ACK:
 					{
-						WaitCode((byte)5,out ErrorCode);
+						WaitCode(ENQ,out ErrorCode);
 						if(ErrorCode == 0)
 						{							
 							myFormInit=VerlaufInitAnzeigen(stealth);
@@ -66,14 +66,14 @@ namespace OUTM
 						GetMasterTypeAndFeatureFlag(out ErrorCode);
 						break;
 					}
-					case 27:
+					case ESC:
 					{
 						WaitByte(out RxByte2, out ErrorCode, NormTOut);
 						IsKosy=true;
 
 						if(ErrorCode == 0)
 						{
-							WaitCode((byte)5,out ErrorCode);
+							WaitCode(ENQ,out ErrorCode);
 							if(ErrorCode == 0)
 							{								
 								// At 9600 and 28800 only the low 3 bits of the second byte are
@@ -92,7 +92,7 @@ namespace OUTM
 										break;
 									case 2:
 										WaitByte(out RxByte, out ErrorCode, NormTOut);
-										if(ErrorCode == 0&& RxByte==27)
+										if(ErrorCode == 0&& RxByte==ESC)
 										{
 											// Sub-type 2 must be followed by a second 27 before
 											// the pending error bytes are read. Otherwise the
@@ -116,7 +116,7 @@ namespace OUTM
 						}
 						break;
 					}
-					case 24:
+					case CAN:
 					{
 						myFormInit=VerlaufInitAnzeigen(stealth);
 						myFormInit.LAB_StatusText.Text=	"Baudrate: "+DAT.A.KosyBaudRate.ToString();
@@ -135,7 +135,7 @@ namespace OUTM
 				
 				if (Res==-1)
 				{
-					SendByte((byte)24);
+					SendByte(CAN);
 					myFormInit.LAB_StatusText.Text=	
 						TexteNccad.GetTextVar1(10619,DAT.A.KosyBaudRate.ToString());
 					delay(Timeout);
@@ -155,16 +155,16 @@ namespace OUTM
 
 			InitSerKosy( DAT.A.KosyBaudRate, out ErrorCode);	//COM oeffnen
             
-			SendByte((byte)0x11);
+			SendByte(XON);
 			WaitByte(out RxByte, out ErrorCode, NormTOut);
 
 			if(ErrorCode == 0)
 			{
 				switch(RxByte)
 				{
-					case 6:
+					case ACK:
 					{
-						WaitCode((byte)5,out ErrorCode);
+						WaitCode(ENQ,out ErrorCode);
 						if(ErrorCode == 0)
 						{							
 							myFormInit=VerlaufInitAnzeigen(stealth);
@@ -183,7 +183,7 @@ namespace OUTM
 						GetMasterTypeAndFeatureFlag(out ErrorCode);
 						break;
 					}
-					case 27:
+					case ESC:
 					{
 						WaitByte(out RxByte2, out ErrorCode, NormTOut);
 						IsKosy=true;
@@ -192,7 +192,7 @@ namespace OUTM
 						{
 							break;
 						}
-						WaitCode((byte)5,out ErrorCode);
+						WaitCode(ENQ,out ErrorCode);
 						if(ErrorCode != 0)
 						{
 							break;
@@ -218,7 +218,7 @@ namespace OUTM
 								break;
 							case 2:
 								WaitByte(out RxByte, out ErrorCode, NormTOut);
-								if(ErrorCode!=0 || RxByte!=27)
+								if(ErrorCode!=0 || RxByte!=ESC)
 								{
 									break;
 								}
@@ -228,7 +228,7 @@ namespace OUTM
 						}
 						break;
 					}
-					case 24:
+					case CAN:
 					{
 						myFormInit=VerlaufInitAnzeigen(stealth);
 						myFormInit.LAB_StatusText.Text=	"Baudrate: "+DAT.A.KosyBaudRate.ToString();
@@ -257,7 +257,7 @@ namespace OUTM
 			
 			if (Res==-1)
 			{
-				SendByte((byte)24);
+				SendByte(CAN);
 				myFormInit.LAB_StatusText.Text=	
 					TexteNccad.GetTextVar1(10619,DAT.A.KosyBaudRate.ToString());
 				delay(Timeout);
@@ -276,16 +276,16 @@ namespace OUTM
 
 			InitSerKosy( DAT.A.KosyBaudRate, out ErrorCode);	//COM oeffnen
             
-			SendByte((byte)0x11);
+			SendByte(XON);
 			WaitByte(out RxByte, out ErrorCode, NormTOut);
 
 			if(ErrorCode == 0)
 			{
 				switch(RxByte)
 				{
-					case 6:
+					case ACK:
 					{
-						WaitCode((byte)5,out ErrorCode);
+						WaitCode(ENQ,out ErrorCode);
 						if(ErrorCode == 0)
 						{							
 							myFormInit=VerlaufInitAnzeigen(stealth);
@@ -309,7 +309,7 @@ namespace OUTM
 
 						break;
 					}
-					case 27:
+					case ESC:
 					{
 						WaitByte(out RxByte2, out ErrorCode, NormTOut);
 						IsKosy=true;
@@ -318,7 +318,7 @@ namespace OUTM
 						{
 							break;
 						}
-						WaitCode((byte)5,out ErrorCode);
+						WaitCode(ENQ,out ErrorCode);
 						if(ErrorCode != 0)
 						{
 							break;
@@ -343,7 +343,7 @@ namespace OUTM
 								break;
 							case 2:
 								WaitByte(out RxByte, out ErrorCode, NormTOut);
-								if(ErrorCode!=0 || RxByte!=27)
+								if(ErrorCode!=0 || RxByte!=ESC)
 								{
 									break;
 								}
@@ -360,7 +360,7 @@ namespace OUTM
 						}
 						break;
 					}
-					case 24:
+					case CAN:
 					{
 						myFormInit=VerlaufInitAnzeigen(stealth);
 						myFormInit.LAB_StatusText.Text=	"Baudrate: "+DAT.A.KosyBaudRate.ToString();
@@ -383,14 +383,14 @@ namespace OUTM
 			}
 			else if(ErrorCode == 35)
 			{
-				SendByte((byte)22);
+				SendByte(SYN);
 				Thread.Sleep(NormTOut);
-				SendByte((byte)24);
+				SendByte(CAN);
 			}
 				
 			if (Res==-1)
 			{
-				SendByte((byte)24);
+				SendByte(CAN);
 				myFormInit.LAB_StatusText.Text=	TexteNccad.GetTextVar1(10619,DAT.A.KosyBaudRate.ToString());
 				delay(Timeout);
 			}
@@ -480,11 +480,11 @@ namespace OUTM
 				WaitByte(out ByteCode, out ErrorCode, Timeout);
 				if(ErrorCode == 0)
 				{
-					if(ByteCode == 6)
+					if(ByteCode == ACK)
 					{
 						// After the 6 reply, the four ID bytes are requested with 22, acknowledged
 						// with 6, and the exchange is closed by a 5 from the controller.
-						SendByte((byte)22);
+						SendByte(SYN);
 
 						for(k=0; k<Anz; k++)
 						{
@@ -494,9 +494,9 @@ namespace OUTM
 								break;
 							}
 						}
-						SendByte((byte)6);
+						SendByte(ACK);
 
-						WaitCode((byte)5,out ErrorCode);
+						WaitCode(ENQ,out ErrorCode);
 						// The check k == Anz rejects a partial read. A timeout mid-read breaks out
 						// with k below 4, even if the closing 5 arrives.
 						if(ErrorCode == 0 && k == Anz)
@@ -633,9 +633,9 @@ namespace OUTM
 							}
 						}
 					}
-					else if(ByteCode == 21)
+					else if(ByteCode == NAK)
 					{
-						WaitCode((byte)5,out ErrorCode);
+						WaitCode(ENQ,out ErrorCode);
 					}
 				}
 			}
@@ -715,10 +715,10 @@ namespace OUTM
 
 					switch(RxByte)
 					{
-						case 5:
+						case ENQ:
 							WaitForENQ=true;
 							break;
-						case 24:									
+						case CAN:									
 							WaitForENQ=true;
 							break;
 						case 32:									
@@ -907,11 +907,11 @@ namespace OUTM
 			
 			if(PwmNr == 1)
 			{
-				SendBef(0x31, 22, out ErrorCode, NormTOut);
+				SendBef(0x31, SYN, out ErrorCode, NormTOut);
 			}
 			else
 			{
-				SendBef(0x32, 22, out ErrorCode, NormTOut);
+				SendBef(0x32, SYN, out ErrorCode, NormTOut);
 			}
 			
 			if(ErrorCode == 0)
@@ -926,10 +926,10 @@ namespace OUTM
 					SendByte(Math.Max(1,Wert));
 				}
 				
-				WaitCode((byte)6, out ErrorCode);
+				WaitCode(ACK, out ErrorCode);
 				if(ErrorCode == 0)
 				{
-					WaitCode((byte)5, out ErrorCode);
+					WaitCode(ENQ, out ErrorCode);
 				}
 			}
 		}
@@ -945,7 +945,7 @@ namespace OUTM
 			HighByte = (PwmTimerWert & 0xFF00) >> 8;
 			LowByte = PwmTimerWert & 0x00FF;
 
-			SendBef(0x6A, 22, out ErrorCode, NormTOut);
+			SendBef(0x6A, SYN, out ErrorCode, NormTOut);
 			if (ErrorCode == 0)
 			{
 				SendByte(PwmNr, out ErrorCode);
@@ -959,10 +959,10 @@ namespace OUTM
 						if (ErrorCode == 0)
 						{
 
-							WaitCode((byte)6, out ErrorCode);
+							WaitCode(ACK, out ErrorCode);
 							if (ErrorCode == 0)
 							{
-								WaitCode((byte)5, out ErrorCode);
+								WaitCode(ENQ, out ErrorCode);
 							}
 						}
 					}
@@ -1118,7 +1118,7 @@ namespace OUTM
 				DAT.A.FraesBohrBetriebFlag = 1;
 
 
-				SendBef(0x61, 22, out ErrorCode, NormTOut);
+				SendBef(0x61, SYN, out ErrorCode, NormTOut);
 				if(ErrorCode == 0)
 				{
 					if((DAT.COMD.ControlProps & 0x4000) == 0x4000)
@@ -1146,7 +1146,7 @@ namespace OUTM
 						SendLongInt(EFreq, ref ErrorCode);
 						if(ErrorCode == 0)
 						{
-							WaitCode((byte)6, out ErrorCode);
+							WaitCode(ACK, out ErrorCode);
 							if(ErrorCode == 0)
 							{
 								HandleDrehen(out ErrorCode); 
@@ -1160,13 +1160,13 @@ namespace OUTM
 
 		public void ChangeCAxis(int EFreq, out int ErrorCode)
 		{
-			SendBef(0x63, 22, out ErrorCode, NormTOut);
+			SendBef(0x63, SYN, out ErrorCode, NormTOut);
 			if(ErrorCode == 0)
 			{
 				SendLongInt(EFreq, ref ErrorCode);
 				if(ErrorCode == 0)
 				{
-					WaitCode((byte)6, out ErrorCode);
+					WaitCode(ACK, out ErrorCode);
 					if(ErrorCode == 0)
 					{
 						HandleDrehen(out ErrorCode); 
@@ -1178,10 +1178,10 @@ namespace OUTM
 
 		public void StopCAxis(out int ErrorCode)
 		{
-			SendBef(0x62, 22, out ErrorCode, NormTOut);
+			SendBef(0x62, SYN, out ErrorCode, NormTOut);
 			if(ErrorCode == 0)
 			{
-				WaitCode((byte)6, out ErrorCode);
+				WaitCode(ACK, out ErrorCode);
 				if(ErrorCode == 0)
 				{
 					HandleDrehen(out ErrorCode); 

@@ -165,7 +165,7 @@ namespace OUTM
             // The protocol order is command 219, then the highest index, then all timer values,
             // then all step counts, then the emergency-stop ramp byte. After that the controller
             // answers 6 and then 5.
-            SendBef(219, 22, out ErrorCode, NormTOut);
+            SendBef(219, SYN, out ErrorCode, NormTOut);
 
             if (ErrorCode == 0)
             {
@@ -182,10 +182,10 @@ namespace OUTM
                 }
                 SendByte((byte)kosyRampe);
 
-                WaitCode(6, out ErrorCode);
+                WaitCode(ACK, out ErrorCode);
                 if (ErrorCode == 0)
                 {
-                    WaitCode(5, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
                 }
             }
         }
@@ -357,7 +357,7 @@ namespace OUTM
 
             // Same protocol order as SetRampeCAchse: header, highest index, timer values, step
             // counts, ramp byte, then 6 and 5.
-            SendBef(217, 22, out ErrorCode, NormTOut);
+            SendBef(217, SYN, out ErrorCode, NormTOut);
 
             if (ErrorCode == 0)
             {
@@ -372,10 +372,10 @@ namespace OUTM
                 }
                 SendByte((byte)kosyRampe);
 
-                WaitCode(6, out ErrorCode);
+                WaitCode(ACK, out ErrorCode);
                 if (ErrorCode == 0)
                 {
-                    WaitCode(5, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
                 }
             }
         }
@@ -395,16 +395,16 @@ namespace OUTM
             if ((A.CodeCAchse_ServoCAchse == 0) && (A.CheckRichtungHPC == 1)) invDirr |= 1;
             if ((A.UAxisAntriebsmotor == 0) && (A.CheckRichtungHPU == 1)) invDirr |= 2;
 
-            SendBef(103, 22, out ErrorCode, NormTOut);
+            SendBef(103, SYN, out ErrorCode, NormTOut);
             if (ErrorCode == 0)
             {
                 SendByte((byte)invDirr);
                 if (ErrorCode == 0)
                 {
-                    WaitCode(6, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                     if (ErrorCode == 0)
                     {
-                        WaitCode(5, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                     }
                 }
             }
@@ -469,7 +469,7 @@ namespace OUTM
                     {
                         goto HandleStepErrorEnd;
                     }
-                    WaitCode(5, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
                     break;
 
                 case 27:
@@ -506,7 +506,7 @@ namespace OUTM
                     {
                         if ((DataTmp & (1 << 3)) == (1 << 3))
                         {
-                            WaitCode(5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != 0)
                             {
                                 goto HandleStepErrorEnd;
@@ -529,7 +529,7 @@ namespace OUTM
                     {
                         if (DataTmp == 15)
                         {
-                            WaitCode(5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != 0)
                             {
                                 goto HandleStepErrorEnd;
@@ -541,7 +541,7 @@ namespace OUTM
                         }
                         if ((DataTmp & (1 << 3)) == (1 << 3))
                         {
-                            WaitCode(5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != 0)
                             {
                                 goto HandleStepErrorEnd;
@@ -614,7 +614,7 @@ namespace OUTM
                     {
                         goto HandleStepErrorEnd;
                     }
-                    WaitCode(5, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
                     break;
 
                 case 27:
@@ -646,7 +646,7 @@ namespace OUTM
                     {
                         if ((DataTmp & (1 << 3)) == (1 << 3))
                         {
-                            WaitCode(5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != 0)
                             {
                                 goto HandleStepErrorEnd;
@@ -664,7 +664,7 @@ namespace OUTM
                     {
                         if (DataTmp == 15)
                         {
-                            WaitCode(5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != 0)
                             {
                                 goto HandleStepErrorEnd;
@@ -674,7 +674,7 @@ namespace OUTM
                         }
                         if ((DataTmp & (1 << 3)) == (1 << 3))
                         {
-                            WaitCode(5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != 0)
                             {
                                 goto HandleStepErrorEnd;
@@ -831,7 +831,7 @@ namespace OUTM
                                 {
                                     if ((Data & (1 << 3)) != 0)
                                     {
-                                        WaitCode(5, out ErrorCode);
+                                        WaitCode(ENQ, out ErrorCode);
                                         if (ErrorCode != 0)
                                         {
                                             break;
@@ -864,7 +864,7 @@ namespace OUTM
                                 {
                                     if (Data == 15)
                                     {
-                                        WaitCode(5, out ErrorCode);
+                                        WaitCode(ENQ, out ErrorCode);
                                         if (ErrorCode != 0)
                                         {
                                             break;
@@ -874,7 +874,7 @@ namespace OUTM
                                     }
                                     if ((Data & (1 << 3)) != 0)
                                     {
-                                        WaitCode(5, out ErrorCode);
+                                        WaitCode(ENQ, out ErrorCode);
                                         if (ErrorCode != 0)
                                         {
                                             break;
@@ -906,7 +906,7 @@ namespace OUTM
                                 {
                                     break;
                                 }
-                                WaitCode(5, out ErrorCode);
+                                WaitCode(ENQ, out ErrorCode);
                                 if (ErrorCode != 0)
                                 {
                                     break;
@@ -1020,7 +1020,7 @@ namespace OUTM
                             {
                                 break;
                             }
-                            WaitCode(5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != 0)
                             {
                                 break;
@@ -1071,7 +1071,7 @@ namespace OUTM
                     {
                         return;
                     }
-                    WaitCode(5, out ErrorCode);
+                    WaitCode(ENQ, out ErrorCode);
                     return;
                 }
             }
@@ -1164,7 +1164,7 @@ namespace OUTM
                                 {
                                     if ((Data & (1 << 3)) != 0)
                                     {
-                                        WaitCode(5, out ErrorCode);
+                                        WaitCode(ENQ, out ErrorCode);
                                         if (ErrorCode != 0)
                                         {
                                             break;
@@ -1192,7 +1192,7 @@ namespace OUTM
                                 {
                                     if (Data == 15)
                                     {
-                                        WaitCode(5, out ErrorCode);
+                                        WaitCode(ENQ, out ErrorCode);
                                         if (ErrorCode != 0)
                                         {
                                             break;
@@ -1202,7 +1202,7 @@ namespace OUTM
                                     }
                                     if ((Data & (1 << 3)) != 0)
                                     {
-                                        WaitCode(5, out ErrorCode);
+                                        WaitCode(ENQ, out ErrorCode);
                                         if (ErrorCode != 0)
                                         {
                                             break;
@@ -1234,7 +1234,7 @@ namespace OUTM
                                 {
                                     break;
                                 }
-                                WaitCode(5, out ErrorCode);
+                                WaitCode(ENQ, out ErrorCode);
                                 if (ErrorCode != 0)
                                 {
                                     break;
