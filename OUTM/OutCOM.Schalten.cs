@@ -688,7 +688,7 @@ namespace OUTM
                         SendByte((byte)6);
                         // This ErrorCode replaces the one from the read above, so a failed read is
                         // hidden if READY arrives.
-                        WaitCode(ENQ, out ErrorCode);
+                        WaitCode((byte)5, out ErrorCode);
 
                         if (ErrorCode == (int)ERRORID.NOERROR)
                         {
@@ -700,7 +700,7 @@ namespace OUTM
                     else if (tempByte == 21) // NACK
                     {
                         // On NACK only READY is awaited and the stored flag is left unchanged.
-                        WaitCode(ENQ, out ErrorCode);
+                        WaitCode((byte)5, out ErrorCode);
                     }
                 }
             }
@@ -716,16 +716,16 @@ namespace OUTM
 
             if ((DAT.COMD.ControlProps & (uint)CTRUFKT.HPCsOperator) == (uint)CTRUFKT.HPCsOperator)
             {
-                SendBef(93, SYN, out ErrorCode, NormTOut);
+                SendBef(93, 22, out ErrorCode, NormTOut);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
                     SendByte(EEPromFeatureFlag);
                     if (ErrorCode == (int)ERRORID.NOERROR)
                     {
-                        WaitCode(ACK, out ErrorCode);   // ACK
+                        WaitCode((byte)6, out ErrorCode);   // ACK
                         if (ErrorCode == (int)ERRORID.NOERROR)
                         {
-                            WaitCode(ENQ, out ErrorCode);   // READY
+                            WaitCode((byte)5, out ErrorCode);   // READY
                         }
                     }
                 } //Befehl ok?
