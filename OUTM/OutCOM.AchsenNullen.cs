@@ -310,7 +310,7 @@ namespace OUTM
             // The command bytes 247 and 22 are sent one at a time here instead of through SendBef.
             // A single reply byte is then read within NormTOut.
             SendByte((byte)247, out ErrorCode);
-            SendByte((byte)22, out ErrorCode);
+            SendByte(SYN, out ErrorCode);
             if (ErrorCode == 0)
             {
                 WaitByte(out cCode, out ErrorCode, OutCOM.NormTOut);
@@ -318,7 +318,7 @@ namespace OUTM
                 {
                 // The reply is acknowledged with 6, and then byte 5 is awaited before the reply is
                 // evaluated.
-                SendByte((byte)6, out ErrorCode);
+                SendByte(ACK, out ErrorCode);
                 WaitCode(ENQ, out ErrorCode);
                 if (ErrorCode == 0)
                 {

@@ -429,7 +429,7 @@ namespace OUTM
 
 
             // Byte 17 starts the handshake; an answer is expected within NormTOut.
-            SendByte((byte)17);
+            SendByte(XON);
             WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
 
 
@@ -438,7 +438,7 @@ namespace OUTM
 
                  switch (myReceivedByte)
                 {
-                    case 6:
+                    case ACK:
                         WaitCode(ENQ, out ErrorCode);
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
@@ -454,7 +454,7 @@ namespace OUTM
                         
                         break;
 
-                    case 27:
+                    case ESC:
                         WaitByte(out secondReceivedByte, out ErrorCode, NormTOut);
                         PortOK = true;
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
@@ -479,7 +479,7 @@ namespace OUTM
 
                                     case 2:
                                         WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
-                                        if (ErrorCode == Convert.ToInt32(ERR.ERR_None) && myReceivedByte == 27)
+                                        if (ErrorCode == Convert.ToInt32(ERR.ERR_None) && myReceivedByte == ESC)
                                         {
                                             ReceiveErrorBytes(out ErrorCode);
                                             BaudRateTemp = -1;
@@ -501,7 +501,7 @@ namespace OUTM
                         }
                         break;
 
-                    case 24:
+                    case CAN:
                         myFormInit = VerlaufInitAnzeigen(stealth);
                         myFormInit.LAB_StatusText.Text = "Baudrate: " + A.KosyBaudRate.ToString();
                         myFormInit.Update();
@@ -521,7 +521,7 @@ namespace OUTM
                 // one timeout and then hides, and the client is disposed before returning.
                 if (BaudRateTemp == -1)
                 {
-                    SendByte((byte)24);
+                    SendByte(CAN);
 
 
                     myFormInit.LAB_StatusText.Text = Sprache_nccad.TexteNccad.GetTextVar1(10619, A.KosyBaudRate.ToString());
@@ -552,7 +552,7 @@ namespace OUTM
             A.KosyBaudRate = 28800;
             InitSerKosy(COMportName, A.KosyBaudRate, showException, out ErrorCode);
 
-            SendByte((byte)17);
+            SendByte(XON);
             WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
 
             if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
@@ -560,7 +560,7 @@ namespace OUTM
 
                 switch (myReceivedByte)
                 {
-                    case 6:
+                    case ACK:
                         WaitCode(ENQ, out ErrorCode);
 
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
@@ -582,7 +582,7 @@ namespace OUTM
                         
                         break;
 
-                    case 27:
+                    case ESC:
                         PortOK = true;
                         WaitByte(out secondReceivedByte, out ErrorCode, NormTOut);
                         if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
@@ -617,7 +617,7 @@ namespace OUTM
 
                                     case 2:
                                         WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
-                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != 27)
+                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != ESC)
                                         {
 
                                         }
@@ -633,7 +633,7 @@ namespace OUTM
 
                         }
                         break;
-                    case 24:
+                    case CAN:
                         myFormInit = VerlaufInitAnzeigen(stealth);
                         myFormInit.LAB_StatusText.Text = "Baudrate: " + A.KosyBaudRate.ToString();
                         myFormInit.Update();
@@ -660,7 +660,7 @@ namespace OUTM
             // keeps its marker (9 here) and falls through to the next rate.
             if (BaudRateTemp == -1)
             {
-                SendByte((byte)24);
+                SendByte(CAN);
 
 
                 myFormInit.LAB_StatusText.Text = Sprache_nccad.TexteNccad.GetTextVar1(10619, A.KosyBaudRate.ToString());
@@ -683,14 +683,14 @@ namespace OUTM
 
             A.KosyBaudRate = 38400;
             InitSerKosy(COMportName, A.KosyBaudRate, showException, out ErrorCode);
-            SendByte((byte)17);
+            SendByte(XON);
             WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
             if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
             {
 
                 switch (myReceivedByte)
                 {
-                    case 6:
+                    case ACK:
                         WaitCode(ENQ, out ErrorCode);
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
@@ -707,7 +707,7 @@ namespace OUTM
                         CheckErrorCode(ErrorCode);
                         break;
 
-                    case 27:
+                    case ESC:
                         PortOK = true;
                         WaitByte(out secondReceivedByte, out ErrorCode, NormTOut);
                         if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
@@ -737,7 +737,7 @@ namespace OUTM
                                         break;
                                     case 2:
                                         WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
-                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != 27)
+                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != ESC)
                                         {
 
                                         }
@@ -755,7 +755,7 @@ namespace OUTM
 
 
                         break;
-                    case 24:
+                    case CAN:
                         myFormInit = VerlaufInitAnzeigen(stealth);
                         myFormInit.LAB_StatusText.Text = "Baudrate: " + A.KosyBaudRate.ToString();
                         myFormInit.Update();
@@ -776,7 +776,7 @@ namespace OUTM
 
             if (BaudRateTemp == -1)
             {
-                SendByte((byte)24);
+                SendByte(CAN);
 
 
                 myFormInit.LAB_StatusText.Text = Sprache_nccad.TexteNccad.GetTextVar1(10619, A.KosyBaudRate.ToString());
@@ -913,7 +913,7 @@ namespace OUTM
             }
 
 
-            SendByte((byte)17);
+            SendByte(XON);
             WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
 
 
@@ -923,7 +923,7 @@ namespace OUTM
                 switch (myReceivedByte)
                 {
 
-                    case 6:
+                    case ACK:
                         WaitCode(ENQ, out ErrorCode);
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
@@ -932,7 +932,7 @@ namespace OUTM
 
                         break;
 
-                    case 27:
+                    case ESC:
                         WaitByte(out secondReceivedByte, out ErrorCode, NormTOut);
 
                         PortOK = true;
@@ -950,7 +950,7 @@ namespace OUTM
 
                                     case 2:
                                         WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
-                                        if (ErrorCode == Convert.ToInt32(ERR.ERR_None) && myReceivedByte == 27)
+                                        if (ErrorCode == Convert.ToInt32(ERR.ERR_None) && myReceivedByte == ESC)
                                         {
                                             ReceiveErrorBytes(out ErrorCode);
                                             baudRateTemp = -1;
@@ -968,7 +968,7 @@ namespace OUTM
                         break;
 
 
-                    case 24:
+                    case CAN:
                         baudRateTemp = -1;
                         break;
 
@@ -981,7 +981,7 @@ namespace OUTM
                 // mode.
                 if (baudRateTemp == -1)
                 {
-                    SendByte((byte)24);
+                    SendByte(CAN);
                     A.TCPdoSendReceive = true;
                     return PortOK;
                 }
@@ -997,7 +997,7 @@ namespace OUTM
 
             InitSerKosy(COMportName, A.KosyBaudRate, showException, out ErrorCode);
 
-            SendByte((byte)17);
+            SendByte(XON);
 
             WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
 
@@ -1006,7 +1006,7 @@ namespace OUTM
 
                 switch (myReceivedByte)
                 {
-                    case 6:
+                    case ACK:
                         WaitCode(ENQ, out ErrorCode);
 
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
@@ -1017,7 +1017,7 @@ namespace OUTM
                         break;
 
 
-                    case 27:
+                    case ESC:
                         PortOK = true;
                         WaitByte(out secondReceivedByte, out ErrorCode, NormTOut);
                         if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
@@ -1043,7 +1043,7 @@ namespace OUTM
 
                                     case 2:
                                         WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
-                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != 27)
+                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != ESC)
                                         {
 
                                         }
@@ -1059,7 +1059,7 @@ namespace OUTM
 
                         }
                         break;
-                    case 24:
+                    case CAN:
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
                             baudRateTemp = -1;
@@ -1076,7 +1076,7 @@ namespace OUTM
 
             if (baudRateTemp == -1)
             {
-                SendByte((byte)24);
+                SendByte(CAN);
                 A.TCPdoSendReceive = true;
                 return PortOK;
             }
@@ -1091,14 +1091,14 @@ namespace OUTM
 
             InitSerKosy(COMportName, A.KosyBaudRate, showException, out ErrorCode);
 
-            SendByte((byte)17);
+            SendByte(XON);
 
             WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
             if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
             {
                 switch (myReceivedByte)
                 {
-                    case 6:
+                    case ACK:
                         WaitCode(ENQ, out ErrorCode);
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
@@ -1108,7 +1108,7 @@ namespace OUTM
                         break;
 
 
-                    case 27:
+                    case ESC:
                         PortOK = true;
 
                         WaitByte(out secondReceivedByte, out ErrorCode, NormTOut);
@@ -1135,7 +1135,7 @@ namespace OUTM
 
                                     case 2:
                                         WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
-                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != 27)
+                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != ESC)
                                         {
 
                                         }
@@ -1154,7 +1154,7 @@ namespace OUTM
 
 
                         break;
-                    case 24:
+                    case CAN:
                         baudRateTemp = -1;
                         break;
 
@@ -1167,7 +1167,7 @@ namespace OUTM
 
             if (baudRateTemp == -1)
             {
-                SendByte((byte)24);
+                SendByte(CAN);
             }
             // The 38400 stage has no early return. Success only sends 24 and then reaches the
             // final TCP re-enable.
@@ -1365,7 +1365,7 @@ namespace OUTM
                             // Byte 6 is sent even after a failed read, so the controller's closing
                             // 5 is still consumed. That closing status goes into a separate
                             // variable so the read error is not lost.
-                            SendByte((byte)6);
+                            SendByte(ACK);
                             WaitCode(ENQ, out myReceivedByte);
                             if (ErrorCode == Convert.ToInt32(ERR.ERR_None) && myReceivedByte == Convert.ToInt32(ERR.ERR_None))
                             {

@@ -542,7 +542,7 @@ namespace OUTM
             AByte = 0;
 
             SendByte((byte)141);
-            SendByte((byte)22);
+            SendByte(SYN);
             // ErrorCode was just set to 0 and SendByte does not set it, so this check always
             // passes.
             if (ErrorCode == (int)ERRORID.NOERROR)
@@ -552,7 +552,7 @@ namespace OUTM
                 WaitByteOhneTimeOut(out AByte, out ErrorCode);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
-                    SendByte((byte)6); // OK !!
+                    SendByte(ACK); // OK !!
                     WaitCode(ENQ, out ErrorCode);
                 }
             }
@@ -648,13 +648,13 @@ namespace OUTM
             AByte = 0;
 
             SendByte((byte)161);
-            SendByte((byte)22);
+            SendByte(SYN);
             if (ErrorCode == (int)ERRORID.NOERROR)
             {
                 WaitByteOhneTimeOut(out AByte, out ErrorCode);
                 if (ErrorCode == (int)ERRORID.NOERROR)
                 {
-                    SendByte((byte)6); // OK !!
+                    SendByte(ACK); // OK !!
                     WaitCode(ENQ, out ErrorCode);
                 }
             }
@@ -1263,7 +1263,7 @@ namespace OUTM
 
             SendByte((byte)145);
             SendByte(PulsSlaveNummer);
-            SendByte((byte)22);					// 0x16 ANSWERCODE
+            SendByte(SYN);					// 0x16 ANSWERCODE
             if (ErrorCode == 0)
             {
                 WaitByte(out WordByte, out ErrorCode, NormTOut);			// High-Byte auslesen
@@ -1275,7 +1275,7 @@ namespace OUTM
 
                 if (ErrorCode == 0)
                 {
-                    SendByte((byte)6);						// OK
+                    SendByte(ACK);						// OK
                     WaitCode(ENQ, out ErrorCode);
                 } //ErroCode
             } // erstes Wait
