@@ -126,7 +126,7 @@ namespace OUTM
 
             // The order of what follows is fixed by the controller: the index count, then
             // timer/steps pairs, then the PWM percent, the PWM flag and the override flag.
-            SendBef(240, 22, out ErrorCode, NormTOut);
+            SendBef(240, SYN, out ErrorCode, NormTOut);
             if (ErrorCode == System.Convert.ToInt32(ERR.ERR_None))
             {
                 SendInt(A.AnzahlWerteInTabelleZ, ref ErrorCode);
@@ -155,10 +155,10 @@ namespace OUTM
                     SendByte(byteCode, out ErrorCode);
 
                     // Code 6 is waited for first; 5 is only awaited when 6 arrived.
-                    WaitCode((byte)6, out ErrorCode);
+                    WaitCode(ACK, out ErrorCode);
                     if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                     {
-                        WaitCode((byte)5, out ErrorCode);
+                        WaitCode(ENQ, out ErrorCode);
                     }
                 }
             }
@@ -196,7 +196,7 @@ namespace OUTM
                 {
 
                     // Nothing goes out unless both checks above left ErrorCode at ERR_None.
-                    SendBef(200, 22, out ErrorCode, NormTOut);
+                    SendBef(200, SYN, out ErrorCode, NormTOut);
 
                     if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                     {
@@ -218,7 +218,7 @@ namespace OUTM
 
                     if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                     {
-                        WaitCode((byte)6, out ErrorCode);
+                        WaitCode(ACK, out ErrorCode);
 
                         if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
                         {
@@ -226,7 +226,7 @@ namespace OUTM
                         }
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
                             {
                                 ErrorCode = ErrorCode;
@@ -429,7 +429,7 @@ namespace OUTM
 
 
             // Byte 17 starts the handshake; an answer is expected within NormTOut.
-            SendByte((byte)17);
+            SendByte(XON);
             WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
 
 
@@ -438,8 +438,8 @@ namespace OUTM
 
                  switch (myReceivedByte)
                 {
-                    case 6:
-                        WaitCode((byte)5, out ErrorCode);
+                    case ACK:
+                        WaitCode(ENQ, out ErrorCode);
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
                             myFormInit = VerlaufInitAnzeigen(stealth);
@@ -454,12 +454,12 @@ namespace OUTM
                         
                         break;
 
-                    case 27:
+                    case ESC:
                         WaitByte(out secondReceivedByte, out ErrorCode, NormTOut);
                         PortOK = true;
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                             {
                                 // Only the low three bits of the status byte are used. For
@@ -479,7 +479,7 @@ namespace OUTM
 
                                     case 2:
                                         WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
-                                        if (ErrorCode == Convert.ToInt32(ERR.ERR_None) && myReceivedByte == 27)
+                                        if (ErrorCode == Convert.ToInt32(ERR.ERR_None) && myReceivedByte == ESC)
                                         {
                                             ReceiveErrorBytes(out ErrorCode);
                                             BaudRateTemp = -1;
@@ -501,7 +501,7 @@ namespace OUTM
                         }
                         break;
 
-                    case 24:
+                    case CAN:
                         myFormInit = VerlaufInitAnzeigen(stealth);
                         myFormInit.LAB_StatusText.Text = "Baudrate: " + A.KosyBaudRate.ToString();
                         myFormInit.Update();
@@ -521,7 +521,7 @@ namespace OUTM
                 // one timeout and then hides, and the client is disposed before returning.
                 if (BaudRateTemp == -1)
                 {
-                    SendByte((byte)24);
+                    SendByte(CAN);
 
 
                     myFormInit.LAB_StatusText.Text = Sprache_nccad.TexteNccad.GetTextVar1(10619, A.KosyBaudRate.ToString());
@@ -552,7 +552,7 @@ namespace OUTM
             A.KosyBaudRate = 28800;
             InitSerKosy(COMportName, A.KosyBaudRate, showException, out ErrorCode);
 
-            SendByte((byte)17);
+            SendByte(XON);
             WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
 
             if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
@@ -560,8 +560,8 @@ namespace OUTM
 
                 switch (myReceivedByte)
                 {
-                    case 6:
-                        WaitCode((byte)5, out ErrorCode);
+                    case ACK:
+                        WaitCode(ENQ, out ErrorCode);
 
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
@@ -582,7 +582,7 @@ namespace OUTM
                         
                         break;
 
-                    case 27:
+                    case ESC:
                         PortOK = true;
                         WaitByte(out secondReceivedByte, out ErrorCode, NormTOut);
                         if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
@@ -591,7 +591,7 @@ namespace OUTM
                         }
                         else
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
                             {
 
@@ -617,7 +617,7 @@ namespace OUTM
 
                                     case 2:
                                         WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
-                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != 27)
+                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != ESC)
                                         {
 
                                         }
@@ -633,7 +633,7 @@ namespace OUTM
 
                         }
                         break;
-                    case 24:
+                    case CAN:
                         myFormInit = VerlaufInitAnzeigen(stealth);
                         myFormInit.LAB_StatusText.Text = "Baudrate: " + A.KosyBaudRate.ToString();
                         myFormInit.Update();
@@ -660,7 +660,7 @@ namespace OUTM
             // keeps its marker (9 here) and falls through to the next rate.
             if (BaudRateTemp == -1)
             {
-                SendByte((byte)24);
+                SendByte(CAN);
 
 
                 myFormInit.LAB_StatusText.Text = Sprache_nccad.TexteNccad.GetTextVar1(10619, A.KosyBaudRate.ToString());
@@ -683,15 +683,15 @@ namespace OUTM
 
             A.KosyBaudRate = 38400;
             InitSerKosy(COMportName, A.KosyBaudRate, showException, out ErrorCode);
-            SendByte((byte)17);
+            SendByte(XON);
             WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
             if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
             {
 
                 switch (myReceivedByte)
                 {
-                    case 6:
-                        WaitCode((byte)5, out ErrorCode);
+                    case ACK:
+                        WaitCode(ENQ, out ErrorCode);
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
                             myFormInit = VerlaufInitAnzeigen(stealth);
@@ -707,7 +707,7 @@ namespace OUTM
                         CheckErrorCode(ErrorCode);
                         break;
 
-                    case 27:
+                    case ESC:
                         PortOK = true;
                         WaitByte(out secondReceivedByte, out ErrorCode, NormTOut);
                         if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
@@ -716,7 +716,7 @@ namespace OUTM
                         }
                         else
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
                             {
 
@@ -737,7 +737,7 @@ namespace OUTM
                                         break;
                                     case 2:
                                         WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
-                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != 27)
+                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != ESC)
                                         {
 
                                         }
@@ -755,7 +755,7 @@ namespace OUTM
 
 
                         break;
-                    case 24:
+                    case CAN:
                         myFormInit = VerlaufInitAnzeigen(stealth);
                         myFormInit.LAB_StatusText.Text = "Baudrate: " + A.KosyBaudRate.ToString();
                         myFormInit.Update();
@@ -776,7 +776,7 @@ namespace OUTM
 
             if (BaudRateTemp == -1)
             {
-                SendByte((byte)24);
+                SendByte(CAN);
 
 
                 myFormInit.LAB_StatusText.Text = Sprache_nccad.TexteNccad.GetTextVar1(10619, A.KosyBaudRate.ToString());
@@ -913,7 +913,7 @@ namespace OUTM
             }
 
 
-            SendByte((byte)17);
+            SendByte(XON);
             WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
 
 
@@ -923,8 +923,8 @@ namespace OUTM
                 switch (myReceivedByte)
                 {
 
-                    case 6:
-                        WaitCode((byte)5, out ErrorCode);
+                    case ACK:
+                        WaitCode(ENQ, out ErrorCode);
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
                             baudRateTemp = -1;
@@ -932,14 +932,14 @@ namespace OUTM
 
                         break;
 
-                    case 27:
+                    case ESC:
                         WaitByte(out secondReceivedByte, out ErrorCode, NormTOut);
 
                         PortOK = true;
 
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                             {
                                 switch (secondReceivedByte & 7)
@@ -950,7 +950,7 @@ namespace OUTM
 
                                     case 2:
                                         WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
-                                        if (ErrorCode == Convert.ToInt32(ERR.ERR_None) && myReceivedByte == 27)
+                                        if (ErrorCode == Convert.ToInt32(ERR.ERR_None) && myReceivedByte == ESC)
                                         {
                                             ReceiveErrorBytes(out ErrorCode);
                                             baudRateTemp = -1;
@@ -968,7 +968,7 @@ namespace OUTM
                         break;
 
 
-                    case 24:
+                    case CAN:
                         baudRateTemp = -1;
                         break;
 
@@ -981,7 +981,7 @@ namespace OUTM
                 // mode.
                 if (baudRateTemp == -1)
                 {
-                    SendByte((byte)24);
+                    SendByte(CAN);
                     A.TCPdoSendReceive = true;
                     return PortOK;
                 }
@@ -997,7 +997,7 @@ namespace OUTM
 
             InitSerKosy(COMportName, A.KosyBaudRate, showException, out ErrorCode);
 
-            SendByte((byte)17);
+            SendByte(XON);
 
             WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
 
@@ -1006,8 +1006,8 @@ namespace OUTM
 
                 switch (myReceivedByte)
                 {
-                    case 6:
-                        WaitCode((byte)5, out ErrorCode);
+                    case ACK:
+                        WaitCode(ENQ, out ErrorCode);
 
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
@@ -1017,7 +1017,7 @@ namespace OUTM
                         break;
 
 
-                    case 27:
+                    case ESC:
                         PortOK = true;
                         WaitByte(out secondReceivedByte, out ErrorCode, NormTOut);
                         if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
@@ -1026,7 +1026,7 @@ namespace OUTM
                         }
                         else
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
                             {
 
@@ -1043,7 +1043,7 @@ namespace OUTM
 
                                     case 2:
                                         WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
-                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != 27)
+                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != ESC)
                                         {
 
                                         }
@@ -1059,7 +1059,7 @@ namespace OUTM
 
                         }
                         break;
-                    case 24:
+                    case CAN:
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
                             baudRateTemp = -1;
@@ -1076,7 +1076,7 @@ namespace OUTM
 
             if (baudRateTemp == -1)
             {
-                SendByte((byte)24);
+                SendByte(CAN);
                 A.TCPdoSendReceive = true;
                 return PortOK;
             }
@@ -1091,15 +1091,15 @@ namespace OUTM
 
             InitSerKosy(COMportName, A.KosyBaudRate, showException, out ErrorCode);
 
-            SendByte((byte)17);
+            SendByte(XON);
 
             WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
             if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
             {
                 switch (myReceivedByte)
                 {
-                    case 6:
-                        WaitCode((byte)5, out ErrorCode);
+                    case ACK:
+                        WaitCode(ENQ, out ErrorCode);
                         if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                         {
                             baudRateTemp = -1;
@@ -1108,7 +1108,7 @@ namespace OUTM
                         break;
 
 
-                    case 27:
+                    case ESC:
                         PortOK = true;
 
                         WaitByte(out secondReceivedByte, out ErrorCode, NormTOut);
@@ -1118,7 +1118,7 @@ namespace OUTM
                         }
                         else
                         {
-                            WaitCode((byte)5, out ErrorCode);
+                            WaitCode(ENQ, out ErrorCode);
                             if (ErrorCode != Convert.ToInt32(ERR.ERR_None))
                             {
 
@@ -1135,7 +1135,7 @@ namespace OUTM
 
                                     case 2:
                                         WaitByte(out myReceivedByte, out ErrorCode, NormTOut);
-                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != 27)
+                                        if (ErrorCode != Convert.ToInt32(ERR.ERR_None) | myReceivedByte != ESC)
                                         {
 
                                         }
@@ -1154,7 +1154,7 @@ namespace OUTM
 
 
                         break;
-                    case 24:
+                    case CAN:
                         baudRateTemp = -1;
                         break;
 
@@ -1167,7 +1167,7 @@ namespace OUTM
 
             if (baudRateTemp == -1)
             {
-                SendByte((byte)24);
+                SendByte(CAN);
             }
             // The 38400 stage has no early return. Success only sends 24 and then reaches the
             // final TCP re-enable.
@@ -1280,7 +1280,7 @@ namespace OUTM
             ErrorCode = 0;
             if (A.CustSet.EEPROMparameter && ((COMD.ControlProps & 16384u) == 16384u))
             {
-                SendBef(195, 22, out ErrorCode, NormTOut);
+                SendBef(195, SYN, out ErrorCode, NormTOut);
                 if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                 {
                     SendByte(1, out ErrorCode);
@@ -1302,11 +1302,11 @@ namespace OUTM
 
                             if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                             {
-                                WaitCode((byte)6, out ErrorCode);
+                                WaitCode(ACK, out ErrorCode);
 
                                 if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                                 {
-                                    WaitCode((byte)5, out ErrorCode);
+                                    WaitCode(ENQ, out ErrorCode);
                                     if (A.Develop)
                                     {
                                         System.Console.Beep();
@@ -1346,7 +1346,7 @@ namespace OUTM
                 A.EEPROMversionVerifyMaster = 0; // 16Bit version
                 if ((COMD.ControlProps & 16384u) == 16384u)
                 {
-                    SendBef(195, 22, out ErrorCode, NormTOut);
+                    SendBef(195, SYN, out ErrorCode, NormTOut);
                     if (ErrorCode == Convert.ToInt32(ERR.ERR_None))
                     {
                         SendByte(2, out ErrorCode);
@@ -1365,8 +1365,8 @@ namespace OUTM
                             // Byte 6 is sent even after a failed read, so the controller's closing
                             // 5 is still consumed. That closing status goes into a separate
                             // variable so the read error is not lost.
-                            SendByte((byte)6);
-                            WaitCode((byte)5, out myReceivedByte);
+                            SendByte(ACK);
+                            WaitCode(ENQ, out myReceivedByte);
                             if (ErrorCode == Convert.ToInt32(ERR.ERR_None) && myReceivedByte == Convert.ToInt32(ERR.ERR_None))
                             {
                                 A.EEPROMversIdMaster = ReceiveBytes[0];
