@@ -85,7 +85,7 @@ namespace nccad
                             {
                                 // Only logs when the log type is 1 and bit 0 of the log mode is
                                 // set. Both conditions are needed.
-                                if (DAT.A.LogSettings.LogType == 1 && (DAT.A.LogSettings.LogMode & 0x01) == 0x01)
+                                if (DAT.A.LogSettings.LogType == 1 && (DAT.A.LogSettings.LogMode & (int)MISC.LogFlags.logSerial) == (int)MISC.LogFlags.logSerial)
                                     MISC.LogFunctions.LogData(b, false);
                             }
 
