@@ -6,10 +6,10 @@ namespace Sprache_nccad
     // which the catalogue does not use: its text is then its own key until the catalogue gets an
     // entry under that id.
 
-    /// <summary>Texts of the zero point table (Werkst_ck_NullpunktTabelle).</summary>
+    /// <summary>Texts of the zero point table (frmWerkstück_NullpunktTabelle).</summary>
     public enum TextIndexnccad
     {
-        // Numbers as frmWerkst_ck_Nullpunkt_bearbeiten asks for the same labels.
+        // Numbers as frmWerkstück_Nullpunkt_bearbeiten asks for the same labels.
         Abbrechen = 4318,
         AufLiveÜbernehmen = 3578,
         NPWerkstück = 3867,
