@@ -18,29 +18,29 @@ namespace nccad
 		/// </summary>
 		public void Bearbeitung_zuweisen(int Objektnummer)
 		{
-			bool flag = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 2;
-			if (flag)
+			bool istTyp2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 2;
+			if (istTyp2)
 			{
-				bool flag2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-				if (flag2)
+				bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
+				if (istBearbeitung1)
 				{
 					this.cboBearbeitung.SelectedIndex = 0;
-					bool flag3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-					if (flag3)
+					bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+					if (istKorrektur1)
 					{
 						this.cboBahnkorrektur.SelectedIndex = 0;
 					}
 					else
 					{
-						bool flag4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
-						if (flag4)
+						bool istKorrektur2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
+						if (istKorrektur2)
 						{
 							this.cboBahnkorrektur.SelectedIndex = 1;
 						}
 						else
 						{
-							bool flag5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
-							if (flag5)
+							bool istKorrektur3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
+							if (istKorrektur3)
 							{
 								this.cboBahnkorrektur.SelectedIndex = 2;
 							}
@@ -49,26 +49,26 @@ namespace nccad
 				}
 				else
 				{
-					bool flag6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3;
-					if (flag6)
+					bool istBearbeitung3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3;
+					if (istBearbeitung3)
 					{
 						this.cboBearbeitung.SelectedIndex = 1;
-						bool flag7 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-						if (flag7)
+						bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+						if (istKorrektur1)
 						{
 							this.cboBahnkorrektur.SelectedIndex = 0;
 						}
 						else
 						{
-							bool flag8 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
-							if (flag8)
+							bool istKorrektur2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
+							if (istKorrektur2)
 							{
 								this.cboBahnkorrektur.SelectedIndex = 1;
 							}
 							else
 							{
-								bool flag9 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
-								if (flag9)
+								bool istKorrektur3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
+								if (istKorrektur3)
 								{
 									this.cboBahnkorrektur.SelectedIndex = 2;
 								}
@@ -77,30 +77,30 @@ namespace nccad
 					}
 					else
 					{
-						bool flag10 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 4;
-						if (flag10)
+						bool istBearbeitung4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 4;
+						if (istBearbeitung4)
 						{
 							this.cboBearbeitung.SelectedIndex = 2;
 							// For code 4, Bahnkorrektur uses values 1, 4 and 5 at indices 0, 1 and
 							// 2. Codes 1 and 3 use 1, 2 and 3 instead. Index 1 or 2 therefore
 							// stands for a different stored value depending on the selected
 							// machining mode.
-							bool flag11 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-							if (flag11)
+							bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+							if (istKorrektur1)
 							{
 								this.cboBahnkorrektur.SelectedIndex = 0;
 							}
 							else
 							{
-								bool flag12 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
-								if (flag12)
+								bool istKorrektur4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
+								if (istKorrektur4)
 								{
 									this.cboBahnkorrektur.SelectedIndex = 1;
 								}
 								else
 								{
-									bool flag13 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
-									if (flag13)
+									bool istKorrektur5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
+									if (istKorrektur5)
 									{
 										this.cboBahnkorrektur.SelectedIndex = 2;
 									}
@@ -109,16 +109,16 @@ namespace nccad
 						}
 						else
 						{
-							bool flag14 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
-							if (flag14)
+							bool istBearbeitung5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
+							if (istBearbeitung5)
 							{
 								// BearbeitungsTyp 5 does not get a single position: with
 								// TascheMitInseln set it shares index 0 with code 1, otherwise it
 								// takes index 3. Code 6 works the same way, using index 1 or 4.
 								// The list for this Typ therefore has at least five entries. Only
 								// Bahnkorrektur 6 is mapped, to index 0.
-								bool flag15 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-								if (flag15)
+								bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
+								if (mitInseln)
 								{
 									this.cboBearbeitung.SelectedIndex = 0;
 								}
@@ -126,19 +126,19 @@ namespace nccad
 								{
 									this.cboBearbeitung.SelectedIndex = 3;
 								}
-								bool flag16 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-								if (flag16)
+								bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+								if (istKorrektur6)
 								{
 									this.cboBahnkorrektur.SelectedIndex = 0;
 								}
 							}
 							else
 							{
-								bool flag17 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
-								if (flag17)
+								bool istBearbeitung6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
+								if (istBearbeitung6)
 								{
-									bool flag18 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-									if (flag18)
+									bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
+									if (mitInseln)
 									{
 										this.cboBearbeitung.SelectedIndex = 1;
 									}
@@ -146,8 +146,8 @@ namespace nccad
 									{
 										this.cboBearbeitung.SelectedIndex = 4;
 									}
-									bool flag19 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-									if (flag19)
+									bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+									if (istKorrektur6)
 									{
 										this.cboBahnkorrektur.SelectedIndex = 0;
 									}
@@ -172,31 +172,31 @@ namespace nccad
 				// sit at indices 0, 1, 0 and 1, so index 0 can mean code 1 or 5, and index 1 can
 				// mean code 2 or 6. Codes 5 and 6 are mapped only when TascheMitInseln is set;
 				// without it, neither box changes.
-				bool flag20 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 3 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 17;
-				if (flag20)
+				bool istTyp3oder17 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 3 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 17;
+				if (istTyp3oder17)
 				{
 					// Here code 1 pairs with Bahnkorrektur 1, 4 and 5, unlike Typ 2, where code 1
 					// pairs with 1, 2 and 3.
-					bool flag21 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-					if (flag21)
+					bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
+					if (istBearbeitung1)
 					{
 						this.cboBearbeitung.SelectedIndex = 0;
-						bool flag22 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-						if (flag22)
+						bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+						if (istKorrektur1)
 						{
 							this.cboBahnkorrektur.SelectedIndex = 0;
 						}
 						else
 						{
-							bool flag23 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
-							if (flag23)
+							bool istKorrektur4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
+							if (istKorrektur4)
 							{
 								this.cboBahnkorrektur.SelectedIndex = 1;
 							}
 							else
 							{
-								bool flag24 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
-								if (flag24)
+								bool istKorrektur5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
+								if (istKorrektur5)
 								{
 									this.cboBahnkorrektur.SelectedIndex = 2;
 								}
@@ -205,27 +205,27 @@ namespace nccad
 					}
 					else
 					{
-						bool flag25 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 2;
-						if (flag25)
+						bool istBearbeitung2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 2;
+						if (istBearbeitung2)
 						{
 							this.cboBearbeitung.SelectedIndex = 1;
-							bool flag26 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-							if (flag26)
+							bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+							if (istKorrektur6)
 							{
 								this.cboBahnkorrektur.SelectedIndex = 0;
 							}
 						}
 						else
 						{
-							bool flag27 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
-							if (flag27)
+							bool istBearbeitung5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
+							if (istBearbeitung5)
 							{
-								bool flag28 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-								if (flag28)
+								bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
+								if (mitInseln)
 								{
 									this.cboBearbeitung.SelectedIndex = 0;
-									bool flag29 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-									if (flag29)
+									bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+									if (istKorrektur6)
 									{
 										this.cboBahnkorrektur.SelectedIndex = 0;
 									}
@@ -233,15 +233,15 @@ namespace nccad
 							}
 							else
 							{
-								bool flag30 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
-								if (flag30)
+								bool istBearbeitung6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
+								if (istBearbeitung6)
 								{
-									bool flag31 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-									if (flag31)
+									bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
+									if (mitInseln)
 									{
 										this.cboBearbeitung.SelectedIndex = 1;
-										bool flag32 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-										if (flag32)
+										bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+										if (istKorrektur6)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 0;
 										}
@@ -255,29 +255,29 @@ namespace nccad
 				{
 					// This mapping is the same as for Typ 3 and 17 above. A change to one of them
 					// does not carry over to the other.
-					bool flag33 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 4 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 18;
-					if (flag33)
+					bool istTyp4oder18 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 4 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 18;
+					if (istTyp4oder18)
 					{
-						bool flag34 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-						if (flag34)
+						bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
+						if (istBearbeitung1)
 						{
 							this.cboBearbeitung.SelectedIndex = 0;
-							bool flag35 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-							if (flag35)
+							bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+							if (istKorrektur1)
 							{
 								this.cboBahnkorrektur.SelectedIndex = 0;
 							}
 							else
 							{
-								bool flag36 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
-								if (flag36)
+								bool istKorrektur4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
+								if (istKorrektur4)
 								{
 									this.cboBahnkorrektur.SelectedIndex = 1;
 								}
 								else
 								{
-									bool flag37 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
-									if (flag37)
+									bool istKorrektur5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
+									if (istKorrektur5)
 									{
 										this.cboBahnkorrektur.SelectedIndex = 2;
 									}
@@ -286,27 +286,27 @@ namespace nccad
 						}
 						else
 						{
-							bool flag38 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 2;
-							if (flag38)
+							bool istBearbeitung2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 2;
+							if (istBearbeitung2)
 							{
 								this.cboBearbeitung.SelectedIndex = 1;
-								bool flag39 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-								if (flag39)
+								bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+								if (istKorrektur6)
 								{
 									this.cboBahnkorrektur.SelectedIndex = 0;
 								}
 							}
 							else
 							{
-								bool flag40 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
-								if (flag40)
+								bool istBearbeitung5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
+								if (istBearbeitung5)
 								{
-									bool flag41 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-									if (flag41)
+									bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
+									if (mitInseln)
 									{
 										this.cboBearbeitung.SelectedIndex = 0;
-										bool flag42 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-										if (flag42)
+										bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+										if (istKorrektur6)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 0;
 										}
@@ -314,15 +314,15 @@ namespace nccad
 								}
 								else
 								{
-									bool flag43 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
-									if (flag43)
+									bool istBearbeitung6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
+									if (istBearbeitung6)
 									{
-										bool flag44 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-										if (flag44)
+										bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
+										if (mitInseln)
 										{
 											this.cboBearbeitung.SelectedIndex = 1;
-											bool flag45 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-											if (flag45)
+											bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+											if (istKorrektur6)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 0;
 											}
@@ -336,29 +336,29 @@ namespace nccad
 					{
 						// Typ 5 repeats the Typ 2 mapping exactly, including the fallback that
 						// resets both boxes to index 0.
-						bool flag46 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 5;
-						if (flag46)
+						bool istTyp5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 5;
+						if (istTyp5)
 						{
-							bool flag47 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-							if (flag47)
+							bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
+							if (istBearbeitung1)
 							{
 								this.cboBearbeitung.SelectedIndex = 0;
-								bool flag48 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-								if (flag48)
+								bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+								if (istKorrektur1)
 								{
 									this.cboBahnkorrektur.SelectedIndex = 0;
 								}
 								else
 								{
-									bool flag49 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
-									if (flag49)
+									bool istKorrektur2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
+									if (istKorrektur2)
 									{
 										this.cboBahnkorrektur.SelectedIndex = 1;
 									}
 									else
 									{
-										bool flag50 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
-										if (flag50)
+										bool istKorrektur3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
+										if (istKorrektur3)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 2;
 										}
@@ -367,26 +367,26 @@ namespace nccad
 							}
 							else
 							{
-								bool flag51 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3;
-								if (flag51)
+								bool istBearbeitung3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3;
+								if (istBearbeitung3)
 								{
 									this.cboBearbeitung.SelectedIndex = 1;
-									bool flag52 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-									if (flag52)
+									bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+									if (istKorrektur1)
 									{
 										this.cboBahnkorrektur.SelectedIndex = 0;
 									}
 									else
 									{
-										bool flag53 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
-										if (flag53)
+										bool istKorrektur2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
+										if (istKorrektur2)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 1;
 										}
 										else
 										{
-											bool flag54 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
-											if (flag54)
+											bool istKorrektur3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
+											if (istKorrektur3)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 2;
 											}
@@ -395,26 +395,26 @@ namespace nccad
 								}
 								else
 								{
-									bool flag55 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 4;
-									if (flag55)
+									bool istBearbeitung4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 4;
+									if (istBearbeitung4)
 									{
 										this.cboBearbeitung.SelectedIndex = 2;
-										bool flag56 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-										if (flag56)
+										bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+										if (istKorrektur1)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 0;
 										}
 										else
 										{
-											bool flag57 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
-											if (flag57)
+											bool istKorrektur4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
+											if (istKorrektur4)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 1;
 											}
 											else
 											{
-												bool flag58 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
-												if (flag58)
+												bool istKorrektur5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
+												if (istKorrektur5)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 2;
 												}
@@ -423,11 +423,11 @@ namespace nccad
 									}
 									else
 									{
-										bool flag59 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
-										if (flag59)
+										bool istBearbeitung5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
+										if (istBearbeitung5)
 										{
-											bool flag60 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-											if (flag60)
+											bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
+											if (mitInseln)
 											{
 												this.cboBearbeitung.SelectedIndex = 0;
 											}
@@ -435,19 +435,19 @@ namespace nccad
 											{
 												this.cboBearbeitung.SelectedIndex = 3;
 											}
-											bool flag61 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-											if (flag61)
+											bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+											if (istKorrektur6)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 0;
 											}
 										}
 										else
 										{
-											bool flag62 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
-											if (flag62)
+											bool istBearbeitung6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
+											if (istBearbeitung6)
 											{
-												bool flag63 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-												if (flag63)
+												bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
+												if (mitInseln)
 												{
 													this.cboBearbeitung.SelectedIndex = 1;
 												}
@@ -455,8 +455,8 @@ namespace nccad
 												{
 													this.cboBearbeitung.SelectedIndex = 4;
 												}
-												bool flag64 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-												if (flag64)
+												bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+												if (istKorrektur6)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 0;
 												}
@@ -475,29 +475,29 @@ namespace nccad
 						{
 							// Typ 6, 14 and 15 use the Typ 2 mapping, but an unknown
 							// BearbeitungsTyp leaves both boxes as they were.
-							bool flag65 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 6 | (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 14 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 15);
-							if (flag65)
+							bool istTyp6oder14oder15 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 6 | (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 14 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 15);
+							if (istTyp6oder14oder15)
 							{
-								bool flag66 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-								if (flag66)
+								bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
+								if (istBearbeitung1)
 								{
 									this.cboBearbeitung.SelectedIndex = 0;
-									bool flag67 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-									if (flag67)
+									bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+									if (istKorrektur1)
 									{
 										this.cboBahnkorrektur.SelectedIndex = 0;
 									}
 									else
 									{
-										bool flag68 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
-										if (flag68)
+										bool istKorrektur2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
+										if (istKorrektur2)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 1;
 										}
 										else
 										{
-											bool flag69 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
-											if (flag69)
+											bool istKorrektur3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
+											if (istKorrektur3)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 2;
 											}
@@ -506,26 +506,26 @@ namespace nccad
 								}
 								else
 								{
-									bool flag70 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3;
-									if (flag70)
+									bool istBearbeitung3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3;
+									if (istBearbeitung3)
 									{
 										this.cboBearbeitung.SelectedIndex = 1;
-										bool flag71 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-										if (flag71)
+										bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+										if (istKorrektur1)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 0;
 										}
 										else
 										{
-											bool flag72 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
-											if (flag72)
+											bool istKorrektur2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
+											if (istKorrektur2)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 1;
 											}
 											else
 											{
-												bool flag73 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
-												if (flag73)
+												bool istKorrektur3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
+												if (istKorrektur3)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 2;
 												}
@@ -534,26 +534,26 @@ namespace nccad
 									}
 									else
 									{
-										bool flag74 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 4;
-										if (flag74)
+										bool istBearbeitung4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 4;
+										if (istBearbeitung4)
 										{
 											this.cboBearbeitung.SelectedIndex = 2;
-											bool flag75 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-											if (flag75)
+											bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+											if (istKorrektur1)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 0;
 											}
 											else
 											{
-												bool flag76 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
-												if (flag76)
+												bool istKorrektur4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
+												if (istKorrektur4)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 1;
 												}
 												else
 												{
-													bool flag77 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
-													if (flag77)
+													bool istKorrektur5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
+													if (istKorrektur5)
 													{
 														this.cboBahnkorrektur.SelectedIndex = 2;
 													}
@@ -562,11 +562,11 @@ namespace nccad
 										}
 										else
 										{
-											bool flag78 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
-											if (flag78)
+											bool istBearbeitung5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
+											if (istBearbeitung5)
 											{
-												bool flag79 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-												if (flag79)
+												bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
+												if (mitInseln)
 												{
 													this.cboBearbeitung.SelectedIndex = 0;
 												}
@@ -574,19 +574,19 @@ namespace nccad
 												{
 													this.cboBearbeitung.SelectedIndex = 3;
 												}
-												bool flag80 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-												if (flag80)
+												bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+												if (istKorrektur6)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 0;
 												}
 											}
 											else
 											{
-												bool flag81 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
-												if (flag81)
+												bool istBearbeitung6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
+												if (istBearbeitung6)
 												{
-													bool flag82 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-													if (flag82)
+													bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
+													if (mitInseln)
 													{
 														this.cboBearbeitung.SelectedIndex = 1;
 													}
@@ -594,8 +594,8 @@ namespace nccad
 													{
 														this.cboBearbeitung.SelectedIndex = 4;
 													}
-													bool flag83 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-													if (flag83)
+													bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+													if (istKorrektur6)
 													{
 														this.cboBahnkorrektur.SelectedIndex = 0;
 													}
@@ -607,43 +607,43 @@ namespace nccad
 							}
 							else
 							{
-								bool flag84 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 12 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 13;
-								if (flag84)
+								bool istTyp12oder13 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 12 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 13;
+								if (istTyp12oder13)
 								{
 									// For Typ 12 and 13 the machining codes are 19, 1 or 20, and
 									// 21, shown as indices 0, 1 and 2. Codes 1 and 20 share index
 									// 1, so reading the box back cannot tell them apart. Only
 									// Bahnkorrektur 1 is mapped, always to index 0.
-									bool flag85 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 19;
-									if (flag85)
+									bool istBearbeitung19 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 19;
+									if (istBearbeitung19)
 									{
 										this.cboBearbeitung.SelectedIndex = 0;
-										bool flag86 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-										if (flag86)
+										bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+										if (istKorrektur1)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 0;
 										}
 									}
 									else
 									{
-										bool flag87 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 20;
-										if (flag87)
+										bool istBearbeitung1oder20 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 20;
+										if (istBearbeitung1oder20)
 										{
 											this.cboBearbeitung.SelectedIndex = 1;
-											bool flag88 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-											if (flag88)
+											bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+											if (istKorrektur1)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 0;
 											}
 										}
 										else
 										{
-											bool flag89 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 21;
-											if (flag89)
+											bool istBearbeitung21 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 21;
+											if (istBearbeitung21)
 											{
 												this.cboBearbeitung.SelectedIndex = 2;
-												bool flag90 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-												if (flag90)
+												bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+												if (istKorrektur1)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 0;
 												}
@@ -653,29 +653,29 @@ namespace nccad
 								}
 								else
 								{
-									bool flag91 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 101;
-									if (flag91)
+									bool istTyp101 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 101;
+									if (istTyp101)
 									{
-										bool flag92 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 8;
-										if (flag92)
+										bool istBearbeitung8 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 8;
+										if (istBearbeitung8)
 										{
 											this.cboBearbeitung.SelectedIndex = 0;
-											bool flag93 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 9;
-											if (flag93)
+											bool istKorrektur9 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 9;
+											if (istKorrektur9)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 0;
 											}
 											else
 											{
-												bool flag94 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 10;
-												if (flag94)
+												bool istKorrektur10 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 10;
+												if (istKorrektur10)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 1;
 												}
 												else
 												{
-													bool flag95 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 11;
-													if (flag95)
+													bool istKorrektur11 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 11;
+													if (istKorrektur11)
 													{
 														this.cboBahnkorrektur.SelectedIndex = 2;
 													}
@@ -687,26 +687,26 @@ namespace nccad
 										// map Bahnkorrektur 9, 10 and 11 to indices 0, 1 and 2.
 										// For Typ 101, any other BearbeitungsTyp leaves both combo
 										// boxes untouched.
-										bool flag96 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 9;
-										if (flag96)
+										bool istBearbeitung9 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 9;
+										if (istBearbeitung9)
 										{
 											this.cboBearbeitung.SelectedIndex = 0;
-											bool flag97 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 9;
-											if (flag97)
+											bool istKorrektur9 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 9;
+											if (istKorrektur9)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 0;
 											}
 											else
 											{
-												bool flag98 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 10;
-												if (flag98)
+												bool istKorrektur10 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 10;
+												if (istKorrektur10)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 1;
 												}
 												else
 												{
-													bool flag99 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 11;
-													if (flag99)
+													bool istKorrektur11 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 11;
+													if (istKorrektur11)
 													{
 														this.cboBahnkorrektur.SelectedIndex = 2;
 													}
@@ -718,15 +718,15 @@ namespace nccad
 									{
 										// Typ 7, 8 and 11 handle only code 1 with Bahnkorrektur 1.
 										// Anything else changes neither box.
-										bool flag100 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 7 | (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 8 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 11);
-										if (flag100)
+										bool istTyp7oder8oder11 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 7 | (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 8 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 11);
+										if (istTyp7oder8oder11)
 										{
-											bool flag101 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-											if (flag101)
+											bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
+											if (istBearbeitung1)
 											{
 												this.cboBearbeitung.SelectedIndex = 0;
-												bool flag102 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-												if (flag102)
+												bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+												if (istKorrektur1)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 0;
 												}
@@ -737,29 +737,29 @@ namespace nccad
 											// Unlike Typ 3 and 17, Typ 9 and 10 place code 5 at
 											// index 1 and code 6 at index 2, and neither depends
 											// on TascheMitInseln.
-											bool flag103 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 9 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 10;
-											if (flag103)
+											bool istTyp9oder10 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 9 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 10;
+											if (istTyp9oder10)
 											{
-												bool flag104 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-												if (flag104)
+												bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
+												if (istBearbeitung1)
 												{
 													this.cboBearbeitung.SelectedIndex = 0;
-													bool flag105 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-													if (flag105)
+													bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+													if (istKorrektur1)
 													{
 														this.cboBahnkorrektur.SelectedIndex = 0;
 													}
 													else
 													{
-														bool flag106 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
-														if (flag106)
+														bool istKorrektur4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
+														if (istKorrektur4)
 														{
 															this.cboBahnkorrektur.SelectedIndex = 1;
 														}
 														else
 														{
-															bool flag107 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
-															if (flag107)
+															bool istKorrektur5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
+															if (istKorrektur5)
 															{
 																this.cboBahnkorrektur.SelectedIndex = 2;
 															}
@@ -768,24 +768,24 @@ namespace nccad
 												}
 												else
 												{
-													bool flag108 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
-													if (flag108)
+													bool istBearbeitung5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
+													if (istBearbeitung5)
 													{
 														this.cboBearbeitung.SelectedIndex = 1;
-														bool flag109 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-														if (flag109)
+														bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+														if (istKorrektur6)
 														{
 															this.cboBahnkorrektur.SelectedIndex = 0;
 														}
 													}
 													else
 													{
-														bool flag110 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
-														if (flag110)
+														bool istBearbeitung6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
+														if (istBearbeitung6)
 														{
 															this.cboBearbeitung.SelectedIndex = 2;
-															bool flag111 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-															if (flag111)
+															bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+															if (istKorrektur6)
 															{
 																this.cboBahnkorrektur.SelectedIndex = 0;
 															}
@@ -795,15 +795,15 @@ namespace nccad
 											}
 											else
 											{
-												bool flag112 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 49;
-												if (flag112)
+												bool istTyp49 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 49;
+												if (istTyp49)
 												{
-													bool flag113 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 18;
-													if (flag113)
+													bool istBearbeitung18 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 18;
+													if (istBearbeitung18)
 													{
 														this.cboBearbeitung.SelectedIndex = 0;
-														bool flag114 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-														if (flag114)
+														bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
+														if (istKorrektur6)
 														{
 															this.cboBahnkorrektur.SelectedIndex = 0;
 														}
@@ -830,27 +830,27 @@ namespace nccad
 													// Typ 52 maps code 1 to index 0 and code 3 to index
 													// 1, each only with Bahnkorrektur 1. Any other Typ
 													// that reaches this point changes neither box.
-													bool flag115 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 52;
-													if (flag115)
+													bool istTyp52 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 52;
+													if (istTyp52)
 													{
-														bool flag116 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-														if (flag116)
+														bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
+														if (istBearbeitung1)
 														{
 															this.cboBearbeitung.SelectedIndex = 0;
-															bool flag117 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-															if (flag117)
+															bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+															if (istKorrektur1)
 															{
 																this.cboBahnkorrektur.SelectedIndex = 0;
 															}
 														}
 														else
 														{
-															bool flag118 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3;
-															if (flag118)
+															bool istBearbeitung3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3;
+															if (istBearbeitung3)
 															{
 																this.cboBearbeitung.SelectedIndex = 1;
-																bool flag119 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-																if (flag119)
+																bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
+																if (istKorrektur1)
 																{
 																	this.cboBahnkorrektur.SelectedIndex = 0;
 																}
