@@ -29,19 +29,19 @@ namespace MISC
         /// </summary>
         public static float SpannungUmrichterAusDrehzahl(int DrehZahl, int MaxDrehzahl, int MinDrehzahl, float MaxSpannungUmrichter, float MinSpannungUmrichter)
         {
-            double num5;
-            float num = 0f;
+            double divisor;
+            float spannung = 0f;
             if (MaxSpannungUmrichter != MinSpannungUmrichter)
             {
                 // Slope in speed per volt. The float divisor makes this a floating-point division
                 // even though the speeds are int.
-                double num2 = (MaxDrehzahl - MinDrehzahl) / (MaxSpannungUmrichter - MinSpannungUmrichter);
+                double steigung = (MaxDrehzahl - MinDrehzahl) / (MaxSpannungUmrichter - MinSpannungUmrichter);
                 // Speed intercept at 0 V. It is subtracted before dividing by the slope.
-                double num3 = ((MinDrehzahl * MaxSpannungUmrichter) - (MaxDrehzahl * MinSpannungUmrichter)) / (MaxSpannungUmrichter - MinSpannungUmrichter);
-                num5 = num2;
-                num = (float) ((DrehZahl - num3) / num5);
+                double achsabschnitt = ((MinDrehzahl * MaxSpannungUmrichter) - (MaxDrehzahl * MinSpannungUmrichter)) / (MaxSpannungUmrichter - MinSpannungUmrichter);
+                divisor = steigung;
+                spannung = (float) ((DrehZahl - achsabschnitt) / divisor);
             }
-            return num;
+            return spannung;
         }
 
         /// <summary>
@@ -51,16 +51,16 @@ namespace MISC
         /// </summary>
         public static int DrehzahlAusSpannungUmrichter(float Spannung, int MaxDrehzahl, int MinDrehzahl, float MaxSpannung, float MinSpannung)
         {
-            double num5;
-            double num6 = 0.0;
+            double faktor;
+            double drehzahl = 0.0;
             if (MaxSpannung != MinSpannung)
             {
-                double num = (MaxDrehzahl - MinDrehzahl) / (MaxSpannung - MinSpannung);
-                double num2 = ((MinDrehzahl * MaxSpannung) - (MaxDrehzahl * MinSpannung)) / (MaxSpannung - MinSpannung);
-                num5 = num;
-                num6 = (num5 * Spannung) + num2;
+                double steigung = (MaxDrehzahl - MinDrehzahl) / (MaxSpannung - MinSpannung);
+                double achsabschnitt = ((MinDrehzahl * MaxSpannung) - (MaxDrehzahl * MinSpannung)) / (MaxSpannung - MinSpannung);
+                faktor = steigung;
+                drehzahl = (faktor * Spannung) + achsabschnitt;
             }
-            return Convert.ToInt32(num6);
+            return Convert.ToInt32(drehzahl);
         }
 
         /// <summary>
@@ -70,45 +70,45 @@ namespace MISC
         /// </summary>
         public static float SpannungAusDrehzahl(int DrehZahl, int MaxDrehzahl, int MinDrehzahl, float MaxSpannungUmrichter, float MinSpannungUmrichter, float kSteuerspannungMax)
         {
-            double num8;
-            double num = 0.0;
-            double num2 = 0.0;
-            float num3 = 0f;
-            float num4 = 0f;
-            float num10 = 0f;
-            int num5 = 0;
-            int index = 0;
-            int num7 = 0;
+            double divisor;
+            double steigung = 0.0;
+            double achsabschnitt = 0.0;
+            float spannung = 0f;
+            float begrenzteSpannung = 0f;
+            float skaliert = 0f;
+            int verhaeltnis = 0;
+            int markiertesObjekt = 0;
+            int gruppenAuswahl = 0;
             if (MaxSpannungUmrichter != MinSpannungUmrichter)
             {
-                num = (MaxDrehzahl - MinDrehzahl) / (MaxSpannungUmrichter - MinSpannungUmrichter);
-                num2 = ((MinDrehzahl * MaxSpannungUmrichter) - (MaxDrehzahl * MinSpannungUmrichter)) / (MaxSpannungUmrichter - MinSpannungUmrichter);
-                num8 = num;
-                num3 = (float) ((DrehZahl - num2) / num8);
-                num5 = (int) (kSteuerspannungMax / MaxSpannungUmrichter);
-                num4 = num3;
-                // Equivalent to num4 > kSteuerspannungMax when kSteuerspannungMax is positive.
-                if (((num4 * 25f) / kSteuerspannungMax) > 25f)
+                steigung = (MaxDrehzahl - MinDrehzahl) / (MaxSpannungUmrichter - MinSpannungUmrichter);
+                achsabschnitt = ((MinDrehzahl * MaxSpannungUmrichter) - (MaxDrehzahl * MinSpannungUmrichter)) / (MaxSpannungUmrichter - MinSpannungUmrichter);
+                divisor = steigung;
+                spannung = (float) ((DrehZahl - achsabschnitt) / divisor);
+                verhaeltnis = (int) (kSteuerspannungMax / MaxSpannungUmrichter);
+                begrenzteSpannung = spannung;
+                // Equivalent to begrenzteSpannung > kSteuerspannungMax when kSteuerspannungMax is positive.
+                if (((begrenzteSpannung * 25f) / kSteuerspannungMax) > 25f)
                 {
                     // CAD selection state is saved before the modal message and written back
                     // afterwards, so it is unchanged when the dialog closes.
-                    index = DAT.A.Marked_Objects[1];
-                    num7 = DAT.A.CAD_Group_Select;
-                    int num9 = DAT.A.CAD_Plane_Select;
+                    markiertesObjekt = DAT.A.Marked_Objects[1];
+                    gruppenAuswahl = DAT.A.CAD_Group_Select;
+                    int ebenenAuswahl = DAT.A.CAD_Plane_Select;
                     System.Windows.Forms.MessageBox.Show(Sprache_nccad.TexteNccad.GetText(5367));
-                    DAT.A.CAD_Group_Select = num7;
-                    DAT.A.Marked_Objects[1] = index;
-                    DAT.A.CAD_Plane_Select = num9;
-                    num3 = kSteuerspannungMax;
-                    num4 = num3;
+                    DAT.A.CAD_Group_Select = gruppenAuswahl;
+                    DAT.A.Marked_Objects[1] = markiertesObjekt;
+                    DAT.A.CAD_Plane_Select = ebenenAuswahl;
+                    spannung = kSteuerspannungMax;
+                    begrenzteSpannung = spannung;
                     // The capped speed is computed from DAT.A.BaeValuesActive, not from the
                     // parameters passed in.
-                    DAT.A.BAEDrehzahl = DrehzahlAusSpannungUmrichter(num3, DAT.A.BaeValuesActive.DrehzahlMax, DAT.A.BaeValuesActive.DrehzahlMin, DAT.A.BaeValuesActive.SpannungMax, DAT.A.BaeValuesActive.SpannungMin);
+                    DAT.A.BAEDrehzahl = DrehzahlAusSpannungUmrichter(spannung, DAT.A.BaeValuesActive.DrehzahlMax, DAT.A.BaeValuesActive.DrehzahlMin, DAT.A.BaeValuesActive.SpannungMax, DAT.A.BaeValuesActive.SpannungMin);
                 }
                 // Scale to 0..25. After capping this is exactly 25.
-                num10 = (25f * num4) / kSteuerspannungMax;
+                skaliert = (25f * begrenzteSpannung) / kSteuerspannungMax;
             }
-            return num10;
+            return skaliert;
         }
 
         /// <summary>
@@ -118,9 +118,9 @@ namespace MISC
         /// </summary>
         public static double DrehzahlAusSpannung(double SpannungU1, int MaxDrehzahl, int MinDrehzahl, float MaxSpannungUmrichter, float MinSpannungUmrichter, float kSteuerspannungMax)
         {
-            string text = "";
-            double num = (MaxDrehzahl - MinDrehzahl) / (MaxSpannungUmrichter - MinSpannungUmrichter);
-            double num2 = ((MinDrehzahl * MaxSpannungUmrichter) - (MaxDrehzahl * MinSpannungUmrichter)) / (MaxSpannungUmrichter - MinSpannungUmrichter);
+            string meldung = "";
+            double steigung = (MaxDrehzahl - MinDrehzahl) / (MaxSpannungUmrichter - MinSpannungUmrichter);
+            double achsabschnitt = ((MinDrehzahl * MaxSpannungUmrichter) - (MaxDrehzahl * MinSpannungUmrichter)) / (MaxSpannungUmrichter - MinSpannungUmrichter);
             double d = 0.0;
             if (kSteuerspannungMax == MaxSpannungUmrichter)
             {
@@ -133,13 +133,13 @@ namespace MISC
                 // speed never goes above the speed at that voltage.
                 if (d > MaxSpannungUmrichter)
                 {
-                    text = Sprache_nccad.TexteNccad.GetText(5369);
-                    System.Windows.Forms.MessageBox.Show(text);
+                    meldung = Sprache_nccad.TexteNccad.GetText(5369);
+                    System.Windows.Forms.MessageBox.Show(meldung);
                     SpannungU1 = (MaxSpannungUmrichter * 25f) / kSteuerspannungMax;
                     d = MaxSpannungUmrichter;
                 }
             }
-            return (num * d) + num2;
+            return (steigung * d) + achsabschnitt;
         }
 
         /// <summary>
@@ -148,30 +148,30 @@ namespace MISC
         /// </summary>
         public static int TemperaturAusADwert2(int hzKreisNr, int adWert)
         {
-            int num = -1;
+            int temperatur = -1;
             if (hzKreisNr == 1)
             {
                 if ((adWert >= 0) && (adWert < DAT.A.HzNTC_Tabelle1.Length))
                 {
-                    num = DAT.A.HzNTC_Tabelle1[adWert];
+                    temperatur = DAT.A.HzNTC_Tabelle1[adWert];
                 }
-                if (num <= 0)
+                if (temperatur <= 0)
                 {
-                    num = 0;
+                    temperatur = 0;
                 }
             }
             else if (hzKreisNr == 2)
             {
                 if ((adWert >= 0) && (adWert < DAT.A.HzNTC_Tabelle2.Length))
                 {
-                    num = DAT.A.HzNTC_Tabelle2[adWert];
+                    temperatur = DAT.A.HzNTC_Tabelle2[adWert];
                 }
-                if (num <= 0)
+                if (temperatur <= 0)
                 {
-                    num = 0;
+                    temperatur = 0;
                 }
             }
-            return num;
+            return temperatur;
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace MISC
         /// </summary>
         public static int ADwertAusTemperatur2(int hzKreisNummer, int tempwert, bool topDown)
         {
-            int num = -1;
+            int adWert = -1;
             if (tempwert <= 0)
             {
                 return 0;
@@ -191,17 +191,17 @@ namespace MISC
                 // The last entry is read as the table maximum, so an empty table throws here.
                 if ((tempwert > 0) && (tempwert <= DAT.A.HzNTC_Tabelle1[DAT.A.HzNTC_Tabelle1.Length - 1]))
                 {
-                    int num2;
-                    int num3;
-                    int num4 = 0;
+                    int i;
+                    int ende;
+                    int treffer = 0;
                     if (topDown)
                     {
-                        num3 = DAT.A.HzNTC_Tabelle1.Length - 1;
-                        for (num2 = num3; num2 >= num4; num2--)
+                        ende = DAT.A.HzNTC_Tabelle1.Length - 1;
+                        for (i = ende; i >= treffer; i--)
                         {
-                            if (tempwert <= DAT.A.HzNTC_Tabelle1[num2])
+                            if (tempwert <= DAT.A.HzNTC_Tabelle1[i])
                             {
-                                num4 = num2;
+                                treffer = i;
                                 break;
                             }
                         }
@@ -210,58 +210,58 @@ namespace MISC
                     {
                         // Bottom-up search returns the lowest index whose entry is at least
                         // tempwert.
-                        num2 = 0;
-                        num3 = DAT.A.HzNTC_Tabelle1.Length - 1;
-                        for (; num2 <= num3; num2++)
+                        i = 0;
+                        ende = DAT.A.HzNTC_Tabelle1.Length - 1;
+                        for (; i <= ende; i++)
                         {
-                            if (tempwert <= DAT.A.HzNTC_Tabelle1[num2])
+                            if (tempwert <= DAT.A.HzNTC_Tabelle1[i])
                             {
-                                num4 = num2;
+                                treffer = i;
                                 break;
                             }
                         }
                     }
-                    num = num4;
+                    adWert = treffer;
                 }
-                return num;
+                return adWert;
             }
             if (hzKreisNummer == 2)
             {
                 if ((tempwert <= 0) || (tempwert > DAT.A.HzNTC_Tabelle2[DAT.A.HzNTC_Tabelle2.Length - 1]))
                 {
-                    return num;
+                    return adWert;
                 }
-                int num5 = 0;
-                int num6 = 0;
+                int i = 0;
+                int ende = 0;
                 int index = 0;
                 if (topDown)
                 {
-                    num6 = DAT.A.HzNTC_Tabelle2.Length - 1;
-                    for (num5 = num6; num5 >= index; num5--)
+                    ende = DAT.A.HzNTC_Tabelle2.Length - 1;
+                    for (i = ende; i >= index; i--)
                     {
-                        if (tempwert <= DAT.A.HzNTC_Tabelle2[num5])
+                        if (tempwert <= DAT.A.HzNTC_Tabelle2[i])
                         {
-                            index = num5;
+                            index = i;
                             break;
                         }
                     }
                 }
                 else
                 {
-                    num5 = 0;
-                    num6 = DAT.A.HzNTC_Tabelle2.Length - 1;
-                    for (; num5 <= num6; num5++)
+                    i = 0;
+                    ende = DAT.A.HzNTC_Tabelle2.Length - 1;
+                    for (; i <= ende; i++)
                     {
-                        if (tempwert <= DAT.A.HzNTC_Tabelle2[num5])
+                        if (tempwert <= DAT.A.HzNTC_Tabelle2[i])
                         {
-                            index = num5;
+                            index = i;
                             break;
                         }
                     }
                 }
-                num = index;
+                adWert = index;
             }
-            return num;
+            return adWert;
         }
 
         /// <summary>
@@ -279,15 +279,15 @@ namespace MISC
         public void Test_SpannungUmrichterAusDrehzahl(int maxDrehzahl, int minDrehzahl, float maxSpannung, float minSpannung)
         {
             string path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "Test_151012.csv");
-            string text = string.Empty;
-            string text2 = string.Empty;
+            string drehzahlText = string.Empty;
+            string spannungText = string.Empty;
             System.IO.StreamWriter writer = new System.IO.StreamWriter(path);
             for (int i = 0; i <= 100; i++)
             {
-                int num2 = i * 0x1f4;
-                text = num2.ToString();
-                text2 = StringUtils.FloatInString1(SpannungUmrichterAusDrehzahl(num2, maxDrehzahl, minDrehzahl, maxSpannung, minSpannung));
-                writer.WriteLine(text + ";" + text2);
+                int drehzahl = i * 0x1f4;
+                drehzahlText = drehzahl.ToString();
+                spannungText = StringUtils.FloatInString1(SpannungUmrichterAusDrehzahl(drehzahl, maxDrehzahl, minDrehzahl, maxSpannung, minSpannung));
+                writer.WriteLine(drehzahlText + ";" + spannungText);
             }
             writer.Close();
         }
