@@ -265,10 +265,10 @@ namespace INTERPRETER
                 selMakro = nmakro;
                 if (mitErfolgsMeldung == true)
                 {
-                    string text1 = Sprache_nccad.TexteNccad.GetTextVar1("WH276", strmakro);
-                    string cap1 = Sprache_nccad.TexteNccad.GetText("WH277");
-                    MessageBoxButtons but1 = MessageBoxButtons.YesNo;
-                    if (MessageBox.Show(text1, cap1, but1) == DialogResult.No)
+                    string meldung = Sprache_nccad.TexteNccad.GetTextVar1("WH276", strmakro);
+                    string titel = Sprache_nccad.TexteNccad.GetText("WH277");
+                    MessageBoxButtons knoepfe = MessageBoxButtons.YesNo;
+                    if (MessageBox.Show(meldung, titel, knoepfe) == DialogResult.No)
                     {
                         return;
                     }
@@ -359,15 +359,15 @@ namespace INTERPRETER
             // mitErfolgsmeldung is set.
             if (NcDatenStructAusArrayList(Makro, ref NcDatenStructArray) != 0)
             {
-                string text1 = Sprache_nccad.TexteNccad.GetTextVar1("WH278", mName);
-                MessageBox.Show(text1);
+                string meldung = Sprache_nccad.TexteNccad.GetTextVar1("WH278", mName);
+                MessageBox.Show(meldung);
             }
             else
             {
                 if (mitErfolgsmeldung == true)
                 {
-                    string text2 = Sprache_nccad.TexteNccad.GetTextVar1("HHS277", mName);
-                    MessageBox.Show(text2);
+                    string meldung = Sprache_nccad.TexteNccad.GetTextVar1("HHS277", mName);
+                    MessageBox.Show(meldung);
                 }
             }
         }
@@ -621,10 +621,10 @@ namespace INTERPRETER
                         else
                         {
                             //Zeile hat versucht ungültigen Befehl zu generieren
-                            string text3 = Sprache_nccad.TexteNccad.GetText("WH239");
+                            string meldung = Sprache_nccad.TexteNccad.GetText("WH239");
                             // An unknown command word is shown to the user, and parsing stops with
                             // the output cleared.
-                            MessageBox.Show(text3 + "\n(" + nc_wort + ")");
+                            MessageBox.Show(meldung + "\n(" + nc_wort + ")");
                             break;
                         }
                     }
@@ -672,9 +672,9 @@ namespace INTERPRETER
             double zahl = 0.0;
             int A_Parameter = -1;
 
-            // text1 is built up on every error, so a later message in the same call also carries
+            // meldung is built up on every error, so a later message in the same call also carries
             // the earlier text.
-            string text1 = Sprache_nccad.TexteNccad.GetText("HHS278");
+            string meldung = Sprache_nccad.TexteNccad.GetText("HHS278");
 
             ErrorCode = 0;
 
@@ -689,8 +689,8 @@ namespace INTERPRETER
                 if (lWort2.Length == 0)
                 {
                     ErrorCode = 23;
-                    text1 = text1 + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
-                    MessageBox.Show(text1);
+                    meldung = meldung + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
+                    MessageBox.Show(meldung);
                     return;
                 }
                 foreach (char ch in lWort2)
@@ -702,8 +702,8 @@ namespace INTERPRETER
                         ch != Convert.ToChar("#") && ch != Convert.ToChar("]"))
                     {			//letzteres für Parameter
                         ErrorCode = 28;
-                        text1 = text1 + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
-                        MessageBox.Show(text1);
+                        meldung = meldung + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
+                        MessageBox.Show(meldung);
                         return;
                     }
                 }
@@ -835,8 +835,8 @@ namespace INTERPRETER
                         default:
                             {
                                 ErrorCode = 18;
-                                text1 = text1 + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
-                                MessageBox.Show(text1);
+                                meldung = meldung + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
+                                MessageBox.Show(meldung);
 
                                 break;
                             }
@@ -1047,8 +1047,8 @@ namespace INTERPRETER
                         default:
                             {
                                 ErrorCode = 18;
-                                text1 = text1 + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
-                                MessageBox.Show(text1);
+                                meldung = meldung + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
+                                MessageBox.Show(meldung);
                                 break;
                             }
                     }
@@ -1179,8 +1179,8 @@ namespace INTERPRETER
             // Und jetzt noch das Makro aktivieren ...
             if (MasterMakroNcDatenStructAusArrayList() != 0)
             {
-                string text1 = Sprache_nccad.TexteNccad.GetTextVar1("WH278", "MasterMakro");
-                MessageBox.Show(text1);
+                string meldung = Sprache_nccad.TexteNccad.GetTextVar1("WH278", "MasterMakro");
+                MessageBox.Show(meldung);
             }
         }
 
@@ -1240,8 +1240,8 @@ namespace INTERPRETER
             // Und jetzt noch das MakroArbeitsProgramm aktivieren ...
             if (MakroArbeitsProgrammNcDatenStructAusArrayList() != 0)
             {
-                string text1 = "Es sind Fehler beim Laden des MakroArbeitsProgramms aufgetreten!\n\rDas MakroArbeitsProgramm wurde verworfen!";
-                MessageBox.Show(text1);
+                string meldung = "Es sind Fehler beim Laden des MakroArbeitsProgramms aufgetreten!\n\rDas MakroArbeitsProgramm wurde verworfen!";
+                MessageBox.Show(meldung);
             }
         }
 
