@@ -358,8 +358,8 @@ namespace nccad
 				kOSYTEXT.TextHeight = this.RtfTextHeightG(startPunkt.X, startPunkt.Y, rechteckTemp.Laenge, rechteckTemp.Breite, kOSYTEXT.Winkel, kOSYTEXT.Text, kOSYTEXT.TextAlign, kOSYTEXT.MirrorFlag);
 				// Counter detection runs on the plain text converted from the RTF, so formatting
 				// codes are not mistaken for a number field.
-				string text2 = CM_M.CAM.ConvertToText(kOSYTEXT.Text);
-				kOSYTEXT.GravurtextMitZaehler = CM_M.CAM.CheckNumInGravur(text2);
+				string klartext = CM_M.CAM.ConvertToText(kOSYTEXT.Text);
+				kOSYTEXT.GravurtextMitZaehler = CM_M.CAM.CheckNumInGravur(klartext);
 				kOSYTEXT.Startzahl = this.myStrUtls.StringToInt32(this.tbxStartzahl.Text);
 				kOSYTEXT.Schrittweite = this.myStrUtls.StringToInt32(this.tbxSchrittweite.Text);
 				kOSYTEXT.Zaehlerstand = this.myStrUtls.StringToInt32(this.tbxZaehlerstand.Text);
