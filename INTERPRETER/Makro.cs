@@ -457,13 +457,13 @@ namespace INTERPRETER
                                 // any letter. For example, "M65 NAME #5=2 #7=1" gives AParam 5
                                 // with A 2, and BParam 7 with B 1. A word that fails to parse
                                 // still uses up its position, so its slot stays unset.
-                                for (int i2 = samp; i2 < arString.Length; i2++)
+                                for (int i = samp; i < arString.Length; i++)
                                 {
                                     nMakroParam++;
-                                    param = NcDatenInterpreter.GetParamNummer(arString[i2], out erg);
+                                    param = NcDatenInterpreter.GetParamNummer(arString[i], out erg);
                                     if (erg == 0)
                                     {
-                                        paramwert = NcDatenInterpreter.GetParamValue(arString[i2], out erg);
+                                        paramwert = NcDatenInterpreter.GetParamValue(arString[i], out erg);
                                         if (erg == 0)
                                         {
                                             switch (nMakroParam)
@@ -678,12 +678,12 @@ namespace INTERPRETER
 
             ErrorCode = 0;
 
-            for (int i2 = 0; i2 < AnzParameter; i2++)
+            for (int i = 0; i < AnzParameter; i++)
             {
-                lWort1 = lokalNcWorte[i2].Substring(0, 1);
+                lWort1 = lokalNcWorte[i].Substring(0, 1);
                 // The letter is separated from its value. A one-character word leaves an empty
                 // value and fails with error 23.
-                lWort2 = lokalNcWorte[i2].Substring(1, lokalNcWorte[i2].Length - 1);
+                lWort2 = lokalNcWorte[i].Substring(1, lokalNcWorte[i].Length - 1);
 
 
                 if (lWort2.Length == 0)
@@ -927,7 +927,7 @@ namespace INTERPRETER
                                 // An M word replaces the command number of the record. A later U
                                 // word depends on this, so within a line M has to come before U
                                 // for the U value to go to Spannung.
-                                MakroNcDaten.Befehl = NcDatenInterpreter.BefehlZuNummer(lokalNcWorte[i2], out ErrorCode);
+                                MakroNcDaten.Befehl = NcDatenInterpreter.BefehlZuNummer(lokalNcWorte[i], out ErrorCode);
                                 if (MakroNcDaten.Befehl == 225)
                                 {
                                     UalsSpannung = true;
