@@ -265,10 +265,10 @@ namespace INTERPRETER
                 selMakro = nmakro;
                 if (mitErfolgsMeldung == true)
                 {
-                    string text1 = Sprache_nccad.TexteNccad.GetTextVar1("WH276", strmakro);
-                    string cap1 = Sprache_nccad.TexteNccad.GetText("WH277");
-                    MessageBoxButtons but1 = MessageBoxButtons.YesNo;
-                    if (MessageBox.Show(text1, cap1, but1) == DialogResult.No)
+                    string meldung = Sprache_nccad.TexteNccad.GetTextVar1("WH276", strmakro);
+                    string titel = Sprache_nccad.TexteNccad.GetText("WH277");
+                    MessageBoxButtons knoepfe = MessageBoxButtons.YesNo;
+                    if (MessageBox.Show(meldung, titel, knoepfe) == DialogResult.No)
                     {
                         return;
                     }
@@ -359,15 +359,15 @@ namespace INTERPRETER
             // mitErfolgsmeldung is set.
             if (NcDatenStructAusArrayList(Makro, ref NcDatenStructArray) != 0)
             {
-                string text1 = Sprache_nccad.TexteNccad.GetTextVar1("WH278", mName);
-                MessageBox.Show(text1);
+                string meldung = Sprache_nccad.TexteNccad.GetTextVar1("WH278", mName);
+                MessageBox.Show(meldung);
             }
             else
             {
                 if (mitErfolgsmeldung == true)
                 {
-                    string text2 = Sprache_nccad.TexteNccad.GetTextVar1("HHS277", mName);
-                    MessageBox.Show(text2);
+                    string meldung = Sprache_nccad.TexteNccad.GetTextVar1("HHS277", mName);
+                    MessageBox.Show(meldung);
                 }
             }
         }
@@ -457,13 +457,13 @@ namespace INTERPRETER
                                 // any letter. For example, "M65 NAME #5=2 #7=1" gives AParam 5
                                 // with A 2, and BParam 7 with B 1. A word that fails to parse
                                 // still uses up its position, so its slot stays unset.
-                                for (int i2 = samp; i2 < arString.Length; i2++)
+                                for (int i = samp; i < arString.Length; i++)
                                 {
                                     nMakroParam++;
-                                    param = NcDatenInterpreter.GetParamNummer(arString[i2], out erg);
+                                    param = NcDatenInterpreter.GetParamNummer(arString[i], out erg);
                                     if (erg == 0)
                                     {
-                                        paramwert = NcDatenInterpreter.GetParamValue(arString[i2], out erg);
+                                        paramwert = NcDatenInterpreter.GetParamValue(arString[i], out erg);
                                         if (erg == 0)
                                         {
                                             switch (nMakroParam)
@@ -621,10 +621,10 @@ namespace INTERPRETER
                         else
                         {
                             //Zeile hat versucht ungültigen Befehl zu generieren
-                            string text3 = Sprache_nccad.TexteNccad.GetText("WH239");
+                            string meldung = Sprache_nccad.TexteNccad.GetText("WH239");
                             // An unknown command word is shown to the user, and parsing stops with
                             // the output cleared.
-                            MessageBox.Show(text3 + "\n(" + nc_wort + ")");
+                            MessageBox.Show(meldung + "\n(" + nc_wort + ")");
                             break;
                         }
                     }
@@ -672,25 +672,25 @@ namespace INTERPRETER
             double zahl = 0.0;
             int A_Parameter = -1;
 
-            // text1 is built up on every error, so a later message in the same call also carries
+            // meldung is built up on every error, so a later message in the same call also carries
             // the earlier text.
-            string text1 = Sprache_nccad.TexteNccad.GetText("HHS278");
+            string meldung = Sprache_nccad.TexteNccad.GetText("HHS278");
 
             ErrorCode = 0;
 
-            for (int i2 = 0; i2 < AnzParameter; i2++)
+            for (int i = 0; i < AnzParameter; i++)
             {
-                lWort1 = lokalNcWorte[i2].Substring(0, 1);
+                lWort1 = lokalNcWorte[i].Substring(0, 1);
                 // The letter is separated from its value. A one-character word leaves an empty
                 // value and fails with error 23.
-                lWort2 = lokalNcWorte[i2].Substring(1, lokalNcWorte[i2].Length - 1);
+                lWort2 = lokalNcWorte[i].Substring(1, lokalNcWorte[i].Length - 1);
 
 
                 if (lWort2.Length == 0)
                 {
                     ErrorCode = 23;
-                    text1 = text1 + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
-                    MessageBox.Show(text1);
+                    meldung = meldung + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
+                    MessageBox.Show(meldung);
                     return;
                 }
                 foreach (char ch in lWort2)
@@ -702,8 +702,8 @@ namespace INTERPRETER
                         ch != Convert.ToChar("#") && ch != Convert.ToChar("]"))
                     {			//letzteres für Parameter
                         ErrorCode = 28;
-                        text1 = text1 + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
-                        MessageBox.Show(text1);
+                        meldung = meldung + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
+                        MessageBox.Show(meldung);
                         return;
                     }
                 }
@@ -835,8 +835,8 @@ namespace INTERPRETER
                         default:
                             {
                                 ErrorCode = 18;
-                                text1 = text1 + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
-                                MessageBox.Show(text1);
+                                meldung = meldung + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
+                                MessageBox.Show(meldung);
 
                                 break;
                             }
@@ -927,7 +927,7 @@ namespace INTERPRETER
                                 // An M word replaces the command number of the record. A later U
                                 // word depends on this, so within a line M has to come before U
                                 // for the U value to go to Spannung.
-                                MakroNcDaten.Befehl = NcDatenInterpreter.BefehlZuNummer(lokalNcWorte[i2], out ErrorCode);
+                                MakroNcDaten.Befehl = NcDatenInterpreter.BefehlZuNummer(lokalNcWorte[i], out ErrorCode);
                                 if (MakroNcDaten.Befehl == 225)
                                 {
                                     UalsSpannung = true;
@@ -1047,8 +1047,8 @@ namespace INTERPRETER
                         default:
                             {
                                 ErrorCode = 18;
-                                text1 = text1 + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
-                                MessageBox.Show(text1);
+                                meldung = meldung + Sprache_nccad.TexteNccad.GetText("WH279") + ZeilenNummer + "\n\r" + myMiscutil.GetNccadError(ErrorCode);
+                                MessageBox.Show(meldung);
                                 break;
                             }
                     }
@@ -1179,8 +1179,8 @@ namespace INTERPRETER
             // Und jetzt noch das Makro aktivieren ...
             if (MasterMakroNcDatenStructAusArrayList() != 0)
             {
-                string text1 = Sprache_nccad.TexteNccad.GetTextVar1("WH278", "MasterMakro");
-                MessageBox.Show(text1);
+                string meldung = Sprache_nccad.TexteNccad.GetTextVar1("WH278", "MasterMakro");
+                MessageBox.Show(meldung);
             }
         }
 
@@ -1240,8 +1240,8 @@ namespace INTERPRETER
             // Und jetzt noch das MakroArbeitsProgramm aktivieren ...
             if (MakroArbeitsProgrammNcDatenStructAusArrayList() != 0)
             {
-                string text1 = "Es sind Fehler beim Laden des MakroArbeitsProgramms aufgetreten!\n\rDas MakroArbeitsProgramm wurde verworfen!";
-                MessageBox.Show(text1);
+                string meldung = "Es sind Fehler beim Laden des MakroArbeitsProgramms aufgetreten!\n\rDas MakroArbeitsProgramm wurde verworfen!";
+                MessageBox.Show(meldung);
             }
         }
 
