@@ -536,7 +536,7 @@ namespace CM_M
                 }
                 // Here Winkel1 is converted from radians to degrees. It is converted back to
                 // radians after the optional 90° turn.
-                db_Winkel_TMP = Re.Winkel1 * 180 / 3.141592653589793;
+                db_Winkel_TMP = Re.Winkel1 * 180 / Math.PI;
                 if (Tech.mitSchlichtgang == false)
                 {
                     // The pocket is always worked along its longer side. If the width is not
@@ -553,7 +553,7 @@ namespace CM_M
                         db_Laenge = Re.Laenge;
                         db_Breite = Re.Breite;
                     }
-                    db_WinkelRad = (db_Winkel / 180) * 3.141592653589793;
+                    db_WinkelRad = (db_Winkel / 180) * Math.PI;
 
 
                     WZWechselGenerieren(Tech.Werkzeugnummer, Tech, writer);
@@ -822,7 +822,7 @@ namespace CM_M
                             db_Laenge = Re.Laenge;
                             db_Breite = Re.Breite;
                         }
-                        db_WinkelRad = (db_Winkel / 180) * 3.141592653589793;
+                        db_WinkelRad = (db_Winkel / 180) * Math.PI;
 
                         db_HilfsVariable = db_Breite;
                         if (db_HilfsVariable < 2 * db_Radius)
@@ -996,7 +996,7 @@ namespace CM_M
                             db_Laenge = Re.Laenge;
                             db_Breite = Re.Breite;
                         }
-                        db_WinkelRad = (db_Winkel / 180) * 3.141592653589793;
+                        db_WinkelRad = (db_Winkel / 180) * Math.PI;
 
                         db_HilfsVariable = db_Breite;
                         if (db_HilfsVariable < 2 * db_Radius)

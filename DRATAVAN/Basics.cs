@@ -1874,7 +1874,7 @@ public static void CSGDrawKreisbogen(STRUDAT.Strukturen.KREISUNDBOGEN Kreisbogen
 OpenGL.glTranslatef((float)(Kreisbogen.Startpunkt.X - Kreisbogen.M.X),(float)(Kreisbogen.Startpunkt.Y - Kreisbogen.M.Y),Z1);
 // The start cap is turned by π against the start angle so its half-circle faces away from the arc;
 // the end cap uses the end angle as given.
-CSGDrawHalbzylinder(Kreisbogen.Startwinkel+3.141592653589793,WerkzeugDurchmesser/2,height,true,true,false,false);
+CSGDrawHalbzylinder(Kreisbogen.Startwinkel+Math.PI,WerkzeugDurchmesser/2,height,true,true,false,false);
 OpenGL.glTranslatef(-(float)(Kreisbogen.Startpunkt.X - Kreisbogen.M.X),-(float)(Kreisbogen.Startpunkt.Y - Kreisbogen.M.Y),-Z1);
 OpenGL.glTranslatef((float)(Kreisbogen.Endpunkt.X - Kreisbogen.M.X),(float)(Kreisbogen.Endpunkt.Y - Kreisbogen.M.Y),Z1);
 CSGDrawHalbzylinder(Kreisbogen.Endwinkel,WerkzeugDurchmesser/2,height,true,true,false,false);

@@ -18,7 +18,7 @@ namespace KOSY_MOVE
             double angle = 2.0 * Math.Acos((Radius - 1.0) / Radius);
             // The angle is scaled by 0x2bf20 (180000) over pi and clamped to at least 1, so a huge
             // radius, where the angle goes to zero, never yields zero steps.
-            double steps = Math.Max(1.0, (angle * 0x2bf20) / 3.1415926535897931);
+            double steps = Math.Max(1.0, (angle * 0x2bf20) / Math.PI);
             double divisor = Math.Floor(45000.0 / steps);
             // Raises the divisor one unit at a time until divisor*steps reaches 45000, recomputing
             // steps from the new divisor. It stops once the divisor passes 45000, so the loop

@@ -241,7 +241,7 @@ namespace KOSY_MOVE
             while (angle <= lastAngle)
             {
                 checked { pointCount += 1L; }
-                angleRad = ((angle) * 3.1415926535897931) / 180000.0;
+                angleRad = ((angle) * Math.PI) / 180000.0;
                 pointsX[checked((int)pointCount)] = centerX + (radius * System.Math.Cos(angleRad));
                 pointsY[checked((int)pointCount)] = centerY + (radius * System.Math.Sin(angleRad));
                 checked { angle += stepAngle; }

@@ -42,7 +42,7 @@ namespace nccad {
                 // radians into degrees. For example, P1 (0,0) and P2 (10,10) give π/4, which
                 // becomes 45. Both ends move by the same dx/dy, so the value stays the same. It is
                 // still recomputed so that it always matches P1 and P2.
-                DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.GradWinkel = (TrigonometrieGeometrie.DrehWink(DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.X - DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.X, DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.Y - DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.Y) * 180.0) / 3.1415926535897931;
+                DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.GradWinkel = (TrigonometrieGeometrie.DrehWink(DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.X - DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.X, DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.Y - DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.Y) * 180.0) / System.Math.PI;
                 // The midpoint is the average of the ends. For example, P1 (0,0) and P2 (10,4)
                 // give M (5,2). M.Z is not recomputed.
                 DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.M.X = (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.X + DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.X) / 2.0;
@@ -255,7 +255,7 @@ namespace nccad {
                     // The angle and midpoint are computed again from the shifted values. Both
                     // ends get the same dx/dy, so the angle is the same as before.
                     // Flag_BP 1 puts Origin on P2, and any other value puts it on P1.
-                    DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.GradWinkel = (TrigonometrieGeometrie.DrehWink(DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.X - DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.X, DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.Y - DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.Y) * 180.0) / 3.1415926535897931;
+                    DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.GradWinkel = (TrigonometrieGeometrie.DrehWink(DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.X - DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.X, DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.Y - DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.Y) * 180.0) / System.Math.PI;
                     DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.M.X = (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.X + DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.X) / 2.0;
                     DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.M.Y = (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.Y + DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P1.Y) / 2.0;
                     if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.Flag_BP  == 1) {

@@ -62,7 +62,7 @@ namespace nccad
                 // Both endpoints move by the same offset, so P2 - P1 is unchanged and the angle
                 // comes out as before. The factor 180/pi turns the DrehWink result into degrees,
                 // so a result of pi/2 gives 90.
-                frmMaster.CAD_Daten_Temp[Nr].Gerade.GradWinkel = MAGL.TrigonometrieGeometrie.DrehWink(frmMaster.CAD_Daten_Temp[Nr].Gerade.P2.X - frmMaster.CAD_Daten_Temp[Nr].Gerade.P1.X, frmMaster.CAD_Daten_Temp[Nr].Gerade.P2.Y - frmMaster.CAD_Daten_Temp[Nr].Gerade.P1.Y) * 180.0 / 3.141592653589793;
+                frmMaster.CAD_Daten_Temp[Nr].Gerade.GradWinkel = MAGL.TrigonometrieGeometrie.DrehWink(frmMaster.CAD_Daten_Temp[Nr].Gerade.P2.X - frmMaster.CAD_Daten_Temp[Nr].Gerade.P1.X, frmMaster.CAD_Daten_Temp[Nr].Gerade.P2.Y - frmMaster.CAD_Daten_Temp[Nr].Gerade.P1.Y) * 180.0 / System.Math.PI;
 
                 // Midpoint of the shifted endpoints. For P1 (0,0), P2 (10,4) and an offset of
                 // (5,5), the ends become (5,5) and (15,9), and M becomes (10,7). M.Z is not
@@ -368,7 +368,7 @@ namespace nccad
                 frmMaster.CAD_Daten_Temp[Nr].Gerade.P2.Z = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Gerade.P2.Z;
                 // Degrees from the P2 - P1 direction, converted from the DrehWink result as in the
                 // line branch.
-                frmMaster.CAD_Daten_Temp[Nr].Gerade.GradWinkel = MAGL.TrigonometrieGeometrie.DrehWink(frmMaster.CAD_Daten_Temp[Nr].Gerade.P2.X - frmMaster.CAD_Daten_Temp[Nr].Gerade.P1.X, frmMaster.CAD_Daten_Temp[Nr].Gerade.P2.Y - frmMaster.CAD_Daten_Temp[Nr].Gerade.P1.Y) * 180.0 / 3.141592653589793;
+                frmMaster.CAD_Daten_Temp[Nr].Gerade.GradWinkel = MAGL.TrigonometrieGeometrie.DrehWink(frmMaster.CAD_Daten_Temp[Nr].Gerade.P2.X - frmMaster.CAD_Daten_Temp[Nr].Gerade.P1.X, frmMaster.CAD_Daten_Temp[Nr].Gerade.P2.Y - frmMaster.CAD_Daten_Temp[Nr].Gerade.P1.Y) * 180.0 / System.Math.PI;
 
     frmMaster.CAD_Daten_Temp[Nr].Gerade.M.X = (frmMaster.CAD_Daten_Temp[Nr].Gerade.P2.X + frmMaster.CAD_Daten_Temp[Nr].Gerade.P1.X) / 2.0;
                 frmMaster.CAD_Daten_Temp[Nr].Gerade.M.Y = (frmMaster.CAD_Daten_Temp[Nr].Gerade.P2.Y + frmMaster.CAD_Daten_Temp[Nr].Gerade.P1.Y) / 2.0;

@@ -191,8 +191,8 @@ namespace nccad
 					// Angles here are whole milli-degrees, so 90° = 90000. The start is rounded up
 					// to the next quarter and the end is moved past 360000 when the arc wraps, so
 					// that every axis crossing between them is added.
-					int quadrant = (int)(Entity.KreisBogen.Startwinkel / 3.1415926535897931 * 180000.0);
-					int endQuadrant = (int)(Entity.KreisBogen.Endwinkel / 3.1415926535897931 * 180000.0);
+					int quadrant = (int)(Entity.KreisBogen.Startwinkel / Math.PI * 180000.0);
+					int endQuadrant = (int)(Entity.KreisBogen.Endwinkel / Math.PI * 180000.0);
 					if (Entity.KreisBogen.Endwinkel < Entity.KreisBogen.Startwinkel)
 					{
 						endQuadrant += 360000;
@@ -437,7 +437,7 @@ namespace nccad
 		/// </summary>
 		private static double MacheWinkel(string DXFWert)
 		{
-			double winkel = double.Parse(DXFWert, CultureInfo.InvariantCulture) / 180.0 * 3.1415926535897931;
+			double winkel = double.Parse(DXFWert, CultureInfo.InvariantCulture) / 180.0 * Math.PI;
 			double vollkreis = 6.2831853071795862;
 			if (winkel >= vollkreis)
 			{
@@ -1876,7 +1876,7 @@ namespace nccad
 					DXFImportExport.DxfCadData[DXFImportExport.DxfCadDataIndex].Rechteck.P1.X = textX;
 					DXFImportExport.DxfCadData[DXFImportExport.DxfCadDataIndex].Rechteck.P1.Y = textY;
 					DXFImportExport.DxfCadData[DXFImportExport.DxfCadDataIndex].Rechteck.Winkel1 = textWinkel;
-					DXFImportExport.DxfCadData[DXFImportExport.DxfCadDataIndex].Rechteck.GradWinkel = textWinkel * 180.0 / 3.1415926535897931;
+					DXFImportExport.DxfCadData[DXFImportExport.DxfCadDataIndex].Rechteck.GradWinkel = textWinkel * 180.0 / Math.PI;
 					DXFImportExport.DxfCadData[DXFImportExport.DxfCadDataIndex].GravurText.FontAngle = schriftWinkel;
 					DXFImportExport.DxfCadData[DXFImportExport.DxfCadDataIndex].GravurText.FontHeight = schriftHoehe;
 					DXFImportExport.DxfCadData[DXFImportExport.DxfCadDataIndex].GravurText.FontNo = FontHandling.OldKosyFontNo;
@@ -2613,7 +2613,7 @@ namespace nccad
 
 		private static double RadToDegree(double Rad)
 		{
-			return Rad / 3.1415926535897931 * 180.0;
+			return Rad / Math.PI * 180.0;
 		}
 
 		/// <summary>
@@ -3129,11 +3129,11 @@ namespace nccad
 		private static void WriteArrow(StreamWriter sw, double XM, double YM, double PLen, double PAngle, double Angle, string GroupName)
 		{
 			DXFImportExport.DXFPUNKT2D[] punkte = new DXFImportExport.DXFPUNKT2D[4];
-			double winkel1 = PAngle / 180.0 * 3.1415926535897931;
+			double winkel1 = PAngle / 180.0 * Math.PI;
 			double winkel2;
 			double schenkel = PLen / Math.Cos(winkel1);
-			winkel1 = (Angle + PAngle) / 180.0 * 3.1415926535897931;
-			winkel2 = (Angle - PAngle) / 180.0 * 3.1415926535897931;
+			winkel1 = (Angle + PAngle) / 180.0 * Math.PI;
+			winkel2 = (Angle - PAngle) / 180.0 * Math.PI;
 			punkte[0].x = XM;
 			punkte[0].y = YM;
 			punkte[1].x = XM + schenkel * Math.Cos(winkel1);
@@ -3771,7 +3771,7 @@ namespace nccad
 			{
 				lotWinkel -= 6.2831853071795862;
 			}
-			double gradWinkel = linienWinkel / 3.1415926535897931 * 180.0;
+			double gradWinkel = linienWinkel / Math.PI * 180.0;
 			string text;
 			if (mass == 0.0)
 			{
@@ -3800,7 +3800,7 @@ namespace nccad
 			y3 = y1 + lotY;
 			lotX = x2 + lotX;
 			lotY = y2 + lotY;
-			double pfeilWinkel1 = linienWinkel / 3.1415926535897931 * 180.0;
+			double pfeilWinkel1 = linienWinkel / Math.PI * 180.0;
 			double pfeilWinkel2 = pfeilWinkel1 + 180.0;
 			if (pfeilWinkel2 >= 360.0)
 			{
@@ -3942,8 +3942,8 @@ namespace nccad
 			endPunkt.X = endX;
 			endPunkt.Y = endY;
 			DXFImportExport.WriteLine(sw, startPunkt.X, startPunkt.Y, endPunkt.X, endPunkt.Y, CD.Technologie.GroupName);
-			double textGradWinkel = TrigonometrieGeometrie.DrehWink(endX - startX, endY - startY) / 3.1415926535897931 * 180.0;
-			pfeilRichtung = TrigonometrieGeometrie.DrehWink(startX - endX, startY - endY) / 3.1415926535897931 * 180.0;
+			double textGradWinkel = TrigonometrieGeometrie.DrehWink(endX - startX, endY - startY) / Math.PI * 180.0;
+			pfeilRichtung = TrigonometrieGeometrie.DrehWink(startX - endX, startY - endY) / Math.PI * 180.0;
 			DXFImportExport.WriteArrow(sw, endX, endY, DXFImportExport.LaengePfeil, DXFImportExport.PfeilWinkel, pfeilRichtung, CD.Technologie.GroupName);
 			double textWinkel;
 			double textAbstand;
@@ -3955,7 +3955,7 @@ namespace nccad
 				{
 					textGradWinkel += 360.0;
 				}
-				textWinkel = textGradWinkel / 180.0 * 3.1415926535897931;
+				textWinkel = textGradWinkel / 180.0 * Math.PI;
 				textAbstand = (radius - benoetigt) / 2.0 + 3.0;
 				deltaX = Math.Cos(textWinkel) * textAbstand;
 				deltaY = Math.Sin(textWinkel) * textAbstand;
@@ -3969,7 +3969,7 @@ namespace nccad
 			}
 			else
 			{
-				textWinkel = textGradWinkel / 180.0 * 3.1415926535897931;
+				textWinkel = textGradWinkel / 180.0 * Math.PI;
 				textAbstand = (radius - benoetigt) / 2.0;
 				deltaX = Math.Cos(textWinkel) * textAbstand;
 				deltaY = Math.Sin(textWinkel) * textAbstand;
@@ -4006,7 +4006,7 @@ namespace nccad
 			double mittelpunktX = bemassung.x2;
 			double mittelpunktY = bemassung.y2;
 			// Measured value in degrees, from Winkel2 to Winkel1.
-			double mass = TrigonometrieGeometrie.AddWinkelRad(bemassung.Winkel1, -bemassung.Winkel2) * 180.0 / 3.1415926535897931;
+			double mass = TrigonometrieGeometrie.AddWinkelRad(bemassung.Winkel1, -bemassung.Winkel2) * 180.0 / Math.PI;
 			double fontHeight = gravurText.FontHeight;
 			double radius = TrigonometrieGeometrie.Pythagora(x1 - mittelpunktX, y1 - mittelpunktY);
 			double x2 = mittelpunktX + Math.Cos(bemassung.Winkel2) * radius;
@@ -4020,9 +4020,9 @@ namespace nccad
 			bogen = TrigonometrieGeometrie.BogenAusMSWEW(bogen);
 			DXFImportExport.WriteArc(sw, bogen.M.X, bogen.M.Y, bogen.Radius, bogen.Startwinkel, bogen.Endwinkel, CD.Technologie.GroupName);
 			double hilfsWinkel = TrigonometrieGeometrie.AddWinkelRad(4.71238898038469, bemassung.Winkel1);
-			double pfeilWinkel1 = hilfsWinkel / 3.1415926535897931 * 180.0;
+			double pfeilWinkel1 = hilfsWinkel / Math.PI * 180.0;
 			hilfsWinkel = TrigonometrieGeometrie.AddWinkelRad(1.5707963267948966, bemassung.Winkel2);
-			double pfeilWinkel2 = hilfsWinkel / 3.1415926535897931 * 180.0;
+			double pfeilWinkel2 = hilfsWinkel / Math.PI * 180.0;
 			DXFImportExport.WriteArrow(sw, x1, y1, DXFImportExport.LaengePfeil, DXFImportExport.PfeilWinkel, pfeilWinkel1, CD.Technologie.GroupName);
 			DXFImportExport.WriteArrow(sw, x2, y2, DXFImportExport.LaengePfeil, DXFImportExport.PfeilWinkel, pfeilWinkel2, CD.Technologie.GroupName);
 			double deltaX = Math.Cos(bemassung.Winkel1) * 2.0;
@@ -4068,7 +4068,7 @@ namespace nccad
 			hilfsWinkel = TrigonometrieGeometrie.AddWinkelRad(bemassung.Winkel1, -(hilfsWinkel / 2.0));
 			double textX = mittelpunktX + Math.Cos(hilfsWinkel) * radius;
 			double textY = mittelpunktY + Math.Sin(hilfsWinkel) * radius;
-			hilfsWinkel = hilfsWinkel / 3.1415926535897931 * 180.0;
+			hilfsWinkel = hilfsWinkel / Math.PI * 180.0;
 			if (hilfsWinkel == 0.0 || hilfsWinkel == 360.0)
 			{
 				textY -= textHoehe / 2.0;

@@ -822,7 +822,7 @@ namespace nccad
                 // FontAngle is stored in radians but shown in degrees with two decimals, so 0.7854
                 // rad appears as "45.00". InvariantCulture keeps the decimal point independent of
                 // the user's locale.
-                txtTextneigung.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F2}", DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.FontAngle * 180.0 / 3.141592653589793);
+                txtTextneigung.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F2}", DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.FontAngle * 180.0 / Math.PI);
                 txtLaufweite.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F0}", DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.HSpacing);
                 rtbMaxEz.Text = DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.Text;
                 tbxStartzahl.Text = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F0}", DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[1]].GravurText.Startzahl);
