@@ -205,7 +205,7 @@ namespace OUTM
 								if (((DAT.COMD.ControlProps&0x8)!=0) && (ErrorCode==0)) WaitByte(out bt1,out ErrorCode,OutCOM.NormTOut);//Bei NZ-sec wird das zweite Byte f(floor(\))r eine n(floor(\))here Bestimmung der Fehlerart geliefert
 								if (ErrorCode==0)
 								{
-									WaitCode((byte)0x20,out ErrorCode);
+									WaitCode((byte)SCANCODES.SCANCODE_COORDINATES,out ErrorCode);
 									if (ErrorCode==0)
 									{
 										ReceiveKoordinaten(out ErrorCode);

@@ -415,7 +415,7 @@ namespace OUTM
                                 if (bytedata == 0x55)			//<-----NEU für SIM
                                     EscapePressed = true;
 
-                                WaitCode(32, out ErrorCode);
+                                WaitCode((byte)SCANCODES.SCANCODE_COORDINATES, out ErrorCode);
                                 if (ErrorCode == 0)
                                 {
                                     ReceiveKoordinaten(out ErrorCode);		// hier werden X- und Y-Position an myKOSY transferiert.

@@ -73,7 +73,7 @@ namespace OUTM {
                 this.WaitByte( out Status, out ErrorCode, NormTOut );
                 if( ErrorCode != 0 )
                   continue;
-                this.WaitCode( (byte) 32, out ErrorCode );
+                this.WaitCode( (byte) SCANCODES.SCANCODE_COORDINATES, out ErrorCode );
                 if( ErrorCode != 0 )
                   continue;
                 this.ReceiveKoordinaten( out ErrorCode );

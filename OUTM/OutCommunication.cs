@@ -492,7 +492,7 @@ namespace OUTM
                     {
                         goto HandleStepErrorEnd;
                     }
-                    WaitCode(32, out ErrorCode);
+                    WaitCode((byte)SCANCODES.SCANCODE_COORDINATES, out ErrorCode);
                     if (ErrorCode != 0)
                     {
                         goto HandleStepErrorEnd;
@@ -632,7 +632,7 @@ namespace OUTM
                     {
                         goto HandleStepErrorEnd;
                     }
-                    WaitCode(32, out ErrorCode);
+                    WaitCode((byte)SCANCODES.SCANCODE_COORDINATES, out ErrorCode);
                     if (ErrorCode != 0)
                     {
                         goto HandleStepErrorEnd;
@@ -817,7 +817,7 @@ namespace OUTM
                                 {
                                     break;
                                 }
-                                WaitCode(32, out ErrorCode);
+                                WaitCode((byte)SCANCODES.SCANCODE_COORDINATES, out ErrorCode);
                                 if (ErrorCode != 0)
                                 {
                                     break;
@@ -1150,7 +1150,7 @@ namespace OUTM
                                 {
                                     break;
                                 }
-                                WaitCode(32, out ErrorCode);
+                                WaitCode((byte)SCANCODES.SCANCODE_COORDINATES, out ErrorCode);
                                 if (ErrorCode != 0)
                                 {
                                     break;
