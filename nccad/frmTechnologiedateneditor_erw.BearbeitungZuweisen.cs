@@ -18,29 +18,24 @@ namespace nccad
 		/// </summary>
 		public void Bearbeitung_zuweisen(int Objektnummer)
 		{
-			bool istTyp2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 2;
-			if (istTyp2)
+			if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 2)
 			{
-				bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-				if (istBearbeitung1)
+				if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1)
 				{
 					this.cboBearbeitung.SelectedIndex = 0;
-					bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-					if (istKorrektur1)
+					if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 					{
 						this.cboBahnkorrektur.SelectedIndex = 0;
 					}
 					else
 					{
-						bool istKorrektur2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
-						if (istKorrektur2)
+						if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2)
 						{
 							this.cboBahnkorrektur.SelectedIndex = 1;
 						}
 						else
 						{
-							bool istKorrektur3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
-							if (istKorrektur3)
+							if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3)
 							{
 								this.cboBahnkorrektur.SelectedIndex = 2;
 							}
@@ -49,26 +44,22 @@ namespace nccad
 				}
 				else
 				{
-					bool istBearbeitung3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3;
-					if (istBearbeitung3)
+					if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3)
 					{
 						this.cboBearbeitung.SelectedIndex = 1;
-						bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-						if (istKorrektur1)
+						if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 						{
 							this.cboBahnkorrektur.SelectedIndex = 0;
 						}
 						else
 						{
-							bool istKorrektur2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
-							if (istKorrektur2)
+							if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2)
 							{
 								this.cboBahnkorrektur.SelectedIndex = 1;
 							}
 							else
 							{
-								bool istKorrektur3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
-								if (istKorrektur3)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3)
 								{
 									this.cboBahnkorrektur.SelectedIndex = 2;
 								}
@@ -77,30 +68,26 @@ namespace nccad
 					}
 					else
 					{
-						bool istBearbeitung4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 4;
-						if (istBearbeitung4)
+						if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 4)
 						{
 							this.cboBearbeitung.SelectedIndex = 2;
 							// For code 4, Bahnkorrektur uses values 1, 4 and 5 at indices 0, 1 and
 							// 2. Codes 1 and 3 use 1, 2 and 3 instead. Index 1 or 2 therefore
 							// stands for a different stored value depending on the selected
 							// machining mode.
-							bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-							if (istKorrektur1)
+							if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 							{
 								this.cboBahnkorrektur.SelectedIndex = 0;
 							}
 							else
 							{
-								bool istKorrektur4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
-								if (istKorrektur4)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4)
 								{
 									this.cboBahnkorrektur.SelectedIndex = 1;
 								}
 								else
 								{
-									bool istKorrektur5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
-									if (istKorrektur5)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5)
 									{
 										this.cboBahnkorrektur.SelectedIndex = 2;
 									}
@@ -109,16 +96,14 @@ namespace nccad
 						}
 						else
 						{
-							bool istBearbeitung5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
-							if (istBearbeitung5)
+							if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5)
 							{
 								// BearbeitungsTyp 5 does not get a single position: with
 								// TascheMitInseln set it shares index 0 with code 1, otherwise it
 								// takes index 3. Code 6 works the same way, using index 1 or 4.
 								// The list for this Typ therefore has at least five entries. Only
 								// Bahnkorrektur 6 is mapped, to index 0.
-								bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-								if (mitInseln)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln)
 								{
 									this.cboBearbeitung.SelectedIndex = 0;
 								}
@@ -126,19 +111,16 @@ namespace nccad
 								{
 									this.cboBearbeitung.SelectedIndex = 3;
 								}
-								bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-								if (istKorrektur6)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 								{
 									this.cboBahnkorrektur.SelectedIndex = 0;
 								}
 							}
 							else
 							{
-								bool istBearbeitung6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
-								if (istBearbeitung6)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6)
 								{
-									bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-									if (mitInseln)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln)
 									{
 										this.cboBearbeitung.SelectedIndex = 1;
 									}
@@ -146,8 +128,7 @@ namespace nccad
 									{
 										this.cboBearbeitung.SelectedIndex = 4;
 									}
-									bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-									if (istKorrektur6)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 									{
 										this.cboBahnkorrektur.SelectedIndex = 0;
 									}
@@ -172,31 +153,26 @@ namespace nccad
 				// sit at indices 0, 1, 0 and 1, so index 0 can mean code 1 or 5, and index 1 can
 				// mean code 2 or 6. Codes 5 and 6 are mapped only when TascheMitInseln is set;
 				// without it, neither box changes.
-				bool istTyp3oder17 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 3 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 17;
-				if (istTyp3oder17)
+				if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 3 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 17)
 				{
 					// Here code 1 pairs with Bahnkorrektur 1, 4 and 5, unlike Typ 2, where code 1
 					// pairs with 1, 2 and 3.
-					bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-					if (istBearbeitung1)
+					if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1)
 					{
 						this.cboBearbeitung.SelectedIndex = 0;
-						bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-						if (istKorrektur1)
+						if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 						{
 							this.cboBahnkorrektur.SelectedIndex = 0;
 						}
 						else
 						{
-							bool istKorrektur4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
-							if (istKorrektur4)
+							if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4)
 							{
 								this.cboBahnkorrektur.SelectedIndex = 1;
 							}
 							else
 							{
-								bool istKorrektur5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
-								if (istKorrektur5)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5)
 								{
 									this.cboBahnkorrektur.SelectedIndex = 2;
 								}
@@ -205,27 +181,22 @@ namespace nccad
 					}
 					else
 					{
-						bool istBearbeitung2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 2;
-						if (istBearbeitung2)
+						if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 2)
 						{
 							this.cboBearbeitung.SelectedIndex = 1;
-							bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-							if (istKorrektur6)
+							if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 							{
 								this.cboBahnkorrektur.SelectedIndex = 0;
 							}
 						}
 						else
 						{
-							bool istBearbeitung5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
-							if (istBearbeitung5)
+							if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5)
 							{
-								bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-								if (mitInseln)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln)
 								{
 									this.cboBearbeitung.SelectedIndex = 0;
-									bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-									if (istKorrektur6)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 									{
 										this.cboBahnkorrektur.SelectedIndex = 0;
 									}
@@ -233,15 +204,12 @@ namespace nccad
 							}
 							else
 							{
-								bool istBearbeitung6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
-								if (istBearbeitung6)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6)
 								{
-									bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-									if (mitInseln)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln)
 									{
 										this.cboBearbeitung.SelectedIndex = 1;
-										bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-										if (istKorrektur6)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 0;
 										}
@@ -255,29 +223,24 @@ namespace nccad
 				{
 					// This mapping is the same as for Typ 3 and 17 above. A change to one of them
 					// does not carry over to the other.
-					bool istTyp4oder18 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 4 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 18;
-					if (istTyp4oder18)
+					if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 4 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 18)
 					{
-						bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-						if (istBearbeitung1)
+						if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1)
 						{
 							this.cboBearbeitung.SelectedIndex = 0;
-							bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-							if (istKorrektur1)
+							if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 							{
 								this.cboBahnkorrektur.SelectedIndex = 0;
 							}
 							else
 							{
-								bool istKorrektur4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
-								if (istKorrektur4)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4)
 								{
 									this.cboBahnkorrektur.SelectedIndex = 1;
 								}
 								else
 								{
-									bool istKorrektur5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
-									if (istKorrektur5)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5)
 									{
 										this.cboBahnkorrektur.SelectedIndex = 2;
 									}
@@ -286,27 +249,22 @@ namespace nccad
 						}
 						else
 						{
-							bool istBearbeitung2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 2;
-							if (istBearbeitung2)
+							if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 2)
 							{
 								this.cboBearbeitung.SelectedIndex = 1;
-								bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-								if (istKorrektur6)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 								{
 									this.cboBahnkorrektur.SelectedIndex = 0;
 								}
 							}
 							else
 							{
-								bool istBearbeitung5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
-								if (istBearbeitung5)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5)
 								{
-									bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-									if (mitInseln)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln)
 									{
 										this.cboBearbeitung.SelectedIndex = 0;
-										bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-										if (istKorrektur6)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 0;
 										}
@@ -314,15 +272,12 @@ namespace nccad
 								}
 								else
 								{
-									bool istBearbeitung6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
-									if (istBearbeitung6)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6)
 									{
-										bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-										if (mitInseln)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln)
 										{
 											this.cboBearbeitung.SelectedIndex = 1;
-											bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-											if (istKorrektur6)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 0;
 											}
@@ -336,29 +291,24 @@ namespace nccad
 					{
 						// Typ 5 repeats the Typ 2 mapping exactly, including the fallback that
 						// resets both boxes to index 0.
-						bool istTyp5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 5;
-						if (istTyp5)
+						if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 5)
 						{
-							bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-							if (istBearbeitung1)
+							if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1)
 							{
 								this.cboBearbeitung.SelectedIndex = 0;
-								bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-								if (istKorrektur1)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 								{
 									this.cboBahnkorrektur.SelectedIndex = 0;
 								}
 								else
 								{
-									bool istKorrektur2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
-									if (istKorrektur2)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2)
 									{
 										this.cboBahnkorrektur.SelectedIndex = 1;
 									}
 									else
 									{
-										bool istKorrektur3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
-										if (istKorrektur3)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 2;
 										}
@@ -367,26 +317,22 @@ namespace nccad
 							}
 							else
 							{
-								bool istBearbeitung3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3;
-								if (istBearbeitung3)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3)
 								{
 									this.cboBearbeitung.SelectedIndex = 1;
-									bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-									if (istKorrektur1)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 									{
 										this.cboBahnkorrektur.SelectedIndex = 0;
 									}
 									else
 									{
-										bool istKorrektur2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
-										if (istKorrektur2)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 1;
 										}
 										else
 										{
-											bool istKorrektur3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
-											if (istKorrektur3)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 2;
 											}
@@ -395,26 +341,22 @@ namespace nccad
 								}
 								else
 								{
-									bool istBearbeitung4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 4;
-									if (istBearbeitung4)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 4)
 									{
 										this.cboBearbeitung.SelectedIndex = 2;
-										bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-										if (istKorrektur1)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 0;
 										}
 										else
 										{
-											bool istKorrektur4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
-											if (istKorrektur4)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 1;
 											}
 											else
 											{
-												bool istKorrektur5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
-												if (istKorrektur5)
+												if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 2;
 												}
@@ -423,11 +365,9 @@ namespace nccad
 									}
 									else
 									{
-										bool istBearbeitung5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
-										if (istBearbeitung5)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5)
 										{
-											bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-											if (mitInseln)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln)
 											{
 												this.cboBearbeitung.SelectedIndex = 0;
 											}
@@ -435,19 +375,16 @@ namespace nccad
 											{
 												this.cboBearbeitung.SelectedIndex = 3;
 											}
-											bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-											if (istKorrektur6)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 0;
 											}
 										}
 										else
 										{
-											bool istBearbeitung6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
-											if (istBearbeitung6)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6)
 											{
-												bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-												if (mitInseln)
+												if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln)
 												{
 													this.cboBearbeitung.SelectedIndex = 1;
 												}
@@ -455,8 +392,7 @@ namespace nccad
 												{
 													this.cboBearbeitung.SelectedIndex = 4;
 												}
-												bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-												if (istKorrektur6)
+												if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 0;
 												}
@@ -475,29 +411,24 @@ namespace nccad
 						{
 							// Typ 6, 14 and 15 use the Typ 2 mapping, but an unknown
 							// BearbeitungsTyp leaves both boxes as they were.
-							bool istTyp6oder14oder15 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 6 | (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 14 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 15);
-							if (istTyp6oder14oder15)
+							if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 6 | (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 14 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 15))
 							{
-								bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-								if (istBearbeitung1)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1)
 								{
 									this.cboBearbeitung.SelectedIndex = 0;
-									bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-									if (istKorrektur1)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 									{
 										this.cboBahnkorrektur.SelectedIndex = 0;
 									}
 									else
 									{
-										bool istKorrektur2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
-										if (istKorrektur2)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 1;
 										}
 										else
 										{
-											bool istKorrektur3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
-											if (istKorrektur3)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 2;
 											}
@@ -506,26 +437,22 @@ namespace nccad
 								}
 								else
 								{
-									bool istBearbeitung3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3;
-									if (istBearbeitung3)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3)
 									{
 										this.cboBearbeitung.SelectedIndex = 1;
-										bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-										if (istKorrektur1)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 0;
 										}
 										else
 										{
-											bool istKorrektur2 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2;
-											if (istKorrektur2)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 2)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 1;
 											}
 											else
 											{
-												bool istKorrektur3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3;
-												if (istKorrektur3)
+												if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 3)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 2;
 												}
@@ -534,26 +461,22 @@ namespace nccad
 									}
 									else
 									{
-										bool istBearbeitung4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 4;
-										if (istBearbeitung4)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 4)
 										{
 											this.cboBearbeitung.SelectedIndex = 2;
-											bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-											if (istKorrektur1)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 0;
 											}
 											else
 											{
-												bool istKorrektur4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
-												if (istKorrektur4)
+												if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 1;
 												}
 												else
 												{
-													bool istKorrektur5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
-													if (istKorrektur5)
+													if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5)
 													{
 														this.cboBahnkorrektur.SelectedIndex = 2;
 													}
@@ -562,11 +485,9 @@ namespace nccad
 										}
 										else
 										{
-											bool istBearbeitung5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
-											if (istBearbeitung5)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5)
 											{
-												bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-												if (mitInseln)
+												if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln)
 												{
 													this.cboBearbeitung.SelectedIndex = 0;
 												}
@@ -574,19 +495,16 @@ namespace nccad
 												{
 													this.cboBearbeitung.SelectedIndex = 3;
 												}
-												bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-												if (istKorrektur6)
+												if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 0;
 												}
 											}
 											else
 											{
-												bool istBearbeitung6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
-												if (istBearbeitung6)
+												if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6)
 												{
-													bool mitInseln = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln;
-													if (mitInseln)
+													if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.TascheMitInseln)
 													{
 														this.cboBearbeitung.SelectedIndex = 1;
 													}
@@ -594,8 +512,7 @@ namespace nccad
 													{
 														this.cboBearbeitung.SelectedIndex = 4;
 													}
-													bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-													if (istKorrektur6)
+													if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 													{
 														this.cboBahnkorrektur.SelectedIndex = 0;
 													}
@@ -607,43 +524,36 @@ namespace nccad
 							}
 							else
 							{
-								bool istTyp12oder13 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 12 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 13;
-								if (istTyp12oder13)
+								if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 12 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 13)
 								{
 									// For Typ 12 and 13 the machining codes are 19, 1 or 20, and
 									// 21, shown as indices 0, 1 and 2. Codes 1 and 20 share index
 									// 1, so reading the box back cannot tell them apart. Only
 									// Bahnkorrektur 1 is mapped, always to index 0.
-									bool istBearbeitung19 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 19;
-									if (istBearbeitung19)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 19)
 									{
 										this.cboBearbeitung.SelectedIndex = 0;
-										bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-										if (istKorrektur1)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 										{
 											this.cboBahnkorrektur.SelectedIndex = 0;
 										}
 									}
 									else
 									{
-										bool istBearbeitung1oder20 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 20;
-										if (istBearbeitung1oder20)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 20)
 										{
 											this.cboBearbeitung.SelectedIndex = 1;
-											bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-											if (istKorrektur1)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 0;
 											}
 										}
 										else
 										{
-											bool istBearbeitung21 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 21;
-											if (istBearbeitung21)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 21)
 											{
 												this.cboBearbeitung.SelectedIndex = 2;
-												bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-												if (istKorrektur1)
+												if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 0;
 												}
@@ -653,29 +563,24 @@ namespace nccad
 								}
 								else
 								{
-									bool istTyp101 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 101;
-									if (istTyp101)
+									if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 101)
 									{
-										bool istBearbeitung8 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 8;
-										if (istBearbeitung8)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 8)
 										{
 											this.cboBearbeitung.SelectedIndex = 0;
-											bool istKorrektur9 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 9;
-											if (istKorrektur9)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 9)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 0;
 											}
 											else
 											{
-												bool istKorrektur10 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 10;
-												if (istKorrektur10)
+												if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 10)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 1;
 												}
 												else
 												{
-													bool istKorrektur11 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 11;
-													if (istKorrektur11)
+													if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 11)
 													{
 														this.cboBahnkorrektur.SelectedIndex = 2;
 													}
@@ -687,26 +592,22 @@ namespace nccad
 										// map Bahnkorrektur 9, 10 and 11 to indices 0, 1 and 2.
 										// For Typ 101, any other BearbeitungsTyp leaves both combo
 										// boxes untouched.
-										bool istBearbeitung9 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 9;
-										if (istBearbeitung9)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 9)
 										{
 											this.cboBearbeitung.SelectedIndex = 0;
-											bool istKorrektur9 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 9;
-											if (istKorrektur9)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 9)
 											{
 												this.cboBahnkorrektur.SelectedIndex = 0;
 											}
 											else
 											{
-												bool istKorrektur10 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 10;
-												if (istKorrektur10)
+												if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 10)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 1;
 												}
 												else
 												{
-													bool istKorrektur11 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 11;
-													if (istKorrektur11)
+													if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 11)
 													{
 														this.cboBahnkorrektur.SelectedIndex = 2;
 													}
@@ -718,15 +619,12 @@ namespace nccad
 									{
 										// Typ 7, 8 and 11 handle only code 1 with Bahnkorrektur 1.
 										// Anything else changes neither box.
-										bool istTyp7oder8oder11 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 7 | (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 8 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 11);
-										if (istTyp7oder8oder11)
+										if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 7 | (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 8 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 11))
 										{
-											bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-											if (istBearbeitung1)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1)
 											{
 												this.cboBearbeitung.SelectedIndex = 0;
-												bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-												if (istKorrektur1)
+												if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 												{
 													this.cboBahnkorrektur.SelectedIndex = 0;
 												}
@@ -737,29 +635,24 @@ namespace nccad
 											// Unlike Typ 3 and 17, Typ 9 and 10 place code 5 at
 											// index 1 and code 6 at index 2, and neither depends
 											// on TascheMitInseln.
-											bool istTyp9oder10 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 9 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 10;
-											if (istTyp9oder10)
+											if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 9 | DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 10)
 											{
-												bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-												if (istBearbeitung1)
+												if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1)
 												{
 													this.cboBearbeitung.SelectedIndex = 0;
-													bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-													if (istKorrektur1)
+													if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 													{
 														this.cboBahnkorrektur.SelectedIndex = 0;
 													}
 													else
 													{
-														bool istKorrektur4 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4;
-														if (istKorrektur4)
+														if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 4)
 														{
 															this.cboBahnkorrektur.SelectedIndex = 1;
 														}
 														else
 														{
-															bool istKorrektur5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5;
-															if (istKorrektur5)
+															if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 5)
 															{
 																this.cboBahnkorrektur.SelectedIndex = 2;
 															}
@@ -768,24 +661,20 @@ namespace nccad
 												}
 												else
 												{
-													bool istBearbeitung5 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5;
-													if (istBearbeitung5)
+													if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 5)
 													{
 														this.cboBearbeitung.SelectedIndex = 1;
-														bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-														if (istKorrektur6)
+														if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 														{
 															this.cboBahnkorrektur.SelectedIndex = 0;
 														}
 													}
 													else
 													{
-														bool istBearbeitung6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6;
-														if (istBearbeitung6)
+														if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 6)
 														{
 															this.cboBearbeitung.SelectedIndex = 2;
-															bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-															if (istKorrektur6)
+															if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 															{
 																this.cboBahnkorrektur.SelectedIndex = 0;
 															}
@@ -795,15 +684,12 @@ namespace nccad
 											}
 											else
 											{
-												bool istTyp49 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 49;
-												if (istTyp49)
+												if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 49)
 												{
-													bool istBearbeitung18 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 18;
-													if (istBearbeitung18)
+													if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 18)
 													{
 														this.cboBearbeitung.SelectedIndex = 0;
-														bool istKorrektur6 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6;
-														if (istKorrektur6)
+														if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 6)
 														{
 															this.cboBahnkorrektur.SelectedIndex = 0;
 														}
@@ -830,27 +716,22 @@ namespace nccad
 													// Typ 52 maps code 1 to index 0 and code 3 to index
 													// 1, each only with Bahnkorrektur 1. Any other Typ
 													// that reaches this point changes neither box.
-													bool istTyp52 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 52;
-													if (istTyp52)
+													if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 52)
 													{
-														bool istBearbeitung1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1;
-														if (istBearbeitung1)
+														if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 1)
 														{
 															this.cboBearbeitung.SelectedIndex = 0;
-															bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-															if (istKorrektur1)
+															if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 															{
 																this.cboBahnkorrektur.SelectedIndex = 0;
 															}
 														}
 														else
 														{
-															bool istBearbeitung3 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3;
-															if (istBearbeitung3)
+															if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp == 3)
 															{
 																this.cboBearbeitung.SelectedIndex = 1;
-																bool istKorrektur1 = DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1;
-																if (istKorrektur1)
+																if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur == 1)
 																{
 																	this.cboBahnkorrektur.SelectedIndex = 0;
 																}
