@@ -29,7 +29,6 @@ namespace MISC
         /// </summary>
         public static float SpannungUmrichterAusDrehzahl(int DrehZahl, int MaxDrehzahl, int MinDrehzahl, float MaxSpannungUmrichter, float MinSpannungUmrichter)
         {
-            double divisor;
             float spannung = 0f;
             if (MaxSpannungUmrichter != MinSpannungUmrichter)
             {
@@ -38,8 +37,7 @@ namespace MISC
                 double steigung = (MaxDrehzahl - MinDrehzahl) / (MaxSpannungUmrichter - MinSpannungUmrichter);
                 // Speed intercept at 0 V. It is subtracted before dividing by the slope.
                 double achsabschnitt = ((MinDrehzahl * MaxSpannungUmrichter) - (MaxDrehzahl * MinSpannungUmrichter)) / (MaxSpannungUmrichter - MinSpannungUmrichter);
-                divisor = steigung;
-                spannung = (float) ((DrehZahl - achsabschnitt) / divisor);
+                spannung = (float) ((DrehZahl - achsabschnitt) / steigung);
             }
             return spannung;
         }
@@ -51,14 +49,12 @@ namespace MISC
         /// </summary>
         public static int DrehzahlAusSpannungUmrichter(float Spannung, int MaxDrehzahl, int MinDrehzahl, float MaxSpannung, float MinSpannung)
         {
-            double faktor;
             double drehzahl = 0.0;
             if (MaxSpannung != MinSpannung)
             {
                 double steigung = (MaxDrehzahl - MinDrehzahl) / (MaxSpannung - MinSpannung);
                 double achsabschnitt = ((MinDrehzahl * MaxSpannung) - (MaxDrehzahl * MinSpannung)) / (MaxSpannung - MinSpannung);
-                faktor = steigung;
-                drehzahl = (faktor * Spannung) + achsabschnitt;
+                drehzahl = (steigung * Spannung) + achsabschnitt;
             }
             return Convert.ToInt32(drehzahl);
         }
@@ -70,7 +66,6 @@ namespace MISC
         /// </summary>
         public static float SpannungAusDrehzahl(int DrehZahl, int MaxDrehzahl, int MinDrehzahl, float MaxSpannungUmrichter, float MinSpannungUmrichter, float kSteuerspannungMax)
         {
-            double divisor;
             double steigung = 0.0;
             double achsabschnitt = 0.0;
             float spannung = 0f;
@@ -83,8 +78,7 @@ namespace MISC
             {
                 steigung = (MaxDrehzahl - MinDrehzahl) / (MaxSpannungUmrichter - MinSpannungUmrichter);
                 achsabschnitt = ((MinDrehzahl * MaxSpannungUmrichter) - (MaxDrehzahl * MinSpannungUmrichter)) / (MaxSpannungUmrichter - MinSpannungUmrichter);
-                divisor = steigung;
-                spannung = (float) ((DrehZahl - achsabschnitt) / divisor);
+                spannung = (float) ((DrehZahl - achsabschnitt) / steigung);
                 verhaeltnis = (int) (kSteuerspannungMax / MaxSpannungUmrichter);
                 begrenzteSpannung = spannung;
                 // Equivalent to begrenzteSpannung > kSteuerspannungMax when kSteuerspannungMax is positive.
