@@ -112,7 +112,7 @@ namespace DRATAVAN
             {
                 OpenGL.glColor4f(OPGL_ToolColor[0], OPGL_ToolColor[1], OPGL_ToolColor[2], OPGL_ToolColor[3]);
                 OpenGL.glTranslated((double)schneidenlaenge, 0.0, 0.0);
-                Basics.OPGLDrawCylinder(((float) werkzeuglaenge) - schneidenlaenge, ((float) dSchneide) / 2f, ((float) dSchneide) / 2f, 5.5f, 5.5f, 360);
+                Basics.OPGLDrawCylinder(werkzeuglaenge - schneidenlaenge, dSchneide / 2f, dSchneide / 2f, 5.5f, 5.5f, 360);
                 Basics.OPGL_Kreisring_zeichnen((dSchneide / 2f) + 0.02);
                 OpenGL.glTranslated((double)-schneidenlaenge, 0.0, 0.0);
             }
