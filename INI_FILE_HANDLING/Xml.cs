@@ -515,9 +515,9 @@ namespace INI_FILE_HANDLING
           {
             if (reader.Name.ToUpper(CultureInfo.InvariantCulture) == "VALUE")
             {
-              // Negative text wraps through the cast, e.g. "-1" becomes 4294967295, and values
-              // above int.MaxValue fail to parse and give 0.
-              Value = (uint)Xml.StringToInteger(reader.Value);
+              // Parsed as unsigned, so the whole uint range reads back; negative or unparsable
+              // text gives 0.
+              Value = (uint)Xml.StringToLong(reader.Value);
               ReadDone = true;
             }
           }

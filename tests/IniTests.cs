@@ -81,4 +81,20 @@ public class IniTests : IDisposable
 
         Assert.Equal(new[] { 1.0 / 3, -2.5, 0, 0, 90 }, new[] { gelesen.X, gelesen.Y, gelesen.Z, gelesen.U, gelesen.C });
     }
+
+    [Fact]
+    public void A_uint_above_the_int_range_written_as_XML_reads_back()
+    {
+        var text = new StringWriter();
+        using (XmlWriter w = XmlWriter.Create(text))
+            Xml.WriteElementWithSimpleAttribute(w, "OperatingTimes", 3000000000u);
+
+        uint gelesen = 0;
+        using (XmlReader r = XmlReader.Create(new StringReader(text.ToString())))
+        {
+            r.ReadToFollowing("OperatingTimes");
+            Assert.True(Xml.ReadElementWithSimpleAttribute(r, ref gelesen));
+        }
+        Assert.Equal(3000000000u, gelesen);
+    }
 }
