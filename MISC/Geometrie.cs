@@ -24,7 +24,7 @@ namespace MISC
     /// across and back. For example, with j = 3 the points sit at 0..2, their mirrors go to 5, 4
     /// and 3, and LastPointNum ends at 5.
     /// </summary>
-    public static void GlGetMillingToolProfile(STRUDAT.Strukturen.MILLSIMMILLINGTOOLDESC T, double[,] Points, int LastPointNum)
+    public static void GlGetMillingToolProfile(STRUDAT.Strukturen.MILLSIMMILLINGTOOLDESC T, ref double[,] Points, ref int LastPointNum)
     {
       int i = 0, j = 0, ret;
 

@@ -249,4 +249,14 @@ public class MiscTests : IDisposable
         Assert.Equal(6f, BAE.SpannungUmrichterAusDrehzahl(11000, 21000, 1000, 10f, 2f), 4);
         Assert.Equal(11000, BAE.DrehzahlAusSpannungUmrichter(6f, 21000, 1000, 10f, 2f));
     }
+
+    [Fact]
+    public void A_tool_profile_without_points_gives_its_caller_the_no_points_mark()
+    {
+        // The simulation library gives no profile here, so the count is -1 ("no points").
+        double[,] punkte = new double[2, 4];
+        int letzter = 7;
+        Geometrie.GlGetMillingToolProfile(default(Strukturen.MILLSIMMILLINGTOOLDESC), ref punkte, ref letzter);
+        Assert.Equal(-1, letzter);
+    }
 }
