@@ -895,7 +895,7 @@ namespace CM_M
                         ZE1 = -ZS - Delta;
                         // Points on the closing arc are clamped so that they never run past the
                         // end depth.
-                        ZE1 = Math.Min(ZE1, ZE);
+                        ZE1 = Math.Max(ZE1, -ZE);
                         P.X = TPoints[ii].X;
                         P.Y = TPoints[ii].Y;
                         P.Z = ZE1;

@@ -165,6 +165,39 @@ public class CamTests : IDisposable
     }
 
     [Fact]
+    public void A_milled_thread_ending_in_part_of_a_turn_goes_no_deeper_than_its_depth()
+    {
+        int err = 0;
+        double altHoehe = DAT.A.SegmentHoehe;
+        bool altSehne = DAT.A.AufloesungSehnenlaenge;
+        var kultur = System.Threading.Thread.CurrentThread.CurrentCulture;
+        TECHNOLOGIE t = Technologie(0, 1);
+        t.SchlichtHoeheRadZustellung = 0.2;
+        t.DurchmWerkzeugFase = 4;
+        CAD_DATEN gewinde = new CAD_DATEN();
+        gewinde.KreisBogen.Radius = 2.5;
+        gewinde.Gewinde.Kerndurchmesser = 4.2;
+        gewinde.Gewinde.Steigung = 0.75;
+        gewinde.Gewinde.Typ = 1;
+        string[] nc;
+        try
+        {
+            // arcs by a segment height above the helix radius: 4 segments; from Z2 to the depth 5 are 9 1/3 turns
+            DAT.A.AufloesungSehnenlaenge = false;
+            DAT.A.SegmentHoehe = 0.5;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            nc = Nc(w => CM_M.CAM.GewindeFraesen_45Grad(t, gewinde, w, 0, ref err));
+        }
+        finally { DAT.A.AufloesungSehnenlaenge = altSehne; DAT.A.SegmentHoehe = altHoehe; System.Threading.Thread.CurrentThread.CurrentCulture = kultur; }
+
+        double[] z = nc.SelectMany(l => l.Split(' ')).Where(w => w.StartsWith("Z"))
+            .Select(w => double.Parse(w.Substring(1), System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+        Assert.Equal(0, err);
+        Assert.Contains(-5.0, z);
+        Assert.True(z.Min() >= -5, string.Join(" ", z));
+    }
+
+    [Fact]
     public void A_slot_cut_counterclockwise_runs_its_end_arcs_from_their_own_start_points()
     {
         int err = 0;
