@@ -972,11 +972,10 @@ namespace CM_M
             }
             else
             {
-                // Abs plus ToString use the current culture, so the fractional part is found only
-                // when the decimal separator is a comma. Example: 2.75 prints as "2,75" and gives
-                // 0.75. Under a culture that prints "2.75" no comma is found and the result is 0.
-                SValue = System.Math.Abs(Value).ToString().Trim();
-                PunktPos = KOSY_UTILS.StringUtils.InStr(1, SValue, ",");
+                // Abs plus ToString in the invariant culture, so the fractional part is found at the
+                // point whatever the user's number format. Example: 2.75 prints as "2.75" and gives 0.75.
+                SValue = System.Math.Abs(Value).ToString(System.Globalization.CultureInfo.InvariantCulture).Trim();
+                PunktPos = KOSY_UTILS.StringUtils.InStr(1, SValue, ".");
 
                 // A whole number prints without a separator, so its fractional part is 0.
                 if (PunktPos == -1)
@@ -987,7 +986,7 @@ namespace CM_M
                 {
                     // The sign of the input is restored, so -2.75 gives -0.75. The result always
                     // lies strictly between -1 and 1.
-                    Result = SignS * Convert.ToDouble(KOSY_UTILS.StringUtils.Mid(SValue, PunktPos));
+                    Result = SignS * Convert.ToDouble(KOSY_UTILS.StringUtils.Mid(SValue, PunktPos), System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
             return Result;

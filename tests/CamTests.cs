@@ -170,7 +170,6 @@ public class CamTests : IDisposable
         int err = 0;
         double altHoehe = DAT.A.SegmentHoehe;
         bool altSehne = DAT.A.AufloesungSehnenlaenge;
-        var kultur = System.Threading.Thread.CurrentThread.CurrentCulture;
         TECHNOLOGIE t = Technologie(0, 1);
         t.SchlichtHoeheRadZustellung = 0.2;
         t.DurchmWerkzeugFase = 4;
@@ -185,10 +184,9 @@ public class CamTests : IDisposable
             // arcs by a segment height above the helix radius: 4 segments; from Z2 to the depth 5 are 9 1/3 turns
             DAT.A.AufloesungSehnenlaenge = false;
             DAT.A.SegmentHoehe = 0.5;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             nc = Nc(w => CM_M.CAM.GewindeFraesen_45Grad(t, gewinde, w, 0, ref err));
         }
-        finally { DAT.A.AufloesungSehnenlaenge = altSehne; DAT.A.SegmentHoehe = altHoehe; System.Threading.Thread.CurrentThread.CurrentCulture = kultur; }
+        finally { DAT.A.AufloesungSehnenlaenge = altSehne; DAT.A.SegmentHoehe = altHoehe; }
 
         double[] z = nc.SelectMany(l => l.Split(' ')).Where(w => w.StartsWith("Z"))
             .Select(w => double.Parse(w.Substring(1), System.Globalization.CultureInfo.InvariantCulture)).ToArray();
