@@ -1454,9 +1454,8 @@ namespace KOSY_MOVE
                                 {
                                     // A Z-only move in the positive direction past the reference
                                     // point is sent as a separate radial command. Its speed is
-                                    // capped at the ramp start, it is waited on, and then the
-                                    // method returns here without reaching the brake release at
-                                    // the end.
+                                    // capped at the ramp start, it is waited on, its brakes are
+                                    // set back as at the end, and the method returns here.
                                     if ((nMotorRequest & 7) == 4) //nur Z-Achse wird verfahren
                                     {
                                         if (nBit3 == 0) //Fahrt in positiver Richtung
@@ -1478,6 +1477,8 @@ namespace KOSY_MOVE
                                                         myOutCOM.HandleStep(ref ErrorCode);
                                                     }
                                                 }
+                                                SetzeBremsen(nBremsAchsen, false, out nReached0);
+                                                if (ErrorCode == 0) ErrorCode = nReached0;
                                                 return;
                                             }
                                             else nMotorCmd = (nMotorCmd + 3);

@@ -145,6 +145,24 @@ public class MoveTests : IClassFixture<MoveFixture>
         Assert.Equal(speed, A.LowSpeed);        // the run's own 5.0 ends with it
     }
 
+    [Fact]
+    public void ADepthCorrectedZOnlyMoveSetsItsBrakeBack()
+    {
+        int err = 0;
+        f.Move.Move1axis(MotorCodes.GenSchrittZ, 0, 1, 5.0, true, ref err);    // Z past the reference point
+        A.PosRefZ = A.TempPosRefZ = 0;
+        A.DoutWortAchsen = 0;
+        A.DepthCorrOk = true; A.AchsBremsenFlag = 4;   // depth correction, a Z brake
+        try
+        {
+            f.Move.UCBAGerade_IF5_mitSpielAusgleich(4, 1, 1, 0, 0, 2.0, 0, 0, 0, 0, false, false, out err);
+        }
+        finally { A.DepthCorrOk = false; A.AchsBremsenFlag = 0; }
+
+        Assert.Equal(0, err);
+        Assert.Equal(0, A.DoutWortAchsen);          // the brake opened for the move is closed again
+    }
+
     [Theory]
     [InlineData(MotorCodes.GenSchrittX, 1)]
     [InlineData(MotorCodes.GenSchrittZ, 4)]
