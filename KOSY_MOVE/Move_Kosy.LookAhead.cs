@@ -426,7 +426,7 @@ namespace KOSY_MOVE
 
                                 // The junction rate is set to the lower of the two peaks, except
                                 // in cases 0x02 and 0x03, which always use LastMove's peak.
-                                switch (GetAccelerationState(akt.FeedStart, akt.FreqMax, akt.FreqEnd))
+                                switch (GetAccelerationState(akt.FreqStart, akt.FreqMax, akt.FreqEnd))
                                 {
                                     case 0x01:
                                         if (akt.FreqMax <= LastMove.FreqMax)
