@@ -352,7 +352,7 @@ namespace INTERPRETER
 
             messWLAbsZm_1 = tempWert; 
             messundlech = messWLAbsZm_1 - tempWert_1;  
-            messWLAbsZm = messWLAbsZm_1 - messundlech;
+            messWLAbsZm = tempWert_1 + messundlech;
             #endregion
 
             // Cleared only on the success path. The early returns leave the flag set.
