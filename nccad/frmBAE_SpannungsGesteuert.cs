@@ -584,14 +584,9 @@ namespace nccad
             // Whatever is typed is what gets validated and stored.
             localDrehzahlMinimum = (int)myStrUtls.StringToDouble(txtMinimaleDrehzahl.Text);
             localDrehzahlMaximum = (int)myStrUtls.StringToDouble(txtMaximaleDrehzahl.Text);
-            // The speeds are written to the global configuration before the voltage check runs. If
-            // the voltages are rejected, the new speeds remain in DAT.A.BaeValues.
-            if (localDrehzahlMinimum < localDrehzahlMaximum)
-            {
-                DAT.A.BaeValues[_indexBAE].DrehzahlMin = localDrehzahlMinimum;
-                DAT.A.BaeValues[_indexBAE].DrehzahlMax = localDrehzahlMaximum;
-            }
-            else
+            // The speeds are written to the global configuration together with the voltages,
+            // only after both checks have passed, so a refused pair leaves DAT.A.BaeValues as it was.
+            if (localDrehzahlMinimum >= localDrehzahlMaximum)
             {
                 MessageBox.Show(TexteNccad.GetText(5463));
                 txtMaximaleDrehzahl.Focus();
@@ -601,6 +596,8 @@ namespace nccad
             localSpannungMaximum = myStrUtls.StringToFloat(txtMaximaleSpannung.Text);
             if (localSpannungMinimum < localSpannungMaximum)
             {
+                DAT.A.BaeValues[_indexBAE].DrehzahlMin = localDrehzahlMinimum;
+                DAT.A.BaeValues[_indexBAE].DrehzahlMax = localDrehzahlMaximum;
                 DAT.A.BaeValues[_indexBAE].SpannungMin = localSpannungMinimum;
                 DAT.A.BaeValues[_indexBAE].SpannungMax = localSpannungMaximum;
             }

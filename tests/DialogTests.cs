@@ -431,6 +431,33 @@ public class DialogTests : IDisposable
         finally { A.TabulatorBreite = alt; }
     }
 
+    // The spindle's speed and voltage pairs with valid speeds but a minimum voltage not below its
+    // maximum: OK is refused (WH5464) and the unit keeps its speeds, so Cancel leaves it untouched.
+    [Fact]
+    public void OK_with_a_refused_voltage_pair_keeps_the_speeds_of_the_spindle()
+    {
+        ITEMS.InitBAEs();
+        A.BAE_VALUES alt = A.BaeValues[5];
+        var dlg = new frmBAE_SpannungsGesteuert(5);
+        Klick(dlg, "frmDrehstromspindel_Load");
+        dlg.Controls.Find("txtMinimaleDrehzahl", true)[0].Text = "1000";
+        dlg.Controls.Find("txtMaximaleDrehzahl", true)[0].Text = "20000";
+        dlg.Controls.Find("txtMinimaleSpannung", true)[0].Text = "8";
+        dlg.Controls.Find("txtMaximaleSpannung", true)[0].Text = "2";
+        using (var zeit = new System.Windows.Forms.Timer { Interval = 100 })
+        {
+            zeit.Tick += (s, e) =>
+            {
+                foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+                    if (f.Modal) { f.DialogResult = System.Windows.Forms.DialogResult.OK; break; }
+            };
+            zeit.Start();
+            Klick(dlg, "btnOK_Click");
+        }
+        Assert.Equal(alt.DrehzahlMin, A.BaeValues[5].DrehzahlMin);
+        Assert.Equal(alt.DrehzahlMax, A.BaeValues[5].DrehzahlMax);
+    }
+
     // The font settings opened with millimetres and closed with OK keep millimetres.
     [Fact]
     public void The_font_unit_stays_millimetre_when_OK_is_pressed_without_choosing_it()
