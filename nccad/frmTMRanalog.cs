@@ -889,6 +889,7 @@ namespace nccad
 
             int messpunkt = 0; // aktueller Messpunkt
             int tmRaWert = -1; // letzter TMRa-Wert
+            int fehlerFahrt = 0; // Fehler der letzten Fahrt
 
             string ausgabeString = "";
             string ueberschrift = "Messwert-Nr.;";
@@ -964,7 +965,7 @@ namespace nccad
                 // sensor value are read after the move finishes.
                 for (messpunkt = 0; messpunkt < counter; messpunkt++)
                 {
-                    myMoveKosy.UGerade(Achse, 1, 1, x, y, z, 0, out ErrorCode);
+                    myMoveKosy.UGerade(Achse, 1, 1, x, y, z, 0, out fehlerFahrt);
 
                     tmRaWert = myOutCOM.GetTMRaValue(ref ErrorCode);
 
@@ -990,8 +991,8 @@ namespace nccad
                     sw.Close();
 
                     // The check comes after the write, so the row of the failing step is still in
-                    // the file.
-                    if (ErrorCode != 0)
+                    // the file. A failed move or sensor read ends the curve.
+                    if (fehlerFahrt != 0 || ErrorCode != 0)
                         break;
 
                 }

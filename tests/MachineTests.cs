@@ -253,6 +253,23 @@ public class MachineTests : IClassFixture<MachineFixture>
         Assert.Equal(120.0, A.PosIstZ, 6);
     }
 
+    // The sensor's curve along X in steps of 500 mm: the first move leaves the travel and is
+    // refused, so the curve ends with its row (start row 0 and row 1).
+    [Fact]
+    public void TheSensorCurveEndsAtAMoveThatFails()
+    {
+        var tmr = new frmTMRanalog();
+        tmr.Controls.Find("tbxAbstand", true)[0].Text = "500";
+        tmr.Controls.Find("tbxStrecke", true)[0].Text = "1000";
+        tmr.Controls.Find("tbxVorschub", true)[0].Text = A.LowSpeed.ToString();
+        ((RadioButton)tmr.Controls.Find("rbtX", true)[0]).Checked = true;
+        string datei = Path.Combine(Application.StartupPath, "kennlinie.csv");
+        typeof(frmTMRanalog).GetMethod("btnKennlinie_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tmr, new object[] { null, EventArgs.Empty });
+        string[] zeilen = File.ReadAllLines(datei);
+        File.Delete(datei);
+        Assert.Equal("1", zeilen.Last().Split(';')[0]);
+    }
+
     [Fact]
     public void F12MeasuresTheToolLengthDownToTheSensor()
     {
