@@ -222,7 +222,8 @@ namespace nccad
                                             // all ones, the high nibble carries the error: for
                                             // example 0x3F gives 3, and 0x9F gives 9, which
                                             // becomes 124+9 = 133. A high nibble of 0 means no
-                                            // error.
+                                            // error, except with the extended status (bit 3 of
+                                            // ControlProps), where 0x0F gives 140 + myByte1.
                                             if ((DAT.COMD.ControlProps & 8u) == 0u)
                                             {
                                                 // 2286 überträgt nur Stoerbits 0..3 bzw. 8..11                                         
@@ -265,18 +266,15 @@ namespace nccad
                                                             frmMaster.myHSF.NothaltError();
                                                         }
                                                     }
-                                                    else
-                                                    {
-                                                        // alternatives Fehlerbyte oder OpZeit                                              
-                                                        if ((myByte) == 0xf)
-                                                            myError = 140 + myByte1;
-                                                    }
                                                 }
                                             }
                                             else
                                             {
+                                                // alternatives Fehlerbyte oder OpZeit                                              
+                                                if ((myByte) == 0xf)
+                                                    myError = 140 + myByte1;
                                                 // Stoerwert in Byte 0. Byte1, 2 gg. OpZeit                                         
-                                                if ((myByte & 0xf) == 0xf)
+                                                else if ((myByte & 0xf) == 0xf)
                                                 {
                                                     myByte = Convert.ToByte(myByte / 16);
                                                     if (myByte > 0)
