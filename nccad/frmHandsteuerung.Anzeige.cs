@@ -104,9 +104,13 @@ namespace nccad {
                 myNcDI.NcSatzAusfuehren("M11 O2.0",ref Code);
                 if((Code!=0)||(DAT.A.EECC_ErrorCode!=0))
                     break;
-                // On a missing or empty file this call also closes the form, but the loop still
-                // goes on to the next commands.
+                // On a missing, unreadable or empty file this call also closes the form, so the
+                // loop ends here without further commands or a second close.
                 LoadAndExecuteProgramm(DAT.A.EECC_Datei,out Code);
+                if(Code!=0) {
+                    DAT.A.CustSet.ExecuteStartFile=0;
+                    return;
+                }
                 if(DAT.A.EECC_ErrorCode==0) {
                     myNcDI.NcSatzAusfuehren("M11 O1.1",ref Code);
                     myNcDI.NcSatzAusfuehren("M11 O2.0",ref Code);
@@ -142,8 +146,9 @@ namespace nccad {
         }
 
         /// <summary>
-        /// ErrorCode reports only the reading of the file. The program itself is started through
-        /// Alt+A in HandleEingabe, and its errors are in EECC_ErrorCode.
+        /// ErrorCode reports only the reading of the file: not 0 when it is missing, unreadable or
+        /// without executable blocks, which also closes the form. The program itself is started
+        /// through Alt+A in HandleEingabe, and its errors are in EECC_ErrorCode.
         /// </summary>
         void LoadAndExecuteProgramm(String dateipfad,out Int32 ErrorCode) {
             Int32 Code=0;
@@ -157,11 +162,13 @@ namespace nccad {
                 if(DAT.A.NC_Daten_Zaehler>0) {
                     frmMaster.myHSF.HandleEingabe(myKU.CreateKey(Keys.A|Keys.Alt));
                 } else {
+                    if(ErrorCode==0) ErrorCode=-1;
                     MessageBox.Show("Die Datei\r\n"+dateipfad+"\r\nenthält keinen ausführbaren CNC-Code!\r\nDie Anwendung wird beendet!","Datei ohne CNC-Code!",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
                     DAT.A.CustSet.AutoCloseApplication=true;
                     HandsteuerungSchliessen();
                 }
             } else {
+                ErrorCode=-1;
                 MessageBox.Show("Die Datei\r\n"+dateipfad+"\r\nkonnte nicht gefunden werden!\r\nDie Anwendung wird beendet!","Datei nicht gefunden!",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
                 DAT.A.CustSet.AutoCloseApplication=true;
                 HandsteuerungSchliessen();
