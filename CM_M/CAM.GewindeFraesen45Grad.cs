@@ -407,8 +407,9 @@ namespace CM_M
                     {
                         // Each pass widens the helix radius by the finish step until it reaches
                         // the full depth radius, nominal radius minus tool radius. Example: core
-                        // 8.5, nominal 10, tool 3 gives 1.25, then 2 with SichH 0.75.
-                        r10 = Math.Min(X10, r10 + SichH);
+                        // 8.5, nominal 10, tool 3 gives 1.25, then 2 with SichH 0.75. Without a finish
+                        // step (SichH 0) the first pass runs at the full depth radius.
+                        r10 = SichH > 0 ? Math.Min(X10, r10 + SichH) : X10;
 
                         P.X = X0;
                         P.Y = Y0;
@@ -568,8 +569,8 @@ namespace CM_M
                     do // Gewinde Bohr Schleife
                     {
                         // Outer passes shrink from the nominal radius plus tool radius down to the
-                        // core radius plus tool radius, stopping exactly at r.
-                        r10 = Math.Max(r, r10 - SichH);
+                        // core radius plus tool radius, stopping exactly at r (at once without a finish step).
+                        r10 = SichH > 0 ? Math.Max(r, r10 - SichH) : r;
 
                         P.X = X;
                         P.Y = Y0;
