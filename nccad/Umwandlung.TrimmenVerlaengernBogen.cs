@@ -249,12 +249,12 @@ namespace nccad
                             kreisbogen1.Endwinkel = MAGL.TrigonometrieGeometrie.DrehWink(frmMaster.Schnittpunkt2.X - kreisbogen1.M.X, frmMaster.Schnittpunkt2.Y - kreisbogen1.M.Y);
                         }
 
-                        // Either result picks the line end: -1 moves P1 and 1 moves P2. A 0 from
-                        // both leaves the line unchanged.
-                        if ((res11 == -1) || (res21 == -1)) {
+                        // The result for Schnittpunkt2 picks the line end: -1 moves P1 and 1
+                        // moves P2.
+                        if (res21 == -1) {
                             gerade.P1.X = frmMaster.Schnittpunkt2.X;
                             gerade.P1.Y = frmMaster.Schnittpunkt2.Y;
-                        } else if ((res11 == 1) || (res21 == 1)) {
+                        } else if (res21 == 1) {
                             gerade.P2.X = frmMaster.Schnittpunkt2.X;
                             gerade.P2.Y = frmMaster.Schnittpunkt2.Y;
                         }
