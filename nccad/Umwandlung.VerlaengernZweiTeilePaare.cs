@@ -185,9 +185,9 @@ namespace nccad {
 
             if (ps11 != 0 && ps21 != 0)
             {
-                // Arc 1 is moved only when arc 2 reports -1; ps11 itself only has to be non-zero,
-                // so a 1 on arc 1 still moves it. Both arcs therefore move together or not at all.
-                if (ps21 == -1)
+                // Each arc is moved only when it reports -1 for the point; an arc that already
+                // ends there (1) keeps its ends.
+                if (ps11 == -1)
                 {
                     erfolg = Algebra.Ungefaehr_gleich(XBogen1, YBogen1, Bogen1.Startpunkt.X, Bogen1.Startpunkt.Y, A.Limit);
                     if (erfolg == true)
