@@ -267,9 +267,11 @@ namespace nccad
                     tbxAuszug.Select(tbxAuszug.Text.Length, 1);
                 }
                 #endregion
-                // Parse throws on text that passes the character check but is not a number, such
-                // as "-" or ".".
-                tmpParameter[4] = double.Parse(tbxAuszug.Text,CultureInfo.InvariantCulture);
+                // Text such as "-" or "." passes the character check but fails to parse, so the
+                // previous pull-out is kept.
+                double tmpWert;
+                if(double.TryParse(tbxAuszug.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpWert))
+                    tmpParameter[4] = tmpWert;
                 BerechneAnzahl();
             }
             else
@@ -299,7 +301,9 @@ namespace nccad
                     tbxSpannLaenge.Select(tbxSpannLaenge.Text.Length, 1);
                 }
                 #endregion
-                tmpParameter[5] = double.Parse(tbxSpannLaenge.Text,CultureInfo.InvariantCulture);   
+                double tmpWert;
+                if(double.TryParse(tbxSpannLaenge.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpWert))
+                    tmpParameter[5] = tmpWert;
                 BerechneAnzahl();       
             }
             else
