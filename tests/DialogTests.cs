@@ -487,6 +487,19 @@ public class DialogTests : IDisposable
     }
 
     // The move helper's check of a copy: a file changed in the copy fails it, even at the same size.
+    // A lone minus or point typed first into the bar feed's pull-out or clamping length is not a
+    // number yet: the dialog keeps it instead of failing.
+    [Theory]
+    [InlineData("-", "")]
+    [InlineData("", ".")]
+    public void The_bar_feed_lengths_take_a_lone_sign_or_point_as_typed(string auszug, string spannLaenge)
+    {
+        var dialog = new frmStangenVorschubParameter();
+        dialog.tbxAuszug.Text = auszug;
+        dialog.tbxSpannLaenge.Text = spannLaenge;
+        Assert.Equal(auszug + spannLaenge, dialog.tbxAuszug.Text + dialog.tbxSpannLaenge.Text);
+    }
+
     [Fact]
     public void A_copy_whose_file_differs_at_the_same_size_fails_the_move_helpers_check()
     {

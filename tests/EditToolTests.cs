@@ -87,6 +87,16 @@ public class EditToolTests : IDisposable
 
     static GERADE G(int i) => A.CAD_Daten[Datei][i].Gerade;
 
+    // An arc of radius 10 around (mx,my), clockwise from angle s to angle e (radians).
+    static int Bogen(double mx, double my, double s, double e)
+    {
+        int i = ++A.File_Data[Datei].CAD_Daten_Count;
+        A.CAD_Daten[Datei][i].Typ = 5;
+        A.CAD_Daten[Datei][i].KreisBogen = new KREISUNDBOGEN { M = P(mx, my), Radius = 10, Startwinkel = s, Endwinkel = e,
+            Startpunkt = P(mx + 10 * Math.Cos(s), my + 10 * Math.Sin(s)), Endpunkt = P(mx + 10 * Math.Cos(e), my + 10 * Math.Sin(e)) };
+        return i;
+    }
+
     void Werkzeug(string name) => ((ToolStripButton)typeof(frmMaster).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(master)).Checked = true;
 
     // A left click at (x,y) of the drawing, where MouseMove has put the (snapped) cursor.
@@ -340,6 +350,35 @@ public class EditToolTests : IDisposable
         Assert.Equal(d, bogen.Endpunkt.X, 6);
         Assert.Equal(d, bogen.Endpunkt.Y, 6);
         Assert.Equal(Math.PI / 4, bogen.Endwinkel, 6);
+    }
+
+    // An arc (centre 0,0, clockwise from 300° to 10°) trimmed at its start against the line from
+    // (4,6) to (-4,6) inside it: the arc starts at the crossing (-8,6) beyond the line's P2, and
+    // P2 is extended to it while P1 stays.
+    [Fact]
+    public void Trimming_an_arc_extends_the_line_end_that_lies_toward_its_new_start()
+    {
+        int b = Bogen(0, 0, 5 * Math.PI / 3, Math.PI / 18), l = Linie(4, 6, -4, 6);
+
+        Umwandlung.TrimmenVerlaengern(b, l, 5, -10 * Math.Sin(Math.PI / 3), -4, 6, master);
+
+        Assert.Equal(-8, A.CAD_Daten[Datei][b].KreisBogen.Startpunkt.X, 6);
+        Assert.Equal(4, G(l).P1.X, 6);
+        Assert.Equal(-8, G(l).P2.X, 6);
+    }
+
+    // Two arcs touching at (10,0), both extended at their starts: the first already ends there
+    // and stays, the second starts there.
+    [Fact]
+    public void Extending_touching_arcs_leaves_the_arc_that_already_ends_at_the_point()
+    {
+        int b1 = Bogen(0, 0, Math.PI / 2, 0), b2 = Bogen(20, 0, Math.PI / 2, 0);
+
+        Umwandlung.VerlaengernZweiTeile(b1, b2, 0, 10, 20, 10, master);
+
+        Assert.Equal(Math.PI / 2, A.CAD_Daten[Datei][b1].KreisBogen.Zentriwinkel, 6);
+        Assert.Equal(10, A.CAD_Daten[Datei][b2].KreisBogen.Startpunkt.X, 6);
+        Assert.Equal(Math.PI, A.CAD_Daten[Datei][b2].KreisBogen.Startwinkel, 6);
     }
 
     // A loaded symbol (here one line 20 long from its insertion point) is placed by two clicks:
