@@ -28,8 +28,9 @@ namespace nccad
             // take part in undo.
             c = DAT.A.CAD_Daten_Undo[DAT.A.FileNr].GetUpperBound(0);
             // The current drawing is written into column 1 first and only then shifted toward
-            // older columns by the loop below. As a result columns 1 and 2 both end up holding the
-            // new state and the previous newest snapshot is overwritten.
+            // older columns by the loop below, so columns 1 and 2 both hold the new state and the
+            // previous snapshot moves on to column 3. Undo_Restore shifts every column back by one
+            // and restores the one that was column 2, so column 1 is only a working copy.
             for (var a = 1; a <= c - 5; a++)
             {
                 try{
