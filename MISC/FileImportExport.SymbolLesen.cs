@@ -357,7 +357,7 @@ namespace MISC
         /// <returns></returns>
         private static bool CheckXMLSymbolFile(string FileName)
         {
-            bool FileOK = true;
+            bool FileOK = false;
             // State: 0 nothing matched, 1 declaration seen, 2 comment seen, 3 SYMBOL seen after
             // the comment.
             int OK = 0;
@@ -434,8 +434,7 @@ namespace MISC
                         }
                     }
                 }
-                // FileOK starts as true and is never set false on a non-matching structure, so
-                // only an exception while opening or parsing gives false.
+                // Only a file whose last state is still 3 passes; any other structure gives false.
                 if (OK == 3) FileOK = true;
             }
             catch

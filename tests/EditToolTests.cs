@@ -425,6 +425,20 @@ public class EditToolTests : IDisposable
         System.IO.File.Delete(datei);
     }
 
+    // A drawing file (well-formed XML, but DRAWING where a symbol has SYMBOL) is no symbol: the
+    // load refuses it, and the load button says so.
+    [Fact]
+    public void A_drawing_file_is_not_loaded_as_a_symbol()
+    {
+        string datei = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "zeichnung_als_symbol.sy8");
+        System.IO.File.WriteAllText(datei, "<?xml version=\"1.0\"?>\n<!--TestVersion-->\n<Drawing></Drawing>\n");
+        int anzahl = 0;
+        var teile = new CAD_DATEN[1];
+        var groesse = new SKALIEREN_SYMBOL_GROESSE();
+        Assert.False(MISC.FileImportExport.LoadSymbol(datei, ref anzahl, ref teile, ref groesse, 1));
+        System.IO.File.Delete(datei);
+    }
+
     // The PCB outline button (PCB.CreatePCBOutlines): a closed polyline in the target group is
     // taken in with all its sides, so the contour closes and its four sides stay as lines.
     [Fact]
