@@ -270,8 +270,8 @@ namespace MISC
             // Titel, Darstellungstext und linearmaßstab
             else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 6 || DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 14 || DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 15) //Text
             {
-                // The text types (6, 14, 15) also use the Strecke table. A group type of 20, as
-                // written by the spline branch, lands in this branch's else and gives 1/1.
+                // The text types (6, 14, 15) also use the Strecke table. A group type of 20
+                // lands in this branch's else and gives 1/1.
                 if (DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == 1) //Innnenseite
                 {
                     DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp = DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp;
@@ -329,19 +329,12 @@ namespace MISC
             else if (DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Typ == 12)
             {
                 // Splines accept only group types 1, 20, 19 and 21, and both 1 and 20 end up as 20
-                // on the member and on the group. The correction is copied only when it is 1. Any
+                // on the member. The correction is copied only when it is 1. Any
                 // other value leaves the member's old correction in place.
                 if (DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == 1 || DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == 20) //Innnenseite bzw sg dxf-Text mit unkorrigierter Koordinatenliste
                 {
-                    // This writes into the group itself, not only the member. A group set to
-                    // Innnenseite (1) becomes 20 for every later call on the same plane. Members
-                    // handled afterwards see 20, which only this spline branch accepts, so a line,
-                    // polygon or text member then takes the 1/1 default. Example: the group has
-                    // type 1 and correction 2. A Strecke handled before the spline ends as 1/2;
-                    // one handled after it ends as 1/1. The order in which members are passed in
-                    // therefore changes the result.
-                    DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp = 20;
-                    DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp = DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp;
+                    // Only the member becomes 20; the group keeps its type for its other members.
+                    DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp = 20;
                     if (DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Bahnkorrektur == 1)
                     {
                         DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.Bahnkorrektur = DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Bahnkorrektur;
@@ -349,9 +342,8 @@ namespace MISC
                 }
                 else if (DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == 19 || DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp == 21) //Mittelwert bzw sg dxf-Text
                 {
-                    // Types 19 and 21 are passed through unchanged. Unlike type 1, they do not
-                    // rewrite the group, so later members of the same group still see 19 or 21.
-                    // Those values then reset any non-spline member to 1/1.
+                    // Types 19 and 21 are passed through unchanged. Other members of the same
+                    // group see 19 or 21 too, which resets any non-spline member to 1/1.
                     DAT.A.CAD_Daten[DAT.A.FileNr][Objektnummer].Technologie.BearbeitungsTyp = DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.BearbeitungsTyp;
                     if (DAT.A.CAD_Groups[DAT.A.FileNr][Gruppennummer, DAT.A.File_Data[DAT.A.FileNr].ActivePlane].Technologie.Bahnkorrektur == 1)
                     {

@@ -224,6 +224,25 @@ public class MiscTests : IDisposable
         Assert.Equal((int)MachineConfig.MachineType.M4040MP, DAT.A.Maschine.Maschinentyp);
     }
 
+    // A group's machining handed to its members (Technologie_Gruppe_zu_Gruppenelementen, milling):
+    // a type-12 member handled first becomes 20, and the line after it still gets the group's 1/2.
+    [Fact]
+    public void A_type_12_member_leaves_the_group_machining_to_the_line_after_it()
+    {
+        const int f = 1;
+        NeueZeichnung(f);
+        DAT.A.File_Data[f].Betriebsmode = DAT.A.File_Data[f].ActivePlane = 1;
+        DAT.A.File_Data[f].CAD_Daten_Count = 2;
+        DAT.A.CAD_Groups[f][1, 1].Technologie.BearbeitungsTyp = 1;
+        DAT.A.CAD_Groups[f][1, 1].Technologie.Bahnkorrektur = 2;
+        var d = DAT.A.CAD_Daten[f];
+        d[1].Typ = 12; d[2].Typ = KOSY_UTILS.Konstanten.Gerade;
+        d[1].EbeneNr = d[2].EbeneNr = d[1].Technologie.Group = d[2].Technologie.Group = 1;
+        typeof(FileImportExport).GetMethod("Technologie_Gruppe_zu_Gruppenelementen", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { 1 });
+        Assert.Equal(20, d[1].Technologie.BearbeitungsTyp);
+        Assert.Equal(new[] { 1, 2 }, new[] { d[2].Technologie.BearbeitungsTyp, d[2].Technologie.Bahnkorrektur });
+    }
+
     // The status file gets its extension again (HSF): the file is its own target and stays.
     [Fact]
     public void A_file_given_the_extension_it_has_stays()
