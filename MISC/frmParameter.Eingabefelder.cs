@@ -782,10 +782,8 @@ namespace MISC
                         DAT.A.Adresse[5] = 8; //normal A L
                         DAT.A.Adresse[6] = 9; //normal B L
                         DAT.A.Adresse[7] = 0; //normal LS3205 L
-                        // In this layout Marker shares address 1 and Vakuum shares address 3 with
-                        // the axes set above.
-                        DAT.A.Adresse[8] = 1; //normal Marker L
-                        DAT.A.Adresse[9] = 3; //normal Vakuum L
+                        DAT.A.Adresse[8] = 4; //normal Marker L
+                        DAT.A.Adresse[9] = 7; //normal Vakuum L
                         DAT.A.Adresse[10] = 10; //normal Steuerung L
                         DAT.A.Adresse[11] = 11; //normal V L
                         DAT.A.Adresse[12] = 12; //normal W L

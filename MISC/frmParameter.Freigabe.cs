@@ -496,8 +496,8 @@ namespace MISC
 							DAT.A.Adresse[5] = 8;
 							DAT.A.Adresse[6] = 9;
 							DAT.A.Adresse[7] = 0;
-							DAT.A.Adresse[8] = 1;
-							DAT.A.Adresse[9] = 3;
+							DAT.A.Adresse[8] = 4;
+							DAT.A.Adresse[9] = 7;
 							DAT.A.Adresse[10] =10;
 							DAT.A.Adresse[11] =11;
 							DAT.A.Adresse[12] =12;

@@ -159,6 +159,37 @@ public class SettingsTests : IDisposable
         finally { wert.SetValue(null, alt); }
     }
 
+    // The standard layout of OEM 1 (its list's first entry, or the standard option) gives the second
+    // X and Y their own addresses 4 and 7, as the machine's start values do (SetInitWerte_ADDRESSING).
+    [Theory]
+    [InlineData("cboStandard_SelectedIndexChanged")]
+    [InlineData("rbtnStandardbelegung_CheckedChanged")]
+    public void The_standard_layout_of_OEM_1_gives_each_output_its_own_address(string handler)
+    {
+        const System.Reflection.BindingFlags privat = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+        int maj = DAT.A.OEMmajNccad, min = DAT.A.OEMminNccad, art = DAT.A.Belegungsart, typ = DAT.A.StandardTyp;
+        int[] adressen = (int[])DAT.A.Adresse.Clone();
+        try
+        {
+            using (var dlg = new frmParameter(null))
+            {
+                for (int i = 0; i <= 12; i++) frmParameter.cboAdresse[i] = new ComboBox();
+                var liste = (ComboBox)typeof(frmParameter).GetField("cboStandard", privat).GetValue(dlg);
+                liste.Items.Add("OEM1");
+                liste.SelectedIndex = 0;
+                DAT.A.OEMmajNccad = 1; DAT.A.OEMminNccad = 0; DAT.A.Belegungsart = 0; DAT.A.StandardTyp = 3;
+                ((RadioButton)typeof(frmParameter).GetField("rbtnStandardbelegung", privat).GetValue(dlg)).Checked = true;
+                typeof(frmParameter).GetMethod(handler, privat).Invoke(dlg, new object[] { null, EventArgs.Empty });
+            }
+            Assert.Equal(new[] { 1, 2, 3, 6, 5, 8, 9, 0, 4, 7 }, DAT.A.Adresse.Take(10));
+        }
+        finally
+        {
+            DAT.A.OEMmajNccad = maj; DAT.A.OEMminNccad = min; DAT.A.Belegungsart = art; DAT.A.StandardTyp = typ;
+            adressen.CopyTo(DAT.A.Adresse, 0);
+        }
+    }
+
     // A B axis motor field left at 0 keeps the B axis's degrees per step.
     [Fact]
     public void A_B_axis_motor_of_0_keeps_the_B_axis_factor()
