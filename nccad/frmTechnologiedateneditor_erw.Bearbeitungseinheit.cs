@@ -291,8 +291,8 @@ namespace nccad
 					DAT.A.BAEDrehzahl = 0;
 					labSpindeldrehzahl.Visible = false;
 					lblUnit1.Visible = false;
-					// Both OEM branches set mask 223 (bit 5 clear). They differ only in which
-					// checkbox index, 5 or 1, is disabled.
+					// As for the other units, OEM 1 and 2 switch and lock relay 5 (mask 223), all
+					// others relay 1 (mask 253).
 					if (DAT.A.OEMmajNccad == 1 || DAT.A.OEMmajNccad == 2)
 					{
 						frmMaster.RelaisVor = 223;
@@ -303,8 +303,8 @@ namespace nccad
 					}
 					else
 					{
-						frmMaster.RelaisVor = 223;
-						frmMaster.RelaisNach = 223;
+						frmMaster.RelaisVor = 253;
+						frmMaster.RelaisNach = 253;
 						frmMaster.cboRelaisVor[1].Enabled = false;
 						frmMaster.cboRelaisNach[1].Enabled = false;
 						frmMaster.cboDosRelVor[1].Enabled = false;

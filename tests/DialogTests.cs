@@ -158,6 +158,30 @@ public class DialogTests : IDisposable
         finally { zeit.Dispose(); A.CustSet = altCust; A.BaeValuesActive = altBae; A.NCCADVERSION = altVersion; }
     }
 
+    // On a lathe of OEM 9 the first machining unit switches on the relay it locks, relay 1 (mask
+    // 253), as every unit locking relay 1 does.
+    [Fact]
+    public void The_first_lathe_machining_unit_switches_the_relay_it_locks()
+    {
+        bool altDreh = A.IsDrehBank;
+        int altOem = A.OEMmajNccad;
+        foreach (var kaesten in new[] { frmMaster.cboRelaisVor, frmMaster.cboRelaisNach, frmMaster.cboDosRelVor })
+            for (int i = 0; i < 8; i++)
+                if (kaesten[i] == null) kaesten[i] = new System.Windows.Forms.CheckBox();
+        A.IsDrehBank = true;
+        A.OEMmajNccad = 9;
+        try
+        {
+            var ed = new frmTechnologiedateneditor_erw(Hauptfenster());
+            ed.cboBearbeitungseinheit.Items.AddRange(new object[] { "0", "1" });
+            ed.cboBearbeitungseinheit.SelectedIndex = 0;
+            Assert.False(frmMaster.cboRelaisVor[1].Enabled);
+            Assert.True(frmMaster.cboRelaisVor[1].Checked);
+            Assert.Equal(253, frmMaster.RelaisNach);
+        }
+        finally { A.IsDrehBank = altDreh; A.OEMmajNccad = altOem; }
+    }
+
     // The first start's machine choice lists the shipped machine templates, as the start
     // copies them into the parameter folder: the turning edition (application 3) the lathe, the
     // milling edition (2) the milling table and the 3D printer.
