@@ -523,7 +523,7 @@ namespace OUTM {
     /// </summary>
     public void DrehenEinExtruder( int VNeu, int DrehRichtung, out int ErrorCode ) {
       ErrorCode = 0;
-      if(DAT.A.ExtruderDrehFlag) {
+      if(DAT.A.DrehFlagU) {
         if(DrehRichtung == DAT.A.ExtruderDrehAchsDir) {
           if(VNeu != DAT.A.ExtruderLastDrehSpeed) {
             int slaveFreqUAchse = this.CalcUAchseSlaveFreq( VNeu );

@@ -28,6 +28,7 @@ public class OutComTests : IDisposable
         {
             UseShellExecute = false,
             RedirectStandardOutput = true,
+            RedirectStandardError = true,       // its traffic with -v
         };
         sim = Process.Start(psi);
         sim.StandardOutput.ReadLine();          // "COM7 /dev/pts/N 38400": the line is ready
@@ -98,6 +99,26 @@ public class OutComTests : IDisposable
 
         com.InitKOSY();                                     // answers ACK: parameters only
         Assert.Equal(-1, DAT.A.intKosyIstDa);
+    }
+
+    [Fact]
+    public void A_second_extruder_call_changes_the_speed_of_the_turning_axis_without_a_new_start()
+    {
+        Steuerung("-v");
+        var com = new OutCOM();
+        int err;
+        com.CheckBaudRate(true, out err);
+        com.SetVersionFunctions(out err);
+        DAT.A.DrehFlagU = false;
+
+        com.DrehenEinExtruder(100, 0, out err);
+        Assert.Equal(0, err);
+        com.DrehenEinExtruder(200, 0, out err);
+        Assert.Equal(0, err);
+        sim.Kill();
+        string log = sim.StandardError.ReadToEnd();
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "U endless start"));
+        Assert.Contains("U endless speed", log);
     }
 
     [Fact]

@@ -919,6 +919,9 @@ static void dispatch(int c)
     case 0xF5: params("run mode", 1); break;
     case 0x84: params("servo C on/off", 1); break;
     case 0x8B: params("servo U on/off", 1); break;
+    case 0x3B: params("U endless start (direction, start, end)", 5); break;
+    case 0x3C: params("U endless speed", 2); break;
+    case 0x3D: params("U endless stop", 0); break;
     case 0x67: params("direction inversion", 1); break;
     case 0x6B: params("drive index, pause", 3); break;
     case 0x4D: {                        /* set the operating time */
