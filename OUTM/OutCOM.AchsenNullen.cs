@@ -718,9 +718,9 @@ namespace OUTM
 			SendBef(45, SYN, out ErrorCode, OutCOM.NormTOut);
 			if (ErrorCode == 0)
 			{
-                // With 0x2000 clear, only X, Y, Z and U are sent as four longs. This happens only
-                // when bit 0x4 is set. Without that bit, the command has been sent but nothing
-                // follows, no acknowledgement is awaited, and ErrorCode stays 0.
+                // With 0x2000 clear and bit 0x4 set, X, Y, Z and U are sent as four longs. Without
+                // 0x4 the frame is the one SendKoordinaten sends such a controller: X, Y, Z in
+                // 1/100 mm and U with 0x1, or X, Y, Z in steps with 0x20.
                 if ((DAT.COMD.ControlProps & 0x00002000) == 0x00000000)
                 {
                     if ((DAT.COMD.ControlProps & 0x00000004) != 0x00000000)
@@ -770,6 +770,33 @@ namespace OUTM
                             }
                         }
                     } /* if ((DAT.COMD.ControlProps & 0x00000004) != 0x00000000) */
+                    else
+                    {
+                        if ((DAT.COMD.ControlProps & 0x00000020) == 0x00000000)
+                        {
+                            SendLong((int)((float)DAT.A.PosIstX * 100), ref ErrorCode);
+                            SendLong((int)((float)DAT.A.PosIstY * 100), ref ErrorCode);
+                            SendLong((int)((float)DAT.A.PosIstZ * 100), ref ErrorCode);
+                            if ((DAT.COMD.ControlProps & 0x00000001) == 0x00000001)
+                                SendLong(uu, ref ErrorCode);
+                        }
+                        else
+                        {
+                            SendLong((int)(DAT.A.PosIstX / DAT.A.AchsFaktorX), ref ErrorCode);
+                            SendLong((int)(DAT.A.PosIstY / DAT.A.AchsFaktorY), ref ErrorCode);
+                            SendLong((int)(DAT.A.PosIstZ / DAT.A.AchsFaktorZ), ref ErrorCode);
+                        }
+                        if (ErrorCode == 0)
+                            WaitCode(ACK, out ErrorCode);
+                        if (ErrorCode == 0)
+                            WaitCode(ENQ, out ErrorCode);
+                        if (ErrorCode == 0)
+                        {
+                            DAT.A.PosIstU = 0;
+                            DAT.A.RealSpoolSchritteU = 0;
+                            DAT.A.StepsIstU = DAT.A.RealSpoolSchritteU;
+                        }
+                    }
                 }
                 else
                 {

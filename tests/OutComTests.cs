@@ -122,6 +122,20 @@ public class OutComTests : IDisposable
     }
 
     [Fact]
+    public void Zeroing_U_on_a_controller_without_0x4_and_0x2000_is_not_reported_done_while_U_stays()
+    {
+        Steuerung();
+        var com = new OutCOM();
+        int err;
+        com.CheckBaudRate(true, out err);
+        DAT.COMD.ControlProps = 3;                          // as a controller 1.04 reports
+        DAT.A.PosIstU = 5;
+
+        com.UAchseNullen(ref err);
+        Assert.True(err != 0 || DAT.A.PosIstU == 0);
+    }
+
+    [Fact]
     public void Heating_values_that_the_controller_refuses_to_send_are_not_reported_as_read()
     {
         Steuerung();                                        // no heating: answers 188 with NAK
