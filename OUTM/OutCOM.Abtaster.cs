@@ -181,7 +181,7 @@ namespace OUTM
                 for (int j = length; j > 0; j--)
                 {
                     bytedata = (byte)serKosy.ReadByte();
-                    DAT.A.SerReceiveBuffer.Add(bytedata);		// DAT.A.SerReceiveBuffer ist die Liste in die empfangene Daten der ser. Schnittstelle geschrieben werden.
+                    lock (DAT.A.SerReceiveBuffer) DAT.A.SerReceiveBuffer.Add(bytedata);		// DAT.A.SerReceiveBuffer ist die Liste in die empfangene Daten der ser. Schnittstelle geschrieben werden.
                     if ((DAT.A.DevFlagLogging == true) && (DAT.A.LogSettings.LogType == 1) && ((int)MISC.LogFlags.logSerial == (DAT.A.LogSettings.LogMode & (int)MISC.LogFlags.logSerial)))
                     {
                         MISC.LogFunctions.LogData(bytedata, false, true);
@@ -227,7 +227,7 @@ namespace OUTM
                     for (int j = length; j > 0; j--)		// j = Anzahl der anstehenden Bytes
                     {
                         bytedata = (byte)serKosy.ReadByte();
-                        DAT.A.SerReceiveBuffer.Add(bytedata);		// Empfange Daten im Puffer sichern
+                        lock (DAT.A.SerReceiveBuffer) DAT.A.SerReceiveBuffer.Add(bytedata);		// Empfange Daten im Puffer sichern
                         // in Abhängigkeit von der Einstellung, werden die empfangenen Daten nicht nur im Puffer sondern auch im Log-File gespeichert.
                         if ((DAT.A.DevFlagLogging == true) && (DAT.A.LogSettings.LogType == 1) && ((int)MISC.LogFlags.logSerial == (DAT.A.LogSettings.LogMode & (int)MISC.LogFlags.logSerial)))
                         {

@@ -568,7 +568,7 @@ namespace OUTM {
 				// and all exceptions end here without being reported.
 				if (A.DevFlagRS232 || A.DevFlagComThreading) {
 					try {
-						A.SerReceiveBuffer.Clear();
+						lock (A.SerReceiveBuffer) A.SerReceiveBuffer.Clear();
 
 						mySerClient._serialPort.DiscardInBuffer();
 						mySerClient._serialPort.DiscardOutBuffer();

@@ -53,7 +53,7 @@ namespace OUTM
             {
                 try
                 {
-                    DAT.A.SerReceiveBuffer.Clear();
+                    lock (DAT.A.SerReceiveBuffer) DAT.A.SerReceiveBuffer.Clear();
                 }
                 catch
                 {

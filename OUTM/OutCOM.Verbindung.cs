@@ -410,7 +410,7 @@ namespace OUTM
 
 				if(DAT.A.DevFlagRS232 || DAT.A.DevFlagComThreading)
 				{
-					try {DAT.A.SerReceiveBuffer.Clear();}
+					try {lock (DAT.A.SerReceiveBuffer) DAT.A.SerReceiveBuffer.Clear();}
 					catch{}
 				}
 

@@ -169,7 +169,7 @@ namespace OUTM
                 serKosy.DiscardOutBuffer(); //Alle anstehende Sendedaten löschen.
             }
 
-            if (A.DevFlagRS232 || A.DevFlagComThreading) A.SerReceiveBuffer.Clear();
+            if (A.DevFlagRS232 || A.DevFlagComThreading) lock (A.SerReceiveBuffer) A.SerReceiveBuffer.Clear();
 
             SendByte((byte)SerCode.GET_INFO);
             WaitByte(out Ack_or_Nak, out ErrorCode, NormTOut);

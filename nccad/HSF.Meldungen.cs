@@ -437,7 +437,7 @@ namespace nccad
 				// exception there is swallowed so that shutdown continues.
 				if(DAT.A.DevFlagRS232 || DAT.A.DevFlagComThreading) {	// Vers 2909
 					try {
-						DAT.A.SerReceiveBuffer.Clear();
+						lock (DAT.A.SerReceiveBuffer) DAT.A.SerReceiveBuffer.Clear();
 					} catch{}
 				}
 
