@@ -28,6 +28,7 @@ public class OutComTests : IDisposable
         {
             UseShellExecute = false,
             RedirectStandardOutput = true,
+            RedirectStandardError = true,       // its traffic with -v
         };
         sim = Process.Start(psi);
         sim.StandardOutput.ReadLine();          // "COM7 /dev/pts/N 38400": the line is ready
@@ -98,6 +99,40 @@ public class OutComTests : IDisposable
 
         com.InitKOSY();                                     // answers ACK: parameters only
         Assert.Equal(-1, DAT.A.intKosyIstDa);
+    }
+
+    [Fact]
+    public void A_second_extruder_call_changes_the_speed_of_the_turning_axis_without_a_new_start()
+    {
+        Steuerung("-v");
+        var com = new OutCOM();
+        int err;
+        com.CheckBaudRate(true, out err);
+        com.SetVersionFunctions(out err);
+        DAT.A.DrehFlagU = false;
+
+        com.DrehenEinExtruder(100, 0, out err);
+        Assert.Equal(0, err);
+        com.DrehenEinExtruder(200, 0, out err);
+        Assert.Equal(0, err);
+        sim.Kill();
+        string log = sim.StandardError.ReadToEnd();
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "U endless start"));
+        Assert.Contains("U endless speed", log);
+    }
+
+    [Fact]
+    public void Zeroing_U_on_a_controller_without_0x4_and_0x2000_is_not_reported_done_while_U_stays()
+    {
+        Steuerung();
+        var com = new OutCOM();
+        int err;
+        com.CheckBaudRate(true, out err);
+        DAT.COMD.ControlProps = 3;                          // as a controller 1.04 reports
+        DAT.A.PosIstU = 5;
+
+        com.UAchseNullen(ref err);
+        Assert.True(err != 0 || DAT.A.PosIstU == 0);
     }
 
     [Fact]
