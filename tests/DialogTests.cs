@@ -537,7 +537,6 @@ public class DialogTests : IDisposable
         finally { A.BahnDTyp = alt; }
     }
 
-    // The move helper's check of a copy: a file changed in the copy fails it, even at the same size.
     // A lone minus or point typed first into the bar feed's pull-out or clamping length is not a
     // number yet: the dialog keeps it instead of failing.
     [Theory]
@@ -551,6 +550,7 @@ public class DialogTests : IDisposable
         Assert.Equal(auszug + spannLaenge, dialog.tbxAuszug.Text + dialog.tbxSpannLaenge.Text);
     }
 
+    // The move helper's check of a copy: a file changed in the copy fails it, even at the same size.
     [Fact]
     public void A_copy_whose_file_differs_at_the_same_size_fails_the_move_helpers_check()
     {
