@@ -116,6 +116,7 @@ public class OutComTests : IDisposable
         com.DrehenEinExtruder(200, 0, out err);
         Assert.Equal(0, err);
         sim.Kill();
+        sim.WaitForExit();
         string log = sim.StandardError.ReadToEnd();
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "U endless start"));
         Assert.Contains("U endless speed", log);
