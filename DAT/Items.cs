@@ -248,10 +248,10 @@ namespace DAT
             A.BaeValues[10].EncoderLoops = 75000;
             A.BaeValues[10].InterruptLoops = 2;
 
-            // An array is a reference type, so Default and Init share the same array as BaeValues.
-            // A change to any one of them shows in all three.
-            A.BaeValuesDefault = A.BaeValues;
-            A.BaeValuesInit = A.BaeValues;
+            // An array is a reference type, so Default and Init each get a copy of BaeValues; a
+            // change to one of the three does not show in the others.
+            A.BaeValuesDefault = (A.BAE_VALUES[])A.BaeValues.Clone();
+            A.BaeValuesInit = (A.BAE_VALUES[])A.BaeValues.Clone();
         }
 
         //-------------------------------------------------------------------------------

@@ -332,9 +332,8 @@ namespace INI_FILE_HANDLING
             DAT.A.InitSchritteProUmdrehungUAchsenMotor = 3200;
             DAT.A.InitServoRampeNothaltUAxis = 3;
             DAT.A.InitIndexBAE = 0; // Austausch AVT-Skripte Key:$2015 März
-            // This assigns the default BAE values. Whether it copies them or shares the same
-            // object depends on the type of BaeValuesDefault.
-            DAT.A.BaeValuesInit = DAT.A.BaeValuesDefault;
+            // This assigns a copy of the default BAE values, so the defaults stay as they are.
+            DAT.A.BaeValuesInit = (DAT.A.BAE_VALUES[])DAT.A.BaeValuesDefault.Clone();
             DAT.A.InitEndschalterTypA = 1;
             DAT.A.InitEndschalterTypB = 1;
             DAT.A.InitMaxLoesewegA = 1200;

@@ -446,7 +446,7 @@ namespace INI_FILE_HANDLING {
             A.BaeValuesDefault[10].InterruptLoops = 2;
             // This runs after every BaeValuesDefault entry is filled, so the init set sees the
             // final defaults, including the OEM-dependent entry 5.
-            A.BaeValuesInit = A.BaeValuesDefault;
+            A.BaeValuesInit = (A.BAE_VALUES[])A.BaeValuesDefault.Clone();
             A.S3D_InitPicExtension = ".jpg";
             A.S3D_InitScanSpeed = 5.0D;
             // Custom version 19 sets the same motor, spindle and step values as above, so

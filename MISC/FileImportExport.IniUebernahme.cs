@@ -331,7 +331,7 @@ namespace MISC
                 MessageBox.Show(e.Message, "Sorry!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            DAT.A.BaeValues = DAT.A.BaeValuesInit;
+            DAT.A.BaeValues = (DAT.A.BAE_VALUES[])DAT.A.BaeValuesInit.Clone();
             // IndexBAE has been corrected by this point, so the active BAE always belongs to a
             // mode allowed on this machine.
             DAT.A.BaeValuesActive = DAT.A.BaeValues[(DAT.A.IndexBAE)];

@@ -482,6 +482,26 @@ public class DialogTests : IDisposable
         Assert.Equal(alt.DrehzahlMax, A.BaeValues[5].DrehzahlMax);
     }
 
+    // The spindle's top speed changed with OK after the start took over the machine values: OK
+    // leaves the stored values, and the reopened dialog's defaults button brings back the default.
+    [Fact]
+    public void The_defaults_button_after_OK_brings_back_the_default_top_speed_of_the_spindle()
+    {
+        ITEMS.InitBAEs();
+        INI_FILE_HANDLING.IFH.SetInitParams();
+        MISC.FileImportExport.UebernahmeIniWerte();
+        int standard = A.BaeValues[5].DrehzahlMax;
+        var dlg = new frmBAE_SpannungsGesteuert(5);
+        Klick(dlg, "frmDrehstromspindel_Load");
+        dlg.Controls.Find("txtMaximaleDrehzahl", true)[0].Text = (standard - 1000).ToString();
+        Klick(dlg, "btnOK_Click");
+        Assert.Equal(standard, A.BaeValuesInit[5].DrehzahlMax);
+        dlg = new frmBAE_SpannungsGesteuert(5);
+        Klick(dlg, "frmDrehstromspindel_Load");
+        Klick(dlg, "btnStandardwerte_Click");
+        Assert.Equal(standard.ToString(), dlg.Controls.Find("txtMaximaleDrehzahl", true)[0].Text);
+    }
+
     // The font settings opened with millimetres and closed with OK keep millimetres.
     [Fact]
     public void The_font_unit_stays_millimetre_when_OK_is_pressed_without_choosing_it()
