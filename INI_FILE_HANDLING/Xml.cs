@@ -1034,9 +1034,9 @@ namespace INI_FILE_HANDLING
     }
 
     /// <summary>
-    /// An unreadable or missing text element leaves ImgStr empty, and invalid base64 or image data
-    /// throws here rather than returning false. The stream stays open because a Bitmap needs its
-    /// source stream for its whole lifetime.
+    /// An unreadable or missing text element returns false and leaves bmp as it was, while invalid
+    /// base64 or image data throws here rather than returning false. The stream stays open because
+    /// a Bitmap needs its source stream for its whole lifetime.
     /// </summary>
     public static bool ReadBitmap(XmlReader reader, string Name, ref Bitmap bmp)
     {
@@ -1044,7 +1044,7 @@ namespace INI_FILE_HANDLING
       string ImgStr = "";
 
       if(!Xml.ReadTextElement(reader, Name, ref ImgStr))
-        ReadDone = false;
+        return false;
       byte[] bytes = Convert.FromBase64String(ImgStr);
       MemoryStream ms = new MemoryStream(bytes);
       bmp = new Bitmap(ms);

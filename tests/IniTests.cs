@@ -97,4 +97,16 @@ public class IniTests : IDisposable
         }
         Assert.Equal(3000000000u, gelesen);
     }
+
+    [Fact]
+    public void An_image_element_without_its_text_reads_as_not_done()
+    {
+        System.Drawing.Bitmap bmp = null;
+        using (XmlReader r = XmlReader.Create(new StringReader("<Drawing><IMAGE></IMAGE></Drawing>")))
+        {
+            r.ReadToFollowing("IMAGE");
+            Assert.False(Xml.ReadBitmap(r, "IMAGE", ref bmp));
+        }
+        Assert.Null(bmp);
+    }
 }
