@@ -1380,6 +1380,10 @@ namespace KOSY_MOVE
 												}
 											}
 										}
+										EmulReceiveKoordinaten();
+										SpoolSetzeBremsen(mstep, false, out TempErrorCodeR);
+										if (ErrorCode == 0)
+											ErrorCode = TempErrorCodeR;
 										return;
 										}
 										zweiachs = zweiachs + 3;

@@ -163,6 +163,29 @@ public class MoveTests : IClassFixture<MoveFixture>
         Assert.Equal(0, A.DoutWortAchsen);          // the brake opened for the move is closed again
     }
 
+    [Fact]
+    public void ASpooledDepthCorrectedZOnlyMoveSetsItsBrakeBackAndItsPosition()
+    {
+        int err = 0;
+        f.Move.Move1axis(MotorCodes.GenSchrittZ, 0, 1, 5.0, true, ref err);    // Z past the reference point
+        A.PosRefZ = A.TempPosRefZ = 0;
+        A.SpoolPosIstZ = A.PosIstZ; A.RealSpoolSchritteZ = A.StepsIstZ;
+        A.DoutWortAchsen = 0;
+        A.DepthCorrOk = true; A.AchsBremsenFlag = 4;   // depth correction, a Z brake
+        double z;
+        f.Out.StartSpool(ref err);
+        try
+        {
+            f.Move.SpoolUCBAGerade_IF5(4, 1, 1, 0, 0, 2.0, 0, 0, 0, 0, out err);
+            z = A.SpoolPosIstZ;
+        }
+        finally { A.DepthCorrOk = false; A.AchsBremsenFlag = 0; f.Out.EndSpool(out _); }
+
+        Assert.Equal(0, err);
+        Assert.Equal(0, A.DoutWortAchsen);          // the brake opened for the move is closed again
+        Assert.Equal(7.0, z, 6);                    // the spooled position follows the move
+    }
+
     [Theory]
     [InlineData(MotorCodes.GenSchrittX, 1)]
     [InlineData(MotorCodes.GenSchrittZ, 4)]
