@@ -729,9 +729,9 @@ namespace KOSY_MOVE
 			                // Depth correction. If the request had no Z bit (value below 4), Z is
 			                // added to the axis mask and the mode gets +42, so the record is sent
 			                // with Z. A pure Z request moving in the positive direction above the
-			                // reference instead sends a separate five-byte command 68 and returns.
-			                // In that case the main record, the display update and the brake
-			                // release below are skipped.
+			                // reference instead sends a separate five-byte command 68, takes the
+			                // spooled position and sets the brakes back as at the end, and returns
+			                // without the main record and the display update below.
 			                if(((HilfsMotorSave & 7) < 4))
 			                {
 			                    BetriebsArt += 42;
@@ -760,6 +760,11 @@ namespace KOSY_MOVE
 			                                        }
 			                                    }
 			                                }
+			                            }
+			                            EmulReceiveKoordinaten();
+			                            if(!DAT.A.StopFlag && ErrorCode == 0)
+			                            {
+			                                SpoolSetzeBremsen(Master, false, out ErrorCode);
 			                            }
 			                            return;
 			                        }

@@ -163,8 +163,10 @@ public class MoveTests : IClassFixture<MoveFixture>
         Assert.Equal(0, A.DoutWortAchsen);          // the brake opened for the move is closed again
     }
 
-    [Fact]
-    public void ASpooledDepthCorrectedZOnlyMoveSetsItsBrakeBackAndItsPosition()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ASpooledDepthCorrectedZOnlyMoveSetsItsBrakeBackAndItsPosition(bool viaSpoolUGerade)
     {
         int err = 0;
         f.Move.Move1axis(MotorCodes.GenSchrittZ, 0, 1, 5.0, true, ref err);    // Z past the reference point
@@ -176,7 +178,8 @@ public class MoveTests : IClassFixture<MoveFixture>
         f.Out.StartSpool(ref err);
         try
         {
-            f.Move.SpoolUCBAGerade_IF5(4, 1, 1, 0, 0, 2.0, 0, 0, 0, 0, out err);
+            if (viaSpoolUGerade) f.Move.SpoolUGerade(4, 1, 1, 0, 0, 2.0, 0, out err);
+            else f.Move.SpoolUCBAGerade_IF5(4, 1, 1, 0, 0, 2.0, 0, 0, 0, 0, out err);
             z = A.SpoolPosIstZ;
         }
         finally { A.DepthCorrOk = false; A.AchsBremsenFlag = 0; f.Out.EndSpool(out _); }
