@@ -840,8 +840,8 @@ namespace KOSY_MOVE
 											{
 												// A pure Z move in direction 0 above the reference
 												// height is sent as its own short command capped at
-												// the ramp start speed. The method then returns,
-												// leaving the brakes set.
+												// the ramp start speed. The method then sets the
+												// brakes back as at the end and returns.
 												if (DAT.A.PosIstZ + StepsZAchse > DAT.A.TempPosRefZ + DAT.A.PosRefZ)
 												{
 													FahrFreq = Math.Min(FahrFreq , DAT.A.KosyRampeStart * DAT.A.StepFaktor);
@@ -858,6 +858,8 @@ namespace KOSY_MOVE
                                                         myOutCOM.HandleStep(ref ErrorCode);
                                                        }
 													}
+													if (DAT.A.StopFlag == false && ErrorCode == 0)
+														SetzeBremsen(NotAusGrundTest , false , out ErrorCode);
 													return;
 												}
 												else

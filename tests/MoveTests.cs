@@ -145,8 +145,10 @@ public class MoveTests : IClassFixture<MoveFixture>
         Assert.Equal(speed, A.LowSpeed);        // the run's own 5.0 ends with it
     }
 
-    [Fact]
-    public void ADepthCorrectedZOnlyMoveSetsItsBrakeBack()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ADepthCorrectedZOnlyMoveSetsItsBrakeBack(bool viaUGerade)
     {
         int err = 0;
         f.Move.Move1axis(MotorCodes.GenSchrittZ, 0, 1, 5.0, true, ref err);    // Z past the reference point
@@ -155,9 +157,11 @@ public class MoveTests : IClassFixture<MoveFixture>
         A.DepthCorrOk = true; A.AchsBremsenFlag = 4;   // depth correction, a Z brake
         try
         {
-            f.Move.UCBAGerade_IF5_mitSpielAusgleich(4, 1, 1, 0, 0, 2.0, 0, 0, 0, 0, false, false, out err);
+            A.DevFlagKommRevised = !viaUGerade;     // UGerade of a controller before version 660
+            if (viaUGerade) f.Move.UGerade(4, 1, 1, 0, 0, 2.0, 0, out err);
+            else f.Move.UCBAGerade_IF5_mitSpielAusgleich(4, 1, 1, 0, 0, 2.0, 0, 0, 0, 0, false, false, out err);
         }
-        finally { A.DepthCorrOk = false; A.AchsBremsenFlag = 0; }
+        finally { A.DepthCorrOk = false; A.AchsBremsenFlag = 0; A.DevFlagKommRevised = true; }
 
         Assert.Equal(0, err);
         Assert.Equal(0, A.DoutWortAchsen);          // the brake opened for the move is closed again
