@@ -580,7 +580,7 @@ namespace KOSY_MOVE
 			boolMitBremseFlag = MotorFlag & A.ArbUS.USmitBremseFlag;
 
 			if (MotorFlag > 0)
-				SetzeBremsen(MotorFlag, false, out ErrorCode);
+				SetzeBremsen(MotorFlag, true, out ErrorCode);
 		}
 
 		public void SchalteBremsenNachSpielAusgleich(int Motor, out int ErrorCode)

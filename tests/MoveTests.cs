@@ -193,6 +193,25 @@ public class MoveTests : IClassFixture<MoveFixture>
         Assert.Equal(7.0, z, 6);                    // the spooled position follows the move
     }
 
+    [Fact]
+    public void ThePlayCompensationOpensTheBrakeForItsMoveAndClosesItAfter()
+    {
+        int err, open;
+        A.DoutWortAchsen = 0;
+        A.AchsBremsenFlag = 4;                      // a Z brake
+        try
+        {
+            f.Move.SchalteBremsenFuerSpielAusgleich(4, out err);
+            open = A.DoutWortAchsen;
+            f.Move.SchalteBremsenNachSpielAusgleich(4, out _);
+        }
+        finally { A.AchsBremsenFlag = 0; }
+
+        Assert.Equal(0, err);
+        Assert.NotEqual(0, open);
+        Assert.Equal(0, A.DoutWortAchsen);
+    }
+
     [Theory]
     [InlineData(MotorCodes.GenSchrittX, 1)]
     [InlineData(MotorCodes.GenSchrittZ, 4)]
