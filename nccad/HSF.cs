@@ -560,14 +560,15 @@ namespace nccad
 
         #region IPC Funktionalitäten
         /// <summary>
-        /// Appends a [RETURN] section to the given file. It is used as the final result of a job,
-        /// after which the caller renames the file to .log.
+        /// Appends a [RETURN] section with the job's error code and its log lines to the given
+        /// file. It is used as the final result of a job, after which the caller renames the file
+        /// to .log.
         /// </summary>
         private void SchreibeErrorCodeUndLogging(string pathfilename)
         {
             string Inhalt = "[RETURN]";
-            Inhalt += "\r\nERRORCODE=";
-            Inhalt += "\r\nLOGGING=";
+            Inhalt += "\r\nERRORCODE=" + ErrorCode;
+            Inhalt += "\r\nLOGGING=" + PARAMETER.message;
             Inhalt += "\r\n";
 
             try
@@ -921,6 +922,7 @@ namespace nccad
         public void IPC_VerarbeiteExcDatei(string pathfilename)
         {
             ErrorCode = 0;
+            PARAMETER.message = "";
             bool ok = true;
 
             string SollMode = "";

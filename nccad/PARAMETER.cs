@@ -14,6 +14,8 @@ namespace nccad
             string hrtstrng = "";
             // Format gives hours, minutes, seconds and hundredths, e.g. 14:05:09:37.
             hrtstrng = DateTime.Now.ToString("HH:mm:ss:ff");
+            // Collected on one line, as the LOGGING key of the job's [RETURN] section takes it.
+            PARAMETER.message += hrtstrng + " " + message.Replace("\r\n", " ") + "; ";
         }
         /// <summary>
         /// Returns null when serialization fails, after showing the exception message; the whole

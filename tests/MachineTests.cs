@@ -474,6 +474,35 @@ public class MachineTests : IClassFixture<MachineFixture>
         Assert.Equal(new[] { 6400, 6600, 9200 }, new[] { A.StepsIstX, A.StepsIstY, A.StepsIstZ });
     }
 
+    // Job files in the folder the program watches (IPC): a program that is not there, and an NC
+    // line that fails. Each job ends as .log, and its [RETURN] section gives the error code and
+    // the log of what went wrong.
+    [Theory]
+    [InlineData("MODE=CNC\r\n[CNC]\r\nCNC_FILE=/nonexistent/job.nc", "ERRORCODE=0", "/nonexistent/job.nc")]
+    [InlineData("MODE=CMD\r\n[COMMAND]\r\nCMD=G01 X", "ERRORCODE=23", "ErrorCode = 23")]
+    public void AJobFileThatFailsReturnsItsErrorCodeAndLog(string job, string code, string log)
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "ipc" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "job.exc"), "[ABSTRACT]\r\n" + job + "\r\n");
+        A.myIPCstatus.VW_Folder = dir;
+        A.myIPCstatus.VW_ShowMessages = false;
+        Program.IPC_myVW = new MISC.VerzeichnisWaechter();
+        Program.IPC_myVW.Datei_Ueberwachen(dir, "*.exc", 0, false, false);
+
+        var zu = new System.Windows.Forms.Timer { Interval = 100 };   // the line's error messages
+        zu.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToList()) m.Close(); };
+        zu.Start();
+        f.Hsf.IPC_VerarbeiteExcDatei(Path.Combine(dir, "job.exc"));
+        zu.Dispose();
+        Program.IPC_myVW.StopUeberwachung();
+        string ret = File.ReadAllText(Directory.GetFiles(dir, "*.log").Single());   // job_<time>.log
+        Directory.Delete(dir, true);
+
+        Assert.Contains(code, ret);
+        Assert.Matches("LOGGING=.*" + log, ret);
+    }
+
     [Theory]
     [InlineData("LOADEXECFILE /nonexistent/job.nc", "FILENOTFOUND")]
     [InlineData("EXECUTE", "NOTACKNOWLEDGE")]
