@@ -10,9 +10,9 @@ namespace nccad
     {
         /// <summary>
         /// Traces a contour from the marked lines, open polygons and arcs through the native
-        /// routine. Those objects are removed from the drawing and the traced result is left in
-        /// frmMaster.CAD_Daten_Temp. Its slots 1..ObjektNrTemp hold the result and slot 0 is
-        /// unused.
+        /// routine. Those objects are removed from the drawing (a failed run puts them back) and
+        /// the traced result is left in frmMaster.CAD_Daten_Temp. Its slots 1..ObjektNrTemp hold
+        /// the result and slot 0 is unused.
         /// </summary>
         public static void VerfolgeKontur(frmMaster MyForm)
         {
@@ -289,6 +289,15 @@ namespace nccad
             #endregion
             else
             {
+                // The exported objects were deleted above: a failed run puts each back from its
+                // copy in Objekt[], in the order they were exported.
+                for (int j = 1, n = 0; j <= frmMaster.Marked_Objects_Count && n < k; j++)
+                {
+                    if (DAT.A.Marked_Objects[j] > 0
+                        && DAT.A.Marked_Objects[j] <= DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count
+                        && DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[j]].Typ == (int)KOSY_UTILS.Konstanten.KONTUR.UNBELEGT)
+                        DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[j]] = Objekt[++n];
+                }
                 mess = frmMaster.myMiscutil.GetNccadError(Ergebnis);
                 MessageBox.Show(mess,
                     Application.ProductName,

@@ -68,8 +68,7 @@ namespace nccad {
 								g = g + KOSY_UTILS.StringUtils.AddSpace(Convert.ToString(DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[i]].Gerade.P2.Y, CultureInfo.InvariantCulture.NumberFormat));
 								g = g + "\r\n";
 								// The source object is removed from the drawing as soon as it is
-								// written, so if the trace step fails those objects are gone and
-								// nothing replaces them.
+								// written; if the trace step fails, it is put back below.
 								MyForm.Objekt_loeschen(DAT.A.Marked_Objects[i]);
 								break;
 
@@ -240,6 +239,12 @@ namespace nccad {
 				}
 			}
 			else {
+				// The exported objects were deleted above: a failed run puts each back from its
+				// copy in CAD_Daten1, in the order they were written.
+				for (int m = 1, n = 0; m <= frmMaster.Marked_Objects_Count && n < j; m++) {
+					if (DAT.A.Marked_Objects[m] > 0 && DAT.A.Marked_Objects[m] <= DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count && DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[m]].Typ == (int)KOSY_UTILS.Konstanten.KONTUR.UNBELEGT)
+						DAT.A.CAD_Daten[DAT.A.FileNr][DAT.A.Marked_Objects[m]] = CAD_Daten1[++n];
+				}
 				text = frmMaster.myMiscutil.GetNccadError(diagnose);
 				MessageBox.Show(text, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}

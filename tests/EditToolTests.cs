@@ -381,6 +381,26 @@ public class EditToolTests : IDisposable
         Assert.Equal(Math.PI, A.CAD_Daten[Datei][b2].KreisBogen.Startwinkel, 6);
     }
 
+    // Contour tracing (as the tool runs it, and its newer variant) of a marked line ends without
+    // its dongle with the program's message (150, closed here): the line stays in the drawing.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void A_contour_trace_that_fails_leaves_the_marked_line(bool neu)
+    {
+        int l = Linie(0, 0, 20, 0);
+        frmMaster.Marked_Objects_Count = 1;
+        A.Marked_Objects[1] = l;
+        var zu = new Timer { Interval = 100 };
+        zu.Tick += (o, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) f.Close(); };
+        zu.Start();
+        if (neu) Umwandlung.VerfolgeKontur_neu(master); else Umwandlung.VerfolgeKontur(master);
+        zu.Dispose();
+
+        Assert.Equal(2, A.CAD_Daten[Datei][l].Typ);
+        Assert.Equal(20, G(l).P2.X, 6);
+    }
+
     // A loaded symbol (here one line 20 long from its insertion point) is placed by two clicks:
     // its insertion point, then the click that inserts it there.
     [Fact]
