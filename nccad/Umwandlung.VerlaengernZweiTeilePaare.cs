@@ -286,8 +286,8 @@ namespace nccad {
                 abstand1 = ((Schnittpunkt1.X - x1) * (Schnittpunkt1.X - x1)) + ((Schnittpunkt1.Y - y1) * (Schnittpunkt1.Y - y1));
                 abstand2 = ((Schnittpunkt1.X - x2) * (Schnittpunkt1.X - x2)) + ((Schnittpunkt1.Y - y2) * (Schnittpunkt1.Y - y2));
 
-                // The picked point is tested against P1 only; when it is not near P1, the later
-                // else-if checks apply instead of the P2 handling nested inside this block.
+                // The picked point decides the end that moves: P1 when it lies near P1, otherwise
+                // P2. When only one point lies beyond an end, the else-if branches below apply.
                 erfolg = Algebra.Ungefaehr_gleich(XGerade, YGerade, x1, y1, A.Limit);
                 if (erfolg == true)
                 {
@@ -330,99 +330,99 @@ namespace nccad {
                             Bogen.Endwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt1.X - Bogen.M.X, Schnittpunkt1.Y - Bogen.M.Y);
                         }
                     }
-                    else
-                    {
-                        if (abstand1 > abstand2 && ps21 == -1)
-                        {
-                            Gerade.P2.X = Schnittpunkt1.X;
-                            Gerade.P2.Y = Schnittpunkt1.Y;
-                            erfolg = Algebra.Ungefaehr_gleich(XBogen, YBogen, Bogen.Startpunkt.X, Bogen.Startpunkt.Y, A.Limit);
-                            if (erfolg == true)
-                            {
-                                Bogen.Startpunkt.X = Schnittpunkt1.X;
-                                Bogen.Startpunkt.Y = Schnittpunkt1.Y;
-                                Bogen.Startwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt1.X - Bogen.M.X, Schnittpunkt1.Y - Bogen.M.Y);
-                            }
-                            else
-                            {
-                                Bogen.Endpunkt.X = Schnittpunkt1.X;
-                                Bogen.Endpunkt.Y = Schnittpunkt1.Y;
-                                Bogen.Endwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt1.X - Bogen.M.X, Schnittpunkt1.Y - Bogen.M.Y);
-                            }
-                        }
-                        else if (abstand1 < abstand2 && ps22 == -1)
-                        {
-                            Gerade.P2.X = Schnittpunkt2.X;
-                            Gerade.P2.Y = Schnittpunkt2.Y;
-                            erfolg = Algebra.Ungefaehr_gleich(XBogen, YBogen, Bogen.Startpunkt.X, Bogen.Startpunkt.Y, A.Limit);
-                            if (erfolg == true)
-                            {
-                                Bogen.Startpunkt.X = Schnittpunkt2.X;
-                                Bogen.Startpunkt.Y = Schnittpunkt2.Y;
-                                Bogen.Startwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt2.X - Bogen.M.X, Schnittpunkt2.Y - Bogen.M.Y);
-                            }
-                            else
-                            {
-                                Bogen.Endpunkt.X = Schnittpunkt2.X;
-                                Bogen.Endpunkt.Y = Schnittpunkt2.Y;
-                                Bogen.Endwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt2.X - Bogen.M.X, Schnittpunkt2.Y - Bogen.M.Y);
-                            }
-                        }
-                    }
                 }
-                else if ((ps11 == -1 || ps11 == 1) && (ps21 == -1))
+                else
                 {
-                    if (ps11 == -1)
-                    {
-                        Gerade.P1.X = Schnittpunkt1.X;
-                        Gerade.P1.Y = Schnittpunkt1.Y;
-                    }
-                    else if (ps11 == 1)
+                    if (abstand1 > abstand2 && ps21 == -1)
                     {
                         Gerade.P2.X = Schnittpunkt1.X;
                         Gerade.P2.Y = Schnittpunkt1.Y;
+                        erfolg = Algebra.Ungefaehr_gleich(XBogen, YBogen, Bogen.Startpunkt.X, Bogen.Startpunkt.Y, A.Limit);
+                        if (erfolg == true)
+                        {
+                            Bogen.Startpunkt.X = Schnittpunkt1.X;
+                            Bogen.Startpunkt.Y = Schnittpunkt1.Y;
+                            Bogen.Startwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt1.X - Bogen.M.X, Schnittpunkt1.Y - Bogen.M.Y);
+                        }
+                        else
+                        {
+                            Bogen.Endpunkt.X = Schnittpunkt1.X;
+                            Bogen.Endpunkt.Y = Schnittpunkt1.Y;
+                            Bogen.Endwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt1.X - Bogen.M.X, Schnittpunkt1.Y - Bogen.M.Y);
+                        }
                     }
-                    erfolg = Algebra.Ungefaehr_gleich(XBogen, YBogen, Bogen.Startpunkt.X, Bogen.Startpunkt.Y, A.Limit);
-                    if (erfolg == true)
-                    {
-                        Bogen.Startpunkt.X = Schnittpunkt1.X;
-                        Bogen.Startpunkt.Y = Schnittpunkt1.Y;
-                        Bogen.Startwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt1.X - Bogen.M.X, Schnittpunkt1.Y - Bogen.M.Y);
-                    }
-                    else
-                    {
-                        Bogen.Endpunkt.X = Schnittpunkt1.X;
-                        Bogen.Endpunkt.Y = Schnittpunkt1.Y;
-                        Bogen.Endwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt1.X - Bogen.M.X, Schnittpunkt1.Y - Bogen.M.Y);
-                    }
-                }
-                else if (((ps11 == 0) && (ps12 == 1) && (ps22 == -1)) || ((ps11 == 0) && (ps12 == -1) && (ps22 == -1)) ||
-                         ((ps11 == 2) && (ps12 == 1) && (ps22 == -1)) || ((ps11 == 2) && (ps12 == -1) && (ps22 == -1)))
-                {
-                    if (ps12 == -1)
-                    {
-                        Gerade.P1.X = Schnittpunkt2.X;
-                        Gerade.P1.Y = Schnittpunkt2.Y;
-                    }
-                    else if (ps12 == 1)
+                    else if (abstand1 < abstand2 && ps22 == -1)
                     {
                         Gerade.P2.X = Schnittpunkt2.X;
                         Gerade.P2.Y = Schnittpunkt2.Y;
+                        erfolg = Algebra.Ungefaehr_gleich(XBogen, YBogen, Bogen.Startpunkt.X, Bogen.Startpunkt.Y, A.Limit);
+                        if (erfolg == true)
+                        {
+                            Bogen.Startpunkt.X = Schnittpunkt2.X;
+                            Bogen.Startpunkt.Y = Schnittpunkt2.Y;
+                            Bogen.Startwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt2.X - Bogen.M.X, Schnittpunkt2.Y - Bogen.M.Y);
+                        }
+                        else
+                        {
+                            Bogen.Endpunkt.X = Schnittpunkt2.X;
+                            Bogen.Endpunkt.Y = Schnittpunkt2.Y;
+                            Bogen.Endwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt2.X - Bogen.M.X, Schnittpunkt2.Y - Bogen.M.Y);
+                        }
                     }
-                    // Uses exact equality, unlike the other branches, which use A.Limit, so a pick
-                    // only close to the start moves the end instead.
-                    if (XBogen == Bogen.Startpunkt.X && YBogen == Bogen.Startpunkt.Y)
-                    {
-                        Bogen.Startpunkt.X = Schnittpunkt2.X;
-                        Bogen.Startpunkt.Y = Schnittpunkt2.Y;
-                        Bogen.Startwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt2.X - Bogen.M.X, Schnittpunkt2.Y - Bogen.M.Y);
-                    }
-                    else
-                    {
-                        Bogen.Endpunkt.X = Schnittpunkt2.X;
-                        Bogen.Endpunkt.Y = Schnittpunkt2.Y;
-                        Bogen.Endwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt2.X - Bogen.M.X, Schnittpunkt2.Y - Bogen.M.Y);
-                    }
+                }
+            }
+            else if ((ps11 == -1 || ps11 == 1) && (ps21 == -1))
+            {
+                if (ps11 == -1)
+                {
+                    Gerade.P1.X = Schnittpunkt1.X;
+                    Gerade.P1.Y = Schnittpunkt1.Y;
+                }
+                else if (ps11 == 1)
+                {
+                    Gerade.P2.X = Schnittpunkt1.X;
+                    Gerade.P2.Y = Schnittpunkt1.Y;
+                }
+                erfolg = Algebra.Ungefaehr_gleich(XBogen, YBogen, Bogen.Startpunkt.X, Bogen.Startpunkt.Y, A.Limit);
+                if (erfolg == true)
+                {
+                    Bogen.Startpunkt.X = Schnittpunkt1.X;
+                    Bogen.Startpunkt.Y = Schnittpunkt1.Y;
+                    Bogen.Startwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt1.X - Bogen.M.X, Schnittpunkt1.Y - Bogen.M.Y);
+                }
+                else
+                {
+                    Bogen.Endpunkt.X = Schnittpunkt1.X;
+                    Bogen.Endpunkt.Y = Schnittpunkt1.Y;
+                    Bogen.Endwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt1.X - Bogen.M.X, Schnittpunkt1.Y - Bogen.M.Y);
+                }
+            }
+            else if (((ps11 == 0) && (ps12 == 1) && (ps22 == -1)) || ((ps11 == 0) && (ps12 == -1) && (ps22 == -1)) ||
+                     ((ps11 == 2) && (ps12 == 1) && (ps22 == -1)) || ((ps11 == 2) && (ps12 == -1) && (ps22 == -1)))
+            {
+                if (ps12 == -1)
+                {
+                    Gerade.P1.X = Schnittpunkt2.X;
+                    Gerade.P1.Y = Schnittpunkt2.Y;
+                }
+                else if (ps12 == 1)
+                {
+                    Gerade.P2.X = Schnittpunkt2.X;
+                    Gerade.P2.Y = Schnittpunkt2.Y;
+                }
+                // Uses exact equality, unlike the other branches, which use A.Limit, so a pick
+                // only close to the start moves the end instead.
+                if (XBogen == Bogen.Startpunkt.X && YBogen == Bogen.Startpunkt.Y)
+                {
+                    Bogen.Startpunkt.X = Schnittpunkt2.X;
+                    Bogen.Startpunkt.Y = Schnittpunkt2.Y;
+                    Bogen.Startwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt2.X - Bogen.M.X, Schnittpunkt2.Y - Bogen.M.Y);
+                }
+                else
+                {
+                    Bogen.Endpunkt.X = Schnittpunkt2.X;
+                    Bogen.Endpunkt.Y = Schnittpunkt2.Y;
+                    Bogen.Endwinkel = TrigonometrieGeometrie.DrehWink(Schnittpunkt2.X - Bogen.M.X, Schnittpunkt2.Y - Bogen.M.Y);
                 }
             }
             // Length, midpoint and direction are always recomputed, even when no end moved, so

@@ -381,6 +381,24 @@ public class EditToolTests : IDisposable
         Assert.Equal(Math.PI, A.CAD_Daten[Datei][b2].KreisBogen.Startwinkel, 6);
     }
 
+    // A line (0,0)-(20,0) and an arc over the top of the circle round (-5,0) (clockwise from 120° to
+    // 60°), whose circle meets the line at (5,0) on it and at (-15,0) beyond P1: the line first
+    // (picked at P1) or the arc first (picked at its start), both are extended to (-15,0).
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void A_line_and_an_arc_are_extended_to_the_crossing_beyond_the_line(bool linieZuerst)
+    {
+        int l = Linie(0, 0, 20, 0), b = Bogen(-5, 0, 2 * Math.PI / 3, Math.PI / 3);
+        PUNKT s = A.CAD_Daten[Datei][b].KreisBogen.Startpunkt;
+
+        if (linieZuerst) Umwandlung.VerlaengernZweiTeile(l, b, 0, 0, s.X, s.Y, master);
+        else Umwandlung.VerlaengernZweiTeile(b, l, s.X, s.Y, 0, 0, master);
+
+        Assert.Equal(-15, G(l).P1.X, 6);
+        Assert.Equal(-15, A.CAD_Daten[Datei][b].KreisBogen.Startpunkt.X, 6);
+    }
+
     // Contour tracing (as the tool runs it, and its newer variant) of a marked line ends without
     // its dongle with the program's message (150, closed here): the line stays in the drawing.
     [Theory]
