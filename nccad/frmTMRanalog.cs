@@ -919,7 +919,7 @@ namespace nccad
                 // spacing gives 3 moves.
                 counter = Convert.ToInt32(strecke / abstand);
 
-                DAT.A.LowSpeed = Convert.ToDouble(tbxVorschub.Text);
+                mySU.StringToDouble(tbxVorschub.Text, ref DAT.A.LowSpeed);
 
                 // The first row is recorded at the start position before any move, numbered 0.
                 tmRaWert = myOutCOM.GetTMRaValue(ref ErrorCode);

@@ -270,6 +270,22 @@ public class MachineTests : IClassFixture<MachineFixture>
         Assert.Equal("1", zeilen.Last().Split(';')[0]);
     }
 
+    // An empty feed leaves the speed as it was and the form unlocked after the curve.
+    [Fact]
+    public void TheSensorCurveWithAnEmptyFeedKeepsTheSpeed()
+    {
+        var tmr = new frmTMRanalog();
+        tmr.Controls.Find("tbxAbstand", true)[0].Text = "500";
+        tmr.Controls.Find("tbxStrecke", true)[0].Text = "1000";
+        tmr.Controls.Find("tbxVorschub", true)[0].Text = "";
+        ((RadioButton)tmr.Controls.Find("rbtX", true)[0]).Checked = true;
+        double speed = A.LowSpeed;
+        typeof(frmTMRanalog).GetMethod("btnKennlinie_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tmr, new object[] { null, EventArgs.Empty });
+        File.Delete(Path.Combine(Application.StartupPath, "kennlinie.csv"));
+        Assert.Equal(speed, A.LowSpeed);
+        Assert.True(tmr.Controls.Find("gbxBedienung", true)[0].Enabled);
+    }
+
     [Fact]
     public void F12MeasuresTheToolLengthDownToTheSensor()
     {
