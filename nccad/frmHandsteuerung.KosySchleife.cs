@@ -984,9 +984,9 @@ namespace nccad
                 {
                     if ((cboAUSGABECAchse.Checked))
                     {
-                        // Convert.ToInt32 throws on text that is not a number. A speed of 0 or
-                        // less reverts the checkbox and puts the focus on the speed field.
-                        if (Convert.ToInt32(TBO_SpindleRPM.Text) <= 0)
+                        // A speed of 0 or less, or text that is not a number, reverts the
+                        // checkbox and puts the focus on the speed field.
+                        if (mySU.StringToInt32(TBO_SpindleRPM.Text) <= 0)
                         {
                             // Drehzahl für EIN ist Größer 0 !!                    
                             // Kein Voreilen möglich                            
@@ -1020,7 +1020,7 @@ namespace nccad
                                 {
                                     DAT.A.Teach = "M04";
                                 }
-                                Int32 kommando_iwert = Convert.ToInt32(TBO_SpindleRPM.Text);
+                                Int32 kommando_iwert = mySU.StringToInt32(TBO_SpindleRPM.Text);
                                 // For example, a right turn at 1200 gives "M03 C0 S1200".
                                 DAT.A.Teach = DAT.A.Teach + " C0 S" + kommando_iwert;
                                 DAT.A.LastSpindleRPM = kommando_iwert;

@@ -171,6 +171,27 @@ public class MachineTests : IClassFixture<MachineFixture>
         Assert.True(A.intNothalt);
     }
 
+    // A spindle drive with a speed (IndexBAE 0) refuses its box with an empty speed.
+    [Fact]
+    public void TheSpindleBoxWithAnEmptySpeedGoesBackOff()
+    {
+        var hand = frmMaster.myHandSteuerung;
+        int altBae = A.IndexBAE;
+        hand.TBO_SpindleRPM.Text = "";
+        A.ChangedInternally = false;
+        A.IndexBAE = 0;
+        try
+        {
+            hand.cboAUSGABECAchse.Checked = true;
+        }
+        finally
+        {
+            A.IndexBAE = altBae;
+        }
+
+        Assert.False(hand.cboAUSGABECAchse.Checked);
+    }
+
     [Fact]
     public void HomeRunsTheReferenceRunToTheMachineZero()
     {
