@@ -372,9 +372,9 @@ namespace nccad {
                             // output 6 under OEM 1 or 2. These outputs also update the spindle
                             // speed display.
                             if((ioNr==2)&&(DAT.A.OEMmajNccad==9)||((ioNr==6)&&((DAT.A.OEMmajNccad==1)||(DAT.A.OEMmajNccad==2)))) {
-                                // Throws if the voltage text is not a number in invariant format,
-                                // for example "5,0".
-                                aktWert=Convert.ToDouble(TBO_Voltage0.Text,System.Globalization.CultureInfo.InvariantCulture);
+                                // Read as the box's Leave reads it: text that is not a number
+                                // with a decimal point, for example "5,0", counts as 0.
+                                aktWert=mySU.StringToDouble(TBO_Voltage0.Text);
                                 Voltage0Min=BAE.SpannungAusDrehzahl(
                                                 DAT.A.BaeValuesActive.DrehzahlMin,
                                                 DAT.A.BaeValuesActive.DrehzahlMax,

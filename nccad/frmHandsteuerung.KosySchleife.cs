@@ -1099,10 +1099,10 @@ namespace nccad
                     }
                     if ((cboAUSGABECAchse.Checked))
                     {
-                        // Parsed with the invariant culture, so the voltage must use a dot as
-                        // decimal separator. The speed is updated only when the voltage lies
-                        // between the voltages for minimum and maximum speed.
-                        wert = Convert.ToDouble(TBO_Voltage0.Text, CultureInfo.InvariantCulture);
+                        // Read as the box's Leave reads it: text that is not a number with a
+                        // decimal point counts as 0. The speed is updated only when the voltage
+                        // lies between the voltages for minimum and maximum speed.
+                        wert = mySU.StringToDouble(TBO_Voltage0.Text);
                         LV = BAE.SpannungAusDrehzahl(DAT.A.BaeValuesActive.DrehzahlMin, DAT.A.BaeValuesActive.DrehzahlMax, DAT.A.BaeValuesActive.DrehzahlMin, DAT.A.BaeValuesActive.SpannungMax, DAT.A.BaeValuesActive.SpannungMin, DAT.A.BaeValuesActive.kSteuerspannungMax);
                         HV = BAE.SpannungAusDrehzahl(DAT.A.BaeValuesActive.DrehzahlMax, DAT.A.BaeValuesActive.DrehzahlMax, DAT.A.BaeValuesActive.DrehzahlMin, DAT.A.BaeValuesActive.SpannungMax, DAT.A.BaeValuesActive.SpannungMin, DAT.A.BaeValuesActive.kSteuerspannungMax);
                         if ((wert >= LV) && (wert <= HV))

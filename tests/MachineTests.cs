@@ -171,6 +171,37 @@ public class MachineTests : IClassFixture<MachineFixture>
         Assert.True(A.intNothalt);
     }
 
+    // In the documentation view nothing is sent and the voltage box keeps what was typed: relay 2
+    // (OEM 9's spindle relay) and the spindle box of a drive switched by it (IndexBAE 3) then show
+    // the relay as it is, off.
+    [Fact]
+    public void TheSpindleRelayShowsItsStateWithTextInTheVoltageBox()
+    {
+        var hand = frmMaster.myHandSteuerung;
+        int altBae = A.IndexBAE, altModus = A.ManualOpMode, altOem = A.OEMmajNccad;
+        hand.TBO_Voltage0.Text = "abc";
+        A.ChangedInternally = false;
+        A.ManualOpMode = 1;
+        A.OEMmajNccad = 9;
+        A.DokuMode = true;
+        try
+        {
+            hand.cboAUSGABEIO2.Checked = true;
+            Assert.False(hand.cboAUSGABEIO2.Checked);
+            A.IndexBAE = 3;
+            hand.cboAUSGABECAchse.Checked = true;
+        }
+        finally
+        {
+            A.IndexBAE = altBae;
+            A.ManualOpMode = altModus;
+            A.OEMmajNccad = altOem;
+            A.DokuMode = false;
+        }
+
+        Assert.False(hand.cboAUSGABECAchse.Checked);
+    }
+
     // A spindle drive with a speed (IndexBAE 0) refuses its box with an empty speed.
     [Fact]
     public void TheSpindleBoxWithAnEmptySpeedGoesBackOff()
