@@ -211,106 +211,106 @@ namespace nccad
                                             {
                                                 frmMaster.myHSF.NothaltError();
                                             }
-                                        }
 
-                                        // Error decoding runs only on a complete frame. After a
-                                        // timeout, myError keeps the value from ReceiveErrorBytes.
-                                        if (ret == 0)
-                                        {
-                                            myError = 0;
-                                            // Decoding of the status byte. If the low nibble is
-                                            // all ones, the high nibble carries the error: for
-                                            // example 0x3F gives 3, and 0x9F gives 9, which
-                                            // becomes 124+9 = 133. A high nibble of 0 means no
-                                            // error, except with the extended status (bit 3 of
-                                            // ControlProps), where 0x0F gives 140 + myByte1.
-                                            if ((DAT.COMD.ControlProps & 8u) == 0u)
+                                            // Error decoding runs only on a complete frame. After a
+                                            // timeout the emergency stop is raised and no error shown.
+                                            if (ret == 0)
                                             {
-                                                // 2286 überträgt nur Stoerbits 0..3 bzw. 8..11                                         
-                                                if ((myByte & 0xf) == 0xf)
+                                                myError = 0;
+                                                // Decoding of the status byte. If the low nibble is
+                                                // all ones, the high nibble carries the error: for
+                                                // example 0x3F gives 3, and 0x9F gives 9, which
+                                                // becomes 124+9 = 133. A high nibble of 0 means no
+                                                // error, except with the extended status (bit 3 of
+                                                // ControlProps), where 0x0F gives 140 + myByte1.
+                                                if ((DAT.COMD.ControlProps & 8u) == 0u)
                                                 {
-                                                    // Convert.ToByte throws if the quotient exceeds 255,
-                                                    // which happens only for status values of 4096 or
-                                                    // more.
-                                                    myByte = Convert.ToByte(myByte / 16);
-                                                    if (myByte > 0)
+                                                    // 2286 überträgt nur Stoerbits 0..3 bzw. 8..11                                         
+                                                    if ((myByte & 0xf) == 0xf)
                                                     {
-                                                        if (myByte < 8)
+                                                        // Convert.ToByte throws if the quotient exceeds 255,
+                                                        // which happens only for status values of 4096 or
+                                                        // more.
+                                                        myByte = Convert.ToByte(myByte / 16);
+                                                        if (myByte > 0)
                                                         {
-                                                            myError = myByte;
+                                                            if (myByte < 8)
+                                                            {
+                                                                myError = myByte;
+                                                            }
+                                                            else
+                                                            {
+                                                                myError = 124 + myByte;
+                                                            }
                                                         }
-                                                        else
-                                                        {
-                                                            myError = 124 + myByte;
-                                                        }
-                                                    }
-                                                }
-                                                else
-                                                {
-                                                    // If the low nibble is not 0xF but bit 3 is set, the
-                                                    // low three bits are inverted and 7 is added. For
-                                                    // example 0x0A gives (2^7)&7 = 5, and 5+7 = 12. This
-                                                    // maps the values 0..6 onto 14..8. A value of 7 is
-                                                    // not a valid code.
-                                                    if ((myByte & 0x8) == 0x8)
-                                                    {
-                                                        if ((myByte & 0x7) < 0x7)
-                                                        {
-                                                            myError = (((myByte ^ 0x7) & 0x7) + 0x7);
-                                                        }
-                                                        else
-                                                        {
-                                                            // In this branch, bits 1000b with the low three bits
-                                                            // all set cannot be decoded as an error, so the
-                                                            // machine is stopped.
-                                                            frmMaster.myHSF.NothaltError();
-                                                        }
-                                                    }
-                                                }
-                                            }
-                                            else
-                                            {
-                                                // alternatives Fehlerbyte oder OpZeit                                              
-                                                if ((myByte) == 0xf)
-                                                    myError = 140 + myByte1;
-                                                // Stoerwert in Byte 0. Byte1, 2 gg. OpZeit                                         
-                                                else if ((myByte & 0xf) == 0xf)
-                                                {
-                                                    myByte = Convert.ToByte(myByte / 16);
-                                                    if (myByte > 0)
-                                                    {
-                                                        if (myByte < 8)
-                                                            myError = myByte;
-                                                        else
-                                                            myError = 124 + myByte;
-                                                    }
-                                                }
-                                                else
-                                                {
-                                                    if ((myByte & 0x8) == 0x8)
-                                                    {
-                                                        if ((myByte & 0x7) < 0x7)
-                                                            myError = (((myByte ^ 0x7) & 0x7) + 0x7);
                                                     }
                                                     else
                                                     {
-                                                        frmMaster.myHSF.NothaltError();
+                                                        // If the low nibble is not 0xF but bit 3 is set, the
+                                                        // low three bits are inverted and 7 is added. For
+                                                        // example 0x0A gives (2^7)&7 = 5, and 5+7 = 12. This
+                                                        // maps the values 0..6 onto 14..8. A value of 7 is
+                                                        // not a valid code.
+                                                        if ((myByte & 0x8) == 0x8)
+                                                        {
+                                                            if ((myByte & 0x7) < 0x7)
+                                                            {
+                                                                myError = (((myByte ^ 0x7) & 0x7) + 0x7);
+                                                            }
+                                                            else
+                                                            {
+                                                                // In this branch, bits 1000b with the low three bits
+                                                                // all set cannot be decoded as an error, so the
+                                                                // machine is stopped.
+                                                                frmMaster.myHSF.NothaltError();
+                                                            }
+                                                        }
                                                     }
                                                 }
+                                                else
+                                                {
+                                                    // alternatives Fehlerbyte oder OpZeit                                              
+                                                    if ((myByte) == 0xf)
+                                                        myError = 140 + myByte1;
+                                                    // Stoerwert in Byte 0. Byte1, 2 gg. OpZeit                                         
+                                                    else if ((myByte & 0xf) == 0xf)
+                                                    {
+                                                        myByte = Convert.ToByte(myByte / 16);
+                                                        if (myByte > 0)
+                                                        {
+                                                            if (myByte < 8)
+                                                                myError = myByte;
+                                                            else
+                                                                myError = 124 + myByte;
+                                                        }
+                                                    }
+                                                    else
+                                                    {
+                                                        if ((myByte & 0x8) == 0x8)
+                                                        {
+                                                            if ((myByte & 0x7) < 0x7)
+                                                                myError = (((myByte ^ 0x7) & 0x7) + 0x7);
+                                                        }
+                                                        else
+                                                        {
+                                                            frmMaster.myHSF.NothaltError();
+                                                        }
+                                                    }
 
+                                                }
                                             }
-                                        }
 
-                                        // ButtonsAn(1) re-enables the controls after the error,
-                                        // and focus returns to the direct input if it can take it.
-                                        if (myError != 0)
-                                        {
-                                            ClipCursorClear();
-                                            ShowError(myError);
-                                            ClipMouse();
-                                            frmMaster.myHSF.ButtonsAn(1);
-                                            if (COB_Direkteingabe.Visible && COB_Direkteingabe.Enabled)
-                                                COB_Direkteingabe.Focus();
+                                            // ButtonsAn(1) re-enables the controls after the error,
+                                            // and focus returns to the direct input if it can take it.
+                                            if (myError != 0)
+                                            {
+                                                ClipCursorClear();
+                                                ShowError(myError);
+                                                ClipMouse();
+                                                frmMaster.myHSF.ButtonsAn(1);
+                                                if (COB_Direkteingabe.Visible && COB_Direkteingabe.Enabled)
+                                                    COB_Direkteingabe.Focus();
+                                            }
                                         }
 
                                     }
