@@ -171,6 +171,58 @@ public class MachineTests : IClassFixture<MachineFixture>
         Assert.True(A.intNothalt);
     }
 
+    // In the documentation view nothing is sent and the voltage box keeps what was typed: relay 2
+    // (OEM 9's spindle relay) and the spindle box of a drive switched by it (IndexBAE 3) then show
+    // the relay as it is, off.
+    [Fact]
+    public void TheSpindleRelayShowsItsStateWithTextInTheVoltageBox()
+    {
+        var hand = frmMaster.myHandSteuerung;
+        int altBae = A.IndexBAE, altModus = A.ManualOpMode, altOem = A.OEMmajNccad;
+        hand.TBO_Voltage0.Text = "abc";
+        A.ChangedInternally = false;
+        A.ManualOpMode = 1;
+        A.OEMmajNccad = 9;
+        A.DokuMode = true;
+        try
+        {
+            hand.cboAUSGABEIO2.Checked = true;
+            Assert.False(hand.cboAUSGABEIO2.Checked);
+            A.IndexBAE = 3;
+            hand.cboAUSGABECAchse.Checked = true;
+        }
+        finally
+        {
+            A.IndexBAE = altBae;
+            A.ManualOpMode = altModus;
+            A.OEMmajNccad = altOem;
+            A.DokuMode = false;
+        }
+
+        Assert.False(hand.cboAUSGABECAchse.Checked);
+    }
+
+    // A spindle drive with a speed (IndexBAE 0) refuses its box with an empty speed.
+    [Fact]
+    public void TheSpindleBoxWithAnEmptySpeedGoesBackOff()
+    {
+        var hand = frmMaster.myHandSteuerung;
+        int altBae = A.IndexBAE;
+        hand.TBO_SpindleRPM.Text = "";
+        A.ChangedInternally = false;
+        A.IndexBAE = 0;
+        try
+        {
+            hand.cboAUSGABECAchse.Checked = true;
+        }
+        finally
+        {
+            A.IndexBAE = altBae;
+        }
+
+        Assert.False(hand.cboAUSGABECAchse.Checked);
+    }
+
     [Fact]
     public void HomeRunsTheReferenceRunToTheMachineZero()
     {
@@ -268,6 +320,22 @@ public class MachineTests : IClassFixture<MachineFixture>
         string[] zeilen = File.ReadAllLines(datei);
         File.Delete(datei);
         Assert.Equal("1", zeilen.Last().Split(';')[0]);
+    }
+
+    // An empty feed leaves the speed as it was and the form unlocked after the curve.
+    [Fact]
+    public void TheSensorCurveWithAnEmptyFeedKeepsTheSpeed()
+    {
+        var tmr = new frmTMRanalog();
+        tmr.Controls.Find("tbxAbstand", true)[0].Text = "500";
+        tmr.Controls.Find("tbxStrecke", true)[0].Text = "1000";
+        tmr.Controls.Find("tbxVorschub", true)[0].Text = "";
+        ((RadioButton)tmr.Controls.Find("rbtX", true)[0]).Checked = true;
+        double speed = A.LowSpeed;
+        typeof(frmTMRanalog).GetMethod("btnKennlinie_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tmr, new object[] { null, EventArgs.Empty });
+        File.Delete(Path.Combine(Application.StartupPath, "kennlinie.csv"));
+        Assert.Equal(speed, A.LowSpeed);
+        Assert.True(tmr.Controls.Find("gbxBedienung", true)[0].Enabled);
     }
 
     [Fact]
