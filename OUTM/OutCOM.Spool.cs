@@ -1402,11 +1402,11 @@ namespace OUTM
             {
                 if ((BitMuster & (int)DataCodes.DC_B6) == (int)DataCodes.DC_B6)
                 {
-                    DAT.A.Relais7Status = -1;
+                    DAT.A.Relais7Status = 0;
                 }
                 else
                 {
-                    DAT.A.Relais7Status = 0;
+                    DAT.A.Relais7Status = -1;
                 }
             }
         }

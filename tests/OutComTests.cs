@@ -79,6 +79,21 @@ public class OutComTests : IDisposable
     }
 
     [Fact]
+    public void Releasing_the_brake_on_a_bus_controller_records_relay_7_as_off()
+    {
+        Steuerung();
+        var com = new OutCOM();
+        int err = 0;
+        com.CheckBaudRate(true, out err);
+        com.SetVersionFunctions(out err);                   // a bus controller (0x2000)
+        DAT.A.Relais7Status = -1;
+
+        com.SendBremsRelais(0, ref err);                    // sets DC_B6: relay 7 off
+        Assert.Equal(0, err);
+        Assert.Equal(0, DAT.A.Relais7Status);
+    }
+
+    [Fact]
     public void A_controller_at_a_rate_the_program_does_not_probe_is_not_found()
     {
         Steuerung("-b 19200");
