@@ -188,7 +188,8 @@ namespace OUTM
 						break;
 						case CAN:
 							DAT.A.intRichtung=0;
-							SendBef(ENQ,ENQ,out ErrorCode,OutCOM.NormTOut);//es gibt eine Unterscheidung zwischen NZ=3 und UrSt=9 beim Cancel
+							SendBef(ENQ,ENQ,out i,OutCOM.NormTOut);//es gibt eine Unterscheidung zwischen NZ=3 und UrSt=9 beim Cancel
+							ErrorCode=118;
 							if (DAT.A.DevFlagRS232Messages)MessBox.Show("Fehler in  SendBef(byte Befehl, byte SollCode, out int ErrorCode, int TimeOut)!");				
 						break;
 						// 0x1b error reply. With ControlProps bit 0x2000 the error bytes are read

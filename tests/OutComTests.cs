@@ -162,6 +162,18 @@ public class OutComTests : IDisposable
         com.HzHoleWerte_2(1, 1, out err);
         Assert.NotEqual(0, err);
     }
+
+    [Fact]
+    public void A_command_the_controller_answers_with_cancel_is_not_reported_as_accepted()
+    {
+        Steuerung();                                        // a reset not yet reported: 0x12 -> 18
+        var com = new OutCOM();
+        int err;
+        com.CheckBaudRate(true, out err);
+
+        com.SendBef(0x12, OutCOM.ACK, out err, OutCOM.NormTOut);
+        Assert.NotEqual(0, err);
+    }
 }
 
 // The program's TCP line server (OutTCP, started by HSF on DAT.A.TcpServerPort) and its client
