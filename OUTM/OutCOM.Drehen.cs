@@ -271,9 +271,9 @@ namespace OUTM {
                         this.SendByte( 0 );
                       else
                         this.SendByte( (int) byte.MaxValue );
+                      DAT.A.LastDrehSpeedU = VNeu;
+                      DAT.A.DrehSpeedU = VNeu;
                     }
-                    DAT.A.LastDrehSpeedU = VNeu;
-                    DAT.A.DrehSpeedU = VNeu;
                   }
                   else
                     return;
@@ -333,8 +333,10 @@ namespace OUTM {
                 // Table mode sends a table index, not a speed, so the speed is converted first.
                 int slaveFreqUAchse = this.CalcUAchseSlaveFreq( VNeu );
                 this.EndlosLaufGeschwindigkeitU( slaveFreqUAchse, out ErrorCode );
-                DAT.A.LastDrehSpeedU = VNeu;
-                DAT.A.DrehSpeedU = VNeu;
+                if( ErrorCode == 0 ) {
+                  DAT.A.LastDrehSpeedU = VNeu;
+                  DAT.A.DrehSpeedU = VNeu;
+                }
               }
             }
             else {
@@ -398,8 +400,10 @@ namespace OUTM {
               if( VNeu != DAT.A.LastDrehSpeedV ) {
                 int slaveFreqVAchse = this.CalcVAchseSlaveFreq( VNeu );
                 this.EndlosLaufGeschwindigkeitV( slaveFreqVAchse, out ErrorCode );
-                DAT.A.LastDrehSpeedV = VNeu;
-                DAT.A.DrehSpeedV = VNeu;
+                if( ErrorCode == 0 ) {
+                  DAT.A.LastDrehSpeedV = VNeu;
+                  DAT.A.DrehSpeedV = VNeu;
+                }
               }
             }
             else {
@@ -528,8 +532,10 @@ namespace OUTM {
           if(VNeu != DAT.A.ExtruderLastDrehSpeed) {
             int slaveFreqUAchse = this.CalcUAchseSlaveFreq( VNeu );
             this.EndlosLaufGeschwindigkeitU( slaveFreqUAchse, out ErrorCode );
-            DAT.A.ExtruderLastDrehSpeed = VNeu;
-            DAT.A.ExtruderDrehSpeed = VNeu;
+            if( ErrorCode == 0 ) {
+              DAT.A.ExtruderLastDrehSpeed = VNeu;
+              DAT.A.ExtruderDrehSpeed = VNeu;
+            }
           }
         }
         else {

@@ -137,6 +137,30 @@ public class OutComTests : IDisposable
         Assert.Contains("U endless speed", log);
     }
 
+    [Theory]
+    [InlineData(5u)]                                        // int protocol (bit 4)
+    [InlineData(0x6001u)]                                   // table mode (bits 8192, 16384)
+    public void A_speed_change_of_the_turning_axis_that_failed_is_sent_on_the_next_call(uint props)
+    {
+        Steuerung("-v");
+        var com = new OutCOM();
+        int err = 0;
+        com.CheckBaudRate(true, out err);
+        DAT.COMD.ControlProps = props;
+        DAT.A.CheckUAchse = DAT.A.DrehFlagU = true;
+        DAT.A.DrehAchsDirU = 0; DAT.A.LastDrehSpeedU = 100;
+        com.SendByte(0x28);                                 // the controller waits for a relay byte
+        System.Threading.Thread.Sleep(200);
+
+        com.DrehenEinU(200, 0, ref err);                    // 3C taken as that byte: 06, not 16
+        Assert.NotEqual(0, err);
+        com.DrehenEinU(200, 0, ref err);
+        DAT.A.CheckUAchse = DAT.A.DrehFlagU = false;
+        sim.Kill();
+        sim.WaitForExit();
+        Assert.Contains("U endless speed", sim.StandardError.ReadToEnd());
+    }
+
     [Fact]
     public void Zeroing_U_on_a_controller_without_0x4_and_0x2000_is_not_reported_done_while_U_stays()
     {
