@@ -79,6 +79,21 @@ public class OutComTests : IDisposable
     }
 
     [Fact]
+    public void Releasing_the_brake_on_a_bus_controller_records_relay_7_as_off()
+    {
+        Steuerung();
+        var com = new OutCOM();
+        int err = 0;
+        com.CheckBaudRate(true, out err);
+        com.SetVersionFunctions(out err);                   // a bus controller (0x2000)
+        DAT.A.Relais7Status = -1;
+
+        com.SendBremsRelais(0, ref err);                    // sets DC_B6: relay 7 off
+        Assert.Equal(0, err);
+        Assert.Equal(0, DAT.A.Relais7Status);
+    }
+
+    [Fact]
     public void A_controller_at_a_rate_the_program_does_not_probe_is_not_found()
     {
         Steuerung("-b 19200");
@@ -122,6 +137,30 @@ public class OutComTests : IDisposable
         Assert.Contains("U endless speed", log);
     }
 
+    [Theory]
+    [InlineData(5u)]                                        // int protocol (bit 4)
+    [InlineData(0x6001u)]                                   // table mode (bits 8192, 16384)
+    public void A_speed_change_of_the_turning_axis_that_failed_is_sent_on_the_next_call(uint props)
+    {
+        Steuerung("-v");
+        var com = new OutCOM();
+        int err = 0;
+        com.CheckBaudRate(true, out err);
+        DAT.COMD.ControlProps = props;
+        DAT.A.CheckUAchse = DAT.A.DrehFlagU = true;
+        DAT.A.DrehAchsDirU = 0; DAT.A.LastDrehSpeedU = 100;
+        com.SendByte(0x28);                                 // the controller waits for a relay byte
+        System.Threading.Thread.Sleep(200);
+
+        com.DrehenEinU(200, 0, ref err);                    // 3C taken as that byte: 06, not 16
+        Assert.NotEqual(0, err);
+        com.DrehenEinU(200, 0, ref err);
+        DAT.A.CheckUAchse = DAT.A.DrehFlagU = false;
+        sim.Kill();
+        sim.WaitForExit();
+        Assert.Contains("U endless speed", sim.StandardError.ReadToEnd());
+    }
+
     [Fact]
     public void Zeroing_U_on_a_controller_without_0x4_and_0x2000_is_not_reported_done_while_U_stays()
     {
@@ -145,6 +184,18 @@ public class OutComTests : IDisposable
         com.CheckBaudRate(true, out err);
 
         com.HzHoleWerte_2(1, 1, out err);
+        Assert.NotEqual(0, err);
+    }
+
+    [Fact]
+    public void A_command_the_controller_answers_with_cancel_is_not_reported_as_accepted()
+    {
+        Steuerung();                                        // a reset not yet reported: 0x12 -> 18
+        var com = new OutCOM();
+        int err;
+        com.CheckBaudRate(true, out err);
+
+        com.SendBef(0x12, OutCOM.ACK, out err, OutCOM.NormTOut);
         Assert.NotEqual(0, err);
     }
 }
