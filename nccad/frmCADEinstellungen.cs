@@ -46,6 +46,8 @@ namespace nccad
             DAT.A.STLCalcResolX = myStrUtls.StringToFloat(txtSTLFacettierung.Text);
             DAT.A.Sehnenlaenge = myStrUtls.StringToDouble(txtSehnenlaenge.Text);
             DAT.A.SegmentHoehe = myStrUtls.StringToDouble(txtSegmentHoehe.Text);
+            if (rbtnSehnenlaege.Checked) DAT.A.AufloesungSehnenlaenge = true;
+            else DAT.A.AufloesungSehnenlaenge = false;
 
             // Only in operating mode 15 are the CAD tree rebuilt and the viewer redrawn so the new
             // resolution takes effect at once.
@@ -71,8 +73,8 @@ namespace nccad
             // The Init* fields are set before saving because the file writer stores them, making
             // the new values the startup defaults.
             DAT.A.InitSTLCalcResolX = DAT.A.STLCalcResolX;
-            // Only Save writes the chord-length versus segment-height choice; OK leaves it
-            // unchanged.
+            // Save also writes the chord-length versus segment-height choice as the startup
+            // default; OK takes it for the session only.
             if (rbtnSehnenlaege.Checked) DAT.A.AufloesungSehnenlaenge = true;
             else DAT.A.AufloesungSehnenlaenge = false;
             if (rbtn4Ebenen.Checked) DAT.A.AnzahlEbenen = 4;

@@ -435,6 +435,27 @@ public class DialogTests : IDisposable
         }
     }
 
+    // The CAD settings switched from chord length to segment height: OK takes the choice for the
+    // session, as it takes the lengths.
+    [Fact]
+    public void OK_in_the_CAD_settings_takes_the_chosen_arc_resolution()
+    {
+        bool altOption = A.WinkelBogenAufloesung, altDreh = A.IsDrehBank, altSehne = A.AufloesungSehnenlaenge;
+        A.WinkelBogenAufloesung = A.AufloesungSehnenlaenge = true;
+        A.IsDrehBank = false;
+        try
+        {
+            using (var dlg = new frmCADEinstellungen())
+            {
+                Klick(dlg, "frmCADEinstellungen_Load");
+                ((System.Windows.Forms.RadioButton)dlg.Controls.Find("rbtnSegmentHoehe", true)[0]).Checked = true;
+                Klick(dlg, "btnOK_Click");
+            }
+            Assert.False(A.AufloesungSehnenlaenge);
+        }
+        finally { A.WinkelBogenAufloesung = altOption; A.IsDrehBank = altDreh; A.AufloesungSehnenlaenge = altSehne; }
+    }
+
     static void Klick(object dlg, string handler) =>
         dlg.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
 
