@@ -59,12 +59,11 @@ namespace nccad
 			DAT.A.EEPROMversion = 23040;
 			DAT.A.EEPROMversionVerify = 42240;
 
-			// Empty or non-numeric text throws FormatException here, before anything is sent to
-			// the controller.
-			myInt = System.Convert.ToInt32(tbxEEPROMversion_setValue.Text);
+			// Empty or non-numeric text ends here, before anything is sent to the controller.
+			if (!int.TryParse(tbxEEPROMversion_setValue.Text, out myInt)) return;
 			DAT.A.EEPROMversion += myInt;
 
-			myInt = System.Convert.ToInt32(tbxEEPROMversionVerify_setValue.Text);
+			if (!int.TryParse(tbxEEPROMversionVerify_setValue.Text, out myInt)) return;
 			DAT.A.EEPROMversionVerify += myInt;
 
 			myOutCOM.SetEEPROMversion(out ErrorCode);
@@ -106,7 +105,7 @@ namespace nccad
 		private void tbxEEPROMversion_setValue_Leave(object sender, EventArgs e)
 		{
 			int myInt = 0;
-			myInt = System.Convert.ToInt32(tbxEEPROMversion_setValue.Text);
+			if (!int.TryParse(tbxEEPROMversion_setValue.Text, out myInt)) return;
 			// Fills the verify box with 255 minus the version, e.g. 3 gives 252. This runs only
 			// when focus leaves the version box, so a later edit of the verify box stands.
 			myInt = 255 - myInt;

@@ -571,6 +571,18 @@ public class DialogTests : IDisposable
         Assert.Equal(auszug + spannLaenge, dialog.tbxAuszug.Text + dialog.tbxSpannLaenge.Text);
     }
 
+    // The EEPROM manager with its version box empty or not a number: leaving the box or Set
+    // keeps the dialog open instead of failing.
+    [Theory]
+    [InlineData("tbxEEPROMversion_setValue_Leave", "")]
+    [InlineData("btnSetEEPROMversion_Click", "x")]
+    public void The_EEPROM_manager_takes_a_version_box_that_is_no_number(string handler, string version)
+    {
+        var dlg = new frmEEPROMmanager();
+        dlg.Controls.Find("tbxEEPROMversion_setValue", true)[0].Text = version;
+        Klick(dlg, handler);
+    }
+
     // The move helper's check of a copy: a file changed in the copy fails it, even at the same size.
     [Fact]
     public void A_copy_whose_file_differs_at_the_same_size_fails_the_move_helpers_check()
