@@ -435,6 +435,27 @@ public class DialogTests : IDisposable
         }
     }
 
+    // The CAD settings switched from chord length to segment height: OK takes the choice for the
+    // session, as it takes the lengths.
+    [Fact]
+    public void OK_in_the_CAD_settings_takes_the_chosen_arc_resolution()
+    {
+        bool altOption = A.WinkelBogenAufloesung, altDreh = A.IsDrehBank, altSehne = A.AufloesungSehnenlaenge;
+        A.WinkelBogenAufloesung = A.AufloesungSehnenlaenge = true;
+        A.IsDrehBank = false;
+        try
+        {
+            using (var dlg = new frmCADEinstellungen())
+            {
+                Klick(dlg, "frmCADEinstellungen_Load");
+                ((System.Windows.Forms.RadioButton)dlg.Controls.Find("rbtnSegmentHoehe", true)[0]).Checked = true;
+                Klick(dlg, "btnOK_Click");
+            }
+            Assert.False(A.AufloesungSehnenlaenge);
+        }
+        finally { A.WinkelBogenAufloesung = altOption; A.IsDrehBank = altDreh; A.AufloesungSehnenlaenge = altSehne; }
+    }
+
     static void Klick(object dlg, string handler) =>
         dlg.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
 
@@ -568,6 +589,18 @@ public class DialogTests : IDisposable
         dialog.tbxAuszug.Text = auszug;
         dialog.tbxSpannLaenge.Text = spannLaenge;
         Assert.Equal(auszug + spannLaenge, dialog.tbxAuszug.Text + dialog.tbxSpannLaenge.Text);
+    }
+
+    // The EEPROM manager with its version box empty or not a number: leaving the box or Set
+    // keeps the dialog open instead of failing.
+    [Theory]
+    [InlineData("tbxEEPROMversion_setValue_Leave", "")]
+    [InlineData("btnSetEEPROMversion_Click", "x")]
+    public void The_EEPROM_manager_takes_a_version_box_that_is_no_number(string handler, string version)
+    {
+        var dlg = new frmEEPROMmanager();
+        dlg.Controls.Find("tbxEEPROMversion_setValue", true)[0].Text = version;
+        Klick(dlg, handler);
     }
 
     // The move helper's check of a copy: a file changed in the copy fails it, even at the same size.
