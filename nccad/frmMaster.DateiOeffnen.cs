@@ -487,12 +487,9 @@ Möchten Sie die Datei trotzdem laden?";
                         else if (DateiTyp == 11)
                         {
 
-                            blnReturn = CADCAMSTL_Neu(11);
-
                             // An STL project needs tool change or a tool-correction memory.
-                            // Without one the view is reset to START and the method returns after
-                            // the new project has already been set up, so no drawing is loaded
-                            // into it.
+                            // Without one the view is reset to START and the method returns
+                            // before a new project is set up.
                             if(!DAT.A.CheckWzWechsel && !DAT.A.CheckWzKorrErw_aktiv && !DAT.A.CheckWzKorrEinf_aktiv)
                             {
                                 tabctrlProzesskette.SelectedTab = tabpageSTART;
@@ -501,6 +498,8 @@ Möchten Sie die Datei trotzdem laden?";
                                 System.Windows.Forms.MessageBox.Show("Bitte aktivieren Sie den Werkzeug-Korrekturspeicher oder den autom. Werkzeugwechsel. Die Datei wurde nicht geladen");
                                 return;
                             }
+
+                            blnReturn = CADCAMSTL_Neu(11);
                             
                         }
                         else if (DateiTyp == 15)

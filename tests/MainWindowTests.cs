@@ -159,6 +159,44 @@ public class MainWindowTests
         }
     }
 
+    // An STL project file opened with tool change and both correction memories off is refused
+    // (FileOpenCAD) before a new project is set up: no file is left without its tab.
+    [Fact]
+    public void A_refused_STL_project_leaves_no_file_without_a_tab()
+    {
+        frmMaster master = Hauptfenster();
+        var alt = frmMaster.DialogTechnologie;
+        int altNr = A.FileNr, altAnzahl = A.FileNrCount;
+        string datei = Path.Combine(Path.GetTempPath(), "stl_projekt.nc8");
+        File.WriteAllText(datei, "<?xml version=\"1.0\"?>\n<!--TestVersion-->\n<Drawing><FileVersion Value=\"806\"/><DrawingType Value=\"11\"/></Drawing>\n");
+        var zeit = new Timer { Interval = 100 };
+        zeit.Tick += (o, e) => { foreach (Form f in Application.OpenForms) if (f.GetType().Name == "MessageBoxForm") { f.Close(); break; } };
+        try
+        {
+            frmMaster.DialogTechnologie = new frmTechnologiedateneditor_erw(master);
+            for (int i = 0; i < 8; i++)   // the relay boxes, taken from the editor at the start
+            {
+                frmMaster.cboRelaisVor[i] = frmMaster.cboRelaisVor[i] ?? new CheckBox();
+                frmMaster.cboRelaisNach[i] = frmMaster.cboRelaisNach[i] ?? new CheckBox();
+                frmMaster.cboDosRelVor[i] = frmMaster.cboDosRelVor[i] ?? new CheckBox();
+            }
+            frmMaster.DialogTechnologie.cboBearbeitungseinheit.Items.Add("1");   // the machining units, listed at the start
+            A.FileNr = A.FileNrCount = 0;
+            zeit.Start();
+            master.FileOpenCAD(true, datei);
+            Assert.Equal(0, A.FileNrCount);
+            Assert.Equal(0, A.FileNr);
+        }
+        finally
+        {
+            zeit.Dispose();
+            File.Delete(datei);
+            A.FileNr = altNr;
+            A.FileNrCount = altAnzahl;
+            frmMaster.DialogTechnologie = alt;
+        }
+    }
+
     // The NC editor's tool strip, which the demo mode disables: its save button saves
     // the current file as the main tool bar's does, for an NC program the editor's text into it.
     // The window is its designer code alone, so the strip's buttons are joined as in the program.
