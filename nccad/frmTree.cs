@@ -540,6 +540,7 @@ namespace nccad
 
                 // With no earlier part, the search wraps to the highest NR_Fertigung in the same
                 // group. For example, stepping back from 1 in a group with 1, 2 and 3 shows 3.
+                // With no part shown yet (VonGruppe -1), it takes the highest of the plane.
                 if (!found)
                 { // '-- Eventuell letztes ZTeil in Vorgänger Gruppe letztem ZTeil in letzter Gruppe nach rechts tauschen
                     // Starts at CAD_Daten_Count, the highest possible order number, and counts
@@ -549,7 +550,7 @@ namespace nccad
                     {
                         for (int j = 1; j <= DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count; j++)  //Zeichnungstelle
                         {
-                            if ((DAT.A.CAD_Daten[DAT.A.FileNr][j].Technologie.NR_Fertigung == Gruppe) && (DAT.A.CAD_Daten[DAT.A.FileNr][j].Visible == false) && (DAT.A.CAD_Daten[DAT.A.FileNr][j].Technologie.Group == VonGruppe) && (DAT.A.CAD_Daten[DAT.A.FileNr][j].EbeneNr == DAT.A.File_Data[DAT.A.FileNr].ActivePlane))
+                            if ((DAT.A.CAD_Daten[DAT.A.FileNr][j].Technologie.NR_Fertigung == Gruppe) && (DAT.A.CAD_Daten[DAT.A.FileNr][j].Visible == false) && (VonGruppe == -1 || DAT.A.CAD_Daten[DAT.A.FileNr][j].Technologie.Group == VonGruppe) && (DAT.A.CAD_Daten[DAT.A.FileNr][j].EbeneNr == DAT.A.File_Data[DAT.A.FileNr].ActivePlane))
                             {
                                 neuZeichnungsteil_sichtbar = j;
                                 found = true;
@@ -564,14 +565,15 @@ namespace nccad
                     }
                 }
 
-                // If nothing was found the view stays as it is. This happens, for example, when no
-                // part is shown yet.
+                // If nothing was found the view stays as it is. This happens, for example, when the
+                // shown part is the only one of its group.
                 if (found)
                 {
                     DAT.A.CAD_Daten[DAT.A.FileNr][neuZeichnungsteil_sichtbar].Visible = true;
-                    // Zeichnungsteil_sichtbar is still the old part here. It is hidden before the
-                    // index moves on to the new part.
-                    DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_sichtbar].Visible = false;
+                    // Zeichnungsteil_sichtbar is still the old part here (-1 when none was shown).
+                    // It is hidden before the index moves on to the new part.
+                    if (frmMaster.Zeichnungsteil_sichtbar > 0)
+                        DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_sichtbar].Visible = false;
                     frmMaster.Zeichnungsteil_sichtbar = neuZeichnungsteil_sichtbar;
                     frmMaster.myTreeFunk.CADTreeFill(1);
                     frmMaster.myTreeFunk.Demark_TreeNodes_Selected();
@@ -649,7 +651,8 @@ namespace nccad
                 }
 
                 // Wrap to the first part of the group: the lowest NR_Fertigung that is hidden, in
-                // the same plane and group.
+                // the same plane and group; with no part shown yet (VonGruppe -1), the first of
+                // the plane.
                 if (!found)
                 {                    //'-- Eventuell erstes ZTeil in der Gruppe nehmen
                     Zufahren = 1;
@@ -657,7 +660,7 @@ namespace nccad
                     {
                         for (int j = 1; j <= DAT.A.File_Data[DAT.A.FileNr].CAD_Daten_Count; j++)  //Zeichnungstelle
                         {
-                            if ((DAT.A.CAD_Daten[DAT.A.FileNr][j].Technologie.NR_Fertigung == Zufahren) && (DAT.A.CAD_Daten[DAT.A.FileNr][j].Visible == false) && (DAT.A.CAD_Daten[DAT.A.FileNr][j].EbeneNr == DAT.A.File_Data[DAT.A.FileNr].ActivePlane) && (DAT.A.CAD_Daten[DAT.A.FileNr][j].Technologie.Group == VonGruppe))
+                            if ((DAT.A.CAD_Daten[DAT.A.FileNr][j].Technologie.NR_Fertigung == Zufahren) && (DAT.A.CAD_Daten[DAT.A.FileNr][j].Visible == false) && (DAT.A.CAD_Daten[DAT.A.FileNr][j].EbeneNr == DAT.A.File_Data[DAT.A.FileNr].ActivePlane) && (VonGruppe == -1 || DAT.A.CAD_Daten[DAT.A.FileNr][j].Technologie.Group == VonGruppe))
                             {
                                 neuZeichnungsteil_sichtbar = j;
                                 found = true;
@@ -675,10 +678,10 @@ namespace nccad
                 if (found)
                 {
                     DAT.A.CAD_Daten[DAT.A.FileNr][neuZeichnungsteil_sichtbar].Visible = true;
-                    // With no part shown before, Zeichnungsteil_sichtbar is -1 here, and that
-                    // index is written to. This handler depends on a part having been shown before
-                    // it is used.
-                    DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_sichtbar].Visible = false;
+                    // With no part shown before, Zeichnungsteil_sichtbar is -1 here and there is
+                    // nothing to hide.
+                    if (frmMaster.Zeichnungsteil_sichtbar > 0)
+                        DAT.A.CAD_Daten[DAT.A.FileNr][frmMaster.Zeichnungsteil_sichtbar].Visible = false;
                     frmMaster.Zeichnungsteil_sichtbar = neuZeichnungsteil_sichtbar;
                     frmMaster.myTreeFunk.CADTreeFill(1);
                     frmMaster.myTreeFunk.Demark_TreeNodes_Selected();

@@ -500,6 +500,27 @@ public class EditToolTests : IDisposable
         Assert.Equal(40, Enumerable.Range(1, 4).Where(k => A.CAD_Daten[Datei][k].Typ == 2).Sum(k => G(k).L), 6);
     }
 
+    // Step-through in the tree dialog: its start hides every part, the first "next" shows the
+    // first part of the plane, and "previous" from there the last part of its group.
+    [Fact]
+    public void Step_through_shows_one_part_after_the_other()
+    {
+        for (int y = 0; y < 3; y++) A.CAD_Daten[Datei][Linie(0, y, 10, y)].Technologie.Group = 1;
+        frmTree baum = frmMaster.DialogBaum;
+        typeof(frmTree).GetField("myMaster", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(baum, master);
+        baum.btnUnsichtbarAuswahlSelektivEin = new ToolStripButton();
+        foreach (FieldInfo f in typeof(frmMaster).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))   // the part's data panel
+            if (f.GetValue(master) == null && f.FieldType.Assembly == typeof(Control).Assembly && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
+                f.SetValue(master, Activator.CreateInstance(f.FieldType));
+        int[] Sichtbar() => Enumerable.Range(1, 3).Where(i => A.CAD_Daten[Datei][i].Visible).ToArray();
+        foreach (var schritt in new[] { Tuple.Create("btnUnsichtbarAuswahlSelektivEin_Click", new int[0]),
+            Tuple.Create("btnNaechstesZTeil_Click", new[] { 1 }), Tuple.Create("btnVorigesZTeil_Click", new[] { 3 }) })
+        {
+            typeof(frmTree).GetMethod(schritt.Item1, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(baum, new object[] { null, EventArgs.Empty });
+            Assert.Equal(schritt.Item2, Sichtbar());
+        }
+    }
+
     // The horizontal mirror boxes beside the line and finds nothing (OpenGLPanel_MouseUp): the
     // next click starts a new box.
     [Fact]
