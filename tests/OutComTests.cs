@@ -150,10 +150,11 @@ public class OutComTests : IDisposable
         DAT.A.CheckUAchse = DAT.A.DrehFlagU = true;
         DAT.A.DrehAchsDirU = 0; DAT.A.LastDrehSpeedU = 100;
         com.SendByte(0x28);                                 // the controller waits for a relay byte
-        System.Threading.Thread.Sleep(200);
+        com.WaitCode(0x16, out err);
 
         com.DrehenEinU(200, 0, ref err);                    // 3C taken as that byte: 06, not 16
         Assert.NotEqual(0, err);
+        com.WaitCode(0x05, out err);                        // the end of that exchange
         com.DrehenEinU(200, 0, ref err);
         DAT.A.CheckUAchse = DAT.A.DrehFlagU = false;
         sim.Kill();
