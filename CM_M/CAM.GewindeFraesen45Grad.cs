@@ -94,11 +94,14 @@ namespace CM_M
             int i;
             string strBefehl = "";
 
-            // A zero dosing time together with a zero wait time only clears the flag. M80 is not
-            // sent, so the control keeps its last values.
+            // A zero dosing time together with a zero wait time clears the flag and the cached
+            // times. M80 is not sent, so the control keeps its last values; the next non-zero
+            // times write M80 again and set the flag.
             if ((DosierZeit == 0) && (DWarteZeit == 0))
             {
                 DAT.A.MMDosierungFlag = false;
+                DAT.A.DosierZeit = 0;
+                DAT.A.WarteZeit = 0;
             }
             else
             {

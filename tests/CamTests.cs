@@ -294,6 +294,27 @@ public class CamTests : IDisposable
         Assert.Equal(Path.Combine(DAT.A.Pfade.pMAKROS_BASIC, "BAEstop.ncm"), DAT.A.Pfade.pfnMAKROS_BAE_STOP);
     }
 
+    [Fact]
+    public void Dosing_turned_off_and_on_again_with_the_same_times_is_switched_on_again()
+    {
+        int err = 0;
+        DAT.A.DosierZeit = DAT.A.WarteZeit = 0;   // as the run resets them
+        TECHNOLOGIE mit = Technologie(0, 1), ohne = Technologie(0, 1);
+        mit.DosierZeit = 5;
+        mit.DWarteZeit = 3;
+        PUNKT p1 = new PUNKT { X = 10, Y = 10 }, p2 = new PUNKT { X = 50, Y = 10 };
+        string[] erste = Nc(w => CM_M.CAM.Linie(p1, p2, mit, w, ref err, 0));
+        string[] zweite = Nc(w => CM_M.CAM.Linie(p1, p2, ohne, w, ref err, 0));
+        string[] dritte = Nc(w => CM_M.CAM.Linie(p1, p2, mit, w, ref err, 0));
+
+        // the times 5 and 3 again after a line without dosing: dosing is switched on (M83) as for the first line
+        Assert.Equal(0, err);
+        Assert.Contains("M80 E5 A3", erste);
+        Assert.Contains("M83", erste);
+        Assert.DoesNotContain("M83", zweite);
+        Assert.Contains("M83", dritte);
+    }
+
     [Theory]
     [InlineData("no feed", 352)]
     [InlineData("compensation without a tool diameter", 165)]
