@@ -539,8 +539,10 @@ namespace CM_M
 			}
 			if (DAT.A.MakroManager.BAEstartActive && (DAT.A.NCCADVERSION == 1 || DAT.A.NCCADVERSION > 2))
 			{
-				BAEmakro_BAEstart(Tech, Schruppen, writer);
-				DAT.A.MainSpindleLastRPM = iSpindeldrehzahl;
+				if (BAEmakro_BAEstart(Tech, Schruppen, writer))
+				{
+					DAT.A.MainSpindleLastRPM = iSpindeldrehzahl;
+				}
 			}
 			else
 			{
@@ -587,8 +589,10 @@ namespace CM_M
 					// emitted. MainSpindleLastRPM holds that state across jobs.
 					if (iSpindeldrehzahl != DAT.A.MainSpindleLastRPM)
 					{
-						BAEmakro_BAEstart(Tech, Schruppen, writer);
-						DAT.A.MainSpindleLastRPM = iSpindeldrehzahl;
+						if (BAEmakro_BAEstart(Tech, Schruppen, writer))
+						{
+							DAT.A.MainSpindleLastRPM = iSpindeldrehzahl;
+						}
 					}
 				}
 			}
@@ -652,7 +656,7 @@ namespace CM_M
 			}
 		}
 
-		private static void BAEmakro_BAEstart(TECHNOLOGIE Tech, bool Schruppen, StreamWriter writer)
+		private static bool BAEmakro_BAEstart(TECHNOLOGIE Tech, bool Schruppen, StreamWriter writer)
 		{
 			int                 iSpindeldrehzahl;
 			double              dpSpannung;
@@ -682,8 +686,8 @@ namespace CM_M
 			MakroCodeLines = new ArrayList();
 			try
 			{
-				// A read error or an empty macro file shows a message and writes nothing. The
-				// caller still records the new speed afterwards.
+				// A read error or an empty macro file shows a message, writes nothing and gives
+				// false, so the caller does not record the new speed.
 				StreamReader MakroCodeReader = new StreamReader(DAT.A.Pfade.pfnMAKROS_BAE_START);
 				strLine = "";
 				while (strLine != null)
@@ -699,7 +703,7 @@ namespace CM_M
 			catch (Exception ex)
 			{
 				MessageBox.Show("Fehler beim Lesen des BAEstart-Makros!\n" + ex.Message);
-				return;
+				return false;
 			}
 
 			// ------------------------
@@ -708,7 +712,7 @@ namespace CM_M
 			if (MakroCodeLines.Count <= 0)
 			{
 				MessageBox.Show("Fehler beim Lesen des BAEstart-Makros!\nDie Datei enthält keine Daten!");
-				return;
+				return false;
 			}
 
 			// ------------------------
@@ -749,6 +753,7 @@ namespace CM_M
 				// zähle die Zeile weiter
 				i += 1;
 			}
+			return true;
 		}
 
 		private static string ErsetzeParameter(string cnc_code, int Spindeldrehzahl, double Spannung, out int localErrCode)

@@ -295,6 +295,34 @@ public class CamTests : IDisposable
     }
 
     [Fact]
+    public void A_spindle_start_whose_macro_could_not_be_read_is_written_by_the_next_element()
+    {
+        DAT.A.NCCADVERSION = 1;
+        DAT.A.MakroManager.BAEstartActive = true;
+        string ordner = Path.Combine(Path.GetTempPath(), "cam_makros_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(ordner);
+        DAT.A.Pfade.pMAKROS_BASIC = ordner;
+        var zeit = new System.Windows.Forms.Timer { Interval = 100 };   // closes the read error's message
+        zeit.Tick += (o, e) => { foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms) if (f.GetType().Name == "MessageBoxForm") { f.Close(); break; } };
+        int err = 0;
+        PUNKT p1 = new PUNKT { X = 10, Y = 10 }, p2 = new PUNKT { X = 50, Y = 10 };
+        string[] ohneMakro, mitMakro;
+        try
+        {
+            zeit.Start();
+            ohneMakro = Nc(w => CM_M.CAM.Linie(p1, p2, Technologie(0, 1), w, ref err, 0));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Makros", "Basic", "BAEstart.ncm"), Path.Combine(ordner, "BAEstart.ncm"));
+            mitMakro = Nc(w => CM_M.CAM.Linie(p1, p2, Technologie(0, 1), w, ref err, 0));
+        }
+        finally { zeit.Dispose(); Directory.Delete(ordner, true); }
+
+        // the first line's macro is missing: no start there, so the next line at the same speed starts the spindle
+        Assert.Equal(0, err);
+        Assert.Equal("G00 Z10", ohneMakro[0]);
+        Assert.Equal("M03 C0 S10000", mitMakro[0]);
+    }
+
+    [Fact]
     public void Dosing_turned_off_and_on_again_with_the_same_times_is_switched_on_again()
     {
         int err = 0;
