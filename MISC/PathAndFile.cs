@@ -107,9 +107,9 @@ bool copySubDirs, bool overwrite)
                 // Errors are shown only in develop mode and are otherwise silent.
                 if (DAT.A.Develop) MessageBox.Show(ex.Message, "Sorry!", 
                      MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ziel = cuB;
             }
-            // Returns an empty string if the failure came before the target was built, otherwise
-            // the target even when the move failed.
+            // Returns the target, or the unchanged path when the rename failed.
             return ziel;
         }
 

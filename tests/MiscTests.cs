@@ -253,6 +253,17 @@ public class MiscTests : IDisposable
         Assert.Equal("12", File.ReadAllText(datei));
     }
 
+    // The new name is taken by a folder: the move fails, and the name the file still has comes back (HSF goes on with it).
+    [Fact]
+    public void A_file_that_cannot_be_renamed_keeps_its_name_and_that_name_comes_back()
+    {
+        string datei = Path.Combine(dir, "Scan.job");
+        File.WriteAllText(datei, "12");
+        Directory.CreateDirectory(Path.Combine(dir, "Scan.status"));
+        Assert.Equal(datei, PathAndFile.AendereDateiExtension(datei, ".status", false));
+        Assert.Equal("12", File.ReadAllText(datei));
+    }
+
     [Fact]
     public void A_wrong_licence_key_is_refused()
     {
