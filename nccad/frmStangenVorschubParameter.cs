@@ -324,10 +324,12 @@ namespace nccad
             else if(!(intern))
             {
                 MessageBox.Show("Die gewählte Anzahl: " + tmpIntAnzahl + " liegt ausserhalb der möglichen Anzahl (1 - " + MaxAnzahl + ")!\n\rBitte korrigieren sie die Eingabe!", "Anzahl fehlerhaft", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                // Resetting the text and index raises this handler again, this time with the valid
-                // maximum.
+                // Resetting the text and index raises this handler again: a valid maximum is taken,
+                // and without one (error item only) no further message is shown.
+                intern = true;
                 cmbAnzahl.Text = MaxAnzahl.ToString();
                 cmbAnzahl.SelectedIndex = 0;
+                intern = false;
                 cmbAnzahl.Focus();
             }
         }

@@ -591,6 +591,29 @@ public class DialogTests : IDisposable
         Assert.Equal(auszug + spannLaenge, dialog.tbxAuszug.Text + dialog.tbxSpannLaenge.Text);
     }
 
+    // The bar feed with no valid count (the error item only): a count typed into the box is
+    // refused with one message, not again for each reset of the box.
+    [Fact]
+    public void A_count_typed_when_no_count_fits_the_bar_is_refused_once()
+    {
+        var dialog = new frmStangenVorschubParameter();
+        dialog.tbxAuszug.Text = "5";   // bar and clamping length 0: no part fits
+        var meldungen = new System.Collections.Generic.HashSet<System.Windows.Forms.Form>();
+        var zeit = new System.Windows.Forms.Timer { Interval = 100 };
+        zeit.Tick += (s, e) =>
+        {
+            foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+                if (f.Modal) { meldungen.Add(f); f.DialogResult = System.Windows.Forms.DialogResult.OK; break; }
+        };
+        try
+        {
+            zeit.Start();
+            dialog.Controls.Find("cmbAnzahl", true)[0].Text = "3";
+            Assert.Single(meldungen);
+        }
+        finally { zeit.Dispose(); }
+    }
+
     // The EEPROM manager with its version box empty or not a number: leaving the box or Set
     // keeps the dialog open instead of failing.
     [Theory]
