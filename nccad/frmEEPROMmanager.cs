@@ -67,6 +67,7 @@ namespace nccad
 			DAT.A.EEPROMversionVerify += myInt;
 
 			myOutCOM.SetEEPROMversion(out ErrorCode);
+			if (ErrorCode != 0) MessageBox.Show("Fehler aufgetreten: \r\n" + ErrorCode, "Sorry", MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		// ***** Get EEPROM-Version ************************************
