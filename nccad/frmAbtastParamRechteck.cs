@@ -664,8 +664,8 @@ namespace nccad
             else
                 Intervall_Y = DAT.A.AbtastRechteck.AufloesungY;
             //
-            Spalten = Convert.ToInt32(DAT.A.AbtastRechteck.Abtastlaenge.X / DAT.A.AbtastRechteck.AufloesungX);
-            Zeilen = Convert.ToInt32(DAT.A.AbtastRechteck.Abtastlaenge.Y / DAT.A.AbtastRechteck.AufloesungY);
+            Spalten = Convert.ToInt32(Math.Truncate(DAT.A.AbtastRechteck.Abtastlaenge.X / DAT.A.AbtastRechteck.AufloesungX));
+            Zeilen = Convert.ToInt32(Math.Truncate(DAT.A.AbtastRechteck.Abtastlaenge.Y / DAT.A.AbtastRechteck.AufloesungY));
             // nur um den nacher nicht verändern zu müssen -> für optimiertes
             Int32 schleifenSpalte = Spalten;
             Int32 schleifenZeile = Zeilen;

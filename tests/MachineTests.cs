@@ -305,6 +305,30 @@ public class MachineTests : IClassFixture<MachineFixture>
         Assert.Equal(120.0, A.PosIstZ, 6);
     }
 
+    // The rectangle scan (frmAbtastParamRechteck.AbtastenRechteck) over 2.6 mm in X in steps of
+    // 1 mm: a point at each whole step inside the area (X 0, 1, 2), none beyond it.
+    [Fact]
+    public void TheRectangleScanProbesNoPointBeyondItsArea()
+    {
+        var alt = A.AbtastRechteck;
+        var altAntasten = A.Antasten;
+        string datei = Path.Combine(Path.GetTempPath(), "abtast" + Guid.NewGuid().ToString("N") + ".csv");
+        A.AbtastRechteck.Startpunkt = new STRUDAT.Strukturen.PUNKT2D();
+        A.AbtastRechteck.Abtastlaenge = new STRUDAT.Strukturen.PUNKT2D { X = 2.6 };
+        A.AbtastRechteck.AufloesungX = A.AbtastRechteck.AufloesungY = 1;
+        A.AbtastRechteck.Sicherheitsabstand = 5;
+        A.AbtastRechteck.pfnAbtastErgebnis = datei;
+        A.Antasten = new A.ABTAST_PARAMETER_MOVE { Motor = 4, Weg = -30, Geschwindigkeit = A.KosyRampeStart, Maske = 4, Muster = 4, Bedingungen = 18 };
+        try
+        {
+            var args = new object[] { 0 };
+            typeof(frmAbtastParamRechteck).GetMethod("AbtastenRechteck", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new frmAbtastParamRechteck(), args);
+            Assert.Equal(0, args[0]);
+            Assert.Equal(new[] { "0.000", "1.000", "2.000" }, File.ReadAllLines(datei).Select(z => z.Split(',')[0]).ToArray());
+        }
+        finally { A.AbtastRechteck = alt; A.Antasten = altAntasten; File.Delete(datei); }
+    }
+
     // The sensor's curve along X in steps of 500 mm: the first move leaves the travel and is
     // refused, so the curve ends with its row (start row 0 and row 1).
     [Fact]
