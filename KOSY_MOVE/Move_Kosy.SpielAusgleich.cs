@@ -205,6 +205,7 @@ namespace KOSY_MOVE
                     if (error == 0)
                         myOutCOM.HandleStepSpielAusgleich(out error);
                     }
+                ErrorCode = error;
                 }
             }
 
@@ -371,6 +372,7 @@ namespace KOSY_MOVE
                         myOutCOM.HandleStepSpielAusgleich(out error);
                         }
                     }
+                ErrorCode = error;
                 }
             }
 

@@ -213,6 +213,31 @@ public class MoveTests : IClassFixture<MoveFixture>
     }
 
     [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void APlayCompensationThatTheControllerDoesNotAnswerReportsItsError(bool vbVariant)
+    {
+        uint props = COMD.ControlProps;
+        float play = A.SpielSchritteX;
+        COMD.ControlProps |= 0x2000; A.SpielSchritteX = 30;    // compensation on, X play of 30 steps
+        Move_Kosy.LastDirX = 0;
+        int err;
+        OutCOM.mySerClient.Dispose();               // the line to the controller is gone
+        try
+        {
+            if (vbVariant) f.Move.SpielAusgleich_mitQuellCodeAusVB(1, -1, 0, 0, out err);
+            else f.Move.SpielAusgleich(1, -1, 0, 0, out err);
+        }
+        finally
+        {
+            COMD.ControlProps = props; A.SpielSchritteX = play; Move_Kosy.LastDirX = 0;
+            f.Out.InitSerKosy(MoveFixture.Port, A.KosyBaudRate, false, out _);
+        }
+
+        Assert.NotEqual(0, err);
+    }
+
+    [Theory]
     [InlineData(MotorCodes.GenSchrittX, 1)]
     [InlineData(MotorCodes.GenSchrittZ, 4)]
     public void ATargetBeyondTheTravelIsRefusedWithTheAxisBitAndNothingIsSent(int axis, int expected)
