@@ -500,8 +500,8 @@ namespace KOSY_MOVE
         	int tempMotorFlagMitMitZ = 0;
         	int BerechneFlag = 0;
         	
-        	// X, Y, Z and U keep their bits. B (0x20) moves to 0x40 and A (0x40) moves to 0x80. C
-        	// (0x10) and W (0x80) are dropped. For example, 0x25 becomes 0x45.
+        	// X, Y, Z and U keep their bits. C (0x10) moves to 0x20, B (0x20) to 0x40 and A (0x40)
+        	// to 0x80. W (0x80) is dropped. For example, 0x25 becomes 0x45.
         	for(int i=0; i<=7; i++)
         	{
         		BerechneFlag = 1 << i;
@@ -519,6 +519,7 @@ namespace KOSY_MOVE
         	        case 0x08 :     // Achse U
        	        		tempMotorFlagMitMitZ |= BerechneFlag;
        	        		break;
+        	     	   	case 0x10 :	    // Achse C
         	     	   	case 0x20 :	    // Achse B
        	            		tempMotorFlagMitMitZ |= (BerechneFlag) << 1;
        	            		break;
@@ -536,8 +537,8 @@ namespace KOSY_MOVE
         	int tempMotorFlagMitMitZ = 0;
         	int BerechneFlag = 0;
         	
-        	// X, Y, Z and U keep their bits. Bits 0x20 and 0x40 shift down by one, so 0x45 becomes
-        	// 0x25. All other bits are dropped.
+        	// X, Y, Z and U keep their bits. Bits 0x20, 0x40 and 0x80 (C, B, A) shift down by one,
+        	// so 0x45 becomes 0x25. All other bits are dropped.
         	for(int i=0; i<=7; i++)
         	{
         		BerechneFlag = 1 << i;
@@ -555,10 +556,11 @@ namespace KOSY_MOVE
         	        case 0x08 :     // Achse U
        	        		tempMotorFlagMitMitZ |= BerechneFlag;
        	        		break;
-        	     	   	case 0x20 :	    // Achse B
+        	     	   	case 0x20 :	    // Achse C
        	            		tempMotorFlagMitMitZ |= (BerechneFlag) >> 1;
        	            		break;
-       	         	 	case 0x40 :     // Achse A
+       	         	 	case 0x40 :     // Achse B
+       	         	 	case 0x80 :     // Achse A
         	            	tempMotorFlagMitMitZ |= (BerechneFlag) >> 1;
         	            	break;
         		}

@@ -237,6 +237,15 @@ public class MoveTests : IClassFixture<MoveFixture>
         Assert.NotEqual(0, err);
     }
 
+    [Fact]
+    public void ThePlayCompensationKeepsTheCBAndAAxesThroughTheMoveMaskAndBack()
+    {
+        int mask = f.Move.MotorFlagMitMitZ(0x70);  // C, B, A of the brakes' layout
+
+        Assert.Equal(0xE0, mask);                   // C, B, A of the move's layout
+        Assert.Equal(0x70, f.Move.MotorFlagOhneMitZ(mask));
+    }
+
     [Theory]
     [InlineData(MotorCodes.GenSchrittX, 1)]
     [InlineData(MotorCodes.GenSchrittZ, 4)]
