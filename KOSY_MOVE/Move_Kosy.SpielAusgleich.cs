@@ -680,6 +680,7 @@ namespace KOSY_MOVE
 		public void PositioniereBAchse(double WegB, bool runsAsBasicMakro, out int ErrorCode)
 		{
 			double Pos_SB;
+			int BremsErrorCode;
 			ErrorCode = 0;
 
 			// The target is absolute. A macro passes it directly. With MassMerk set it is relative
@@ -700,15 +701,18 @@ namespace KOSY_MOVE
 				// switch the B brake in between; it is allowed again before the brake is reset.
 				SetzeBremsenGlobal(64, true, out ErrorCode);		// B-Achse
 				DAT.A.AchsBremsenSchaltenErlaubt = false;
-				RunHome(64, out ErrorCode);
-				if (runsAsBasicMakro) {
+				if (ErrorCode == 0)
+					RunHome(64, out ErrorCode);
+				if (ErrorCode == 0 && runsAsBasicMakro) {
 					GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB), 0, out ErrorCode);
 				}
-				else {
+				else if (ErrorCode == 0) {
 					UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, WegB, 0, out ErrorCode);
 				}
 				DAT.A.AchsBremsenSchaltenErlaubt = true;
-				SetzeBremsenGlobal(64, false, out ErrorCode);		// B-Achse
+				SetzeBremsenGlobal(64, false, out BremsErrorCode);		// B-Achse
+				if (ErrorCode == 0)
+					ErrorCode = BremsErrorCode;
 			}
 			else if (DAT.A.PosIstB > DAT.A.SenkrechtB) // Wenn aus senkrechter lage gefahren wird, wird über senkrrecht gefahrern.
 			{
@@ -720,32 +724,36 @@ namespace KOSY_MOVE
 
 					SetzeBremsenGlobal(64, true, out ErrorCode);		// B-Achse
     				DAT.A.AchsBremsenSchaltenErlaubt = false;
-					if (runsAsBasicMakro) {
+					if (ErrorCode == 0 && runsAsBasicMakro) {
 						GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB + DAT.A.UeberFahrwegB), 0, out ErrorCode);
-						GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB), 0, out ErrorCode);
+						if (ErrorCode == 0)
+							GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB), 0, out ErrorCode);
 					}
-					else {
+					else if (ErrorCode == 0) {
 						UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, (WegB + DAT.A.UeberFahrwegB), 0, out ErrorCode);
-						UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, WegB, 0, out ErrorCode);
+						if (ErrorCode == 0)
+							UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, WegB, 0, out ErrorCode);
 					}
 					DAT.A.AchsBremsenSchaltenErlaubt = true;
-					SetzeBremsenGlobal(64, false, out ErrorCode);		// B-Achse
+					SetzeBremsenGlobal(64, false, out BremsErrorCode);		// B-Achse
+					if (ErrorCode == 0)
+						ErrorCode = BremsErrorCode;
 				}
 				else
 				{
 					// Druchfahrren ohne besonderheit
 					SetzeBremsenGlobal(64, true, out ErrorCode);		// B-Achse
     				DAT.A.AchsBremsenSchaltenErlaubt = false;
-					if (runsAsBasicMakro) {
-						// Each move overwrites ErrorCode, so only the result of the last call is
-						// returned.
+					if (ErrorCode == 0 && runsAsBasicMakro) {
 						GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB), 0, out ErrorCode);
 					}
-					else {
+					else if (ErrorCode == 0) {
 						UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, WegB, 0, out ErrorCode);
 					}
 					DAT.A.AchsBremsenSchaltenErlaubt = true;
-					SetzeBremsenGlobal(64, false, out ErrorCode);		// B-Achse
+					SetzeBremsenGlobal(64, false, out BremsErrorCode);		// B-Achse
+					if (ErrorCode == 0)
+						ErrorCode = BremsErrorCode;
 				}
 			}
 			else
@@ -753,18 +761,24 @@ namespace KOSY_MOVE
 				// Pendeln
 				SetzeBremsenGlobal(64, true, out ErrorCode);		// B-Achse
 				DAT.A.AchsBremsenSchaltenErlaubt = false;
-				if (runsAsBasicMakro) {
+				if (ErrorCode == 0 && runsAsBasicMakro) {
 					GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB + DAT.A.UeberFahrwegB), 0, out ErrorCode);
-					UCBAGerade_IF5_mitSpielAusgleich(64, -1, 0, 0, 0, 0, 0, 0, -DAT.A.ArbUS.USwertB, 0, false, true, out ErrorCode);
-					GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB), 0, out ErrorCode);
+					if (ErrorCode == 0)
+						UCBAGerade_IF5_mitSpielAusgleich(64, -1, 0, 0, 0, 0, 0, 0, -DAT.A.ArbUS.USwertB, 0, false, true, out ErrorCode);
+					if (ErrorCode == 0)
+						GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB), 0, out ErrorCode);
 				}
-				else {
+				else if (ErrorCode == 0) {
 					UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, (WegB + DAT.A.UeberFahrwegB), 0, out ErrorCode);
-					UCBAGerade_IF5_mitSpielAusgleich(64, -1, 0, 0, 0, 0, 0, 0, -DAT.A.ArbUS.USwertB, 0, false, true, out ErrorCode);
-					UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, WegB, 0, out ErrorCode);
+					if (ErrorCode == 0)
+						UCBAGerade_IF5_mitSpielAusgleich(64, -1, 0, 0, 0, 0, 0, 0, -DAT.A.ArbUS.USwertB, 0, false, true, out ErrorCode);
+					if (ErrorCode == 0)
+						UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, WegB, 0, out ErrorCode);
 				}
 				DAT.A.AchsBremsenSchaltenErlaubt = true;
-				SetzeBremsenGlobal(64, false, out ErrorCode);		// B-Achse
+				SetzeBremsenGlobal(64, false, out BremsErrorCode);		// B-Achse
+				if (ErrorCode == 0)
+					ErrorCode = BremsErrorCode;
 			}
 		}
    }

@@ -246,6 +246,20 @@ public class MoveTests : IClassFixture<MoveFixture>
         Assert.Equal(0x70, f.Move.MotorFlagOhneMitZ(mask));
     }
 
+    [Fact]
+    public void ABPositionWhoseOvershootIsBeyondTheTravelIsRefusedWithTheBBit()
+    {
+        A.AchsFaktorB = 0.01; A.StepsMaxB = 40000;  // 400 mm of B travel
+        A.PosRefB = A.TempPosRefB = 0;
+        A.PosIstB = 20.0; A.StepsIstB = 2000;       // B past vertical (19.45)
+        int err;
+
+        // 398 mm: its overshoot of 5 mm ends past the travel, so B is not moved at all.
+        f.Move.PositioniereBAchse(398.0, false, out err);
+
+        Assert.Equal(64 + 171, err);                // B out of range
+    }
+
     [Theory]
     [InlineData(MotorCodes.GenSchrittX, 1)]
     [InlineData(MotorCodes.GenSchrittZ, 4)]
