@@ -205,6 +205,7 @@ namespace KOSY_MOVE
                     if (error == 0)
                         myOutCOM.HandleStepSpielAusgleich(out error);
                     }
+                ErrorCode = error;
                 }
             }
 
@@ -371,6 +372,7 @@ namespace KOSY_MOVE
                         myOutCOM.HandleStepSpielAusgleich(out error);
                         }
                     }
+                ErrorCode = error;
                 }
             }
 
@@ -498,8 +500,8 @@ namespace KOSY_MOVE
         	int tempMotorFlagMitMitZ = 0;
         	int BerechneFlag = 0;
         	
-        	// X, Y, Z and U keep their bits. B (0x20) moves to 0x40 and A (0x40) moves to 0x80. C
-        	// (0x10) and W (0x80) are dropped. For example, 0x25 becomes 0x45.
+        	// X, Y, Z and U keep their bits. C (0x10) moves to 0x20, B (0x20) to 0x40 and A (0x40)
+        	// to 0x80. W (0x80) is dropped. For example, 0x25 becomes 0x45.
         	for(int i=0; i<=7; i++)
         	{
         		BerechneFlag = 1 << i;
@@ -517,6 +519,7 @@ namespace KOSY_MOVE
         	        case 0x08 :     // Achse U
        	        		tempMotorFlagMitMitZ |= BerechneFlag;
        	        		break;
+        	     	   	case 0x10 :	    // Achse C
         	     	   	case 0x20 :	    // Achse B
        	            		tempMotorFlagMitMitZ |= (BerechneFlag) << 1;
        	            		break;
@@ -534,8 +537,8 @@ namespace KOSY_MOVE
         	int tempMotorFlagMitMitZ = 0;
         	int BerechneFlag = 0;
         	
-        	// X, Y, Z and U keep their bits. Bits 0x20 and 0x40 shift down by one, so 0x45 becomes
-        	// 0x25. All other bits are dropped.
+        	// X, Y, Z and U keep their bits. Bits 0x20, 0x40 and 0x80 (C, B, A) shift down by one,
+        	// so 0x45 becomes 0x25. All other bits are dropped.
         	for(int i=0; i<=7; i++)
         	{
         		BerechneFlag = 1 << i;
@@ -553,10 +556,11 @@ namespace KOSY_MOVE
         	        case 0x08 :     // Achse U
        	        		tempMotorFlagMitMitZ |= BerechneFlag;
        	        		break;
-        	     	   	case 0x20 :	    // Achse B
+        	     	   	case 0x20 :	    // Achse C
        	            		tempMotorFlagMitMitZ |= (BerechneFlag) >> 1;
        	            		break;
-       	         	 	case 0x40 :     // Achse A
+       	         	 	case 0x40 :     // Achse B
+       	         	 	case 0x80 :     // Achse A
         	            	tempMotorFlagMitMitZ |= (BerechneFlag) >> 1;
         	            	break;
         		}
@@ -676,6 +680,7 @@ namespace KOSY_MOVE
 		public void PositioniereBAchse(double WegB, bool runsAsBasicMakro, out int ErrorCode)
 		{
 			double Pos_SB;
+			int BremsErrorCode;
 			ErrorCode = 0;
 
 			// The target is absolute. A macro passes it directly. With MassMerk set it is relative
@@ -696,15 +701,18 @@ namespace KOSY_MOVE
 				// switch the B brake in between; it is allowed again before the brake is reset.
 				SetzeBremsenGlobal(64, true, out ErrorCode);		// B-Achse
 				DAT.A.AchsBremsenSchaltenErlaubt = false;
-				RunHome(64, out ErrorCode);
-				if (runsAsBasicMakro) {
+				if (ErrorCode == 0)
+					RunHome(64, out ErrorCode);
+				if (ErrorCode == 0 && runsAsBasicMakro) {
 					GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB), 0, out ErrorCode);
 				}
-				else {
+				else if (ErrorCode == 0) {
 					UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, WegB, 0, out ErrorCode);
 				}
 				DAT.A.AchsBremsenSchaltenErlaubt = true;
-				SetzeBremsenGlobal(64, false, out ErrorCode);		// B-Achse
+				SetzeBremsenGlobal(64, false, out BremsErrorCode);		// B-Achse
+				if (ErrorCode == 0)
+					ErrorCode = BremsErrorCode;
 			}
 			else if (DAT.A.PosIstB > DAT.A.SenkrechtB) // Wenn aus senkrechter lage gefahren wird, wird über senkrrecht gefahrern.
 			{
@@ -716,32 +724,36 @@ namespace KOSY_MOVE
 
 					SetzeBremsenGlobal(64, true, out ErrorCode);		// B-Achse
     				DAT.A.AchsBremsenSchaltenErlaubt = false;
-					if (runsAsBasicMakro) {
+					if (ErrorCode == 0 && runsAsBasicMakro) {
 						GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB + DAT.A.UeberFahrwegB), 0, out ErrorCode);
-						GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB), 0, out ErrorCode);
+						if (ErrorCode == 0)
+							GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB), 0, out ErrorCode);
 					}
-					else {
+					else if (ErrorCode == 0) {
 						UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, (WegB + DAT.A.UeberFahrwegB), 0, out ErrorCode);
-						UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, WegB, 0, out ErrorCode);
+						if (ErrorCode == 0)
+							UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, WegB, 0, out ErrorCode);
 					}
 					DAT.A.AchsBremsenSchaltenErlaubt = true;
-					SetzeBremsenGlobal(64, false, out ErrorCode);		// B-Achse
+					SetzeBremsenGlobal(64, false, out BremsErrorCode);		// B-Achse
+					if (ErrorCode == 0)
+						ErrorCode = BremsErrorCode;
 				}
 				else
 				{
 					// Druchfahrren ohne besonderheit
 					SetzeBremsenGlobal(64, true, out ErrorCode);		// B-Achse
     				DAT.A.AchsBremsenSchaltenErlaubt = false;
-					if (runsAsBasicMakro) {
-						// Each move overwrites ErrorCode, so only the result of the last call is
-						// returned.
+					if (ErrorCode == 0 && runsAsBasicMakro) {
 						GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB), 0, out ErrorCode);
 					}
-					else {
+					else if (ErrorCode == 0) {
 						UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, WegB, 0, out ErrorCode);
 					}
 					DAT.A.AchsBremsenSchaltenErlaubt = true;
-					SetzeBremsenGlobal(64, false, out ErrorCode);		// B-Achse
+					SetzeBremsenGlobal(64, false, out BremsErrorCode);		// B-Achse
+					if (ErrorCode == 0)
+						ErrorCode = BremsErrorCode;
 				}
 			}
 			else
@@ -749,18 +761,24 @@ namespace KOSY_MOVE
 				// Pendeln
 				SetzeBremsenGlobal(64, true, out ErrorCode);		// B-Achse
 				DAT.A.AchsBremsenSchaltenErlaubt = false;
-				if (runsAsBasicMakro) {
+				if (ErrorCode == 0 && runsAsBasicMakro) {
 					GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB + DAT.A.UeberFahrwegB), 0, out ErrorCode);
-					UCBAGerade_IF5_mitSpielAusgleich(64, -1, 0, 0, 0, 0, 0, 0, -DAT.A.ArbUS.USwertB, 0, false, true, out ErrorCode);
-					GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB), 0, out ErrorCode);
+					if (ErrorCode == 0)
+						UCBAGerade_IF5_mitSpielAusgleich(64, -1, 0, 0, 0, 0, 0, 0, -DAT.A.ArbUS.USwertB, 0, false, true, out ErrorCode);
+					if (ErrorCode == 0)
+						GeradeAbsolutMNPmitCBA(64, 0, 0, 0, 0, 0, 0, (WegB), 0, out ErrorCode);
 				}
-				else {
+				else if (ErrorCode == 0) {
 					UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, (WegB + DAT.A.UeberFahrwegB), 0, out ErrorCode);
-					UCBAGerade_IF5_mitSpielAusgleich(64, -1, 0, 0, 0, 0, 0, 0, -DAT.A.ArbUS.USwertB, 0, false, true, out ErrorCode);
-					UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, WegB, 0, out ErrorCode);
+					if (ErrorCode == 0)
+						UCBAGerade_IF5_mitSpielAusgleich(64, -1, 0, 0, 0, 0, 0, 0, -DAT.A.ArbUS.USwertB, 0, false, true, out ErrorCode);
+					if (ErrorCode == 0)
+						UCBAGerade_IF5(64, DAT.A.MassMerk, 0, 0, 0, 0, 0, 0, WegB, 0, out ErrorCode);
 				}
 				DAT.A.AchsBremsenSchaltenErlaubt = true;
-				SetzeBremsenGlobal(64, false, out ErrorCode);		// B-Achse
+				SetzeBremsenGlobal(64, false, out BremsErrorCode);		// B-Achse
+				if (ErrorCode == 0)
+					ErrorCode = BremsErrorCode;
 			}
 		}
    }

@@ -213,6 +213,54 @@ public class MoveTests : IClassFixture<MoveFixture>
     }
 
     [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void APlayCompensationThatTheControllerDoesNotAnswerReportsItsError(bool vbVariant)
+    {
+        uint props = COMD.ControlProps;
+        float play = A.SpielSchritteX;
+        COMD.ControlProps |= 0x2000; A.SpielSchritteX = 30;    // compensation on, X play of 30 steps
+        Move_Kosy.LastDirX = 0;
+        int err;
+        OutCOM.mySerClient.Dispose();               // the line to the controller is gone
+        try
+        {
+            if (vbVariant) f.Move.SpielAusgleich_mitQuellCodeAusVB(1, -1, 0, 0, out err);
+            else f.Move.SpielAusgleich(1, -1, 0, 0, out err);
+        }
+        finally
+        {
+            COMD.ControlProps = props; A.SpielSchritteX = play; Move_Kosy.LastDirX = 0;
+            f.Out.InitSerKosy(MoveFixture.Port, A.KosyBaudRate, false, out _);
+        }
+
+        Assert.NotEqual(0, err);
+    }
+
+    [Fact]
+    public void ThePlayCompensationKeepsTheCBAndAAxesThroughTheMoveMaskAndBack()
+    {
+        int mask = f.Move.MotorFlagMitMitZ(0x70);  // C, B, A of the brakes' layout
+
+        Assert.Equal(0xE0, mask);                   // C, B, A of the move's layout
+        Assert.Equal(0x70, f.Move.MotorFlagOhneMitZ(mask));
+    }
+
+    [Fact]
+    public void ABPositionWhoseOvershootIsBeyondTheTravelIsRefusedWithTheBBit()
+    {
+        A.AchsFaktorB = 0.01; A.StepsMaxB = 40000;  // 400 mm of B travel
+        A.PosRefB = A.TempPosRefB = 0;
+        A.PosIstB = 20.0; A.StepsIstB = 2000;       // B past vertical (19.45)
+        int err;
+
+        // 398 mm: its overshoot of 5 mm ends past the travel, so B is not moved at all.
+        f.Move.PositioniereBAchse(398.0, false, out err);
+
+        Assert.Equal(64 + 171, err);                // B out of range
+    }
+
+    [Theory]
     [InlineData(MotorCodes.GenSchrittX, 1)]
     [InlineData(MotorCodes.GenSchrittZ, 4)]
     public void ATargetBeyondTheTravelIsRefusedWithTheAxisBitAndNothingIsSent(int axis, int expected)
