@@ -976,9 +976,9 @@ namespace INTERPRETER
 
 			cosinus = System.Math.Cos(Winkel);
 			sinus = System.Math.Sin(Winkel);
-			xa = BezugsPunkt.X - XPos;
-			ya = BezugsPunkt.Y - YPos;
-			// This is a standard 2D rotation of the vector from the point to BezugsPunkt, added
+			xa = XPos - BezugsPunkt.X;
+			ya = YPos - BezugsPunkt.Y;
+			// This is a standard 2D rotation of the vector from BezugsPunkt to the point, added
 			// back to BezugsPunkt.
 			nx = BezugsPunkt.X + ((xa * cosinus) - (ya * sinus));
 			ny = BezugsPunkt.Y + ((xa * sinus) + (ya * cosinus));
@@ -1017,8 +1017,8 @@ namespace INTERPRETER
 
 			cosinus = Math.Cos(Winkel);
 			sinus = Math.Sin(Winkel);
-			xa = BezugsPunkt.X - XPos;
-			ya = BezugsPunkt.Y - YPos;
+			xa = XPos - BezugsPunkt.X;
+			ya = YPos - BezugsPunkt.Y;
 			BPU_N.X = BezugsPunkt.X + ((xa * cosinus) - (ya * sinus));
 			BPU_N.Y = BezugsPunkt.Y + ((xa * sinus) + (ya * cosinus));
 
@@ -1037,8 +1037,8 @@ namespace INTERPRETER
 
 			cosinus = Math.Cos(Winkel);
 			sinus = Math.Sin(Winkel);
-			xa = BezugsPunkt.X - XPos;
-			ya = BezugsPunkt.Y - YPos;
+			xa = XPos - BezugsPunkt.X;
+			ya = YPos - BezugsPunkt.Y;
 			newX = BezugsPunkt.X + ((xa * cosinus) - (ya * sinus));
 			newY = BezugsPunkt.Y + ((xa * sinus) + (ya * cosinus));
 		}

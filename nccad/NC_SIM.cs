@@ -2664,7 +2664,7 @@ namespace nccad
         public static void GeradeGedreht_Sim(double XPos, double YPos, double Winkel, STRUDAT.Strukturen.PUNKT BezugsPunkt, out int ErrorCode)
         {
             // Rotates the point about BezugsPunkt by Winkel and draws a line from the last
-            // position to it. The offsets are taken from the point to the reference, the same as
+            // position to it. The offsets are taken from the reference to the point, the same as
             // in GetGeradeGedrehtPos_Sim, so both produce matching positions.
             ErrorCode = 0;
             double cosinus;
@@ -2673,8 +2673,8 @@ namespace nccad
             double ygi;
             cosinus = Math.Cos(Winkel);
             sinus = Math.Sin(Winkel);
-            xgi = BezugsPunkt.X - XPos;
-            ygi = BezugsPunkt.Y - YPos;
+            xgi = XPos - BezugsPunkt.X;
+            ygi = YPos - BezugsPunkt.Y;
             X_Outp = ((float)BezugsPunkt.X) + (xgi * cosinus - ygi * sinus);
             Y_Outp = ((float)BezugsPunkt.Y) + (xgi * sinus + ygi * cosinus);
             Gerade_Rendern((float)Last_Out_X, (float)Last_Out_Y, (float)Last_Out_Z, (float)X_Outp, (float)Y_Outp, (float)Z_Outp);
@@ -2749,8 +2749,8 @@ namespace nccad
 
             cosinus = Math.Cos(Winkel);
             sinus = Math.Sin(Winkel);
-            xgi = BezugsPunkt.X - XPos;
-            ygi = BezugsPunkt.Y - YPos;
+            xgi = XPos - BezugsPunkt.X;
+            ygi = YPos - BezugsPunkt.Y;
             newX = BezugsPunkt.X + (xgi * cosinus - ygi * sinus);
             newY = BezugsPunkt.Y + (xgi * sinus + ygi * cosinus);
         }

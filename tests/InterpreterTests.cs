@@ -233,6 +233,23 @@ public class InterpreterTests : IClassFixture<InterpreterFixture>, IDisposable
         Assert.Equal(0, err);
     }
 
+    // The pocket cycle turns its points about the pocket centre: (27, 16) turned by 90 degrees
+    // about (16, 16) is (16, 27) mm, and the simulation turns it alike.
+    [Fact]
+    public void ATurnedMoveGoesToThePointTurnedAboutTheReference()
+    {
+        var mitte = new STRUDAT.Strukturen.PUNKT { X = 16, Y = 16 };
+        int mark = f.Mark(), err;
+
+        f.NcDI.GeradeGedreht(3, 0, 0, 27, 16, Math.PI / 2, mitte, false, out err);
+
+        Assert.Equal(0, err);
+        Assert.Equal(new[] { "X 6600 Y 7700" }, f.Since(mark));
+        double x, y;
+        nccad.NC_SIM.GetGeradeGedrehtPos_Sim(27, 16, Math.PI / 2, mitte, out x, out y);
+        Assert.Equal(new[] { 16.0, 27.0 }, new[] { Math.Round(x, 9), Math.Round(y, 9) });
+    }
+
     [Fact]
     public void M05StopsTheProgramInManualModeAtTheNextLine()
     {
