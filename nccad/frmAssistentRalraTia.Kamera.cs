@@ -419,6 +419,7 @@ namespace nccad
         {
             // The frame is cloned because AForge reuses its frame buffer once the handler returns.
             // This handler runs on the capture thread.
+            Image altesBild = DAT.M3DS_ITEMS.imgLiveBild;
             DAT.M3DS_ITEMS.imgLiveBild = (Bitmap)eventArgs.Frame.Clone();
             if (DAT.M3DS_ITEMS.imgLiveBild != null)
             {
@@ -487,6 +488,18 @@ namespace nccad
                     }
                 }
             }
+            // The previous frame is released on the UI thread, unless a snapshot or a picture box
+            // still holds it.
+            if (altesBild == null) return;
+            try { BeginInvoke(new MethodInvoker(delegate { if (!BildGehalten(altesBild, this)) altesBild.Dispose(); })); }
+            catch (InvalidOperationException) { }
+        }
+
+        private static bool BildGehalten(Image bild, Control ctl)
+        {
+            if (bild == DAT.M3DS_ITEMS.imgObjektOhneLinien || bild == ctl.BackgroundImage) return true;
+            foreach (Control c in ctl.Controls) if (BildGehalten(bild, c)) return true;
+            return false;
         }
 
         /// <summary>

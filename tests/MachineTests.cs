@@ -406,6 +406,33 @@ public class MachineTests : IClassFixture<MachineFixture>
         Directory.Delete(ordner, true);
     }
 
+    // The scan assistant's live picture: each camera frame takes the place of the one before,
+    // which is then released, unless a snapshot still holds it.
+    [Fact]
+    public void ALiveFrameIsReleasedByTheNextOneUnlessASnapshotHoldsIt()
+    {
+        using (var scan = new frmAssistentRalraTia(false))
+        {
+            const BindingFlags privat = BindingFlags.NonPublic | BindingFlags.Instance;
+            var neuesBild = typeof(frmAssistentRalraTia).GetMethod("videoSource_NewFrame", privat);
+            var kamera = new System.Drawing.Bitmap(8, 6);
+            Assert.NotEqual(IntPtr.Zero, scan.Handle);          // frames are released on its thread
+            Func<System.Drawing.Image> bild = () =>
+            {
+                neuesBild.Invoke(scan, new object[] { null, new AForge.Video.NewFrameEventArgs(kamera) });
+                Application.DoEvents();
+                return M3DS_ITEMS.imgLiveBild;
+            };
+
+            var erstes = bild();
+            var zweites = bild();
+            Assert.Throws<ArgumentException>(() => erstes.Width);
+            typeof(frmAssistentRalraTia).GetMethod("btn3_06_BildSnapshot_Click", privat).Invoke(scan, new object[] { null, EventArgs.Empty });
+            bild();
+            Assert.Equal(8, zweites.Width);
+        }
+    }
+
     [Fact]
     public void TheTableTurnsToANegativeAngleToTheStep()
     {
