@@ -420,15 +420,22 @@ public class MachineTests : IClassFixture<MachineFixture>
             Func<System.Drawing.Image> bild = () =>
             {
                 neuesBild.Invoke(scan, new object[] { null, new AForge.Video.NewFrameEventArgs(kamera) });
-                Application.DoEvents();
                 return M3DS_ITEMS.imgLiveBild;
             };
 
+            // A released frame has no width; the window's messages release it.
+            Func<System.Drawing.Image, bool> frei = b => { try { return b.Width < 0; } catch (ArgumentException) { return true; } };
+
             var erstes = bild();
             var zweites = bild();
-            Assert.Throws<ArgumentException>(() => erstes.Width);
+            for (var bis = DateTime.Now.AddSeconds(5); !frei(erstes) && DateTime.Now < bis; ) Application.DoEvents();
+            Assert.True(frei(erstes));
             typeof(frmAssistentRalraTia).GetMethod("btn3_06_BildSnapshot_Click", privat).Invoke(scan, new object[] { null, EventArgs.Empty });
+            var drittes = bild();
             bild();
+            // The third frame's release comes after the one that kept the snapshot.
+            for (var bis = DateTime.Now.AddSeconds(5); !frei(drittes) && DateTime.Now < bis; ) Application.DoEvents();
+            Assert.True(frei(drittes));
             Assert.Equal(8, zweites.Width);
         }
     }
