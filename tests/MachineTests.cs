@@ -430,6 +430,40 @@ public class MachineTests : IClassFixture<MachineFixture>
         Directory.Delete(ordner, true);
     }
 
+    // The scan assistant's live picture: each camera frame takes the place of the one before,
+    // which is then released, unless a snapshot still holds it.
+    [Fact]
+    public void ALiveFrameIsReleasedByTheNextOneUnlessASnapshotHoldsIt()
+    {
+        using (var scan = new frmAssistentRalraTia(false))
+        {
+            const BindingFlags privat = BindingFlags.NonPublic | BindingFlags.Instance;
+            var neuesBild = typeof(frmAssistentRalraTia).GetMethod("videoSource_NewFrame", privat);
+            var kamera = new System.Drawing.Bitmap(8, 6);
+            Assert.NotEqual(IntPtr.Zero, scan.Handle);          // frames are released on its thread
+            Func<System.Drawing.Image> bild = () =>
+            {
+                neuesBild.Invoke(scan, new object[] { null, new AForge.Video.NewFrameEventArgs(kamera) });
+                return M3DS_ITEMS.imgLiveBild;
+            };
+
+            // A released frame has no width; the window's messages release it.
+            Func<System.Drawing.Image, bool> frei = b => { try { return b.Width < 0; } catch (ArgumentException) { return true; } };
+
+            var erstes = bild();
+            var zweites = bild();
+            for (var bis = DateTime.Now.AddSeconds(5); !frei(erstes) && DateTime.Now < bis; ) Application.DoEvents();
+            Assert.True(frei(erstes));
+            typeof(frmAssistentRalraTia).GetMethod("btn3_06_BildSnapshot_Click", privat).Invoke(scan, new object[] { null, EventArgs.Empty });
+            var drittes = bild();
+            bild();
+            // The third frame's release comes after the one that kept the snapshot.
+            for (var bis = DateTime.Now.AddSeconds(5); !frei(drittes) && DateTime.Now < bis; ) Application.DoEvents();
+            Assert.True(frei(drittes));
+            Assert.Equal(8, zweites.Width);
+        }
+    }
+
     [Fact]
     public void TheTableTurnsToANegativeAngleToTheStep()
     {
