@@ -495,7 +495,7 @@ namespace KOSY_MOVE
                                 LastMove.FreqEnd = DAT.A.FrequenzWerte[IndexStart];
 
                                 // akt's start rate must not be higher than its own peak.
-                                if (akt.FreqMax <= LastMove.FreqMax)
+                                if (akt.FreqMax >= LastMove.FreqMax)
                                 {
                                     akt.FreqStart = LastMove.FreqMax;
                                 }

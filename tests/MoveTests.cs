@@ -242,4 +242,51 @@ public class MoveTests : IClassFixture<MoveFixture>
         Assert.Equal(1, err);
         Assert.Empty(f.MovesSince(mark));
     }
+
+    /// <summary>The ramp table of a controller with its own timing (CP_PCBCONTROL) as the
+    /// program makes it, ramp 8 (1 ms a step of the table), and an empty spool block: the look-ahead
+    /// lines of a test fit in it, so nothing is sent and the plan is read back from the queue.
+    /// Gives back what it changed.</summary>
+    static Action LookAheadRamp(MoveFixture f)
+    {
+        int[] frequenz = A.FrequenzWerte, timer = A.TimerWerte, schritte = A.AnzahlSchritte;
+        int anzahl = A.AnzahlWerteInTabelle, zeit = A.Zeit, vg01 = A.VG01Max1Achs;
+        var lowSpeed = A.LowSpeed;
+        uint props = COMD.ControlProps;
+        int flag = 8;
+        COMD.ControlProps |= DEF.CP_PCBCONTROL;
+        f.Out.SetKosyRampe(ref flag, false, out _);
+        COMD.ControlProps = props;
+        A.AchsFaktorX_100 = A.AchsFaktorX * 100;
+        A.SpoolPosIstX = A.PosIstX; A.RealSpoolSchritteX = A.StepsIstX;
+        A.SpoolByteBuffer = new byte[A.AMESSAGEBUFFER]; A.SpoolByteIndex = 0;
+        A.VG01Max1Achs = 20000;
+        return () =>
+        {
+            A.FrequenzWerte = frequenz; A.TimerWerte = timer; A.AnzahlSchritte = schritte;
+            A.AnzahlWerteInTabelle = anzahl; A.Zeit = zeit; A.LowSpeed = lowSpeed; A.VG01Max1Achs = vg01;
+        };
+    }
+
+    [Fact]
+    public void ALookAheadLineEndsAtTheSpeedTheShortFasterLineAfterItStartsWith()
+    {
+        int err;
+        Action zurueck = LookAheadRamp(f);
+        try
+        {
+            A.LowSpeed = 12000;
+            f.Move.LookAheadUGerade(MotorCodes.GenSchrittX, 1, 1, 20.0, 0, 0, 0, out err);
+            A.LowSpeed = 20000;     // faster, but 200 steps are too few to brake from the first line's speed
+            f.Move.LookAheadUGerade(MotorCodes.GenSchrittX, 1, 1, 2.0, 0, 0, 0, out err);
+            f.Move.StopLookAhead(out err);
+        }
+        finally { zurueck(); }
+
+        Assert.Equal(0, err);
+        var erste = f.Move.LookAheadMoves[0];
+        var zweite = f.Move.LookAheadMoves[1];
+        Assert.True(zweite.IndexSoll1 < erste.IndexSoll1);         // the second line is the slower one
+        Assert.Equal(zweite.IndexStart, erste.IndexSoll2);          // no jump in speed between them
+    }
 }
