@@ -696,6 +696,9 @@ namespace KOSY_MOVE
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString(), "HALLO");
+                ErrorFlag = -1;
+                LastMove.Befehl = 0; // auf aus setzen
+                LastLookAheadMoveIndex = -1;
             }
         }
         /// <summary>

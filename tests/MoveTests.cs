@@ -244,8 +244,8 @@ public class MoveTests : IClassFixture<MoveFixture>
     }
 
     /// <summary>The ramp table of a controller with its own timing (CP_PCBCONTROL) as the
-    /// program makes it, ramp 8 (1 ms a step of the table), and an empty spool block: the look-ahead
-    /// lines of a test fit in it, so nothing is sent and the plan is read back from the queue.
+    /// program makes it, ramp 8 (1 ms a step of the table), and an empty spool block: two look-ahead
+    /// lines fit in it, so nothing is sent and the plan is read back from the queue.
     /// Gives back what it changed.</summary>
     static Action LookAheadRamp(MoveFixture f)
     {
@@ -288,5 +288,49 @@ public class MoveTests : IClassFixture<MoveFixture>
         var zweite = f.Move.LookAheadMoves[1];
         Assert.True(zweite.IndexSoll1 < erste.IndexSoll1);         // the second line is the slower one
         Assert.Equal(zweite.IndexStart, erste.IndexSoll2);          // no jump in speed between them
+    }
+
+    [Fact]
+    public void ALookAheadQueueWhoseControllerIsGoneEndsWithAnErrorAndIsCleared()
+    {
+        // A second controller on its own line, switched off while the lines wait in the queue.
+        string bin = Path.GetDirectoryName(typeof(OutCOM).Assembly.Location);
+        string exe = Path.Combine(bin, "simcontroller");
+        if (!File.Exists(exe)) exe = Path.Combine(bin, "..", "..", "bin", "simcontroller");
+        var sim = Process.Start(new ProcessStartInfo(exe, "-p 48 -t 0 -d " + Environment.CurrentDirectory)
+        { UseShellExecute = false, RedirectStandardOutput = true });
+        sim.StandardOutput.ReadLine();          // "COM48 /dev/pts/N 38400": the line is there
+        var meldung = new System.Windows.Forms.Timer { Interval = 100 };
+        meldung.Tick += (o, e) =>       // the program's message of the failure is closed
+        {
+            foreach (System.Windows.Forms.Form m in System.Windows.Forms.Application.OpenForms)
+                if (m.GetType().Name == "MessageBoxForm") { m.Close(); break; }
+        };
+        int err = 0;
+        Action zurueck = LookAheadRamp(f);
+        try
+        {
+            f.Out.InitSerKosy("COM48", A.KosyBaudRate, false, out err);
+            Assert.Equal(0, err);
+            f.Out.StartSpool(ref err);
+            Assert.Equal(0, err);
+            A.LowSpeed = 12000;
+            foreach (double x in new[] { 20.0, 2.0, 20.0 })     // more than one spool block
+                f.Move.LookAheadUGerade(MotorCodes.GenSchrittX, 1, 1, x, 0, 0, 0, out err);
+            sim.Kill(); sim.WaitForExit();
+            meldung.Start();
+            f.Move.StopLookAhead(out err);
+        }
+        finally
+        {
+            meldung.Stop(); zurueck();
+            A.SpoolInProgress = A.FillSpoolRam = false;
+            try { sim.Kill(); } catch { }
+            f.Out.InitSerKosy(MoveFixture.Port, A.KosyBaudRate, false, out _);
+        }
+
+        Assert.NotEqual(0, err);
+        Assert.Equal(-1, f.Move.LastLookAheadMoveIndex);    // nothing left to send again
+        Assert.Equal(0, f.Move.LastMove.Befehl);
     }
 }
