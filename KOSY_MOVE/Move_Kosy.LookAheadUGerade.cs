@@ -1121,7 +1121,8 @@ namespace KOSY_MOVE
                         // direction, then three step counts. SchritteD is sent only for four-axis
                         // command codes. Each send runs only if the previous one left ErrorFlag at
                         // 0, so the first failure stops the rest of the record.
-                        myOutCOM.SpoolByte(ThisMove.BefCode, ref ErrorFlag);
+                        if (ErrorFlag == 0)
+                            myOutCOM.SpoolByte(ThisMove.BefCode, ref ErrorFlag);
 
                         if (ErrorFlag == 0)
                         {
@@ -1377,7 +1378,8 @@ namespace KOSY_MOVE
                         CalcHSC(out ErrorFlag);
                     }
 
-                    myOutCOM.SpoolByte(ThisMove.BefCode, ref ErrorFlag);
+                    if (ErrorFlag == 0)
+                        myOutCOM.SpoolByte(ThisMove.BefCode, ref ErrorFlag);
                     if (ErrorFlag == 0)
                     {
                         myOutCOM.SpoolByte(ThisMove.SubCode, ref ErrorFlag);

@@ -290,8 +290,10 @@ public class MoveTests : IClassFixture<MoveFixture>
         Assert.Equal(zweite.IndexStart, erste.IndexSoll2);          // no jump in speed between them
     }
 
-    [Fact]
-    public void ALookAheadQueueWhoseControllerIsGoneEndsWithAnErrorAndIsCleared()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]      // a rapid move after the queue sends the queue first
+    public void ALookAheadQueueWhoseControllerIsGoneEndsWithAnErrorAndIsCleared(bool viaRapidMove)
     {
         // A second controller on its own line, switched off while the lines wait in the queue.
         string bin = Path.GetDirectoryName(typeof(OutCOM).Assembly.Location);
@@ -319,7 +321,8 @@ public class MoveTests : IClassFixture<MoveFixture>
                 f.Move.LookAheadUGerade(MotorCodes.GenSchrittX, 1, 1, x, 0, 0, 0, out err);
             sim.Kill(); sim.WaitForExit();
             meldung.Start();
-            f.Move.StopLookAhead(out err);
+            if (viaRapidMove) f.Move.LookAheadUGerade(MotorCodes.GenSchrittX, 1, 0, 1.0, 0, 0, 0, out err);
+            else f.Move.StopLookAhead(out err);
         }
         finally
         {
