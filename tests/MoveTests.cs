@@ -347,9 +347,9 @@ public class MoveTests : IClassFixture<MoveFixture>
         string bin = Path.GetDirectoryName(typeof(OutCOM).Assembly.Location);
         string exe = Path.Combine(bin, "simcontroller");
         if (!File.Exists(exe)) exe = Path.Combine(bin, "..", "..", "bin", "simcontroller");
-        var sim = Process.Start(new ProcessStartInfo(exe, "-p 48 -t 0 -d " + Environment.CurrentDirectory)
+        var sim = Process.Start(new ProcessStartInfo(exe, "-p 46 -t 0 -d " + Environment.CurrentDirectory)
         { UseShellExecute = false, RedirectStandardOutput = true });
-        sim.StandardOutput.ReadLine();          // "COM48 /dev/pts/N 38400": the line is there
+        sim.StandardOutput.ReadLine();          // "COM46 /dev/pts/N 38400": the line is there
         var meldung = new System.Windows.Forms.Timer { Interval = 100 };
         meldung.Tick += (o, e) =>       // the program's message of the failure is closed
         {
@@ -360,7 +360,7 @@ public class MoveTests : IClassFixture<MoveFixture>
         Action zurueck = LookAheadRamp(f);
         try
         {
-            f.Out.InitSerKosy("COM48", A.KosyBaudRate, false, out err);
+            f.Out.InitSerKosy("COM46", A.KosyBaudRate, false, out err);
             Assert.Equal(0, err);
             f.Out.StartSpool(ref err);
             Assert.Equal(0, err);
