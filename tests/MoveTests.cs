@@ -251,7 +251,8 @@ public class MoveTests : IClassFixture<MoveFixture>
     {
         A.AchsFaktorB = 0.01; A.StepsMaxB = 40000;  // 400 mm of B travel
         A.PosRefB = A.TempPosRefB = 0;
-        A.PosIstB = 20.0; A.StepsIstB = 2000;       // B past vertical (19.45)
+        A.SenkrechtB = 19.45; A.UeberFahrwegB = 5;   // vertical, and the overshoot beyond it
+        A.PosIstB = 20.0; A.StepsIstB = 2000;       // B past vertical
         int err;
 
         // 398 mm: its overshoot of 5 mm ends past the travel, so B is not moved at all.
